@@ -1,0 +1,50 @@
+using iTextSharp.text.pdf;
+using System;
+using System.IO;
+
+namespace ELNEBEX.BusinessLogic.Files
+{
+    public class addPasswordToPDF
+    {
+        private string _outputFile;
+        public string outputFile { get { return _outputFile; } }
+
+        public addPasswordToPDF(string unprotectedFile, string protectedFile, string _password)
+        {
+            string unprotectedPdf = unprotectedFile;
+            string protectedPdf = protectedFile;
+
+            // Only an empty string triggers the default name; null is passed on unchanged.
+            if (protectedFile == "")
+            {
+                // Replaces every ".pdf" in the path, not only the extension, e.g. "a.pdf" gives
+                // "a_enc.pdf".
+                protectedPdf = unprotectedPdf.Replace(".pdf", "_enc.pdf");
+            }
+            try
+            {
+                using (Stream input = new FileStream(unprotectedPdf, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    using (Stream output = new FileStream(protectedPdf, FileMode.Create, FileAccess.Write, FileShare.None))
+                    {
+                        using (PdfReader reader = new PdfReader(input))
+                        {
+                            // Opening needs the user password, and only screen-reader access is
+                            // granted.
+                            PdfEncryptor.Encrypt(reader, output, true, _password, "<OWNER_PASSWORD>", PdfWriter.ALLOW_SCREENREADERS);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // On failure outputFile holds the error message instead of a path, so callers must
+                // tell the two apart.
+                _outputFile = ex.Message;
+                return;
+            }
+
+            _outputFile = protectedPdf;
+        }
+    }
+}

@@ -1,0 +1,388 @@
+using ELNEBEX.BusinessLogic.base_tools;
+using ELNEBEX.BusinessLogic.companies;
+using ELNEBEX.BusinessLogic.emails;
+using ELNEBEX.BusinessLogic.Load_Data;
+using ELNEBEX.BusinessLogic.Load_Details;
+using ELNEBEX.BusinessLogic.trips;
+using ELNEBEX.UI;
+using ELNEBEX.UI.mailer;
+using MySql.Data.MySqlClient;
+using Syncfusion.Windows.Forms.Grid;
+using Syncfusion.WinForms.DataGrid;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ELNEBEX.UI
+{
+    public partial class frmRateConsNew: Syncfusion.Windows.Forms.MetroForm
+    {
+        public static int rate_con_counter = 0;
+        public static string time_span_rate_con = "";
+        public static int load_docs_selected = 0;
+        public static string rateConProcessingText = "";
+        /// <summary>
+        /// This table is static and so shared by every instance of the form. It keeps its contents
+        /// between openings until it is replaced.
+        /// </summary>
+        public static DataTable all_loads_finder_holder = new DataTable();
+        public static string DeptSelected = "Broker";
+        public static string MCNumber = "";
+        public static string BrokerAddress = "";
+        /// <summary>
+        /// This attachment list is static and shared across form instances, so it keeps its
+        /// contents until they are cleared or the list is replaced.
+        /// </summary>
+        public static List<EmailData.EmailAttachments> ATTACHMENTS = new List<EmailData.EmailAttachments>();
+        public static string SelectedDocument = "";
+        public static string SelectedDocumentViewer1 = "";
+        public static string SelectedDocumentViewer2 = "";
+        public static List<string> SelectedDocumentsDragged = new List<string>();
+
+        private static (string stop_dtls_1, string stop_dtls_2) BuildLoadStopDetails_DiskFallback(
+            List<Load> ldds, ref main_execution_checks_pde a)
+        {
+            // Each unsaved load becomes one line. An empty is_duplicate means the load was
+            // incomplete; any other value means it was a duplicate.
+            string stop_dtls_1 = string.Join(
+                "\n",
+                ldds.Select(d =>
+                    (d.is_duplicate == "" ? "Incomplete" : "Duplicate") +
+                    " : Load# " + d.LoadNumber + " : Broker " + d.LoadBroker
+                ).ToList()
+            );
+            // An extra error message, if present, is appended as its own last line.
+            if (a.extra_error_msg != "")
+                stop_dtls_1 = $"{stop_dtls_1}\n{a.extra_error_msg}";
+
+            // The heading is singular for exactly one load and plural otherwise, including zero.
+            var stop_dtls_2 = $"LOAD{(ldds.Count == 1 ? "" : "S")} NOT SAVED";
+            return (stop_dtls_1, stop_dtls_2);
+        }
+
+        private static (string stop_dtls_1, string stop_dtls_2) BuildLoadStopDetails(
+            List<Load> ldds, ref main_execution_checks a)
+        {
+            // This builds the same text as the disk-fallback version, but reads the extra message
+            // from the other checks type.
+            string stop_dtls_1 = string.Join(
+                "\n",
+                ldds.Select(d =>
+                    (d.is_duplicate == "" ? "Incomplete" : "Duplicate") +
+                    " : Load# " + d.LoadNumber + " : Broker " + d.LoadBroker
+                ).ToList()
+            );
+            if (a.extra_error_msg != "")
+                stop_dtls_1 = $"{stop_dtls_1}\n{a.extra_error_msg}";
+
+            var stop_dtls_2 = $"LOAD{(ldds.Count == 1 ? "" : "S")} NOT SAVED";
+            return (stop_dtls_1, stop_dtls_2);
+        }
+
+        private static void SaveOneLoad_DiskFallback(
+            Load ldd,
+            out Int64 last_inserted_id_number,
+            List<ELNEBEX.BusinessLogic.read_documents.one_Load.iftaMiles> allIFTA,
+            ref main_execution_checks_pde a)
+        {
+            Int64 last_inserted_id_number1 = -1;
+            // The load number is captured before the rates and insert run, and it is used as the
+            // IFTA load key.
+            string _save_load_number = ldd.LoadNumber;
+            // The billing account comes from the current carrier and overrides any value the load
+            // was read with.
+            ldd.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
+
+            // Apply dispatcher rates
+            string driver_filter = (ldd.LoadDriver1 ?? "").Replace("'", "''");
+            // Loads are matched on LoadDriver1 against the DriverNumber column as well, so both
+            // lookups use the same quote-escaped driver value. The load lookup is sorted newest
+            // first, so [0] is the driver's most recent load.
+            var drivs = Helper.master_Loads.Select("LoadDriver1 = '" + driver_filter + "'", "LoadDate DESC");
+            var all_Drivrs = Helper.master_Drivers.Select("DriverNumber = '" + driver_filter + "'");
+            // If the driver has neither an earlier load nor a driver record, neither branch runs.
+            // The load then keeps whatever dispatch fee and percent it already carried.
+            if (drivs != null && drivs.Count() > 0)
+            {
+                // The driver's last saved load wins over the driver record. A blank or unparsable
+                // value falls back to 0.12, so a driver whose last load had no percent is saved at
+                // 12% rather than failing.
+                double dispatch_Percnt = double.TryParse(drivs[0]["LoadDispatchPercent"].ToString(), out double DispatchPercentTemp) ? DispatchPercentTemp : 0.12;
+                // An unparsable fee falls back to 0.03, the same default the driver-record branch
+                // uses.
+                double dispatch_Fee = double.TryParse(drivs[0]["LoadDispatchFee"].ToString(), out double DispatchFeeTemp) ? DispatchFeeTemp : 0.03;
+                // Rates are stored as strings in whatever form double.ToString gives under the
+                // current culture. For example, 0.12 is saved as "0.12".
+                ldd.LoadDispatchPercent = dispatch_Percnt.ToString();
+                ldd.LoadDispatchFee = dispatch_Fee.ToString();
+            }
+            else if (all_Drivrs != null && all_Drivrs.Count() > 0)
+            {
+                // The driver record carries only a percent. The fee is fixed at 0.03 here because
+                // this branch has no fee to read.
+                double dispatch_Percnt = double.TryParse(all_Drivrs[0]["DispatchPercent"].ToString(), out double pct) ? pct : 0.12;
+                double dispatch_Fee = 0.03;
+                ldd.LoadDispatchPercent = dispatch_Percnt.ToString();
+                ldd.LoadDispatchFee = dispatch_Fee.ToString();
+            }
+
+            // Insert load row
+            string query_insert_load =
+                "INSERT IGNORE INTO tblLoads1 (LoadID,LoadNumber,LoadDriver1,LoadDriver2,LoadDispatcher,LoadTruck,LoadTrailer,LoadBroker,LoadAmount,LoadBrokerContact,LoadBrokerPhone,LoadBrokerEmail,LoadBrokerInvoiceEmail,LoadThisCo,LoadLumper,LoadDetention,LoadTONU,broker_emails_phones_from_rate_con," +
+                "Stop1,Stop1_Date,Stop1_Time,Stop2,Stop2_Date,Stop2_Time,Stop3,Stop3_Date,Stop3_Time,Stop4,Stop4_Date,Stop4_Time,Stop5,Stop5_Date,Stop5_Time,Stop6,Stop6_Date,Stop6_Time,Stop7,Stop7_Date,Stop7_Time,Stop8,Stop8_Date,Stop8_Time,Stop9,Stop9_Date,Stop9_Time,Stop10,Stop10_Date,Stop10_Time,Stop11,Stop11_Date,Stop11_Time,Stop12,Stop12_Date,Stop12_Time,"
+                + "LoadDate,LoadTime,LoadDispatchFee,LoadDispatchPercent,LoadLastStopDate,LoadLastStopTime,RateConfirmation,BOL,LumperDoc,loadKey,is_new,ReadyToInvoice,LoadBrokerInvoiceAddress,dispatcher_Capture,loadSubmissionTimes,deadHeadStartStop,LoadMappedMileage,LoadMappedDeadHeadMileage,Stop1_TimeZone,Stop2_TimeZone,Stop3_TimeZone,Stop4_TimeZone,Stop5_TimeZone,Stop6_TimeZone,Stop7_TimeZone,Stop8_TimeZone,Stop9_TimeZone,Stop10_TimeZone,Stop11_TimeZone,Stop12_TimeZone,Stop1_LatLon,Stop2_LatLon,Stop3_LatLon,Stop4_LatLon,Stop5_LatLon,Stop6_LatLon,Stop7_LatLon,Stop8_LatLon,Stop9_LatLon,Stop10_LatLon,Stop11_LatLon,Stop12_LatLon,LoadLastDelivery) " +
+                "VALUES(@LoadID,@LoadNumber,@LoadDriver1,@LoadDriver2,@LoadDispatcher,@LoadTruck,@LoadTrailer,@LoadBroker,@LoadAmount,@LoadBrokerContact,@LoadBrokerPhone,@LoadBrokerEmail,@LoadBrokerInvoiceEmail,@LoadThisCo,@LoadLumper,@LoadDetention,@LoadTONU,@broker_emails_phones_from_rate_con," +
+                "@Stop1,@Stop1_Date,@Stop1_Time,@Stop2,@Stop2_Date,@Stop2_Time,@Stop3,@Stop3_Date,@Stop3_Time,@Stop4,@Stop4_Date,@Stop4_Time,@Stop5,@Stop5_Date,@Stop5_Time,@Stop6,@Stop6_Date,@Stop6_Time,@Stop7,@Stop7_Date,@Stop7_Time,@Stop8,@Stop8_Date,@Stop8_Time,@Stop9,@Stop9_Date,@Stop9_Time,@Stop10,@Stop10_Date,@Stop10_Time,@Stop11,@Stop11_Date,@Stop11_Time,@Stop12,@Stop12_Date,@Stop12_Time,"
+                + "@LoadDate,@LoadTime,@LoadDispatchFee,@LoadDispatchPercent,@LoadLastStopDate,@LoadLastStopTime,@RateConfirmation,@BOL,@LumperDoc,@loadKey,@is_new,@ReadyToInvoice,@LoadBrokerInvoiceAddress,@dispatcher_Capture,@loadSubmissionTimes,@deadHeadStartStop,@LoadMappedMileage,@LoadMappedDeadHeadMileage,@Stop1_TimeZone,@Stop2_TimeZone,@Stop3_TimeZone,@Stop4_TimeZone,@Stop5_TimeZone,@Stop6_TimeZone,@Stop7_TimeZone,@Stop8_TimeZone,@Stop9_TimeZone,@Stop10_TimeZone,@Stop11_TimeZone,@Stop12_TimeZone,@Stop1_LatLon,@Stop2_LatLon,@Stop3_LatLon,@Stop4_LatLon,@Stop5_LatLon,@Stop6_LatLon,@Stop7_LatLon,@Stop8_LatLon,@Stop9_LatLon,@Stop10_LatLon,@Stop11_LatLon,@Stop12_LatLon,@LoadLastDelivery)";
+
+            using (MySqlConnection conn = new MySqlConnection(Helper.ConnectionString))
+            {
+                conn.Open();
+                using (MySqlCommand cmd = new MySqlCommand(query_insert_load, conn))
+                {
+                    cmd.Parameters.AddWithValue("@LoadID", ldd.LoadID);
+                    cmd.Parameters.AddWithValue("@LoadNumber", ldd.LoadNumber);
+                    cmd.Parameters.AddWithValue("@LoadDriver1", ldd.LoadDriver1);
+                    cmd.Parameters.AddWithValue("@LoadDriver2", ldd.LoadDriver2);
+                    cmd.Parameters.AddWithValue("@LoadDispatcher", ldd.LoadDispatcher);
+                    cmd.Parameters.AddWithValue("@LoadTruck", ldd.LoadTruck);
+                    cmd.Parameters.AddWithValue("@LoadTrailer", ldd.LoadTrailer);
+                    cmd.Parameters.AddWithValue("@LoadBroker", ldd.LoadBroker);
+                    cmd.Parameters.AddWithValue("@LoadAmount", ldd.LoadAmount);
+                    cmd.Parameters.AddWithValue("@LoadBrokerContact", ldd.LoadBrokerContact);
+                    cmd.Parameters.AddWithValue("@LoadBrokerPhone", ldd.LoadBrokerPhone);
+                    cmd.Parameters.AddWithValue("@LoadBrokerEmail", ldd.LoadBrokerEmail);
+                    cmd.Parameters.AddWithValue("@LoadBrokerInvoiceEmail", ldd.LoadBrokerInvoiceEmail);
+                    cmd.Parameters.AddWithValue("@LoadThisCo", ldd.LoadThisCo);
+                    cmd.Parameters.AddWithValue("@LoadLumper", ldd.LoadLumper);
+                    cmd.Parameters.AddWithValue("@LoadDetention", ldd.LoadDetention);
+                    cmd.Parameters.AddWithValue("@LoadTONU", ldd.LoadTONU);
+                    cmd.Parameters.AddWithValue("@broker_emails_phones_from_rate_con", ldd.broker_emails_phones_from_rate_con);
+                    cmd.Parameters.AddWithValue("@Stop1", ldd.Stop1);
+                    cmd.Parameters.AddWithValue("@Stop1_Date", ldd.Stop1_Date);
+                    cmd.Parameters.AddWithValue("@Stop1_Time", ldd.Stop1_Time);
+                    cmd.Parameters.AddWithValue("@Stop2", ldd.Stop2);
+                    cmd.Parameters.AddWithValue("@Stop2_Date", ldd.Stop2_Date);
+                    cmd.Parameters.AddWithValue("@Stop2_Time", ldd.Stop2_Time);
+                    cmd.Parameters.AddWithValue("@Stop3", ldd.Stop3);
+                    cmd.Parameters.AddWithValue("@Stop3_Date", ldd.Stop3_Date);
+                    cmd.Parameters.AddWithValue("@Stop3_Time", ldd.Stop3_Time);
+                    cmd.Parameters.AddWithValue("@Stop4", ldd.Stop4);
+                    cmd.Parameters.AddWithValue("@Stop4_Date", ldd.Stop4_Date);
+                    cmd.Parameters.AddWithValue("@Stop4_Time", ldd.Stop4_Time);
+                    cmd.Parameters.AddWithValue("@Stop5", ldd.Stop5);
+                    cmd.Parameters.AddWithValue("@Stop5_Date", ldd.Stop5_Date);
+                    cmd.Parameters.AddWithValue("@Stop5_Time", ldd.Stop5_Time);
+                    cmd.Parameters.AddWithValue("@Stop6", ldd.Stop6);
+                    cmd.Parameters.AddWithValue("@Stop6_Date", ldd.Stop6_Date);
+                    cmd.Parameters.AddWithValue("@Stop6_Time", ldd.Stop6_Time);
+                    cmd.Parameters.AddWithValue("@Stop7", ldd.Stop7);
+                    cmd.Parameters.AddWithValue("@Stop7_Date", ldd.Stop7_Date);
+                    cmd.Parameters.AddWithValue("@Stop7_Time", ldd.Stop7_Time);
+                    cmd.Parameters.AddWithValue("@Stop8", ldd.Stop8);
+                    cmd.Parameters.AddWithValue("@Stop8_Date", ldd.Stop8_Date);
+                    cmd.Parameters.AddWithValue("@Stop8_Time", ldd.Stop8_Time);
+                    cmd.Parameters.AddWithValue("@Stop9", ldd.Stop9);
+                    cmd.Parameters.AddWithValue("@Stop9_Date", ldd.Stop9_Date);
+                    cmd.Parameters.AddWithValue("@Stop9_Time", ldd.Stop9_Time);
+                    cmd.Parameters.AddWithValue("@Stop10", ldd.Stop10);
+                    cmd.Parameters.AddWithValue("@Stop10_Date", ldd.Stop10_Date);
+                    cmd.Parameters.AddWithValue("@Stop10_Time", ldd.Stop10_Time);
+                    cmd.Parameters.AddWithValue("@Stop11", ldd.Stop11);
+                    cmd.Parameters.AddWithValue("@Stop11_Date", ldd.Stop11_Date);
+                    cmd.Parameters.AddWithValue("@Stop11_Time", ldd.Stop11_Time);
+                    cmd.Parameters.AddWithValue("@Stop12", ldd.Stop12);
+                    cmd.Parameters.AddWithValue("@Stop12_Date", ldd.Stop12_Date);
+                    cmd.Parameters.AddWithValue("@Stop12_Time", ldd.Stop12_Time);
+                    cmd.Parameters.AddWithValue("@LoadDate", ldd.LoadDate);
+                    cmd.Parameters.AddWithValue("@LoadTime", ldd.LoadTime);
+                    cmd.Parameters.AddWithValue("@LoadDispatchFee", ldd.LoadDispatchFee);
+                    cmd.Parameters.AddWithValue("@LoadDispatchPercent", ldd.LoadDispatchPercent);
+                    cmd.Parameters.AddWithValue("@LoadLastStopDate", ldd.LoadLastStopDate);
+                    cmd.Parameters.AddWithValue("@LoadLastStopTime", ldd.LoadLastStopTime);
+                    cmd.Parameters.AddWithValue("@RateConfirmation", ldd.RateConfirmation);
+                    cmd.Parameters.AddWithValue("@BOL", ldd.BOL);
+                    cmd.Parameters.AddWithValue("@LumperDoc", ldd.LumperDoc);
+                    cmd.Parameters.AddWithValue("@loadKey", ldd.loadKey);
+                    cmd.Parameters.AddWithValue("@is_new", ldd.is_new);
+                    cmd.Parameters.AddWithValue("@ReadyToInvoice", ldd.ReadyToInvoice);
+                    cmd.Parameters.AddWithValue("@LoadBrokerInvoiceAddress", ldd.LoadBrokerInvoiceAddress);
+                    cmd.Parameters.AddWithValue("@dispatcher_Capture", ldd.dispatcher_Capture);
+                    cmd.Parameters.AddWithValue("@loadSubmissionTimes", ldd.loadSubmissionTimes);
+                    cmd.Parameters.AddWithValue("@deadHeadStartStop", ldd.deadHeadStartStop);
+                    cmd.Parameters.AddWithValue("@LoadMappedMileage", ldd.LoadMappedMileage);
+                    cmd.Parameters.AddWithValue("@LoadMappedDeadHeadMileage", ldd.LoadMappedDeadHeadMileage);
+                    cmd.Parameters.AddWithValue("@Stop1_TimeZone", ldd.Stop1_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop2_TimeZone", ldd.Stop2_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop3_TimeZone", ldd.Stop3_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop4_TimeZone", ldd.Stop4_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop5_TimeZone", ldd.Stop5_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop6_TimeZone", ldd.Stop6_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop7_TimeZone", ldd.Stop7_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop8_TimeZone", ldd.Stop8_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop9_TimeZone", ldd.Stop9_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop10_TimeZone", ldd.Stop10_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop11_TimeZone", ldd.Stop11_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop12_TimeZone", ldd.Stop12_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop1_LatLon", ldd.Stop1_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop2_LatLon", ldd.Stop2_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop3_LatLon", ldd.Stop3_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop4_LatLon", ldd.Stop4_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop5_LatLon", ldd.Stop5_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop6_LatLon", ldd.Stop6_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop7_LatLon", ldd.Stop7_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop8_LatLon", ldd.Stop8_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop9_LatLon", ldd.Stop9_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop10_LatLon", ldd.Stop10_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop11_LatLon", ldd.Stop11_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop12_LatLon", ldd.Stop12_LatLon);
+                    cmd.Parameters.AddWithValue("@LoadLastDelivery", ldd.LoadLastDelivery);
+                    cmd.Parameters.AddWithValue("@BillingAccountNumber", ldd.BillingAccountNumber);
+                    try
+                    {
+                        cmd.ExecuteNonQuery();
+                        // LastInsertedId stays at its -1 start when the insert throws. INSERT
+                        // IGNORE can also skip a duplicate key without an exception, and in that
+                        // case LastInsertedId is not above zero. Everything after this line is
+                        // gated on a positive id, so a load that was not inserted gets no carrier
+                        // settings, IFTA rows or extra stops.
+                        last_inserted_id_number1 = cmd.LastInsertedId;
+                    } catch (Exception ex_ld) { var _ = ex_ld.Message; }
+                }
+                // Carrier settings are applied only to a row this call created, identified by its
+                // new id, so an earlier existing load is left untouched.
+                if (last_inserted_id_number1 > 0) ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(ldd.LoadBroker, last_inserted_id_number1);
+
+                // IFTA inserts inside disk connection
+                var ifta_parameters = new List<KeyValuePair<string, object>>
+                {
+                    new KeyValuePair<string, object>("@ifta_mc", Helper.carrier.Item1),
+                    new KeyValuePair<string, object>("@ifta_load", _save_load_number),
+                    new KeyValuePair<string, object>("@ifta_change", "Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                };
+                // This update zeroes the miles and stamps the change on every IFTA row for this
+                // carrier and load. The per-state statements are appended after it in the same
+                // command text.
+                string query_insert_IFTA_data =
+                    "UPDATE tblIFTA SET Miles_NonToll = '0',Miles_Toll = '0',Miles_Total = '0',"
+                    + "AddressChange = @ifta_change"
+                    + " WHERE MC_Number = @ifta_mc AND LoadNumber = @ifta_load;";
+                try
+                {
+                    if (last_inserted_id_number1 > 0)
+                    {
+                        // Support unlimited IFTA miles entries
+                        int ifta_index = 0;
+                        foreach (var iftaEntry in allIFTA)
+                        {
+                            string _state_ = iftaEntry.state;
+                            string _miles_rep_ = iftaEntry.miles.ToString();
+                            string _softwareMilesEstimate_ = "0";
+                            string _tollDiscrepancy_ = "0";
+                            // The key is the MC number, load number and state, with "_Empty" added
+                            // for empty miles. This lets the same state appear twice for one load,
+                            // once loaded and once empty. For example, "123_L55_TX" and
+                            // "123_L55_TX_Empty" are two keys.
+                            string ifta_Key = Helper.carrier.Item1 + "_" + _save_load_number + "_" + iftaEntry.state + (iftaEntry.emptyOrLoaded.ToLower() == "empty" ? "_Empty" : "");
+                            string _now_ = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                            // Each entry gets its own parameter suffix (_0, _1, ...). Several
+                            // entries' statements share one command text, so their parameter names
+                            // must not collide.
+                            string ifta_suffix = "_" + ifta_index++;
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@state" + ifta_suffix, $"{_state_}"));
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@miles" + ifta_suffix, _miles_rep_));
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@now" + ifta_suffix, _now_));
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@change" + ifta_suffix, "Last Change: " + _now_));
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@key" + ifta_suffix, ifta_Key));
+                            // Only the date part of the first stop is kept as the load's start
+                            // date, formatted yyyy-MM-dd.
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@start" + ifta_suffix, string.Format("{0:yyyy-MM-dd}", ldd.Stop1_Date)));
+                            // The insert and the update run as a pair. INSERT IGNORE creates the
+                            // row only if the key is new, and the update then writes the miles
+                            // either way, which gives insert-or-update on ifta_Key.
+                            string query_insert_IFTA_data_one = "INSERT IGNORE INTO tblIFTA (IFTAID,MC_Number,LoadNumber,State,Miles_NonToll,Miles_Toll,Miles_Total,AddressChange,submittedAt,ifta_Key,LoadStartDate)" +
+                                                                $" VALUES(NULL,@ifta_mc,@ifta_load,@state{ifta_suffix},'{_tollDiscrepancy_}','{_softwareMilesEstimate_}',@miles{ifta_suffix},NULL,@now{ifta_suffix},@key{ifta_suffix},@start{ifta_suffix});";
+                            string query_insert_IFTA_data_second = $"UPDATE tblIFTA SET Miles_NonToll = '{_tollDiscrepancy_}',Miles_Toll = '{_softwareMilesEstimate_}',Miles_Total = @miles{ifta_suffix},AddressChange = @change{ifta_suffix}, LoadStartDate = @start{ifta_suffix} WHERE ifta_Key = @key{ifta_suffix};";
+                            query_insert_IFTA_data +=
+                            query_insert_IFTA_data_one + // Insert IF NOT EXISTS
+                            query_insert_IFTA_data_second; // OR If it Exists Update
+                            // The IFTA commands reuse the load's open connection, so they run only
+                            // while the using block for that connection is still open.
+                            using (MySqlCommand cmd = new MySqlCommand(query_insert_IFTA_data, conn))
+                            {
+                                foreach (var prm in ifta_parameters)
+                                    cmd.Parameters.AddWithValue(prm.Key, prm.Value);
+                                // A failure on one state's statements is swallowed so the
+                                // remaining states are still attempted.
+                                try { cmd.ExecuteNonQuery(); long last_inserted_id_numberIFTA = cmd.LastInsertedId; } catch { }
+                            }
+                        }
+
+                        // Insert unlimited stops if more than 12
+                        if (ldd.stops_unlimited != null && ldd.stops_unlimited.Count > 12)
+                        {
+                            string _q_ = $"INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
+                            var stop_parameters = new List<KeyValuePair<string, object>>();
+                            int stop_index = 0;
+                            foreach (ELNEBEX.BusinessLogic.read_documents.Stops str in ldd.stops_unlimited)
+                            {
+                                string stop_suffix = "_" + stop_index++;
+                                // All stops go in a single multi-row INSERT. Each row's
+                                // placeholders carry the stop's index suffix.
+                                _q_ += $"(NULL,@num{stop_suffix},@addr{stop_suffix},@date{stop_suffix},@time{stop_suffix},@tz{stop_suffix},@latlon{stop_suffix},@dt{stop_suffix},@load{stop_suffix},@mc{stop_suffix}),";
+                                stop_parameters.Add(new KeyValuePair<string, object>("@num" + stop_suffix, $"{str.Stop_Number}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@addr" + stop_suffix, $"{str.Stop_Address}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@date" + stop_suffix, $"{str.Stop_Date}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@time" + stop_suffix, $"{str.Stop_Time}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@tz" + stop_suffix, $"{str.Time_Zone}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@latlon" + stop_suffix, $"{str.LatLon}"));
+                                // The stop's DateTime is sent in its database form, formatted as
+                                // text like every other stop value.
+                                stop_parameters.Add(new KeyValuePair<string, object>("@dt" + stop_suffix, $"{str.Stop_DateTime_To_DB}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@load" + stop_suffix, $"{str.Load_Number}"));
+                                stop_parameters.Add(new KeyValuePair<string, object>("@mc" + stop_suffix, $"{str.MC_Number}"));
+                            }
+                            if (ldd.stops_unlimited.Count > 1)
+                            {
+                                // Each row was appended with a trailing comma, so the last one is
+                                // trimmed before the command runs.
+                                using (MySqlCommand cmd = new MySqlCommand(_q_.Trim(','), conn))
+                                {
+                                    foreach (var prm in stop_parameters)
+                                        cmd.Parameters.AddWithValue(prm.Key, prm.Value);
+                                    try { cmd.ExecuteNonQuery(); last_inserted_id_number1 = cmd.LastInsertedId; } catch { }
+                                }
+                            }
+                        }
+                    }
+                }
+                catch { }
+            }
+
+            last_inserted_id_number = last_inserted_id_number1;
+            // Only a load that never got an id is listed as omitted. IFTA or stop failures do not
+            // put it on the list.
+            if (last_inserted_id_number1 < 0)
+                a.loads_omitted.Add(ldd);
+        }
+
+        private (DataGridViewCell CellInfo, EmailData.EmailAttachments Data) handleDeleteButtonExisting(DataGridViewCell cell)
+        {
+            // The grid cell is paired with the attachment bound to its row. Data is null when the
+            // row is not bound to an EmailAttachments item.
+            return (cell, dataGridViewDriverDocs.Rows[cell.RowIndex].DataBoundItem as EmailData.EmailAttachments);
+        }
+
+        private (DataGridViewCell CellInfo, EmailData.EmailAttachments Data) handleDeleteButtonExisting1(DataGridViewCell cell)
+        {
+            return (cell, dataGridViewDriverDocs.Rows[cell.RowIndex].DataBoundItem as EmailData.EmailAttachments);
+        }
+
+        private (DataGridViewCell CellInfo, EmailData.EmailAttachments Data) handleDeleteButtonExisting2(DataGridViewCell cell)
+        {
+            return (cell, dataGridViewDriverDocs.Rows[cell.RowIndex].DataBoundItem as EmailData.EmailAttachments);
+        }
+    }
+}

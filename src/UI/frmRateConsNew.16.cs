@@ -1,0 +1,334 @@
+using FluentValidation;
+using HtmlAgilityPack;
+using IronOcr;
+using ELNEBEX.BusinessLogic.Load_Data;
+using ELNEBEX.BusinessLogic.read_documents;
+using ELNEBEX.BusinessLogic.read_documents.one_Load;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using PdfPrintingNet;
+using RestSharp;
+using Syncfusion.Windows.Forms;
+using System;
+using System.Collections.Generic;
+using System.Drawing.Imaging;
+using System.Net.Mail;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace ELNEBEX.UI
+{
+	public partial class frmRateConsNew : MetroForm
+	{
+		public class DocDepts
+		{
+			public const string Rate_Confirmation = "Rate Confirmation";
+
+			public const string Bill_Of_Lading = "Bill Of Lading";
+
+			public const string Email_Report = "Email Report";
+		}
+
+		public class BOL_SubData
+		{
+			public string DriverEmail
+			{
+				get;
+				set;
+			}
+
+			public DateTime EmailDate
+			{
+				get;
+				set;
+			}
+
+			public string EmailTo
+			{
+				get;
+				set;
+			}
+
+			public string File_Path
+			{
+				get;
+				set;
+			}
+
+			public string LoadNumber
+			{
+				get;
+				set;
+			}
+		}
+
+		/// <summary>
+		/// Inserts one load into tblLoads1, then resets and rewrites its per-state IFTA miles and,
+		/// for loads with more than twelve stops, stores every stop in tblStops.
+		/// last_inserted_id_number receives the new row id, or -1 when the insert raised an error;
+		/// a load that ends with a negative id is added to saveResult.loads_omitted.
+		/// </summary>
+		private static void InsertLoad(Load ldd, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref zb saveResult)
+		{
+			long num = -1L;
+			// The load number is captured here so the IFTA reset, the per-state rows and their
+			// keys all refer to the same load number.
+			string loadNumber = ldd.LoadNumber;
+			ldd.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
+			// INSERT IGNORE means a row that collides with an existing key is skipped rather than
+			// raising an error; in that case LastInsertedId is typically 0, so num stays at or
+			// below zero and the carrier-settings update and all IFTA and stop writes are skipped.
+			string query = "INSERT IGNORE INTO tblLoads1 (LoadID,LoadNumber,LoadDriver1,LoadDriver2,LoadDispatcher,LoadTruck,LoadTrailer,LoadBroker,LoadAmount,LoadBrokerContact,LoadBrokerPhone,LoadBrokerEmail,LoadBrokerInvoiceEmail,LoadThisCo,LoadLumper,LoadDetention,LoadTONU,broker_emails_phones_from_rate_con,Stop1,Stop1_Date,Stop1_Time,Stop2,Stop2_Date,Stop2_Time,Stop3,Stop3_Date,Stop3_Time,Stop4,Stop4_Date,Stop4_Time,Stop5,Stop5_Date,Stop5_Time,Stop6,Stop6_Date,Stop6_Time,Stop7,Stop7_Date,Stop7_Time,Stop8,Stop8_Date,Stop8_Time,Stop9,Stop9_Date,Stop9_Time,Stop10,Stop10_Date,Stop10_Time,Stop11,Stop11_Date,Stop11_Time,Stop12,Stop12_Date,Stop12_Time,LoadDate,LoadTime,LoadDispatchFee,LoadDispatchPercent,LoadLastStopDate,LoadLastStopTime,RateConfirmation,BOL,LumperDoc,loadKey,is_new,ReadyToInvoice,LoadBrokerInvoiceAddress,dispatcher_Capture,loadSubmissionTimes,deadHeadStartStop,LoadMappedMileage,LoadMappedDeadHeadMileage,Stop1_TimeZone,Stop2_TimeZone,Stop3_TimeZone,Stop4_TimeZone,Stop5_TimeZone,Stop6_TimeZone,Stop7_TimeZone,Stop8_TimeZone,Stop9_TimeZone,Stop10_TimeZone,Stop11_TimeZone,Stop12_TimeZone,Stop1_LatLon,Stop2_LatLon,Stop3_LatLon,Stop4_LatLon,Stop5_LatLon,Stop6_LatLon,Stop7_LatLon,Stop8_LatLon,Stop9_LatLon,Stop10_LatLon,Stop11_LatLon,Stop12_LatLon,LoadLastDelivery) VALUES(@LoadID,@LoadNumber,@LoadDriver1,@LoadDriver2,@LoadDispatcher,@LoadTruck,@LoadTrailer,@LoadBroker,@LoadAmount,@LoadBrokerContact,@LoadBrokerPhone,@LoadBrokerEmail,@LoadBrokerInvoiceEmail,@LoadThisCo,@LoadLumper,@LoadDetention,@LoadTONU,@broker_emails_phones_from_rate_con,@Stop1,@Stop1_Date,@Stop1_Time,@Stop2,@Stop2_Date,@Stop2_Time,@Stop3,@Stop3_Date,@Stop3_Time,@Stop4,@Stop4_Date,@Stop4_Time,@Stop5,@Stop5_Date,@Stop5_Time,@Stop6,@Stop6_Date,@Stop6_Time,@Stop7,@Stop7_Date,@Stop7_Time,@Stop8,@Stop8_Date,@Stop8_Time,@Stop9,@Stop9_Date,@Stop9_Time,@Stop10,@Stop10_Date,@Stop10_Time,@Stop11,@Stop11_Date,@Stop11_Time,@Stop12,@Stop12_Date,@Stop12_Time,@LoadDate,@LoadTime,@LoadDispatchFee,@LoadDispatchPercent,@LoadLastStopDate,@LoadLastStopTime,@RateConfirmation,@BOL,@LumperDoc,@loadKey,@is_new,@ReadyToInvoice,@LoadBrokerInvoiceAddress,@dispatcher_Capture,@loadSubmissionTimes,@deadHeadStartStop,@LoadMappedMileage,@LoadMappedDeadHeadMileage,@Stop1_TimeZone,@Stop2_TimeZone,@Stop3_TimeZone,@Stop4_TimeZone,@Stop5_TimeZone,@Stop6_TimeZone,@Stop7_TimeZone,@Stop8_TimeZone,@Stop9_TimeZone,@Stop10_TimeZone,@Stop11_TimeZone,@Stop12_TimeZone,@Stop1_LatLon,@Stop2_LatLon,@Stop3_LatLon,@Stop4_LatLon,@Stop5_LatLon,@Stop6_LatLon,@Stop7_LatLon,@Stop8_LatLon,@Stop9_LatLon,@Stop10_LatLon,@Stop11_LatLon,@Stop12_LatLon,@LoadLastDelivery)";
+			using (MySqlConnection connection = new MySqlConnection(Helper.ConnectionString))
+			{
+				connection.Open();
+				using (MySqlCommand mySqlCommand = new MySqlCommand(query, connection))
+				{
+					mySqlCommand.Parameters.AddWithValue("@LoadID", ldd.LoadID);
+					mySqlCommand.Parameters.AddWithValue("@LoadNumber", ldd.LoadNumber);
+					mySqlCommand.Parameters.AddWithValue("@LoadDriver1", ldd.LoadDriver1);
+					mySqlCommand.Parameters.AddWithValue("@LoadDriver2", ldd.LoadDriver2);
+					mySqlCommand.Parameters.AddWithValue("@LoadDispatcher", ldd.LoadDispatcher);
+					mySqlCommand.Parameters.AddWithValue("@LoadTruck", ldd.LoadTruck);
+					mySqlCommand.Parameters.AddWithValue("@LoadTrailer", ldd.LoadTrailer);
+					mySqlCommand.Parameters.AddWithValue("@LoadBroker", ldd.LoadBroker);
+					mySqlCommand.Parameters.AddWithValue("@LoadAmount", ldd.LoadAmount);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerContact", ldd.LoadBrokerContact);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerPhone", ldd.LoadBrokerPhone);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerEmail", ldd.LoadBrokerEmail);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerInvoiceEmail", ldd.LoadBrokerInvoiceEmail);
+					mySqlCommand.Parameters.AddWithValue("@LoadThisCo", ldd.LoadThisCo);
+					mySqlCommand.Parameters.AddWithValue("@LoadLumper", ldd.LoadLumper);
+					mySqlCommand.Parameters.AddWithValue("@LoadDetention", ldd.LoadDetention);
+					mySqlCommand.Parameters.AddWithValue("@LoadTONU", ldd.LoadTONU);
+					mySqlCommand.Parameters.AddWithValue("@broker_emails_phones_from_rate_con", ldd.broker_emails_phones_from_rate_con);
+					mySqlCommand.Parameters.AddWithValue("@Stop1", ldd.Stop1);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_Date", ldd.Stop1_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_Time", ldd.Stop1_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop2", ldd.Stop2);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_Date", ldd.Stop2_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_Time", ldd.Stop2_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop3", ldd.Stop3);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_Date", ldd.Stop3_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_Time", ldd.Stop3_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop4", ldd.Stop4);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_Date", ldd.Stop4_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_Time", ldd.Stop4_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop5", ldd.Stop5);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_Date", ldd.Stop5_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_Time", ldd.Stop5_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop6", ldd.Stop6);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_Date", ldd.Stop6_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_Time", ldd.Stop6_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop7", ldd.Stop7);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_Date", ldd.Stop7_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_Time", ldd.Stop7_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop8", ldd.Stop8);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_Date", ldd.Stop8_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_Time", ldd.Stop8_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop9", ldd.Stop9);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_Date", ldd.Stop9_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_Time", ldd.Stop9_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop10", ldd.Stop10);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_Date", ldd.Stop10_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_Time", ldd.Stop10_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop11", ldd.Stop11);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_Date", ldd.Stop11_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_Time", ldd.Stop11_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop12", ldd.Stop12);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_Date", ldd.Stop12_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_Time", ldd.Stop12_Time);
+					mySqlCommand.Parameters.AddWithValue("@LoadDate", ldd.LoadDate);
+					mySqlCommand.Parameters.AddWithValue("@LoadTime", ldd.LoadTime);
+					mySqlCommand.Parameters.AddWithValue("@LoadDispatchFee", ldd.LoadDispatchFee);
+					mySqlCommand.Parameters.AddWithValue("@LoadDispatchPercent", ldd.LoadDispatchPercent);
+					mySqlCommand.Parameters.AddWithValue("@LoadLastStopDate", ldd.LoadLastStopDate);
+					mySqlCommand.Parameters.AddWithValue("@LoadLastStopTime", ldd.LoadLastStopTime);
+					mySqlCommand.Parameters.AddWithValue("@RateConfirmation", ldd.RateConfirmation);
+					mySqlCommand.Parameters.AddWithValue("@BOL", ldd.BOL);
+					mySqlCommand.Parameters.AddWithValue("@LumperDoc", ldd.LumperDoc);
+					mySqlCommand.Parameters.AddWithValue("@loadKey", ldd.loadKey);
+					mySqlCommand.Parameters.AddWithValue("@is_new", ldd.is_new);
+					mySqlCommand.Parameters.AddWithValue("@ReadyToInvoice", ldd.ReadyToInvoice);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerInvoiceAddress", ldd.LoadBrokerInvoiceAddress);
+					mySqlCommand.Parameters.AddWithValue("@dispatcher_Capture", ldd.dispatcher_Capture);
+					mySqlCommand.Parameters.AddWithValue("@loadSubmissionTimes", ldd.loadSubmissionTimes);
+					mySqlCommand.Parameters.AddWithValue("@deadHeadStartStop", ldd.deadHeadStartStop);
+					mySqlCommand.Parameters.AddWithValue("@LoadMappedMileage", ldd.LoadMappedMileage);
+					mySqlCommand.Parameters.AddWithValue("@LoadMappedDeadHeadMileage", ldd.LoadMappedDeadHeadMileage);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_TimeZone", ldd.Stop1_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_TimeZone", ldd.Stop2_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_TimeZone", ldd.Stop3_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_TimeZone", ldd.Stop4_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_TimeZone", ldd.Stop5_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_TimeZone", ldd.Stop6_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_TimeZone", ldd.Stop7_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_TimeZone", ldd.Stop8_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_TimeZone", ldd.Stop9_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_TimeZone", ldd.Stop10_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_TimeZone", ldd.Stop11_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_TimeZone", ldd.Stop12_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_LatLon", ldd.Stop1_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_LatLon", ldd.Stop2_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_LatLon", ldd.Stop3_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_LatLon", ldd.Stop4_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_LatLon", ldd.Stop5_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_LatLon", ldd.Stop6_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_LatLon", ldd.Stop7_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_LatLon", ldd.Stop8_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_LatLon", ldd.Stop9_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_LatLon", ldd.Stop10_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_LatLon", ldd.Stop11_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_LatLon", ldd.Stop12_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@LoadLastDelivery", ldd.LoadLastDelivery);
+					// The query text has no @BillingAccountNumber placeholder, so this value is
+					// not written by the INSERT.
+					mySqlCommand.Parameters.AddWithValue("@BillingAccountNumber", ldd.BillingAccountNumber);
+					try
+					{
+						mySqlCommand.ExecuteNonQuery();
+						num = mySqlCommand.LastInsertedId;
+					}
+					catch (Exception ex)
+					{
+						// A failed insert leaves num at -1, which later routes the load to
+						// loads_omitted.
+						_ = ex.Message;
+					}
+				}
+				if (num > 0)
+				{
+					// Runs only after a row was actually inserted, using the new row id.
+					ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(ldd.LoadBroker, num);
+				}
+				// This reset zeroes every existing IFTA row for the load before the per-state rows
+				// below are inserted or updated. It stays at the front of the batch so stale
+				// states that no longer appear in allIFTA end up at zero instead of keeping old
+				// miles.
+				string str = "UPDATE tblIFTA SET Miles_NonToll = '0',Miles_Toll = '0',Miles_Total = '0',AddressChange = 'Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE MC_Number = @MC_Number AND LoadNumber = @LoadNumber;";
+				// The first two parameters are shared by every statement in the batch; the per-row
+				// parameters are appended below with an index suffix.
+				List<KeyValuePair<string, object>> iftaParameters = new List<KeyValuePair<string, object>>
+				{
+					new KeyValuePair<string, object>("@MC_Number", Helper.carrier.Item1),
+					new KeyValuePair<string, object>("@LoadNumber", loadNumber)
+				};
+				try
+				{
+					if (num > 0)
+					{
+						// iftaIndex gives every state row its own parameter names (@State0,
+						// @Miles0, @Key0, ...) so several rows can share one command text.
+						int iftaIndex = 0;
+						foreach (iftaMiles item in allIFTA)
+						{
+							string text = item.emptyOrLoaded;
+							string text2 = item.miles.ToString();
+							string text3 = "0";
+							string text4 = "0";
+							// The key is MC number, load number and state, with "_Empty" appended
+							// for empty miles. For example, MC 123, load L9 and state TX give
+							// 123_L9_TX for loaded miles and 123_L9_TX_Empty for empty miles, so
+							// each state can hold one loaded row and one empty row.
+							string str2 = Helper.carrier.Item1 + "_" + loadNumber + "_" + item.state + ((text.ToLower() == "empty") ? "_Empty" : "");
+							// New rows start with zero toll and non-toll miles and put all miles
+							// in Miles_Total. INSERT IGNORE leaves an existing row with the same
+							// key unchanged, and the UPDATE that follows then overwrites its
+							// miles.
+							string value = "INSERT IGNORE INTO tblIFTA (IFTAID,MC_Number,LoadNumber,State,Miles_NonToll,Miles_Toll,Miles_Total,AddressChange,submittedAt,ifta_Key) VALUES(NULL,@MC_Number,@LoadNumber,@State" + iftaIndex + ",'" + text4 + "','" + text3 + "',@Miles" + iftaIndex + ",NULL,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',@Key" + iftaIndex + ");";
+							string value2 = "UPDATE tblIFTA SET Miles_NonToll = '" + text4 + "',Miles_Toll = '" + text3 + "',Miles_Total = @Miles" + iftaIndex + ",AddressChange = 'Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE ifta_Key = @Key" + iftaIndex + ";";
+							iftaParameters.Add(new KeyValuePair<string, object>("@State" + iftaIndex, item.state));
+							iftaParameters.Add(new KeyValuePair<string, object>("@Miles" + iftaIndex, text2));
+							iftaParameters.Add(new KeyValuePair<string, object>("@Key" + iftaIndex, str2));
+							iftaIndex++;
+							// The batch accumulates: every pass re-runs the reset and all earlier
+							// rows along with the new one. For three states the third execution
+							// holds the reset plus three insert/update pairs, so the final state
+							// matches allIFTA even if an earlier execution failed.
+							str += value;
+							str += value2;
+							// A new command is built each pass because the text and the parameter
+							// list both grow.
+							using (MySqlCommand mySqlCommand2 = new MySqlCommand(str, connection))
+							{
+								foreach (KeyValuePair<string, object> parameter in iftaParameters)
+								{
+									mySqlCommand2.Parameters.AddWithValue(parameter.Key, parameter.Value);
+								}
+								// Errors are swallowed so one bad batch does not stop later passes
+								// or the stop insert.
+								try
+								{
+									mySqlCommand2.ExecuteNonQuery();
+									_ = mySqlCommand2.LastInsertedId;
+								}
+								catch
+								{
+								}
+							}
+						}
+						// Stops 1 to 12 are already stored as columns of tblLoads1, so tblStops is
+						// written only when a load has more than twelve stops. When it is written,
+						// every stop is included, the first twelve too.
+						if (ldd.stops_unlimited != null && ldd.stops_unlimited.Count > 12)
+						{
+							string value3 = "INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
+							List<KeyValuePair<string, object>> stopParameters = new List<KeyValuePair<string, object>>();
+							int stopIndex = 0;
+							foreach (Stops item2 in ldd.stops_unlimited)
+							{
+								// Each stop adds one VALUES tuple; the trailing comma is removed
+								// before the command runs.
+								value3 += $"(NULL,@Stop_Number{stopIndex},@Stop_Address{stopIndex},@Stop_Date{stopIndex},@Stop_Time{stopIndex},@Time_Zone{stopIndex},@LatLon{stopIndex},@Stop_DateTime{stopIndex},@Load_Number{stopIndex},@MC_Number{stopIndex}),";
+								// Each value is interpolated into a string, so a null field is
+								// stored as an empty string rather than NULL.
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Number" + stopIndex, $"{item2.Stop_Number}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Address" + stopIndex, $"{item2.Stop_Address}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Date" + stopIndex, $"{item2.Stop_Date}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Time" + stopIndex, $"{item2.Stop_Time}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Time_Zone" + stopIndex, $"{item2.Time_Zone}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@LatLon" + stopIndex, $"{item2.LatLon}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_DateTime" + stopIndex, $"{item2.Stop_DateTime_To_DB}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Load_Number" + stopIndex, $"{item2.Load_Number}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@MC_Number" + stopIndex, $"{item2.MC_Number}"));
+								stopIndex++;
+							}
+							// This check is always true at this point, because the outer check
+							// already requires more than twelve stops.
+							if (ldd.stops_unlimited.Count > 1)
+							{
+								using (MySqlCommand mySqlCommand3 = new MySqlCommand(value3.Trim(','), connection))
+								{
+									foreach (KeyValuePair<string, object> parameter in stopParameters)
+									{
+										mySqlCommand3.Parameters.AddWithValue(parameter.Key, parameter.Value);
+									}
+									try
+									{
+										mySqlCommand3.ExecuteNonQuery();
+										// Overwrites num with the stop insert's id. An ignored
+										// insert can return 0, which is still not negative, so the
+										// load is not flagged as omitted.
+										num = mySqlCommand3.LastInsertedId;
+									}
+									catch
+									{
+									}
+								}
+							}
+						}
+					}
+				}
+				catch
+				{
+				}
+			}
+			// Reports -1 only when the load insert itself failed; an ignored duplicate reports 0.
+			last_inserted_id_number = num;
+			if (num < 0)
+			{
+				saveResult.loads_omitted.Add(ldd);
+			}
+		}
+	}
+}
