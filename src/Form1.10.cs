@@ -2,14 +2,11 @@ using AuthorizeNet;
 using HtmlAgilityPack;
 using IronOcr;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.Driver_Reports;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.Invoices_and_Dispatches;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.read_documents;
 using ELNEBEX.DataAccess;
 using ELNEBEX.UI;
-using ELNEBEX.UI.MyControls;
 using Syncfusion.Data;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
@@ -34,9 +31,7 @@ namespace ELNEBEX
     {
         //-----------------------------loads tab ---------------------------
 
-        public static selectedLoadPackage currentLoad = null ;
 
-        string lastLoadOpenedFile;
 
 
 

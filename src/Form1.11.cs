@@ -12,7 +12,7 @@ using ELNEBEX.BusinessLogic.emails;
 using ELNEBEX.BusinessLogic.files_ftp;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.invoices;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.SpreadsheetUploads;
 using ELNEBEX.BusinessLogic.validate;

@@ -1,6 +1,5 @@
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.classes;
-using ELNEBEX.BusinessLogic.DatabaseConnection;
 using ELNEBEX.BusinessLogic.edits;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.Notes;

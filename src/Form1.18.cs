@@ -1,11 +1,4 @@
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.TalneVik;
-using ELNEBEX.BusinessLogic.ELNEBEX;
-using ELNEBEX.BusinessLogic.ELNEBEXData;
-using ELNEBEX.BusinessLogic.mySQL;
-using ELNEBEX.BusinessLogic.elnebexTwillio;
-using ELNEBEX.BusinessLogic.MVR;
-using ELNEBEX.BusinessLogic.elnebex_crm_config;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,10 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.CORE_SETTINGS.ENUM_ELNEBEX_SETTINGS;
-using static ELNEBEX.BusinessLogic.CoreData;
-using static ELNEBEX.BusinessLogic.asmtr_crm_truck_maintenance;
-using static ELNEBEX.ElementWindows;
 
 #pragma warning disable 162
 namespace ELNEBEX
@@ -116,17 +105,6 @@ namespace ELNEBEX
             }
         }
 
-        public class directoryComponents
-        {
-            public string dept { get; set; }
-            public string tbl { get; set; }
-            public string startDate { get; set; }
-            public string endDate { get; set; }
-            public string mcNum { get; set; }
-            public string idNum { get; set; }
-            public string selectFields { get; set; }
-            public string selectFullSQL { get; set; }
-        }
         public static selectedLoadPackage currentLoad = null;
         public static string DeptSelected = "Broker";
         public static string MCNumber = "";

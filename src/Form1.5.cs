@@ -1,14 +1,5 @@
-using AeroScraper;
-using AeroScraper.QualcommServices;
-using BulkGeoCoder;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.captureCarrierInformation;
-using ELNEBEX.BusinessLogic.captureSamsaraInformation;
-using ELNEBEX.BusinessLogic.cloudTruck;
-using ELNEBEX.BusinessLogic.geotab;
 using ELNEBEX.BusinessLogic.messages;
-using ELNEBEX.BusinessLogic.motiveTracking;
-using ELNEBEX.BusinessLogic.quickBooks;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using RaltaZa;
 
 namespace ELNEBEX
 {

@@ -15,57 +15,16 @@ using Syncfusion.WinForms.DataGrid.Renderers;
 using Syncfusion.WinForms.Controls;
 using System.Collections.Generic;
 using ELNEBEX.BusinessLogic.files_ftp;
-using ELNEBEX_BOL_Reader;
 using ELNEBEX.UI;
-using ELNEBEX.Properties;
 using ELNEBEX.BusinessLogic.invoices;
-using ELNEBEX.DataModel;
 using ELNEBEX.BusinessLogic.emails;
 using static ELNEBEX.Helper;
-using static ELNEBEX.UI.SupportFunctions;
-using ELNEBEX.BusinessLogic.APIs;
 using ELNEBEX.BusinessLogic;
 
 namespace ELNEBEX
 {
     public partial class Form1 : Form
     {
-        #region //1-Declerations
-
-        #region //1a-Combo Boxes
-        private ComboBox comboBoxRe;
-        #endregion //1a-Combo Boxes
-
-        #region //1b-Buttons
-        private SfButton sfButtonRe;
-        #endregion //1b-Buttons
-
-        #region //1c-Panels
-        private Panel panelLoads;
-        #endregion //1c-Panels
-
-        #region //1d-other Controls
-        private Button btnLoadInfoNewRateCon;
-        private TextBox txtLoadInfoLoadNumber;
-        #endregion //1d-other Controls
-
-        #region //1e-Controls not moved to the designer file
-
-        private ComboBox comboBoxSelectStop;
-        private SfButton sfButtonSendEmailBrokerUpdater;
-        private System.Windows.Forms.ToolTip toolTip1;
-        #endregion //1e-Controls not moved to the designer file
-
-        #region //1f-Class and object decliniations
-        public static string loadNumberResult = "";
-        #endregion //1g-Class and object decliniations
-
-        #region //1g-public static objects for tab-pages to be seen by ALL
-
-        public static selectedLoadPackage currentLoad;
-        public static string MCNumber;
-        #endregion //1g-public static objects for tab-pages to be seen by ALL
-        #endregion //1-Declerations
 
 
         #region //99-Temp Code

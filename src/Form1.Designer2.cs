@@ -1,4 +1,3 @@
-using AeroButtonDemo;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using ELNEBEX.Properties;
 using Syncfusion.Licensing;
 using Syncfusion.Windows.Forms.Tools;
 using System;

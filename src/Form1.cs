@@ -13,32 +13,13 @@ using Microsoft.Web.WebView2.WinForms;
 using ExcelDataReader;
 using MySql.Data.MySqlClient;
 using Syncfusion.WinForms.Controls;
-using System.Data.SQLite;
 using System.Security.Cryptography;
 using System.Speech.Synthesis;
 using System.Diagnostics.Eventing.Reader;
 using System.Data.Common;
-using Helper = ELNEBEX.BusinessLogic.Helper;
-using LoadInfo = ELNEBEX.BusinessLogic.functionality.LoadInfo;
-using Amazon = ELNEBEX.BusinessLogic.functionality.Amazon;
-using userActivityInfo = ELNEBEX.BusinessLogic.functionality.UserLoginActivity;
 using validate = ELNEBEX.BusinessLogic.validate;
 using formats = ELNEBEX.BusinessLogic.formats;
-using AutoloadRateCons = ELNEBEX.BusinessLogic.functionality.AutoloadRateCons;
-using drivers = ELNEBEX.BusinessLogic.BackOffice.drivers;
-using trucks = ELNEBEX.BusinessLogic.BackOffice.trucks;
-using trailers = ELNEBEX.BusinessLogic.BackOffice.trailers;
-using owners = ELNEBEX.BusinessLogic.BackOffice.owners;
-using staff = ELNEBEX.BusinessLogic.BackOffice.staff;
-using syncfusion = ELNEBEX.BusinessLogic.syncfusion;
-using liabilityinsurance = ELNEBEX.BusinessLogic.BackOffice.liabilityinsurance;
-using units = ELNEBEX.BusinessLogic.BackOffice.units;
 using loginValidater = ELNEBEX.BusinessLogic.validate.loginValidater;
-using carrierUpdater = ELNEBEX.BusinessLogic.functionality.carrierUpdater;
-using clockinandout = ELNEBEX.BusinessLogic.functionality.clockInAndOut;
-using FMCSA = ELNEBEX.BusinessLogic.functionality.FMCSA;
-using locationUpdater = ELNEBEX.BusinessLogic.functionality.locationUpdater;
-using System.Data.Entity;
 
 
 
@@ -48,9 +29,6 @@ namespace ELNEBEX
     {
         #region "Public"
 
-        public Panel panelLogBooks;
-        public Button buttonLogBooksClose;
-        public WebView2 webView2LogBooks;
 
 
         /// <summary>
@@ -63,94 +41,22 @@ namespace ELNEBEX
 
         #region "Private"
 
-        private Form formFlasher;        
-        /// <summary>
-        /// Timer resolves to System.Windows.Forms.Timer because only System.Windows.Forms is
-        /// imported among the timer namespaces. Its Tick runs on the UI thread, so it may update
-        /// formFlasher directly.
-        /// </summary>
-        private Timer timerFlash;
-        /// <summary>
-        /// WinForms timer; its Tick runs on the UI thread.
-        /// </summary>
-        private Timer timerFlashFader;
-        /// <summary>
-        /// Starts true, so the first fade step goes in the "downWards" direction.
-        /// </summary>
-        private bool downWards = true;
 
         /// <summary>
         /// nint is pointer-sized, 32 bits in a 32-bit process and 64 bits in a 64-bit one, so it
         /// can hold a window handle in either.
         /// </summary>
         public nint NoticeHandle;
-        private string opacitySecond;
         private int lastMinuteUpdated;
-        /// <summary>
-        /// Set to the construction time of the form, not to DateTime.MinValue, so elapsed time
-        /// measured from it starts near zero.
-        /// </summary>
-        private DateTime lastUpdatedTime = DateTime.Now;
         private int countLoops;
-        /// <summary>
-        /// Starts at 0 for every new form instance.
-        /// </summary>
-        private int authChecker = 0;
 
-        /// <summary>
-        /// True by default, so the software-update check is enabled unless something turns it off.
-        /// </summary>
-        private bool checkForSoftwareUpdate = true;
 
-        /// <summary>
-        /// Defaults to DateTime.MinValue until assigned, as does updateNoticeFinished below.
-        /// </summary>
-        private DateTime updateNoticeStarted;
-        private DateTime updateNoticeFinished;
 
-        /// <summary>
-        /// Starts five minutes after this form instance is constructed. Any check of "now is past
-        /// this time" stays false for those first five minutes.
-        /// </summary>
-        private DateTime EmailUpdateTime = DateTime.Now.AddMinutes(5);
-        /// <summary>
-        /// Same five-minute offset as EmailUpdateTime, so email and logbook-location thresholds
-        /// start out equal.
-        /// </summary>
-        private DateTime LogBookLocationUpdateTime = DateTime.Now.AddMinutes(5);
 
-        /// <summary>
-        /// Empty until a logbook MC is chosen. Other code reads this public field directly.
-        /// </summary>
-        public string CurrentLogBookMC = "";
         
-        /// <summary>
-        /// Also set to the construction time of the form.
-        /// </summary>
-        private DateTime lastUpdatedTimeClock = DateTime.Now;
         
-        /// <summary>
-        /// Left at its default of DateTime.MinValue until assigned, so an elapsed time taken from
-        /// it before assignment comes out very large.
-        /// </summary>
-        private DateTime DBConnectionErrorStartTime;
-        /// <summary>
-        /// Pointer-sized, like NoticeHandle. Zero until assigned.
-        /// </summary>
-        private nint DBConnectionErrorHandle;
 
-        private int _width;
-        private int _height;
 
-        private Form formNotifier;
-        /// <summary>
-        /// WinForms timer; its Tick runs on the UI thread.
-        /// </summary>
-        private Timer timerNotifierFlash;
-        /// <summary>
-        /// WinForms timer; its Tick runs on the UI thread.
-        /// </summary>
-        private Timer timerNotifierFlashFader;
         /// <summary>
         /// Starts true, like downWards, but is kept separate so the notifier and flasher forms can
         /// fade independently.
@@ -160,56 +66,23 @@ namespace ELNEBEX
         /// Zero until a notification sets it.
         /// </summary>
         private int DisplayDuration = 0;
-        /// <summary>
-        /// Default DateTime.MinValue until a notification sets it. Pair it with DisplayDuration
-        /// when measuring how long a notice has shown.
-        /// </summary>
-        private DateTime StartDisplayTime;
 
-        private BusinessLogic.validate.loginValidater.loginLL lg;
-        private BusinessLogic.validate.loginValidater daa;
 
-        /// <summary>
-        /// Defaults to false until a carrier is opened.
-        /// </summary>
-        private bool mcIsSameAsLastOpened = false;
 
-        /// <summary>
-        /// Empty string rather than null, so string comparisons against it need no null check.
-        /// </summary>
-        private string lastLoadOpenedFile = "";
         /// <summary>
         /// Starts at 0 for each form instance.
         /// </summary>
         private int openLoadTimesCounter = 0;
 
-        private ComboBox comboBoxRe;
 
-        private SfButton sfButtonRe;
 
         /// <summary>
         /// An int rather than a bool, starting at 0.
         /// </summary>
         private int changingCarrierRightNow = 0;
 
-        /// <summary>
-        /// Created empty here so it is never null. Readers can enumerate it before any loads have
-        /// been colour-coded.
-        /// </summary>
-        private List<BusinessLogic.formats.format.color_code_load_result> loadsColorCoded = new List<BusinessLogic.formats.format.color_code_load_result>();
 
-        private Button btnNewBrokerAddress;
 
-        /// <summary>
-        /// -1 marks "no cell chosen". DataGridView row and column indexes start at 0, so -1 can
-        /// never match a real cell.
-        /// </summary>
-        private int rowIndexToDelete = -1;
-        /// <summary>
-        /// Uses the same -1 sentinel as rowIndexToDelete. The two fields are meant to be read as a
-        /// pair.
-        /// </summary>
-        private int columnIndexToDelete = -1;
 
         #endregion
 
@@ -233,7 +106,6 @@ namespace ELNEBEX
 
         private System.Data.DataTable master_Directory;
         private System.Data.DataSet master_DirectorySearch;
-        private System.Data.DataTable RateConsTable;
 
 
         #endregion
@@ -264,10 +136,6 @@ namespace ELNEBEX
 
         private ComboBox comboBoxSelectReportToScroll;
 
-        /// <summary>
-        /// Starts at index 0.
-        /// </summary>
-        private int currentIndex = 0;
 
 
         #endregion
@@ -662,7 +530,6 @@ namespace ELNEBEX
         private Label label2;
         private ToolStripMenuItem missingBOLsToolStripMenuItem;
 
-        private Panel pnlCarrierName;
         private ToolStripMenuItem safetyToolStripMenuItem;
         private ToolStripMenuItem safetyToolStripMenuItem2;
         private NotifyIcon notifyIconMain;

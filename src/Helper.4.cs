@@ -1,12 +1,10 @@
 using HtmlAgilityPack;
 using MySql.Data.MySqlClient;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.address.get_valid_address;
+using static ELNEBEX.BusinessLogic.address.get_valid_address;
 using ELNEBEX.BusinessLogic.companyCarrier;
-using ELNEBEX.BusinessLogic.date_management;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.income;
-using ELNEBEX.BusinessLogic.increment;
 using ELNEBEX.BusinessLogic.Search;
 using ELNEBEX.BusinessLogic.time_settings;
 using ELNEBEX.DataAccess;
@@ -21,7 +19,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using static ELNEBEX.BusinessLogic.companyCarrier.bankDetails;
 using static ELNEBEX.BusinessLogic.income.CustomerTransactions;
-using static ELNEBEX.BusinessLogic.mobile.broadcastToDrivers;
 using static ELNEBEX.DataAccess.DapperAccess;
 using static ELNEBEX.DataAccess.getData;
 

@@ -6,10 +6,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ELNEBEX.OperationalSupport;
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.companyCarrier;
-using ELNEBEX.RestAPIs;
 
 namespace ELNEBEX
 {

@@ -70,23 +70,6 @@ namespace ELNEBEX
             }
         }
         
-        /// <summary>
-        /// Every field is a string, including the truck and driver counts and the form date.
-        /// </summary>
-        public class FMCSACarrierInfo
-        {            
-            
-            public string MC { get; set; }
-            public string DOT { get; set; }
-            public string LegalName { get; set; }
-            public string DBA_Name { get; set; }
-            public string AddressPhysical { get; set; }
-            public string AddressMailing { get; set; }
-            public string Phone { get; set; }
-            public string Trucks { get; set; }
-            public string Drivers { get; set; }
-            public string MCS_150_Form_Date { get; set; }
-        }
 
         public class GET_UNIT_COUNT
         {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using HtmlAgilityPack;
 using ELNEBEX.BusinessLogic.companyCarrier;
-using ELNEBEX.BusinessLogic.companyCarrier.bankDetails;
+using static ELNEBEX.BusinessLogic.companyCarrier.bankDetails;
 using ELNEBEX.DataAccess;
 using ELNEBEX.UI;
 

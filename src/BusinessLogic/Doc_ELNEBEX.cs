@@ -1,7 +1,3 @@
-using ELNEBEX.Global.Constants;
-using ELNEBEX.Global.Global;
-using ELNEBEX.UserForms;
-using ELNEBEX.UserForms.Documents;
 using System.Data;
 using System.Reflection;
 

@@ -1,4 +1,3 @@
-using ELNEBEX.BusinessLogic.Billing_Accounting;
 using ELNEBEX.BusinessLogic.Files;
 using Squirrel;
 using System;

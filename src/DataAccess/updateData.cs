@@ -1,7 +1,6 @@
 using Dapper;
 using ELNEBEX.BusinessLogic.Files;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.Helpers;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
@@ -9,10 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.companyCarrier.Carrier;
-using static ELNEBEX.BusinessLogic.load_carrier;
 using static ELNEBEX.DataAccess.updateData;
-using static ELNEBEX.Helpers.Helper;
 
 namespace ELNEBEX.DataAccess
 {

@@ -1,6 +1,6 @@
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic._1099;
-using ELNEBEX.BusinessLogic.address.get_valid_address;
+using static ELNEBEX.BusinessLogic.address.get_valid_address;
 using ELNEBEX.BusinessLogic.classes;
 using ELNEBEX.BusinessLogic.files_ftp;
 using ELNEBEX.BusinessLogic.formats;

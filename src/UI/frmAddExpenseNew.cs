@@ -13,7 +13,6 @@ using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.time_settings;
 using ELNEBEX.DataAccess;
 using static ELNEBEX.UI.frmAddExpenseNew;
-using ELNEBEX.BusinessLogic.data_filters;
 using System.Data.OleDb;
 using Syncfusion.Windows.Forms.Tools;
 using MySql.Data.MySqlClient;

@@ -13,7 +13,7 @@ using ELNEBEX.BusinessLogic.classes;
 using ELNEBEX.BusinessLogic.emails;
 using ELNEBEX.BusinessLogic.files_ftp;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.read_documents;
 using ELNEBEX.DataAccess;

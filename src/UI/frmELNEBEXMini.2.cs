@@ -1,7 +1,7 @@
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.address;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
+using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using ELNEBEX.DataAccess;
 using Syncfusion.Pdf;
 using Syncfusion.Windows.Forms;

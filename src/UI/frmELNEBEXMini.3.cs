@@ -10,13 +10,10 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
 using System.ComponentModel;
-using ELNEBEX.ConnectDBED;
 using System.Net.Http;
 using System.Text.Json;
 using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
-using ELNEBEX.BusinessLogic.MessageBox;
-using ELNEBEX.BusinessLogic.Communications;
 using Dapper;
 using MySql.Data.MySqlClient;
 

@@ -9,7 +9,6 @@ namespace ELNEBEX.UI {
     using ELNEBEX.BusinessLogic.Files;
     using ELNEBEX.BusinessLogic.invoices;
     using ELNEBEX.DataAccess;
-    using ELNEBEX.Properties;
     using MySql.Data.MySqlClient;
     using System.Reflection;
     using Syncfusion.Windows.Forms;
@@ -20,8 +19,7 @@ namespace ELNEBEX.UI {
     using Syncfusion.Windows.Forms.Tools;
     using Syncfusion.Linq;
     using Dapper;
-    using static BusinessLogic.Files.Files.update_file_data;
-    using static ELNEBEX.UI.Form1;
+    using static ELNEBEX.Form1;
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.WinForms.DataGrid.Events;
     using System.ComponentModel;

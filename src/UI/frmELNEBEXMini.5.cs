@@ -9,15 +9,7 @@ using Syncfusion.WinForms.DataGrid;
 using Syncfusion.Windows.Forms;
 using ELNEBEX.DataAccess;
 using System.IO;
-using ELNEBEX.CommonFunctions;
-using static ELNEBEX.xCommon;
 using Syncfusion.Windows.Forms.Tools;
-using static ELNEBEX.ClassPersonnel;
-using ELNEBEX.BusinessLogic.truck.truckLogic;
-using ELNEBEX.BusinessLogic.trailer.trailerLogic;
-using ELNEBEX.BusinessLogic.email;
-using ELNEBEX.BusinessLogic.sms;
-using ELNEBEX.BusinessLogic.finance.payroll;
 using Syncfusion.Windows.Forms.PdfViewer;
 
 

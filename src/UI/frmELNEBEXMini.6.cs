@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ELNEBEX;
 using MySql.Data.MySqlClient;
 using ELNEBEX.BusinessLogic.address;
-using ELNEBEX.BusinessLogic.Load;
+using static ELNEBEX.BusinessLogic.Load;
 using static ELNEBEX.BusinessLogic.address.addressValidater;
 using Task = System.Threading.Tasks.Task;
 

@@ -1,10 +1,9 @@
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
+using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using Syncfusion.WinForms.DataGrid.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static ELNEBEX.ExtCore.sfDataGridHelper;
 
 namespace ELNEBEX.UI
 {

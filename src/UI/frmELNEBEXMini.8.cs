@@ -2,16 +2,9 @@ using Azure;
 using Dapper;
 using Google.Protobuf.WellKnownTypes;
 using HtmlAgilityPack;
-using IronSoftware.Drawing;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.AI;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.MCLadder;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.stop_address_date_time;
-using ELNEBEX.BusinessLogic.rocCode;
-using ELNEBEX.Helpers;
-using ELNEBEX.UI.AutomationSample;
 using RestSharp;
 using Syncfusion.Data;
 using Syncfusion.Windows.Forms;
@@ -24,9 +17,8 @@ using System.Windows.Forms;
 using ELNEBEX.BusinessLogic.address;
 using System.IO.Pipes;
 using System.Timers;
-using ELNEBEX.BusinessLogic.Load;
-using pidocommentBLL = ELNEBEX.BusinessLogic.pidocomment;
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
+using static ELNEBEX.BusinessLogic.Load;
+using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 
 namespace ELNEBEX.UI
 {

@@ -1,8 +1,6 @@
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.DataAccess;
-using ELNEBEX.DataAccess.Models;
 using ELNEBEX.UI;
-using ELNEBEX.UI.Loading;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.Windows.Forms.Tools;

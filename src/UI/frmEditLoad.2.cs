@@ -1,11 +1,7 @@
 using AxWMPLib;
-using ConsoleApp1.Models;
 using MailKit;
-using ModelLibrary.Models.Load;
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.DataAccess.Easypass_Models.Get_Tags_Model;
-using ELNEBEX.UI.usercontrols;
 using MySql.Data.MySqlClient;
 using Syncfusion.Data.Extensions;
 using Syncfusion.Pdf.Graphics;

@@ -14,9 +14,7 @@ using ELNEBEX.DataAccess;
 using System.IO;
 using System.Text.RegularExpressions;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.typesFormats;
 using static ELNEBEX.BusinessLogic.read_documents.saveLoadMini;
-using static ELNEBEX.BusinessLogic.typesFormats.typesFormats_class;
 
 namespace ELNEBEX.UI
 {

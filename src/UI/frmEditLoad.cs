@@ -1,5 +1,4 @@
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.ReportsCache;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -2,7 +2,6 @@ namespace ELNEBEX.UI
 {
     using ELNEBEX.BusinessLogic.invoices;
     using ELNEBEX.BusinessLogic.messages;
-    using ELNEBEX.BusinessLogic.reports;
     using ELNEBEX.DataAccess;
     using Microsoft.Win32;
     using MySql.Data.MySqlClient;

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using static Syncfusion.WinForms.Core.Utils.Platform;
 using static ELNEBEX.UI.frmInvoices;
-using System.Data.SQLite;
 using Microsoft.Web.WebView2;
 using Image = System.Drawing.Image;
 
@@ -29,19 +28,6 @@ namespace ELNEBEX.UI
         #endregion
 
         #region class
-        // for POD updates
-        public class LoadStatusForPODs
-        {
-            public string LoadNumber { get; set; }
-            public List<string> PODs { get; set; }
-            public List<string> BrokerEmails { get; set; }
-            public string CarrierEmail { get; set; }
-            public string EmailMessage { get; set; }
-            public string EmailSubject { get; set; }
-            public string EmailCaption { get; set; }
-            public bool LoadExists { get; set; }
-            public bool BOLExists { get; set; }
-        }
         #endregion
     }
 

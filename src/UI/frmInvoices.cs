@@ -14,13 +14,7 @@ using HtmlAgilityPack;
 using MySql.Data.MySqlClient;
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.invoices;
-using ELNEBEX.BusinessLogic.loads;
 using ELNEBEX.BusinessLogic.messages;
-using ELNEBEX.BusinessLogic.users;
-using ELNEBEX.BusinessLogic.utilities;
-using ELNEBEX.BusinessLogic.vehicles;
-using ELNEBEX.UI.accounting;
-using static ELNEBEX.BusinessLogic.directBilling.directBilling;
 using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 

@@ -1,7 +1,7 @@
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.LogBooks.KeepTruckin;
-using ELNEBEX.DataAccess.getData;
+using static ELNEBEX.DataAccess.getData;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using ELNEBEX.BusinessLogic.Expenses;
-using ELNEBEX.BusinessLogic.pdfs;
 using ELNEBEX.DataAccess;
 using System;
 using System.Collections.Generic;
@@ -7,28 +6,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ELNEBEX.BusinessLogic.currencyConverter;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.settlements;
-using ELNEBEX.BusinessLogic.FileConvert;
-using System.Data.SQLite;
 using Syncfusion.XlsIO;
 using System.Threading;
-using ELNEBEX.BusinessLogic.navigate;
-using ELNEBEX.DataAccess.Office;
-using ELNEBEX.BusinessLogic.email;
 using ELNEBEX.BusinessLogic;
 using Newtonsoft.Json;
-using ELNEBEX.DataAccess.Cleanup;
-using ELNEBEX.API_s.Symphony;
-using ELNEBEX.API_s.AT_Transport;
-using ELNEBEX.BusinessLogic.DataGrid;
-using ELNEBEX.API_s.TruckStop;
-using ELNEBEX.API_s.nominatim;
 using System.Net.NetworkInformation;
 using FluentValidation.Results;
-using ELNEBEX.BusinessLogic.Validations;
-using ELNEBEX.BusinessLogic.Loads;
 using ELNEBEX.BusinessLogic.time_settings;
 namespace ELNEBEX.UI
 {

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using TORDEZOUtilities;
-using ELNEBEX.Source.Models;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
-using ELNEBEX.UI.Forrms.SettingsForms;
 using System.Net.Http;
 
 namespace ELNEBEX.UI

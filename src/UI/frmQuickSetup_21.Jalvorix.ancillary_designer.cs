@@ -6,11 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ELNEBEX.Classes;
-using ELNEBEX.Classes.MySQLTableClasses;
-using ELNEBEX.MASTER_TABLES;
 using Syncfusion.Data.Extensions;
-using ELNEBEX_Select.Classes;
 
 namespace ELNEBEX.UI
 {

@@ -10,8 +10,6 @@ using MySql.Data.MySqlClient;
 using ExcelDataReader;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf.Parsing;
-using ManageOccurenceTime = ELNEBEX.BusinessLogic.email_parser.ManageOccurrenceTime;
-using OccurenceTimeCodeParse = ELNEBEX.BusinessLogic.email_parser.OccurrenceTimeCodeParse;
 using Label = System.Windows.Forms.Label;
 using System.ComponentModel.Design;
 using AE.Net.Mail;

@@ -1,8 +1,7 @@
 using Dapper;
 using FluentValidation.Results;
-using ELNEBEX.BusinessLogic.Email_Data;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.read_documents;
 using ELNEBEX.BusinessLogic.Reports;
 using ELNEBEX.BusinessLogic.validate;

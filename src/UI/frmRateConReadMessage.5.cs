@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.structures;
 using System.Linq;
 using ELNEBEX.BusinessLogic.Search;
 using ELNEBEX.DataAccess;
-using ELNEBEX.ApplicationConfiguration;
-using ELNEBEX.BusinessLogic.exceptions;
 using ELNEBEX.BusinessLogic.validate;
 using ELNEBEX.BusinessLogic.emails;
 

@@ -8,8 +8,7 @@ using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.files_ftp;
 using System.Windows.Forms;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.readBOL;
-using ELNEBEX.BusinessLogic.read_documents.readRateCon;
+using static ELNEBEX.BusinessLogic.read_documents.readRateCon;
 
 namespace ELNEBEX.UI
 {

@@ -1,15 +1,12 @@
 using HtmlAgilityPack;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.accounting;
 using ELNEBEX.BusinessLogic.address;
-using ELNEBEX.BusinessLogic.address.addressValidater;
+using static ELNEBEX.BusinessLogic.address.addressValidater;
 using ELNEBEX.BusinessLogic.Assign;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.quick_access;
 using ELNEBEX.BusinessLogic.read_documents;
 using ELNEBEX.BusinessLogic.time_settings;
 using ELNEBEX.DataAccess;
-using ELNEBEX.UI.popups;
 using Newtonsoft.Json.Linq;
 using Syncfusion.Windows.Forms.Tools;
 using System;

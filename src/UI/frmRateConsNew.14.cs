@@ -1,7 +1,6 @@
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using ELNEBEX.DataAccess;
 using System;
 using System.Collections.Generic;

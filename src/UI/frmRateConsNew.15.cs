@@ -1,11 +1,6 @@
-using ELNEBEX.BusinessLogic.base_tools;
-using ELNEBEX.BusinessLogic.companies;
 using ELNEBEX.BusinessLogic.emails;
-using ELNEBEX.BusinessLogic.Load_Data;
-using ELNEBEX.BusinessLogic.Load_Details;
-using ELNEBEX.BusinessLogic.trips;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.UI;
-using ELNEBEX.UI.mailer;
 using MySql.Data.MySqlClient;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.WinForms.DataGrid;

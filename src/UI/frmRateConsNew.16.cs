@@ -1,9 +1,9 @@
 using FluentValidation;
 using HtmlAgilityPack;
 using IronOcr;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.one_Load;
+using static ELNEBEX.BusinessLogic.read_documents.one_Load;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using PdfPrintingNet;

@@ -6,10 +6,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading.Tasks;
 using ELNEBEX.BusinessLogic.classes;
-using ELNEBEX.BusinessLogic.helpers;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.formats;
 
 namespace ELNEBEX.UI

@@ -12,11 +12,9 @@ using System.Threading.Tasks;
 using Syncfusion.Data;
 using System.Threading;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.Properties;
 using SplitContainer = System.Windows.Forms.SplitContainer;
 using MessageBox = System.Windows.Forms.MessageBox;
 using System.Text.RegularExpressions;
-using FTP_SECURE.CEData;
 using System.Collections.Concurrent;
 using ELNEBEX.BusinessLogic.emails;
 using DataTable = System.Data.DataTable;
@@ -30,26 +28,18 @@ using Syncfusion.Office;
 using System.Data.SqlTypes;
 using WMPLib;
 using Syncfusion.WinForms.DataGrid;
-using EF = ELNEBEX.BusinessLogic.read_documents.EF;
-using SFDataGrid_ELNEBEX = ELNEBEX.Properties.SFDataGrid_ELNEBEX;
 using ELNEBEX.BusinessLogic.files_ftp;
 using XContainer = System.Xml.Linq.XContainer;
 using XDocument = System.Xml.Linq.XDocument;
 using XElement = System.Xml.Linq.XElement;
 using Dapper;
-using FTP_SECURE.CEC;
-using ELNEBEX.UI.print_bucket;
-using XLSColor = Syncfusion.XlsIO.ExcelKnownColors;
 using HtmlAgilityPack;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
 using IO = System.IO;
-using static ELNEBEX.BusinessLogic.GoogleStaticMapAPI;
 using static Azure.Core.HttpHeader;
 using Cell = System.ValueTuple<string, string>;
 using Syncfusion.WinForms.DataGrid.Enums;
-using search_load;
-using MyDocuments;
 
 namespace ELNEBEX.UI
 {

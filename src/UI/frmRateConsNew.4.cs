@@ -1,17 +1,12 @@
 using ELNEBEX.BusinessLogic.address;
-using ELNEBEX.BusinessLogic.capture_driver_data;
-using ELNEBEX.BusinessLogic.com;
-using ELNEBEX.BusinessLogic.DAL;
 using ELNEBEX.BusinessLogic.emails;
 using ELNEBEX.BusinessLogic.files_ftp;
-using ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
-using ELNEBEX.BusinessLogic.read_documents.one_Load;
+using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
+using static ELNEBEX.BusinessLogic.read_documents.one_Load;
 using ELNEBEX.BusinessLogic.time_settings;
-using ELNEBEX.BusinessLogic.validations;
-using ELNEBEX.DAL;
 using Newtonsoft.Json;
 using Syncfusion.Windows.Forms;
 using System;
@@ -20,7 +15,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static ELNEBEX.ParentForm;
 
 namespace ELNEBEX.UI
 {

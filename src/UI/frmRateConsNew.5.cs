@@ -1,15 +1,9 @@
-using Base_Ocr_Example;
 using IronOcr;
-using ELNEBEX.BLL.Reports;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.email;
 using ELNEBEX.BusinessLogic.files_ftp;
-using ELNEBEX.BusinessLogic.googleperson;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.newRateCon;
+using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using ELNEBEX.BusinessLogic.Reports;
-using ELNEBEX.BusinessLogic.sql_connections;
-using ELNEBEX.UI.Forms;
 using Newtonsoft.Json;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
@@ -28,7 +22,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static ELNEBEX.UI.frmCustomerContract;
 
 namespace ELNEBEX.UI
 {

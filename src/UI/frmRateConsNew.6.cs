@@ -3,14 +3,12 @@ using Syncfusion.Windows.Forms;
 using HtmlAgilityPack;
 using System.Windows.Forms;
 using Syncfusion.WinForms.DataGrid;
-using ELNEBEX_Dictionary;
 using System.IO.Compression;
 using Syncfusion.WinForms.DataGrid.Events;
 using PdfPrintingNet;
 using Color = System.Drawing.Color;
 using Microsoft.Web.WebView2.WinForms;
 using Syncfusion.WinForms.Input;
-using ELNEBEX_WV2;
 
 
 namespace ELNEBEX.UI

@@ -1,24 +1,11 @@
 using HtmlAgilityPack;
 using IronOcr;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.cash;
 using ELNEBEX.BusinessLogic.classes;
-using ELNEBEX.BusinessLogic.core.data;
-using ELNEBEX.BusinessLogic.data_mining;
 using ELNEBEX.BusinessLogic.emails;
-using ELNEBEX.BusinessLogic.enums;
 using ELNEBEX.BusinessLogic.files_ftp;
-using ELNEBEX.BusinessLogic.logging;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.BusinessLogic.read_documents.look_for_pod_in_doc;
-using ELNEBEX.BusinessLogic.reporting;
-using ELNEBEX.BusinessLogic.sql_queries;
-using ELNEBEX.BusinessLogic.statics;
 using ELNEBEX.DataAccess;
-using ELNEBEX.UI.popout_Forms;
-using ELNEBEX.UI.reports;
-using ELNEBEX.UI.Reports.Rebill.Classes;
-using ELNEBEX.UI.static_Classes;
 using PdfPrintingNet;
 using Syncfusion.Data;
 using Syncfusion.Data.Extensions;
@@ -38,7 +25,6 @@ using System.Linq;
 using System.Speech.Synthesis;
 using System.Windows.Forms;
 using AxWMPLib;
-using ELNEBEX.BusinessLogic.read_documents.run_pod_check;
 
 namespace ELNEBEX.UI
 {

@@ -1,7 +1,6 @@
 using ELNEBEX.BusinessLogic.classes;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.Search;
-using ELNEBEX.BusinessLogic.uploadCloud;
 using ELNEBEX.DataAccess;
 using RestSharp;
 using Syncfusion.Pdf.Grid;
@@ -18,7 +17,6 @@ using System.Speech.Recognition;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.read_documents.find_assign_number;
 using static ELNEBEX.DataAccess.getData;
 
 namespace ELNEBEX.UI

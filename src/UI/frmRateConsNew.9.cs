@@ -1,8 +1,6 @@
 using ELNEBEX.BusinessLogic.classes;
-using ELNEBEX.BusinessLogic.dataSets;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.read_documents;
-using ELNEBEX.DataBaseLogic;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System;
@@ -30,7 +28,6 @@ namespace ELNEBEX.UI
     using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
-    using static ELNEBEX.BusinessLogic.formats.text_edit;
 
     public partial class frmRateConsNew : MetroForm
     {

@@ -14,7 +14,7 @@ namespace ELNEBEX.UI
     using Syncfusion.Windows.Forms;
 
     using ELNEBEX.BusinessLogic.read_documents;
-    using ELNEBEX.BusinessLogic.read_documents.newRateCon;
+    using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 
     public partial class frmRateConsNew : MetroForm
     {

@@ -6,22 +6,15 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.loads;
-using ELNEBEX.BusinessLogic.loads.old;
-using ELNEBEX.BusinessLogic.miscellaneous;
 using ELNEBEX.DataAccess;
-using ELNEBEX.DataAccess.DapperAccess;
 using System.Threading;
-using ELNEBEX.BusinessLogic.documents;
 using Syncfusion.Windows.Forms;
-using static ELNEBEX.BusinessLogic.miscellaneous.Helper;
 using Color = System.Drawing.Color;
 using Application = System.Windows.Forms.Application;
 using ELNEBEX.BusinessLogic.read_documents;
 using ELNEBEX.BusinessLogic.emails;
 using System.Threading.Tasks;
 using MessageBox = System.Windows.Forms.MessageBox;
-using ELNEBEX.BusinessLogic.miscellaneous.context;
 
 namespace ELNEBEX.UI
 {

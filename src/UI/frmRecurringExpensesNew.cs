@@ -1,4 +1,4 @@
-using ELNEBEX.BusinessLogic.settlements.newSettleDriver;
+using static ELNEBEX.BusinessLogic.settlements.newSettleDriver;
 using ELNEBEX.DataAccess;
 using Syncfusion.WinForms.DataGrid.Events;
 using System;

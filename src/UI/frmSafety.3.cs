@@ -1,12 +1,6 @@
-using ELNEBEX.BusinessLogic.Controls;
 using ELNEBEX.BusinessLogic.edits;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.masters;
-using ELNEBEX.BusinessLogic.masters.type;
-using ELNEBEX.BusinessLogic.readers;
 using ELNEBEX.BusinessLogic.Safety;
-using ELNEBEX.BusinessLogic.UserInterface.Controls;
-using ELNEBEX.BusinessLogic.UserInterface.misc;
 using ELNEBEX.BusinessLogic.validate;
 using ELNEBEX.DataAccess;
 using Syncfusion.XlsIO.Implementation.PivotAnalysis;

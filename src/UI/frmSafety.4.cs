@@ -1,7 +1,5 @@
 using ELNEBEX.BusinessLogic.Safety;
-using ELNEBEX.Properties;
 using Renci.SshNet.Security;
-using BradeRix;
 using Syncfusion.Data;
 using Syncfusion.Data.Extensions;
 using Syncfusion.Windows.Forms;

@@ -12,25 +12,14 @@ using Syncfusion.WinForms.DataGrid.Serialization;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using ELNEBEX.BusinessLogic;
-using ELNEBEX.BusinessLogic.fileOps_and_misc;
 using ELNEBEX.BusinessLogic.Safety;
 using ELNEBEX.DataAccess;
-using ELNEBEX.BusinessLogic.ExceptionHandling;
-using ELNEBEX.BusinessLogic.Mailer;
-using ELNEBEX.BusinessLogic.communication.Email;
-using ELNEBEX.BusinessLogic.communication.SMS;
-using ELNEBEX.BusinessLogic.communication.SpeechS;
-using ELNEBEX.BusinessLogic.communication.Twilio;
 using System.Data.SqlClient;
-using ELNEBEX.BusinessLogic.scanning;
 using HtmlAgilityPack;
 using System.Speech.Synthesis;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
-using ELNEBEX.BusinessLogic.developer;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.Enums;
-using ELNEBEX.BusinessLogic.Tablets;
 using BizLogic = ELNEBEX.BusinessLogic.formats.ManageDocuments;
 namespace ELNEBEX.UI
 {

@@ -5,7 +5,6 @@ namespace ELNEBEX.UI
     using ELNEBEX.BusinessLogic.files_ftp;
     using ELNEBEX.BusinessLogic.formats;
     using ELNEBEX.DataAccess;
-    using ELNEBEX.PublicClasses;
     using System;
     using System.Collections.Generic;
     using System.Data;

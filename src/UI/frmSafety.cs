@@ -1,15 +1,9 @@
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using ELNEBEX.BusinessLogic.classes;
-using ELNEBEX.BusinessLogic.DsoFile;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.ifta;
-using ELNEBEX.BusinessLogic.SSH;
 using ELNEBEX.BusinessLogic.signatures;
 using ELNEBEX.BusinessLogic.speech;
-using ELNEBEX.BusinessLogic.Telematics_APIs;
-using ELNEBEX.BusinessLogic.telematics_APIs.Telematics_Motive;
-using ELNEBEX.Properties;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
@@ -22,7 +16,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using mysql = ELNEBEX.BusinessLogic.master.MySql_ORM.MySql<MySql.Data.MySqlClient.MySqlConnection, MySql.Data.MySqlClient.MySqlCommand>;
 using safety = ELNEBEX.BusinessLogic.Safety.Safety;
 
 namespace ELNEBEX.UI

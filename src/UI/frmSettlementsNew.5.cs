@@ -17,16 +17,13 @@ using Syncfusion.Data;
 using ELNEBEX.BusinessLogic.settlements;
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.Expenses;
-using ELNEBEX.DataAccess.exports;
 using System.Net.Http;
 using System.Threading;
 using Newtonsoft.Json;
-using System.Data.SQLite;
 
 using System.ComponentModel;
 using AxWMPLib;
 using System.Security.Cryptography;
-using ELNEBEX.BusinessLogic.integrations;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 

@@ -1,6 +1,5 @@
 using Azure.Storage.Blobs;
 using Microsoft.Web.WebView2.Core;
-using ELNEBEX.Address_Lookups;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.settlements;
 using Syncfusion.PdfViewer.Base;
@@ -23,9 +22,7 @@ using Microsoft;
 using System.Threading;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.edits;
-using ELNEBEX.BusinessLogic.pdf;
 using Syncfusion.EMFToImage;
-using ELNEBEX.message_center;
 using System.Runtime.InteropServices;
 
 namespace ELNEBEX.UI

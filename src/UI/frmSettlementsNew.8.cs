@@ -5,12 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.carriers.getCarriersFromWeb;
-using static ELNEBEX.BusinessLogic.edits.makeAccounting;
-using static ELNEBEX.BusinessLogic.reports.accountingReport;
-using static ELNEBEX.BusinessLogic.settlements.settleReportsToHTML;
 using static ELNEBEX.BusinessLogic.settlements.newSettleOwner;
-using static ELNEBEX.BusinessLogic.webCoonectors.emailSender;
 
 using ELNEBEX;
 using ELNEBEX.BusinessLogic.settlements;

@@ -6,18 +6,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using HtmlAgilityPack;
-using ELNEBEX.BusinessLogic.dispatching;
-using ELNEBEX.BusinessLogic.public_methods;
 using ELNEBEX.BusinessLogic.settlements;
-using ELNEBEX.DataAccess.all_select_methods;
-using ELNEBEX.DataAccess.all_select_methods.settlements;
-using ELNEBEX.DataAccess.apiData;
-using ELNEBEX.DataAccess.miscData;
-using ELNEBEX.DataAccess.settlementsData;
-using ELNEBEX.DataAccess.tableData;
-using ELNEBEX.DataAccess.updateData;
-using ELNEBEX.DataAccess.userData;
-using ELNEBEX.UI.myDataGridViews;
+using static ELNEBEX.DataAccess.updateData;
 using Syncfusion.Windows.Forms;
 
 namespace ELNEBEX.UI {

@@ -1,6 +1,5 @@
 using HtmlAgilityPack;
 using ELNEBEX.BusinessLogic.address;
-using ELNEBEX.BusinessLogic.email;
 using ELNEBEX.DataAccess;
 using System;
 using System.Collections.Generic;

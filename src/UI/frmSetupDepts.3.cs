@@ -7,9 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.DataAccess;
-using ELNEBEX.JobsTrucking.Tools;
-using ELNEBEX_Helper;
-using ELNEBEX_Helper.CoreValues;
 
 namespace ELNEBEX.UI
 {

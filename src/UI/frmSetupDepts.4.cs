@@ -17,9 +17,7 @@ using System.Windows.Forms;
 using static ELNEBEX.DataAccess.DapperAccess;
 using static ELNEBEX.DataAccess.getDataDapper;
 using static ELNEBEX.Helper;
-using static ELNEBEX.UI.frmMain;
 using static ELNEBEX.BusinessLogic.Setups.VehicleInfo;
-using static AuthorizeNet.Api.Controllers.GetSettledBatchListController;
 
 namespace ELNEBEX.UI
 {

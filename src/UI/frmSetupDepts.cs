@@ -1,5 +1,4 @@
 using ELNEBEX.DataAccess;
-using ELNEBEX_Settings;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,8 +17,6 @@ namespace ELNEBEX.UI
         /// </summary>
         bool doNotValueChanged;
 
-        public static string deptSelected;
-        public static string idSelected;
         private Drivers theDriver; private Staff theDispatcher; private Trucks thisTruck; private Trailers thisTrailer; private Owners thisOwner;
         List<Panel> pnls = new List<Panel>();
         List<RadioButton> radios = new List<RadioButton>();

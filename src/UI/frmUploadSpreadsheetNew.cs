@@ -2,7 +2,7 @@ using ELNEBEX.BusinessLogic.emails;
 using ELNEBEX.BusinessLogic.Fuel;
 using ELNEBEX.BusinessLogic.Reports;
 using ELNEBEX.BusinessLogic.SpreadsheetUploads;
-using ELNEBEX.BusinessLogic.SpreadsheetUploads.ReadFuelFile;
+using static ELNEBEX.BusinessLogic.SpreadsheetUploads.ReadFuelFile;
 using ELNEBEX.BusinessLogic.time_settings;
 using ELNEBEX.DataAccess;
 using Syncfusion.WinForms.DataGrid.Enums;

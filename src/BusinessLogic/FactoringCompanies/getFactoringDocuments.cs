@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using static Helper;
+using static ELNEBEX.Helper;
 
 namespace ELNEBEX.BusinessLogic.FactoringCompanies
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using MySql.Data.MySqlClient;
-using ELNEBEX.Client_Search;
-using ELNEBEX.Settings;
 using ELNEBEX.BusinessLogic.formats;
 using Dapper;
 

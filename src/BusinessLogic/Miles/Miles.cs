@@ -1,5 +1,4 @@
 using ELNEBEX.BusinessLogic.address;
-using ELNEBEX.BusinessLogic.fileSaving.PDF_files;
 using ELNEBEX.DataAccess;
 using MySql.Data.MySqlClient;
 using System;

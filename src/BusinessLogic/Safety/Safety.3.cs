@@ -1,7 +1,6 @@
 using AE.Net.Mail;
 using HtmlAgilityPack;
 using MySql.Data.MySqlClient;
-using ELNEBEX_WinForm;
 using PdfPrintingNet;
 using RestSharp;
 using System.Collections;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 
-using ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI;
+using static ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI;
 
 namespace ELNEBEX.BusinessLogic.Safety
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.money.monetary;
 
 //loan history, finance
-using ELNEBEX_Loans;
 using System.Net.Mail;
 
 //Report Viewers that work with PDF Printing

@@ -1,5 +1,4 @@
 using ELNEBEX.BusinessLogic.settlements;
-using System.ComponentModel.DataAnnotations.Schema;
 
 namespace ELNEBEX.BusinessLogic.Setups
 {

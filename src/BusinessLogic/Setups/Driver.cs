@@ -1,6 +1,5 @@
 using FluentValidation.Results;
 using FluentValidation.Validators;
-using ELNEBEX.BusinessLogic.login;
 using ELNEBEX.BusinessLogic.settlements;
 using ELNEBEX.DataAccess;
 using System;

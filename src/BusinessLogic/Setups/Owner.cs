@@ -1,5 +1,4 @@
 using System;
-using ELNEBEX.BusinessLogic.RateConfirmation;
 using ELNEBEX.BusinessLogic.settlements;
 
 namespace ELNEBEX.BusinessLogic.Setups

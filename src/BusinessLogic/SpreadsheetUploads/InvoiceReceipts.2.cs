@@ -1,9 +1,5 @@
 using Dapper;
-using ELNEBEX.BusinessLogic.elnebexDB_objects;
-using ELNEBEX.Controllers;
 using ELNEBEX.DataAccess;
-using ELNEBEX.Helpers;
-using ELNEBEX.Managers;
 using MySql.Data.MySqlClient;
 using System;
 using System.IO;

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
 using DataTable = System.Data.DataTable;
-using static Helper;
+using static ELNEBEX.Helper;
 
 namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 {

@@ -1,17 +1,8 @@
 using System.Data.Common;
-using System.Data.Entity.Core.Objects;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 using Azure;
 using ELNEBEX.BusinessLogic.SpreadsheetUploads;
-using ELNEBEX.Module.DBConnections.Model;
-using ELNEBEX.Module.DBConnections.Reader.Interfaces;
-using ELNEBEX.ELNEBEX_DataLib;
-using ELNEBEX.ELNEBEX_DataLib.Factoring;
-using ELNEBEX.NondrivingLivingWaged.Truckers.Slips;
-using ELNEBEX.TruckingFinancials.PayrollTables;
-using ELNEBEX.TruckingFinancials.Spreadsheets;
-using ELNEBEX_BusinessLogic.MasterLists.Truckers;
 using Syncfusion.XlsIO;
 
 namespace ELNEBEX.BusinessLogic.SpreadsheetUploads;

@@ -1,4 +1,3 @@
-using FilenameSaveHelpers;
 using HtmlAgilityPack;
 using ELNEBEX.DataAccess;
 using System;

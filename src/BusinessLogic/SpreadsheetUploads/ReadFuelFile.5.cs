@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using ELNEBEX.DataHandling;
 using RestSharp;
-using Log = ELNEBEX.CommonHelpers.Logger;
 using Microsoft.Web.WebView2.WinForms;
 
 namespace ELNEBEX.BusinessLogic.SpreadsheetUploads

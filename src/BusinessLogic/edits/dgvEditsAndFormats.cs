@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Load_Data = ELNEBEX.BusinessLogic.datasets.Load_Data;
 
 namespace ELNEBEX.BusinessLogic.edits
 {

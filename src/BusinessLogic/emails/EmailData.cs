@@ -1,5 +1,4 @@
 using AE.Net.Mail;
-using ELNEBEX.Assets.Configurations.HelperServices;
 using ELNEBEX.DataAccess;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ELNEBEX.Assets.Configurations.HelperServices;
 using System;
 using System.Collections.Generic;
 

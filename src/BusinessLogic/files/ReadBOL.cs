@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Speech.Synthesis;
-using static ELNEBEX.BusinessLogic.LoadManagement.Procedures;
 using System.Threading.Tasks;
 using ELNEBEX.DataAccess;
-using ELNEBEX.Model.DataAccess.Class_Files;
 
 namespace ELNEBEX.BusinessLogic.Files
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.public_objects;
 using System.Security.Cryptography.X509Certificates;
 using ELNEBEX.BusinessLogic.messages;
 using System.Security.AccessControl;

@@ -8,9 +8,6 @@ using Dapper;
 using FluentValidation;
 using Microsoft.Web.WebView2.WinForms;
 using ELNEBEX.DataAccess;
-using ELNEBEX.DataCore.BusinessLogic;
-using ELNEBEX.DataCore.BusinessLogic.Validation;
-using ELNEBEX.DataCore.Extensions;
 using MySql.Data.MySqlClient;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
@@ -19,9 +16,6 @@ using Syncfusion.WinForms.DataGrid.Helpers;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.WinForms.GridCommon.ScrollAxis;
 using Syncfusion.WinForms.Input.Enums;
-using WinFormsAnimation.Class;
-using WinFormsAnimation.Enums;
-using WinFormsAnimation.Interfaces;
 
 namespace ELNEBEX.BusinessLogic.income
 {

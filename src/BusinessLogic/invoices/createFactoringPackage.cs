@@ -20,7 +20,6 @@ using Syncfusion.XlsIO;
 using static ELNEBEX.BusinessLogic.emails.emailDataFunction;
 using Label = System.Windows.Forms.Label;
 using System.Reflection;
-using admin_page;
 using System.ComponentModel;
 using SK = ELNEBEX.BusinessLogic.files_ftp.uploadFiles.SendFileToServer;
 

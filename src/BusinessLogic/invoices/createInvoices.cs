@@ -10,27 +10,16 @@ using MySql.Data.MySqlClient;
 using Syncfusion.Windows.Forms.VisualStyles;
 
 using ELNEBEX.DataAccess;
-using ELNEBEX.Exceptions;
-using ELNEBEX.BusinessLogic.sftp;
-using ELNEBEX.BusinessLogic.reports;
-using ELNEBEX.UI.Messages;
 using ELNEBEX.BusinessLogic.messages;
-using ELNEBEX.BusinessLogic.statementDocs;
 using System.Linq.Expressions;
 using ELNEBEX.BusinessLogic.emails;
-using ELNEBEX.UI.factoringSettlement;
 using ELNEBEX.UI;
 using System.Windows.Forms.VisualStyles;
 using static ELNEBEX.Helper;
-using static ELNEBEX.UI.loadModule.entryForm_excels_parent;
-using ELNEBEX.BusinessLogic.IFTA;
-using static ELNEBEX.BusinessLogic.reports.createLoadExcel1;
 using System.Windows.Forms;
 using ELNEBEX.BusinessLogic.companyCarrier;
 using static System.Net.Mime.MediaTypeNames;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.reports_generator.paymentsReceived.paymentsReceivedExcels;
-using ELNEBEX.BusinessLogic.DriverManager;
 using ELNEBEX.BusinessLogic.FactoringCompanies;
 
 namespace ELNEBEX.BusinessLogic.invoices

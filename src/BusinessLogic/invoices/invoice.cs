@@ -1,4 +1,3 @@
-using ELNEBEX.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -14,14 +14,9 @@ using static ELNEBEX.BusinessLogic.invoices.invoices;
 using Syncfusion.Windows.Forms;
 using System.Diagnostics;
 using HtmlAgilityPack;
-using static ELNEBEX.UI.frmBackgroundForms;
-using static ELNEBEX.UI.Controls.allMisleneousControls;
-using static ELNEBEX.UI.customersControl;
 using static ELNEBEX.UI.frmNotes;
-using ELNEBEX.Helper;
-using static ELNEBEX.BusinessLogic.invoices.doc_header;
+using static ELNEBEX.Helper;
 using Syncfusion.PdfViewer.Base;
-using static ELNEBEX.BusinessLogic.invoices.invoices.multi_pages_of_invoice_string;
 using Org.BouncyCastle.Asn1.Cms;
 using Dapper;
 

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using ELNEBEX.BusinessLogic.invoices;
-using ELNEBEX.DTO;
-using ELNEBEX_2022;
 namespace ELNEBEX.BusinessLogic.invoices
 {
 	public partial class invoices

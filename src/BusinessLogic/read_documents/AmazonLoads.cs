@@ -5,7 +5,6 @@ using iTextSharp.text.pdf;
 using MySql.Data.MySqlClient;
 using ELNEBEX.BusinessLogic.Files;
 using ELNEBEX.BusinessLogic.messages;
-using ELNEBEX.BusinessLogic.Queues;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,31 +16,20 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Forms;
-using WebScraper;
-using static ELNEBEX.BusinessLogic.subSonic.selectQuery;
 using DialogResult = System.Windows.Forms.DialogResult;
 
-using ELNEBEX.BusinessLogic.comm_Center;
-using ELNEBEX.BusinessLogic.Notifications;
 using ELNEBEX.BusinessLogic.invoices;
 using ELNEBEX.BusinessLogic.FactoringCompanies.Funding;
 using ELNEBEX.BusinessLogic.Notes;
-using ELNEBEX.BusinessLogic.clients;
-using ELNEBEX.BusinessLogic.SupportingClasses;
 using ELNEBEX.DataAccess;
 using System.Data;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.time_settings;
-using ELNEBEX.BusinessLogic.message_settings;
-using ELNEBEX.BusinessLogic.unwrapper;
 using System.Windows.Input;
-using ELNEBEX.BusinessLogic.workerThreads;
 using ELNEBEX.UI;
 using MimeKit;
 using System.Text.Json;
-using static ELNEBEX.BusinessLogic.messages.third_party_messages;
 using System.Diagnostics;
-using static ELNEBEX.BusinessLogic.comm_Center.message_manager;
 
 namespace ELNEBEX.BusinessLogic.read_documents {
     public class AmazonLoads {

@@ -1,9 +1,8 @@
 using Dapper;
-using ELNEBEX.BusinessLogic.DatabaseAccess;
 using ELNEBEX.BusinessLogic.Diagnostics;
 using ELNEBEX.BusinessLogic.emails;
-using ELNEBEX.BusinessLogic.emails.EmailData;
-using ELNEBEX.BusinessLogic.emails.readEmailFromOutlook;
+using static ELNEBEX.BusinessLogic.emails.EmailData;
+using static ELNEBEX.BusinessLogic.emails.readEmailFromOutlook;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.DataAccess;
 using iTextSharp.text.pdf;

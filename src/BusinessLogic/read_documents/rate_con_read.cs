@@ -7,7 +7,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using static Load_Data;
+using static ELNEBEX.BusinessLogic.Load_Data;
 
 namespace ELNEBEX.BusinessLogic.read_documents
 {

@@ -1,13 +1,6 @@
 using iTextSharp.text.pdf.parser;
 using ELNEBEX.BusinessLogic.address;
-using ELNEBEX.BusinessLogic.balances;
-using ELNEBEX.BusinessLogic.files.saveLoad;
 using ELNEBEX.BusinessLogic.messages;
-using ELNEBEX.BusinessLogic.read_documents.asset_ocr;
-using ELNEBEX.BusinessLogic.read_documents.asset_ocr.formats;
-using ELNEBEX.BusinessLogic.read_documents.asset_ocr.trip_information;
-using ELNEBEX.BusinessLogic.sqldb;
-using ELNEBEX.BusinessLogic.vendor_freight;
 using ELNEBEX.UI;
 using System;
 using System.Collections.Generic;
@@ -19,7 +12,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using static ELNEBEX.BusinessLogic.GoogleImageSearcher;
 using static ELNEBEX.BusinessLogic.address.addressValidater;
 
 namespace ELNEBEX.BusinessLogic.read_documents {

@@ -1,11 +1,6 @@
 using HtmlAgilityPack;
-using ELNEBEX.BusinessLogic.convertToPDF;
-using ELNEBEX.BusinessLogic.Dispatcher;
-using ELNEBEX.BusinessLogic.email;
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.Logger;
 using ELNEBEX.DataAccess;
-using ELNEBEX.Utilities.sms;
 using MySql.Data.MySqlClient;
 using Syncfusion.Windows.Forms.Tools;
 using System;

@@ -8,7 +8,7 @@ using ELNEBEX;
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.emails;
-using static ELNEBEX.BusinessLogic.companyCarrier;
+using ELNEBEX.BusinessLogic.companyCarrier;
 using static ELNEBEX.BusinessLogic.formats.format;
 
 namespace ELNEBEX.BusinessLogic.signatures

@@ -1,5 +1,4 @@
 using ELNEBEX.BusinessLogic.formats;
-using ELNEBEX.BusinessLogic.pageHelpers;
 using ELNEBEX.DataAccess;
 using MySql.Data.MySqlClient;
 using System;

@@ -1,4 +1,3 @@
-using ELNEBEX.BusinessLogic.checkStubs;
 using System.Collections.Generic;
 using System.Data;
 

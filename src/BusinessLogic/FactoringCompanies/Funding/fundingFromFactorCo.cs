@@ -6,7 +6,7 @@ using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.formats;
 using FS = ELNEBEX.BusinessLogic.Files.SpreadsheetFields;
-using static Helper;
+using static ELNEBEX.Helper;
 using System.Security.Principal;
 
 namespace ELNEBEX.BusinessLogic.FactoringCompanies.Funding
