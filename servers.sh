@@ -1,0 +1,63 @@
+#!/usr/bin/env bash
+# Starts the local servers the program needs, bound to 127.0.0.1, and leaves running ones alone:
+#   MariaDB (database `elnebex`, user elnebex/elnebex, schema from db/schema.sql when the database is absent),
+#   Azurite (Azure Blob Storage emulator, port 10000) and vsftpd (FTP, port 21, user elnebex/elnebex).
+# Needs root for the first run (it creates the database user and the FTP account).
+# With --fresh-db NAME it (re)creates database NAME from db/schema.sql and exits (used by the tests).
+set -euo pipefail
+cd "$(dirname "$0")"
+data=${ELNEBEX_SERVER_DATA:-/var/tmp/elnebex-servers}
+mkdir -p "$data"
+
+sql() { mysql --protocol=socket -uroot "$@"; }
+
+start_mariadb() {
+  if ! mysqladmin --protocol=socket -uroot status >/dev/null 2>&1; then
+    (service mariadb start || service mysql start) >/dev/null 2>&1 || { mysqld_safe --bind-address=127.0.0.1 >/dev/null 2>&1 & }
+    for i in $(seq 1 30); do mysqladmin --protocol=socket -uroot status >/dev/null 2>&1 && break; sleep 1; done
+  fi
+  sql -e "CREATE USER IF NOT EXISTS 'elnebex'@'localhost' IDENTIFIED BY 'elnebex';
+          CREATE USER IF NOT EXISTS 'elnebex'@'127.0.0.1' IDENTIFIED BY 'elnebex';
+          GRANT ALL PRIVILEGES ON *.* TO 'elnebex'@'localhost'; GRANT ALL PRIVILEGES ON *.* TO 'elnebex'@'127.0.0.1';"
+  if [ -z "$(sql -N -e "SHOW DATABASES LIKE 'elnebex'")" ]; then fresh_db elnebex; fi
+}
+
+fresh_db() {
+  sql -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\` CHARACTER SET utf8mb4;"
+  if [ -f db/schema.sql ]; then sql "$1" < db/schema.sql; fi
+}
+
+start_azurite() {
+  if (exec 3<>/dev/tcp/127.0.0.1/10000) 2>/dev/null; then return; fi
+  command -v azurite-blob >/dev/null || npm install -g --silent azurite@3.37.0 >/dev/null 2>&1
+  nohup azurite-blob --blobHost 127.0.0.1 --blobPort 10000 --location "$data/azurite" --silent --skipApiVersionCheck \
+    >"$data/azurite.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/10000) 2>/dev/null && break; sleep 1; done
+}
+
+start_ftp() {
+  if (exec 3<>/dev/tcp/127.0.0.1/21) 2>/dev/null; then return; fi
+  id elnebex >/dev/null 2>&1 || { useradd -m elnebex && echo 'elnebex:elnebex' | chpasswd; }
+  mkdir -p /var/run/vsftpd/empty
+  cat > "$data/vsftpd.conf" <<CONF
+listen=YES
+listen_address=127.0.0.1
+background=YES
+local_enable=YES
+write_enable=YES
+anonymous_enable=NO
+seccomp_sandbox=NO
+pam_service_name=vsftpd
+secure_chroot_dir=/var/run/vsftpd/empty
+pasv_enable=YES
+pasv_address=127.0.0.1
+pasv_min_port=40000
+pasv_max_port=40100
+CONF
+  vsftpd "$data/vsftpd.conf"
+}
+
+if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
+start_mariadb
+start_azurite
+start_ftp

@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Starts the program: brings up the local servers (servers.sh leaves running ones alone), then runs
+# ELNEBEX.exe under Mono on the display, or under xvfb-run when there is none. Build it first (build-and-test.sh).
+set -euo pipefail
+cd "$(dirname "$0")"
+bash servers.sh
+export MONO_IOMAP=all
+exe=src/bin/Debug/net48/ELNEBEX.exe
+if [ -n "${DISPLAY:-}" ]; then exec mono "$exe"; else exec xvfb-run -a mono "$exe"; fi
