@@ -85,7 +85,7 @@ namespace ELNEBEX.UI
                         // The four-column table exists only to hold the header cell, which spans
                         // all four columns (Colspan = 4) so it is centred over the page.
                         PdfPTable table = new PdfPTable(4);
-                        PdfPCell cell = new PdfPCell(new Phrase(headerText, new iTextSharp.text.Font(Font.FontFamily.HELVETICA, 15, 3, BaseColor.BLACK)));
+                        PdfPCell cell = new PdfPCell(new Phrase(headerText, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 15, 3, BaseColor.BLACK)));
                         cell.BackgroundColor = new BaseColor(255, 255, 255);
                         cell.BorderColor = new BaseColor(255, 255, 255);
                         cell.Colspan = 4;
@@ -123,7 +123,7 @@ namespace ELNEBEX.UI
                                     table = new PdfPTable(1);
                                     table.TotalWidth = 600f;
                                     table.SpacingBefore = 3;
-                                    cell = new PdfPCell(new Phrase(SettlementDocumentGetSections[i], new iTextSharp.text.Font(Font.FontFamily.TIMES_ROMAN, 11, 0, BaseColor.WHITE)));
+                                    cell = new PdfPCell(new Phrase(SettlementDocumentGetSections[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 11, 0, BaseColor.WHITE)));
                                     cell.BackgroundColor = new BaseColor(100, 100, 100);
                                     cell.BorderColor = new BaseColor(255, 255, 255);
                                     cell.Colspan = 1;
@@ -144,7 +144,7 @@ namespace ELNEBEX.UI
                                     // Header
                                     for (int j = 0; j < headerCols[i].Count; j++)
                                     {
-                                        cell = new PdfPCell(new Phrase(headerCols[i][j] ?? "", new iTextSharp.text.Font(Font.FontFamily.TIMES_ROMAN, 10, 0, BaseColor.WHITE)));
+                                        cell = new PdfPCell(new Phrase(headerCols[i][j] ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 10, 0, BaseColor.WHITE)));
                                         cell.BackgroundColor = new BaseColor(100, 100, 100);
                                         cell.BorderColor = new BaseColor(255, 255, 255);
                                         cell.Colspan = 1;
@@ -161,7 +161,7 @@ namespace ELNEBEX.UI
                                 // shifts every later row.
                                 foreach (string lineToPrint in LinesToPrint)
                                 {
-                                    cell = new PdfPCell(new Phrase(lineToPrint ?? "", new iTextSharp.text.Font(Font.FontFamily.TIMES_ROMAN, 8, 0, BaseColor.BLACK)));
+                                    cell = new PdfPCell(new Phrase(lineToPrint ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 8, 0, BaseColor.BLACK)));
                                     cell.BackgroundColor = new BaseColor(255, 255, 255);
                                     cell.BorderColor = new BaseColor(0, 0, 0);
                                     cell.Colspan = 1;
@@ -284,7 +284,7 @@ namespace ELNEBEX.UI
 
                         string headerText = "\nFuel Transaction Report\n" + DateFrom.dateFormat_to_display() + " - " + DateTo.dateFormat_to_display() + "\nDriver#  " + Driver + "\n" + Driver_Phone;
                         PdfPTable table = new PdfPTable(4);
-                        PdfPCell cell = new PdfPCell(new Phrase(headerText, new iTextSharp.text.Font(Font.FontFamily.HELVETICA, 15, 3, BaseColor.BLACK)));
+                        PdfPCell cell = new PdfPCell(new Phrase(headerText, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 15, 3, BaseColor.BLACK)));
                         cell.BackgroundColor = new BaseColor(255, 255, 255);
                         cell.BorderColor = new BaseColor(255, 255, 255);
                         cell.Colspan = 4;
@@ -323,7 +323,7 @@ namespace ELNEBEX.UI
                                     table = new PdfPTable(1);
                                     table.TotalWidth = 600f;
                                     table.SpacingBefore = 3;
-                                    cell = new PdfPCell(new Phrase(cFuelHeaders[i], new iTextSharp.text.Font(Font.FontFamily.TIMES_ROMAN, 11, 0, BaseColor.WHITE)));
+                                    cell = new PdfPCell(new Phrase(cFuelHeaders[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 11, 0, BaseColor.WHITE)));
                                     cell.BackgroundColor = new BaseColor(100, 100, 100);
                                     cell.BorderColor = new BaseColor(255, 255, 255);
                                     cell.Colspan = 1;
@@ -341,7 +341,7 @@ namespace ELNEBEX.UI
                                     {
                                         // Fuel header cells use size 11 and data cells size 9,
                                         // unlike the settlement report's 10 and 8.
-                                        cell = new PdfPCell(new Phrase(headerCols[i][j] ?? "", new iTextSharp.text.Font(Font.FontFamily.TIMES_ROMAN, 11, 0, BaseColor.WHITE)));
+                                        cell = new PdfPCell(new Phrase(headerCols[i][j] ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 11, 0, BaseColor.WHITE)));
                                         cell.BackgroundColor = new BaseColor(100, 100, 100);
                                         cell.BorderColor = new BaseColor(255, 255, 255);
                                         cell.Colspan = 1;
@@ -355,7 +355,7 @@ namespace ELNEBEX.UI
                                 List<string> LinesToPrint = pdfLine.Split('|').ToList();
                                 foreach (string lineToPrint in LinesToPrint)
                                 {
-                                    cell = new PdfPCell(new Phrase(lineToPrint ?? "", new iTextSharp.text.Font(Font.FontFamily.TIMES_ROMAN, 9, 0, BaseColor.BLACK)));
+                                    cell = new PdfPCell(new Phrase(lineToPrint ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, 0, BaseColor.BLACK)));
                                     cell.BackgroundColor = new BaseColor(255, 255, 255);
                                     cell.BorderColor = new BaseColor(0, 0, 0);
                                     cell.Colspan = 1;
