@@ -37,13 +37,19 @@ namespace Stubs.PdfViewer
             toolbar.Items.Add(fitPageButton = new ToolStripButton("Fit page", null, (s, e) => SetZoom(Fit.Page, zoom)));
             toolbar.Items.Add(printButton = new ToolStripButton("Print", null, (s, e) => Print()));
             view.Paint += PaintPages;
-            view.Resize += (s, e) => Layout_();
-            view.Scroll += (s, e) => pageLabel.Text = (CurrentPage + 1) + " / " + pages.Count;
-            view.MouseWheel += (s, e) => pageLabel.Text = (CurrentPage + 1) + " / " + pages.Count;
+            view.Resize += (s, e) => Arrange();
+            view.Scroll += (s, e) => ShowPage(CurrentPage);
+            view.MouseWheel += (s, e) => ShowPage(CurrentPage);
+            view.DragEnter += (s, e) => OnDragEnter(e);
+            view.DragOver += (s, e) => OnDragOver(e);
+            view.DragDrop += (s, e) => OnDragDrop(e);
+            view.DoubleClick += (s, e) => OnDoubleClick(e);
             Controls.Add(view);
             Controls.Add(toolbar);
         }
 
+        /// <summary>Drops and double clicks on the pages are the viewer's own.</summary>
+        public override bool AllowDrop { get => base.AllowDrop; set => base.AllowDrop = view.AllowDrop = value; }
         public bool IsDocumentLoaded => pages.Count > 0;
         public int PageCount => pages.Count;
         protected string FileName { get; private set; }
@@ -78,7 +84,7 @@ namespace Stubs.PdfViewer
             if (pages.Count == 0) Close();
             else FileName = Path.GetFullPath(path);
             view.AutoScrollPosition = Point.Empty;
-            Layout_();
+            Arrange();
         }
 
         protected void Close()
@@ -87,19 +93,19 @@ namespace Stubs.PdfViewer
             pages.Clear();
             if (folder != null) Directory.Delete(folder, true);
             folder = FileName = null;
-            Layout_();
+            Arrange();
         }
 
         protected void SetZoom(Fit fit, float percent)
         {
             this.fit = fit;
             zoom = Math.Max(MinimumZoom, percent);
-            Layout_();
+            Arrange();
         }
 
-        float Percent => Scale() * Dpi / 96f * 100;
+        float Percent => PageScale() * Dpi / 96f * 100;
 
-        float Scale()
+        float PageScale()
         {
             if (pages.Count == 0) return 1;
             float width = (view.ClientSize.Width - 2 * Gap - SystemInformation.VerticalScrollBarWidth) / (float)pages.Max(p => p.Width);
@@ -108,9 +114,9 @@ namespace Stubs.PdfViewer
             return zoom / 100 * 96f / Dpi;
         }
 
-        void Layout_()
+        void Arrange()
         {
-            float scale = Scale();
+            float scale = PageScale();
             places.Clear();
             int y = Gap, width = 0;
             foreach (Image page in pages)
@@ -121,7 +127,7 @@ namespace Stubs.PdfViewer
                 width = Math.Max(width, size.Width + 2 * Gap);
             }
             view.AutoScrollMinSize = new Size(width, y);
-            pageLabel.Text = pages.Count == 0 ? "" : (CurrentPage + 1) + " / " + pages.Count;
+            ShowPage(CurrentPage);
             view.Invalidate();
         }
 
@@ -131,8 +137,10 @@ namespace Stubs.PdfViewer
         {
             if (page < 0 || page >= places.Count) return;
             view.AutoScrollPosition = new Point(-view.AutoScrollPosition.X, places[page].Top - Gap);
-            pageLabel.Text = (page + 1) + " / " + pages.Count;
+            ShowPage(page);
         }
+
+        void ShowPage(int page) => pageLabel.Text = pages.Count == 0 ? "" : (page + 1) + " / " + pages.Count;
 
         void PaintPages(object sender, PaintEventArgs e)
         {
