@@ -17,8 +17,6 @@ using Dapper;
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.files;
 using Syncfusion.XlsIO;
-using Syncfusion.XlsIO.Implementation;
-using Syncfusion.XlsIO.Interfaces;
 using System.Data.SqlClient;
 using System.Data.Odbc;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ namespace ELNEBEX.UI
     using ELNEBEX.DataAccess;
     using Microsoft.Win32;
     using MySql.Data.MySqlClient;
-    using PdfPrintingNet.Services;
     using Syncfusion.Drawing;
     using Syncfusion.Windows.Forms;
     using Syncfusion.Windows.Forms.Grid;
@@ -20,7 +19,6 @@ namespace ELNEBEX.UI
     using MimeKit;
     using Newtonsoft.Json;
     using Renci.SshNet;
-    using Syncfusion.XlsIO.FormatParser.FormatTokens;
     using Syncfusion.Data.Extensions;
     using Syncfusion.Windows.Forms.Grid.Grouping;
     using System;

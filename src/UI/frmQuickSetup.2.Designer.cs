@@ -9,8 +9,6 @@ using Microsoft.Web.WebView2.Core;
 using MimeKit.Encodings;
 using Syncfusion.Windows.Forms.Tools;
 using Org.BouncyCastle.Utilities;
-using Syncfusion.XlsIO.Implementation;
-using Syncfusion.XlsIO.HelperClasses;
 using System.Security.Cryptography;
 using System.Diagnostics.Eventing.Reader;
 

@@ -9,7 +9,6 @@ using HtmlAgilityPack;
 using MySql.Data.MySqlClient;
 using ExcelDataReader;
 using Syncfusion.Drawing;
-using Syncfusion.Pdf.Parsing;
 using Label = System.Windows.Forms.Label;
 using System.ComponentModel.Design;
 using AE.Net.Mail;

@@ -5,7 +5,6 @@ using ELNEBEX.BusinessLogic.emails;
 using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using Squirrel;
 using Syncfusion.Data.Extensions;
-using Syncfusion.Pdf.Parsing;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.WinForms.Core.Enums;

@@ -16,7 +16,6 @@ using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.WinForms.DataGrid;
 using System.Media;
-using Syncfusion.PdfViewer.Windows;
 using System.Threading.Tasks;
 using System.ComponentModel.Design;
 using Syncfusion.WinForms.DataGrid.Events;

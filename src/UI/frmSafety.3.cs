@@ -3,7 +3,6 @@ using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.Safety;
 using ELNEBEX.BusinessLogic.validate;
 using ELNEBEX.DataAccess;
-using Syncfusion.XlsIO.Implementation.PivotAnalysis;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -14,7 +14,6 @@ using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid;
 using ELNEBEX.BusinessLogic.messages;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.XlsIO.Implementation;
 using ELNEBEX.BusinessLogic.formats;
 using Assembly = System.Reflection.Assembly;
 using Syncfusion.Windows.Forms.Tools;

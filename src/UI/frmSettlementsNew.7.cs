@@ -2,7 +2,6 @@ using Azure.Storage.Blobs;
 using Microsoft.Web.WebView2.Core;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.settlements;
-using Syncfusion.PdfViewer.Base;
 using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Net.Mail;
 
 //Report Viewers that work with PDF Printing
-using Syncfusion.PdfViewer.Windows;
 
 //Application Settings
 

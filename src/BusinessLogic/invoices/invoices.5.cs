@@ -16,7 +16,6 @@ using System.Diagnostics;
 using HtmlAgilityPack;
 using static ELNEBEX.UI.frmNotes;
 using static ELNEBEX.Helper;
-using Syncfusion.PdfViewer.Base;
 using Org.BouncyCastle.Asn1.Cms;
 using Dapper;
 
