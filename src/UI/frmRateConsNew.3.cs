@@ -26,7 +26,6 @@ using System.Runtime.InteropServices;
 using System.Linq.Expressions;
 using Syncfusion.Office;
 using System.Data.SqlTypes;
-using WMPLib;
 using Syncfusion.WinForms.DataGrid;
 using ELNEBEX.BusinessLogic.files_ftp;
 using XContainer = System.Xml.Linq.XContainer;

@@ -37,7 +37,7 @@ namespace ELNEBEX.BusinessLogic.emails
             bool isReady;
             try
             {
-                Microsoft.Office.Interop.Outlook.Application outlookObj = System.Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("0006F03A-0000-0000-C000-000000000046"))) as Microsoft.Office.Interop.Outlook.Application;
+                Microsoft.Office.Interop.Outlook.Application outlookObj = new Microsoft.Office.Interop.Outlook.Application();
                 foreach (Microsoft.Office.Interop.Outlook.Store mailbox in outlookObj.GetNamespace("MAPI").Stores)
                 {
                     // Stores whose names are not in the list are still reported, with isSetup
@@ -112,7 +112,7 @@ namespace ELNEBEX.BusinessLogic.emails
             try
             {
                 //Create the Outlook session.
-                Microsoft.Office.Interop.Outlook.Application outlookApp = System.Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("0006F03A-0000-0000-C000-000000000046"))) as Microsoft.Office.Interop.Outlook.Application;
+                Microsoft.Office.Interop.Outlook.Application outlookApp = new Microsoft.Office.Interop.Outlook.Application();
                 //Create a New Mail Item
                 Microsoft.Office.Interop.Outlook.MailItem outlookMsg = outlookApp.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
 
