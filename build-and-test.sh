@@ -5,7 +5,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=en_US.UTF-8
 
 log=$(mktemp)
 dotnet build src/ELNEBEX.csproj -nologo > "$log" 2>&1

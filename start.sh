@@ -4,6 +4,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 bash servers.sh
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=en_US.UTF-8
 exe=src/bin/Debug/net48/ELNEBEX.exe
 if [ -n "${DISPLAY:-}" ]; then exec mono "$exe"; else exec xvfb-run -a mono "$exe"; fi

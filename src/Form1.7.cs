@@ -17,7 +17,6 @@ using ELNEBEX;
 using Syncfusion.Licensing;
 using Syncfusion.XlsIO;
 using Syncfusion.WinForms.Controls;
-using Syncfusion.Windows.Forms.Grid;
 using FluentValidation;
 using FluentValidation.Results;
 using RestSharp;

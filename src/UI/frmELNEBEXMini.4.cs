@@ -17,10 +17,8 @@ namespace ELNEBEX.UI {
     using System.Linq;
     using System.IO;
     using Syncfusion.Windows.Forms.Tools;
-    using Syncfusion.Linq;
     using Dapper;
     using static ELNEBEX.Form1;
-    using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.WinForms.DataGrid.Events;
     using System.ComponentModel;
     using System.Dynamic;

@@ -7,10 +7,7 @@ namespace ELNEBEX.UI
     using MySql.Data.MySqlClient;
     using Syncfusion.Drawing;
     using Syncfusion.Windows.Forms;
-    using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
-    using Syncfusion.WinForms.ListView;
-    using Syncfusion.WinForms.ListView.Enums;
     using Dapper;
     using AE.Net.Mail;
     using Azure.Storage.Blobs;
@@ -20,7 +17,6 @@ namespace ELNEBEX.UI
     using Newtonsoft.Json;
     using Renci.SshNet;
     using Syncfusion.Data.Extensions;
-    using Syncfusion.Windows.Forms.Grid.Grouping;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -21,7 +21,6 @@ using ELNEBEX.BusinessLogic.validate;
 using ELNEBEX.BusinessLogic.invoices;
 using ELNEBEX.BusinessLogic.emails;
 using RestSharp;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace ELNEBEX.UI
 {

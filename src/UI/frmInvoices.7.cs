@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using static Syncfusion.WinForms.Core.Utils.Platform;
 using static ELNEBEX.UI.frmInvoices;
 using Microsoft.Web.WebView2;
 using Image = System.Drawing.Image;

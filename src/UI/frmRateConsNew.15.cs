@@ -2,7 +2,6 @@ using ELNEBEX.BusinessLogic.emails;
 using static ELNEBEX.BusinessLogic.Load_Data;
 using ELNEBEX.UI;
 using MySql.Data.MySqlClient;
-using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.WinForms.DataGrid;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ using ELNEBEX.BusinessLogic.emails;
 using ELNEBEX.BusinessLogic.read_documents;
 using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using ELNEBEX.BusinessLogic.LogBooks.KeepTruckin;
-using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.WinForms.DataGrid;
 using System.Media;

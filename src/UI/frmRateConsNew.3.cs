@@ -24,7 +24,6 @@ using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 using System.Linq.Expressions;
-using Syncfusion.Office;
 using System.Data.SqlTypes;
 using Syncfusion.WinForms.DataGrid;
 using ELNEBEX.BusinessLogic.files_ftp;

@@ -8,7 +8,6 @@ using Syncfusion.WinForms.DataGrid.Events;
 using PdfPrintingNet;
 using Color = System.Drawing.Color;
 using Microsoft.Web.WebView2.WinForms;
-using Syncfusion.WinForms.Input;
 
 
 namespace ELNEBEX.UI

@@ -10,7 +10,6 @@ using PdfPrintingNet;
 using Syncfusion.Data;
 using Syncfusion.Data.Extensions;
 using Syncfusion.Drawing;
-using Syncfusion.Linq;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.WinForms.DataGrid;

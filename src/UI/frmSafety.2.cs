@@ -1,5 +1,4 @@
 using Microsoft.Web.WebView2.Core;
-using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.WinForms.GridExcelConverter;
 using Syncfusion.Windows.Forms;
 using Syncfusion.WinForms.Core;
@@ -10,10 +9,7 @@ using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Exporting;
 using Syncfusion.WinForms.DataGrid.Renderers;
 using Syncfusion.WinForms.DataGrid.Styles;
-using Syncfusion.WinForms.ListView;
 using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.WinForms.Input.Enums;
-using Syncfusion.WinForms.Input;
 using MessageBoxAdv = Syncfusion.Windows.Forms.MessageBoxAdv;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using ELNEBEX.BusinessLogic.speech;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.Input;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -21,7 +21,6 @@ using Microsoft;
 using System.Threading;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.edits;
-using Syncfusion.EMFToImage;
 using System.Runtime.InteropServices;
 
 namespace ELNEBEX.UI

@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Tools;
 using System.Windows;
 using System.Runtime.Caching;
 using ELNEBEX.DataAccess;
-using Syncfusion.WinForms.Input;
 
 
 namespace ELNEBEX.BusinessLogic.formats

@@ -15,7 +15,6 @@ using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Helpers;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.WinForms.GridCommon.ScrollAxis;
-using Syncfusion.WinForms.Input.Enums;
 
 namespace ELNEBEX.BusinessLogic.income
 {

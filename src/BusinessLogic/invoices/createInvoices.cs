@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Data;
 using System.Data.OleDb;
 using MySql.Data.MySqlClient;
-using Syncfusion.Windows.Forms.VisualStyles;
 
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.messages;
