@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using ELNEBEX.DataAccess;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Styles;
-using Syncfusion.WinForms.DataGrid.Renderers;
 using Syncfusion.WinForms.Controls;
 using System.Collections.Generic;
 using ELNEBEX.BusinessLogic.files_ftp;

@@ -11,8 +11,6 @@ using ELNEBEX.BusinessLogic.Search;
 using ELNEBEX.DataAccess;
 using ELNEBEX.UI;
 using Newtonsoft.Json;
-using Syncfusion.DataSource;
-using Syncfusion.DataSource.Extensions;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
 using System;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace ELNEBEX
 {
-    public class sfDataGridHelper
+    public static class sfDataGridHelper
     {
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace ELNEBEX
         /// Returns the cell's text, or "" when the column or row does not resolve to a record, the
         /// cell is a group caption or summary row, the property is missing, or reading it throws.
         /// </summary>
-        public static string GetCellValue(SfDataGrid sfDG, int _rowIndex, int _columnIndex)
+        public static string GetCellValue(this SfDataGrid sfDG, int _rowIndex, int _columnIndex)
         {
             string cellValue = "";
 
@@ -178,7 +178,7 @@ namespace ELNEBEX
         /// Same lookup as the index overload, but finds the column by MappingName. If several
         /// columns share the name, the last match wins.
         /// </summary>
-        public static string GetCellValue(SfDataGrid sfDG, int _rowIndex, string _columnName)
+        public static string GetCellValue(this SfDataGrid sfDG, int _rowIndex, string _columnName)
         {
             string cellValue = "";
 
@@ -285,7 +285,7 @@ namespace ELNEBEX
         /// of -1 or more takes priority over _columnName. Returns false only when the row or column
         /// does not resolve, or when a grouped row is not a record.
         /// </summary>
-        public static bool SetCellValue(SfDataGrid sfDG, object ModifiedValue, int _rowIndex, string _columnName = "", int _columnIndex= -1)
+        public static bool SetCellValue(this SfDataGrid sfDG, object ModifiedValue, int _rowIndex, string _columnName = "", int _columnIndex= -1)
         {
 
             bool wasChanged = false;

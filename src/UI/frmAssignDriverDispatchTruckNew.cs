@@ -14,7 +14,6 @@ using ELNEBEX.BusinessLogic.time_settings;
 using ELNEBEX.DataAccess;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
-using Syncfusion.DataSource.Helpers;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.XlsIO;
 

@@ -4,7 +4,6 @@ using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Styles;
-using Syncfusion.WinForms.DataGrid.Interactivity;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.Windows.PdfViewer;

@@ -10,7 +10,6 @@ using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.WinForms.Core.Enums;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.DataGrid.Interactivity;
 using Syncfusion.WinForms.DataGrid.Styles;
 using System;
 using System.Collections.Generic;

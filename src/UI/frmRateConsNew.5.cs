@@ -7,7 +7,6 @@ using ELNEBEX.BusinessLogic.Reports;
 using Newtonsoft.Json;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
-using Syncfusion.WinForms.DataGrid.Helpers;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.WinForms.DataGridConverter;

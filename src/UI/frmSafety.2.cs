@@ -1,13 +1,10 @@
 using Microsoft.Web.WebView2.Core;
-using Syncfusion.WinForms.GridExcelConverter;
 using Syncfusion.Windows.Forms;
 using Syncfusion.WinForms.Core;
 using Syncfusion.WinForms.Core.Enums;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.DataGrid.Exporting;
-using Syncfusion.WinForms.DataGrid.Renderers;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.Windows.Forms.Tools;
 using MessageBoxAdv = Syncfusion.Windows.Forms.MessageBoxAdv;

@@ -10,7 +10,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.DataGrid.Parsers;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.Safety;

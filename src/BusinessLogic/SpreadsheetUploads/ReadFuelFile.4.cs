@@ -14,7 +14,6 @@ using System.Runtime.InteropServices;
 using ExcelDataReader;
 
 using Syncfusion.WinForms.DataGrid;
-using Syncfusion.WinForms.DataGrid.Interactivity;
 using FluentValidation.Internal;
 
 

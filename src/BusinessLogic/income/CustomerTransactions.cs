@@ -12,9 +12,7 @@ using MySql.Data.MySqlClient;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.DataGrid.Helpers;
 using Syncfusion.WinForms.DataGrid.Styles;
-using Syncfusion.WinForms.GridCommon.ScrollAxis;
 
 namespace ELNEBEX.BusinessLogic.income
 {

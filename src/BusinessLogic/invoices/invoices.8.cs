@@ -9,7 +9,6 @@ using System.IO;
 using System.Threading;
 using DataTable = System.Data.DataTable;
 using Application = Microsoft.Office.Interop.Excel.Application;
-using Syncfusion.DataSource.Extensions;
 using Syncfusion.WinForms.DataGrid;
 using Microsoft.Win32;
 using System.Xml.Serialization;

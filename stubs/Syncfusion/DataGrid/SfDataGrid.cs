@@ -442,8 +442,7 @@ namespace Syncfusion.WinForms.DataGrid
                 : e.CellStyle.Tag ?? col.DefaultCellStyle.Tag ?? t.DefaultCellStyle.Tag) as BrushInfo;
             var r = e.CellBounds;
             if (brush == null || (e.State & DataGridViewElementStates.Selected) != 0 || r.Width <= 0 || r.Height <= 0) return;
-            float angle = brush.GradientStyle == GradientStyle.Vertical ? 90 : brush.GradientStyle == GradientStyle.ForwardDiagonal ? 45 : 0;
-            using (var b = new LinearGradientBrush(r, brush.ForeColor, brush.BackColor, angle)) e.Graphics.FillRectangle(b, r);
+            brush.Fill(e.Graphics, r);
             e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.Background);
             e.Handled = true;
         }
