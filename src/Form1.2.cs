@@ -36,6 +36,7 @@ using static ELNEBEX.BusinessLogic.formats.format;
 using System.Text.Json;
 using System.Reflection.Emit;
 using System.Threading;
+using ELNEBEX.UI;
 
 namespace ELNEBEX
 {

@@ -21,6 +21,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
+using static ELNEBEX.DataAccess.DapperAccess;
 
 namespace ELNEBEX.UI
 {

@@ -5,6 +5,7 @@ namespace ELNEBEX.UI
     using System.Windows.Forms;
     using System.Data;
     using System.Collections.Generic;
+    using static BusinessLogic.formats.format;
     using BusinessLogic;
     using System.Drawing;
 
