@@ -16,6 +16,8 @@ using ELNEBEX.BusinessLogic.Assign;
 using ELNEBEX.BusinessLogic.invoices;
 using Dapper;
 using static ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.Helper;
+using Load = ELNEBEX.BusinessLogic.Load_Data.Load;
 using ELNEBEX.BusinessLogic.LogBooks.KeepTruckin;
 using System.Threading.Tasks;
 using Syncfusion.XlsIO;
@@ -34,7 +36,7 @@ namespace ELNEBEX.DataAccess
         {
             get
             {
-                return DataAccess.Helper.carrier.Item1;
+                return Helper.carrier.Item1;
             }
         }
 

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static ELNEBEX.DataAccess.updateData;
+using static ELNEBEX.Helper;
 
 namespace ELNEBEX.DataAccess
 {

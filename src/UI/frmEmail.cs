@@ -525,7 +525,7 @@ namespace ELNEBEX.UI
                 // Only active drivers with an address are used. Grouping is on the address as
                 // stored and the key is lowercased afterwards, so two spellings that differ only
                 // in case each produce a send.
-                List<string> allDriverEmails = ELNEBEX.BusinessLogic.Helper.master_DriverList.Where(a => a.isActive == true && !String.IsNullOrWhiteSpace(a.EmailAddress)).GroupBy(a => a.EmailAddress).Select(a => a.Key.ToString().ToLower()).ToList();
+                List<string> allDriverEmails = ELNEBEX.Helper.master_DriverList.Where(a => a.isActive == true && !String.IsNullOrWhiteSpace(a.EmailAddress)).GroupBy(a => a.EmailAddress).Select(a => a.Key.ToString().ToLower()).ToList();
 
                 if (SendToAllDrivers)
                 {
@@ -1047,7 +1047,7 @@ namespace ELNEBEX.UI
                                             command.Parameters.AddWithValue("@webKey", callSendLoadInfoClass.Send_This_Message.load_web_key);
                                             command.Parameters.AddWithValue("@driverNumber", callSendLoadInfoClass.Send_This_Message.driver_number);
                                             command.Parameters.AddWithValue("@driverEmail", callSendLoadInfoClass.Send_This_Message.emailAddress);
-                                            command.Parameters.AddWithValue("@mcNumber", ELNEBEX.BusinessLogic.Helper.carrier.Item1);
+                                            command.Parameters.AddWithValue("@mcNumber", ELNEBEX.Helper.carrier.Item1);
                                             command.Parameters.AddWithValue("@companyEmail", callSendLoadInfoClass.Send_This_Message.emailFromCompanyEmail);
                                             command.Parameters.AddWithValue("@loadNumber", callSendLoadInfoClass.Send_This_Message.load_number);
                                             command.Parameters.AddWithValue("@emailSubject", callSendLoadInfoClass.Send_This_Message.emailSubject);

@@ -184,7 +184,7 @@ namespace ELNEBEX.UI
             // lblLogBookTitleAndDates
             // 
             this.lblLogBookTitleAndDates.AutoSize = true;
-            this.lblLogBookTitleAndDates.Font = new System.Drawing.Font(ELNEBEX.UI.Helper.font_name_black, 14F);
+            this.lblLogBookTitleAndDates.Font = new System.Drawing.Font(ELNEBEX.Helper.font_name_black, 14F);
             this.lblLogBookTitleAndDates.Location = new System.Drawing.Point(310, 4);
             this.lblLogBookTitleAndDates.Name = "lblLogBookTitleAndDates";
             this.lblLogBookTitleAndDates.Size = new System.Drawing.Size(78, 25);

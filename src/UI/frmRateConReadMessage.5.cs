@@ -12,6 +12,7 @@ using ELNEBEX.BusinessLogic.Search;
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.validate;
 using ELNEBEX.BusinessLogic.emails;
+using read_documents = ELNEBEX.BusinessLogic.read_documents;
 
 namespace ELNEBEX.UI
 {

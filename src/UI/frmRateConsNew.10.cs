@@ -8,6 +8,7 @@ using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.read_documents;
 using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using static ELNEBEX.BusinessLogic.read_documents.one_Load;
+using load_stop = ELNEBEX.BusinessLogic.read_documents.newRateCon.load_stop;
 using ELNEBEX.BusinessLogic.time_settings;
 using System;
 using System.Collections.Generic;

@@ -126,7 +126,7 @@ namespace ELNEBEX.UI
 
                 // The statement date is pinned to now both in the constructor and in the property,
                 // so the whole reload uses a single timestamp.
-                driverSettlement driver = new driverSettlement(driverNumber, owner_number, nowStatementDate);
+                var driver = driverSettlement(driverNumber, owner_number, nowStatementDate);
                 driver.SettlementStatementDateToUse = nowStatementDate;
                 string driverOwnerNumber = "";
                 string driverOwnersName = "";
@@ -347,7 +347,7 @@ namespace ELNEBEX.UI
                     driverSettleFuelCards.DataSource = fuelCards;
                     driverSettleNotes.DataSource = driverNotes;
                     dgvDriverSettleSummary.DataSource = loaded;
-                    driverSettle = new driverSettlement();
+                    driverSettle = new ELNEBEX.BusinessLogic.settlements.newSettleDriver();
                     lblDriverAdditionalInfoSettle.Text = "Driver Not Found!";
                     labelDriverSettleOtherInfo.Text = "";
                 }

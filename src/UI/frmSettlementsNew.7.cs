@@ -683,7 +683,7 @@ namespace ELNEBEX.UI
                     dispatcherSettle = g;
                     //Bindings
 
-                    if (dispatcherSettle.dispatcher != null && dispatcherSettle.dispatcher is ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherSettleDisp)
+                    if (dispatcherSettle.dispatcher != null && dispatcherSettle.dispatcher is ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherInfo)
                     {
                         // Clear the old bindings first, because adding a second binding for "Text"
                         // on the same label would throw.

@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ELNEBEX.BusinessLogic;
 using ELNEBEX.DataAccess;
+using Setups = ELNEBEX.BusinessLogic.Setups;
 
 namespace ELNEBEX.UI
 {

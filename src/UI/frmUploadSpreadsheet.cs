@@ -1433,7 +1433,7 @@ public partial class frmUploadSpreadsheet : Form
 
                                 if (dcCol.ColumnName.ToLower().Contains("date"))
                                 {
-                                    var dateInfo = ELNEBEX.UI.Helper.getDates(desValue);
+                                    var dateInfo = ELNEBEX.Helper.getDates(desValue);
 
                                     // An unreadable date is not rejected here. Its cell is
                                     // replaced with a message naming the row, and rows are counted

@@ -165,7 +165,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
             authorizations = new company_authorizations();
             // A failed connection or query is swallowed and leaves a default authorizations
             // object, so twilio_phones is null and no phones are registered.
-            using (IDbConnection conn = new MySql.Data.MySqlClient.MySqlConnection(ELNEBEX.BusinessLogic.Helper.ConnectionString))
+            using (IDbConnection conn = new MySql.Data.MySqlClient.MySqlConnection(ELNEBEX.Helper.ConnectionString))
             {
                 try
                 {
@@ -393,7 +393,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
         private static DataTable queryTable(string sql, object param)
         {
             DataTable dt = new DataTable();
-            using (IDbConnection conn = new MySql.Data.MySqlClient.MySqlConnection(ELNEBEX.BusinessLogic.Helper.ConnectionString))
+            using (IDbConnection conn = new MySql.Data.MySqlClient.MySqlConnection(ELNEBEX.Helper.ConnectionString))
             {
                 conn.Open();
                 using (IDataReader reader = conn.ExecuteReader(sql, param))

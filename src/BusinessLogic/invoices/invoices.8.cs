@@ -317,7 +317,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             }
         }
 
-        private sealed class FactorSubmitState
+        private sealed class factorSubmission
         {
             public string MaxFileSize;
             public string mcNum;
@@ -348,7 +348,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 return toFactor;
             }
 
-            internal void openPackageFolderAfterFactor(object s, RunWorkerCompletedEventArgs ee)
+            internal void factorCompleted(object s, RunWorkerCompletedEventArgs ee)
             {
                 // The package folder opens only when no documents were missing.
                 if (!factor.hasMissingDocs)
@@ -357,7 +357,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
             }
 
-            internal void openPackageFolderAfterDirectBill(object s, RunWorkerCompletedEventArgs ee)
+            internal void directBillCompleted(object s, RunWorkerCompletedEventArgs ee)
             {
                 if (!factor.hasMissingDocs)
                 {
@@ -366,30 +366,30 @@ namespace ELNEBEX.BusinessLogic.invoices
             }
         }
 
-        private sealed class FactorWork
+        private sealed class factorWorker
         {
             public string FactorOrReFactor;
-            public FactorSubmitState submitState;
+            public factorSubmission submission;
 
-            internal void runFactor(object s, DoWorkEventArgs ee)
+            internal void doFactorWork(object s, DoWorkEventArgs ee)
             {
                 int maxFileSize;
                 // A missing or non-numeric size setting falls back to 20 MB for email attachments.
-                submitState.factor.max_file_size_for_email_MB = int.TryParse(submitState.MaxFileSize, out maxFileSize) ? maxFileSize : 20;
-                submitState.factor = processInvoices(FactorOrReFactor, submitState.toInv, submitState.mcNum, submitState.factor);
+                submission.factor.max_file_size_for_email_MB = int.TryParse(submission.MaxFileSize, out maxFileSize) ? maxFileSize : 20;
+                submission.factor = processInvoices(FactorOrReFactor, submission.toInv, submission.mcNum, submission.factor);
             }
         }
 
-        private sealed class DirectBillWork
+        private sealed class directBillWorker
         {
             public string DirectBillOrReDirectBill;
-            public FactorSubmitState submitState;
+            public factorSubmission submission;
 
-            internal void runDirectBill(object s, DoWorkEventArgs ee)
+            internal void doDirectBillWork(object s, DoWorkEventArgs ee)
             {
                 int maxFileSize;
-                submitState.factor.max_file_size_for_email_MB = int.TryParse(submitState.MaxFileSize, out maxFileSize) ? maxFileSize : 20;
-                submitState.factor = processInvoices(DirectBillOrReDirectBill, submitState.toInv, submitState.mcNum, submitState.factor);
+                submission.factor.max_file_size_for_email_MB = int.TryParse(submission.MaxFileSize, out maxFileSize) ? maxFileSize : 20;
+                submission.factor = processInvoices(DirectBillOrReDirectBill, submission.toInv, submission.mcNum, submission.factor);
             }
         }
 

@@ -198,7 +198,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     Time_Zone = (string.IsNullOrWhiteSpace(el.Stop_TimeZone) ? (string)null : el.Stop_TimeZone),
                     LatLon = (string.IsNullOrWhiteSpace(el.Stop_LatLon) ? (string)null : el.Stop_LatLon),
                     Load_Number = saveStop.LoadNumber,
-                    MC_Number = ELNEBEX.BusinessLogic.Helper.carrier.Item1
+                    MC_Number = ELNEBEX.Helper.carrier.Item1
                 });
             }
 
@@ -206,7 +206,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // by the time "Saved" is returned.
             Task.Factory.StartNew(() =>
     {
-        saveLoad.update_stops_and_IFTA(ELNEBEX.BusinessLogic.Helper.carrier.Item1, saveStop.LoadNumber, stops_all, saveStop.LoadDriver1, "");
+        saveLoad.update_stops_and_IFTA(ELNEBEX.Helper.carrier.Item1, saveStop.LoadNumber, stops_all, saveStop.LoadDriver1, "");
     }).Wait();
 
 

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace ELNEBEX.BusinessLogic.invoices
+{
+    public partial class invoices
+    {
+        /// <summary>The state that one invoicing, factoring or direct-billing run carries between its steps.</summary>
+        private sealed partial class aqy
+        {
+            public factor_direct_bill_inputs_and_results invoice_summarized_;
+            public company comp;
+            public factoringCompany factCo;
+            public string doc_Table, starttime, submitter, submitTime;
+
+            internal void oam(string mc, List<invoices> invs) => createInvoices(mc, invs);
+            internal void oan(factor_direct_bill_inputs_and_results factor) => factorInvoices(factor);
+            internal void oao(factor_direct_bill_inputs_and_results directBill) => directBillInvoices(directBill);
+
+            /// <summary>Closes the run's timing note once its schedule and statements are made.</summary>
+            internal void oal(object state) => starttime += "\nEnd Time:  " + DateTime.Now.ToString();
+        }
+
+        /// <summary>Builds the factoring or direct-billing package of one run.</summary>
+        private sealed class aqx
+        {
+            public string factoringStatementSource;
+            public string invoiceCombineErrors = "";
+
+            /// <summary>Points the invoice at the statement of this package.</summary>
+            internal void oaj(invoices inv) => inv.LoadFactoringStatementAddress = factoringStatementSource;
+
+            /// <summary>Combines the PDF files into one; files that cannot be read are listed in invoiceCombineErrors.</summary>
+            internal void oak(string combinedFile, List<string> files)
+            {
+                Document document = new Document();
+                using (FileStream fs = new FileStream(combinedFile, FileMode.Create))
+                {
+                    PdfCopy copy = new PdfCopy(document, fs);
+                    document.Open();
+                    foreach (string file in files.Where(f => f.ToLower().EndsWith(".pdf")))
+                    {
+                        try
+                        {
+                            PdfReader reader = new PdfReader(file);
+                            for (int p = 1; p <= reader.NumberOfPages; p++)
+                                copy.AddPage(copy.GetImportedPage(reader, p));
+                            reader.Close();
+                        }
+                        catch (Exception ex)
+                        {
+                            invoiceCombineErrors += "\n" + new FileInfo(file).Name + ": " + ex.Message;
+                        }
+                    }
+                    try { document.Close(); } catch (Exception ex) { invoiceCombineErrors += "\n" + ex.Message; }
+                }
+            }
+        }
+    }
+}
