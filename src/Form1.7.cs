@@ -504,7 +504,7 @@ namespace ELNEBEX
 
 
 			//update the top of form
-			this.Text = "ELNEBEX Version " + Helper.version_ + " : " + Helper.carrier.Name + " : MC : " + Helper.carrier.MC + " : ELNEBEX User : " + Helper.user_Name + " : Load : " + load_number;
+			this.Text = "ELNEBEX Version " + Helper.version_ + " : " + Helper.carrier.companyName + " : MC : " + Helper.carrier.MC + " : ELNEBEX User : " + Helper.user_Name + " : Load : " + load_number;
 			// Notes for an Amazon load are reopened for that load; any other load just closes an
 			// open notes form.
 			if (ld?.LoadBroker == "AMAZON")

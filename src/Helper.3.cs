@@ -28,7 +28,7 @@ namespace ELNEBEX
     {
         public static void SetupFuelCardAutoComplete(TextBox FuelCardTextBox, AutoComplete autoCompleteLoad, DataGridView dgvAssignFuelCards)
         {
-            var CarrierMC = carrier.carrierMC;
+            var CarrierMC = carrier.MC;
 
 
 
@@ -131,7 +131,7 @@ namespace ELNEBEX
             frmEmail.emailAttachments = emailAttachments;
             // Assigned after the caption argument, so the dialog always shows the carrier's
             // address, DOT#, MC# and phone, whatever caption was passed in.
-            frmEmail.emailCompanyCaption = carrier.companyFullAddressOnly + "\nUS DOT# " + carrier.carrierCompany.compDOT + "  :  MC# " + carrier.carrierMC + " \nTelephone: " + carrier.carrierCompany.compPhone;
+            frmEmail.emailCompanyCaption = carrier.carrEx.compAddressFull + "\nUS DOT# " + carrier.carrEx.compDOT + "  :  MC# " + carrier.MC + " \nTelephone: " + carrier.carrEx.compPhone;
             frmEmail frmEmailFormNow = new frmEmail();
             // Show returns at once and leaves the e-mail form open alongside the caller.
             // ShowDialog blocks until the form is closed.
@@ -330,7 +330,7 @@ namespace ELNEBEX
         {
             // Loads every load number for the current carrier and keeps it in
             // master_AllLoadNumbersOnly as well as returning it.
-            master_AllLoadNumbersOnly = DapperAccess.dt_getMySQL("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = '" + carrier.carrierMC + "'");
+            master_AllLoadNumbersOnly = DapperAccess.dt_getMySQL("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = '" + carrier.MC + "'");
             return master_AllLoadNumbersOnly;
         }
         /// <summary>
@@ -343,7 +343,7 @@ namespace ELNEBEX
             List<string> loadNumbers = null;
             try
             {
-                loadNumbers = DapperAccess.getDataSimpleMySQL<string, object>("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadNumber = @LoadNumber", new { MC_Number = carrier.carrierMC, LoadNumber = LoadNumber });
+                loadNumbers = DapperAccess.getDataSimpleMySQL<string, object>("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadNumber = @LoadNumber", new { MC_Number = carrier.MC, LoadNumber = LoadNumber });
             }
             catch
             {
@@ -427,8 +427,8 @@ namespace ELNEBEX
         }
         public static void get_driver_and_truck_lists()
         {
-            master_DriverList = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.classes.Drivers, object>("SELECT * FROM tblDrivers WHERE MC_Number = @MC_Number", new { MC_Number = carrier.carrierMC });
-            master_TruckList = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.classes.Trucks, object>("SELECT * FROM tblTrucks WHERE TrMC = @MC_Number", new { MC_Number = carrier.carrierMC });
+            master_DriverList = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.classes.Drivers, object>("SELECT * FROM tblDrivers WHERE MC_Number = @MC_Number", new { MC_Number = carrier.MC });
+            master_TruckList = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.classes.Trucks, object>("SELECT * FROM tblTrucks WHERE TrMC = @MC_Number", new { MC_Number = carrier.MC });
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace ELNEBEX
 
                 try
                 {
-                    drivers = sqlConn.Query<ELNEBEX.BusinessLogic.classes.Drivers>(query, new { MC_Number = carrier.carrierMC }).ToList();
+                    drivers = sqlConn.Query<ELNEBEX.BusinessLogic.classes.Drivers>(query, new { MC_Number = carrier.MC }).ToList();
                 }
                 catch (Exception ex)
                 {
@@ -494,7 +494,7 @@ namespace ELNEBEX
 
                 try
                 {
-                    staffs = sqlConn.Query<ELNEBEX.BusinessLogic.classes.Staff>(query, new { MC_Number = carrier.carrierMC }).ToList();
+                    staffs = sqlConn.Query<ELNEBEX.BusinessLogic.classes.Staff>(query, new { MC_Number = carrier.MC }).ToList();
                 }
                 catch (Exception ex)
                 {
@@ -603,7 +603,7 @@ namespace ELNEBEX
                 // or shorter than 4 characters counts as not paid.
                 return "SELECT SUM(IFNULL(LoadInvoiceAmount,0)) AS FactoredAmount,COUNT(LoadNumber) AS FactoredCount," +
                         "DATEDIFF(CURDATE(),LoadInvoiceDate) AS DaysInvoice FROM tblLoads1 " +
-                        " WHERE LoadThisCo = '" + carrier.carrierMC + "' AND LoadInvoiceDate > '2020-01-01'" +
+                        " WHERE LoadThisCo = '" + carrier.MC + "' AND LoadInvoiceDate > '2020-01-01'" +
                        " AND (LENGTH(LoadBrokerAmountReceiptDate) < 4 OR LoadBrokerAmountReceiptDate IS NULL) AND " +
                         "LoadDate > '2020-01-01' AND LoadInvoiceAmount > 0 " +
                         "GROUP BY DATEDIFF(CURDATE(), LoadInvoiceDate)";
@@ -616,7 +616,7 @@ namespace ELNEBEX
 
                 // doNotInvoice must not be 'Yes'. A NULL value is allowed explicitly, because
                 // NOT(NULL) = 'Yes' is not true in SQL and would otherwise exclude the row.
-                return " WHERE LoadThisCo = '" + carrier.carrierMC //company id
+                return " WHERE LoadThisCo = '" + carrier.MC //company id
                     + "' AND (NOT(doNotInvoice) = 'Yes' OR doNotInvoice IS NULL) " //do not invoice not checked
                     + "AND Cancelled IS NULL " //not cancelled
                     + "AND LoadInvoiceAmount = 0" //Zero invoice
@@ -634,7 +634,7 @@ namespace ELNEBEX
 
                 // Ready to factor requires a non-zero invoice, nothing factored yet, both
                 // documents complete, and doNotFactor not 'Yes' (NULL allowed).
-                return " WHERE LoadThisCo = '" + carrier.carrierMC + "' " +
+                return " WHERE LoadThisCo = '" + carrier.MC + "' " +
                     "AND (NOT(doNotFactor) = 'Yes' OR doNotFactor IS NULL) " +
                     "AND Cancelled IS NULL AND NOT(LoadInvoiceAmount) = 0 " +
                     "AND LoadFactoredAmount = 0 AND RateConfirmation = 'Confirmation' " +
@@ -648,7 +648,7 @@ namespace ELNEBEX
 
                 // Direct billing covers loads marked doNotFactor = 'Yes' that are invoiced, not
                 // factored, and have no direct billing date yet.
-                return " WHERE LoadThisCo = '" + carrier.carrierMC + "' AND doNotFactor = 'Yes' " +
+                return " WHERE LoadThisCo = '" + carrier.MC + "' AND doNotFactor = 'Yes' " +
                         "AND Cancelled IS NULL AND LoadInvoiceAmount > 0 AND DirectBillingDate IS NULL " +
                         "AND LoadFactoredAmount = 0 AND RateConfirmation = 'Confirmation' " +
                         "AND BOL = 'BOL' AND LoadDate > '2020-01-01'";
@@ -663,7 +663,7 @@ namespace ELNEBEX
                 // The cutoff date and time come from the local clock when the string is built, so
                 // the string must be rebuilt to stay current. BOL that is not 'BOL', or NULL,
                 // counts as pending.
-                return " WHERE LoadThisCo = '" + carrier.carrierMC + "' AND Cancelled IS NULL AND " +
+                return " WHERE LoadThisCo = '" + carrier.MC + "' AND Cancelled IS NULL AND " +
                         "(NOT(BOL) = 'BOL' OR BOL IS NULL) " +
                         "AND LoadLastStopDate <= '" + DateTime.Now.ToString("yyyy-MM-dd") + "' AND LoadLastStopTime < '" + DateTime.Now.ToString("HH:mm:ss") + "'" +
                         " AND LoadDate > '2020-01-01'";
@@ -676,7 +676,7 @@ namespace ELNEBEX
 
                 // RateConfirmation that is NULL or anything other than 'Confirmation' counts as
                 // pending.
-                return " WHERE LoadThisCo = '" + carrier.carrierMC + "' AND Cancelled IS NULL" +
+                return " WHERE LoadThisCo = '" + carrier.MC + "' AND Cancelled IS NULL" +
                     " AND (NOT(RateConfirmation) = 'Confirmation' OR RateConfirmation IS NULL) AND LoadDate > '2020-01-01'";
             }
         }
@@ -720,13 +720,13 @@ namespace ELNEBEX
                 // and drivers whose load spans today. Month and year come from the local clock
                 // when the string is built.
                 return "SELECT TrNumber AS Number,'Truck' AS Dept FROM tblTrucks WHERE TrMC = '"
-                        + carrier.carrierMC + "' AND (TrEndDate IS NULL OR LENGTH(TrEndDate) < 4) UNION SELECT DriverNumber,'Driver' FROM tblDrivers WHERE MC_Number = '"
-                        + carrier.carrierMC + "' AND (EndDate IS NULL OR LENGTH(EndDate) < 4) UNION SELECT DISTINCT LoadDriver1,'Driver Had Load' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
-                        + carrier.carrierMC + "' AND MONTH(LoadDate) = " + DateTime.Today.Month + " AND YEAR(LoadDate) = " + DateTime.Today.Year + " AND(LoadDriver1 IS NOT NULL OR LENGTH(LoadDriver1) > 1) UNION SELECT DISTINCT LoadDriver2,'Driver Had Load' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
-                        + carrier.carrierMC + "' AND MONTH(LoadDate) = " + DateTime.Today.Month + " AND YEAR(LoadDate) = " + DateTime.Today.Year + " AND (LoadDriver2 IS NOT NULL OR LENGTH(LoadDriver2) > 1) UNION SELECT DISTINCT LoadTruck,'Truck Had Load' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
-                        + carrier.carrierMC + "' AND MONTH(LoadDate) = " + DateTime.Today.Month + " AND YEAR(LoadDate) = " + DateTime.Today.Year + " AND LoadDriver1 IS NOT NULL AND LoadTruck IS NOT NULL UNION SELECT DISTINCT LoadDriver1,'Driver Had Load Today' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
-                        + carrier.carrierMC + "' AND LoadLastStopDate >= CURDATE() AND LoadDate <= CURDATE() AND(LoadDriver1 IS NOT NULL OR LENGTH(LoadDriver1) > 1) UNION SELECT DISTINCT LoadDriver2,'Driver Had Load Today' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
-                        + carrier.carrierMC + "' AND LoadLastStopDate >= CURDATE() AND LoadDate <= CURDATE() AND(LoadDriver2 IS NOT NULL OR LENGTH(LoadDriver2) > 1)";
+                        + carrier.MC + "' AND (TrEndDate IS NULL OR LENGTH(TrEndDate) < 4) UNION SELECT DriverNumber,'Driver' FROM tblDrivers WHERE MC_Number = '"
+                        + carrier.MC + "' AND (EndDate IS NULL OR LENGTH(EndDate) < 4) UNION SELECT DISTINCT LoadDriver1,'Driver Had Load' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
+                        + carrier.MC + "' AND MONTH(LoadDate) = " + DateTime.Today.Month + " AND YEAR(LoadDate) = " + DateTime.Today.Year + " AND(LoadDriver1 IS NOT NULL OR LENGTH(LoadDriver1) > 1) UNION SELECT DISTINCT LoadDriver2,'Driver Had Load' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
+                        + carrier.MC + "' AND MONTH(LoadDate) = " + DateTime.Today.Month + " AND YEAR(LoadDate) = " + DateTime.Today.Year + " AND (LoadDriver2 IS NOT NULL OR LENGTH(LoadDriver2) > 1) UNION SELECT DISTINCT LoadTruck,'Truck Had Load' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
+                        + carrier.MC + "' AND MONTH(LoadDate) = " + DateTime.Today.Month + " AND YEAR(LoadDate) = " + DateTime.Today.Year + " AND LoadDriver1 IS NOT NULL AND LoadTruck IS NOT NULL UNION SELECT DISTINCT LoadDriver1,'Driver Had Load Today' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
+                        + carrier.MC + "' AND LoadLastStopDate >= CURDATE() AND LoadDate <= CURDATE() AND(LoadDriver1 IS NOT NULL OR LENGTH(LoadDriver1) > 1) UNION SELECT DISTINCT LoadDriver2,'Driver Had Load Today' AS Dept FROM tblLoads1 WHERE LoadThisCo = '"
+                        + carrier.MC + "' AND LoadLastStopDate >= CURDATE() AND LoadDate <= CURDATE() AND(LoadDriver2 IS NOT NULL OR LENGTH(LoadDriver2) > 1)";
             }
         }
 
@@ -742,7 +742,7 @@ namespace ELNEBEX
                     "LoadReserveAmountReceipt,LoadReserveAmountReceiptDate,LoadFactoringStatementAddress," +
                     "DirectBillingStatementAddress,DirectBillingAmount,DirectBillingDate" +
                     ",'0' AS NotesSource" +
-                    " FROM tblLoads1 WHERE LoadThisCo = '" + carrier.carrierMC +
+                    " FROM tblLoads1 WHERE LoadThisCo = '" + carrier.MC +
                     "' AND Cancelled IS NULL AND LoadDate BETWEEN '" + current_period_starts_on + "' AND '" + current_period_ends_on + "' ORDER BY LoadDate DESC,LoadTime DESC";
             }
         }

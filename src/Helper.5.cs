@@ -29,7 +29,7 @@ namespace ELNEBEX
                 // string literal rather than ending it. A null mcNum stays null and interpolates
                 // as an empty string, so both lookups then match only rows whose MC_Number is
                 // empty.
-                string mcNumber = carrier.mcNum?.Replace("'", "''");
+                string mcNumber = carrier.MC?.Replace("'", "''");
                 // ORDER BY Date DESC with LIMIT 1 picks the most recent payment row for this
                 // payer. This is only correct if the Date column sorts chronologically in the
                 // database, for example as ISO text or a native date.

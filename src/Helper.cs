@@ -59,7 +59,7 @@ namespace ELNEBEX
         {
             bool isCarrierAuthorized = false;
 
-            System.Data.DataTable thisMCdt = getData.get_dt($"SELECT MC_Status FROM tblAuthorizedMC WHERE MC_Number = '{Helper.carrier.Mc_number}'");
+            System.Data.DataTable thisMCdt = getData.get_dt($"SELECT MC_Status FROM tblAuthorizedMC WHERE MC_Number = '{Helper.carrier.MC}'");
             if (thisMCdt.Rows.Count > 0)
             {
                 if (thisMCdt.Rows[0]["MC_Status"].ToString() == "Authorized")
@@ -128,7 +128,7 @@ namespace ELNEBEX
         public static System.Data.DataTable settlements_master_PaymentMethods;
 
         //carrier & banking infomaion for payments
-        public static (string Mc_number, string Dot_number, string Reference_Number, company company, string mailer_email, string mailer_password, string mailer_host) carrier;
+        public static (string MC, string dot_number, string Reference_Number, company carrEx, string mailer_email, string mailer_password, string companyName) carrier;
         public static factoringCompany factoring_company;
         public static List<bankDetail> banks;
 
@@ -154,17 +154,17 @@ namespace ELNEBEX
 
             if (!updateAllLoads)
             {
-                List<string> loadNumbers = DataAccess.DapperAccess.dt_getMySQL($"SELECT LoadNumber FROM tblLoads1 WHERE NOT(LoadLastDelivery) LIKE '%,%,%' AND LoadThisCo = '{Helper.carrier.Mc_number}'", "").AsEnumerable().Select(row => row["LoadNumber"].ToString()).ToList();
+                List<string> loadNumbers = DataAccess.DapperAccess.dt_getMySQL($"SELECT LoadNumber FROM tblLoads1 WHERE NOT(LoadLastDelivery) LIKE '%,%,%' AND LoadThisCo = '{Helper.carrier.MC}'", "").AsEnumerable().Select(row => row["LoadNumber"].ToString()).ToList();
                 if (loadNumbers.Count > 0)
                 {
                     string loadNumberString = "'" + string.Join("','", loadNumbers.ToArray()) + "'";
 
-                    sqlLoadUpdate = $"UPDATE tblLoads1 SET LoadLastDelivery = COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) WHERE LoadThisCo = '{Helper.carrier.Mc_number}' AND LoadNumber IN({loadNumberString})";
+                    sqlLoadUpdate = $"UPDATE tblLoads1 SET LoadLastDelivery = COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) WHERE LoadThisCo = '{Helper.carrier.MC}' AND LoadNumber IN({loadNumberString})";
                 }
             }
             else if (updateAllLoads)
             {
-                sqlLoadUpdate = $"UPDATE tblLoads1 SET LoadLastDelivery = COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) WHERE LoadThisCo = '{Helper.carrier.Mc_number}'";
+                sqlLoadUpdate = $"UPDATE tblLoads1 SET LoadLastDelivery = COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) WHERE LoadThisCo = '{Helper.carrier.MC}'";
             }
 
             if (!string.IsNullOrWhiteSpace(sqlLoadUpdate))

@@ -477,7 +477,7 @@ namespace ELNEBEX.UI
 
         private void frmAllLoadsAllExpenses_Load(object sender, EventArgs e)
         {
-            (string, string) carrier = Helper.carrier;
+            var carrier = Helper.carrier;
             string selectedDriverNum = Helper.selectedDriverNumber;
 
             DataSet allLoadsAndExpenses = ELNEBEX.DataAccess.getData.getDriverSettlementExpenses();
@@ -518,7 +518,7 @@ namespace ELNEBEX.UI
             // hidden SettleDocNameString column of the same row.
             if (e.RowIndex > -1 && e.ColumnIndex > -1 && dgvDriverExpenseAllExpenses.Columns[e.ColumnIndex].Name == "SettleDate")
             {
-                (string, string) carrier = Helper.carrier;
+                var carrier = Helper.carrier;
                 string filename = dgvDriverExpenseAllExpenses["SettleDocNameString", e.RowIndex].Value.ToString();
                 string strFormType = "1007";
                 ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(filename, strFormType, carrier.Item1, Helper.doc_Destination, "Yes", "No", "No", false, false, "");

@@ -30,7 +30,7 @@ namespace ELNEBEX.UI
 		{
 			multipleMaintenanceFiles = new List<string>();
 			safetyAttachment = "";
-			ELNEBEX.BusinessLogic.companyCarrier.company comp = Helper.carrier.company;
+			ELNEBEX.BusinessLogic.companyCarrier.company comp = Helper.carrier.carrEx;
 			string _CAttachment = "";
 			string _WAttachment = "";
 			string mailEmail = "";

@@ -63,7 +63,7 @@ namespace ELNEBEX.BusinessLogic.emails
             frmEmail.emailSubject = eml_Subject;
             frmEmail.emailAttachments = eml_Attach;
             frmEmail.emailMessage = eml_BodyText;
-            frmEmail.emailCompanyCaption = Helper.carrier.compInfo.compThisName + "\nMC# " + Helper.carrier.mcNum + "\nTel: " + Helper.carrier.compInfo.compPhone;
+            frmEmail.emailCompanyCaption = Helper.carrier.carrEx.compThisName + "\nMC# " + Helper.carrier.MC + "\nTel: " + Helper.carrier.carrEx.compPhone;
 
             frmEmail create = new frmEmail();
             create.ShowDialog();
@@ -160,7 +160,7 @@ namespace ELNEBEX.BusinessLogic.emails
         /// </summary>
         public static string sendLoadToDriver(string loadNumberr, string emailFrom, string useOutlookOrGmailOrOther = "", string gmailPword = "")
         {
-            DataTable master_Loads = getData.get_dt("SELECT * FROM tblLoads1 WHERE LoadThisCo = '" + sqlEsc(Helper.carrier.mcNum) + "' AND LoadNumber = '" + sqlEsc(loadNumberr) + "'");
+            DataTable master_Loads = getData.get_dt("SELECT * FROM tblLoads1 WHERE LoadThisCo = '" + sqlEsc(Helper.carrier.MC) + "' AND LoadNumber = '" + sqlEsc(loadNumberr) + "'");
             DataTable master_Drivers = Helper.master_Drivers;
 
             // DataTable.Select has its own filter syntax, so quotes are doubled here rather than
@@ -170,7 +170,7 @@ namespace ELNEBEX.BusinessLogic.emails
             if (dtr_search.Count() > 0)
             {
 
-                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.mcNum) + "' AND load_number = '" + sqlEsc(loadNumberr) + "' ORDER BY EmailAppDataLinkID DESC");
+                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.MC) + "' AND load_number = '" + sqlEsc(loadNumberr) + "' ORDER BY EmailAppDataLinkID DESC");
 
                 sendLoadInfo loadInfo = new sendLoadInfo(dtr_search[0], master_Drivers, emailFrom);
                 // Missing data only shows an alert in manual mode. In auto-send mode the code
@@ -185,7 +185,7 @@ namespace ELNEBEX.BusinessLogic.emails
                     // webKey, so the driver keeps the same link.
                     if (sentLinks.Rows.Count < 1)   //never sent load-carrier-access-link to driver email before
                     {
-                        string insertQRY = "INSERT IGNORE INTO tblEmailAppDataLink (EmailAppDataLinkID,webKey,driverNumber,driverEmail,mc_number,companyEmail,load_number,emailSubject,loadURL,loadsLoadID) VALUES(NULL,'" + sqlEsc(loadInfo.Send_This_Message.load_web_key) + "','" + sqlEsc(loadInfo.Send_This_Message.driver_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailAddress) + "','" + sqlEsc(Helper.carrier.mcNum) + "','" + sqlEsc(loadInfo.Send_This_Message.emailFromCompanyEmail) + "','" + sqlEsc(loadInfo.Send_This_Message.load_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailSubject) + "','" + sqlEsc(loadInfo.Send_This_Message.email_URL_Link) + "','" + sqlEsc(loadInfo.Send_This_Message.load_ID) + "')";
+                        string insertQRY = "INSERT IGNORE INTO tblEmailAppDataLink (EmailAppDataLinkID,webKey,driverNumber,driverEmail,mc_number,companyEmail,load_number,emailSubject,loadURL,loadsLoadID) VALUES(NULL,'" + sqlEsc(loadInfo.Send_This_Message.load_web_key) + "','" + sqlEsc(loadInfo.Send_This_Message.driver_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailAddress) + "','" + sqlEsc(Helper.carrier.MC) + "','" + sqlEsc(loadInfo.Send_This_Message.emailFromCompanyEmail) + "','" + sqlEsc(loadInfo.Send_This_Message.load_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailSubject) + "','" + sqlEsc(loadInfo.Send_This_Message.email_URL_Link) + "','" + sqlEsc(loadInfo.Send_This_Message.load_ID) + "')";
                         
                         updateData.updateQRY(insertQRY);
 
@@ -248,7 +248,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
             if (dtr_search.Count() > 0)
             {
-                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.mcNum) + "' AND load_number = '" + sqlEsc(loadNumberr) + "' ORDER BY EmailAppDataLinkID DESC");
+                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.MC) + "' AND load_number = '" + sqlEsc(loadNumberr) + "' ORDER BY EmailAppDataLinkID DESC");
 
 
                 sendLoadInfo loadInfo = new sendLoadInfo(dtr_search[0], master_Drivers, "");
@@ -262,7 +262,7 @@ namespace ELNEBEX.BusinessLogic.emails
                       if (sentLinks.Rows.Count < 1)   //never sent load-carrier-access-link to driver email before
                       {
 
-                          string insertQRY = "INSERT IGNORE INTO tblEmailAppDataLink (EmailAppDataLinkID,webKey,driverNumber,driverEmail,mc_number,companyEmail,load_number,emailSubject,loadURL,loadsLoadID) VALUES(NULL,'" + sqlEsc(loadInfo.Send_This_Message.load_web_key) + "','" + sqlEsc(loadInfo.Send_This_Message.driver_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailAddress) + "','" + sqlEsc(Helper.carrier.mcNum) + "','" + sqlEsc(loadInfo.Send_This_Message.emailFromCompanyEmail) + "','" + sqlEsc(loadInfo.Send_This_Message.load_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailSubject) + "','" + sqlEsc(loadInfo.Send_This_Message.email_URL_Link) + "','" + sqlEsc(loadInfo.Send_This_Message.load_ID) + "')";
+                          string insertQRY = "INSERT IGNORE INTO tblEmailAppDataLink (EmailAppDataLinkID,webKey,driverNumber,driverEmail,mc_number,companyEmail,load_number,emailSubject,loadURL,loadsLoadID) VALUES(NULL,'" + sqlEsc(loadInfo.Send_This_Message.load_web_key) + "','" + sqlEsc(loadInfo.Send_This_Message.driver_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailAddress) + "','" + sqlEsc(Helper.carrier.MC) + "','" + sqlEsc(loadInfo.Send_This_Message.emailFromCompanyEmail) + "','" + sqlEsc(loadInfo.Send_This_Message.load_number) + "','" + sqlEsc(loadInfo.Send_This_Message.emailSubject) + "','" + sqlEsc(loadInfo.Send_This_Message.email_URL_Link) + "','" + sqlEsc(loadInfo.Send_This_Message.load_ID) + "')";
                           
                           
                         updateData.updateQRY(insertQRY);
@@ -305,7 +305,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
             List<string> big_File_List = new List<string>();
 
-            string thisCoName = Helper.carrier.compInfo.compThisName;
+            string thisCoName = Helper.carrier.carrEx.compThisName;
             List<emailDataFunction> emailData = new List<emailDataFunction>();
 
             List<emailThru> Email_List = new List<emailThru>();
