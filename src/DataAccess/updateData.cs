@@ -39,7 +39,7 @@ namespace ELNEBEX.DataAccess
         /// Generic method to update data with list of values to inc # of records to insert
         /// Returns the last inserted id and a status text
         /// </summary>
-        public static query_Results update_with_Parameters(string query_, List<string> parameters_, List<object> values_obj, List<string> values_str_, List<List<object>> valueList = null)
+        public static query_Results update_with_Parameters(string query_, List<string> parameters_, List<object> values_obj = null, List<string> values_str_ = null, List<List<object>> valueList = null)
         {
             query_Results results = new query_Results();
             long last_inserted = -10;

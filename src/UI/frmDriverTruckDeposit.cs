@@ -633,7 +633,7 @@ namespace ELNEBEX.UI
                   "(NULL,@StaffNumber, @Dept, @Ledger, @Date, @Debit, @MC_Number, @submittedBy, @PmtReference, @dateSubmitted, @Activity, @TruckNumber)",
                   "@StaffNumber,@Dept,@Ledger,@Date,@Debit,@MC_Number,@submittedBy,@PmtReference,@dateSubmitted,@Activity,@TruckNumber"
                   .Split(',').ToList(),
-                  params_list_new: new List<string>()
+                  values_str_: new List<string>()
                   {
                 staffID, deprtCode, ledger, transactionDate, depositAmount,
                 Helper.carrier.Item1, BusinessLogic.time_settings.time.getUserName(),
