@@ -18,7 +18,7 @@ namespace ELNEBEX
         public void switchToMC(string mc, string getDefaultGroup)
         {
             DateTime currentDate = DateTime.Now;
-            var currentCarrier = Helper.CarrierLookup(mc);
+            var currentCarrier = Helper.get_carrier(mc);
             Helper.carrier = currentCarrier;
             // LoadDate is compared with today's date as yyyy-MM-dd text, so only loads dated today
             // or later are returned, newest first.

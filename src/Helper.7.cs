@@ -346,7 +346,7 @@ namespace ELNEBEX
             textBox.TextAlign = HorizontalAlignment.Center;
 
             if (!showTextBox) { textBox.Visible = false; }
-            form.BackColor = Helper.appColors.inputs_BackColor2;
+            form.BackColor = appColors.inputs_BackColor2;
             buttonOk.Text = "OK";
             buttonCancel.Text = "Cancel";
             buttonOk.DialogResult = DialogResult.OK;
@@ -419,7 +419,7 @@ namespace ELNEBEX
             dtpDate.Size = new Size(420, 29);
             dtpDate.TabIndex = 6;
 
-            txtConfirmActionHeader.BackColor = Helper.appColors.inputs_BackColor2;
+            txtConfirmActionHeader.BackColor = appColors.inputs_BackColor2;
             txtConfirmActionHeader.BorderStyle = BorderStyle.None;
             txtConfirmActionHeader.Enabled = false;
             txtConfirmActionHeader.Font = new Font(Helper.font_name_black, 14, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -430,7 +430,7 @@ namespace ELNEBEX
             txtConfirmActionHeader.Text = "Create Invoice";
             txtConfirmActionHeader.TextAlign = HorizontalAlignment.Center;
 
-            txtConfirmActionInstructions.BackColor = Helper.appColors.inputs_BackColor2;
+            txtConfirmActionInstructions.BackColor = appColors.inputs_BackColor2;
             txtConfirmActionInstructions.BorderStyle = BorderStyle.None;
             txtConfirmActionInstructions.Enabled = false;
             txtConfirmActionInstructions.Font = new Font(Helper.font_name_semibold, 12, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -440,7 +440,7 @@ namespace ELNEBEX
             txtConfirmActionInstructions.TabIndex = 1;
             txtConfirmActionInstructions.Text = "To create an invoice, please type 'INVOICE' in caps, below";
 
-            txtConfirmActionHeaderValue.BackColor = Helper.appColors.inputs_BackColor2;
+            txtConfirmActionHeaderValue.BackColor = appColors.inputs_BackColor2;
             txtConfirmActionHeaderValue.BorderStyle = BorderStyle.None;
             txtConfirmActionHeaderValue.Enabled = false;
             txtConfirmActionHeaderValue.Font = new Font(Helper.font_name_black, 12, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -459,7 +459,7 @@ namespace ELNEBEX
             txtConfirmActionInputValue.Text = "Type 'INVOICE' in caps, here";
             txtConfirmActionInputValue.TextAlign = HorizontalAlignment.Center;
 
-            txtConfirmActionHeader2Value.BackColor = Helper.appColors.inputs_BackColor2;
+            txtConfirmActionHeader2Value.BackColor = appColors.inputs_BackColor2;
             txtConfirmActionHeader2Value.BorderStyle = BorderStyle.None;
             txtConfirmActionHeader2Value.Enabled = false;
             txtConfirmActionHeader2Value.Font = new Font(Helper.font_name_black, 12, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -535,7 +535,7 @@ namespace ELNEBEX
                 dtpDate.Visible = comboBoxEntry.Visible = false;
             }
 
-            form.BackColor = Helper.appColors.inputs_BackColor2;
+            form.BackColor = appColors.inputs_BackColor2;
             btnOK.DialogResult = DialogResult.OK;
             btnCancel.DialogResult = DialogResult.Cancel;
             form.ClientSize = new Size(615, 196);

@@ -37,7 +37,7 @@ namespace ELNEBEX
             // are doubled before quotes are doubled; reversing the order would double the
             // backslashes added for nothing, and quotes would still close the literal early. A
             // null MC becomes an empty string, which matches only rows whose MC column is empty.
-            var theMC = (carrier.mc_Number ?? "").Replace("\\", "\\\\").Replace("'", "''");
+            var theMC = (carrier.MC ?? "").Replace("\\", "\\\\").Replace("'", "''");
             // Each CASE keeps a date unless its text form starts with an all-zero pattern or it
             // falls before the cutoff, in which case it becomes NULL. Because the WHERE covers
             // every row for the carrier, running this twice gives the same result.
@@ -311,6 +311,8 @@ namespace ELNEBEX
         public static string msgPlaceHolder = "Type your registration code here";
         public static string msgPlaceHolderNewValue = "";
         public static string msgPlaceHolderNewHeader = "";
+        // The text entered in the last formForInput dialog that was closed with OK.
+        public static string okCancel_StringData_1 = "";
         public static bool msgMaskCharacters = false;
 
         //All View Document Options

@@ -68,7 +68,7 @@ namespace ELNEBEX.UI
 		/// last_inserted_id_number receives the new row id, or -1 when the insert raised an error;
 		/// a load that ends with a negative id is added to saveResult.loads_omitted.
 		/// </summary>
-		private static void InsertLoad(Load ldd, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref zb saveResult)
+		private static void InsertLoad(Load ldd, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref main_execution_checks_pde saveResult)
 		{
 			long num = -1L;
 			// The load number is captured here so the IFTA reset, the per-state rows and their

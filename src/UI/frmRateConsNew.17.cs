@@ -115,7 +115,7 @@ namespace ELNEBEX.UI
                             List<get_load_number_and_pod_title> the_pods = this.sfDataGridLoadDocuments.DataSource as List<get_load_number_and_pod_title>;
                             // Only the viewer path is looked up, so with a multi-file drag the
                             // sender, date and driver come from that one file's email.
-                            var new_email_attachment = Email_Attachments.Where(a => a.Path == thisDocumentPath).FirstOrDefault();
+                            var new_email_attachment = Email_Attachments.Where(a => a.EmailAttachPath == thisDocumentPath).FirstOrDefault();
                             if (new_email_attachment != null)
                             {
                                 string _driverEml = new_email_attachment.EmailFrom.ToLower().Trim();
@@ -153,13 +153,13 @@ namespace ELNEBEX.UI
             catch { }
         }
 
-        private struct zb
+        private struct main_execution_checks_pde
         {
             public string extra_error_msg;
             public List<Load> loads_omitted;
         }
 
-        private struct zy
+        private struct main_execution_checks
         {
             public string extra_error_msg;
             public List<Load> loads_omitted;

@@ -253,7 +253,7 @@ namespace ELNEBEX.UI
 
                             // The rate confirmation copy is uploaded only when the insert returns
                             // a positive id.
-                            load.insert_load(load, out long racon__, _ifta, ref validations_class);
+                            SaveOneLoad_DiskFallback(load, out long racon__, _ifta, ref validations_class);
                             if (racon__ > 0)
                             {
                                 // Save rate con copy
@@ -284,7 +284,7 @@ namespace ELNEBEX.UI
                 Helper.get_loads();
                 if (loads_omitted.Count > 0)
                 {
-                    var dd = showAlert.show_omitted_loads(loads_omitted, ref validations_class);
+                    var dd = BuildLoadStopDetails_DiskFallback(loads_omitted, ref validations_class);
                     showAlert.msg_Info(dd.Item1, dd.Item2);
                 }
             }

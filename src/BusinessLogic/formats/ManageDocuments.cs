@@ -33,7 +33,7 @@ using Application = Microsoft.Office.Interop.Excel.Application;
 
 namespace ELNEBEX.BusinessLogic.formats
 {
-    public class ManageDocuments
+    public partial class ManageDocuments
     {
         /// <summary>
         /// Split pages and combined output go to fixed Desktop folders. Both are emptied at the

@@ -11,6 +11,7 @@ using static ELNEBEX.BusinessLogic.Load_Data;
 
 namespace ELNEBEX.BusinessLogic.read_documents
 {
+    using Load = ELNEBEX.BusinessLogic.Load_Data.Load;
     public class rate_con_read
     {
         #region "-->   Variables"
@@ -365,7 +366,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 string tmpResult = "", tmpAddress = "";
 
-                DataTable LoadDates = global::Helper.master_Loads;
+                DataTable LoadDates = global::ELNEBEX.Helper.master_Loads;
 
                 // Looks for this driver and truck's loads that start before the first stop and are
                 // not cancelled. stops must have at least one stop or this throws. Quotes are

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace ELNEBEX.UI
+{
+    public partial class frmRateConsNew
+    {
+        /// <summary>What the load summary of aaj is drawn with: the box, the form that shows it and the load number sought.</summary>
+        private sealed partial class aaj
+        {
+            public RichTextBox rtxt;
+            public frmRateConsNew hdg;
+            public string load_numberr_new;
+        }
+    }
+}
