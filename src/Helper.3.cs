@@ -150,7 +150,7 @@ namespace ELNEBEX
         /// unwrapped because DataColumn does not accept Nullable&lt;T&gt;. An empty list gives a
         /// table with columns but no rows.
         /// </summary>
-        public static DataTable CreateDataTable<T>(IEnumerable<T> list)
+        public static DataTable CreateDataTable<T>(this IEnumerable<T> list)
         {
             //Get Type of Passed List
             Type type = typeof(T);

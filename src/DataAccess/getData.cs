@@ -1739,8 +1739,8 @@ namespace ELNEBEX.DataAccess
             Helper.loads_to_view = get_load_data(load_numbers);
             Helper.loadsss = new DataTable();
             Helper.docsss = new DataTable();
-            Helper.loadsss = CreateDataTable(Helper.loads_to_view.Load_All);
-            Helper.docsss = CreateDataTable(Helper.loads_to_view.Documents_All);
+            Helper.loadsss = Helper.CreateDataTable(Helper.loads_to_view.Load_All);
+            Helper.docsss = Helper.CreateDataTable(Helper.loads_to_view.Documents_All);
         }
         #endregion
 

@@ -389,7 +389,7 @@ namespace ELNEBEX.UI
         /// Signs the selected rate confirmation, but only if its path contains "-&lt;load
         /// number&gt;-Confirmation" for Form1.currentLoad. The signed file is stored under a new
         /// ticks-based name, and the server copy, the local file, the database row, the combo list
-        /// and load.Docs are all moved to that name.
+        /// and selLoadPackage.Docs are all moved to that name.
         /// </summary>
         private void _SIGN_RATE_CON()
         {
@@ -482,9 +482,9 @@ namespace ELNEBEX.UI
 
                             processDocumentSelection = false;
 
-                            // The list is rebuilt from load.Docs, not from the old
+                            // The list is rebuilt from selLoadPackage.Docs, not from the old
                             // Helper.viewDocsStr. All paths point into the 1001 folder.
-                            List<docsToView> tdocs = load.Docs
+                            List<docsToView> tdocs = selLoadPackage.Docs
                                                         .Select(str => new
                                                         {
                                                             dr = str,
@@ -535,7 +535,7 @@ namespace ELNEBEX.UI
                             }
 
                             // Keeps the in-memory load in step with the renamed database row.
-                            foreach (Doc_ELNEBEX dr in load.Docs)
+                            foreach (Doc_ELNEBEX dr in selLoadPackage.Docs)
                             {
                                 if (dr.Doc_Name == rateConName)
                                 {

@@ -33,6 +33,13 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             {
                 public string CARD_NUMBER { get; set; }
                 public string CARD_BY { get; set; }
+                public decimal NOT_ASSIGNED_AMOUNT { get; set; }
+                public int NOT_ASSIGNED_COUNT { get; set; }
+                public decimal NOT_SETTLED_AMOUNT { get; set; }
+                public int NOT_SETTLED_COUNT { get; set; }
+                public string DRIVER_ASSIGNED { get; set; }
+                public DateTime? EARLIEST_DATE { get; set; }
+                public DateTime? LATEST_DATE { get; set; }
             }
 
             /// <summary>

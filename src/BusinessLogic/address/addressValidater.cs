@@ -650,6 +650,14 @@ namespace ELNEBEX.BusinessLogic.address {
         }
 
         public class Mileagereportline {
+            // The stop of the line read as the route screens use it.
+            public string Description => Stop?.Label ?? "";
+            public string Time => Stop?.TimeZone;
+            public string ToTimeZone => Time;
+            public string LatLon => Stop?.Coords == null ? "" : Stop.Coords.Lat + "," + Stop.Coords.Lon;
+            public string MapLatLong_To => LatLon;
+            public string Address => Stop?.Address == null ? "" : $"{Stop.Address.StreetAddress}, {Stop.Address.City}, {Stop.Address.State} {Stop.Address.Zip}".Trim(' ', ',');
+            public string ToAddress => Address;
             public Stop Stop {
                 get;
                 set;
@@ -810,6 +818,7 @@ namespace ELNEBEX.BusinessLogic.address {
         }
 
         public class Statereportline {
+            public string State => StCntry;
             public string StCntry {
                 get;
                 set;

@@ -1481,6 +1481,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             public string fuel_type { get; set; }
             public bool prevent_auto_odometer_entry { get; set; }
             public vList_Eld_Device eld_device { get; set; }
+            public string eld_device_id => eld_device?.identifier;
             public vList_Current_Driver current_driver { get; set; }
             public External_Ids [ ] external_ids { get; set; }
         }
