@@ -108,7 +108,7 @@ namespace ELNEBEX
 
         //-----------------------------------------------------------------------------------------------------
 
-        public static (string, string) validate_broker(string broker_to_query, bool openDialogForm = false)
+        public static (string BrokerName, string Line123) validate_broker(string broker_to_query, bool openDialogForm = false)
         {
             string m = ""; string brstate = "";
             // Only runs when the current lookup targets the BrName field; otherwise both parts of

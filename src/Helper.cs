@@ -128,7 +128,7 @@ namespace ELNEBEX
         public static System.Data.DataTable settlements_master_PaymentMethods;
 
         //carrier & banking infomaion for payments
-        public static (string MC, string dot_number, string Reference_Number, company carrEx, string mailer_email, string mailer_password, string companyName) carrier;
+        public static (string MC, string dot_number, string Reference_Number, company carrEx, string accountNumber, string billingAccountNumber, string companyName) carrier;
         public static factoringCompany factoring_company;
         public static List<bankDetail> banks;
 

@@ -250,8 +250,8 @@ namespace ELNEBEX.UI
             // Replaces the typed text with the validated broker name and shows that broker's
             // invoice address.
             var result = Helper.validate_broker(cmbEditLoadBroker.Text);
-            cmbEditLoadBroker.Text = result.broker_Name;
-            lblBrokerAddress.Text = "Broker Invoice Address:  " + result.brokerInvoiceAddress;
+            cmbEditLoadBroker.Text = result.BrokerName;
+            lblBrokerAddress.Text = "Broker Invoice Address:  " + result.Line123;
             lblBrokerAddress.Font = new Font(Helper.font_name, 10, FontStyle.Bold);
 
             dgvSearchEditor.Visible = false;

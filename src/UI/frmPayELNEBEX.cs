@@ -179,7 +179,7 @@ namespace ELNEBEX.UI
 
             txtCheckAmount.Text = amtToPay.ToString("#,##0.00");
 
-            lblIncomeCollectionCompany.Text = Helper.carrier.billingCompanyThisName;
+            lblIncomeCollectionCompany.Text = Helper.carrier.companyName;
             lblIncomeCollectionEmailAddress.Text = Helper.carrier.Item4.compEmail;
 
             if (new List<string>() { "010101", "010104" }.Contains(Helper.carrier.MC))
@@ -751,7 +751,7 @@ namespace ELNEBEX.UI
                 check.CheckDate = DateTime.Now.ToString();
                 check.CheckAmount = double.TryParse(txtCheckAmount.Text.ToUpper().Trim(), out double amt) ? amt : 0;
                 check.MC_Number = Helper.carrier.MC;
-                check.billingAccountNumber = string.IsNullOrWhiteSpace(Helper.carrier.billingAccountEmail) ? Helper.carrier.billingAccountNumber : Helper.carrier.Item4.billingAccountNumber;
+                check.billingAccountNumber = string.IsNullOrWhiteSpace(Helper.carrier.carrEx.compEmail) ? Helper.carrier.billingAccountNumber : Helper.carrier.Item4.billingAccountNumber;
                 check.subscriptionOnly = checkBoxAutoPayCheck.Checked;
 
                 List<string> crucialprops = "payerNameOnAccount,payerFirstName,payerLastName,payerAddress,payerCity,payerState,payerZip,BankName,RTN,BankAccount,CheckNumber,PayingFor,CheckDate,CheckAmount,MC_Number,billingAccountNumber".Split(',').ToList();

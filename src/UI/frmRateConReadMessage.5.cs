@@ -386,7 +386,7 @@ namespace ELNEBEX.UI
                 try
                 {
                     new emailDataFunction(
-                    Helper.carrier.companyEmailInfo.compEmail,//fromEmail
+                    Helper.carrier.carrEx.compEmail,//fromEmail
                     new List<string> { brokerEmail },//to broker email as a list
                     new List<string>(), //CC as a list
                     new List<string>(), //BCC
@@ -423,7 +423,7 @@ namespace ELNEBEX.UI
                         try
                         {
                             new emailDataFunction(
-                            Helper.carrier.companyEmailInfo.compEmail,//from
+                            Helper.carrier.carrEx.compEmail,//from
                             new List<string> { driver_email },//to driver email as a list
                             new List<string>(), //CC
                             new List<string>(), //BCC

@@ -227,7 +227,7 @@ Stops:  {stops_Count}
                 if (rows_found_confirm.Count() < 1)
                 {
                     //do the test search oen
-                    var get_test_set = ELNEBEX.DataAccess.getData.get_dt($"SELECT Doc_Name,Doc_Title,LoadNumber,Doc_Date FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.McNumber}' AND LoadNumber = '{load_number_new.Replace("'", "''")}' AND Doc_Dept = '{dept_new}' ORDER BY Doc_Date DESC");
+                    var get_test_set = ELNEBEX.DataAccess.getData.get_dt($"SELECT Doc_Name,Doc_Title,LoadNumber,Doc_Date FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.MC}' AND LoadNumber = '{load_number_new.Replace("'", "''")}' AND Doc_Dept = '{dept_new}' ORDER BY Doc_Date DESC");
                     if (get_test_set != null && get_test_set.Rows.Count > 0)
                     {
                         rows_found_confirm = get_test_set.Select($"Doc_Title = 'Confirmation' AND LoadNumber = '{load_number_filter}'", "Doc_Date DESC");
@@ -238,7 +238,7 @@ Stops:  {stops_Count}
                 {
                     // Stored document names carry a "<MC>-<dept>-" prefix. Stripping it gives the
                     // file name used under doc_Destination\<dept>\ and for the FTP download.
-                    string fixed_confirm_po = $"{rows_found_confirm[0]["Doc_Name"]}".Replace($@"{Helper.carrier.McNumber}-{dept_new}-", "").Trim();
+                    string fixed_confirm_po = $"{rows_found_confirm[0]["Doc_Name"]}".Replace($@"{Helper.carrier.MC}-{dept_new}-", "").Trim();
                     var fixed_confirm_po_full = Helper.doc_Destination + $@"\{dept_new}\" + fixed_confirm_po;
                     // The file is downloaded only when it is missing locally. The existence check
                     // is repeated afterwards because the download may not produce the file.

@@ -1439,7 +1439,7 @@ public partial class frmUploadSpreadsheet : Form
                                     // replaced with a message naming the row, and rows are counted
                                     // from 1 from dtt's current size. Adding that text to a
                                     // date-typed column then throws, and the error ends up in t.
-                                    desValue = dateInfo.success_ == true ? dateInfo.output_ : "Invalid date on row " + (dtt.Rows.Count + 1) + ". \nPlease correct this, on your spreadsheet before you proceed.";
+                                    desValue = dateInfo.is_valid_date ? dateInfo.military : "Invalid date on row " + (dtt.Rows.Count + 1) + ". \nPlease correct this, on your spreadsheet before you proceed.";
 
                                     // For broker uploads with an Invoice Days column, a missing
                                     // payment date is rebuilt from the matched load instead of
@@ -1496,7 +1496,7 @@ public partial class frmUploadSpreadsheet : Form
                                     var timeInfo = Helper.getTimes(desValue);
                                     // Time cells follow the same rule as dates. Bad input becomes
                                     // a message naming the row rather than an early return.
-                                    desValue = timeInfo.success_ == true ? timeInfo.output_ : "Invalid time on row " + (dtt.Rows.Count + 1) + ". \nPlease correct this, on your spreadsheet before you proceed.";
+                                    desValue = timeInfo.is_valid_time ? timeInfo.military : "Invalid time on row " + (dtt.Rows.Count + 1) + ". \nPlease correct this, on your spreadsheet before you proceed.";
                                 }
                                 addWhichColumnsToDB.Add(desValue);  // save the value
                             }

@@ -15,7 +15,7 @@ namespace ELNEBEX.BusinessLogic.Safety
         /// paths are used. Returns the report lines, then the count of drivers inserted, then the
         /// count of trucks inserted.
         /// </summary>
-        public static (List<string>, int, int) setupDriverAndTrucksFromELD(string API, string MC, bool GetDriversFromCSV = false, bool GetTrucksFromCSV = false, string DriverCSV_FilePath = "", string TruckCSV_FilePath = "")
+        public static (List<string> resultsMessage, int newDrivers, int newTrucks) setupDriverAndTrucksFromELD(string API, string MC, bool GetDriversFromCSV = false, bool GetTrucksFromCSV = false, string DriverCSV_FilePath = "", string TruckCSV_FilePath = "")
         {
             (List<Safety.DriversFromELD>, List<Safety.TrucksFromELD>) tempResult;
 

@@ -455,7 +455,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     object InvoiceAge = (i * i).ToString();
                     object DatePaid = "";
                     object NetAmountPaid = 2001 + (i * i);
-                    var lumLum = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, (double.TryParse(InvoiceAmount.ToString(), out double cacc)) ? cacc : 0, InvoiceDate, int.Parse(InvoiceAge.ToString()), DatePaid, NetAmountPaid, ReferenceNumber, "");
+                    var lumLum = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, (double.TryParse(InvoiceAmount.ToString(), out double cacc)) ? cacc : 0, InvoiceDate, int.Parse(InvoiceAge.ToString()), DatePaid, NetAmountPaid, ReferenceNumber?.ToString(), "");
 
                     retValues.Add(lumLum);
                 }

@@ -114,7 +114,7 @@ namespace ELNEBEX.BusinessLogic.emails
             public string email_URL_Link { get { return appBaseUrl + load_web_key; } }
             public string email_URL_HyperLink_Text { get; set; }
             public string email_URL_Link_Hyperlink { get { return $@"<a href='{email_URL_Link}'><b>{email_URL_HyperLink_Text}</b></a>"; } }
-            public string emailFromCompany { get { return Helper.carrier.Phone_TFN; } }
+            public string emailFromCompany { get { return Helper.carrier.carrEx.compPhone; } }
             public string emailFromCompanyEmail { get; set; }
             public string emailBody {
                 get

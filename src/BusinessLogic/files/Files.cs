@@ -416,7 +416,7 @@ namespace ELNEBEX.BusinessLogic.Files
         /// if the delete fails, both copies remain and the method still reports false only when an
         /// exception is thrown before this line.
         /// </summary>
-        public static bool renameFile(file_info _file, FileServer ftpServer)
+        public static bool renameFile(file_info _file, FileServer ftpServer = null)
         {
             ftpServer = useServer(ftpServer, _file.doc_Dept != null || !string.IsNullOrWhiteSpace(_file.doc_Dept));
             if (ftpServer == null)

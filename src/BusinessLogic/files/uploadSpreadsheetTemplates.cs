@@ -490,8 +490,8 @@ namespace ELNEBEX.BusinessLogic.files
                 get
                 {
                     string valToRet = "";
-                    var (fromDateToDB, fromDateToDisplay, mainDisplayValue) = Helper.getDates(Date);
-                    var (fromTimeToDB, fromTimeToDisplay, mainDisplayValue2) = Helper.getTimes(Time);
+                    string mainDisplayValue = Helper.getDates(Date).ampm;
+                    string mainDisplayValue2 = Helper.getTimes(Time).ampm;
                     Date = mainDisplayValue;
                     Time = mainDisplayValue2;
 

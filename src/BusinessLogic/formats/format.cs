@@ -36,7 +36,7 @@ namespace ELNEBEX.BusinessLogic.formats
         public static Func<string, string> getAlphaNumericOnly = s => new string((s ?? "").Where(char.IsLetterOrDigit).ToArray());
         public static Func<string, string> getAlphaOnly = formatMy.alphaOnly;
         public static Func<string, string> getNumericOnly = formatMy.numericOnly;
-        public static double kilometers_To_Miles(double kilometers) => kilometers * 0.621371192;
+        public static double kilometers_To_Miles(double kilometers, int decimals = 2) => Math.Round(kilometers * 0.621371192, decimals);
 
         public static string FindDuplicateLinQ(string[] arr, int countToBeGreaterThan = 1) => SpreadsheetUploads.InvoiceReceipts.FindDuplicateLinQ(arr, countToBeGreaterThan);
 
