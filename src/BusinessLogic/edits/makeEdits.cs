@@ -375,7 +375,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-                    invoicesAll = invoices.invoices.createdInvoicesNow(allPossibleInvoiceLoads, returnResults: true);
+                    invoicesAll = invoices.invoices.createdInvoicesNow(allPossibleInvoiceLoads);
 
 
 

@@ -87,8 +87,8 @@ namespace ELNEBEX.BusinessLogic.emails
             bool eml_isHTML_Body,
             List<string> eml_Attach,
             string eml_display_or_send,
-            string emailVia_Gmail_Outlook_Other,
-            string eml_pass_word)
+            string emailVia_Gmail_Outlook_Other = "Outlook",
+            string eml_pass_word = "")
         {
             if (emailVia_Gmail_Outlook_Other.ToLower() == "gmail")
             {

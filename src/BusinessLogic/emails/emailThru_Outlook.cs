@@ -87,7 +87,7 @@ namespace ELNEBEX.BusinessLogic.emails
         /// display_or_send set to "send" (any casing) sends at once; any other value, null or blank
         /// opens the draft for the user instead.
         /// </summary>
-        public emailThru_Outlook(string emailSender, List<string> emailReceiver, List<string> emailCC, List<string> emailBCC, string emailSubject, string emailBody, bool isHTML_Body, List<string> emailAttachments, string emailPWord, string display_or_send)
+        public emailThru_Outlook(string emailSender, List<string> emailReceiver, List<string> emailCC, List<string> emailBCC, string emailSubject, string emailBody, bool isHTML_Body = false, List<string> emailAttachments = null, string emailPWord = "", string display_or_send = "")
         {
             var isSetuped = isOutLookSetup(new List<string> { emailSender }).Item2;
             // Stops before touching Outlook when the sender has no set-up store, and records that

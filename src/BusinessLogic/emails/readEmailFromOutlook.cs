@@ -1578,7 +1578,7 @@ Thank you.
 					new List<string>() { "test.sender@mail.example" },
 					new List<string>() { "test.sender@mail.example" }, "Testing 123", "This is a test", true, new List<string>(), "");
 
-			if(df._Status)
+			if(df._Status == "Success")
 			{
 			}
 

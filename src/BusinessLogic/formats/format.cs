@@ -134,5 +134,6 @@ namespace ELNEBEX.BusinessLogic.formats
         public static string percentFormat_from_number(this string s, string format_percent_decimals = "") => format.percentFormat_from_number(s, format_percent_decimals);
         public static string dateFormat_to_display(this string s) => format.dateFormat_to_display(s);
         public static string dateFormat_to_db(this string s) => format.dateFormat_to_db(s);
+        public static string timeFormat_to_db(this string s) => format.timeFormat_to_db(s);
     }
 }

@@ -96,9 +96,9 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             settlement_options reval = new settlement_options();
             if(validate.validateActions.confirmAction
-                (before:"WIRE", mainSub:"SELECT WIRE OR ACH FROM FACTORING (ACH IS THE DEFAULT)",
-                step1:"For wire, enter 'WIRE' or for ach enter 'ACH' below",
-                step2:"Type 'WIRE' or 'ACH' in capitals here, to proceed", after:"", afterMsg:"") == "Yes")
+                ("WIRE", "SELECT WIRE OR ACH FROM FACTORING (ACH IS THE DEFAULT)",
+                "For wire, enter 'WIRE' or for ach enter 'ACH' below",
+                "Type 'WIRE' or 'ACH' in capitals here, to proceed", "", "") == "Yes")
             {
                 reval.ach_ = false;
                 reval.wire_ = true;
@@ -1139,7 +1139,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                         // Direct billing mail is sent with a placeholder recipient for the user to
                         // replace. Send failures are ignored.
                         sendEmailsWithDocumentSizeConsideration(emailFilePaths, c.compEmail, "Enter a valid email address here",
-                            bodyText: $"We have attached a schedule of our invoices together with the supporting invoice documents, for payment.\n\nPlease remit payment as agreed.");
+                            email_Body: $"We have attached a schedule of our invoices together with the supporting invoice documents, for payment.\n\nPlease remit payment as agreed.");
                     }
                     catch { }
                 }
@@ -1555,7 +1555,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         // The factoring company and the carrier both receive the package.
                         sendEmailsWithDocumentSizeConsideration(emailFilePaths, c.compEmail, $"{factorCo.factorCompEmail}; {c.compEmail}",
-                            bodyText: $"We have attached a schedule of our invoices together with the supporting invoice documents, for payment.\n\nPlease remit payment as agreed.");
+                            email_Body: $"We have attached a schedule of our invoices together with the supporting invoice documents, for payment.\n\nPlease remit payment as agreed.");
                     }
                     catch { }
                 }
