@@ -723,7 +723,7 @@ namespace ELNEBEX
                 {
                     foreach (var vv in docsFound)
                     {
-                        new uploadFiles(vv.fileSource, vv.loadNumber, newFileName: "", date_upload: DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), fileTitle: vv.docName, title: vv.docTitle, department: "1001", notIn: "", default_attach: null, productFolders: null, files_imgStrng: null, removeFile: null);
+                        new uploadFiles(vv.fileSource, vv.loadNumber, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), vv.docName, vv.docTitle, "1001", "", null, null, null, null);
 
                         try
                         {

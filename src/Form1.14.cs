@@ -185,7 +185,7 @@ namespace ELNEBEX
         private async void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            bool up_to_date = await elnebex_update.is_elnebex_up_to_date();
+            var up_to_date = await elnebex_update.is_elnebex_up_to_date();
 
             showAlert.msg_Info(up_to_date, "ELNEBEX UPDATE STATUS");
 

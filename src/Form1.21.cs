@@ -99,7 +99,7 @@ namespace ELNEBEX
 
             // The ELD analysis runs on a thread-pool thread and covers today only, both from and
             // to. Awaiting it keeps the form responsive while the requests run.
-            var tasksGoMotive = Task.Run(() => GoMotive.AnalyzeLogBooks(Helper.carrier.Item1, Helper.carrier.Item3, from: DateTime.Today, to: DateTime.Today));
+            var tasksGoMotive = Task.Run(() => GoMotive.AnalyzeLogBooks(Helper.carrier.Item1, Helper.carrier.Item3, DateTime.Today, DateTime.Today));
 
             var (Obj, Strings, LAST_DETECTEDList, Drivers_Get, Vehicles_Get1) = await tasksGoMotive;
 

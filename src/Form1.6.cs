@@ -252,7 +252,7 @@ namespace ELNEBEX
                     // For a recreated invoice, the number, date and amount are cleared so they are
                     // produced again.
                     invoicesToProcess.ForEach(a => a.LoadInvoiceNumber = "");
-                    invoicesToProcess.ForEach(a => a.LoadInvoiceDate = "");
+                    invoicesToProcess.ForEach(a => a.LoadInvoiceDate = default);
                     invoicesToProcess.ForEach(a => a.LoadInvoiceAmount = 0);
                 }
                 else

@@ -564,7 +564,7 @@ namespace ELNEBEX
                 });
             }
 
-            GreetingMessage(useSounds: true);
+            GreetingMessage();
 
 
             try

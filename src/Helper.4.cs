@@ -64,7 +64,7 @@ namespace ELNEBEX
             DataTable masterStats = ELNEBEX.DataAccess.getData.get_dt($"SELECT COUNT(IFNULL(Number,0)) AS Number,Dept FROM ({masterStats_This_Month}) AS tbl GROUP BY Dept");
             // Both unit counts and the monthly fee use the carrier MC number in Helper.carrier, so
             // get_carrier must have run first.
-            List<GET_UNIT_COUNT> get_unt_cnt = CustomerTransactions.getUnitCount(Helper.carrier.Item1, DateTime.Now.ToString("yyyyMM"));
+            var get_unt_cnt = CustomerTransactions.getUnitCount(Helper.carrier.Item1, DateTime.Now.ToString("yyyyMM"));
             // May be null when no fee row exists; the message below falls back to 0 for each fee
             // field in that case.
             CalculateMonthlyFee mnthFee = CalculateMonthlyFee.monthlyFees(DateTime.Now.ToString(), Helper.carrier.Item1).FirstOrDefault();

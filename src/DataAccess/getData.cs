@@ -1349,11 +1349,11 @@ namespace ELNEBEX.DataAccess
 
                 if (startDate != "")
                 {
-                    dstart = new ELNEBEX.BusinessLogic.formats.formatMy(startDate).DateToDB;
+                    dstart = new ELNEBEX.BusinessLogic.formats.formatMy(startDate, 1).DateToDB;
                 }
                 if (endDate != "")
                 {
-                    dend = new ELNEBEX.BusinessLogic.formats.formatMy(endDate).DateToDB;
+                    dend = new ELNEBEX.BusinessLogic.formats.formatMy(endDate, 1).DateToDB;
                 }
 
 

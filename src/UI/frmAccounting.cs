@@ -34,11 +34,11 @@ namespace ELNEBEX.UI
         }
         private void getDriverYTD()
         {
-            var listItems = DataAccess.getData.get_listItems();
+            DataAccess.getData.get_listItems();
 
             var date1 = "2022-01-01";
             var date2 = "2022-08-03";
-            ds = DriverYearEndReport.getDriverYTD(date1, date2);
+            ds = DriverYearEndReport.getDriverYTD(date1, date2, false, false);
         }
         /// <summary>
         /// Converts any value to text and escapes it so it can be quoted in a query string.

@@ -170,7 +170,7 @@ namespace ELNEBEX.UI
         private ToolStripMenuItem exitCloseToolStripMenuItem;
         private Label lblBrokerAddress;
 
-        public frmEditLoad(frmSettlementsNew frm)
+        public frmEditLoad(frmSettlementsNew frm = null)
         {
             this.InitializeComponent();
             this.BackColor = appColors.lightLightGray;

@@ -109,8 +109,8 @@ namespace ELNEBEX.UI
             BackgroundWorker bg_Init = new BackgroundWorker();
             bg_Init.DoWork += delegate (object s, DoWorkEventArgs ee)
             {
-                DateTime pdStart = Helper.current_period_starts_on;
-                DateTime pdEnd = Helper.current_period_ends_on;
+                DateTime pdStart = format.toDateTime(Helper.current_period_starts_on);
+                DateTime pdEnd = format.toDateTime(Helper.current_period_ends_on);
 
                 // A new factoringCompany replaces the shared one each time this form is built.
                 Helper.factoring_company = new factoringCompany();

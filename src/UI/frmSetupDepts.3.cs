@@ -246,7 +246,7 @@ namespace ELNEBEX.UI
                     }
                     else
                     {
-                        DateTime PlateDate = vehicle_.PlateDate;
+                        DateTime PlateDate = BusinessLogic.formats.format.toDateTime(vehicle_.PlateDate);
                         txtTruckYear.Text = vehicle_.Year;
                         txtTruckMake.Text = vehicle_.Make;
                         txtTruckModel.Text = vehicle_.Model;

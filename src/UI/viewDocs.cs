@@ -453,12 +453,12 @@ namespace ELNEBEX.UI
                             DocumentStorageService.QueueDocument(
                                 tempSignFile,
                                 rateConNew,
-                                docLoadNo: "",
-                                docOtherIdNo: "",
-                                docTitle: "Signed Confirmation",
-                                docDept: "1001",
-                                docMC: Helper.carrier.Item1,
-                                docRootPath: Helper.doc_Destination
+                                "",
+                                "",
+                                "Signed Confirmation",
+                                "1001",
+                                Helper.carrier.Item1,
+                                Helper.doc_Destination
                             );
 
                             new ftp_Delete_Doc(rateConAlt, 
@@ -611,11 +611,11 @@ namespace ELNEBEX.UI
                                 tempSignFile,
                                 rateConNew,
                                 docLoadNo: "",
-                                docOtherIdNo: "",
-                                docTitle: "Signed Confirmation",
-                                docDept: "1001",
-                                docMC: Helper.carrier.Item1,
-                                docRootPath: Helper.doc_Destination
+                                "",
+                                "Signed Confirmation",
+                                "1001",
+                                Helper.carrier.Item1,
+                                Helper.doc_Destination
                             );
 
                             new ftp_Delete_Doc(rateConAlt,

@@ -163,7 +163,7 @@ namespace ELNEBEX.BusinessLogic.Setups
         /// given. Page details are read first, then replaced by decoded values whenever the decode
         /// service returns a make.
         /// </summary>
-        public static VehicleInfo checkForVIN(string VIN, string PlateNumber)
+        public static VehicleInfo checkForVIN(string VIN, string PlateNumber = "")
         {
 
             VehicleInfo vehicleInfo = new VehicleInfo() { VIN = VIN };

@@ -2190,7 +2190,7 @@ namespace ELNEBEX.BusinessLogic.formats
         /// <param name="doc_path"></param>
         /// <param name="doc_dept"></param>
         public static void docViewerNewDoc(string doc_path, string doc_dept, string MC,
-            string docDestination, string showDeleteButton, string showDocumentSelectionControls = "Yes",
+            string docDestination, string showDeleteButton = "No", string showDocumentSelectionControls = "Yes",
             string isNewRateCon = "No", bool screen2on = false, bool showDocRenameControls = false, string Selected_Option = "")
         {
             Helper.viewDocDept = doc_dept;
