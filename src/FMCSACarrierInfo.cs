@@ -32,7 +32,7 @@ namespace ELNEBEX
         /// and an empty object comes back. The page is loaded synchronously and network failures
         /// propagate to the caller.
         /// </summary>
-        public static FMCSACarrierInfo GetCarrierDataFromFMCSA(string mc_number, string dot_number)
+        public static FMCSACarrierInfo GetCarrierDataFromFMCSA(string mc_number, string dot_number = "")
         {
             FMCSACarrierInfo data = new FMCSACarrierInfo();
             string url = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + mc_number;

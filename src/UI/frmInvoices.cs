@@ -515,7 +515,7 @@ namespace ELNEBEX.UI
             InvoiceOrFactorOrDirectBill = "";
 
 
-            get_invoices("", useLoadDate: false);
+            get_invoices("");
 
             tabControl1.SelectedTab = tabPageInvoices;
 

@@ -270,7 +270,7 @@ namespace ELNEBEX.UI
             }
 
 
-            drLogs = KeepTruckingAPI.get_logDataETC(driverNum: driverID, truckID: truckNumberPull, logStartDate: startDateStr, logEndDate: endDateStr, cycleHours: cycleHours, cycleMilesMaxPer24: cycleMiles1);
+            drLogs = KeepTruckingAPI.get_logDataETC(driverID, truckNumberPull, startDateStr, endDateStr);
             
             List<string> testList2 = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getCurrentLocationAndHours(new ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.one_driver_location_inputs()
             {

@@ -839,7 +839,7 @@ namespace ELNEBEX.UI
 
                 var isCheckSubscription = getTable("SELECT MC_Number,CardOrCheck FROM tblSubscriptionIDHolder WHERE SubscriptionID = @SubscriptionID AND MC_Number = @MC_Number AND CardOrCheck = 'Check'", new { SubscriptionID = SubscriptionID, MC_Number = Helper.carrier.MC });
 
-                if (showAlert.confirmActionWithResponseData("CANCEL", "CANCELLING SUBSCRIPTION " + SubscriptionID, "To cancel this subscription (not reversible)", placeHolder: "Type 'CANCEL' in caps here").answer_ != "Yes") { return; }
+                if (showAlert.confirmActionWithResponseData("CANCEL", "CANCELLING SUBSCRIPTION " + SubscriptionID, "To cancel this subscription (not reversible)", msgPlaceHolderSrc: "Type 'CANCEL' in caps here").answer_ != "Yes") { return; }
                 var response = isCheckSubscription == null || isCheckSubscription.Rows.Count < 1 ? collections.CancelSubscription.Run(env == "Test" ? System.Configuration.ConfigurationManager.ConnectionStrings["authNetINTest"].ConnectionString : System.Configuration.ConfigurationManager.ConnectionStrings["authNetIN"].ConnectionString, env == "Test" ? System.Configuration.ConfigurationManager.ConnectionStrings["authNetKeyTest"].ConnectionString : System.Configuration.ConfigurationManager.ConnectionStrings["authNetKey"].ConnectionString, SubscriptionID, env) : null;
                 if ((response != null && response.messages.resultCode == AuthorizeNet.Api.Contracts.V1.messageTypeEnum.Ok) || (isCheckSubscription.Rows.Count > 0))
                 {

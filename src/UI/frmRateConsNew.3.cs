@@ -296,7 +296,7 @@ namespace ELNEBEX.UI
 
 
 
-            dataSource_loadPODInfo = ELNEBEX.BusinessLogic.read_documents.get_load_number_and_pod_title.get_load_files(null, bol_table, loadDocs: loadDocs);
+            dataSource_loadPODInfo = ELNEBEX.BusinessLogic.read_documents.get_load_number_and_pod_title.get_load_files(null, bol_table, load_documents: loadDocs);
             dgvBOLs.DataSource = dataSource_loadPODInfo;
             dgvBOLs.Visible = true;
             this.sfDataGridLoadDocuments.DataSource = dataSource_loadPODInfo;

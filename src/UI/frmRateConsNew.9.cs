@@ -100,7 +100,7 @@ namespace ELNEBEX.UI
 
                     if (File.Exists(copyDestFile))
                     {
-                        ViewerAndGroupBox(copyDestFile, pdfViewerControl1, groupBoxDocViewer1, readPDF: false, useOCR: false);
+                        ViewerAndGroupBox(copyDestFile, pdfViewerControl1, groupBoxDocViewer1);
 
                         //show the combined documents here
 
@@ -425,7 +425,7 @@ namespace ELNEBEX.UI
                 if (File.Exists(load.rate_con_path))
                 {
                     // The viewer only loads the signed file when stamping actually produced it.
-                    ViewerAndGroupBox(load.rate_con_path, pdfViewerControl1, groupBoxDocViewer1, readPDF: false, useOCR: false);
+                    ViewerAndGroupBox(load.rate_con_path, pdfViewerControl1, groupBoxDocViewer1);
                 }
 
                 // The panel is hidden only after capture and stamping, because capture needs it on

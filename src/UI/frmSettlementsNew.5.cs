@@ -262,7 +262,7 @@ namespace ELNEBEX.UI
                 {
                     foreach(ELNEBEX.DataAccess.updateData.getUpdateInsertSQL q in changesToRecurringExpenses)
                     {
-                        int one_row_added = q.last_id_entered;
+                        long one_row_added = q.last_id_entered;
                     }
                 }
                 btnSaveRecurringChanging.Visible = false;

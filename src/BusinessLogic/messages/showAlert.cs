@@ -156,7 +156,7 @@ namespace ELNEBEX.BusinessLogic.messages
         /// <param name="displayControl"></param>
         /// <param name="txtMessage"></param>
         /// <param name="displayForMilliseconds"></param>
-        public showAlert(System.Windows.Forms.Control displayControl, string txtMessage, int displayForMilliseconds)
+        public showAlert(System.Windows.Forms.Control displayControl, string txtMessage, int displayForMilliseconds = 2000)
         {
             displayControl.Text = txtMessage;
             displayControl.Font = new System.Drawing.Font(Helper.font_name_black, 12, FontStyle.Regular);
@@ -246,7 +246,7 @@ namespace ELNEBEX.BusinessLogic.messages
         /// <param name="BalloonTipTitle"></param>
         /// <param name="toolTipIcon"></param>
         /// <param name="timeOut"></param>
-        public static void showNotifyIcon(NotifyIcon notifyIcon, string NotifyText, string BalloonTipText, string BalloonTipTitle, ToolTipIcon toolTipIcon, int timeOut = 2000)
+        public static void showNotifyIcon(NotifyIcon notifyIcon, string NotifyText, string BalloonTipText, string BalloonTipTitle, ToolTipIcon toolTipIcon = ToolTipIcon.Info, int timeOut = 2000)
         {
             notifyIcon.Text = NotifyText;
             notifyIcon.BalloonTipText = BalloonTipText;
