@@ -610,7 +610,7 @@ namespace ELNEBEX.UI
                             DocumentStorageService.QueueDocument(
                                 tempSignFile,
                                 rateConNew,
-                                docLoadNo: "",
+                                "",
                                 "",
                                 "Signed Confirmation",
                                 "1001",
