@@ -884,6 +884,14 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     }
                     return amt;
                 };
+                // One itemized row of the transaction: its date, card, driver, truck and vendor, with
+                // the quantity, amount and ledger still to be filled by the line that uses it.
+                Func<FuelDataFromSpreadsheet, FuelItemizedTransactions> itemizedSpreadsheetData = (row) => new FuelItemizedTransactions
+                {
+                    Date = time_settings.time.toDateTime(row.DATE_COLUMN), Time = row.TIME_COLUMN ?? "", CardNumber = row.CARD_NUMBER_COLUMN ?? "", DriverNumber = row.DRIVER_NUMBER_COLUMN ?? "",
+                    TruckNumber = row.TRUCK_NUMBER_COLUMN ?? "", VendorName = row.VENDOR_NAME_COLUMN ?? "", VendorCity = row.CITY_COLUMN ?? "", VendorState = row.STATE_COLUMN ?? "",
+                    VendorCityState = row.CITY_STATE_COLUMN ?? "", TransactionDescription = row.PRODUCT_DESCRIPTION_COLUMN ?? "", Card_By = CARD_BY ?? "", MC_Number = MC
+                };
                 foreach (var item in spreadsheetData)
                 {
                     if (item.IsValidTransaction)
