@@ -33,6 +33,7 @@ using static ELNEBEX.BusinessLogic.formats.format;
 using System.Text.Json;
 using System.Reflection.Emit;
 using System.Threading;
+using ELNEBEX.UI;
 
 namespace ELNEBEX
 {

@@ -446,7 +446,7 @@ namespace ELNEBEX
 				activeLoadAdditionalControlsVisibleStatus(true);
 
 				var getLoadStatus = ELNEBEX.BusinessLogic.formats.format.color_code_load(null, null, ld);
-				formats.format.controlBackColorAndForeColor(lblLoadInfoLoadStatus, getLoadStatus[0].CodeBackColor, getLoadStatus[0].CodeForeColor);
+				ELNEBEX.BusinessLogic.formats.format.controlBackColorAndForeColor(lblLoadInfoLoadStatus, getLoadStatus[0].CodeBackColor, getLoadStatus[0].CodeForeColor);
 				lblLoadInfoLoadStatus.Text = getLoadStatus[0].CodeValue == "" ? "Completed" : getLoadStatus[0].CodeValue;
 
 				btnLoadInfoClearLoad.Visible = btnLoadInfoSaveLoad.Visible;
@@ -503,7 +503,7 @@ namespace ELNEBEX
 
 
 			//update the top of form
-			this.Text = "ELNEBEX Version " + Helper.version_ + " : " + Helper.carrier.Name + " : MC : " + Helper.carrier.MC + " : ELNEBEX User : " + Helper.user_Name + " : Load : " + load_number;
+			this.Text = "ELNEBEX Version " + Helper.version_ + " : " + Helper.carrier.companyName + " : MC : " + Helper.carrier.MC + " : ELNEBEX User : " + Helper.user_Name + " : Load : " + load_number;
 			// Notes for an Amazon load are reopened for that load; any other load just closes an
 			// open notes form.
 			if (ld?.LoadBroker == "AMAZON")

@@ -16,6 +16,8 @@ using ELNEBEX.BusinessLogic.Assign;
 using ELNEBEX.BusinessLogic.invoices;
 using Dapper;
 using static ELNEBEX.BusinessLogic.Load_Data;
+using static ELNEBEX.Helper;
+using Load = ELNEBEX.BusinessLogic.Load_Data.Load;
 using ELNEBEX.BusinessLogic.LogBooks.KeepTruckin;
 using System.Threading.Tasks;
 using Syncfusion.XlsIO;
@@ -34,7 +36,7 @@ namespace ELNEBEX.DataAccess
         {
             get
             {
-                return DataAccess.Helper.carrier.Item1;
+                return Helper.carrier.Item1;
             }
         }
 
@@ -1347,11 +1349,11 @@ namespace ELNEBEX.DataAccess
 
                 if (startDate != "")
                 {
-                    dstart = new ELNEBEX.BusinessLogic.formats.formatMy(startDate).DateToDB;
+                    dstart = new ELNEBEX.BusinessLogic.formats.formatMy(startDate, 1).DateToDB;
                 }
                 if (endDate != "")
                 {
-                    dend = new ELNEBEX.BusinessLogic.formats.formatMy(endDate).DateToDB;
+                    dend = new ELNEBEX.BusinessLogic.formats.formatMy(endDate, 1).DateToDB;
                 }
 
 
@@ -1737,8 +1739,8 @@ namespace ELNEBEX.DataAccess
             Helper.loads_to_view = get_load_data(load_numbers);
             Helper.loadsss = new DataTable();
             Helper.docsss = new DataTable();
-            Helper.loadsss = CreateDataTable(Helper.loads_to_view.Load_All);
-            Helper.docsss = CreateDataTable(Helper.loads_to_view.Documents_All);
+            Helper.loadsss = Helper.CreateDataTable(Helper.loads_to_view.Load_All);
+            Helper.docsss = Helper.CreateDataTable(Helper.loads_to_view.Documents_All);
         }
         #endregion
 
