@@ -15,7 +15,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
         /// *_SOURCE_COLUMNS list holds the header keywords that identify that kind of column.
         /// CARD_BY and MC are copied onto every transaction built here.
         /// </summary>
-        public static List<OrderedFuelCardTransactionsForU> ScanFuelSpreadsheet_TESTING(string DataSourceLocation,
+        public static List<FuelItemizedTransactions> ScanFuelSpreadsheet_TESTING(string DataSourceLocation,
             string REPORT_NAME,
             List<string> TrailerFuel_Amount_SOURCE_COLUMNS,
             List<string> DEF_Galons_SOURCE_COLUMNS,
@@ -145,7 +145,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 };
             }
 
-            return new List<OrderedFuelCardTransactionsForU>();
+            return new List<FuelItemizedTransactions>();
         }
     }
 }
