@@ -70,7 +70,7 @@ namespace ELNEBEX.UI
             // Drivers
             this.panelDrivers = Put(this, new Panel(), nameof(panelDrivers), 3, 3, 440, 630);
             this.lblDriverID = Put(this.panelDrivers, new Label(), nameof(lblDriverID), 10, 10, 60, 20);
-            this.lblDriverNewNotice = Put(this.panelDrivers, new Label(), nameof(lblDriverNewNotice), 170, 10, 100, 20, "New Driver");
+            this.lblDriverNewNotice = Put(this.panelDrivers, new Label(), nameof(lblDriverNewNotice), 145, 10, 150, 20, "New Driver");
             this.lblDriverActiveInActive = Put(this.panelDrivers, new Label(), nameof(lblDriverActiveInActive), 360, 10, 70, 20);
             this.txtDriverNumber = Row(this.panelDrivers, 0, "Driver Number:", new TextBox(), nameof(txtDriverNumber));
             this.txtDriverFirstName = Row(this.panelDrivers, 1, "First Name:", new TextBox(), nameof(txtDriverFirstName));
@@ -100,7 +100,7 @@ namespace ELNEBEX.UI
 
             // Dispatchers and staff
             this.panelDispatchers = Put(this, new Panel(), nameof(panelDispatchers), 3, 3, 440, 630);
-            this.lblDispatcherNewNotice = Put(this.panelDispatchers, new Label(), nameof(lblDispatcherNewNotice), 160, 10, 120, 20, "New Dispatcher");
+            this.lblDispatcherNewNotice = Put(this.panelDispatchers, new Label(), nameof(lblDispatcherNewNotice), 145, 10, 150, 20, "New Dispatcher");
             this.lblDispatcherActiveInActive = Put(this.panelDispatchers, new Label(), nameof(lblDispatcherActiveInActive), 360, 10, 70, 20);
             this.label87 = Put(this.panelDispatchers, new Label(), nameof(label87), 10, 43, 130, 20, "Dispatcher Number:");
             this.txtDispatcherNumber = Put(this.panelDispatchers, new TextBox(), nameof(txtDispatcherNumber), 145, 40, 280, 23);
@@ -129,7 +129,7 @@ namespace ELNEBEX.UI
 
             // Trucks
             this.panelTrucks = Put(this, new Panel(), nameof(panelTrucks), 3, 3, 440, 630);
-            this.lblTruckNewNotice = Put(this.panelTrucks, new Label(), nameof(lblTruckNewNotice), 170, 10, 100, 20, "New Truck");
+            this.lblTruckNewNotice = Put(this.panelTrucks, new Label(), nameof(lblTruckNewNotice), 145, 10, 150, 20, "New Truck");
             this.lblTruckActiveInActive = Put(this.panelTrucks, new Label(), nameof(lblTruckActiveInActive), 360, 10, 70, 20);
             this.txtTruckNumber = Row(this.panelTrucks, 0, "Truck Number:", new TextBox(), nameof(txtTruckNumber));
             this.txtTruckVIN = Row(this.panelTrucks, 1, "VIN:", new TextBox(), nameof(txtTruckVIN));
@@ -152,7 +152,7 @@ namespace ELNEBEX.UI
 
             // Trailers
             this.panelTrailers = Put(this, new Panel(), nameof(panelTrailers), 3, 3, 440, 630);
-            this.lblTrailerNewNotice = Put(this.panelTrailers, new Label(), nameof(lblTrailerNewNotice), 170, 10, 100, 20, "New Trailer");
+            this.lblTrailerNewNotice = Put(this.panelTrailers, new Label(), nameof(lblTrailerNewNotice), 145, 10, 150, 20, "New Trailer");
             this.lblTrailerActiveInActive = Put(this.panelTrailers, new Label(), nameof(lblTrailerActiveInActive), 360, 10, 70, 20);
             this.txtTrailerNumber = Row(this.panelTrailers, 0, "Trailer Number:", new TextBox(), nameof(txtTrailerNumber));
             this.txtTrailerVIN = Row(this.panelTrailers, 1, "VIN:", new TextBox(), nameof(txtTrailerVIN));
@@ -177,7 +177,7 @@ namespace ELNEBEX.UI
 
             // Owners
             this.panelOwners = Put(this, new Panel(), nameof(panelOwners), 3, 3, 440, 630);
-            this.lblOwnerNewNotice = Put(this.panelOwners, new Label(), nameof(lblOwnerNewNotice), 170, 10, 100, 20, "New Owner");
+            this.lblOwnerNewNotice = Put(this.panelOwners, new Label(), nameof(lblOwnerNewNotice), 145, 10, 150, 20, "New Owner");
             this.lblOwnerActiveInActive = Put(this.panelOwners, new Label(), nameof(lblOwnerActiveInActive), 360, 10, 70, 20);
             this.txtOwnerNumber = Row(this.panelOwners, 0, "Owner Number:", new TextBox(), nameof(txtOwnerNumber));
             this.txtOwnerFirstName = Row(this.panelOwners, 1, "First Name:", new TextBox(), nameof(txtOwnerFirstName));
