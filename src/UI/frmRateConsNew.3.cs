@@ -80,8 +80,8 @@ namespace ELNEBEX.UI
                         {
                             // Rows ticked Select win. If none are ticked, every row in the grid
                             // view is used.
-                            var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments))}).Where(a => a._rec.Select).Select(a => a._rec.EmailAttachPath).ToList();
-                            var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments)}).Select(a => a.rec.EmailAttachPath).ToList();
+                            var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments))}).Where(a => a._dataInfo.Select).Select(a => a._dataInfo.EmailAttachPath).ToList();
+                            var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments)}).Select(a => a.dataInfo.EmailAttachPath).ToList();
                             newRateConListToUse = (toUse.Count > 0) ? toUse : selectedToUse;
                         }
                     }
@@ -285,8 +285,8 @@ namespace ELNEBEX.UI
                 {
                     // Same choice as for rate cons: ticked rows if there are any, otherwise every
                     // row in the view.
-                    var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments)) }).Where(a => a._rec.Select).Select(a => a._rec.EmailAttachPath).ToList();
-                    var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments) }).Select(a => a.rec.EmailAttachPath).ToList();
+                    var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments)) }).Where(a => a._dataInfo.Select).Select(a => a._dataInfo.EmailAttachPath).ToList();
+                    var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments) }).Select(a => a.dataInfo.EmailAttachPath).ToList();
                     loadDocs = (toUse.Count > 0) ? toUse : selectedToUse;
                 }
 

@@ -310,13 +310,13 @@ namespace ELNEBEX.UI
                            .Where(_cell => sfDataGridDriverDocs.View?.Records != null)
                            .Where(_cell => _cell != null)
                            .Select(_cell => new { _rec = _cell, _data = _cell.Data as EmailData.EmailAttachments })
-                           .Where(a => a._rec.Select)
-                           .Select(a => a._rec.EmailAttachPath).ToList();
+                           .Where(a => a._data.Select)
+                           .Select(a => a._data.EmailAttachPath).ToList();
 
                         List<string> result = sfDataGridDriverDocs.View?.Records
                            .Where(cell => cell != null)
                            .Select(cell => new { rec = cell, data = cell.Data as EmailData.EmailAttachments })
-                           .Select(a => a.rec.EmailAttachPath).ToList();
+                           .Select(a => a.data.EmailAttachPath).ToList();
 
                         s_paths = emailAttachments.Count > 0 ? emailAttachments : result;
                     }
