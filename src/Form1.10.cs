@@ -210,7 +210,7 @@ namespace ELNEBEX
 
             // The null first value stands for the ID column named in the call, leaving the key to
             // the insert instead of supplying one.
-            var values = new List<object>() { null, brID, addressSingleLine, addressSingleLine, emailAddress, time_settings.time.getUserName(), DateTime.Now };
+            var values = new List<object>() { null, brID, addressSingleLine, addressSingleLine, emailAddress, BusinessLogic.time_settings.time.getUserName(), DateTime.Now };
             // Set before the insert so the grid update below shows the new address even if the
             // save throws, since any failure is swallowed.
             Helper.current_broker_address = addressSingleLine;

@@ -262,7 +262,7 @@ namespace ELNEBEX
             {
                 Task.Factory.StartNew(() =>
                 {
-                    UI.frm1099.master_LogEvents = KeepTruckin.get_Driver_Logs.getLogEventsForDateRange($"{UI.frm1099.taxYear}-01-01", $"{UI.frm1099.taxYear}-12-31", "");
+                    UI.frm1099.master_LogEvents = BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getLogEventsForDateRange($"{UI.frm1099.taxYear}-01-01", $"{UI.frm1099.taxYear}-12-31", "");
                 });
             }
 

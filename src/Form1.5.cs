@@ -589,7 +589,7 @@ namespace ELNEBEX
                 }
             }
 
-            this.panelColumnOrder.BackColor = this.appColors.lightNavy2;
+            this.panelColumnOrder.BackColor = appColors.lightNavy2;
             // The panel is placed over the header corner whether or not a saved order exists.
             if (!File.Exists(indxFile))
             {

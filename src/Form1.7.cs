@@ -447,7 +447,7 @@ namespace ELNEBEX
 				activeLoadAdditionalControlsVisibleStatus(true);
 
 				var getLoadStatus = ELNEBEX.BusinessLogic.formats.format.color_code_load(null, null, ld);
-				formats.format.controlBackColorAndForeColor(lblLoadInfoLoadStatus, getLoadStatus[0].CodeBackColor, getLoadStatus[0].CodeForeColor);
+				BusinessLogic.formats.format.controlBackColorAndForeColor(lblLoadInfoLoadStatus, getLoadStatus[0].CodeBackColor, getLoadStatus[0].CodeForeColor);
 				lblLoadInfoLoadStatus.Text = getLoadStatus[0].CodeValue == "" ? "Completed" : getLoadStatus[0].CodeValue;
 
 				btnLoadInfoClearLoad.Visible = btnLoadInfoSaveLoad.Visible;
