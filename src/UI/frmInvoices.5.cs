@@ -52,7 +52,7 @@ namespace ELNEBEX.UI
 
             if (e.ColumnIndex < 0 || e.RowIndex < 0 || dgvProcessInvoices.Rows[e.RowIndex].IsNewRow) return;
 
-            Tuple<string, string, string, SettingsTable, List<string>, List<string>, string> carrier = Helper.carrier;
+            var carrier = Helper.carrier;
 
             // Read before the column check, so any click on a valid row needs a non-null
             // LoadNumber cell.
