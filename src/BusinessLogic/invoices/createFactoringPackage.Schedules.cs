@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Syncfusion.XlsIO;
+
+namespace ELNEBEX.BusinessLogic.invoices
+{
+    /// <summary>
+    /// The schedules of accounts sent with a factoring or direct billing package: a signed PDF
+    /// statement, filed in 1022 and named factorSttDoc, and a spreadsheet of the same invoices
+    /// in the package folder. Factors that take uploads get their files in FTP_Files.
+    /// </summary>
+    public partial class createFactoringPackage
+    {
+        private void triumphSchedule(string mc, string compName, string phone, string factorSttDoc)
+            => writeSchedule(mc, compName, phone, factorSttDoc, @"Advance Business Capital LLC d/b/a Triumph Business Capital (""TRIUMPH"")");
+
+        private void RTSFinancialSchedule(string mc, string compName, string phone, string factorSttDoc)
+        {
+            // RTS takes the spreadsheet by upload under this name.
+            string schedule = writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+            if (File.Exists(schedule)) File.Copy(schedule, factoringPackFolder + @"\FTP_Files\RTS_FTP.xlsx", true);
+        }
+
+        private void Pay4FreightSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+
+        private void gulfCreditSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+
+        private void integraFunding(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+
+        private void BAM_CapitalSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+
+        private void phoenixCapitalSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+
+        private void generalBillingSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+
+        private void directBillingSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, "", true);
+
+        private void Loves_Schedule(string mc, string compName, string phone, string factorSttDoc)
+        {
+            writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
+            // The signed schedule goes up first as the Bill of Sale; the upload waits for this flag.
+            File.Copy(factorCo.factorStatements.Last(), factoringPackFolder + $@"\FTP_Files\{mc} Bill of Sale.pdf", true);
+            Loves_Schedule_Done = "Yes";
+        }
+
+        /// <summary>
+        /// Writes the PDF statement (added to factorStatements) and the spreadsheet, and returns
+        /// the spreadsheet's path. assignee is who the invoices are sold to; direct billing has none.
+        /// </summary>
+        private string writeSchedule(string mc, string compName, string phone, string factorSttDoc, string assignee, bool directBilling = false)
+        {
+            List<invoice> items = factorCo.invoiceItems;
+            string statementPath = factorStatement_Path + @"\" + factorSttDoc;
+            if (!Directory.Exists(factorStatement_Path)) Directory.CreateDirectory(factorStatement_Path);
+            if (reFactorNow == "Yes" && File.Exists(statementPath)) File.Move(statementPath, statementPath.Replace(".pdf", "-old-" + DateTime.Now.ToString("MMddyyyyhhmmsstt") + ".pdf"));
+
+            Font font = new Font(Font.HELVETICA, 9, Font.NORMAL), bold = new Font(Font.HELVETICA, 10, Font.BOLD);
+            using (var stream = new FileStream(statementPath, FileMode.Create))
+            using (var doc = new Document(PageSize.Letter, 20, 20, 40, 35))
+            {
+                PdfWriter.GetInstance(doc, stream);
+                doc.Open();
+                doc.Add(new Paragraph((directBilling ? "DIRECT BILLING SCHEDULE" : "SCHEDULE OF ACCOUNTS"), new Font(Font.HELVETICA, 14, Font.BOLD)) { Alignment = Element.ALIGN_CENTER });
+                doc.Add(new Paragraph((directBilling ? "" : $"TO: {assignee}\n") + $"FROM: {compName}   MC# {mc}   Phone: {phone}\nDate: {myNowNow}", bold) { SpacingAfter = 12 });
+
+                PdfPTable table = new PdfPTable(5) { WidthPercentage = 100, HeaderRows = 1 };
+                table.SetWidths(new float[] { 10f, 3.5f, 3.5f, 5f, 6f });
+                foreach (string heading in new[] { "BROKER NAME", "INVOICE#", "INV_DATE", "LOAD NUMBER", "AMOUNT" })
+                    table.AddCell(new PdfPCell(new Phrase(heading, bold)) { BackgroundColor = new BaseColor(211, 211, 211) });
+                foreach (invoice item in items)
+                {
+                    foreach (string value in new[] { item.invBroker, item.invNumber, item.invDate, item.lodNumber })
+                        table.AddCell(new PdfPCell(new Phrase(value, font)));
+                    table.AddCell(new PdfPCell(new Phrase(item.dollarAmount.ToString("C2"), font)) { HorizontalAlignment = Element.ALIGN_RIGHT });
+                }
+                table.AddCell(new PdfPCell(new Phrase($"{items.Count} {(items.Count == 1 ? "INVOICE" : "INVOICES")} - THIS SCHEDULE:", bold)) { Colspan = 4, HorizontalAlignment = Element.ALIGN_RIGHT });
+                table.AddCell(new PdfPCell(new Phrase(items.Sum(a => a.dollarAmount).ToString("C2"), bold)) { HorizontalAlignment = Element.ALIGN_RIGHT });
+                doc.Add(table);
+
+                if (!directBilling)
+                    doc.Add(new Paragraph("For valuable consideration, receipt of which is hereby acknowledged, the undersigned hereby SELLS, assigns, sets over and transfers to " + assignee +
+                        ", its successors or assigns, all its rights, title and interest in and to the invoices listed above, including all monies due or to become due thereon, " +
+                        "all in accordance with and pursuant to the Factoring and Security Agreement now existing by and between the undersigned and " + assignee +
+                        ", the conditions, representations, warranties and agreements of which are made part of this SALE and assignment and incorporated herein by reference.",
+                        new Font(Font.HELVETICA, 8, Font.NORMAL)) { SpacingBefore = 14 });
+                doc.Add(new Paragraph($"\n\n______________________________          Date: {myNowNow}\n{mgrName}, {mgrTitle}\n{compName}", font) { SpacingBefore = 10 });
+            }
+            factorCo.factorStatements.Add(statementPath);
+
+            string schedulePath = factoringPackFolder + $@"\{compName.Replace("/", "-")} {(directBilling ? "DirectBillingSchedule" : "FactoringSchedule")}.xlsx";
+            using (ExcelEngine excelEngine = new ExcelEngine())
+            {
+                IWorkbook workbook = excelEngine.Excel.Workbooks.Create(1);
+                IWorksheet sheet = workbook.Worksheets[0];
+                string[] headings = { "Broker Name", "Broker Address", "Invoice Number", "Invoice Date", "Load Number", "Amount" };
+                for (int col = 0; col < headings.Length; col++) sheet.Range[1, col + 1].Text = headings[col];
+                for (int row = 0; row < items.Count; row++)
+                {
+                    string[] values = { items[row].invBroker, items[row].invBrokerAddr, items[row].invNumber, items[row].invDate, items[row].lodNumber };
+                    for (int col = 0; col < values.Length; col++) sheet.Range[row + 2, col + 1].Text = values[col] ?? "";
+                    sheet.Range[row + 2, 6].Number = items[row].dollarAmount;
+                }
+                sheet.Range[items.Count + 2, 5].Text = "Total";
+                sheet.Range[items.Count + 2, 6].Number = items.Sum(a => a.dollarAmount);
+                workbook.SaveAs(schedulePath);
+            }
+            return schedulePath;
+        }
+    }
+}
