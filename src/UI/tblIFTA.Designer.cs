@@ -136,6 +136,7 @@ namespace ELNEBEX.UI
             this.lblIRP.Name = "lblIRP";
             this.lblIRP.Size = new System.Drawing.Size(200, 18);
             this.lblIRP.Text = "IRP Miles By State";
+            this.lblIRP.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             // 
             // dgvIRP
             // 
