@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the local servers the program needs, bound to 127.0.0.1, and leaves running ones alone:
-#   MariaDB (database `elnebex`, user elnebex/elnebex, schema from db/schema.sql when the database is absent),
+#   MariaDB (database `truckTruck`, the name the code's SQL uses; user elnebex/elnebex, schema from db/schema.sql when the database is absent),
 #   Azurite (Azure Blob Storage emulator, port 10000) and vsftpd (FTP, port 21, user elnebex/elnebex).
 # Needs root for the first run (it creates the database user and the FTP account).
 # With --fresh-db NAME it (re)creates database NAME from db/schema.sql and exits (used by the tests).
@@ -19,7 +19,9 @@ start_mariadb() {
   sql -e "CREATE USER IF NOT EXISTS 'elnebex'@'localhost' IDENTIFIED BY 'elnebex';
           CREATE USER IF NOT EXISTS 'elnebex'@'127.0.0.1' IDENTIFIED BY 'elnebex';
           GRANT ALL PRIVILEGES ON *.* TO 'elnebex'@'localhost'; GRANT ALL PRIVILEGES ON *.* TO 'elnebex'@'127.0.0.1';"
-  if [ -z "$(sql -N -e "SHOW DATABASES LIKE 'elnebex'")" ]; then fresh_db elnebex; fi
+  # the code writes '' into date and number columns, as a server without strict mode takes them
+  sql -e "SET GLOBAL sql_mode='NO_ENGINE_SUBSTITUTION'"
+  if [ -z "$(sql -N -e "SHOW DATABASES LIKE 'truckTruck'")" ]; then fresh_db truckTruck; fi
 }
 
 fresh_db() {

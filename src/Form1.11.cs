@@ -167,7 +167,7 @@ namespace ELNEBEX
                     // above still adds its missing date or time errors.
                     listWithAllDates = ldd.stops_unlimited.Cast<ELNEBEX.BusinessLogic.read_documents.Stops>().Select(stps => stps.Stop_DateTime_To_DB).ToList();
 
-                    var validateRange = validateActions.validDateRangeAndCurrent(listWithAllDates);
+                    var validateRange = BusinessLogic.validate.validateActions.validDateRangeAndCurrent(listWithAllDates);
 
                     if (validateRange != "")
                     {
@@ -334,7 +334,7 @@ namespace ELNEBEX
                 // validation or a failed save; a previous amount of zero or less never prompts.
                 if (((invoicedAmount != invoiceableAmount) && (invoicedAmount > 0)) || ((factoredAmount != factoreableAmount) && (factoredAmount > 0)) || ((directBilledAmount != directBillableAmount) && (directBilledAmount > 0)))
                 {
-                    if (!cancelled && validateActions.confirmAction("UPDATE", "UPDATE THE INVOICE", "Type 'UPDATE' in caps to proceed", "Type 'UPDATE' here") == "Yes")
+                    if (!cancelled && BusinessLogic.validate.validateActions.confirmAction("UPDATE", "UPDATE THE INVOICE", "Type 'UPDATE' in caps to proceed", "Type 'UPDATE' here") == "Yes")
                     {
                         BackgroundWorker swd = new BackgroundWorker();
                         swd.DoWork += (s, ee) =>

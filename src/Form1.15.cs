@@ -336,14 +336,14 @@ namespace ELNEBEX
 
 		private void dispatcherToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmSetupDepts.deptSelected = "Dispatchers";
+			UI.frmSetupDepts.deptSelected = "Dispatchers";
 			frmSetupDepts frmSetupDepts = new frmSetupDepts();
 			frmSetupDepts.ShowDialog();
 		}
 
 		private void driverToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmSetupDepts.deptSelected = "Drivers";
+			UI.frmSetupDepts.deptSelected = "Drivers";
 			frmSetupDepts frmSetupDepts = new frmSetupDepts();
 			frmSetupDepts.ShowDialog();
 		}
@@ -351,28 +351,28 @@ namespace ELNEBEX
 		private void truckToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 
-			frmSetupDepts.deptSelected = "Trucks";
+			UI.frmSetupDepts.deptSelected = "Trucks";
 			frmSetupDepts frmSetupDepts = new frmSetupDepts();
 			frmSetupDepts.ShowDialog();
 		}
 
 		private void trailerToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmSetupDepts.deptSelected = "Trailers";
+			UI.frmSetupDepts.deptSelected = "Trailers";
 			frmSetupDepts frmSetupDepts = new frmSetupDepts();
 			frmSetupDepts.ShowDialog();
 		}
 
 		private void ownerToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmSetupDepts.deptSelected = "Owners";
+			UI.frmSetupDepts.deptSelected = "Owners";
 			frmSetupDepts frmSetupDepts = new frmSetupDepts();
 			frmSetupDepts.ShowDialog();
 		}
 
 		private void staffToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmSetupDepts.deptSelected = "Staff";
+			UI.frmSetupDepts.deptSelected = "Staff";
 			frmSetupDepts frmSetupDepts = new frmSetupDepts();
 			frmSetupDepts.ShowDialog();
 

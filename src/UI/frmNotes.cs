@@ -437,7 +437,7 @@ namespace ELNEBEX.UI
             }
 
             try
-            { new enterNotes(_MC, LoadNumber_FromNote == "" ? null : LoadNumber_FromNote, Other_ID_FromNote == "" ? null : Other_ID_FromNote, fDeptNumber == "" ? null : fDeptNumber, this.richTextNotesNew.Text, time_settings.time.getUserName(), forPrint == "" ? null : forPrint); }
+            { new enterNotes(_MC, LoadNumber_FromNote == "" ? null : LoadNumber_FromNote, Other_ID_FromNote == "" ? null : Other_ID_FromNote, fDeptNumber == "" ? null : fDeptNumber, this.richTextNotesNew.Text, BusinessLogic.time_settings.time.getUserName(), forPrint == "" ? null : forPrint); }
             catch { }
 
             this.richTextNotesNew.Text = "";

@@ -57,7 +57,7 @@ namespace ELNEBEX.UI
                     // nothing is entered.
                     if ((dtAmzLoads.Rows.Count != countLoads) || columns.Count < 40) // At Least 40 columns has to be from the original Amazon Logistix Trip Report
                     {
-                        messages.showAlert.msg_Info("Please make sure that all the required columns are present, have data and from the original download from Amazon Trips\nAt least, the following:" +
+                        BusinessLogic.messages.showAlert.msg_Info("Please make sure that all the required columns are present, have data and from the original download from Amazon Trips\nAt least, the following:" +
                               "\n\nStop 1" +
                               "\nStop 2" +
                               "\nStop 1 Planned Arrival Date" +

@@ -552,7 +552,7 @@ namespace ELNEBEX.UI
                 }
             }
 
-            grpBx.BackColor = moduleELNEBEX.appColors.lightNavy2;
+            grpBx.BackColor = appColors.lightNavy2;
             grpBx.Visible = true;
             grpBx.BringToFront();
         }

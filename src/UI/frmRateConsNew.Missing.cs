@@ -64,13 +64,5 @@ namespace ELNEBEX.UI
         {
             pdfViewerControl_DragDrop(sender, null);
         }
-
-        private sealed partial class aaj
-        {
-            // The form, the summary box and the load number that hdl works with.
-            internal frmRateConsNew hdg;
-            internal System.Windows.Forms.RichTextBox rtxt;
-            internal string load_numberr_new;
-        }
     }
 }

@@ -177,7 +177,7 @@ namespace ELNEBEX.UI
                     GetCarrierInfoFromFMCSA(mc_number, url_MC);
                     if(_client == null || string.IsNullOrWhiteSpace(_client.MC_Number))
                     {
-                        messages.showAlert.msg_Info("MC# " + mc_number + " was not found. \nPlease enter a valid MC Number","VALID MC# IS REQUIRED");
+                        BusinessLogic.messages.showAlert.msg_Info("MC# " + mc_number + " was not found. \nPlease enter a valid MC Number","VALID MC# IS REQUIRED");
                         dv["Input", e.RowIndex].Value = "";
                         return;
                     }
@@ -186,7 +186,7 @@ namespace ELNEBEX.UI
                     var dt_result = getData.get_dt("SELECT MC_Number FROM tblThisCo WHERE MC_Number IN('0000" + mc_number + "','000" + mc_number + "','00" + mc_number + "','0" + mc_number + "','" + mc_number + "')");
                     if(dt_result.Rows.Count > 0)
                     {
-                        messages.showAlert.msg_Info("MC# " + mc_number + " has previously been setup. \nPlease refer to the one already setup", "MC# IS ALREADY SETUP");
+                        BusinessLogic.messages.showAlert.msg_Info("MC# " + mc_number + " has previously been setup. \nPlease refer to the one already setup", "MC# IS ALREADY SETUP");
                         dv["Input", e.RowIndex].Value = "";
                         return;
                     }
@@ -300,7 +300,7 @@ namespace ELNEBEX.UI
                 }
                 else
                 {
-                    messages.showAlert.msg_Info("MISSING OR INCOMPLETE:\n\n"
+                    BusinessLogic.messages.showAlert.msg_Info("MISSING OR INCOMPLETE:\n\n"
                     + _client.isMissing + ((find_factoring_co > 0) ? "" : "\nPlease select a Factoring Company from the adjacent list"), "REQUIRED INFO IS MISSING");
                     ClientSaved = false;
                 }

@@ -133,7 +133,7 @@ namespace ELNEBEX.UI
                 int? IP_ID = null;
                 string tblPwaosrsd_columns = "IP_ID,UserName,Password,UserLevel,MC,Locked,LockingIP,SetupIP,DateSetup,LoggedIn,unik_User_ID,staffNum";
                 List<object> values = new List<object>() { IP_ID, loginName, loginPassword, loginLevel,
-                    theActualDispatcher.MC_Number, isItLocked, null, time_settings.time.getUserName(),
+                    theActualDispatcher.MC_Number, isItLocked, null, BusinessLogic.time_settings.time.getUserName(),
                     DateTime.Parse(theActualDispatcher.sStartDate).ToString("yyyy-MM-dd"), null,
                     theActualDispatcher.MC_Number + "_" + loginName, theActualDispatcher.sStaffNumber };
                 updateData.insertUpdateSQL(tblPwaosrsd_columns, "tblPwaosrsd", "IP_ID", values);

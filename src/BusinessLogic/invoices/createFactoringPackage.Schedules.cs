@@ -1,3 +1,4 @@
+using System.Data;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,22 +93,14 @@ namespace ELNEBEX.BusinessLogic.invoices
             factorCo.factorStatements.Add(statementPath);
 
             string schedulePath = factoringPackFolder + $@"\{compName.Replace("/", "-")} {(directBilling ? "DirectBillingSchedule" : "FactoringSchedule")}.xlsx";
-            using (ExcelEngine excelEngine = new ExcelEngine())
-            {
-                IWorkbook workbook = excelEngine.Excel.Workbooks.Create(1);
-                IWorksheet sheet = workbook.Worksheets[0];
-                string[] headings = { "Broker Name", "Broker Address", "Invoice Number", "Invoice Date", "Load Number", "Amount" };
-                for (int col = 0; col < headings.Length; col++) sheet.Range[1, col + 1].Text = headings[col];
-                for (int row = 0; row < items.Count; row++)
-                {
-                    string[] values = { items[row].invBroker, items[row].invBrokerAddr, items[row].invNumber, items[row].invDate, items[row].lodNumber };
-                    for (int col = 0; col < values.Length; col++) sheet.Range[row + 2, col + 1].Text = values[col] ?? "";
-                    sheet.Range[row + 2, 6].Number = items[row].dollarAmount;
-                }
-                sheet.Range[items.Count + 2, 5].Text = "Total";
-                sheet.Range[items.Count + 2, 6].Number = items.Sum(a => a.dollarAmount);
-                workbook.SaveAs(schedulePath);
-            }
+            var schedule = new DataTable();
+            foreach (string heading in new[] { "Broker Name", "Broker Address", "Invoice Number", "Invoice Date", "Load Number" }) schedule.Columns.Add(heading);
+            schedule.Columns.Add("Amount", typeof(double));
+            foreach (var item in items) schedule.Rows.Add(item.invBroker, item.invBrokerAddr, item.invNumber, item.invDate, item.lodNumber, item.dollarAmount);
+            schedule.Rows.Add(null, null, null, null, "Total", items.Sum(a => a.dollarAmount));
+            IWorkbook workbook = new ExcelEngine().Excel.Workbooks.Create(1);
+            workbook.Worksheets[0].ImportDataTable(schedule, true, 1, 1);
+            workbook.SaveAs(schedulePath);
             return schedulePath;
         }
     }
