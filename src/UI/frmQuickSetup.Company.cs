@@ -169,8 +169,7 @@ namespace ELNEBEX.UI
         {
             string rtn = txtBankRoutingNumber.Text.Trim();
             bool ok = validRouting(rtn);
-            lblBankRTNNotifier.Text = rtn == "" ? "" : ok ? "<== Routing Number OK" : "<== Invalid 9-digit Routing Number";
-            lblBankRTNNotifier.ForeColor = ok ? Color.DarkGreen : Color.DarkRed;
+            lblBankRTNNotifier.BackColor = rtn == "" ? Color.Orange : ok ? Color.LightGreen : Color.Red;
             if (ok && txtBankName.Text.Trim() == "") txtBankName.Text = getBankInfo("", rtn);
         }
 
@@ -178,7 +177,7 @@ namespace ELNEBEX.UI
         {
             string id = txtBankLineID.Text.Trim();
             bool ok = id == "" || Regex.IsMatch(id, "^[0-9]{1,5}-[0-9]{1,5}(/[0-9]{3,5})?$");
-            lblBankLineIDNotifier.Text = ok ? "" : "<== Bank Line ID as printed on the check, e.g. 12-3456/7890";
+            lblBankLineIDNotifier.BackColor = id == "" ? Color.Orange : ok ? Color.LightGreen : Color.Red;
         }
 
         private void txtBankName_Leave(object sender, EventArgs e) => txtBankName.Text = txtBankName.Text.Trim().ToUpper();
@@ -192,7 +191,7 @@ namespace ELNEBEX.UI
                 CoName = txtBankName.Text.Trim().ToUpper(), NameOnAccount = txtBankNameOnAccount.Text.Trim().ToUpper(), BankLineID = txtBankLineID.Text.Trim(), isDefaultAccount = checkBoxSetAsDefault.Checked,
             };
             string missing = bank.isMissing + (bank.BankRoutingNumber != "" && !validRouting(bank.BankRoutingNumber) ? "\nA valid 9 digit Bank Routing Number" : "");
-            lblBankAccNumNotifier.Text = bank.BankAccountNumber == "" ? "<== Bank Account Number" : "";
+            lblBankAccNumNotifier.BackColor = bank.BankAccountNumber == "" ? Color.Red : Color.Orange;
             if (missing.Trim() != "") { showAlert.msg_Info("Please make sure to complete all of the missing info\n\n" + missing, "MISSING REQUIRED DATA"); return; }
             var p = new { mc = _MC, old = lblBankDB_ID.Text, a = bank.BankAccountNumber, r = bank.BankRoutingNumber, t = bank.BankAccountType, n = bank.CoName, o = bank.NameOnAccount, l = bank.BankLineID, d = bank.isDefaultAccount ? 1 : 0 };
             if (query("SELECT BankAccountNumber FROM tblBankSettings WHERE MC_Number = @mc AND BankAccountNumber = @a AND BankAccountNumber <> @old", p).Rows.Count > 0)
@@ -215,6 +214,7 @@ namespace ELNEBEX.UI
             DataRow f = query("SELECT * FROM tblFactoringCompany WHERE MC = @mc LIMIT 1", new { mc = _MC }).AsEnumerable().FirstOrDefault();
             showValues(mapFactor(), f);
             lblFactoringCompanyDB_ID.Text = f?["FactoringCompanyID"].ToString() ?? "";
+            showFactorDetails(f != null);
             chkBoxAutoSendFactoredInvoices.Text = "Auto Send Factored Invoices " + (chkBoxAutoSendFactoredInvoices.Checked ? "On" : "Off");
         }
 
@@ -254,6 +254,21 @@ namespace ELNEBEX.UI
         {
             foreach (var (c, col) in mapFactor().Where(m => row.Table.Columns.Contains(m.col) && !(m.c is CheckBox))) showValue(c, col, row[col]);
             groupBox37.Visible = false;
+            showFactorDetails(true);
+        }
+
+        /// <summary>
+        /// The factoring company's details show once it has one; until then only the list to
+        /// pick it from.
+        /// </summary>
+        private void showFactorDetails(bool show)
+        {
+            foreach (Control c in new Control[] { groupBox29, groupBox33, groupBox34, groupBox35, chkBoxAutoSendFactoredInvoices, label226, txtFactoringCompanyNumber,
+                label245, txtFactoringCompanyName, label244, txtFactoringCompanyDBA_Name, label243, txtFactoringCompanyAddress, label242, txtFactoringCompanyCity,
+                label241, txtFactoringCompanyState, label181, txtFactoringCompanyZip, label240, txtFactoringCompanyPhone1, label236, txtFactoringCompanyPhone2,
+                label230, txtFactoringCompanyEmail, button1 })
+                c.Visible = show;
+            btnViewFactoringCompanyList.Visible = !show;
         }
 
         private void dgvPartnerFactoringCompany_CellContentClick(object sender, DataGridViewCellEventArgs e)

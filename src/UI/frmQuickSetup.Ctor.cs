@@ -37,6 +37,9 @@ namespace ELNEBEX.UI
             buttonCancelMsgClose.Click += (s, e) => panelCancelMessage.Visible = false;
             btnCurrentListClose.Click += (s, e) => panelCurrentList.Visible = false;
             checkBoxFactorBeforeSettle.CheckedChanged += new EventHandler(checkBoxInvoiceBeforeSettle_CheckedChanged);
+            // The save buttons sit below the pages' bottom edge, as on the Trailers page, which
+            // scrolls to them; every page does.
+            foreach (TabPage page in tabControlFullSetup.TabPages) page.AutoScroll = true;
             setupRecords();
         }
 
@@ -194,7 +197,13 @@ namespace ELNEBEX.UI
         private void loadTab(TabPage page)
         {
             if (page == null) return;
-            if (records.TryGetValue(page, out Rec r)) { loadList(r); return; }
+            if (records.TryGetValue(page, out Rec r))
+            {
+                loadList(r);
+                // The first time, the sample texts of the layout give way to a blank record.
+                if (!r.Opened) { r.Opened = true; clearRecord(r); r.Notice.Visible = false; }
+                return;
+            }
             if (page == tabPageCompany) loadCompany();
             else if (page == tabPageBank) loadBank();
             else if (page == tabPageFactoringCompany) loadFactoringCompany();

@@ -32,10 +32,12 @@ namespace ELNEBEX.UI
             // Dispatchers tab, laid out as the Owners tab
             t = this.tabPageDispatchers;
             this.tabPageDispatchers.Text = "Dispatchers   ";
+            this.tabPageDispatchers.Location = new Point(4, 77);
+            this.tabPageDispatchers.Size = new Size(1338, 563);
             this.tabPageDispatchers.Padding = new Padding(3);
             this.tabPageDispatchers.UseVisualStyleBackColor = true;
             put(t, this.lblDispatcherActiveInActive, "Active", 47, 82, 0, 0, 14F);
-            put(t, this.lblDispatcherNewNotice, "New Dispatcher", 471, 14, 0, 0, 30F);
+            put(t, this.lblDispatcherNewNotice, "New Dispatcher", 471, 14, 0, 0, 20F);
             this.lblDispatcherNewNotice.BackColor = Color.Yellow; this.lblDispatcherNewNotice.Visible = false;
             put(t, this.cbxDispatcherNewDispatcher, "Click For New Dispatcher Setup", 744, 14, 0, 0, 14F);
             this.cbxDispatcherNewDispatcher.BackColor = Color.Orange;
@@ -69,32 +71,32 @@ namespace ELNEBEX.UI
             this.mtxtDispatcherStart.Mask = this.mtxtDispatcherLast.Mask = "00/00/0000";
 
             put(t, this.groupBox2, "Settlement Bank Account Details", 45, 561, 413, 122);
-            put(this.groupBox2, this.label66, "ACH Routing#:", 10, 35); put(this.groupBox2, this.txtDispatcherACH_Routing, null, 145, 33, 170);
-            put(this.groupBox2, this.label65, "Wire Routing#:", 10, 61); put(this.groupBox2, this.txtDispatcherWire_Routing, null, 145, 59, 170);
-            put(this.groupBox2, this.label64, "Account#:", 10, 87); put(this.groupBox2, this.txtDispatcherAccountNumber, null, 92, 85, 223);
+            put(this.groupBox2, this.label66, "ACH Routing#:", 10, 35); put(this.groupBox2, this.txtDispatcherACH_Routing, null, 145, 33, 122);
+            put(this.groupBox2, this.label65, "Wire Routing#:", 10, 61); put(this.groupBox2, this.txtDispatcherWire_Routing, null, 145, 59, 122);
+            put(this.groupBox2, this.label64, "Account#:", 10, 87); put(this.groupBox2, this.txtDispatcherAccountNumber, null, 92, 85, 175);
 
-            put(t, this.groupBox5, "Dispatcher Pay Plan", 1075, 14, 413, 122);
-            put(this.groupBox5, this.label82, "Pay Plan:", 6, 35); put(this.groupBox5, this.cmbDispatcherPayPlan, "Percent", 93, 33, 120);
+            put(t, this.groupBox5, "Dispatcher Pay Plan", 1075, 14, 341, 125);
+            put(this.groupBox5, this.label82, "Pay Plan:", 6, 35); put(this.groupBox5, this.cmbDispatcherPayPlan, "Percent", 93, 33, 83, 25);
             this.cmbDispatcherPayPlan.Items.AddRange(new object[] { "Percent", "Salary", "Hourly" });
-            put(this.groupBox5, this.label78, "Pay %:", 225, 35); put(this.groupBox5, this.txtDispatcherPercent, null, 278, 33, 120);
-            put(this.groupBox5, this.label77, "Salary:", 6, 62); put(this.groupBox5, this.txtDispatcherSalary, null, 93, 60, 120);
-            put(this.groupBox5, this.label76, "Hourly Rate:", 186, 62); put(this.groupBox5, this.txtDispatcherHourlyRate, null, 278, 60, 120);
-            put(this.groupBox5, this.label75, "Empty Rate:", 6, 90); put(this.groupBox5, this.textBox10, null, 93, 88, 120);
-            put(this.groupBox5, this.label74, "Free Empty Miles:", 156, 90); put(this.groupBox5, this.textBox9, null, 278, 88, 120);
+            put(this.groupBox5, this.label78, "Pay %:", 225, 35); put(this.groupBox5, this.txtDispatcherPercent, null, 278, 33, 57);
+            put(this.groupBox5, this.label77, "Salary:", 6, 62); put(this.groupBox5, this.txtDispatcherSalary, null, 93, 60, 87);
+            put(this.groupBox5, this.label76, "Hourly Rate:", 186, 62); put(this.groupBox5, this.txtDispatcherHourlyRate, null, 278, 60, 57);
+            put(this.groupBox5, this.label75, "Empty Rate:", 6, 90); put(this.groupBox5, this.textBox10, null, 93, 88, 62);
+            put(this.groupBox5, this.label74, "Free Empty Miles:", 156, 90); put(this.groupBox5, this.textBox9, null, 278, 88, 57);
             this.label75.Visible = this.textBox10.Visible = this.label74.Visible = this.textBox9.Visible = false;
 
-            put(t, this.groupBox38, "Login User Setup", 1075, 150, 413, 140);
-            put(this.groupBox38, this.label300, "Login Username:", 6, 30); put(this.groupBox38, this.txtDispatcher_Username2, null, 145, 28, 250);
-            put(this.groupBox38, this.label299, "Password:", 6, 58); put(this.groupBox38, this.txtDispatcher_Password2, null, 145, 56, 250);
-            put(this.groupBox38, this.label298, "User Level:", 6, 86); put(this.groupBox38, this.cmbDispatcher_UserLevel2, null, 145, 84, 150);
-            put(this.groupBox38, this.checkBoxUserLocked, "User Locked", 145, 112);
+            put(t, this.groupBox38, "Login User Setup", 1075, 150, 341, 140);
+            put(this.groupBox38, this.label300, "Login Username:", 6, 30); put(this.groupBox38, this.txtDispatcher_Username2, null, 130, 28, 200);
+            put(this.groupBox38, this.label299, "Password:", 6, 58); put(this.groupBox38, this.txtDispatcher_Password2, null, 130, 56, 200);
+            put(this.groupBox38, this.label298, "User Level:", 6, 86); put(this.groupBox38, this.cmbDispatcher_UserLevel2, null, 130, 84, 150);
+            put(this.groupBox38, this.checkBoxUserLocked, "User Locked", 130, 112);
 
-            put(t, this.groupBox4, "Driver Contract/Lease", 1075, 300, 413, 150); this.groupBox4.Visible = false;
+            put(t, this.groupBox4, "Driver Contract/Lease", 1075, 300, 341, 150); this.groupBox4.Visible = false;
             put(this.groupBox4, this.button9, "Click To Send Contract", 130, 22, 230, 30);
             put(this.groupBox4, this.label72, "Truck Number:", 6, 68); put(this.groupBox4, this.textBox7, null, 130, 64, 120);
             put(this.groupBox4, this.label70, "Trailer Number:", 6, 94); put(this.groupBox4, this.textBox6, null, 130, 90, 120);
             put(this.groupBox4, this.label71, "Make sure to enter the correct Truck && Trailer Numbers", 5, 122);
-            put(t, this.groupBox3, "Driver App Setup", 1075, 300, 413, 160); this.groupBox3.Visible = false;
+            put(t, this.groupBox3, "Driver App Setup", 1075, 300, 341, 160); this.groupBox3.Visible = false;
             put(this.groupBox3, this.button8, "Click Here For App Setup", 130, 31, 230, 30);
             put(this.groupBox3, this.webBrowser2, null, 2, 39, 20, 20); put(this.groupBox3, this.webBrowser1, null, 163, 54, 20, 20);
             this.webBrowser1.Visible = this.webBrowser2.Visible = false;
@@ -129,7 +131,7 @@ namespace ELNEBEX.UI
             c.Location = new Point(x, y);
             if (w > 0) c.Size = new Size(w, h > 0 ? h : c.Height);
             if (text != null) c.Text = text;
-            if (c is Label l && w == 0) l.AutoSize = true;
+            if ((c is Label || c is CheckBox) && w == 0) c.AutoSize = true;
             if (c is GroupBox) c.BackColor = SystemColors.ActiveCaption;
             if (!parent.Controls.Contains(c)) parent.Controls.Add(c);
         }

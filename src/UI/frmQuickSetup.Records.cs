@@ -34,6 +34,7 @@ namespace ELNEBEX.UI
             public (Control c, string col)[] Map;
             public Action<Dictionary<string, object>> Extra;
             public (string table, string col, string mc)[] References = new (string, string, string)[0];
+            public bool Opened;
         }
 
         private readonly Dictionary<TabPage, Rec> records = new Dictionary<TabPage, Rec>();
@@ -163,6 +164,7 @@ namespace ELNEBEX.UI
         private static object readValue(Control c, string col)
         {
             if (isDate(c)) return dateText(c.Text, "yyyy-MM-dd");
+            if (c is CheckBox check) return check.Checked ? "Yes" : "No";
             string s = (c is ComboBox cb && cb.DataSource != null ? cb.SelectedValue?.ToString() : c is MaskedTextBox m ? (m.MaskCompleted ? m.Text : "") : c.Text) ?? "";
             s = s.Trim();
             if (s == "") return null;
@@ -179,6 +181,7 @@ namespace ELNEBEX.UI
         {
             string s = value == null || value == DBNull.Value ? "" : value.ToString();
             if (isDate(c)) c.Text = dateText(s, "MM/dd/yyyy") ?? "";
+            else if (c is CheckBox check) check.Checked = s.ToLower() == "yes" || s.ToLower() == "true" || s == "1";
             else if (c is ComboBox cb && cb.DataSource != null) { cb.SelectedValue = s; if (cb.SelectedValue == null) cb.SelectedIndex = cb.Items.Count > 0 ? 0 : -1; }
             else if (s != "" && col.Contains("Percent") && double.TryParse(s.Replace("%", ""), out double p)) c.Text = (p > 1 ? p : p * 100).ToString("0.##") + "%";
             else if (s != "" && moneyColumns.Contains(col) && double.TryParse(s, out double v)) c.Text = v.ToString("$ #,##0.00");
@@ -195,6 +198,7 @@ namespace ELNEBEX.UI
             r.List.DataSource = query($"SELECT {r.Number} AS Number, {r.NameSql} AS Name, IF({r.End} IS NULL OR {r.End} > CURDATE(), 'Active', 'InActive') AS Status FROM {r.Table} WHERE {r.Mc} = @mc ORDER BY {r.Number}", new { mc = _MC });
             r.List.ReadOnly = true; r.List.AllowUserToAddRows = false;
             r.List.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            foreach (Label l in r.List.Parent.Controls.OfType<Label>()) l.Text = r.Name + " List";
             if (r.Table == "tblOwners") loadOwnerTrucks();
         }
 
@@ -204,9 +208,11 @@ namespace ELNEBEX.UI
             {
                 DataTable dt = query("SELECT sStaffNumber AS ID, CONCAT_WS(' ', sStaffNumber, '-', sFirstName, sLastName) AS Owner FROM tblOwners WHERE MC_Number = @mc ORDER BY sFirstName", new { mc = _MC });
                 DataRow none = dt.NewRow(); none["ID"] = ""; none["Owner"] = ""; dt.Rows.InsertAt(none, 0);
+                object owner = cb.DataSource != null ? cb.SelectedValue : null;
                 filling = true;
                 cb.DataSource = null; cb.Items.Clear();
                 cb.DisplayMember = "Owner"; cb.ValueMember = "ID"; cb.DataSource = dt;
+                showValue(cb, "OwnerID", owner);
                 filling = false;
             }
         }
