@@ -21,12 +21,9 @@ using Point = System.Drawing.Point;
 using ELNEBEX.BusinessLogic.formats;
 using System.IO;
 using ELNEBEX.BusinessLogic.emails;
-using Syncfusion.XlsIO.Parser.Biff_Records;
 using Syncfusion.Windows.Forms;
 using ELNEBEX.BusinessLogic.Files;
-using Syncfusion.XlsIO.Implementation;
 using Microsoft.Web.WebView2.WinForms;
-using Syncfusion.XlsIO.Implementation.XmlSerialization;
 using ELNEBEX.BusinessLogic.invoices;
 using ELNEBEX.BusinessLogic.LogBooks;
 using System.Xml.Linq;
@@ -36,6 +33,7 @@ using static ELNEBEX.BusinessLogic.formats.format;
 using System.Text.Json;
 using System.Reflection.Emit;
 using System.Threading;
+using ELNEBEX.UI;
 
 namespace ELNEBEX
 {
@@ -262,7 +260,7 @@ namespace ELNEBEX
             {
                 Task.Factory.StartNew(() =>
                 {
-                    UI.frm1099.master_LogEvents = KeepTruckin.get_Driver_Logs.getLogEventsForDateRange($"{UI.frm1099.taxYear}-01-01", $"{UI.frm1099.taxYear}-12-31", "");
+                    UI.frm1099.master_LogEvents = BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getLogEventsForDateRange($"{UI.frm1099.taxYear}-01-01", $"{UI.frm1099.taxYear}-12-31", "");
                 });
             }
 

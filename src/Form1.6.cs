@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using ELNEBEX.DataAccess;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Styles;
-using Syncfusion.WinForms.DataGrid.Renderers;
 using Syncfusion.WinForms.Controls;
 using System.Collections.Generic;
 using ELNEBEX.BusinessLogic.files_ftp;
@@ -252,7 +251,7 @@ namespace ELNEBEX
                     // For a recreated invoice, the number, date and amount are cleared so they are
                     // produced again.
                     invoicesToProcess.ForEach(a => a.LoadInvoiceNumber = "");
-                    invoicesToProcess.ForEach(a => a.LoadInvoiceDate = "");
+                    invoicesToProcess.ForEach(a => a.LoadInvoiceDate = default);
                     invoicesToProcess.ForEach(a => a.LoadInvoiceAmount = 0);
                 }
                 else

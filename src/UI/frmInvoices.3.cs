@@ -5,13 +5,9 @@ namespace ELNEBEX.UI
     using ELNEBEX.DataAccess;
     using Microsoft.Win32;
     using MySql.Data.MySqlClient;
-    using PdfPrintingNet.Services;
     using Syncfusion.Drawing;
     using Syncfusion.Windows.Forms;
-    using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
-    using Syncfusion.WinForms.ListView;
-    using Syncfusion.WinForms.ListView.Enums;
     using Dapper;
     using AE.Net.Mail;
     using Azure.Storage.Blobs;
@@ -20,9 +16,7 @@ namespace ELNEBEX.UI
     using MimeKit;
     using Newtonsoft.Json;
     using Renci.SshNet;
-    using Syncfusion.XlsIO.FormatParser.FormatTokens;
     using Syncfusion.Data.Extensions;
-    using Syncfusion.Windows.Forms.Grid.Grouping;
     using System;
     using System.Collections.Generic;
     using System.Data;

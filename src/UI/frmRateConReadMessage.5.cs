@@ -12,6 +12,7 @@ using ELNEBEX.BusinessLogic.Search;
 using ELNEBEX.DataAccess;
 using ELNEBEX.BusinessLogic.validate;
 using ELNEBEX.BusinessLogic.emails;
+using read_documents = ELNEBEX.BusinessLogic.read_documents;
 
 namespace ELNEBEX.UI
 {
@@ -56,7 +57,7 @@ namespace ELNEBEX.UI
                     // nothing is entered.
                     if ((dtAmzLoads.Rows.Count != countLoads) || columns.Count < 40) // At Least 40 columns has to be from the original Amazon Logistix Trip Report
                     {
-                        messages.showAlert.msg_Info("Please make sure that all the required columns are present, have data and from the original download from Amazon Trips\nAt least, the following:" +
+                        BusinessLogic.messages.showAlert.msg_Info("Please make sure that all the required columns are present, have data and from the original download from Amazon Trips\nAt least, the following:" +
                               "\n\nStop 1" +
                               "\nStop 2" +
                               "\nStop 1 Planned Arrival Date" +
@@ -385,7 +386,7 @@ namespace ELNEBEX.UI
                 try
                 {
                     new emailDataFunction(
-                    Helper.carrier.companyEmailInfo.compEmail,//fromEmail
+                    Helper.carrier.carrEx.compEmail,//fromEmail
                     new List<string> { brokerEmail },//to broker email as a list
                     new List<string>(), //CC as a list
                     new List<string>(), //BCC
@@ -422,7 +423,7 @@ namespace ELNEBEX.UI
                         try
                         {
                             new emailDataFunction(
-                            Helper.carrier.companyEmailInfo.compEmail,//from
+                            Helper.carrier.carrEx.compEmail,//from
                             new List<string> { driver_email },//to driver email as a list
                             new List<string>(), //CC
                             new List<string>(), //BCC

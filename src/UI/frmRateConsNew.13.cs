@@ -5,13 +5,11 @@ using ELNEBEX.BusinessLogic.emails;
 using static ELNEBEX.BusinessLogic.read_documents.newRateCon;
 using Squirrel;
 using Syncfusion.Data.Extensions;
-using Syncfusion.Pdf.Parsing;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.WinForms.Core.Enums;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.DataGrid.Interactivity;
 using Syncfusion.WinForms.DataGrid.Styles;
 using System;
 using System.Collections.Generic;
@@ -21,6 +19,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
+using static ELNEBEX.DataAccess.DapperAccess;
 
 namespace ELNEBEX.UI
 {

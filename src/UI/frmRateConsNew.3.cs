@@ -24,9 +24,7 @@ using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 using System.Linq.Expressions;
-using Syncfusion.Office;
 using System.Data.SqlTypes;
-using WMPLib;
 using Syncfusion.WinForms.DataGrid;
 using ELNEBEX.BusinessLogic.files_ftp;
 using XContainer = System.Xml.Linq.XContainer;
@@ -82,8 +80,8 @@ namespace ELNEBEX.UI
                         {
                             // Rows ticked Select win. If none are ticked, every row in the grid
                             // view is used.
-                            var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments))}).Where(a => a._rec.Select).Select(a => a._rec.EmailAttachPath).ToList();
-                            var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments)}).Select(a => a.rec.EmailAttachPath).ToList();
+                            var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments))}).Where(a => a._dataInfo.Select).Select(a => a._dataInfo.EmailAttachPath).ToList();
+                            var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments)}).Select(a => a.dataInfo.EmailAttachPath).ToList();
                             newRateConListToUse = (toUse.Count > 0) ? toUse : selectedToUse;
                         }
                     }
@@ -287,8 +285,8 @@ namespace ELNEBEX.UI
                 {
                     // Same choice as for rate cons: ticked rows if there are any, otherwise every
                     // row in the view.
-                    var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments)) }).Where(a => a._rec.Select).Select(a => a._rec.EmailAttachPath).ToList();
-                    var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments) }).Select(a => a.rec.EmailAttachPath).ToList();
+                    var toUse = sfDataGridDriverDocs.View.Records.Select(_cell => new { _rec = _cell, _dataInfo = ((_cell.Data as EmailData.EmailAttachments)) }).Where(a => a._dataInfo.Select).Select(a => a._dataInfo.EmailAttachPath).ToList();
+                    var selectedToUse = sfDataGridDriverDocs.View.Records.Select(cell => new { rec = cell, dataInfo = (cell.Data as EmailData.EmailAttachments) }).Select(a => a.dataInfo.EmailAttachPath).ToList();
                     loadDocs = (toUse.Count > 0) ? toUse : selectedToUse;
                 }
 
@@ -296,7 +294,7 @@ namespace ELNEBEX.UI
 
 
 
-            dataSource_loadPODInfo = ELNEBEX.BusinessLogic.read_documents.get_load_number_and_pod_title.get_load_files(null, bol_table, loadDocs: loadDocs);
+            dataSource_loadPODInfo = ELNEBEX.BusinessLogic.read_documents.get_load_number_and_pod_title.get_load_files(null, bol_table, load_documents: loadDocs);
             dgvBOLs.DataSource = dataSource_loadPODInfo;
             dgvBOLs.Visible = true;
             this.sfDataGridLoadDocuments.DataSource = dataSource_loadPODInfo;

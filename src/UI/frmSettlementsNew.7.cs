@@ -2,7 +2,6 @@ using Azure.Storage.Blobs;
 using Microsoft.Web.WebView2.Core;
 using ELNEBEX.BusinessLogic.messages;
 using ELNEBEX.BusinessLogic.settlements;
-using Syncfusion.PdfViewer.Base;
 using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Generic;
@@ -22,7 +21,6 @@ using Microsoft;
 using System.Threading;
 using ELNEBEX.BusinessLogic.formats;
 using ELNEBEX.BusinessLogic.edits;
-using Syncfusion.EMFToImage;
 using System.Runtime.InteropServices;
 
 namespace ELNEBEX.UI
@@ -683,7 +681,7 @@ namespace ELNEBEX.UI
                     dispatcherSettle = g;
                     //Bindings
 
-                    if (dispatcherSettle.dispatcher != null && dispatcherSettle.dispatcher is ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherSettleDisp)
+                    if (dispatcherSettle.dispatcher != null && dispatcherSettle.dispatcher is ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherInfo)
                     {
                         // Clear the old bindings first, because adding a second binding for "Text"
                         // on the same label would throw.

@@ -18,7 +18,6 @@ using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using System.Net.Http;
-using Microsoft.Web.WebView2.Core.Raw;
 using RestSharp;
 
 namespace ELNEBEX.BusinessLogic.Reports
