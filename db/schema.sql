@@ -1360,6 +1360,7 @@ CREATE TABLE `tblThisCoEmail` (
   `emailOutgoingSMTP` VARCHAR(255),
   `emailIncomingPort` VARCHAR(255),
   `emailOutgoingPort` VARCHAR(255),
+  `emailDept` VARCHAR(255),
   `submittedBy` VARCHAR(255),
   PRIMARY KEY (`ThisCoEmailID`)
 );

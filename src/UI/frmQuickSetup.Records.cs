@@ -152,6 +152,8 @@ namespace ELNEBEX.UI
 
         private static object get(Dictionary<string, object> v, string col) => v.TryGetValue(col, out object o) ? o : null;
 
+        private static bool isPercent(string col) => col.Contains("Percent") || col == "FactorRate" || col == "FactorReserve";
+
         private static bool isDate(Control c) => c is MaskedTextBox m && m.Mask == "00/00/0000";
 
         private static string dateText(object value, string format) =>
@@ -168,7 +170,7 @@ namespace ELNEBEX.UI
             string s = (c is ComboBox cb && cb.DataSource != null ? cb.SelectedValue?.ToString() : c is MaskedTextBox m ? (m.MaskCompleted ? m.Text : "") : c.Text) ?? "";
             s = s.Trim();
             if (s == "") return null;
-            if (col.Contains("Percent"))
+            if (isPercent(col))
                 return double.TryParse(s.Replace("%", ""), out double p) ? (s.Contains("%") || p > 1 ? p / 100 : p).ToString(CultureInfo.InvariantCulture) : null;
             if (moneyColumns.Contains(col)) return double.TryParse(s.Replace("$", "").Replace(",", ""), out double v) ? v.ToString(CultureInfo.InvariantCulture) : null;
             if (phoneColumns.Contains(col)) return frmSetupDepts.phoneFormat(s);
@@ -183,7 +185,7 @@ namespace ELNEBEX.UI
             if (isDate(c)) c.Text = dateText(s, "MM/dd/yyyy") ?? "";
             else if (c is CheckBox check) check.Checked = s.ToLower() == "yes" || s.ToLower() == "true" || s == "1";
             else if (c is ComboBox cb && cb.DataSource != null) { cb.SelectedValue = s; if (cb.SelectedValue == null) cb.SelectedIndex = cb.Items.Count > 0 ? 0 : -1; }
-            else if (s != "" && col.Contains("Percent") && double.TryParse(s.Replace("%", ""), out double p)) c.Text = (p > 1 ? p : p * 100).ToString("0.##") + "%";
+            else if (s != "" && isPercent(col) && double.TryParse(s.Replace("%", ""), out double p)) c.Text = (p > 1 ? p : p * 100).ToString("0.##") + "%";
             else if (s != "" && moneyColumns.Contains(col) && double.TryParse(s, out double v)) c.Text = v.ToString("$ #,##0.00");
             else c.Text = s;
         }
