@@ -316,6 +316,8 @@ namespace ELNEBEX.UI
                 showAlert.msg_Info("Please enter the broker name, street, city and state", "MISSING REQUIRED DATA");
                 return;
             }
+            // The address lookup gives the four-part line (street, city, state zip, country) that the loads read.
+            try { string found = BusinessLogic.address.get_valid_address.easy_address.address_find(address).formatted_address; if (found.Split(',').Length == 4) address = found.ToUpper(); } catch { }
             string number = brokerNumber(name);
             if (number != null && !checkBoxBrokerNewAddress.Checked)
             {

@@ -330,6 +330,11 @@ namespace ELNEBEX.UI
                 return false;
             }
             DataRow existing = findRecord(r, number);
+            if (existing == null && !string.IsNullOrEmpty(dbId))
+            {
+                showAlert.msg_Info($"To give this {r.Name} another number, please use 'Change {r.Name} Number'", "CHANGE " + r.Name.ToUpper() + " NUMBER");
+                return false;
+            }
             if (existing != null && existing[r.Id].ToString() != dbId)
             {
                 showAlert.msg_Info($"{r.Name} {number} exists already.\nPlease select it from the list to update it, or use another number.", r.Name.ToUpper() + " EXISTS");
@@ -499,6 +504,11 @@ namespace ELNEBEX.UI
                 if (dialog.ShowDialog() != DialogResult.OK) return;
                 file = dialog.FileName;
             }
+            uploadTemplate(r, file);
+        }
+
+        private void uploadTemplate(Rec r, string file)
+        {
             int added = 0; var skipped = new List<string>();
             using (var stream = File.OpenRead(file))
             using (var reader = file.EndsWith(".csv", StringComparison.OrdinalIgnoreCase) ? ExcelDataReader.ExcelReaderFactory.CreateCsvReader(stream) : ExcelDataReader.ExcelReaderFactory.CreateReader(stream))
@@ -511,7 +521,7 @@ namespace ELNEBEX.UI
                     {
                         int i = header.IndexOf(col);
                         object cell = i < 0 ? null : reader.GetValue(i);
-                        c.Text = cell is DateTime d ? d.ToString("MM/dd/yyyy") : cell?.ToString() ?? "";
+                        showValue(c, col, cell is DateTime d ? d.ToString("yyyy-MM-dd") : cell);
                     }
                     string number = readValue(r.NumberBox, r.Number) as string;
                     if (string.IsNullOrEmpty(number)) continue;
