@@ -163,6 +163,7 @@ namespace ELNEBEX.UI
         {
             showScreen(!tabControlFullSetup.Visible);
             if (tabControlFullSetup.Visible) loadTab(tabControlFullSetup.SelectedTab);
+            tabControlFullSetup_Selected(tabControlFullSetup, null);
         }
 
         /// <summary>
