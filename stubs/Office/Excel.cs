@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Excel (COM automation of Excel; there is no Excel here).
 // The workbook the code builds through Application, Cells and ranges is written with ClosedXML: cell values, number
-// formats, fonts, fills, merges, tables, column widths and inserted rows, saved as .xlsx by SaveCopyAs.
+// formats, fonts, fills, merges, tables, column widths, inserted rows and data validation, saved as .xlsx by SaveCopyAs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -137,6 +137,7 @@ namespace Microsoft.Office.Interop.Excel
         public string NumberFormat { set => Style.NumberFormat.Format = value; }
         public Font Font => new Font(Style.Font);
         public Interior Interior => new Interior(Style.Fill);
+        public Validation Validation => new Validation(Cells_.GetDataValidation() ?? Cells_.CreateDataValidation());
         public Range EntireColumn => new Range(ws, 1, c1, XLHelper.MaxRowNumber, c2, columns: true);
         public Range EntireRow => new Range(ws, r1, 1, r2, XLHelper.MaxColumnNumber, rows: true);
 
@@ -159,6 +160,31 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>Inserts as many rows above this one as the range spans.</summary>
         public void Insert(object Shift = null, object CopyOrigin = null) => ws.Row(r1).InsertRowsAbove(r2 - r1 + 1);
+    }
+
+    /// <summary>A range's data validation: Add takes the limits as Excel does, as text or numbers.</summary>
+    public class Validation
+    {
+        private readonly IXLDataValidation dv;
+        internal Validation(IXLDataValidation dv) { this.dv = dv; }
+
+        public string InputTitle { set => dv.InputTitle = value; }
+        public string InputMessage { set => dv.InputMessage = value; }
+        public string ErrorTitle { set => dv.ErrorTitle = value; }
+        public string ErrorMessage { set => dv.ErrorMessage = value; }
+
+        public void Add(XlDVType Type, object AlertStyle = null, object Operator = null, object Formula1 = null, object Formula2 = null)
+        {
+            dv.ShowInputMessage = dv.ShowErrorMessage = true;
+            switch (Type)
+            {
+                case XlDVType.xlValidateDate: dv.Date.Between(Convert.ToDateTime(Formula1), Convert.ToDateTime(Formula2)); break;
+                case XlDVType.xlValidateTime: dv.Time.Between(TimeSpan.Parse(Formula1.ToString()), TimeSpan.Parse(Formula2.ToString())); break;
+                case XlDVType.xlValidateDecimal: dv.Decimal.Between(Convert.ToDouble(Formula1), Convert.ToDouble(Formula2)); break;
+                case XlDVType.xlValidateTextLength: dv.TextLength.Between(Convert.ToInt32(Formula1), Convert.ToInt32(Formula2)); break;
+                default: dv.AllowedValues = XLAllowedValues.AnyValue; break;
+            }
+        }
     }
 
     public class Font
