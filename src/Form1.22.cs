@@ -306,7 +306,7 @@ namespace ELNEBEX
 			DateTime thisDateTime = DateTime.Now;
 			string json = null;
 
-			var dsTrackers = await Task.Run(() => keepTruckin.list_companyDrivers_with_current_location_with_TruckTracing(Helper.carrier.Item3, new string[] { "verified", "active" }));
+			var dsTrackers = await Task.Run(() => GoMotive.VehicleLocationQuery.get_Data(new GoMotive.VehicleLocationQuery() { API_Key = Helper.carrier.Item3, vehicle_status = "active" }));
 
 			if (dsTrackers != null)
 			{

@@ -282,7 +282,7 @@ namespace ELNEBEX
             #endregion //if action = factor
 
             #region //if action = Direct Billing
-            else if (InvoiceFactorDirectBill == "DirectBill")
+            else if (InvoiceFactorDirectBill == "Direct Bill")
             {
                 // A redo is treated as a first-time direct bill when the load has no direct
                 // billing amount yet.
@@ -312,11 +312,11 @@ namespace ELNEBEX
                 /***********************/
                 //CALL INVOICE CODE HERE
                 /***********************/
-                responsee = await Task.Run(() => CreateInvoice.CreateInvoiceFunction(invoicesToProcess, MarkAsRevised));
+                responsee = await Task.Run(() => invoices.createdInvoicesNow(invoicesToProcess, IsRevised: MarkAsRevised));
             }
-            else if(InvoiceFactorDirectBill == "Factor" || InvoiceFactorDirectBill == "DirectBill")
+            else if(InvoiceFactorDirectBill == "Factor" || InvoiceFactorDirectBill == "Direct Bill")
             {
-                await Task.Run(() => CreateInvoice.BillingSelectFundingCompany(invoicesToProcess, InvoiceFactorDirectBill, ReInvoiceFactorDirectBill));
+                await Task.Run(() => invoices.FACTOR_INVOICES(Invoice_Activity, processingDateTime, invoicesToProcess, null, null));
 
                 // An emailDataFunction is constructed for each entry in
                 // emailDataFunction.Email_List, passing false as the seventh argument.

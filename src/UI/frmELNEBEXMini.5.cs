@@ -83,7 +83,7 @@ namespace ELNEBEX.UI
             var FindZones = alkmiles?.MileageReportLines.Where(line => !line.Description.ToLower().StartsWith("subtotal"))
                  .Select(line => new kv<string, string, string>
                  {
-                     kv1 = same_broker.convert_lat_lon_timezone(line.Time),
+                     kv1 = line.Time,
                      kv2 = line.LatLon,
                      kv3 = line.Address
                  })

@@ -19,12 +19,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         private void triumphSchedule(string mc, string compName, string phone, string factorSttDoc)
             => writeSchedule(mc, compName, phone, factorSttDoc, @"Advance Business Capital LLC d/b/a Triumph Business Capital (""TRIUMPH"")");
 
-        private void RTSFinancialSchedule(string mc, string compName, string phone, string factorSttDoc)
-        {
-            // RTS takes the spreadsheet by upload under this name.
-            string schedule = writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
-            if (File.Exists(schedule)) File.Copy(schedule, factoringPackFolder + @"\FTP_Files\RTS_FTP.xlsx", true);
-        }
+        private void RTSFinancialSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
 
         private void Pay4FreightSchedule(string mc, string compName, string phone, string factorSttDoc) => writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
 
@@ -43,21 +38,29 @@ namespace ELNEBEX.BusinessLogic.invoices
         private void Loves_Schedule(string mc, string compName, string phone, string factorSttDoc)
         {
             writeSchedule(mc, compName, phone, factorSttDoc, factoringCompName);
-            // The signed schedule goes up first as the Bill of Sale; the upload waits for this flag.
-            File.Copy(factorCo.factorStatements.Last(), factoringPackFolder + $@"\FTP_Files\{mc} Bill of Sale.pdf", true);
+            // The upload waits for this flag.
             Loves_Schedule_Done = "Yes";
         }
 
-        /// <summary>
-        /// Writes the PDF statement (added to factorStatements) and the spreadsheet, and returns
-        /// the spreadsheet's path. assignee is who the invoices are sold to; direct billing has none.
-        /// </summary>
-        private string writeSchedule(string mc, string compName, string phone, string factorSttDoc, string assignee, bool directBilling = false)
+        /// <summary>Writes the schedule of this package; its PDF statement is added to factorStatements.</summary>
+        private void writeSchedule(string mc, string compName, string phone, string factorSttDoc, string assignee, bool directBilling = false)
         {
-            List<invoice> items = factorCo.invoiceItems;
             string statementPath = factorStatement_Path + @"\" + factorSttDoc;
             if (!Directory.Exists(factorStatement_Path)) Directory.CreateDirectory(factorStatement_Path);
-            if (reFactorNow == "Yes" && File.Exists(statementPath)) File.Move(statementPath, statementPath.Replace(".pdf", "-old-" + DateTime.Now.ToString("MMddyyyyhhmmsstt") + ".pdf"));
+            writeSchedule(factorCo.invoiceItems, FNumberID, statementPath, factoringPackFolder, reFactorNow == "Yes", mc, compName, phone, $"{mgrName}, {mgrTitle}", assignee, directBilling);
+            factorCo.factorStatements.Add(statementPath);
+        }
+
+        /// <summary>
+        /// Writes the PDF statement at statementPath and the spreadsheet of the same invoices in
+        /// packageFolder; for factoring, RTS (1004) and Love's (1014) also get their upload files in FTP_Files.
+        /// assignee is who the invoices are sold to; direct billing has none. Serves this package
+        /// and the factoring and direct billing runs of invoices.
+        /// </summary>
+        internal static void writeSchedule(List<invoice> items, string fNumber, string statementPath, string packageFolder, bool redo, string mc, string compName, string phone, string signer, string assignee, bool directBilling)
+        {
+            string myNowNow = DateTime.Now.ToString("d");
+            if (redo && File.Exists(statementPath)) File.Move(statementPath, statementPath.Replace(".pdf", "-old-" + DateTime.Now.ToString("MMddyyyyhhmmsstt") + ".pdf"));
 
             Font font = new Font(Font.HELVETICA, 9, Font.NORMAL), bold = new Font(Font.HELVETICA, 10, Font.BOLD);
             using (var stream = new FileStream(statementPath, FileMode.Create))
@@ -88,11 +91,10 @@ namespace ELNEBEX.BusinessLogic.invoices
                         "all in accordance with and pursuant to the Factoring and Security Agreement now existing by and between the undersigned and " + assignee +
                         ", the conditions, representations, warranties and agreements of which are made part of this SALE and assignment and incorporated herein by reference.",
                         new Font(Font.HELVETICA, 8, Font.NORMAL)) { SpacingBefore = 14 });
-                doc.Add(new Paragraph($"\n\n______________________________          Date: {myNowNow}\n{mgrName}, {mgrTitle}\n{compName}", font) { SpacingBefore = 10 });
+                doc.Add(new Paragraph($"\n\n______________________________          Date: {myNowNow}\n{signer}\n{compName}", font) { SpacingBefore = 10 });
             }
-            factorCo.factorStatements.Add(statementPath);
 
-            string schedulePath = factoringPackFolder + $@"\{compName.Replace("/", "-")} {(directBilling ? "DirectBillingSchedule" : "FactoringSchedule")}.xlsx";
+            string schedulePath = packageFolder + $@"\{compName.Replace("/", "-")} {(directBilling ? "DirectBillingSchedule" : "FactoringSchedule")}.xlsx";
             var schedule = new DataTable();
             foreach (string heading in new[] { "Broker Name", "Broker Address", "Invoice Number", "Invoice Date", "Load Number" }) schedule.Columns.Add(heading);
             schedule.Columns.Add("Amount", typeof(double));
@@ -101,7 +103,10 @@ namespace ELNEBEX.BusinessLogic.invoices
             IWorkbook workbook = new ExcelEngine().Excel.Workbooks.Create(1);
             workbook.Worksheets[0].ImportDataTable(schedule, true, 1, 1);
             workbook.SaveAs(schedulePath);
-            return schedulePath;
+            if (directBilling) return;
+            // RTS takes the spreadsheet by upload under this name; Love's takes the signed schedule first, as the Bill of Sale.
+            if (fNumber == "1004") File.Copy(schedulePath, packageFolder + @"\FTP_Files\RTS_FTP.xlsx", true);
+            if (fNumber == "1014") File.Copy(statementPath, packageFolder + $@"\FTP_Files\{mc} Bill of Sale.pdf", true);
         }
     }
 }

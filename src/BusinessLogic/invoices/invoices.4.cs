@@ -394,6 +394,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 //END WRITING INVOICE SUMMARY
             }
             catch { }
+            returnThese.update_SQL_list.Add(updateQuerySQL);
             //COMBINE PDF FOR THE INDIVIDUAL PACKAGES
 
             //SPLIT FILES by the email size limit

@@ -23,6 +23,30 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             /// <summary>Closes the run's timing note once its schedule and statements are made.</summary>
             internal void oal(object state) => starttime += "\nEnd Time:  " + DateTime.Now.ToString();
+
+            // The schedules of accounts of a factoring or direct billing run, in createFactoringPackage's layout.
+            void TriumphSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, @"Advance Business Capital LLC d/b/a Triumph Business Capital (""TRIUMPH"")");
+            void RTSFinancialSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, run.factorComp.FName);
+            void Pay4FreightSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, run.factorComp.FName);
+            void phoenixCapitalSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, run.factorComp.FName);
+            void Loves_Schedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, run.factorComp.FName);
+            void generalBillingSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, run.factorComp.FName);
+            void DirectBillingSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, "", true);
+
+            /// <summary>
+            /// Writes the run's statement (FactorOrDirectBillStatementName, in its statement folder) and its spreadsheet
+            /// in the package folder. The invoices point at the statement for createExtraStatementForFactoringEtc, and it
+            /// goes first in statements_prepared_path_list: stored under 1022, its name recorded on the loads.
+            /// </summary>
+            void writeSchedule(factor_direct_bill_inputs_and_results run, string assignee, bool directBilling = false)
+            {
+                string statement = run.statement_folder + "\\" + run.FactorOrDirectBillStatementName;
+                createFactoringPackage.writeSchedule(run.invoices.Select(i => new invoice { invBroker = i.LoadBroker, invBrokerAddr = i.LoadBrokerInvoiceAddress, invNumber = i.LoadInvoiceNumber,
+                    invDate = i.LoadInvoiceDate.ToString("MM/dd/yyyy"), lodNumber = i.LoadNumber, dollarAmount = i.LoadInvoiceAmount }).ToList(), run.factorComp.FNumber, statement,
+                    run.desk_top_package_folder, run.re_do, run.mc_number, run.carrier.CoName, phoneFormat(run.carrier.CoTelephone), run.carrier.CoContactName + ", " + run.carrier.CoContactTitle, assignee, directBilling);
+                run.invoices.ForEach(i => i.LoadFactoringStatementAddress = statement);
+                run.statements_prepared_path_list.Add(statement);
+            }
         }
 
         /// <summary>Builds the factoring or direct-billing package of one run.</summary>
