@@ -684,6 +684,7 @@ namespace ELNEBEX
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.Load += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.Form1_Shown);
             this.tabControlELNEBEX.ResumeLayout(false);
             this.tabPageLoads.ResumeLayout(false);
             this.tabPageLoads.PerformLayout();

@@ -23,6 +23,7 @@ namespace ELNEBEX
 	{
 		private async void Form1_Shown(object sender, EventArgs e)
 		{
+			panelLogin.BringToFront(); // again now that the windows exist: Mono stacks them in creation order
 			await InitializeWebViewLogBooks();
 
 			string dsPoints = "[ \r\n{ lon: -96.69111, lat: 32.90361, name: \"Point A | (555) 010-0101\" },\r\n{ lon: -96.437559, lat: 32.92562, name: \"Point B\" },\r\n{ lon: -96.796989, lat: 32.776664, name: \"Point C | (555) 010-0102\" },\r\n{ lon: -97.330569, lat: 32.755488, name: \"Point D\" }\r\n]";

@@ -161,6 +161,8 @@ namespace ELNEBEX.BusinessLogic.time_settings
             {
                 Helper._now_CST_fromDB = DateTime.Parse(xx.Rows[0][0].ToString()).ToString("yyyy-MM-dd");
             }
+            // With no carrier in tblThisCo yet the query returns no row: today's local date stands in.
+            else if (string.IsNullOrWhiteSpace(Helper._now_CST_fromDB)) Helper._now_CST_fromDB = DateTime.Now.ToString("yyyy-MM-dd");
             return Helper._now_CST_fromDB;
         }
 
