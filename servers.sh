@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Starts the local servers the program needs, bound to 127.0.0.1, and leaves running ones alone:
+# Installs from Debian's packages what the program needs to run (when missing) and starts the local servers it
+# needs, bound to 127.0.0.1, leaving running ones alone:
 #   MariaDB (database `truckTruck`, the name the code's SQL uses; user elnebex/elnebex, schema from db/schema.sql when the database is absent),
 #   Azurite (Azure Blob Storage emulator, port 10000) and vsftpd (FTP, port 21, user elnebex/elnebex).
 # Needs root for the first run (it creates the database user and the FTP account).
@@ -8,6 +9,18 @@ set -euo pipefail
 cd "$(dirname "$0")"
 data=${ELNEBEX_SERVER_DATA:-/var/tmp/elnebex-servers}
 mkdir -p "$data"
+
+install_packages() {
+  local need="mono-complete libgdiplus xvfb mariadb-server mariadb-client vsftpd poppler-utils tesseract-ocr tesseract-ocr-eng tesseract-ocr-osd espeak-ng cups-client"
+  local missing="" p
+  for p in $need; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
+  command -v npm >/dev/null || missing="$missing nodejs npm"
+  if [ -n "$missing" ]; then
+    export DEBIAN_FRONTEND=noninteractive
+    apt-get update -qq
+    apt-get install -y -qq $missing >/dev/null
+  fi
+}
 
 sql() { mysql --protocol=socket -uroot "$@"; }
 
@@ -60,6 +73,7 @@ CONF
 }
 
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
+install_packages
 start_mariadb
 start_azurite
 start_ftp
