@@ -1,24 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
+using static ELNEBEX.UI.layoutPut;
 
 namespace ELNEBEX.UI
 {
     public partial class frmRateConsNew
     {
-        /// <summary>
-        /// Adds c to parent at the given bounds, with its name, text and the next tab index.
-        /// </summary>
-        private static T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.Location = new Point(x, y);
-            c.Size = new Size(w, h);
-            if (text != null) c.Text = text;
-            c.TabIndex = parent.Controls.Count;
-            parent.Controls.Add(c);
-            return c;
-        }
-
         /// <summary>
         /// The movable group boxes (process documents, load info, the two document viewers, emailed
         /// documents, driver summary, processing status) and the BOL and stamp panels sit on the form

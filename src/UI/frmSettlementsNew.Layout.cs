@@ -1,24 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
+using static ELNEBEX.UI.layoutPut;
 
 namespace ELNEBEX.UI
 {
     public partial class frmSettlementsNew
     {
-        /// <summary>
-        /// Adds c to parent at the given bounds, with its name, text and the next tab index.
-        /// </summary>
-        private static T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.Location = new Point(x, y);
-            c.Size = new Size(w, h);
-            if (text != null) c.Text = text;
-            c.TabIndex = parent.Controls.Count;
-            parent.Controls.Add(c);
-            return c;
-        }
-
         /// <summary>
         /// One tab each for driver, dispatcher and owner settlements. Each tab has a header row (MC,
         /// person, get button, date range), its loads, expenses and statements grids and a menu group

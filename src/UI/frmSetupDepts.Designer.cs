@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using static ELNEBEX.UI.layoutPut;
 
 namespace ELNEBEX.UI
 {
@@ -26,20 +27,6 @@ namespace ELNEBEX.UI
         private TextBox txtTruckNumber, txtTruckVIN, txtTruckYear, txtTruckMake, txtTruckModel, txtTruckPlate, txtTruckState, txtTruckTireSize, txtTruckTireCount;
         private TextBox txtTrailerNumber, txtTrailerVIN, txtTrailerYear, txtTrailerMake, txtTrailerModel, txtTrailerPlate, txtTrailerState, txtTrailerTireSize, txtTrailerTireCount;
         private TextBox txtOwnerNumber, txtOwnerFirstName, txtOwnerLastName, txtOwnerAddress, txtOwnerCity, txtOwnerState, txtOwnerZip, txtOwnerCellPhone1, txtOwnerCellPhone2, txtOwnerEmail1, txtOwnerEmail2;
-
-        /// <summary>
-        /// Adds c to parent at the given bounds, with its name, text and the next tab index.
-        /// </summary>
-        private static T Put<T>(Control parent, T c, string name, int x, int y, int w, int h, string text = null) where T : Control
-        {
-            c.Name = name;
-            c.Location = new Point(x, y);
-            c.Size = new Size(w, h);
-            if (text != null) c.Text = text;
-            c.TabIndex = parent.Controls.Count;
-            parent.Controls.Add(c);
-            return c;
-        }
 
         /// <summary>
         /// One row of a section: a caption on the left and its input box on the right. Row i sits
