@@ -1102,6 +1102,7 @@ CREATE TABLE `tblRecurringExpenses` (
 CREATE TABLE `tblRegCodes` (
   `AccountNumber` VARCHAR(255),
   `BillingAccountNumber` VARCHAR(255),
+  `BillingEmail` VARCHAR(255),
   `MC` VARCHAR(255),
   `RegCode` VARCHAR(255)
 );

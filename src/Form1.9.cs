@@ -431,6 +431,7 @@ namespace ELNEBEX
                         try
                         {
                             Helper.get_carrier(mc);
+                            Helper.get_loads();
                             Helper.carrierPackage = new List<string> { "Standard" };
                         }
                         catch
@@ -439,6 +440,7 @@ namespace ELNEBEX
                     };
                     bw.RunWorkerCompleted += (s, ev) =>
                     {
+                        switchToMC(mc, "");
                     };
                     bw.RunWorkerAsync();
 

@@ -180,7 +180,6 @@ namespace ELNEBEX
             string accountNumber = "";
             string authnetCustomerID = "";
             string legal_name = $"None Found!!!";
-            company carrier_Company = new company(null);
             // The API row is looked up even when no carrier row was found.
             DataTable dtAPI = DataAccess.DapperAccess.dt_getMySQL($"SELECT APIID,MC_Number,API,Provider FROM tblAPI WHERE MC_Number = '{MySqlHelper.EscapeString(mc_number ?? "")}' LIMIT 1", "");
             if (dtAPI.Rows.Count > 0)
@@ -194,8 +193,10 @@ namespace ELNEBEX
                 authnetCustomerID = dtcarndb.Rows[0]["BillingAccountNumber"].ToString();
                 dot = dtcarndb.Rows[0]["CoDOT"].ToString();
             }
-            // Stores the result in Helper.carrier, which many other helpers read, so this must run
-            // before them.
+            // Stores the result in Helper.carrier, which many other helpers read (the company object
+            // below among them), so this must run before them.
+            carrier = (mc_number, dot, api, null, accountNumber, authnetCustomerID, legal_name);
+            company carrier_Company = new company(null);
             carrier = (mc_number, dot, api, carrier_Company, accountNumber, authnetCustomerID, legal_name);
             return (mc_number, dot, api, carrier_Company, accountNumber, authnetCustomerID, legal_name);
         }

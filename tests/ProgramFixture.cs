@@ -17,6 +17,8 @@ namespace ELNEBEX.Tests
     public sealed class ProgramFixture : IDisposable
     {
         public Form1 Main { get; private set; }
+        /// <summary>Whether the main window showed the login screen, in front, once started.</summary>
+        public bool LoginScreenAtStart { get; private set; }
         readonly Thread ui;
 
         public ProgramFixture()
@@ -24,7 +26,8 @@ namespace ELNEBEX.Tests
             string root = Path.GetDirectoryName(typeof(ProgramFixture).Assembly.Location);
 
             while (!File.Exists(Path.Combine(root, "servers.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            var p = Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(root, "servers.sh")}\" --fresh-db truckTruck_test") { UseShellExecute = false });
+            string db = new MySqlConnectionStringBuilder(Helper.ConnectionString).Database;
+            var p = Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(root, "servers.sh")}\" --fresh-db {db}") { UseShellExecute = false });
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
 
@@ -34,6 +37,78 @@ namespace ELNEBEX.Tests
             Main = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated), 90);
             // start-up is over once Form1_Shown has drawn the sample truck locations, its last step
             Until(() => OnUi(() => Main.webView2LogBooks.Html != null), 90);
+            var panelLogin = Field<Panel>("panelLogin");
+            LoginScreenAtStart = OnUi(() => panelLogin.Visible && Field<Panel>("panelBaseLogin").Visible && Main.Visible
+                && panelLogin.Parent.Controls.GetChildIndex(panelLogin) == 0 && Field<TextBox>("txtLoginUserName").Visible);
+        }
+
+        /// <summary>The carrier the tests log in to, and its Admin user.</summary>
+        public const string MC = "700100", User = "admin1", Password = "pass-1";
+
+        /// <summary>
+        /// The rows a carrier has once it is set up and this computer registered for it (company, registration code,
+        /// authorization, this computer), and a login user of the given level.
+        /// </summary>
+        public static void Carrier(string mc, string name, string user, string level)
+        {
+            var v = new[] { ("@mc", (object)mc), ("@name", name), ("@user", user), ("@pw", Password), ("@level", level),
+                ("@cn", Environment.MachineName), ("@cu", Environment.UserName), ("@cv", Environment.Version.ToString()) };
+            Sql("INSERT INTO tblRegCodes (MC, RegCode, AccountNumber, BillingAccountNumber, BillingEmail) SELECT @mc, CONCAT('RC', @mc, '-AAAA-BBBB-CCCC-DDDD'), CONCAT('A-', @mc), '', 'billing@example.test' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblRegCodes WHERE MC = @mc)", v);
+            Sql("INSERT INTO tblThisCo (MC_Number, CoName, CoAddress, CoCity, CoState, CoZip, CoTelephone, CoEmail, CoDOT, CoContactName, CoFactorRate, InvoiceNickName) SELECT @mc, @name, '100 Main St', 'Dallas', 'TX', '75201', '214-555-0100', 'office@example.test', CONCAT('3', @mc), 'Pat Owner', 3, 'TC' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblThisCo WHERE MC_Number = @mc)", v);
+            Sql("INSERT INTO tblAuthorizedMC (MC_Number, MC_CompanyName, MC_Status) SELECT @mc, @name, 'Authorized' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblAuthorizedMC WHERE MC_Number = @mc)", v);
+            Sql("INSERT INTO tblComputers (ComputerName, ComputerUserName, ComputerVersion, MC_Number) SELECT @cn, @cu, @cv, @mc FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblComputers WHERE MC_Number = @mc AND ComputerName = @cn)", v);
+            Sql("INSERT INTO tblPwaosrsd (MC, UserName, Password, UserLevel) SELECT @mc, @user, @pw, @level FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblPwaosrsd WHERE MC = @mc AND UserName = @user)", v);
+        }
+
+        /// <summary>
+        /// Logs in through the login screen as a user would (Change User first when someone else is logged in), unless
+        /// this user of this carrier is logged in already. Other windows are closed first.
+        /// </summary>
+        public void LogIn(string mc = MC, string user = User, string level = "Admin")
+        {
+            Carrier(mc, "Test Carrier " + mc, user, level);
+            CloseForms();
+            var panelLogin = Field<Panel>("panelLogin");
+            if (OnUi(() => !panelLogin.Visible) && Helper.carrier.Item1 == mc && Helper.user_Name == user) return;
+            if (OnUi(() => !panelLogin.Visible)) OnUi(() => { Field<ToolStripMenuItem>("changeUserToolStripMenuItem").PerformClick(); return 0; });
+            OnUi(() =>
+            {
+                Field<TextBox>("txtLoginMCNumber").Text = mc;
+                Field<TextBox>("txtLoginUserName").Text = user;
+                Field<TextBox>("txtLoginPassword").Text = Password;
+                Field<CheckBox>("checkBoxTermsOfUsePolicies").Checked = true;
+                Main.BeginInvoke(new Action(() => Field<Button>("btnLogin").PerformClick()));
+                return 0;
+            });
+            Assert.True(Until(() => OnUi(() => !panelLogin.Visible), 60), "the login panel stays");
+            Assert.True(Until(() => Helper.master_Drivers != null && Helper.master_Drivers.Columns.Count > 0, 30), "master tables not loaded");
+        }
+
+        /// <summary>Starts a on the UI thread without waiting for it (handlers that open modal windows).</summary>
+        public void Post(Action a) => Main.BeginInvoke(a);
+
+        /// <summary>The first open window of this type, once it is shown.</summary>
+        public T Window<T>(int seconds = 30) where T : Form =>
+            WaitFor(() => OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), seconds);
+
+        /// <summary>Closes every window but the main one (message boxes and dialogs a test left open).</summary>
+        public void CloseForms() => OnUi(() =>
+        {
+            foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != Main).Reverse().ToList()) f.Close();
+            return 0;
+        });
+
+        /// <summary>Rows of a query against the test database.</summary>
+        public static System.Data.DataTable Rows(string sql, params (string, object)[] values)
+        {
+            var t = new System.Data.DataTable();
+            using (var con = new MySqlConnection(Helper.ConnectionString))
+            using (var cmd = new MySqlCommand(sql, con))
+            {
+                foreach (var (n, v) in values) cmd.Parameters.AddWithValue(n, v);
+                new MySqlDataAdapter(cmd).Fill(t);
+            }
+            return t;
         }
 
         /// <summary>Runs a on the program's UI thread and returns its result.</summary>
