@@ -91,6 +91,55 @@ namespace ELNEBEX.Tests
         public T Window<T>(int seconds = 30) where T : Form =>
             WaitFor(() => OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), seconds);
 
+        /// <summary>A private field (control) of any window or object, e.g. a dialog's button.</summary>
+        public T Field<T>(object owner, string name) => OnUi(() =>
+        {
+            for (var t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        });
+
+        /// <summary>Clicks a button or menu item (a field of owner) without waiting for what it opens.</summary>
+        public void Click(object owner, string name)
+        {
+            var c = Field<object>(owner, name);
+            Post(() => { if (c is ToolStripItem i) i.PerformClick(); else ((Button)c).PerformClick(); });
+        }
+
+        /// <summary>The first shown window, other than the main one, whose type name or caption is given.</summary>
+        public Form Window(string typeOrCaption, int seconds = 30) =>
+            WaitFor(() => OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Main && f.Visible
+                && (f.GetType().Name == typeOrCaption || (f.Text ?? "").Contains(typeOrCaption)))), seconds);
+
+        /// <summary>
+        /// Presses the button with this text in the first window that has one (message boxes, prompts) and tells what
+        /// that window said; null when no window showed such a button in time.
+        /// </summary>
+        public string Press(string buttonText, int seconds = 30)
+        {
+            string said = null;
+            Until(() => OnUi(() =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != Main && f.Visible).Reverse())
+                {
+                    var b = Controls(f).OfType<Button>().FirstOrDefault(k => k.Visible && k.Text.Replace("&", "") == buttonText);
+                    if (b == null) continue;
+                    said = f.Text + " " + (f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f)
+                        ?? string.Join(" ", Controls(f).OfType<Label>().Select(l => l.Text)));
+                    b.PerformClick();
+                    return true;
+                }
+                return false;
+            }), seconds);
+            return said;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Controls(k)));
+
         /// <summary>Closes every window but the main one (message boxes and dialogs a test left open).</summary>
         public void CloseForms() => OnUi(() =>
         {
