@@ -82,7 +82,7 @@ namespace ELNEBEX.DataAccess
                     .Select(mt => new
                     {
                         version_value = mt.Value.ToString(),
-                        version_number = double.TryParse(mt.Value.ToString().Replace(".", ""), out var p) ? p : 0
+                        version_number = Version.TryParse(mt.Value, out var p) ? p : new Version()
                     }).ToList();
             var double_ver = versions_list.OrderByDescending(a => a.version_number).Select(a => a).ToList();
             if (double_ver.Count > 0)
@@ -118,7 +118,7 @@ namespace ELNEBEX.DataAccess
 
             var latestFiles = get_updates(ListFiles(_server));
 
-            _current = new FileInfo(latestFiles.Item2).Name.Contains(Helper.version_.Replace(".0", ""));
+            _current = string.IsNullOrWhiteSpace(latestFiles.Item2) || new FileInfo(latestFiles.Item2).Name.Contains(Helper.version_.Replace(".0", ""));
             IsELNEBEX_Current = _current;
             var updatesFolder = updates_folder + @"\";
             var dir = new DirectoryInfo(updatesFolder);

@@ -58,7 +58,7 @@ namespace ELNEBEX.UI {
 			label7.Text = lblClockInHours.Text = "";
 			textBox4.Visible = false;
 			textBox4.BorderStyle = BorderStyle.None;
-			dtpClockInFrom.Text = dtpClockInTo.Text = DateTime.Today.ToString("yyyy-MM-dd");
+			dtpClockInFrom.Value = dtpClockInTo.Value = DateTime.Today;
 			groupBox1.MaximumSize = new Size(408, 94);
 			groupBox1.MinimumSize = new Size(378, 94);
 			try {
@@ -551,11 +551,11 @@ namespace ELNEBEX.UI {
 
 						label16.Text = "Paid thru: " + BusinessLogic.formats.format.dateFormat_to_display(tblPay.Rows[0]["payRollCycleEndDate"].ToString());
 						label17.Text = "Last Pay Date: " + BusinessLogic.formats.format.dateFormat_to_display(tblPay.Rows[0]["payDate"].ToString());
-						dtpClockInFrom.Text = DateTime.Parse(BusinessLogic.formats.format.dateFormat_to_display(tblPay.Rows[0]["payRollCycleEndDate"].ToString())).AddDays(1).ToString("yyyy-MM-dd");
+						dtpClockInFrom.Value = DateTime.Parse(BusinessLogic.formats.format.dateFormat_to_display(tblPay.Rows[0]["payRollCycleEndDate"].ToString())).AddDays(1);
 						DtpClockInFrom_Leave(dtpClockInFrom, null);
 					}
 					else {
-						dtpClockInFrom.Text = DateTime.Now.AddDays(-60).ToString("yyyy-MM-dd");
+						dtpClockInFrom.Value = DateTime.Today.AddDays(-60);
 						DtpClockInFrom_Leave(dtpClockInFrom, null);
 					}
 				}

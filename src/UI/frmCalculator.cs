@@ -36,7 +36,7 @@ namespace ELNEBEX.UI
                 return;
             }
 
-            double entry = double.Parse(txtDisplay.Text, CultureInfo.InvariantCulture);
+            double.TryParse(txtDisplay.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double entry);
             if (!startNewEntry || pendingOperator == "")
             {
                 switch (pendingOperator)

@@ -223,7 +223,7 @@ namespace ELNEBEX.UI
             // The carrier number is escaped before it is pasted into every query's text. A null
             // number becomes an empty string, so the queries then match rows with an empty company
             // field.
-            var thisMC = MySql.Data.MySqlClient.MySqlHelper.EscapeString(Helper.carrier.dot_number ?? "");
+            var thisMC = MySql.Data.MySqlClient.MySqlHelper.EscapeString(Helper.carrier.MC ?? "");
 
             List<string> lastWeek = new List<string>();
             // The window is nine days, from six days before today to two days after it. If today
@@ -426,7 +426,7 @@ namespace ELNEBEX.UI
                         if (dtCol.ColumnName == "Activity") continue;
 
                         //columnName should return the time frame, and not the count.
-                        if (dRow["Date"].ToString() == dtCol.ColumnName)
+                        if (string.Format("{0:yyyy-MM-dd}", dRow["Date"]) == dtCol.ColumnName)
                         {
                             // Only the amount columns are typed double. A NULL or unparsable
                             // amount, as in the document-count queries, becomes 0 because TryParse

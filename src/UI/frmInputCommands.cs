@@ -31,9 +31,9 @@ namespace ELNEBEX.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.OK;
             Helper.msgPlaceHolder = textBox3.Text.Trim();
             Helper.msgPlaceHolderNewValue = txtConfirmActionInput2Value.Text.Trim();
+            DialogResult = DialogResult.OK;
             Close();
         }
 

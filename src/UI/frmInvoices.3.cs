@@ -271,11 +271,11 @@ namespace ELNEBEX.UI
                             // on screen match the Select flags.
                             if (row.Cells["LoadBroker"].Value.ToString() == selectedBroker)
                             {
-                                row.Cells["Select"].Value = "True";
+                                row.Cells["Select"].Value = true;
                             }
                             else
                             {
-                                row.Cells["Select"].Value = "False";
+                                row.Cells["Select"].Value = false;
                             }
                         }
                     }

@@ -514,8 +514,8 @@ namespace ELNEBEX.UI
             txtDispatcherNumber.Text = staff.sStaffNumber;
             txtDispatcherEmail1.Text = staff.sEmailAddress;
             lblDispatcherFullAddress.Text = staff.sAddress + "\n" + staff.sCity + ", " + staff.sState + " " + staff.sZip;
-            mtxtDispatcherStart.Text = dateAsStringOrNull(staff.sStartDate);
-            mtxtDispatcherLast.Text = dateAsStringOrNull(staff.sEndDate);
+            mtxtDispatcherStart.Text = dateAsStringOrNull(staff.sStartDate) ?? "";
+            mtxtDispatcherLast.Text = dateAsStringOrNull(staff.sEndDate) ?? "";
             txtDispatcherEmail2.Text = staff.sStaffWorkEmail;
             // Pay percent is stored as typed. percentFormat decides whether it is a fraction or a
             // whole percentage.

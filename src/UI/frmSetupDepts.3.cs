@@ -216,8 +216,8 @@ namespace ELNEBEX.UI
             {
                 cmbTruckOwner.Text = lblTruckOwner.Text = "";
             }
-            mtxtTruckStart.Text = dateAsStringOrNull(thisTruck.TrStartDate, true);
-            mtxtTruckLast.Text = dateAsStringOrNull(thisTruck.TrEndDate, true);
+            mtxtTruckStart.Text = dateAsStringOrNull(thisTruck.TrStartDate, true) ?? "";
+            mtxtTruckLast.Text = dateAsStringOrNull(thisTruck.TrEndDate, true) ?? "";
             txtTruckTireSize.Text = thisTruck.TrTireSize;
             txtTruckTireCount.Text = thisTruck.TrTireCount;
             txtTruckState.Text = thisTruck.TrStateReg;

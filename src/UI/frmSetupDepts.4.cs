@@ -85,8 +85,8 @@ namespace ELNEBEX.UI
             txtTrailerMake.Text = TrailerUpload.TrailMake;
             txtTrailerYear.Text = TrailerUpload.TrailYear;
             cmbTrailerType.Text = TrailerUpload.TrailType;
-            mtxtTrailerStart.Text = dateAsStringOrNull(TrailerUpload.TrailStartDate, true);
-            mtxtTrailerLast.Text = dateAsStringOrNull(TrailerUpload.TrailEndDate, true);
+            mtxtTrailerStart.Text = dateAsStringOrNull(TrailerUpload.TrailStartDate, true) ?? "";
+            mtxtTrailerLast.Text = dateAsStringOrNull(TrailerUpload.TrailEndDate, true) ?? "";
             txtTrailerTireSize.Text = TrailerUpload.TrailTireSize;
             txtTrailerTireCount.Text = TrailerUpload.TrailTireCount;
             txtTrailerState.Text = TrailerUpload.TrailStateReg;
@@ -372,8 +372,8 @@ namespace ELNEBEX.UI
             txtOwnerCellPhone2.Text = ownerToUpload.sPhone2;
             txtOwnerNumber.Text = ownerToUpload.sStaffNumber;
             txtOwnerEmail1.Text = ownerToUpload.sEmailAddress;
-            mtxtOwnerStart.Text = dateAsStringOrNull(ownerToUpload.sStartDate, true);
-            mtxtOwnerLast.Text = dateAsStringOrNull(ownerToUpload.sEndDate, true);
+            mtxtOwnerStart.Text = dateAsStringOrNull(ownerToUpload.sStartDate, true) ?? "";
+            mtxtOwnerLast.Text = dateAsStringOrNull(ownerToUpload.sEndDate, true) ?? "";
             txtOwnerEmail2.Text = ownerToUpload.sStaffWorkEmail;
             lblOwnerFullAddress.Text = $"{ownerToUpload.sAddress}\n{ownerToUpload.sCity}, {ownerToUpload.sState} {ownerToUpload.sZip}";
             lblOwnerFullName.Text = $"{ownerToUpload.sFirstName} {ownerToUpload.sLastName}";

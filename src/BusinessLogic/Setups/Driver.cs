@@ -210,7 +210,9 @@ namespace ELNEBEX.BusinessLogic.Setups
                 webBrowserGetCred.Navigate(thisDriverCreds.url_GetCreds);
                 webBrowserGetCred.Visible =  webBrowserCreateCred.Visible = false;
 
-                while (webBrowserCreateCred.ReadyState != WebBrowserReadyState.Complete) { Application.DoEvents(); }
+                // The driver web app gets 10 seconds to answer each page, as the program's other page waits do.
+                DateTime webAppWait = DateTime.Now.AddSeconds(10);
+                while (webBrowserCreateCred.ReadyState != WebBrowserReadyState.Complete && DateTime.Now < webAppWait) { Application.DoEvents(); }
                  foreach (DataRow dr in srcDriverData.AsEnumerable())
                 {
                     thisDriverCreds.driver_Number = dr["DriverNumber"].ToString();
@@ -229,8 +231,8 @@ namespace ELNEBEX.BusinessLogic.Setups
                     catch  { }
                     webBrowserGetCred.ScriptErrorsSuppressed = true;
                     webBrowserGetCred.Navigate(thisDriverCreds.url_GetCreds);
-
-                    while (webBrowserGetCred.ReadyState != WebBrowserReadyState.Complete) { Application.DoEvents(); }
+                    webAppWait = DateTime.Now.AddSeconds(10);
+                    while (webBrowserGetCred.ReadyState != WebBrowserReadyState.Complete && DateTime.Now < webAppWait) { Application.DoEvents(); }
 
                     try
                     {

@@ -92,8 +92,6 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 {
                     string error = exc.Message;
                     resultt = "Fail";
-
-                    Helper.errorReadingFile = "File may be open, please close it before you proceed...";
                 }
             }
 
