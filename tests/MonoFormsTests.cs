@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>Jobs that stopped on Windows Forms behaviour that differs under Mono.</summary>
+    [Collection("program")]
+    public class MonoFormsTests
+    {
+        readonly ProgramFixture app;
+        public MonoFormsTests(ProgramFixture app) { this.app = app; }
+
+        static int Count(string sql, params (string, object)[] values) => ProgramFixture.Rows(sql, values).Rows.Count;
+
+        /// <summary>Answers the two-box prompt (frmInputCommands) as a user types into it.</summary>
+        void Answer(string word, string newValue)
+        {
+            var prompt = app.Window("frmInputCommands");
+            app.OnUi(() =>
+            {
+                app.Field<TextBox>(prompt, "textBox3").Text = word;
+                app.Field<TextBox>(prompt, "txtConfirmActionInput2Value").Text = newValue;
+                return 0;
+            });
+            app.Click(prompt, "btnOK");
+        }
+
+        [Fact]
+        public void Change_load_number_renames_the_load_and_its_notes_and_refuses_an_existing_number()
+        {
+            app.LogIn();
+            foreach (var n in new[] { "MN1701", "MN1702" })
+                ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadDriver1) VALUES (@mc, @n, CURDATE(), 'UNASSIGNED')", ("@mc", ProgramFixture.MC), ("@n", n));
+            ProgramFixture.Sql("INSERT INTO tblNotes (MC_Number, LoadNumber, NoteText) VALUES (@mc, 'MN1701', 'call before pickup')", ("@mc", ProgramFixture.MC));
+
+            app.OnUi(() => app.Field<TextBox>("txtLoadInfoLoadNumber").Text = "MN1701");
+            app.Click(app.Main, "changeLoadNumberToolStripMenuItem");
+            Answer("CHANGE", "MN1703");
+
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN1703'", ("@mc", ProgramFixture.MC)) == 1, 30), "the load was not renamed");
+            Assert.Equal(0, Count("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN1701'", ("@mc", ProgramFixture.MC)));
+            Assert.Equal(1, Count("SELECT 1 FROM tblNotes WHERE MC_Number = @mc AND LoadNumber = 'MN1703'", ("@mc", ProgramFixture.MC)));
+
+            app.OnUi(() => app.Field<TextBox>("txtLoadInfoLoadNumber").Text = "MN1703");
+            app.Click(app.Main, "changeLoadNumberToolStripMenuItem");
+            Answer("CHANGE", "MN1702");
+
+            Assert.Contains("Duplicate Load Number", app.Press("OK"));
+            Assert.Equal(1, Count("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN1703'", ("@mc", ProgramFixture.MC)));
+            Assert.Equal(1, Count("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN1702'", ("@mc", ProgramFixture.MC)));
+            app.CloseForms();
+        }
+
+        /// <summary>Opens frmSetupDepts through the Add menu, fills these boxes and presses Save.</summary>
+        Form SaveInSetup(string menuItem, string saveButton, params (string box, string text)[] boxes)
+        {
+            app.CloseForms();
+            app.Click(app.Main, menuItem);
+            var setup = app.Window("frmSetupDepts");
+            app.OnUi(() =>
+            {
+                foreach (var (box, text) in boxes) app.Field<Control>(setup, box).Text = text;
+                return 0;
+            });
+            app.Click(setup, saveButton);
+            return setup;
+        }
+
+        [Fact]
+        public void A_truck_with_no_end_date_and_a_driver_are_saved_and_the_form_is_cleared()
+        {
+            app.LogIn();
+            var setup = SaveInSetup("truckToolStripMenuItem", "btnTruckSaveData", ("txtTruckVIN", "1XKYD49X8LJ152001"), ("txtTruckMake", "KENWORTH"),
+                ("txtTruckModel", "T680"), ("txtTruckPlate", "MN52TX"), ("txtTruckState", "TX"), ("txtTruckNumber", "MN521"));
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblTrucks WHERE TrMC = @mc AND TrNumber = 'MN521' AND TrYear = '2020' AND TrEndDate IS NULL", ("@mc", ProgramFixture.MC)) == 1, 30), "no truck row");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(setup, "txtTruckNumber").Text == "" && app.Field<MaskedTextBox>(setup, "mtxtTruckLast").Text.Trim(' ', '/') == ""), 10));
+
+            setup = SaveInSetup("driverToolStripMenuItem", "btnDriverSaveData", ("txtDriverFirstName", "Mona"), ("txtDriverLastName", "Road"),
+                ("txtDriverAddress", "5 Elm St"), ("txtDriverCity", "Tyler"), ("txtDriverState", "TX"), ("txtDriverZip", "75701"),
+                ("txtDriverCellPhone1", "9035550152"), ("txtDriverEmail1", "mona.road@example.test"), ("txtDriverNumber", "MN522"), ("cmbDriverPayPlan", "Percent"));
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MN522' AND FullName = 'MONA ROAD' AND AppPassword IS NULL", ("@mc", ProgramFixture.MC)) == 1, 30), "no driver row");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(setup, "txtDriverNumber").Text == ""), 40), "the driver form is not cleared");
+            app.CloseForms();
+        }
+    }
+}
