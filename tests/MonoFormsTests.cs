@@ -85,5 +85,38 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(setup, "txtDriverNumber").Text == ""), 40), "the driver form is not cleared");
             app.CloseForms();
         }
+
+        /// <summary>Opens the time clock, enters the staff number as a user leaves its box, and presses the clock button.</summary>
+        string Clock(string staffNumber)
+        {
+            app.Click(app.Main, "btnClockInAndOut");
+            var clock = app.Window("Clock_In_Form");
+            app.OnUi(() =>
+            {
+                app.Field<TextBox>(clock, "txtEmployNum").Text = staffNumber;
+                clock.GetType().GetMethod("TxtEmployNum_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(clock, new object[] { null, EventArgs.Empty });
+                return 0;
+            });
+            var button = app.Field<Button>(clock, "btnClockInClockInOrOut");
+            string text = app.OnUi(() => button.Visible && button.Enabled ? button.Text : null);
+            app.Click(clock, "btnClockInClockInOrOut");
+            Assert.Contains("Confirmation", app.Press("OK"));
+            return text;
+        }
+
+        [Fact]
+        public void The_time_clock_opens_and_clocks_a_staff_member_in_and_out()
+        {
+            app.LogIn();
+            ProgramFixture.Sql("INSERT INTO tblStaff (MC_Number, sStaffNumber, sFirstName, sLastName) VALUES (@mc, 'MN661', 'Nia', 'Clerk')", ("@mc", ProgramFixture.MC));
+
+            Assert.Equal("Clock In", Clock("MN661"));
+            Assert.Equal("Clock Out", Clock("MN661"));
+
+            var rows = ProgramFixture.Rows("SELECT ClockInOut FROM tblTimeClock WHERE MC_Number = @mc AND StaffID = 'MN661' ORDER BY TimeClockID", ("@mc", ProgramFixture.MC));
+            Assert.Equal(new[] { "ClockIn", "ClockOut" }, rows.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            app.CloseForms();
+        }
     }
 }
