@@ -118,5 +118,29 @@ namespace ELNEBEX.Tests
             Assert.Equal(new[] { "ClockIn", "ClockOut" }, rows.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             app.CloseForms();
         }
+
+        [Fact]
+        public void Direct_bill_lists_the_invoiced_do_not_factor_loads_and_selects_a_brokers_loads()
+        {
+            app.LogIn();
+            foreach (var (n, broker, doNotFactor) in new[] { ("MN3201", "ZETA LOGISTICS", "Yes"), ("MN3202", "ACME BROKERS", "Yes"), ("MN3203", "ACME BROKERS", null) })
+                ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadDriver1, LoadBroker, LoadAmount, LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, " +
+                    "LoadFactoredAmount, LoadBrokerAmountReceipt, doNotFactor, RateConfirmation, BOL) VALUES (@mc, @n, CURDATE(), 'UNASSIGNED', @b, 1500, @n, CURDATE(), 1500, 0, 0, @dnf, 'Confirmation', 'BOL')",
+                    ("@mc", ProgramFixture.MC), ("@n", n), ("@b", broker), ("@dnf", doNotFactor));
+
+            app.Click(app.Main, "directBillInvoicesToolStripMenuItem");
+            Assert.Contains("FACTORING COMPANY SETUP", app.Press("OK"));
+            var invoices = app.Window("frmInvoices");
+            var grid = app.Field<DataGridView>(invoices, "dgvProcessInvoices");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Count == 2), 30), "the do-not-factor loads are not listed");
+
+            app.OnUi(() => app.Field<ComboBox>(invoices, "cmbSelectBroker").Text = "ACME BROKERS");
+            app.Click(invoices, "buttonGetDirectBillBrokerData");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Label>(invoices, "labelDirectBillingData").Text.Contains("1 selected ($ 1,500.00)")), 10));
+            var selected = app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => r.Cells["LoadNumber"].Value.ToString(), r => r.Cells["Select"].Value));
+            Assert.Equal(true, selected["MN3202"]);
+            Assert.Equal(false, selected["MN3201"]);
+            app.CloseForms();
+        }
     }
 }
