@@ -119,6 +119,45 @@ namespace ELNEBEX.Tests
             app.CloseForms();
         }
 
+        /// <summary>Picks this file in the open-file dialog that the program shows, as a user types its name and presses Open.</summary>
+        void PickFile(string path)
+        {
+            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
+            app.OnUi(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
+            Assert.NotNull(app.Press("Open"));
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+        [Fact]
+        public void Amazon_loads_are_read_from_a_csv_file_into_loads()
+        {
+            app.LogIn();
+            foreach (var (code, city, zip) in new[] { ("MNDFW6", "DALLAS", "75241"), ("MNHOU2", "HOUSTON", "77032") })
+                ProgramFixture.Sql("INSERT INTO tblBrokerCodes (BrokerName, Code, City, State, Zip, MC_Number) VALUES ('AMAZON', @c, @city, 'TX', @zip, @mc)",
+                    ("@c", code), ("@city", city), ("@zip", zip), ("@mc", ProgramFixture.MC));
+            string day1 = DateTime.Today.AddDays(1).ToString("MM/dd/yyyy"), day2 = DateTime.Today.AddDays(2).ToString("MM/dd/yyyy");
+            string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mn-amazon-" + Guid.NewGuid().ToString("N"))).FullName;
+            string file = System.IO.Path.Combine(folder, "trips.csv");
+            System.IO.File.WriteAllLines(file, new[] {
+                "Block ID,Trip ID,Load ID,Driver Name,Tractor Vehicle ID,Trailer ID,Trip Stage,Load Execution Status,Estimate Distance,Estimated Cost," +
+                "Stop 1,Stop 1 Planned Arrival Date,Stop 1 Planned Arrival Time,Stop 1 Planned Departure Date,Stop 1 Planned Departure Time,Stop 1 UTC Offset," +
+                "Stop 2,Stop 2 Planned Arrival Date,Stop 2 Planned Arrival Time,Stop 2 Planned Departure Date,Stop 2 Planned Departure Time,Stop 2 UTC Offset",
+                $"B-MN120,MN12TRIP1,MN12LOAD1,Ada Wheel,MN12TX,MN12TR,Upcoming,Not Started,240,850.50,MNDFW6,{day1},07:00,{day1},08:00,-6,MNHOU2,{day2},13:00,{day2},14:00,-6" });
+
+            app.Click(app.Main, "newLoadsAmazonToolStripMenuItem");
+            PickFile(file);
+
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN12TRIP1'", ("@mc", ProgramFixture.MC)) == 1, 60), "the trip was not entered as a load");
+            var load = ProgramFixture.Rows("SELECT LoadBroker, LoadAmount, Stop1, Stop2, doNotFactor FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN12TRIP1'", ("@mc", ProgramFixture.MC)).Rows[0];
+            Assert.Equal("AMAZON", load["LoadBroker"]);
+            Assert.Equal(850.50, Convert.ToDouble(load["LoadAmount"]));
+            Assert.Contains("DALLAS", load["Stop1"].ToString());
+            Assert.Contains("HOUSTON", load["Stop2"].ToString());
+            app.CloseForms();
+            System.IO.Directory.Delete(folder, true);
+        }
+
         [Fact]
         public void Direct_bill_lists_the_invoiced_do_not_factor_loads_and_selects_a_brokers_loads()
         {
