@@ -37,5 +37,63 @@ namespace ELNEBEX.Tests
             Assert.Equal(120.0, Row("Fuel Card Charges")[y]);
             app.CloseForms();
         }
+
+        /// <summary>One FTP command against the setup server (ftpServerForDocsNew); the listing it answers, or null on an FTP error.</summary>
+        static string Ftp(string path, string method, string renameTo = null, byte[] upload = null)
+        {
+            var request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create("ftp://" + DataAccess.elnebex_update.connectPath + path);
+            request.Method = method;
+            request.Credentials = new System.Net.NetworkCredential(DataAccess.elnebex_update.connectUser, DataAccess.elnebex_update.connectPass);
+            if (renameTo != null) request.RenameTo = renameTo;
+            try
+            {
+                if (upload != null) using (var s = request.GetRequestStream()) s.Write(upload, 0, upload.Length);
+                using (var response = request.GetResponse())
+                using (var reader = new System.IO.StreamReader(response.GetResponseStream())) return reader.ReadToEnd();
+            }
+            catch (System.Net.WebException) { return null; }
+        }
+
+        string CheckForUpdates()
+        {
+            app.Click(app.Main, "checkForUpdatesToolStripMenuItem");
+            var box = app.Window("frmMyMessageBox", 120);
+            string said = app.OnUi(() => app.Field<TextBox>(box, "txtMessage").Text);
+            app.Press("OK");
+            return said;
+        }
+
+        [Fact]
+        public void Check_for_updates_tells_of_no_update_without_a_package_and_offers_the_newest_package_on_the_setup_server()
+        {
+            app.LogIn();
+            var setupServer = new BusinessLogic.Files.Files.FileServer { server_name = DataAccess.elnebex_update.connectPath, server_sub_directories = "/Setup" };
+            string[] release = { "ELNEBEX-2.2.10-full.nupkg", "ELNEBEX-2.3.0-full.nupkg", "RELEASES", "Setup.exe" };
+            string newest = System.IO.Path.Combine(System.IO.Path.GetTempPath(), release[1]);
+            bool hadSetup = Ftp("/Setup/", System.Net.WebRequestMethods.Ftp.ListDirectory) != null;
+            if (hadSetup) Assert.NotNull(Ftp("/Setup", System.Net.WebRequestMethods.Ftp.Rename, "Setup-mn-saved"));
+            try
+            {
+                Assert.Contains("No ELNEBEX update was found", CheckForUpdates());
+
+                Assert.NotNull(Ftp("/Setup", System.Net.WebRequestMethods.Ftp.MakeDirectory));
+                foreach (var name in release) Assert.NotNull(Ftp("/Setup/" + name, System.Net.WebRequestMethods.Ftp.UploadFile, upload: new byte[] { 80, 75, 3, 4 }));
+                System.IO.File.WriteAllBytes(newest, new byte[] { 80, 75, 3, 4 });
+                Assert.True(BusinessLogic.Files.Files.uploadFile(new BusinessLogic.Files.Files.file_info { full_path_source = newest }, setupServer));
+
+                Assert.Contains("A new and updated version of ELNEBEX is ready", CheckForUpdates());
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DataAccess.elnebex_update.updates_folder, release[1])));
+            }
+            finally
+            {
+                foreach (var name in release) Ftp("/Setup/" + name, System.Net.WebRequestMethods.Ftp.DeleteFile);
+                Ftp("/Setup", System.Net.WebRequestMethods.Ftp.RemoveDirectory);
+                if (hadSetup) Ftp("/Setup-mn-saved", System.Net.WebRequestMethods.Ftp.Rename, "Setup");
+                BusinessLogic.Files.Files.deleteFile(new BusinessLogic.Files.Files.file_info { doc_Name = release[1] }, setupServer);
+                System.IO.File.Delete(newest);
+                System.IO.File.Delete(System.IO.Path.Combine(DataAccess.elnebex_update.updates_folder, release[1]));
+                app.CloseForms();
+            }
+        }
     }
 }
