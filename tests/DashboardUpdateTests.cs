@@ -68,7 +68,8 @@ namespace ELNEBEX.Tests
         {
             app.LogIn();
             var setupServer = new BusinessLogic.Files.Files.FileServer { server_name = DataAccess.elnebex_update.connectPath, server_sub_directories = "/Setup" };
-            string[] release = { "ELNEBEX-2.2.10-full.nupkg", "ELNEBEX-2.3.0-full.nupkg", "RELEASES", "Setup.exe" };
+            // 2.2.19 sorts over 2.3.1 as digit strings; neither holds a "0", which the running build's version (0.0.0.0 here) would match as current
+            string[] release = { "ELNEBEX-2.2.19-full.nupkg", "ELNEBEX-2.3.1-full.nupkg", "RELEASES", "Setup.exe" };
             string newest = System.IO.Path.Combine(System.IO.Path.GetTempPath(), release[1]);
             bool hadSetup = Ftp("/Setup/", System.Net.WebRequestMethods.Ftp.ListDirectory) != null;
             if (hadSetup) Assert.NotNull(Ftp("/Setup", System.Net.WebRequestMethods.Ftp.Rename, "Setup-mn-saved"));
