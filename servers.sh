@@ -72,8 +72,16 @@ CONF
   vsftpd "$data/vsftpd.conf"
 }
 
+# the public web sites the code reads (FMCSA SAFER/SMS, AAA, IFTA, NHTSA vPIC, ifconfig.me): stubs/public-sites on 8092
+start_public_sites() {
+  if (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null; then return; fi
+  nohup node stubs/public-sites/server.js >"$data/public-sites.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null && break; sleep 1; done
+}
+
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
 install_packages
 start_mariadb
 start_azurite
 start_ftp
+start_public_sites

@@ -35,14 +35,14 @@ namespace ELNEBEX
         public static FMCSACarrierInfo GetCarrierDataFromFMCSA(string mc_number, string dot_number = "")
         {
             FMCSACarrierInfo data = new FMCSACarrierInfo();
-            string url = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + mc_number;
+            string url = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + mc_number;
             
 
             if (!string.IsNullOrWhiteSpace(mc_number) || !string.IsNullOrWhiteSpace(dot_number))
             {
                 if (!string.IsNullOrWhiteSpace(dot_number))
                 {
-                    url = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + dot_number;
+                    url = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + dot_number;
                 }
 
 

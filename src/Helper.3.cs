@@ -234,6 +234,11 @@ namespace ELNEBEX
                 return System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerPword"].ConnectionString;
             }
         }
+        /// <summary>
+        /// The address of a public web site the code reads by a fixed name (safer.fmcsa.dot.gov, ai.fmcsa.dot.gov,
+        /// gasprices.aaa.com, www.iftach.org, vpic.nhtsa.dot.gov, ifconfig.me): App.config's setting of that name.
+        /// </summary>
+        public static string publicSite(string site) => System.Configuration.ConfigurationManager.AppSettings[site];
 
         public static string errorConnecting(string exMessage)
         {

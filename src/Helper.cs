@@ -177,12 +177,12 @@ namespace ELNEBEX
         {
             FMCSACarrierInfo info = new FMCSACarrierInfo();
 
-            var url = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={mc_number}";
+            var url = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={mc_number}";
 
             if (!string.IsNullOrWhiteSpace(mc_number) || !string.IsNullOrWhiteSpace(dot_number))
             {
                 if (!string.IsNullOrWhiteSpace(dot_number))
-                    url = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={dot_number}";
+                    url = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={dot_number}";
 
                 var web = new HtmlWeb();
                 var doc = web.Load(url);

@@ -343,8 +343,8 @@ namespace ELNEBEX.UI
         private FMCSA_Carrier_Or_Broker_Data.carrierBrokerData selectedCompany;
 
         private static string saferUrl(string by, string value) => by == "Name"
-            ? "https://safer.fmcsa.dot.gov/keywordx.asp?searchstring=" + Uri.EscapeDataString(value) + "&SEARCHTYPE=ANY"
-            : "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=" + (by == "MC" ? "MC_MX" : "USDOT") + "&query_string=" + Uri.EscapeDataString(value);
+            ? Helper.publicSite("safer.fmcsa.dot.gov") + "/keywordx.asp?searchstring=" + Uri.EscapeDataString(value) + "&SEARCHTYPE=ANY"
+            : Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=" + (by == "MC" ? "MC_MX" : "USDOT") + "&query_string=" + Uri.EscapeDataString(value);
 
         /// <summary>
         /// Loads the registry page in the page's browser; the result is read when it completes.

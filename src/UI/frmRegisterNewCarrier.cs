@@ -19,7 +19,7 @@ namespace ELNEBEX.UI
         public NewClient _client = new NewClient();
 
         string mc_number = "062837";
-        string url_MC = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=";
+        string url_MC = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=";
         static bool ROWS_AFTER_INSERT = false;
         public frmRegisterNewCarrier()
         {
@@ -95,7 +95,7 @@ namespace ELNEBEX.UI
         {
             _client = new NewClient();
 
-            string url_MC = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + mc_number;
+            string url_MC = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + mc_number;
 
             url_MC = url_url + mc_number;
 

@@ -337,9 +337,9 @@ namespace ELNEBEX.UI
 				
 
 				return; }
-			string url_url_byMC = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
-			string url_url_byDOT = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
-			string url_url_byNAME = $"https://safer.fmcsa.dot.gov/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
+			string url_url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
+			string url_url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
+			string url_url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
 
 			var xyz = FMCSA_SearchName(url_url_byNAME); 
 			dataGridViewSearchResults.DataSource = new List<carrierBrokerList>();
@@ -361,9 +361,9 @@ namespace ELNEBEX.UI
 			string carrierMC = "062837";
 			string carrierDOT = dataGridViewSearchResults["carrierDOT", e.RowIndex].Value.ToString();
 			string carrierNAME = textBoxAgilitySearchName.Text.ToUpper().Replace(" ", "%20").Replace("&", "%26");
-			string url_url_byMC = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
-			string url_url_byDOT = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
-			string url_url_byNAME = $"https://safer.fmcsa.dot.gov/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
+			string url_url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
+			string url_url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
+			string url_url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
 			List<carrierBrokerListExtended> drillDown = new List<carrierBrokerListExtended> { };
 			dataGridViewSearchDrillDown.DataSource = drillDown;
 			var carrier_broker = FMCSA_SearchMCorDOT(url_url_byDOT, carrierDOT);

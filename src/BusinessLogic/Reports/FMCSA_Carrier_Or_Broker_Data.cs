@@ -922,18 +922,18 @@ namespace ELNEBEX.BusinessLogic.Reports
                     _data = new FMCSA_Carrier_Or_Broker_Data("", page1.DocumentText ?? "", "");
                 }
 
-                var url_to_go = "https://safer.fmcsa.dot.gov/keywordx.asp?searchstring=" + nameQQ + "&SEARCHTYPE=ANY";
+                var url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/keywordx.asp?searchstring=" + nameQQ + "&SEARCHTYPE=ANY";
 
 
                 if (!string.IsNullOrWhiteSpace(nameQQdot) || !string.IsNullOrWhiteSpace(nameQQmc))
                 {
                     if (!string.IsNullOrWhiteSpace(nameQQdot))
                     {
-                       url_to_go = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + nameQQdot;
+                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + nameQQdot;
                     }
                     else if (!string.IsNullOrWhiteSpace(nameQQmc))
                     {
-                       url_to_go = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + nameQQmc;
+                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + nameQQmc;
                     }
              
                     //Navigating WebBrowser

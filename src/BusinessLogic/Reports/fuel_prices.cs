@@ -22,7 +22,7 @@ namespace ELNEBEX.BusinessLogic.Reports
         public static string dieselPriceAverageFromAAA(string state)
         {
             string dieselAverage = "$ 0.00";
-            var Url = "https://gasprices.aaa.com/?state=" + state;
+            var Url = Helper.publicSite("gasprices.aaa.com") + "/?state=" + state;
             var web = new HtmlWeb();
 
             var doc = web.Load(Url);
@@ -90,7 +90,7 @@ namespace ELNEBEX.BusinessLogic.Reports
         /// </summary>
         public static periodic_prices dieselPriceAverageFromAAA(string state, bool getAllValues)
         {
-            var Url = "https://gasprices.aaa.com/?state=" + state;
+            var Url = Helper.publicSite("gasprices.aaa.com") + "/?state=" + state;
             periodic_prices periodicPricesHolder = new periodic_prices();
             try
             {
@@ -296,7 +296,7 @@ namespace ELNEBEX.BusinessLogic.Reports
         /// </summary>
         public static List<IFTA_Table> iftaRatesFromIFTA(string quarterr = "2Q2022")
         {
-            var Url = "https://www.iftach.org/taxmatrix4/Taxmatrix.php?QY=" + quarterr;
+            var Url = Helper.publicSite("www.iftach.org") + "/taxmatrix4/Taxmatrix.php?QY=" + quarterr;
             var web = new HtmlWeb();
             var doc = web.Load(Url);
             List<List<string>> mainList = new List<List<string>>() { };

@@ -175,7 +175,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 // characters of the start, or the window runs past the end of the page, Substring
                 // throws. When the regex finds nothing, the result is the host alone.
                 string temp = Regex.Match(SAFER_OuterHtml.Substring(SAFER_OuterHtml.IndexOf(inspNumber) - 100, 130), @"(\/SMS\/Event\/Inspection\/)+[0-9]{5,}(.aspx)+").Value.ToString();
-                url = string.Format("{0}{1}", "https://ai.fmcsa.dot.gov", temp);
+                url = string.Format("{0}{1}", Helper.publicSite("ai.fmcsa.dot.gov"), temp);
             }
             return url;
         }

@@ -98,7 +98,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             DataSet ds = new DataSet();
 
-            string mc_number_url = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={mc_number}";
+            string mc_number_url = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={mc_number}";
 
 
             if (!string.IsNullOrWhiteSpace(mc_number) || !string.IsNullOrWhiteSpace(dot_number))
@@ -106,7 +106,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 // A DOT number takes precedence over the MC number when both are given.
                 if (!string.IsNullOrWhiteSpace(dot_number))
                 {
-                    mc_number_url = $"https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={dot_number}";
+                    mc_number_url = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={dot_number}";
                 }
 
                 var doc2w = new HtmlWeb();
@@ -197,7 +197,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             // When the snapshot search was skipped or found nothing, dot_number is used here
             // exactly as passed in.
-            url = $"https://ai.fmcsa.dot.gov/SMS/Carrier/{dot_number}/CompleteProfile.aspx#Downloads";
+            url = $"{Helper.publicSite("ai.fmcsa.dot.gov")}/SMS/Carrier/{dot_number}/CompleteProfile.aspx#Downloads";
 
             var web = new HtmlWeb();
             try

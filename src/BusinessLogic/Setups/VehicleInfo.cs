@@ -41,8 +41,8 @@ namespace ELNEBEX.BusinessLogic.Setups
         public class VehicleInfoFromNHTSA
         {
 
-            private static String NHTSA_API_Site = "https://vpic.nhtsa.dot.gov/api/";
-            private static String Base_Url = "https://vpic.nhtsa.dot.gov/api";
+            private static String NHTSA_API_Site = Helper.publicSite("vpic.nhtsa.dot.gov") + "/api/";
+            private static String Base_Url = Helper.publicSite("vpic.nhtsa.dot.gov") + "/api";
             public String Year { get; set; }
             public String Make { get; set; }
             public String Model { get; set; }

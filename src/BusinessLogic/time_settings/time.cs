@@ -173,7 +173,7 @@ namespace ELNEBEX.BusinessLogic.time_settings
             try
             {
                 HttpWebRequest request =
-                    (HttpWebRequest)WebRequest.Create("http://ifconfig.me");
+                    (HttpWebRequest)WebRequest.Create(Helper.publicSite("ifconfig.me"));
 
 
                 request.UserAgent = "curl"; // this simulate a cURL request
