@@ -26,7 +26,7 @@ namespace ELNEBEX.BusinessLogic.formats
         public static string percentFormat_from_db(string s, string format_percent_decimals = "") => frmSetupDepts.percentFormat_from_db(s, format_percent_decimals);
         public static string percentFormat_from_number(string s, string format_percent_decimals = "") => frmSetupDepts.percentFormat_from_number(s, format_percent_decimals);
 
-        public static DateTime toDateTime(string s) => time_settings.time.toDateTime(s);
+        public static DateTime toDateTime(string s) => read_documents.readExcelAndCSV.toDateTime(s);
         public static string dateFormat_to_display(string s) => toDateTime(s).ToString("MM/dd/yyyy");
         public static string dateFormat_to_db(string s) => toDateTime(s).ToString("yyyy-MM-dd");
         public static string timeFormat_to_display(string s) => read_documents.readExcelAndCSV.timeFormat_to_display(s);
