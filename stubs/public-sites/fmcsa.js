@@ -47,7 +47,7 @@ function snapshot(c, data) {
     row(pair('USDOT Number:', esc(c.dot)) + pair('State Carrier ID Number:', '')) +
     row(pair('MCS-150 Form Date:', esc(c.mcs150Date)) + pair('MCS-150 Mileage (Year):', esc(c.mcs150Mileage))) +
     row(pair('Operating Authority Status:', c.entityType === 'BROKER' ? 'AUTHORIZED FOR Broker Property' : 'AUTHORIZED FOR Property', true)) +
-    row(pair('MC/MX/FF Number(s):', c.mc ? `<a href="https://li-public.fmcsa.dot.gov/">MC-${esc(c.mc)}</a>` : 'None', true)) +
+    row(pair('MC/MX/FF Number(s):', c.mc ? `<a name="mc">MC-${esc(c.mc)}</a>` : 'None', true)) +
     row(long('Legal Name:', esc(c.legalName) + '&nbsp;')) +
     row(long('DBA Name:', esc(c.dbaName) + '&nbsp;')) +
     row(long('Physical Address:', address(c.physical), 'physicaladdressvalue')) +
