@@ -72,8 +72,16 @@ CONF
   vsftpd "$data/vsftpd.conf"
 }
 
+start_motive() {
+  if (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null; then return; fi
+  mkdir -p "${MOTIVE_DATA:=$data/motive}"
+  MOTIVE_DATA="$MOTIVE_DATA" nohup node stubs/motive-server/server.js >"$data/motive.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null && break; sleep 1; done
+}
+
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
 install_packages
 start_mariadb
 start_azurite
 start_ftp
+start_motive

@@ -19,7 +19,7 @@ namespace ELNEBEX
         /// </summary>
         public static async Task<string> get_ResponseHttp_KT(string deptAndQuery, string apikey, string URL_ext = "", string userName = "", string passWord = "")
         {
-            string URL = deptAndQuery;
+            string URL = deptAndQuery.Replace("https://api.keeptruckin.com/v1/", Helper.KT_Url);
 
             string responseString = "";
             try

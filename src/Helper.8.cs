@@ -195,6 +195,8 @@ namespace ELNEBEX
         public static string _states_US_CA_Full = "ALABAMA|ALASKA|ARIZONA|ARKANSAS|CALIFORNIA|COLORADO|CONNECTICUT|DELAWARE|DISTRICT OF COLUMBIA|FLORIDA|GEORGIA|HAWAII|IDAHO|ILLINOIS|INDIANA|IOWA|KANSAS|KENTUCKY|LOUISIANA|MAINE|MARYLAND|MASSACHUSETTS|MICHIGAN|MINNESOTA|MISSISSIPPI|MISSOURI|MONTANA|NEBRASKA|NEVADA|NEW HAMPSHIRE|NEW JERSEY|NEW MEXICO|NEW YORK|NORTH CAROLINA|NORTH DAKOTA|OHIO|OKLAHOMA|OREGON|PENNSYLVANIA|RHODE ISLAND|SOUTH CAROLINA|SOUTH DAKOTA|TENNESSEE|TEXAS|UTAH|VERMONT|VIRGINIA|WASHINGTON DC|WASHINGTON D.C.|WASHINGTON D.C|WASHINGTON|WEST VIRGINIA|WISCONSIN|WYOMING";
         public static string API_Key = "";
         public static string API_Key_MC = "";
+        /// <summary>Base address of the Motive (KeepTruckin) ELD API, from the MotiveApiUrl setting; it stands in for https://api.keeptruckin.com/v1/.</summary>
+        public static string KT_Url => System.Configuration.ConfigurationManager.AppSettings["MotiveApiUrl"];
 
         public static DataTable kt_Locations = new DataTable();
         public static DataTable driversLoc = new DataTable();

@@ -30,7 +30,7 @@ namespace ELNEBEX.BusinessLogic.Safety
             string response_Str = "";
             try
             {
-                RestClient client = new RestClient(deptAndQuery);
+                RestClient client = new RestClient(deptAndQuery.Replace("https://api.keeptruckin.com/v1/", Helper.KT_Url));
                 var request = new RestRequest(Method.GET);
                 request.AddHeader("postman-token", "d7bf1edd-5468-1093");
                 request.AddHeader("cache-control", "no-cache");

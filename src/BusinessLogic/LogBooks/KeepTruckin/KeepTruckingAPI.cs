@@ -154,7 +154,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string per_page = "?per_page=25&page_no=1";
             if (URL_ext.Contains("per_page=")) { per_page = ""; }
             if (URL_ext.Contains("?") && URL_ext.Contains("per_page=") == false ) { per_page = "&per_page=25&page_no=1"; }
-            var URL = "https://api.keeptruckin.com/v1/" + URL_ext + per_page;
+            var URL = Helper.KT_Url + URL_ext + per_page;
             string respStr = "";
             try
             {
