@@ -3,7 +3,8 @@
 // kept in its data folder, one file per endpoint (e.g. logs.json) holding the list entries as the API lists them
 // ([{"log": {...}}, ...]), written by a user or a test. It filters them by the parameters the program sends
 // (driver_ids, vehicle_ids, dates, status, role, type, vehicle_status; a record without a status counts as active)
-// and pages them (per_page, page_no, pagination.total). No device, account or licence is behind it: any x-api-key is taken; without one it answers 401.
+// and pages them (per_page, page_no, pagination.total). No device, account or licence is behind it: any x-api-key is
+// taken; without one it answers 401.
 // Started by servers.sh; port MOTIVE_PORT (8091), data folder MOTIVE_DATA.
 'use strict';
 const http = require('http');
