@@ -72,6 +72,13 @@ CONF
   vsftpd "$data/vsftpd.conf"
 }
 
+start_motive() {
+  if (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null; then return; fi
+  mkdir -p "${MOTIVE_DATA:=$data/motive}"
+  MOTIVE_DATA="$MOTIVE_DATA" nohup node stubs/motive-server/server.js >"$data/motive.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null && break; sleep 1; done
+}
+
 # the public web sites the code reads (FMCSA SAFER/SMS, AAA, IFTA, NHTSA vPIC, ifconfig.me): stubs/public-sites on 8092
 start_public_sites() {
   if (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null; then return; fi
@@ -84,4 +91,5 @@ install_packages
 start_mariadb
 start_azurite
 start_ftp
+start_motive
 start_public_sites
