@@ -72,8 +72,16 @@ CONF
   vsftpd "$data/vsftpd.conf"
 }
 
+start_alk() {   # the mileage and address services (PC*Miler, single search) on 8089: stubs/alk-server
+  if (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then return; fi
+  [ -d stubs/alk-server/node_modules/zipcodes ] || npm install --silent --prefix stubs/alk-server >/dev/null 2>&1
+  nohup node stubs/alk-server/server.js >"$data/alk-server.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null && break; sleep 1; done
+}
+
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
 install_packages
 start_mariadb
 start_azurite
 start_ftp
+start_alk

@@ -516,7 +516,7 @@ namespace ELNEBEX
                     }
                 }
                 // Stop_Number always follows the row position, one-based: row 0 becomes stop 1.
-                this.dgvLoadStops[Stop_Number, e.RowIndex].Value = e.RowIndex + 1;
+                this.dgvLoadStops[Stop_Number, e.RowIndex].Value = (e.RowIndex + 1).ToString();
             }
         }
         private void StopsRow_Leave()

@@ -554,6 +554,7 @@ namespace ELNEBEX.UI
                 var load_number_for_docs = ld.LoadNumber;
                 await System.Threading.Tasks.Task.Run(() =>
                 {
+                    saveLoadAndUploadDocuments(ld, load_number_for_docs, rateCon_to_upload, bol_to_upload);
                 });
             }
             catch (Exception ex) { doCloseForm = "No"; btnNewLoadSave.Enabled = true; clickedAlready.Remove(btnNewLoadSave); timer1.Start(); ELNEBEX.BusinessLogic.Diagnostics.PipelineDiagnostics.Error("SingleLoad.Save", ex, load_number_number); ELNEBEX.BusinessLogic.messages.showAlert.getProcessingCounter("", ""); ELNEBEX.BusinessLogic.messages.showAlert.msg_Info("Load " + load_number_number + " was not saved. Please verify the database connection and try again.\n\n" + ex.GetBaseException().Message, "LOAD NOT SAVED"); }

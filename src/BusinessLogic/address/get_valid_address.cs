@@ -161,7 +161,7 @@ namespace ELNEBEX.BusinessLogic.address
 
 				// Here the key travels in the query string, not a header, and null input becomes
 				// an empty query.
-				var request = WebRequest.Create(new Uri("https://singlesearch.alk.com/na/api/search?authToken=" + System.Configuration.ConfigurationManager.ConnectionStrings["ALK_API"].ConnectionString + "&query=" + Uri.EscapeDataString(address_ ?? ""))) as HttpWebRequest;
+				var request = WebRequest.Create(new Uri(System.Configuration.ConfigurationManager.ConnectionStrings["ALK_SingleSearch_Uri"].ConnectionString + "api/search?authToken=" + System.Configuration.ConfigurationManager.ConnectionStrings["ALK_API"].ConnectionString + "&query=" + Uri.EscapeDataString(address_ ?? ""))) as HttpWebRequest;
 				request.Timeout = 2000; 
 				try
 				{
