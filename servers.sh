@@ -73,8 +73,10 @@ CONF
 }
 
 start_alk() {   # the mileage and address services (PC*Miler, single search) on 8089: stubs/alk-server
+  [ -d stubs/alk-server/node_modules/zipcodes ] || npm install --silent --no-package-lock --prefix stubs/alk-server >/dev/null 2>&1
+  # the program's own list of zip codes and cities, from the same data, when the database has none
+  [ -n "$(sql -N truckTruck -e 'SELECT 1 FROM tblZipCodeAndCities LIMIT 1')" ] || node stubs/alk-server/server.js --zip-table | sql truckTruck
   if (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then return; fi
-  [ -d stubs/alk-server/node_modules/zipcodes ] || npm install --silent --prefix stubs/alk-server >/dev/null 2>&1
   nohup node stubs/alk-server/server.js >"$data/alk-server.log" 2>&1 &
   for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null && break; sleep 1; done
 }
