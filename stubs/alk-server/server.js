@@ -7,7 +7,7 @@
 // - route miles are GREAT-CIRCLE distances between the stops' coordinates (no road network here), and hours
 //   are those miles at an average truck speed of AVERAGE_MPH;
 // - state miles follow each leg in steps of at most STEP_MILES and count each step in the state or province
-//   of the postal code nearest to its middle; no tolls are known, so every mile is toll free.
+//   of the postal code nearest to its middle, then a TOTAL line; no tolls are known, so every mile is toll free.
 // An unknown place answers with Errors, as the callers expect.
 'use strict';
 const http = require('http');
@@ -125,15 +125,16 @@ function route(q) {
     const leg = i ? miles(stops[i - 1], s) : 0, steps = Math.max(1, Math.ceil(leg / STEP_MILES));
     for (let k = 0; i && k < steps; k++) {
       const st = (nearest(along(stops[i - 1], s, (k + 0.5) / steps)) || {}).state || '';
-      states[st] = (states[st] || 0) + leg / steps;
+      if (st) states[st] = (states[st] || 0) + leg / steps;
     }
     total += leg;
     lines.push({ Stop: location(nearest(s), s), LMiles: leg.toFixed(1), TMiles: total.toFixed(1), LCostMile: '0.00',
       TCostMile: '0.00', LHours: hours(leg), THours: hours(total), LTolls: '0.00', TTolls: '0.00', LEstghg: '0.0',
       TEstghg: '0.0', EtaEtd: null });
   });
-  const stateLines = Object.entries(states).map(([st, m]) => ({ StCntry: st, Total: m.toFixed(1), Toll: '0.0',
-    Free: m.toFixed(1), Ferry: '0.0', Loaded: m.toFixed(1), Empty: '0.0', Tolls: '0.00', Energy: '0.0' }));
+  // one line a state or province in the order the route enters them, then the route's TOTAL
+  const stateLines = Object.entries(states).concat([['TOTAL', total]]).map(([st, m]) => ({ StCntry: st,
+    Total: m.toFixed(1), Toll: '0.0', Free: m.toFixed(1), Ferry: '0.0', Loaded: m.toFixed(1), Empty: '0.0', Tolls: '0.00', Energy: '0.0' }));
   return [{ __type: 'MileageReport', RouteID: null, MileageReportLines: lines, StateReportLines: stateLines }];
 }
 
