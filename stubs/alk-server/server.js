@@ -115,10 +115,13 @@ const hours = m => { const min = Math.round(m / AVERAGE_MPH * 60); return Math.f
 
 // GET route/routeReports?stops=lon,lat;lon,lat...: one line a stop and the miles in each state
 function route(q) {
-  const stops = (q.get('stops') || '').split(';').map(s => s.split(',').map(Number))
-    .map(([lon, lat]) => ({ lon, lat }));
-  if (stops.length < 1 || stops.some(s => !isFinite(s.lat) || !isFinite(s.lon) || (!s.lat && !s.lon)))
-    return [{ Errors: [{ Type: 'Error', Code: 'InvalidStops', Description: 'Every stop needs coordinates: ' + q.get('stops') }] }];
+  // a stop is "lon,lat", or a place named in text (the program sends either)
+  const stops = (q.get('stops') || '').split(';').map(s => {
+    const [lon, lat, more] = s.split(',').map(Number);
+    return more === undefined && isFinite(lon) && isFinite(lat) && (lon || lat) ? { lon, lat } : placeOf(s);
+  });
+  if (stops.some(s => !s))
+    return [{ Errors: [{ Type: 'Error', Code: 'InvalidStops', Description: 'A stop is not a known place: ' + q.get('stops') }] }];
   const lines = [], states = {};
   let total = 0;
   stops.forEach((s, i) => {
@@ -138,14 +141,20 @@ function route(q) {
   return [{ __type: 'MileageReport', RouteID: null, MileageReportLines: lines, StateReportLines: stateLines }];
 }
 
+// A place named in free text: its zip or Canadian postal code, else its city and state or province.
+function placeOf(text) {
+  text = text.toUpperCase();
+  const code = (text.match(/\b\d{5}\b/) || text.match(/\b[A-Z]\d[A-Z] ?\d[A-Z]\d\b/) || [])[0];
+  const cityState = text.match(/([A-Z .'-]+?)[\s,]+([A-Z]{2})\b[\d\s,-]*(USA?|CANADA)?[\s,]*$/) || [];
+  return code ? find(code) : find(null, cityState[1], cityState[2]);
+}
+
 // GET api/search?query=free text: "street, city, ST zip", "city ST", a zip or a Canadian postal code
 function search(q) {
-  const text = (q.get('query') || '').toUpperCase(), parts = text.split(',').map(s => s.trim());
-  const code = (text.match(/\b\d{5}\b/) || text.match(/\b[A-Z]\d[A-Z] ?\d[A-Z]\d\b/) || [])[0];
-  const cityState = text.match(/([A-Z .'-]+?)[\s,]+([A-Z]{2})\b[^A-Z]*$/) || [];
-  const p = code ? find(code) : find(null, cityState[1], cityState[2]);
+  const text = q.get('query') || '', parts = text.split(',').map(s => s.trim()), p = placeOf(text);
   if (!p) return { Err: 0, Locations: [] };
-  const loc = location(p, p, parts.length > 2 ? parts[0] : '');
+  const street = parts.length > 2 && ![p.city.toUpperCase(), '*'].includes(parts[0].toUpperCase()) ? parts[0].toUpperCase() : '';
+  const loc = location(p, p, street);
   return { Err: 0, Locations: [Object.assign(loc, { ShortString: [loc.Address.City, loc.Address.State, p.zip].join(' ') })] };
 }
 
