@@ -1,0 +1,172 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ELNEBEX.UI;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>
+    /// Loads that get their miles, stops and state lines from the mileage service (the local replacement on 8089):
+    /// a load saved on the main screen (job 9), a new load from a rate con (job 10) and a batch of rate cons (job 11).
+    /// </summary>
+    [Collection("program")]
+    public class MileageTests
+    {
+        readonly ProgramFixture app;
+        public MileageTests(ProgramFixture app) { this.app = app; }
+
+        const string Broker = "ALKTEST LOGISTICS LLC";
+        static readonly (double lat, double lon) Dallas = (32.7904, -96.8044), Tulsa = (36.1539, -95.9954), Chicago = (41.8868, -87.6386), OklahomaCity = (35.4726, -97.5199);
+
+        /// <summary>Miles along the great circle, as the mileage service counts them.</summary>
+        static double Miles((double lat, double lon) a, (double lat, double lon) b)
+        {
+            double r(double d) => d * Math.PI / 180;
+            double h = Math.Pow(Math.Sin(r(b.lat - a.lat) / 2), 2) + Math.Cos(r(a.lat)) * Math.Cos(r(b.lat)) * Math.Pow(Math.Sin(r(b.lon - a.lon) / 2), 2);
+            return Math.Round(2 * 3958.8 * Math.Asin(Math.Sqrt(h)), 1);
+        }
+
+        /// <summary>The broker and the zip codes of the stops, as the carrier's setup and the zip list hold them.</summary>
+        static void Seed(params string[] loadNumbers)
+        {
+            foreach (var n in loadNumbers)
+            {
+                ProgramFixture.Sql("DELETE FROM tblLoads1 WHERE LoadNumber = @n", ("@n", n));
+                ProgramFixture.Sql("DELETE FROM tblIFTA WHERE LoadNumber = @n", ("@n", n));
+            }
+            ProgramFixture.Sql("INSERT INTO tblBrokers (BrName, BrNameAlphaNumeric, BrokerLineAddressInvoice, BrInvoiceEmailAddress, BrTelephone) SELECT @b, 'ALKTESTLOGISTICSLLC', '*, CHICAGO, IL 60601, USA', 'ap@alktest.test', '312-555-0147' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = @b)", ("@b", Broker));
+            foreach (var (city, st, state, zip) in new[] { ("Dallas", "TX", "Texas", "75201"), ("Chicago", "IL", "Illinois", "60606"), ("Oklahoma City", "OK", "Oklahoma", "73102") })
+                ProgramFixture.Sql("INSERT INTO tblZipCodeAndCities (City, State, State_Full, Zip_Code) SELECT @c, @s, @f, @z FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblZipCodeAndCities WHERE Zip_Code = @z)", ("@c", city), ("@s", st), ("@f", state), ("@z", zip));
+            Helper.get_zip_code_data_all();
+        }
+
+        /// <summary>A one-page text PDF, as brokers send rate confirmations.</summary>
+        static string Pdf(string name, params string[] lines)
+        {
+            string path = Path.Combine(Path.GetTempPath(), name);
+            using (var fs = new FileStream(path, FileMode.Create))
+            {
+                var doc = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+                doc.Open();
+                foreach (var line in lines) doc.Add(new iTextSharp.text.Paragraph(line));
+                doc.Close();
+            }
+            return path;
+        }
+
+        static string RateCon(string loadNumber, string amount, string shipper, string consignee, int day) => Pdf(loadNumber + ".pdf",
+            Broker + " - RATE CONFIRMATION", $"Load # {loadNumber}   Carrier Pay: {amount}",
+            $"Shipper: {shipper} at 08:00 on {DateTime.Today.AddDays(day):MM/dd/yyyy}",
+            $"Consignee: {consignee} at 14:00 on {DateTime.Today.AddDays(day + 1):MM/dd/yyyy}",
+            "Questions: dispatch@alktest.test 312-555-0147");
+
+        /// <summary>Drops files on the main screen's "New Load? Rate Confirmation" button.</summary>
+        void Drop(params string[] files)
+        {
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            app.Post(() => typeof(Form1).GetMethod("btnLoadInfoNewRateCon_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Main, new object[] { app.Main, drop }));
+        }
+
+        /// <summary>Runs a window's event handler, as the event it is wired to does.</summary>
+        void Call(object form, string handler, EventArgs e = null) =>
+            app.OnUi(() => form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e ?? EventArgs.Empty }));
+
+        static void Near(double expected, double actual) => Assert.InRange(actual, expected - 0.3, expected + 0.3);
+
+        static DataRow Load(string loadNumber, string where = "LoadMappedMileage IS NOT NULL")
+        {
+            DataTable t = null;
+            ProgramFixture.Until(() => (t = ProgramFixture.Rows($"SELECT * FROM tblLoads1 WHERE LoadNumber = @n AND {where}", ("@n", loadNumber))).Rows.Count > 0, 60);
+            Assert.True(t.Rows.Count > 0, "load " + loadNumber + " not saved with its miles");
+            return t.Rows[0];
+        }
+
+        static (string state, double miles)[] StateLines(string loadNumber) =>
+            ProgramFixture.Rows("SELECT State, Miles_Total FROM tblIFTA WHERE LoadNumber = @n AND ifta_Key NOT LIKE '%_Empty'", ("@n", loadNumber))
+                .Rows.Cast<DataRow>().Select(r => (r["State"].ToString(), Convert.ToDouble(r["Miles_Total"]))).ToArray();
+
+        [Fact]
+        public void A_load_saved_on_the_main_screen_gets_its_miles_and_state_lines()
+        {
+            app.LogIn();
+            Seed("ALK9T1");
+            ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadTime, LoadDriver1, LoadDispatcher, LoadTruck, LoadTrailer, LoadBroker, LoadAmount, LoadInvoiceAmount, LoadFactoredAmount, LoadFactoredAmountReceipt, DirectBillingAmount, LoadBrokerAmountReceipt, Stop1, Stop1_Date, Stop1_Time, Stop2, Stop2_Date, Stop2_Time, LoadBrokerInvoiceAddress) " +
+                "VALUES (@mc, 'ALK9T1', CURDATE(), '08:00:00', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', @b, 1500, 0, 0, 0, 0, 0, '*, DALLAS, TX 75201, USA', CURDATE(), '08:00:00', '*, OKLAHOMA CITY, OK 73102, USA', CURDATE(), '17:00:00', '*, CHICAGO, IL 60601, USA')",
+                ("@mc", ProgramFixture.MC), ("@b", Broker));
+            var number = app.Field<TextBox>("txtLoadInfoLoadNumber");
+            app.OnUi(() => number.Text = "ALK9T1");
+            Call(app.Main, "txtLoadInfoLoadNumber_Leave");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Button>("btnLoadInfoSaveLoad").Visible), 30), "the load did not open");
+
+            // the second stop is typed as a city, state and zip, and found by the address service
+            var stops = app.Field<DataGridView>("dgvLoadStops");
+            app.OnUi(() => stops["Stop_Address", 1].Value = "Tulsa OK 74103");
+            Call(app.Main, "dgvLoadStops_CellEndEdit", new DataGridViewCellEventArgs(app.OnUi(() => stops.Columns["Stop_Address"].Index), 1));
+            Assert.Equal("*, TULSA, OK 74103, US", app.OnUi(() => stops["Stop_Address", 1].Value));
+            app.Click(app.Main, "btnLoadInfoSaveLoad");
+
+            var load = Load("ALK9T1", "LoadLastDelivery LIKE '%TULSA%'");
+            Assert.Equal(Miles(Dallas, Tulsa), Convert.ToDouble(load["LoadMappedMileage"]), 1);
+            Assert.Equal("*, DALLAS, TX 75201, USA", load["deadHeadStartStop"]);
+            var lines = StateLines("ALK9T1");
+            Assert.Equal(new[] { "OK", "TX" }, lines.Select(l => l.state).OrderBy(s => s));
+            Near(Miles(Dallas, Tulsa), lines.Sum(l => l.miles));
+        }
+
+        [Fact]
+        public void A_new_load_read_from_a_rate_con_is_saved_with_its_stops_and_miles()
+        {
+            app.LogIn();
+            Seed("ALK10T1");
+            Drop(RateCon("ALK10T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2));
+            var form = app.Window<frmRateConReadMessage>(60);
+            Assert.Equal("ALK10T1", app.OnUi(() => app.Field<TextBox>(form, "txtNewLoadLoadNumber").Text));
+
+            // the dispatcher leaves the stops and the amount, which works out the miles and checks the load
+            Call(form, "dgvNewLoadStops_Leave");
+            Call(form, "txtNewLoadLoadAmount_Leave");
+            Assert.Equal("Ready!!!", app.OnUi(() => app.Field<Label>(form, "labelLoadReady").Text));
+            app.Post(() => form.GetType().GetMethod("btnNewLoadSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
+
+            var load = Load("ALK10T1");
+            Assert.Equal(1850.0, Convert.ToDouble(load["LoadAmount"]));
+            Assert.Equal(Broker, load["LoadBroker"]);
+            Assert.Equal("*, Dallas, TX 75201, USA", load["Stop1"]);
+            Assert.Equal("*, Chicago, IL 60606, USA", load["Stop2"]);
+            Assert.Equal("CST", load["Stop1_TimeZone"]);
+            Assert.Equal(Miles(Dallas, Chicago), Convert.ToDouble(load["LoadMappedMileage"]), 1);
+            Near(Miles(Dallas, Chicago), StateLines("ALK10T1").Sum(l => l.miles));
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTestDocs WHERE LoadNumber = 'ALK10T1' AND Doc_Title = 'Confirmation'").Rows.Count > 0, 30), "rate con not filed");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !form.Visible), 30), "the new load window stays");
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void Save_Rate_Cons_saves_each_load_of_the_batch_with_its_miles()
+        {
+            app.LogIn();
+            Seed("ALK11T1", "ALK11T2");
+            Drop(RateCon("ALK11T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2),
+                RateCon("ALK11T2", "$2400.00", "233 S Wacker Dr, Chicago, IL 60606", "100 N Broadway Ave, Oklahoma City, OK 73102", 4));
+            var form = app.Window<frmRateConsNew>(60);
+            var grid = app.Field<object>(form, "sfDataGridLoadDocuments");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.GetType().GetProperty("DataSource").GetValue(grid) is IList l && l.Count == 2), 90), "rate cons not read");
+            app.Click(form, "buttonSaveDocuments");
+
+            var first = Load("ALK11T1");
+            var second = Load("ALK11T2");
+            Assert.Equal(Miles(Dallas, Chicago), Convert.ToDouble(first["LoadMappedMileage"]), 1);
+            Assert.Equal(Miles(Chicago, OklahomaCity), Convert.ToDouble(second["LoadMappedMileage"]), 1);
+            Assert.Equal(2400.0, Convert.ToDouble(second["LoadAmount"]));
+            Assert.Contains("IL", StateLines("ALK11T2").Select(l => l.state));
+            Near(Miles(Chicago, OklahomaCity), StateLines("ALK11T2").Sum(l => l.miles));
+            app.CloseForms();
+        }
+    }
+}
