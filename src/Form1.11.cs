@@ -630,7 +630,7 @@ namespace ELNEBEX
                             }
                             catch (Exception ex)
                             {
-                                MessageBox.Show("Cannot display the image: " + file.Substring(file.LastIndexOf('\\'))
+                                MessageBox.Show("Cannot display the image: " + file.Substring(file.LastIndexOfAny(new[] { '\\', '/' }))
                                     + ". You may not have permission to read the file, or " +
                                     "it may be corrupt.\n\nReported error: " + ex.Message);
                             }

@@ -44,7 +44,7 @@ namespace ELNEBEX
 
         private void get_violations()
         {
-            var _pathxml = @"C:\Users\user1\Downloads\USDOT_1234567_All_BASICs_Public_05-27-2022.xml";
+            var _pathxml = @"C:/Users/user1/Downloads/USDOT_1234567_All_BASICs_Public_05-27-2022.xml";
             if(!File.Exists(_pathxml))
                 _pathxml = Files.getFilesThruDialog(false, "XML File", "xml", "XML").FirstOrDefault();
             if (!File.Exists(_pathxml))

@@ -96,7 +96,7 @@ namespace ELNEBEX
 			// Combine files
 			try
 			{
-				string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Combined_Docs\\";
+				string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Combined_Docs/";
 				if (!Directory.Exists(path))
 				{
 					Directory.CreateDirectory(path);
@@ -175,7 +175,7 @@ namespace ELNEBEX
 		private void btnSplitFiles_Click(object sender, EventArgs e)
 		{
 
-			string file_path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Split_Docs\\";
+			string file_path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Split_Docs/";
 
 			if (Directory.Exists(file_path) == false)
 				Directory.CreateDirectory(file_path);

@@ -109,7 +109,7 @@ namespace ELNEBEX
         public static string DeptSelected = "Broker";
         public static string MCNumber = "";
         public static string BrokerAddress = "";
-        public static string COLUMNS_HOLDER = @"C:\TalneVik\Carriers\Carriers\SetupCols.txt";
+        public static string COLUMNS_HOLDER = @"C:/TalneVik/Carriers/Carriers/SetupCols.txt";
 
         public static IntPtr invoiceHandle = IntPtr.Zero;
         public static bool close_elnebex = false;

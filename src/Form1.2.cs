@@ -71,7 +71,7 @@ namespace ELNEBEX
         public bool mcIsSameAsLastOpened=true;
 
 
-        public string lastLoadOpenedFile = $@"{Helper.doc_Destination}\lastLoadOpened.txt";
+        public string lastLoadOpenedFile = $@"{Helper.doc_Destination}/lastLoadOpened.txt";
         public ComboBox comboBoxRe = new ComboBox();
         public SfButton sfButtonRe = new SfButton();
 

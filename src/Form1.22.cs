@@ -374,7 +374,7 @@ namespace ELNEBEX
 				panelBottomCaption.BackColor = appColors.lightNavy2;
 				this.Opacity = 0.7;
 
-				Helper.dataToNotePad($"{Helper.doc_Destination}\\AuthorizationMsg.txt", $"*** {DateTime.Now:MM/dd/yyyy hh:mm tt} NOTICE ***\n\n" +
+				Helper.dataToNotePad($"{Helper.doc_Destination}/AuthorizationMsg.txt", $"*** {DateTime.Now:MM/dd/yyyy hh:mm tt} NOTICE ***\n\n" +
 					$"ELNEBEX IS CLOSING - MC# {Helper.carrier.Item1} IS NO LONGER AUTHORIZED TO USE ELNEBEX SOFTWARE" +
 					$"\n\nELNEBEX is no longer authorized for this carrier and will close shortly..." +
 					$"\nTo Re-Authorize this carrier, please restart the software and follow the prompts." +

@@ -77,7 +77,7 @@ namespace ELNEBEX
                 if(dateNow.Minute != atMinSec && updateNoticeStarted.Minute != atMinSec) { checkForSoftwareUpdate = true; }
 
                 // IF WE DOWNLOADED THE FILES WE NEED TO GET THE VERSION FROM THE FILE RATHER THAN HELPER
-                DataAccess.elnebex_update.updates_folder = @"C:\TalneVik\Carrier\Setup\Updates\Updates";
+                DataAccess.elnebex_update.updates_folder = @"C:/TalneVik/Carrier/Setup/Updates/Updates";
                 if(!Directory.Exists(DataAccess.elnebex_update.updates_folder)) { Directory.CreateDirectory(DataAccess.elnebex_update.updates_folder); }
 
 

@@ -31,12 +31,12 @@ namespace ELNEBEX
             Helper.formHeight = Height;
 
             // UPLOADS THE CHANGE OF ELNEBEX FILES TO THE CLOUD, SO CUSTOMERS CAN UPDATE AUTOMATICALLY
-            Files.list_files("C:\\ManageTrucksRight\\Carrier\\Setup\\Updates");
+            Files.list_files("C:/ManageTrucksRight/Carrier/Setup/Updates");
             if (Helper.carrier.Item1 == "010104" && Environment.MachineName == "build-pc.example")
             {
                 if(showAlert.msg_Question("Uploading new .exe files?", "UPLOADING") == "Yes")
                 { 
-                    var localFiles = Directory.GetFiles("C:\\Users\\devuser\\source\\repos\\ELNEBEX\\Releases", "*").ToList();
+                    var localFiles = Directory.GetFiles("C:/Users/devuser/source/repos/ELNEBEX/Releases", "*").ToList();
 
                     List<string> uploadFilesLatest = new List<string>();
                     // AUTO UPDATE FILES
@@ -297,7 +297,7 @@ namespace ELNEBEX
                 }
 
                 // if settings has items, show them
-                string _fileName = "C:\\ManageTrucksRight\\Setup\\sett.txt";
+                string _fileName = "C:/ManageTrucksRight/Setup/sett.txt";
                 if (System.IO.File.Exists(_fileName))
                 {
                     try

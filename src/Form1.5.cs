@@ -497,7 +497,7 @@ namespace ELNEBEX
         /// The column order file sits in the document folder. The folder is created on demand
         /// before each read or write.
         /// </summary>
-        private string indxFile { get { return Helper.doc_Destination + "\\indexData.txt"; } }
+        private string indxFile { get { return Helper.doc_Destination + "/indexData.txt"; } }
 
         /// <summary>
         /// Restores the saved column order of dgvLoadsAll from the index file. It must run after

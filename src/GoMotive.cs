@@ -1999,7 +1999,7 @@ namespace ELNEBEX
         /// </summary>
         public class TestData
         {
-            public static string baseFolder = @"C:\Users\Jane Doe\OneDrive\Desktop\Loads Test Data";
+            public static string baseFolder = @"C:/Users/Jane Doe/OneDrive/Desktop/Loads Test Data";
             public class Driver
             {
                 public long DriverID { get; set; }

@@ -515,7 +515,7 @@ namespace ELNEBEX
         {
             get
             {
-                string path = "C:\\ManageTrucksRight\\US_States_New.txt";
+                string path = "C:/ManageTrucksRight/US_States_New.txt";
                 DataTable dt = new DataTable();
                 string[] lines = new string[0];
                 if (File.Exists(path))

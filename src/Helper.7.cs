@@ -259,7 +259,7 @@ namespace ELNEBEX
             dt = DataAccess.getData.get_dt("SELECT Doc_Name FROM tblTestDocs WHERE Doc_MC = '" + (Helper.carrier.Item1 ?? "").Replace("'", "''") + "' AND Doc_Title = 'Logo' ORDER BY Doc_ID DESC");
             if (dt.Rows.Count > 0)
             {
-                logoPath = doc_Destination + "\\1018\\" + dt.Rows[0]["Doc_Name"].ToString();
+                logoPath = doc_Destination + "/1018/" + dt.Rows[0]["Doc_Name"].ToString();
                 // The download decision checks the previously cached logo path, not the newly
                 // built logoPath.
                 if (File.Exists(Helper.manageTrucksClientLogo) == false)
@@ -279,15 +279,15 @@ namespace ELNEBEX
         {
             // Creates numbered folders 1001 through 1030; the upper bound is exclusive, so 1031 is
             // not made.
-            for (int i = 1001; i < 1031; i++) { if (!Directory.Exists(Helper.doc_Destination + string.Format("\\{0}", i))) Directory.CreateDirectory(Helper.doc_Destination + string.Format("\\{0}", i)); }
-            if (!Directory.Exists(Helper.doc_Destination + "\\1030\\Temp")) Directory.CreateDirectory(Helper.doc_Destination + "\\1030\\Temp");
+            for (int i = 1001; i < 1031; i++) { if (!Directory.Exists(Helper.doc_Destination + string.Format("/{0}", i))) Directory.CreateDirectory(Helper.doc_Destination + string.Format("/{0}", i)); }
+            if (!Directory.Exists(Helper.doc_Destination + "/1030/Temp")) Directory.CreateDirectory(Helper.doc_Destination + "/1030/Temp");
             string[] folderList = { "Previous", "Bank", "Templates" };
             foreach (string aFolder in folderList) { if (!Directory.Exists(Helper.file_to + aFolder)) Directory.CreateDirectory(Helper.file_to + aFolder); }
             // file_to subfolders are created first; CreateDirectory builds any missing parents, so
             // this later check only matters if the loop made nothing.
             if (!Directory.Exists(Helper.file_to)) Directory.CreateDirectory(Helper.file_to);
             if (!Directory.Exists(Helper.ifta_path)) Directory.CreateDirectory(Helper.ifta_path);
-            if (!Directory.Exists(@"C:\TalneVik\Carriers\")) Directory.CreateDirectory(@"C:\TalneVik\Carriers\");
+            if (!Directory.Exists(@"C:/TalneVik/Carriers/")) Directory.CreateDirectory(@"C:/TalneVik/Carriers/");
             return "Done";
         }
 
@@ -296,14 +296,14 @@ namespace ELNEBEX
             List<string> iftaFiles = new List<string>();
             // Each row's Description is a subfolder and ListItem a file name, and the pair is
             // joined into a path under doc_Destination.
-            List<string> allFiles = DataAccess.getData.get_dt("SELECT Description,ListItem FROM tblListItems WHERE Category = 'SetupFiles'").AsEnumerable().Select(df => df["Description"].ToString() + "\\" + df["ListItem"].ToString()).ToList();
+            List<string> allFiles = DataAccess.getData.get_dt("SELECT Description,ListItem FROM tblListItems WHERE Category = 'SetupFiles'").AsEnumerable().Select(df => df["Description"].ToString() + "/" + df["ListItem"].ToString()).ToList();
 
             //check that files from list allFiles are present (Download any from server)
             WebClient client = new WebClient();
             string serverPath = "http://downloads.fleetdocs.example/invoices/";
             foreach (string aFile in allFiles)
             {
-                string theDoc_Destination = Helper.doc_Destination + "\\" + aFile;
+                string theDoc_Destination = Helper.doc_Destination + "/" + aFile;
                 string serverLink = serverPath + new FileInfo(theDoc_Destination).Name;
                 // A failed download is ignored, so a missing file shows up only when it is first
                 // used.

@@ -249,25 +249,25 @@ namespace ELNEBEX
         public static string nextInvoiceNumber = "1001";
         public static bool running_a_test_or_training_on_factoring = false;
         public static string manageTrucksClientLogo = "";
-        public static string pre_doc_Destination = @"C:\TalneVik\Carriers\Carriers\";
-        public static string ifta_path = @"C:\TalneVik\IFTA\";
+        public static string pre_doc_Destination = @"C:/TalneVik/Carriers/Carriers/";
+        public static string ifta_path = @"C:/TalneVik/IFTA/";
         public static List<iftaMiles> ifta_miles_for_this_load = [];
 
 
-        public static string close_Open = @"C:\TalneVik\Carriers\LastMC.txt";
-        public static string regCodeFile = @"C:\TalneVik\Carriers\regcode.txt";
+        public static string close_Open = @"C:/TalneVik/Carriers/LastMC.txt";
+        public static string regCodeFile = @"C:/TalneVik/Carriers/regcode.txt";
         public static string last__MC = "";
         public static string errorLogPath = "";
 
-        public static string file_to = @"C:\TalneVik\Setup\Setup\";
+        public static string file_to = @"C:/TalneVik/Setup/Setup/";
         /// <summary>
         /// Built from doc_Destination while static fields are being initialized. If doc_Destination
         /// is also a static field in another part of this partial class, its value at this point
         /// depends on initialization order across files and may still be null or empty. The literal
-        /// begins with a backslash, so the result contains a doubled separator whenever
+        /// begins with a separator, so the result contains a doubled separator whenever
         /// doc_Destination ends with one.
         /// </summary>
-        public static string fileForELNEBEX_LoadsUpdate = doc_Destination + @"\updateELNEBEXNow.txt";
+        public static string fileForELNEBEX_LoadsUpdate = doc_Destination + @"/updateELNEBEXNow.txt";
 
 
         public static id_directory id_number = new id_directory();

@@ -16,12 +16,12 @@ namespace ELNEBEX.DataAccess
     /// </summary>
     public class DapperAccess
     {
-        /// <summary>The folder of this computer's own data ("...\Database\"); documents go to its parent.</summary>
+        /// <summary>The folder of this computer's own data (".../Database/"); documents go to its parent.</summary>
         public static string LocalDataPath
         {
             get
             {
-                string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ELNEBEX", "Database") + "\\";
+                string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ELNEBEX", "Database") + "/";
                 Directory.CreateDirectory(path);
                 return path;
             }

@@ -20,7 +20,7 @@ namespace ELNEBEX.DataAccess
         public static string connectPass = ConfigurationManager.ConnectionStrings["ftpServerPwordNew"].ConnectionString;
         public static bool IsELNEBEX_Current = true;
         public static string version_new = "";
-        public static string updates_folder = @"C:\TalneVik\Carrier\Setup\Updates\Updates";
+        public static string updates_folder = @"C:/TalneVik/Carrier/Setup/Updates/Updates";
         public static List<string> stFiles = new List<string>();
 
         public static void AddVersionNumber()
@@ -120,7 +120,7 @@ namespace ELNEBEX.DataAccess
 
             _current = new FileInfo(latestFiles.Item2).Name.Contains(Helper.version_.Replace(".0", ""));
             IsELNEBEX_Current = _current;
-            var updatesFolder = updates_folder + @"\";
+            var updatesFolder = updates_folder + @"/";
             var dir = new DirectoryInfo(updatesFolder);
             if (!dir.Exists) dir.Create();
             var allDocs = Directory.GetFiles(updatesFolder, "*full.nupkg").ToList();
@@ -222,7 +222,7 @@ namespace ELNEBEX.DataAccess
                     };
 
                     //latestFiles are tuple elements
-                    var updatesFolder = updates_folder + @"\";
+                    var updatesFolder = updates_folder + @"/";
                     if (!Directory.Exists(updatesFolder))
                         Directory.CreateDirectory(updatesFolder);
                     var delFiles = Directory.GetFiles(updatesFolder, "*.nupkg").ToList();

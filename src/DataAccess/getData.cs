@@ -317,7 +317,7 @@ namespace ELNEBEX.DataAccess
         }
         public static string file_path_xml(string file_dept)
         {
-            return Helper.doc_Destination + @"\1018\" + file_dept + ".xml";
+            return Helper.doc_Destination + @"/1018/" + file_dept + ".xml";
         }
         public static string file_path_xml_brokers(string file_dept)
         {

@@ -583,7 +583,7 @@ namespace ELNEBEX.UI {
 					pChk.payeeRegularRate				= rRate;
 					pChk.payeeOverTimeRate				= otRate;
 
-					string filename						= $@"C:\TalneVik\StartUp\pRollData\" + DateTime.Today.Ticks.ToString() + "_" + staffID + ".txt";
+					string filename						= $@"C:/TalneVik/StartUp/pRollData/" + DateTime.Today.Ticks.ToString() + "_" + staffID + ".txt";
 					if (!Directory.Exists(new FileInfo(filename).DirectoryName)) {
 						System.IO.Directory.CreateDirectory(new FileInfo(filename).DirectoryName);
 					}

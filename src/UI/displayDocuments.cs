@@ -88,7 +88,7 @@ namespace ELNEBEX.UI
 
             // Fallback page shown when Helper.viewDocPath does not exist. It is downloaded into
             // folder 1029 if not already present locally, and a failed download is ignored.
-            string defaultFileToOpen = Helper.doc_Destination + "\\" + "1029" + "\\" + "20210115_NoDocumentToView.pdf";
+            string defaultFileToOpen = Helper.doc_Destination + "/" + "1029" + "/" + "20210115_NoDocumentToView.pdf";
             string fileToOpen = defaultFileToOpen;
             if (File.Exists(Helper.viewDocPath))
             {

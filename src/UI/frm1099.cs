@@ -576,7 +576,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
         private void getAllPrepared1099(string taxYear)
         {
             taxYear = taxYear.Length == 4 ? taxYear.Substring(2) : taxYear;
-            string path1099 = Helper.doc_Destination + @"\1018\1099\";
+            string path1099 = Helper.doc_Destination + @"/1018/1099/";
             if (!System.IO.Directory.Exists(path1099))
             {
                 System.IO.Directory.CreateDirectory(path1099);
@@ -625,8 +625,8 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             if (checkBoxAcceptTerms.Checked && !string.IsNullOrWhiteSpace(driver?.Driver))
             {
                 //make 1099
-                string master1099Doc = Helper.doc_Destination + @"\1029\1099-NEC Template.pdf";
-                string new1099Loc = Helper.doc_Destination + @"\1018\1099\";
+                string master1099Doc = Helper.doc_Destination + @"/1029/1099-NEC Template.pdf";
+                string new1099Loc = Helper.doc_Destination + @"/1018/1099/";
 
                 string agent_Name = "";
 
@@ -755,7 +755,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
         /// </summary>
         private void buttonViewAllInfo_Click(object sender, EventArgs e)
         {
-            string path = @"C:\TalneVik\Carriers\Carriers\" + Helper.carrier.MC + @"\1018\1099\" + @"1099_Summary.txt";
+            string path = @"C:/TalneVik/Carriers/Carriers/" + Helper.carrier.MC + @"/1018/1099/" + @"1099_Summary.txt";
             if (!Directory.Exists(new FileInfo(path).DirectoryName))
             {
                 Directory.CreateDirectory(new FileInfo(path).DirectoryName);

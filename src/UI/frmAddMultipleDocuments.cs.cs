@@ -472,7 +472,7 @@ namespace ELNEBEX.UI
                         List<string> rateConFiles = thisSelectedLoadDocuments.AsEnumerable().Cast<DataRow>().Where(dr => dr["Doc_Title"].ToString() == "Confirmation" && dr["LoadNumber"].ToString() == enteredLoadNumber).Select(dr => dr["Doc_Name"].ToString()).ToList();
                         if (rateConFiles.Count > 0)
                         {
-                            RateCon_File_Location = Helper.doc_Destination + "\\1001\\" + rateConFiles[0];
+                            RateCon_File_Location = Helper.doc_Destination + "/1001/" + rateConFiles[0];
                             // A rate confirmation that is missing locally is downloaded first,
                             // under the same file name, before the side-by-side view opens.
                             if (!System.IO.File.Exists(RateCon_File_Location))

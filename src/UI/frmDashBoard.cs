@@ -570,7 +570,7 @@ namespace ELNEBEX.UI
             // Header clicks report index -1 and are ignored, as is the placeholder new row.
             if (e.RowIndex > -1 && e.ColumnIndex > -1 && !dgv.Rows[e.RowIndex].IsNewRow)
             {
-                string path = @"C:\ManageTrucksRight\OddDownloads\";
+                string path = @"C:/ManageTrucksRight/OddDownloads/";
                 // The download folder is created on first use so the destination path exists
                 // before the file is written.
                 if (!System.IO.Directory.Exists(path))

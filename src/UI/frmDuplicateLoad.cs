@@ -214,7 +214,7 @@ namespace ELNEBEX.UI
                 // so the local file and the download use the bare name.
                 string documentFilePath2 = documentFilePath.StartsWith(commonCarrierCodePortion) ? documentFilePath.Substring(commonCarrierCodePortion.Length) : documentFilePath;
 
-                string destinationFileFullPath = Helper.doc_Destination+"\\1001\\" + documentFilePath2;
+                string destinationFileFullPath = Helper.doc_Destination+"/1001/" + documentFilePath2;
                 if (!File.Exists(destinationFileFullPath))
                 {
                     // The download runs only when the file is not already cached locally; the

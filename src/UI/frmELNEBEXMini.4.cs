@@ -304,7 +304,7 @@ namespace ELNEBEX.UI {
                             LoadNumber = miniLoadSelectedDoc.LoadNumber,
                             OtherIDNumber = miniLoadSelectedDoc.OtherIDNumber,
                             doc_Dept = miniLoadSelectedDoc.Doc_Dept,
-                            full_path_destination = Helper.pre_doc_Destination + MCNumber + "\\" + miniLoadSelectedDoc.Doc_Dept + "\\" + miniLoadSelectedDoc.Doc_Name,
+                            full_path_destination = Helper.pre_doc_Destination + MCNumber + "/" + miniLoadSelectedDoc.Doc_Dept + "/" + miniLoadSelectedDoc.Doc_Name,
                         };
                         Files.downloadFiles(file, Files.carrierFileServer);
                         // The viewer opens only if the download produced the file, so a failed

@@ -335,7 +335,7 @@ namespace ELNEBEX.UI
                 // name does not. For example, with carrier "X", "X-1001-abc.pdf" maps to
                 // "abc.pdf". Names without the prefix are used as they are.
                 string docLessCarrier = file.StartsWith(carrierPrefix, StringComparison.Ordinal) ? file.Substring(carrierPrefix.Length) : file;
-                string file_path = Helper.doc_Destination + @"\" + deptNumber + @"\" + docLessCarrier;
+                string file_path = Helper.doc_Destination + @"/" + deptNumber + @"/" + docLessCarrier;
                 string docTitle = dgvFactorDocuments["Title", e.RowIndex].Value.ToString();
                 string showDeleteButton = "No";
                 string showDocSelectionControls = "No";   
@@ -438,7 +438,7 @@ namespace ELNEBEX.UI
             DataRow[] invoiceDocs = ((DataTable)dgvFactorDocuments.DataSource).Select("Doc_Name LIKE '%-Invoice.pdf'");
 
             string doc_name = lblInvoiceToDelete.Text;
-            string file_path = Helper.doc_Destination + "\\1001\\" + doc_name;
+            string file_path = Helper.doc_Destination + "/1001/" + doc_name;
             // When a load has several invoices, the user must first open the one to delete.
             // Opening it sets the label and makes the file exist locally.
             if (invoiceDocs.Count() > 1 && !File.Exists(file_path))

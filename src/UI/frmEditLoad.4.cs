@@ -350,7 +350,7 @@ namespace ELNEBEX.UI
 
                 // This lists trip-sheet PDFs for the load in folder 1001, but the list is not used
                 // in the shown code.
-                var tripFolderPath = Directory.GetFiles($@"{Helper.doc_Destination}\1001", "*-" + tripSheetLoad.loadNumber + "-Trip Instructions.pdf").ToList();
+                var tripFolderPath = Directory.GetFiles($@"{Helper.doc_Destination}/1001", "*-" + tripSheetLoad.loadNumber + "-Trip Instructions.pdf").ToList();
             }
         }
 

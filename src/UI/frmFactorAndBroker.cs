@@ -941,7 +941,7 @@ namespace ELNEBEX.UI
                 // shorter than the prefix makes Substring throw.
                 string file = doc_docName.Substring(0, rem.Length) == rem ? doc_docName.Substring(rem.Length) : doc_docName;
 
-                string path = Helper.doc_Destination + "\\1001\\" + file;
+                string path = Helper.doc_Destination + "/1001/" + file;
 
                 // Downloads the file only when no local copy exists.
                 if (!File.Exists(path))

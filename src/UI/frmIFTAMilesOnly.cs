@@ -386,7 +386,7 @@ namespace ELNEBEX.UI
             lblLoadCounter.Text = "";
             // This path is only used when the dialog returns nothing. If it does not exist, a text
             // file is asked for instead.
-            string filepath = @"C:\Users\user1\Downloads\Test IFTA LoadsNotSo.xlsx";
+            string filepath = @"C:/Users/user1/Downloads/Test IFTA LoadsNotSo.xlsx";
             var files = ELNEBEX.BusinessLogic.Files.Files.getFilesThruDialog("Excel Files", "xlsx", "XLSX");
             if (files != null && files.Count > 0)
             {

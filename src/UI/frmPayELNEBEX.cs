@@ -467,7 +467,7 @@ namespace ELNEBEX.UI
                     errorReportingThis += collections._card.errorMessage;
                 }
 
-                Helper.dataToNotePad(Helper.doc_Destination + @"\card_Pmt.txt", errorReportingThis, true);
+                Helper.dataToNotePad(Helper.doc_Destination + @"/card_Pmt.txt", errorReportingThis, true);
 
             }
 
@@ -552,8 +552,8 @@ namespace ELNEBEX.UI
                 {//Stop message from displaying behind frmAddCreditDebit
                     TopMost = false; this.SendToBack();
                 }
-                if (CardOrCheck == "Card") { Helper.dataToNotePad(Helper.doc_Destination + @"\CardAuth.txt", $"{DateTime.Now:MM/dd/yyyy hh:mm tt} Card Payment Successful\nAmount Paid: {collections._card.total_Price:$ #,##0.00}\nConfirmation: {collections._card.authorizationCode}\nAccount: {collections._card.acc_Number}" + "\n\nThank you for your business.", true); }
-                else if (CardOrCheck == "Check") { Helper.dataToNotePad(Helper.doc_Destination + @"\CardAuth.txt", $"{DateTime.Now:MM/dd/yyyy hh:mm tt} Check Payment Successful\nAmount Paid: {_check.CheckAmount:$ #,##0.00}\nConfirmation: {_check.CheckNumber}\nAccount: {_check.billingAccountNumber}" + "\n\nThank you for your business.", true); }
+                if (CardOrCheck == "Card") { Helper.dataToNotePad(Helper.doc_Destination + @"/CardAuth.txt", $"{DateTime.Now:MM/dd/yyyy hh:mm tt} Card Payment Successful\nAmount Paid: {collections._card.total_Price:$ #,##0.00}\nConfirmation: {collections._card.authorizationCode}\nAccount: {collections._card.acc_Number}" + "\n\nThank you for your business.", true); }
+                else if (CardOrCheck == "Check") { Helper.dataToNotePad(Helper.doc_Destination + @"/CardAuth.txt", $"{DateTime.Now:MM/dd/yyyy hh:mm tt} Check Payment Successful\nAmount Paid: {_check.CheckAmount:$ #,##0.00}\nConfirmation: {_check.CheckNumber}\nAccount: {_check.billingAccountNumber}" + "\n\nThank you for your business.", true); }
 
                 var subsDt = getTable("SELECT * FROM tblSubscriptionIDHolder WHERE MC_Number = @MC_Number AND SubscriptionID IS NOT NULL AND SubscriptionError IS NULL", new { MC_Number = Helper.carrier.MC });
                 if (subsDt.Rows.Count < 1) { subsDt = getTable("SELECT * FROM tblSubscriptionIDHolder WHERE AccountNumber = @AccountNumber AND SubscriptionID IS NOT NULL AND SubscriptionError IS NULL", new { AccountNumber = billing_acc_number }); }
@@ -615,7 +615,7 @@ namespace ELNEBEX.UI
                 SubscriptionSubmittedBy = time.getUserName(),
                 MC_Number = Helper.carrier.MC
             });
-            Helper.dataToNotePad(Helper.doc_Destination + @"\subscriptionSetup.txt", "Subscription Setup Successful\nDue Date: 6th\nStart Date: " + DateTime.Now.AddMonths(1).ToString("MM/06/yyyy") + "\n\nThank you for your business.", true);
+            Helper.dataToNotePad(Helper.doc_Destination + @"/subscriptionSetup.txt", "Subscription Setup Successful\nDue Date: 6th\nStart Date: " + DateTime.Now.AddMonths(1).ToString("MM/06/yyyy") + "\n\nThank you for your business.", true);
         }
         private void payment_process_clicked(string ProdOrTest = "Prod")
         {
@@ -866,7 +866,7 @@ namespace ELNEBEX.UI
         }
         private void checkBoxTest_CheckedChanged(object sender, EventArgs e)
         {
-            string filePath = @"C:\TalneVik\Setup\testCard.txt";
+            string filePath = @"C:/TalneVik/Setup/testCard.txt";
             if (File.Exists(filePath) && this.checkBoxTest.Checked)
             {
                 string[] data = File.ReadAllLines(filePath);

@@ -333,7 +333,7 @@ namespace ELNEBEX.UI
             DataRow d = query("SELECT Doc_Name FROM tblTestDocs WHERE Doc_MC = @mc AND Doc_Dept = @d AND Doc_Title LIKE '%Notice Of Assignment%' ORDER BY Doc_ID DESC LIMIT 1",
                 new { mc = _MC, d = Dept.FACTORING_COMPANY_DOCUMENTS }).AsEnumerable().FirstOrDefault();
             if (d == null) { showAlert.msg_Info("No Notice Of Assignment has been uploaded yet", "NO NOTICE OF ASSIGNMENT"); return; }
-            ManageDocuments.docViewerNewDoc(Helper.doc_Destination + "\\" + Dept.FACTORING_COMPANY_DOCUMENTS + "\\" + d["Doc_Name"], Dept.FACTORING_COMPANY_DOCUMENTS, _MC, Helper.doc_Destination, "No");
+            ManageDocuments.docViewerNewDoc(Helper.doc_Destination + "/" + Dept.FACTORING_COMPANY_DOCUMENTS + "/" + d["Doc_Name"], Dept.FACTORING_COMPANY_DOCUMENTS, _MC, Helper.doc_Destination, "No");
         }
 
         #endregion
@@ -559,7 +559,7 @@ namespace ELNEBEX.UI
                 execute("INSERT INTO tblTestDocs (Doc_Name,Doc_Size,Doc_Date,OtherIDNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,dateSubmitted,DocKey) VALUES(@n,@size,NOW(),@mc,@d,@mc,'Logo',@by,NOW(),@key)",
                     new { n = name, size = new FileInfo(dialog.FileName).Length, mc = _MC, d = Dept.COMPANY_DOCUMENTS, by = time.getUserName(), key = $"{name}_{Dept.COMPANY_DOCUMENTS}_{_MC}_Logo" });
                 pictureBoxLogo.ImageLocation = dialog.FileName;
-                Helper.manageTrucksClientLogo = Helper.doc_Destination + "\\" + Dept.COMPANY_DOCUMENTS + "\\" + name;
+                Helper.manageTrucksClientLogo = Helper.doc_Destination + "/" + Dept.COMPANY_DOCUMENTS + "/" + name;
             }
         }
 

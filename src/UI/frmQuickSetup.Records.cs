@@ -451,7 +451,7 @@ namespace ELNEBEX.UI
             if (r == null || e.RowIndex < 0 || !docs.Columns.Contains("Doc_Name")) return;
             string name = docs.Rows[e.RowIndex].Cells["Doc_Name"].Value?.ToString();
             if (!string.IsNullOrWhiteSpace(name))
-                ManageDocuments.docViewerNewDoc(Helper.doc_Destination + "\\" + r.Dept + "\\" + name, r.Dept, _MC, Helper.doc_Destination, "No");
+                ManageDocuments.docViewerNewDoc(Helper.doc_Destination + "/" + r.Dept + "/" + name, r.Dept, _MC, Helper.doc_Destination, "No");
         }
 
         private void btnSetupAddNewDocument_Click(object sender, EventArgs e)

@@ -239,7 +239,7 @@ Stops:  {stops_Count}
                     // Stored document names carry a "<MC>-<dept>-" prefix. Stripping it gives the
                     // file name used under doc_Destination\<dept>\ and for the FTP download.
                     string fixed_confirm_po = $"{rows_found_confirm[0]["Doc_Name"]}".Replace($@"{Helper.carrier.MC}-{dept_new}-", "").Trim();
-                    var fixed_confirm_po_full = Helper.doc_Destination + $@"\{dept_new}\" + fixed_confirm_po;
+                    var fixed_confirm_po_full = Helper.doc_Destination + $@"/{dept_new}/" + fixed_confirm_po;
                     // The file is downloaded only when it is missing locally. The existence check
                     // is repeated afterwards because the download may not produce the file.
                     if (!System.IO.File.Exists(fixed_confirm_po_full))

@@ -62,7 +62,7 @@ namespace ELNEBEX.UI
             rate_con_counter = 0;
 
 
-            string database_directory = IO.Path.Combine(@"C:\ManageEmailDocs", Helper.carrier.Item1, @"Database\RateConData");
+            string database_directory = IO.Path.Combine(@"C:/ManageEmailDocs", Helper.carrier.Item1, @"Database/RateConData");
 
             try
             {

@@ -324,7 +324,7 @@ namespace ELNEBEX.UI
 
             // A saved BOL-read file in the carrier's folder takes priority. Once chosen, its paths
             // replace any email list picked above.
-            string unified_f = Path.Combine("C:\\ManageEmailDocs", Helper.carrier.Item1, "Database", $"BOL_Data");
+            string unified_f = Path.Combine("C:/ManageEmailDocs", Helper.carrier.Item1, "Database", $"BOL_Data");
             if (Directory.Exists(unified_f) && Directory.GetFiles(unified_f, "*_BOLsReadForELNEBEX.txt").Length > 0)
             {
                 string txt_f_name = "";

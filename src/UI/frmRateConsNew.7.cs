@@ -318,7 +318,7 @@ namespace ELNEBEX.UI
                     // The stored name carries the carrier and department prefix, which is removed
                     // to get the local file name.
                     string fileName = confirmations[0]["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-1001-", "").Trim();
-                    string fullFilePath = Helper.doc_Destination + "\\" + doc_dept + "\\" + fileName;
+                    string fullFilePath = Helper.doc_Destination + "/" + doc_dept + "/" + fileName;
                     if (!File.Exists(fullFilePath))
                     {
                         // The second existence check is needed because the download may not
@@ -336,7 +336,7 @@ namespace ELNEBEX.UI
                     .Select(row => new
                     {
                         Title = row["Doc_Title"].ToString(),
-                        doc_path = Helper.doc_Destination + "\\" + doc_dept + "\\" + row["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-1001-", "").Trim()
+                        doc_path = Helper.doc_Destination + "/" + doc_dept + "/" + row["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-1001-", "").Trim()
                     }).ToList();
                 // Confirmations come first, each group keeping its newest-first date order.
                 var orderedFiles = existingFiles.Where(a => a.Title == "Confirmation").Select(a => a).ToList();

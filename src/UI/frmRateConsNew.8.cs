@@ -145,7 +145,7 @@ namespace ELNEBEX.UI
                     if (drrr.Count() > 0)
                     {
                         string doc_path = drrr[0]["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-" + doc_dept + "-", "").Trim();
-                        string destinateFile = Helper.doc_Destination + "\\" + doc_dept + "\\" + doc_path;
+                        string destinateFile = Helper.doc_Destination + "/" + doc_dept + "/" + doc_path;
 
                         if (!System.IO.File.Exists(destinateFile))
                         {
@@ -161,7 +161,7 @@ namespace ELNEBEX.UI
                          a => new
                          {
                              Title = a["Doc_Title"].ToString(),
-                             doc_path = Helper.doc_Destination + "\\" + doc_dept + "\\" + a["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-" + doc_dept + "-", "")
+                             doc_path = Helper.doc_Destination + "/" + doc_dept + "/" + a["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-" + doc_dept + "-", "")
                          }).ToList();
 
                     var gg = getAllLoadDocs.Where(a => a.Title == "Confirmation").Select(a => a).ToList();

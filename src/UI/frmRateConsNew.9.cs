@@ -87,7 +87,7 @@ namespace ELNEBEX.UI
                 if (File.Exists(newDocCreatedPDF))
                 {
                     //try to copy and entry the new doc here, then proceed to loading it.
-                    string fileCopyDestFolder = Helper.doc_Destination + @"\1001\split_combine_files\";
+                    string fileCopyDestFolder = Helper.doc_Destination + @"/1001/split_combine_files/";
 
                     if (!Directory.Exists(fileCopyDestFolder)) Directory.CreateDirectory(fileCopyDestFolder);
                     string copyDestFile = fileCopyDestFolder + new FileInfo(newDocCreatedPDF).Name;
@@ -210,7 +210,7 @@ namespace ELNEBEX.UI
         private void createStampImage()
         {
             //set up the path to store the stamp images
-            stampSignatureItself = Helper.doc_Destination + @"\Rate_Con_Stamp.jpg";
+            stampSignatureItself = Helper.doc_Destination + @"/Rate_Con_Stamp.jpg";
 
             // Bringing the panel to the front just before capture keeps other controls out of the
             // stamp image.

@@ -319,7 +319,7 @@ namespace ELNEBEX.UI
                         "\nPassword:  Manage_" + _client.MC_Number;
 
                     //check folder and create it if it dosnt exist for the text file containing registration info
-                    string file_location = Path.Combine("C:\\TalneVik\\Carriers", "NewSetup.txt");
+                    string file_location = Path.Combine("C:/TalneVik/Carriers", "NewSetup.txt");
                     if (!Directory.Exists(new FileInfo(file_location).DirectoryName))
                     {
                         Directory.CreateDirectory(new FileInfo(file_location).Directory.FullName);

@@ -302,7 +302,7 @@ namespace ELNEBEX.UI
                 // loadNumbers in that order.
                 foreach (DataRow row in dt1.Select($"LoadNumber = '{loadNumber.Replace("'", "''")}'", "Doc_Title DESC"))
                 {
-                    string path = Doc_Destination + @"\" + row["Doc_Dept"].ToString() + @"\" + row["Doc_Name"].ToString();
+                    string path = Doc_Destination + @"/" + row["Doc_Dept"].ToString() + @"/" + row["Doc_Name"].ToString();
                     // A document missing from the local folder triggers a download from its
                     // department. The second File.Exists check then decides whether it is
                     // included, so a failed download drops that document without an error.

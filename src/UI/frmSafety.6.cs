@@ -76,7 +76,7 @@ namespace ELNEBEX.UI
 				string tireCount = "";
 				// The tick count in the file name gives each call its own cover sheet path, so
 				// earlier packets are not overwritten.
-				string safetyDoc_coverSheet = $@"C:\DraroRixRight\1{System.DateTime.Now.Ticks.ToString()}Maintain CoverPg.pdf";
+				string safetyDoc_coverSheet = $@"C:/DraroRixRight/1{System.DateTime.Now.Ticks.ToString()}Maintain CoverPg.pdf";
 				string mod_description = "";
 				
 				float[] maintainColWidths = { 1f, 1f, 3f, 3f, 2f, 2f, 1f, 1f };
@@ -257,11 +257,11 @@ namespace ELNEBEX.UI
 					// is built. The finally block still clears the processing counter.
 					if (isMaintenance == "Yes" && mdr.Count() > 0)
 					{
-						_WAttachment = $"{Doc_Destination}\\{targetType}";
+						_WAttachment = $"{Doc_Destination}/{targetType}";
 					}
 					else if (isMaintenance == "")
 					{
-						_WAttachment = $"{Doc_Destination}\\{targetType}";
+						_WAttachment = $"{Doc_Destination}/{targetType}";
 						_attachment = "Doc_Name";
 					}
 					else
@@ -524,7 +524,7 @@ namespace ELNEBEX.UI
 						} //end document and pdfwriter using segments
 						/*******DONE SAVE COVER PG DOC HERE */
 
-						_CAttachment = $@"C:\DraroRixRight\1{System.DateTime.Now.Ticks.ToString()} {(isMaintenance == "Yes" ? "Maintenance " : "")}{mod_description} {ID__Num}.pdf";
+						_CAttachment = $@"C:/DraroRixRight/1{System.DateTime.Now.Ticks.ToString()} {(isMaintenance == "Yes" ? "Maintenance " : "")}{mod_description} {ID__Num}.pdf";
 						using (System.IO.FileStream fs = new FileStream(_CAttachment, System.IO.FileMode.Create))
 						{
 							using (Document document = new Document(PageSize.A4))
@@ -547,7 +547,7 @@ namespace ELNEBEX.UI
 											
 											// Only the file name of the stored path is kept. It is
 											// then looked up under the target folder.
-											string filepath3 = _WAttachment + "\\" +
+											string filepath3 = _WAttachment + "/" +
 											                   new FileInfo(dr[_attachment].ToString()).Name;
 											if (!File.Exists(filepath3))
 											{
@@ -598,7 +598,7 @@ namespace ELNEBEX.UI
 
 										foreach (DataRow dr in documentRows)
 										{
-											string filepath3 = _WAttachment + "\\" +
+											string filepath3 = _WAttachment + "/" +
 											                   new FileInfo(dr[_attachment].ToString()).Name;
 
 											if (!File.Exists(filepath3))
@@ -847,7 +847,7 @@ namespace ELNEBEX.UI
 			docsToCombine = new List<string> {_coverSheet};
 			foreach (DataRow dr in dtLoadDocs.AsEnumerable())
 			{
-				string path = $"{Doc_Destination}\\{dr["Doc_Dept"].ToString()}\\{dr["Doc_Name"].ToString()}";
+				string path = $"{Doc_Destination}/{dr["Doc_Dept"].ToString()}/{dr["Doc_Name"].ToString()}";
 				if (File.Exists(path))
 				{
 					docsToCombine.Add(path);

@@ -386,7 +386,7 @@ namespace ELNEBEX.UI
             string match_to_remove = $"{MCNumber}-{doc_dept}-";
             string full_doc_file = doc.Doc_Name.Replace(match_to_remove, "");
 
-            file_destination = $@"{Helper.doc_Destination}\{doc_dept}\{full_doc_file}";
+            file_destination = $@"{Helper.doc_Destination}/{doc_dept}/{full_doc_file}";
             doc_dept_name = this.comboBoxDriverTruckTrailerGetDept.Text;
             id_number = doc.OtherIDNumber;
             string doc_title = doc.Doc_Title;

@@ -52,7 +52,7 @@ namespace ELNEBEX.UI
             {
                 // The report goes into the 1018 folder and is named after the range and driver.
                 // The same range and driver overwrite the earlier file because of FileMode.Create.
-                fileToMerge = Doc_Destination + @"\1018\" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " SettlementStatementReport.pdf";
+                fileToMerge = Doc_Destination + @"/1018/" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " SettlementStatementReport.pdf";
                 using (Document document = new Document(iTextSharp.text.PageSize.LETTER, 10f, 10f, 42f, 35f))
                 {
                     using (PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(fileToMerge, FileMode.Create)))
@@ -185,7 +185,7 @@ namespace ELNEBEX.UI
             var filesToViewer = new List<string>() { fileToMerge };
             foreach (DataRow drow in dt.AsEnumerable())
             {
-                string FilePath = Doc_Destination + @"\" + drow["Doc_Dept"].ToString() + @"\" + drow["Doc_Name"].ToString();
+                string FilePath = Doc_Destination + @"/" + drow["Doc_Dept"].ToString() + @"/" + drow["Doc_Name"].ToString();
                 // A statement that is not on disk is downloaded first. The second existence check
                 // drops any statement that still could not be fetched.
                 if (!File.Exists(FilePath)) { new ftp_Download_Doc(drow["Doc_Name"].ToString(), drow["Doc_Dept"].ToString()); }
@@ -255,7 +255,7 @@ namespace ELNEBEX.UI
 
             try
             {
-                string fileToMerge = Doc_Destination + @"\1018\" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " FuelTransactionReport.pdf";
+                string fileToMerge = Doc_Destination + @"/1018/" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " FuelTransactionReport.pdf";
 
                 using (Document document = new Document(iTextSharp.text.PageSize.LETTER, 10f, 10f, 42f, 35f))
                 {

@@ -480,7 +480,7 @@ namespace ELNEBEX.UI
             // the prefix, not just the leading one.
             string removeDoc = MCNumber + "-" + dept_Number + "-";
             string doc_NoMC = rec.Document.Replace(removeDoc, "");
-            string ffile = Doc_Destination + "\\" + dept_Number + "\\" + doc_NoMC;
+            string ffile = Doc_Destination + "/" + dept_Number + "/" + doc_NoMC;
 
             string thisDeptText = "Drivers";
             // thisDeptText starts as "Drivers", so the first case always runs and the department

@@ -329,7 +329,7 @@ namespace ELNEBEX.UI
                     // the path is doc_Destination\1007\<SettleStatementAddress>.
                     const string docNumber = "1007";
 
-                    ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"\" + docNumber + @"\" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
+                    ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"/" + docNumber + @"/" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
                 }
 
             }
@@ -487,7 +487,7 @@ namespace ELNEBEX.UI
                 // used when they are produced.
                 const string docNumber = "1009";
 
-                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"\" + docNumber + @"\" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
+                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"/" + docNumber + @"/" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
                 // Keeps only the text before the first space of the displayed date, e.g. "5/1/2024
                 // 12:00:00 AM" becomes "5/1/2024".
                 string docDateVal = docDate.Split(' ')[0].Trim();

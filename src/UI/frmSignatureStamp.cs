@@ -15,7 +15,7 @@ namespace ELNEBEX.UI
 {
     public partial class frmSignatureStamp : Form
     {
-        string fileWithPath = @"C:\TalneVik\Carriers\fileWithRateConPath.txt";
+        string fileWithPath = @"C:/TalneVik/Carriers/fileWithRateConPath.txt";
         public frmSignatureStamp()
         {
             InitializeComponent();
@@ -48,7 +48,7 @@ namespace ELNEBEX.UI
         {
             string chooseStamp = string.Format("{0:yyyy-MM-dd}", DateTime.Now);
             string thefilePDF = rateCon_Path;
-            string theStampPath = @"C:\TalneVik\AcceptanceStamp0010015215.jpg";
+            string theStampPath = @"C:/TalneVik/AcceptanceStamp0010015215.jpg";
             // Only the lowercase ".pdf" is matched, and every occurrence in the path is replaced,
             // not just the extension.
             string fileResult = thefilePDF.Replace(".pdf", "-Signed.pdf");
@@ -177,7 +177,7 @@ namespace ELNEBEX.UI
             // FormClosing still has the window on screen, so the panel capture inside this call
             // sees the drawn stamp.
             this.work_the_Stamper(Helper.theRateCon);
-            string themainCarrierPath = Helper.doc_Destination + @"\SignedRateCon\";
+            string themainCarrierPath = Helper.doc_Destination + @"/SignedRateCon/";
             if (!Directory.Exists(themainCarrierPath))
             {
                 Directory.CreateDirectory(themainCarrierPath);

@@ -1807,9 +1807,9 @@ public partial class frmUploadSpreadsheet : Form
                 // Each result list is written to a per-carrier text file and opened with the
                 // default viewer. Failures to write or open are ignored so the summary still
                 // shows.
-                var newInfoFilePath = Helper.doc_Destination + "\\" + Helper.carrier.Item1 + "\\justProcessed.txt";
-                var oldInfoFilePath = Helper.doc_Destination + "\\" + Helper.carrier.Item1 + "\\previouslyProcessed.txt";
-                var notFoundInfoFilePath = Helper.doc_Destination + "\\" + Helper.carrier.Item1 + "\\not_found.txt";
+                var newInfoFilePath = Helper.doc_Destination + "/" + Helper.carrier.Item1 + "/justProcessed.txt";
+                var oldInfoFilePath = Helper.doc_Destination + "/" + Helper.carrier.Item1 + "/previouslyProcessed.txt";
+                var notFoundInfoFilePath = Helper.doc_Destination + "/" + Helper.carrier.Item1 + "/not_found.txt";
 
                 // An error message takes priority over the success flag. A non-empty errorMessage
                 // is shown even when success_ is true.
@@ -1906,7 +1906,7 @@ public partial class frmUploadSpreadsheet : Form
             // and the form closes. Any early return leaves the form open for corrections.
             if (!string.IsNullOrWhiteSpace(uploadNotice))
             {
-                var noticeFilePath = Helper.doc_Destination + "\\upload_notice_file.txt";
+                var noticeFilePath = Helper.doc_Destination + "/upload_notice_file.txt";
                 try { File.WriteAllText(noticeFilePath, uploadNotice); } catch { }
                 try { if (File.Exists(noticeFilePath)) System.Diagnostics.Process.Start(noticeFilePath); } catch { }
 

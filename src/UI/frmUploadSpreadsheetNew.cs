@@ -2041,7 +2041,7 @@ namespace ELNEBEX.UI
                                 // download time to keep names unique.
                                 var formattedFileName = $"{f.Sent.AddDays(-1):MM-dd-yyyy}-Fuel-{DateTime.Now:yyyy-MM-dd HH mm ss}.xlsx";
 
-                                var FileSaveTo = $@"{Helper.doc_Destination}\1019\{formattedFileName}";
+                                var FileSaveTo = $@"{Helper.doc_Destination}/1019/{formattedFileName}";
                                 var FileWorthyOfSave = $@"https://emgr.efsllc.com/cards/CardsJob.action?getJobFile&fileId=00000000-0000-0000-0000-000000000000.0000000000000.jobdata";
                                 // The download link is taken from the email body. A link that is
                                 // not HTTPS on the provider host is skipped, and

@@ -337,7 +337,7 @@ namespace ELNEBEX.UI
                 string justName = docName.StartsWith(carrierDocumentName)
                                     ? docName.Substring(carrierDocumentName.Length) 
                                     : docName;
-                string fullfilepath = Helper.doc_Destination + "\\" + deptNum + "\\" + justName;
+                string fullfilepath = Helper.doc_Destination + "/" + deptNum + "/" + justName;
                 string docTitle = dgv["Doc_Title", e.RowIndex].Value.ToString();
 
                 BusinessLogic.formats.ManageDocuments.docViewerNewDoc(new BusinessLogic.formats.ManageDocuments.documentDisplaySetup

@@ -71,7 +71,7 @@ namespace ELNEBEX.UI
                 Helper.getChartOfAccountNumber(cmbCheckPayFor.Text.Trim(), "EXPENSES", txtCheckChartOfAccount.Text.Trim()));
 
             if (File.Exists(check?.checkDocument_FullPath))
-                ManageDocuments.docViewerNewDoc(check.checkDocument_FullPath, "1021", Helper.carrier.Item1, $"{Helper.doc_Destination}\\1021\\", "No", "No", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(check.checkDocument_FullPath, "1021", Helper.carrier.Item1, $"{Helper.doc_Destination}/1021/", "No", "No", "No", false, false, "");
             txtCheckAmount.Text = txtCheckMemo.Text = txtCheckReference.Text = txtCheckNumber.Text = "";
         }
     }

@@ -88,7 +88,7 @@ namespace ELNEBEX.UI
             }
             string pdf = ManageDocuments.save_IFTA_ToPDF(dgvIFTA, "IFTA " + quarter, txtIftaIDNumber.Text.Trim(), quarter, cmbIftaFor.Text);
             if (File.Exists(pdf))
-                ManageDocuments.docViewerNewDoc(pdf, "1006", Helper.carrier.Item1, $"{Helper.doc_Destination}\\1006\\", "No", "No", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(pdf, "1006", Helper.carrier.Item1, $"{Helper.doc_Destination}/1006/", "No", "No", "No", false, false, "");
         }
     }
 }

@@ -43,7 +43,7 @@ namespace ELNEBEX.UI
         /// The path is fixed when the form is built, so every signing in one window instance writes
         /// the same screenshot file.
         /// </summary>
-        string screenShot = @"C:\TalneVik\Carriers\" + DateTime.Now.Ticks + "-" + "ScreenShot.jpg";
+        string screenShot = @"C:/TalneVik/Carriers/" + DateTime.Now.Ticks + "-" + "ScreenShot.jpg";
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.WebBrowser webBrowser1;
@@ -73,7 +73,7 @@ namespace ELNEBEX.UI
             cmbDocSelector.DisplayMember = "doc_display";
             cmbDocSelector.ValueMember = "doc_full_path";
 
-            string defaultPdfViewToView = Helper.doc_Destination + "\\1029\\" + "20210115_NoDocumentToView.pdf";
+            string defaultPdfViewToView = Helper.doc_Destination + "/1029/" + "20210115_NoDocumentToView.pdf";
             string pdfToView = defaultPdfViewToView;
 
             // Helper.viewDocSelectedOne holds a bare file name, which is compared with
@@ -322,7 +322,7 @@ namespace ELNEBEX.UI
                 if (docName.Substring(0, (Helper.carrier.Item1 + "-1").Length) == Helper.carrier.Item1 + "-1")
                 {
                     string docNameWithoutMC1001 = docName.Substring((Helper.carrier.Item1 + "-1001-").Length);
-                    altDocPath = docDirectory + "\\" + docNameWithoutMC1001;
+                    altDocPath = docDirectory + "/" + docNameWithoutMC1001;
                 }
 
                 if (!File.Exists(altDocPath) && !File.Exists(docToView))
@@ -330,7 +330,7 @@ namespace ELNEBEX.UI
                     new ftp_Download_Doc(docName, docMCtoCheck);
                     // After the download the path is rebuilt under Helper.doc_Destination and the
                     // folder code, whatever folder the original entry pointed to.
-                    docToView = Helper.doc_Destination + "\\" + docMCtoCheck + "\\" + docName;
+                    docToView = Helper.doc_Destination + "/" + docMCtoCheck + "/" + docName;
 
                     if (File.Exists(altDocPath))
                     {
@@ -435,7 +435,7 @@ namespace ELNEBEX.UI
                     // "638000000000000000-55-Confirmation.pdf".
                     string rateConNew = DateTime.Now.Ticks.ToString() + "-" + loadNumber + "-Confirmation.pdf";
                     string rateConNewAlt = rateConPrefix + rateConNew;
-                    string newFileLoc = Helper.doc_Destination + "\\1001\\" + rateConNew;                                        
+                    string newFileLoc = Helper.doc_Destination + "/1001/" + rateConNew;                                        
 
                     // Finds the signed output by pattern in the 1001 folder. Only the first match
                     // is used, so older signed files for the same load can be picked.
@@ -596,7 +596,7 @@ namespace ELNEBEX.UI
                     readRateCon.signRateConfirmation(rateConToSign, driverName, loadTruck, loadTrailer);
                     string rateConNew = DateTime.Now.Ticks.ToString() + "-" + loadNumber + "-Confirmation.pdf";
                     string rateConNewAlt = rateConPrefix + rateConNew;
-                    string newFileLoc = Helper.doc_Destination + "\\1001\\" + rateConNew;
+                    string newFileLoc = Helper.doc_Destination + "/1001/" + rateConNew;
 
                     string[] signFiles = Directory.GetFiles(new FileInfo(newFileLoc).DirectoryName,
                                                             "*-" + loadNumber + "-Confirmation*Signed.pdf");
@@ -939,7 +939,7 @@ namespace ELNEBEX.UI
 
             if (theFiles.Count > 0)
             {                
-                string combFiles = theFiles.Where(a => a.Contains(@"Combined_Docs\Combined_Page"))
+                string combFiles = theFiles.Where(a => a.Contains(@"Combined_Docs/Combined_Page"))
                                             .Select(a => new FileInfo(a).DirectoryName)
                                             .FirstOrDefault();
                 // Every file outside the combined folder is copied into it and the folder is
@@ -948,7 +948,7 @@ namespace ELNEBEX.UI
                 {
                     theFiles.Where(a => new FileInfo(a).DirectoryName != combFiles)
                             .ToList()
-                            .ForEach(a => { File.Copy(a, combFiles + @"\" + new FileInfo(a).Name); });
+                            .ForEach(a => { File.Copy(a, combFiles + @"/" + new FileInfo(a).Name); });
                     Process.Start(combFiles);
                 }
             }

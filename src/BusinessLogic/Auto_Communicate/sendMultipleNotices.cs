@@ -33,7 +33,7 @@ namespace ELNEBEX.BusinessLogic.Auto_Communicate
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += (s, ee) =>
             {
-                string phone_setup_not_found_txt = Helper.doc_Destination + "\\textSetupRequired.txt";
+                string phone_setup_not_found_txt = Helper.doc_Destination + "/textSetupRequired.txt";
                 List<string> not_Setup_phone_numbers = new List<string>();
 
                 // The sent-messages file is cleared first so it only lists this batch; if the

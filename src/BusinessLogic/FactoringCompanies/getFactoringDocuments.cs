@@ -202,7 +202,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
                         thisinvoice.InvoiceNumber = origDocNameSplit[1];
                     }
                 }
-                if (!File.Exists(Helper.doc_Destination+@"\"+dept+@"\"+docName))
+                if (!File.Exists(Helper.doc_Destination+@"/"+dept+@"/"+docName))
                 {
                     string ftpDForU, ftp_Dept, mc, downloadDocOnly, DownloadedFile;
                     ftpDForU = docName;

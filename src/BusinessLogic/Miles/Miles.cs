@@ -280,7 +280,7 @@ namespace ELNEBEX.BusinessLogic.Miles
                 {
                     // Errors are written to a per-MC file that is replaced on each run, then
                     // opened with its default program.
-                    FileInfo downloadFilename = new FileInfo(Path.Combine(@"C:\TalneVik\Carriers\Carriers", MC, "MilesUpdateErrors.txt"));
+                    FileInfo downloadFilename = new FileInfo(Path.Combine(@"C:/TalneVik/Carriers/Carriers", MC, "MilesUpdateErrors.txt"));
                     try
                     {
                         if (!downloadFilename.Directory.Exists)
@@ -306,7 +306,7 @@ namespace ELNEBEX.BusinessLogic.Miles
 
 
         DataTable master_DT = new DataTable();
-        string ifta_txt = @"C:\TalneVik\IFTA\";
+        string ifta_txt = @"C:/TalneVik/IFTA/";
         List<string> loadsWithErrors = new List<string>();
         private List<string> errorCodeWords = new List<string> { " error ", " valid " };
 

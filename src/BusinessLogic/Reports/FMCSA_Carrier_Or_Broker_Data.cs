@@ -691,7 +691,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 {
                     string tFile_Year_Month_Replace = "https://ai.fmcsa.dot.gov/SMS/files/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
                     string[] carrier_s = new string[] { };
-                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:\IFTA_App\FMCSA_CENSUS\", "FMCSA_CENSUS1_*");
+                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:/IFTA_App/FMCSA_CENSUS/", "FMCSA_CENSUS1_*");
 
                     string carriersTextFile = "";
                     if (all_current_census_dirs.Length != 0)
@@ -710,7 +710,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         List<string> files_to_delete = new List<string>();
                         try
                         {
-                            string baseUrl = @"C:\IFTA_App\FMCSA_CENSUS\FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
+                            string baseUrl = @"C:/IFTA_App/FMCSA_CENSUS/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
 
                             DateTime k1 = DateTime.Now;
 
@@ -790,7 +790,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 bwCensus.DoWork += (s, ee) =>
                 {
 
-                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:\IFTA_App\FMCSA_CENSUS\", "FMCSA_CENSUS1_*");
+                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:/IFTA_App/FMCSA_CENSUS/", "FMCSA_CENSUS1_*");
                     carriersTextFile = "";
                     if (all_current_census_dirs.Length != 0)
                     {
@@ -808,7 +808,7 @@ namespace ELNEBEX.BusinessLogic.Reports
 
                         try
                         {
-                            string baseUrl = @"C:\IFTA_App\FMCSA_CENSUS\FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
+                            string baseUrl = @"C:/IFTA_App/FMCSA_CENSUS/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
 
                             DateTime k1 = DateTime.Now;
 

@@ -56,9 +56,9 @@ namespace ELNEBEX.BusinessLogic.Reports
                 ws.Range[ws.Cells[1, 1], ws.Cells[1, excelTemplateFormats.Count]].Font.Bold = true;
                 oXL.Columns.AutoFit();
 
-                string folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\TalneVik\\" + "ExcelFiles" + "\\" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + new Random().Next(1000, 5000).ToString();
+                string folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + new Random().Next(1000, 5000).ToString();
                 Directory.CreateDirectory(folderLocation);
-                oXL.ActiveWorkbook.SaveCopyAs(folderLocation + "\\" + templateName + ".xlsx");
+                oXL.ActiveWorkbook.SaveCopyAs(folderLocation + "/" + templateName + ".xlsx");
                 oXL.ActiveWorkbook.Saved = true;
                 oXL.Quit();
                 try

@@ -49,7 +49,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             // The file name only locates the cache directory; the file itself is never read or
             // written here.
-            FileInfo sampleFile = new FileInfo($"{DOTTables}\\Sample.xml");
+            FileInfo sampleFile = new FileInfo($"{DOTTables}/Sample.xml");
             if (!sampleFile.Directory.Exists)
             {
                 sampleFile.Directory.Create();
@@ -469,7 +469,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 {
 
 
-                    var file_name = $@"{DOTTables}\{dat.TableName}" + ".xml";
+                    var file_name = $@"{DOTTables}/{dat.TableName}" + ".xml";
 
                     FileInfo finfo = new FileInfo(file_name);
 

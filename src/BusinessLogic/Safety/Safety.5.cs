@@ -20,7 +20,7 @@ namespace ELNEBEX.BusinessLogic.Safety
     {
         public static string CarrierFoundInfo = "";
         public static string missingDocumentList = "";
-        public static string CarrierFoundInfoTXT = $"{DOTTables}\\{"CarrierInfo.txt"}";
+        public static string CarrierFoundInfoTXT = $"{DOTTables}/{"CarrierInfo.txt"}";
         public static string SAFER_OuterHtml = "";
         public static List<MissingDoc> MissingDocs = new List<MissingDoc>();
 

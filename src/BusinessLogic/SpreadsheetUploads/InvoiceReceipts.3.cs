@@ -396,7 +396,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             public string Dept { get; set; }
             public DateTime submissionTime { get; set; }
         }
-        public static string setupDataFile = @"C:\Users\sampleuser\OneDrive\Desktop\Spreadsheets\SpreadsheetSetup.txt";
+        public static string setupDataFile = @"C:/Users/sampleuser/OneDrive/Desktop/Spreadsheets/SpreadsheetSetup.txt";
 
         public static FileInfo SpreadsheetFileCurrent = null;
         public class ReceiptsFromFactor

@@ -181,7 +181,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
         /// </summary>
         public static FileInfo GetDataFile(FileInfo NewFile = null)
         {
-            FileInfo file = new FileInfo(@"C:\Demos\MyWorkbook.xlsx");
+            FileInfo file = new FileInfo(@"C:/Demos/MyWorkbook.xlsx");
             // The prompt appears only the first time. After that, SpreadsheetFileCurrent is reused
             // until it is reset elsewhere.
             if (SpreadsheetFileCurrent == null && NewFile == null)

@@ -425,7 +425,7 @@ State	VendorState
 
         public static string resultt = "";
 
-        public static string TestDataFolderPath = "C:\\Users\\TestUser\\OneDrive\\Desktop\\Loads Test Data";
+        public static string TestDataFolderPath = "C:/Users/TestUser/OneDrive/Desktop/Loads Test Data";
         /// <summary>
         /// Reads the first sheet of an Excel file, or falls back to the ODBC text driver for CSV
         /// and TXT files; it returns an empty table if neither works.

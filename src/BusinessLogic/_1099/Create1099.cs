@@ -469,18 +469,18 @@ namespace ELNEBEX.BusinessLogic._1099
 
 		public static int getLabelsDone(List<string> nameAndFullAddress_Max_30_Names)
 		{
-			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Avery 3 by 10 mailers\\";
+			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Avery 3 by 10 mailers/";
 			string text = DateTime.Now.Ticks.ToString();
-			string text2 = folderPath + "Completed\\" + text + ".pdf";
-			string text3 = folderPath + "Completed\\" + text + "-Merged.pdf";
+			string text2 = folderPath + "Completed/" + text + ".pdf";
+			string text3 = folderPath + "Completed/" + text + "-Merged.pdf";
 			string text4 = folderPath + "avery 5160.pdf";
 			if (!Directory.Exists(new FileInfo(text2).DirectoryName))
 			{
 				Directory.CreateDirectory(new FileInfo(text2).DirectoryName);
 			}
-			if (!Directory.Exists(folderPath + "Completed\\"))
+			if (!Directory.Exists(folderPath + "Completed/"))
 			{
-				Directory.CreateDirectory(folderPath + "Completed\\");
+				Directory.CreateDirectory(folderPath + "Completed/");
 			}
 			int result = 0;
 			List<string> list = new List<string>();
@@ -496,8 +496,8 @@ namespace ELNEBEX.BusinessLogic._1099
 				if (i % 30 == 0 && i > 10)
 				{
 					text = DateTime.Now.Ticks.ToString();
-					text2 = folderPath + "Completed\\" + text + ".pdf";
-					text3 = folderPath + "Completed\\" + text + "-Merged.pdf";
+					text2 = folderPath + "Completed/" + text + ".pdf";
+					text3 = folderPath + "Completed/" + text + "-Merged.pdf";
 					num = 30;
 					num2 = 810;
 					document = new Document(PageSize.LETTER, 10f, 10f, 30f, 10f);

@@ -73,8 +73,8 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
             _billingAccountNumber,
             _billingEmailAddress;
 
-        public static string ifta_path = @"C:\TalneVik\IFTA\";
-        public static string file_to = @"C:\TalneVik\Setup\Setup\";
+        public static string ifta_path = @"C:/TalneVik/IFTA/";
+        public static string file_to = @"C:/TalneVik/Setup/Setup/";
 
         /// <summary>
         /// Cmpany Emails
@@ -267,16 +267,16 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
         {
             for (int i = 1001; i < 1031; i++)
             {
-                if (!Directory.Exists(Helper.doc_Destination + string.Format("\\{0}", i)))
+                if (!Directory.Exists(Helper.doc_Destination + string.Format("/{0}", i)))
                 {
-                    Directory.CreateDirectory(Helper.doc_Destination + string.Format("\\{0}", i));
+                    Directory.CreateDirectory(Helper.doc_Destination + string.Format("/{0}", i));
                 }
             }
 
             // The Temp folder sits inside 1030, which the loop has just created.
-            if (!Directory.Exists(Helper.doc_Destination + "\\1030\\Temp"))
+            if (!Directory.Exists(Helper.doc_Destination + "/1030/Temp"))
             {
-                Directory.CreateDirectory(Helper.doc_Destination + "\\1030\\Temp");
+                Directory.CreateDirectory(Helper.doc_Destination + "/1030/Temp");
             }
 
             // CreateDirectory also creates missing parents, so making these subfolders before
@@ -299,9 +299,9 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 Directory.CreateDirectory(ifta_path);
             }
 
-            if (!Directory.Exists(@"C:\TalneVik\Carriers\"))
+            if (!Directory.Exists(@"C:/TalneVik/Carriers/"))
             {
-                Directory.CreateDirectory(@"C:\TalneVik\Carriers\");
+                Directory.CreateDirectory(@"C:/TalneVik/Carriers/");
             }
 
             return "Done";
@@ -314,16 +314,16 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
         public static string setupFiles()
         {
             List<string> copy_ifta_to_IFTA_Folder = new List<string>();
-            // Each list row gives a relative path of "Description\ListItem", so Description names
+            // Each list row gives a relative path of "Description/ListItem", so Description names
             // the subfolder under the document root.
-            List<string> filesToDownload = ELNEBEX.DataAccess.getData.get_dt("SELECT Description,ListItem FROM tblListItems WHERE Category = 'SetupFiles'").AsEnumerable().Select(df => df["Description"].ToString() + "\\" + df["ListItem"].ToString()).ToList();
+            List<string> filesToDownload = ELNEBEX.DataAccess.getData.get_dt("SELECT Description,ListItem FROM tblListItems WHERE Category = 'SetupFiles'").AsEnumerable().Select(df => df["Description"].ToString() + "/" + df["ListItem"].ToString()).ToList();
 
             using (WebClient client = new WebClient())
             {
                 var site = "http://setup-files.example/invoices/";
                 foreach (string file in filesToDownload)
                 {
-                    string outputFile = Helper.doc_Destination + "\\" + file;
+                    string outputFile = Helper.doc_Destination + "/" + file;
                     // The server is addressed by file name only, so the subfolder part of the path
                     // is not part of the URL.
                     var url = site + new FileInfo(outputFile).Name;
@@ -363,7 +363,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 using (WebClient client = new WebClient())
                 {
                     var site = "http://setup-files.example/invoices/";
-                    string outputFile = Helper.doc_Destination + "\\" + startup_doc[0]["Doc_Dept"].ToString() + "\\" + startup_doc[0]["Doc_Name"].ToString();
+                    string outputFile = Helper.doc_Destination + "/" + startup_doc[0]["Doc_Dept"].ToString() + "/" + startup_doc[0]["Doc_Name"].ToString();
                     var url = site + new FileInfo(outputFile).Name;
 
                     if (!File.Exists(outputFile))
@@ -377,9 +377,9 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 }
 
                 /* Get File from FTP */
-                if (!File.Exists(Helper.doc_Destination + "\\" + startup_doc[0]["Doc_Dept"].ToString() + "\\" + startup_doc[0]["Doc_Name"].ToString()))
+                if (!File.Exists(Helper.doc_Destination + "/" + startup_doc[0]["Doc_Dept"].ToString() + "/" + startup_doc[0]["Doc_Name"].ToString()))
                 {
-                    new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(Helper.doc_Destination + "\\" + startup_doc[0]["Doc_Dept"].ToString() + "\\" + startup_doc[0]["Doc_Name"].ToString()).Name, "1018");
+                    new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(Helper.doc_Destination + "/" + startup_doc[0]["Doc_Dept"].ToString() + "/" + startup_doc[0]["Doc_Name"].ToString()).Name, "1018");
                 }
             }
 

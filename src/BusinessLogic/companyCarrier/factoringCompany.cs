@@ -62,7 +62,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 _ftpUser = fc_Info["ftpUserName"].ToString();
                 _ftpPass = fc_Info["ftpPassword"].ToString();
                 _factorReserve = double.Parse(fc_Info["FactorReserve"].ToString());
-                string fcTemplateFolder = Helper.doc_Destination + "\\1029\\";
+                string fcTemplateFolder = Helper.doc_Destination + "/1029/";
 
                 if (!Directory.Exists(fcTemplateFolder))
                 {

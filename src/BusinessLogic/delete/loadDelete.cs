@@ -20,7 +20,7 @@ namespace ELNEBEX.BusinessLogic.delete
             string deleteStatus = "";
             List<string> riskFiles = new List<string>();
             string deleteNumbersInString = "";
-            string riskFilesLogLoc = (string)Helper.doc_Destination + @"\1001\";
+            string riskFilesLogLoc = (string)Helper.doc_Destination + @"/1001/";
             string childDirectory = "";
 
             if (loadNumbers == null && invoiceNumber == null)
@@ -40,7 +40,7 @@ namespace ELNEBEX.BusinessLogic.delete
 
                 //Note: Logic for removing riskfiles
                 string riskCompleteFilePath = "";
-                riskFilesLogLoc = (string)Helper.doc_Destination + @"\" + dr["Doc_Dept"] + @"\";
+                riskFilesLogLoc = (string)Helper.doc_Destination + @"/" + dr["Doc_Dept"] + @"/";
 
                 //1001-My Doc Department is here
                 childDirectory = Helper.carrier.Item1 + "-" + dr["Doc_Dept"] + "-";

@@ -20,7 +20,7 @@ namespace ELNEBEX.BusinessLogic.edits
     {
         public static string deleteDocuments(string documentToDelete, string doc_dept = "")
         {
-            string txtPath = Helper.doc_Destination + @"\1018\delete_docs.xml";
+            string txtPath = Helper.doc_Destination + @"/1018/delete_docs.xml";
 
             if (!Directory.Exists(new FileInfo(txtPath).DirectoryName))
             {
@@ -45,7 +45,7 @@ namespace ELNEBEX.BusinessLogic.edits
             }
             else if (doc_dept != "")
             {
-                string myPathNew = Helper.doc_Destination + @"\" + doc_dept + @"\" + new FileInfo(documentToDelete).Name;
+                string myPathNew = Helper.doc_Destination + @"/" + doc_dept + @"/" + new FileInfo(documentToDelete).Name;
 
 
 

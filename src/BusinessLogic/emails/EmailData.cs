@@ -400,7 +400,7 @@ namespace ELNEBEX.BusinessLogic.emails
             string emailAddress = emailClass.email;
             string mc_number = Helper.carrier.Item1;
 
-            string docDestination = DapperAccess.LocalDataPath.Replace("Database\\", "");
+            string docDestination = DapperAccess.LocalDataPath.Replace("Database/", "");
 
 
             string emailFolderSought = "All Mail";
@@ -461,7 +461,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 // the path.
                 if (string.IsNullOrWhiteSpace(docDestination))
                 {
-                    docDestination = DapperAccess.LocalDataPath.Replace("Database\\", "");
+                    docDestination = DapperAccess.LocalDataPath.Replace("Database/", "");
                 }
 
                 if (!Directory.Exists(docDestination))

@@ -51,8 +51,8 @@ namespace ELNEBEX.BusinessLogic.emails {
         /// </summary>
         public static List<string> emailDocument_BOL_SubjectKeyWords = new List<string> { "BOL","bol","Bol","Bill of L","POD","pod","proof of delivery","proof of d" };
         public static List<string> emailDocument_Lumper_SubjectKeyWords = new List<string> { "LUMPER", "LUMBER", "LUM", "LAM", "Lum", "Lumper", "Lum", "lam" };
-        public static string bol_downloadFolder = $"{Helper.doc_Destination}\\1001\\BOL_Downloads\\";
-        public static string rateCon_downloadFolder = $"{Helper.doc_Destination}\\1001\\RateCon_Downloads\\";
+        public static string bol_downloadFolder = $"{Helper.doc_Destination}/1001/BOL_Downloads/";
+        public static string rateCon_downloadFolder = $"{Helper.doc_Destination}/1001/RateCon_Downloads/";
 
         /// <summary>
         /// Returns an empty list in every case.

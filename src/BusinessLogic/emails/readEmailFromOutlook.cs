@@ -748,10 +748,10 @@ Thank you.
 			List<emailsChecked> emailsCheckedDuringThisSession = new List<emailsChecked>();
 
 			DataTable dtDrivers2 = Helper.master_Drivers;
-			string saveFolderPath = Helper.doc_Destination + "\\1001\\1001\\RateCon\\";
+			string saveFolderPath = Helper.doc_Destination + "/1001/1001/RateCon/";
 
 			Helper.fromOutlookSentRateConFolder = saveFolderPath;
-			Helper.fromOutlookInboxBOLFolder = Helper.doc_Destination + "\\1001\\1001\\BOL\\";
+			Helper.fromOutlookInboxBOLFolder = Helper.doc_Destination + "/1001/1001/BOL/";
 
 			//if first time, create the file
 			string fromOutlookSentRateConFile = Helper.fromOutlookSentRateConFolder + "RateConsSent.txt";
@@ -997,9 +997,9 @@ Thank you.
 
 			DataTable dtDrivers2 = Helper.master_Drivers;
 			DataTable dtDispatchers12 = Helper.master_Dispatchers;
-			string saveFolderPath = Helper.doc_Destination + "\\1001\\1001\\RateCon\\";
+			string saveFolderPath = Helper.doc_Destination + "/1001/1001/RateCon/";
 			Helper.fromOutlookSentRateConFolder = saveFolderPath;
-			Helper.fromOutlookInboxBOLFolder = Helper.doc_Destination + "\\1001\\1001\\BOL\\";
+			Helper.fromOutlookInboxBOLFolder = Helper.doc_Destination + "/1001/1001/BOL/";
 			//if first time, create the file
 			string fromOutlookInboxBOLFile = Helper.fromOutlookInboxBOLFolder + "BOLReceived.txt";
 			string fromOutlookInboxBOLFile_Processed = Helper.fromOutlookInboxBOLFolder + "BOLReceivedProcessed.txt";
@@ -1343,7 +1343,7 @@ Thank you.
 						List<readEmailFromOutlook.outlookStatus> outLookIsSetup = readEmailFromOutlook.isOutLookSetup(specificEmails);
 
 						//write setup data to file
-						File.WriteAllText(Helper.doc_Destination + "\\outlookSetupStatus.txt", outLookIsSetup[0].emailSetupMessage);
+						File.WriteAllText(Helper.doc_Destination + "/outlookSetupStatus.txt", outLookIsSetup[0].emailSetupMessage);
 						emailAttachmentsSaved.email_BOL_AttachmentsToProcess = new List<emailAttachmentsSaved>();
 
 						//does isOutlookSetup... contain email address
@@ -1356,7 +1356,7 @@ Thank you.
 							return;
 						}
 
-						emailAttachmentsSaved.bol_downloadFolder = Helper.doc_Destination + "\\1001\\BOL_Downloads\\";
+						emailAttachmentsSaved.bol_downloadFolder = Helper.doc_Destination + "/1001/BOL_Downloads/";
 						if (!Directory.Exists(emailAttachmentsSaved.bol_downloadFolder))
 						{
 							Directory.CreateDirectory(emailAttachmentsSaved.bol_downloadFolder);

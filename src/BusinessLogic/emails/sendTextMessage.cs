@@ -13,7 +13,7 @@ namespace ELNEBEX.BusinessLogic.emails
 {
     public class sendTextMessage
     {
-        public static string textMessageSentFile = $@"{Helper.doc_Destination}\textMessages.txt";
+        public static string textMessageSentFile = $@"{Helper.doc_Destination}/textMessages.txt";
         public sendTextMessage (sendTextMessageParameters textParameters)
         {
             string dept = textParameters.dept;

@@ -81,7 +81,7 @@ namespace ELNEBEX.BusinessLogic.Files
         public static string azureBlobConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["AzureBlobStorage"]?.ConnectionString;
         public static string azureBlobContainerName = System.Configuration.ConfigurationManager.AppSettings["AzureBlobContainerForDocs"] ?? "elnebex-ftp-legacy-docs";
 
-        public static string UploadedFilesFile = "C:\\TalneVik\\FileUploads\\FileUploads.txt";
+        public static string UploadedFilesFile = "C:/TalneVik/FileUploads/FileUploads.txt";
 
         /// <summary>
         /// Re-uploads the 150 most recent local documents for the MC and Dept that exist on disk
@@ -97,7 +97,7 @@ namespace ELNEBEX.BusinessLogic.Files
                 {
                     // The path stored in the database is made relative to the local document root,
                     // e.g. root "D:\Docs" with "123\Ins\a.pdf" gives "D:\Docs\123\Ins\a.pdf".
-                    document.full_path_source = Path.Combine(docRoot, document.full_path_source);
+                    document.full_path_source = Path.Combine(docRoot, document.full_path_source.Replace('\\', '/'));
                 }
                 catch { }
             }
@@ -1192,8 +1192,8 @@ namespace ELNEBEX.BusinessLogic.Files
 
             return combinedFilePath_;
         }
-        public static string combinedLocationForSplit = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Split_DocManager\\";
-        public static string combinedLocationCombined = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Split_DocManager\\Combined_Docs\\";
+        public static string combinedLocationForSplit = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Split_DocManager/";
+        public static string combinedLocationCombined = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Split_DocManager/Combined_Docs/";
         private static string savedExcelOrPDFDocument = "";
 
         /// <summary>

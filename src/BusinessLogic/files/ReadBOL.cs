@@ -285,8 +285,8 @@ namespace ELNEBEX.BusinessLogic.Files
             }
             return BOLmatchList;
         }
-        public static string BOL_Loads_Source = "C:\\ManageEmailDocs\\859530\\1_LoadData.txt";
-        public static string BOL_Loads_States = "C:\\ManageEmailDocs\\859530\\1_LoadStateData.txt";
+        public static string BOL_Loads_Source = "C:/ManageEmailDocs/859530/1_LoadData.txt";
+        public static string BOL_Loads_States = "C:/ManageEmailDocs/859530/1_LoadStateData.txt";
         public class ColumnOrder
         {
             public string Name { get; set; }

@@ -1822,7 +1822,7 @@ namespace ELNEBEX.BusinessLogic.files
         public static string PDF_FUNDING_DATA {
             get
             {
-                return Helper.doc_Destination + "\\PDF_FUNDING_DATA.txt";
+                return Helper.doc_Destination + "/PDF_FUNDING_DATA.txt";
             }
         }
 
@@ -2249,9 +2249,9 @@ namespace ELNEBEX.BusinessLogic.files
                         // Result reports are saved in the carrier's folder and opened one by one.
                         // File errors are ignored so that one failed report does not block the
                         // others.
-                        string dest_just = doc_Destinationn + "\\" + carrier_mc + "\\justProcessed.txt";
-                        string dest_prev = doc_Destinationn + "\\" + carrier_mc + "\\previouslyProcessed.txt";
-                        string dest_not = doc_Destinationn + "\\" + carrier_mc + "\\not_found.txt";
+                        string dest_just = doc_Destinationn + "/" + carrier_mc + "/justProcessed.txt";
+                        string dest_prev = doc_Destinationn + "/" + carrier_mc + "/previouslyProcessed.txt";
+                        string dest_not = doc_Destinationn + "/" + carrier_mc + "/not_found.txt";
                         upload_notice_file_text += @"*** NEW TRANSACTIONS PROCESSED *** " + "\n\n";
                         if (!string.IsNullOrWhiteSpace(doUpdate.justProcessed))
                         {
@@ -2296,7 +2296,7 @@ namespace ELNEBEX.BusinessLogic.files
                     // text stays empty otherwise.
                     if (!string.IsNullOrWhiteSpace(upload_notice_file_text))
                     {
-                        string dest_text = doc_Destinationn + "\\upload_notice_file.txt";
+                        string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
                         try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
                     }
@@ -2408,9 +2408,9 @@ namespace ELNEBEX.BusinessLogic.files
                     string upload_notice_file_text = "";
                     if (doUpdate.success_)
                     {
-                        string dest_just = doc_Destinationn + "\\" + carrier_mc + "\\justProcessed.txt";
-                        string dest_prev = doc_Destinationn + "\\" + carrier_mc + "\\previouslyProcessed.txt";
-                        string dest_not = doc_Destinationn + "\\" + carrier_mc + "\\not_found.txt";
+                        string dest_just = doc_Destinationn + "/" + carrier_mc + "/justProcessed.txt";
+                        string dest_prev = doc_Destinationn + "/" + carrier_mc + "/previouslyProcessed.txt";
+                        string dest_not = doc_Destinationn + "/" + carrier_mc + "/not_found.txt";
                         upload_notice_file_text += @"*** NEW TRANSACTIONS PROCESSED *** " + "\n\n";
                         if (!string.IsNullOrWhiteSpace(doUpdate.justProcessed))
                         {
@@ -2453,7 +2453,7 @@ namespace ELNEBEX.BusinessLogic.files
 
                     if (!string.IsNullOrWhiteSpace(upload_notice_file_text))
                     {
-                        string dest_text = doc_Destinationn + "\\upload_notice_file.txt";
+                        string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
                         try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
                     }
@@ -2566,9 +2566,9 @@ namespace ELNEBEX.BusinessLogic.files
                     string upload_notice_file_text = "";
                     if (doUpdate.success_)
                     {
-                        string dest_just = doc_Destinationn + "\\" + carrier_mc + "\\justProcessed.txt";
-                        string dest_prev = doc_Destinationn + "\\" + carrier_mc + "\\previouslyProcessed.txt";
-                        string dest_not = doc_Destinationn + "\\" + carrier_mc + "\\not_found.txt";
+                        string dest_just = doc_Destinationn + "/" + carrier_mc + "/justProcessed.txt";
+                        string dest_prev = doc_Destinationn + "/" + carrier_mc + "/previouslyProcessed.txt";
+                        string dest_not = doc_Destinationn + "/" + carrier_mc + "/not_found.txt";
                         upload_notice_file_text += @"*** NEW TRANSACTIONS PROCESSED *** " + "\n\n";
                         if (!string.IsNullOrWhiteSpace(doUpdate.justProcessed))
                         {
@@ -2611,7 +2611,7 @@ namespace ELNEBEX.BusinessLogic.files
 
                     if (!string.IsNullOrWhiteSpace(upload_notice_file_text))
                     {
-                        string dest_text = doc_Destinationn + "\\upload_notice_file.txt";
+                        string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
                         try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
                     }

@@ -42,7 +42,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
 
                 // The path is recorded only when the delete succeeds, so FileToDelete stays "" on
                 // failure.
-                string fullPath = Helper.doc_Destination + "\\" + doc_Dept + "\\" + fileName;
+                string fullPath = Helper.doc_Destination + "/" + doc_Dept + "/" + fileName;
 
                 FtpWebRequest req = (FtpWebRequest)WebRequest.Create(String.Format("{0}{1}/{2}", "ftp://", ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString, source_pre + fileName));
 
@@ -87,7 +87,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     fileName = doc_NameSrc.Replace(source_pre, "");
                 }
 
-                string fullPath = Helper.doc_Destination + "\\" + doc_Dept + "\\" + fileName;
+                string fullPath = Helper.doc_Destination + "/" + doc_Dept + "/" + fileName;
 
                 FtpWebRequest req = (FtpWebRequest)WebRequest.Create(String.Format("{0}{1}/{2}", "ftp://", ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString, source_pre + fileName));
 
@@ -139,7 +139,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     fileName = doc_NameSrc.Replace(source_pre, "");
                 }
 
-                string fullSourcePathSaved = Helper.doc_Destination + "\\" + doc_Dept + "\\" + fileName;
+                string fullSourcePathSaved = Helper.doc_Destination + "/" + doc_Dept + "/" + fileName;
 
                 downloadFilePath = fullSourcePathSaved;
 
@@ -233,7 +233,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     source_pre = "";
                 }
 
-                string fullSourcePathSaved = doc_Destination + "\\" + doc_Dept + "\\" + fileName;
+                string fullSourcePathSaved = doc_Destination + "/" + doc_Dept + "/" + fileName;
 
                 if (!string.IsNullOrWhiteSpace(fulDownloadPath))
                 {

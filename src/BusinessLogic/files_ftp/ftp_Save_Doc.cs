@@ -318,7 +318,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     // The local copy is grouped into a per-department folder under
                     // Helper.doc_Destination, using the same file name as the server copy but
                     // without the MC/dept prefix.
-                    elnebex_folder_file = Helper.doc_Destination + @"\" + dept + @"\" + currentDocName;
+                    elnebex_folder_file = Helper.doc_Destination + @"/" + dept + @"/" + currentDocName;
 
                     _savedFilePath = elnebex_folder_file;
 
@@ -428,7 +428,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     // This constructor builds the local path from its own doc_Destination
                     // property, which is set from doc_DestinedFor a few lines above, not from
                     // Helper.doc_Destination.
-                    elnebex_folder_file = doc_Destination + @"\" + dept + @"\" + currentDocName;
+                    elnebex_folder_file = doc_Destination + @"/" + dept + @"/" + currentDocName;
                     _savedFilePath = elnebex_folder_file;
                     if (!Directory.Exists(new FileInfo(elnebex_folder_file).DirectoryName))
                         Directory.CreateDirectory(new FileInfo(elnebex_folder_file).DirectoryName);

@@ -554,7 +554,7 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
             /// <returns></returns>
             public static int SendRTS(List<sftpFiles> sftpFil, string _host, string _username, string _password)
             {
-                string pathDir = Helper.doc_Destination + "\\FactorUploadsNow.txt";
+                string pathDir = Helper.doc_Destination + "/FactorUploadsNow.txt";
                 // The log file for this run starts empty; each file adds one line.
                 if (File.Exists(pathDir)) try { File.Delete(pathDir); }
                     catch { }

@@ -45,7 +45,7 @@ namespace ELNEBEX.BusinessLogic.formats
         /// <summary>Writes the title and the tables into a PDF of the department's folder and opens it in the document viewer.</summary>
         static void savePdf(string title, string dept, string name, params DataTable[] tables)
         {
-            string folder = Helper.doc_Destination + "\\" + dept + "\\";
+            string folder = Helper.doc_Destination + "/" + dept + "/";
             Directory.CreateDirectory(folder);
             string path = folder + $"{DateTime.Now.Ticks}-{name}.pdf";
             Font font = FontFactory.GetFont(FontFactory.HELVETICA, 8f), bold = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 9f);

@@ -39,8 +39,8 @@ namespace ELNEBEX.BusinessLogic.formats
         /// Split pages and combined output go to fixed Desktop folders. Both are emptied at the
         /// start of every split or combine.
         /// </summary>
-        static string combinedLocationForSplit = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Split_DocManager\\";
-        static string combinedLocationCombined = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Split_DocManager\\Combined_Docs\\";
+        static string combinedLocationForSplit = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Split_DocManager/";
+        static string combinedLocationCombined = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Split_DocManager/Combined_Docs/";
 
         /// <summary>
         /// This holds the path of the last Excel export, read through SavedExcelOrPDFDocument.
@@ -1119,13 +1119,13 @@ namespace ELNEBEX.BusinessLogic.formats
             // A random suffix of 1000 to 4999 keeps two exports made in the same minute in
             // separate folders.
             int strRan = new Random().Next(1000, 5000);
-            string folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\TalneVik\\" + "ExcelFiles" + "\\" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + strRan.ToString();
+            string folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + strRan.ToString();
             if (!Directory.Exists(folderLocation))
             {
                 Directory.CreateDirectory(folderLocation);
             }
 
-            savedExcelOrPDFDocument = folderLocation + "\\" + reportName + "_Report_" + DateTime.Now.ToString("Mddyyyyhhmmss") + ".xlsx";
+            savedExcelOrPDFDocument = folderLocation + "/" + reportName + "_Report_" + DateTime.Now.ToString("Mddyyyyhhmmss") + ".xlsx";
             try
             {
                 //launch excel
@@ -1457,13 +1457,13 @@ namespace ELNEBEX.BusinessLogic.formats
                 if (folderLocation == "")
                 {
                     int strRan = new Random().Next(1000, 5000);
-                    folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\TalneVik\\" + "ExcelFiles" + "\\" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + strRan.ToString();
+                    folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + strRan.ToString();
                 }
 
                 if (!Directory.Exists(folderLocation))
                     Directory.CreateDirectory(folderLocation);
 
-                oXL.ActiveWorkbook.SaveCopyAs(folderLocation + "\\" + reportName + "Report_" + DateTime.Now.ToString("Mddyyyyhhmmss") + ".xlsx");
+                oXL.ActiveWorkbook.SaveCopyAs(folderLocation + "/" + reportName + "Report_" + DateTime.Now.ToString("Mddyyyyhhmmss") + ".xlsx");
                 oXL.ActiveWorkbook.Saved = true;
 
                 //Opening file
@@ -1489,11 +1489,11 @@ namespace ELNEBEX.BusinessLogic.formats
             List<string> returnSql = new List<string>();
 
             // STEP 1: Check for folder destination
-            if (!Directory.Exists(Helper.doc_Destination + "\\1018")) Directory.CreateDirectory(Helper.doc_Destination + "\\1018");
+            if (!Directory.Exists(Helper.doc_Destination + "/1018")) Directory.CreateDirectory(Helper.doc_Destination + "/1018");
             List<string> existingFiles = new List<string>();
-            string authority_letter = Helper.doc_Destination + "\\1018" + "\\" + "Authority_Letter.pdf";
-            string form_w9 = Helper.doc_Destination + "\\1018" + "\\" + "Form_W-9.pdf";
-            string insurance_certificate = Helper.doc_Destination + "\\1018" + "\\" + "Insurance_Certificate.pdf";
+            string authority_letter = Helper.doc_Destination + "/1018" + "/" + "Authority_Letter.pdf";
+            string form_w9 = Helper.doc_Destination + "/1018" + "/" + "Form_W-9.pdf";
+            string insurance_certificate = Helper.doc_Destination + "/1018" + "/" + "Insurance_Certificate.pdf";
             List<string> docsNeeded = new List<string>() { "Authority_Letter", "Form_W-9", "Insurance_Certificate" };
 
             // Newest first, so element [0] of each Select below is the latest upload of that
@@ -1511,17 +1511,17 @@ namespace ELNEBEX.BusinessLogic.formats
 
                 if (authority_Letters.Count() > 0)
                 {
-                    authority_letter = Helper.doc_Destination + "\\1018" + "\\" + authority_Letters[0]["Doc_Name"].ToString();
+                    authority_letter = Helper.doc_Destination + "/1018" + "/" + authority_Letters[0]["Doc_Name"].ToString();
                 }
 
                 if (form_W9.Count() > 0)
                 {
-                    form_w9 = Helper.doc_Destination + "\\1018" + "\\" + form_W9[0]["Doc_Name"].ToString();
+                    form_w9 = Helper.doc_Destination + "/1018" + "/" + form_W9[0]["Doc_Name"].ToString();
                 }
 
                 if (insurance_Certificates.Count() > 0)
                 {
-                    insurance_certificate = Helper.doc_Destination + "\\1018" + "\\" + insurance_Certificates[0]["Doc_Name"].ToString();
+                    insurance_certificate = Helper.doc_Destination + "/1018" + "/" + insurance_Certificates[0]["Doc_Name"].ToString();
                 }
 
                 // Each of the three documents is downloaded only when no local copy exists.
@@ -1549,7 +1549,7 @@ namespace ELNEBEX.BusinessLogic.formats
 
             }
 
-            string[] getFilesName = Directory.GetFiles(Helper.doc_Destination + "\\1018", "*.pdf");
+            string[] getFilesName = Directory.GetFiles(Helper.doc_Destination + "/1018", "*.pdf");
 
             List<string> authorityLetterReceivedFiles = new List<string> { authority_letter, form_w9, insurance_certificate };
 
@@ -1559,7 +1559,7 @@ namespace ELNEBEX.BusinessLogic.formats
             {
                 foreach (string docTitle in docsNeeded)
                 {
-                    if (Directory.GetFiles(Helper.doc_Destination + "\\1018", "*" + docTitle + ".pdf").Length < 1)
+                    if (Directory.GetFiles(Helper.doc_Destination + "/1018", "*" + docTitle + ".pdf").Length < 1)
                     {
                         string requestedDocumentTitle = docTitle; //Authority_Letter.pdf
 
@@ -1594,14 +1594,14 @@ namespace ELNEBEX.BusinessLogic.formats
                                         docT, deptN, Helper.carrier.Item1, Helper.doc_Destination);
 
                                     string fileSaveFolder = "1018";
-                                    if (!Directory.Exists(Helper.doc_Destination + @"\" + fileSaveFolder))
+                                    if (!Directory.Exists(Helper.doc_Destination + @"/" + fileSaveFolder))
                                     {
-                                        Directory.CreateDirectory(Helper.doc_Destination + @"\" + fileSaveFolder);
+                                        Directory.CreateDirectory(Helper.doc_Destination + @"/" + fileSaveFolder);
                                     }
 
-                                    if (!File.Exists(Helper.doc_Destination + @"\" + fileSaveFolder + @"\" + addDocName))
+                                    if (!File.Exists(Helper.doc_Destination + @"/" + fileSaveFolder + @"/" + addDocName))
                                     {
-                                        File.Copy(openFileDialog1.FileName, Helper.doc_Destination + @"\" + fileSaveFolder + @"\" + addDocName);
+                                        File.Copy(openFileDialog1.FileName, Helper.doc_Destination + @"/" + fileSaveFolder + @"/" + addDocName);
                                     }
 
                                     // The key combines name, size, date, folder, MC and title.
@@ -1631,7 +1631,7 @@ namespace ELNEBEX.BusinessLogic.formats
             List<string> filesNeededToMailout = new List<string>();
             foreach (string docTitle in docsNeeded)
             {
-                string[] getFilesName2 = Directory.GetFiles(Helper.doc_Destination + "\\1018", "*" + docTitle + ".pdf");
+                string[] getFilesName2 = Directory.GetFiles(Helper.doc_Destination + "/1018", "*" + docTitle + ".pdf");
 
                 string fileToTestForDateCreated = "";
                 foreach (var file_ in getFilesName2)
@@ -2062,7 +2062,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     string fileRemoveRegex = @"(" + Helper.carrier.Item1 + @")+\-(" + removeDeptNumber + @")+\-";
 
                     string fileName_ = Regex.Replace(dr.Doc_Name, fileRemoveRegex, "");
-                    string fFile = Helper.doc_Destination + "\\" + dr.Doc_Dept + "\\" + fileName_;
+                    string fFile = Helper.doc_Destination + "/" + dr.Doc_Dept + "/" + fileName_;
                     if (!File.Exists(fFile))
                     {
                         // The download runs on a worker thread, and this method waits for it. The
@@ -2206,13 +2206,13 @@ namespace ELNEBEX.BusinessLogic.formats
             // switched only if that copy exists.
             if (!File.Exists(doc_path))
             {
-                string noDocFound = Helper.doc_Destination + "\\1029\\20210115_NoDocumentToView.pdf";
+                string noDocFound = Helper.doc_Destination + "/1029/20210115_NoDocumentToView.pdf";
                 string downLoadedDoc = noDocFound;
                 try
                 {
-                    // Doubled backslashes are collapsed only in the department part. A destination
-                    // ending in "\" still joins cleanly.
-                    downLoadedDoc = docDestination + ("\\" + doc_dept + "\\").Replace("\\\\", "\\") + (new FileInfo(doc_path)).Name;
+                    // Doubled separators are collapsed only in the department part. A destination
+                    // ending in "/" still joins cleanly.
+                    downLoadedDoc = docDestination + ("/" + doc_dept + "/").Replace("//", "/") + (new FileInfo(doc_path)).Name;
                 }
                 catch
                 { }
@@ -2270,11 +2270,11 @@ namespace ELNEBEX.BusinessLogic.formats
 
             if (!File.Exists(docPath))
             {
-                string noDocFound = Helper.doc_Destination + "\\1029\\20210115_NoDocumentToView.pdf";
+                string noDocFound = Helper.doc_Destination + "/1029/20210115_NoDocumentToView.pdf";
                 string downLoadedDoc = noDocFound;
                 try
                 {
-                    downLoadedDoc = docDestination + ("\\" + doc_dept + "\\").Replace("\\\\", "\\") + (new FileInfo(docPath)).Name;
+                    downLoadedDoc = docDestination + ("/" + doc_dept + "/").Replace("//", "/") + (new FileInfo(docPath)).Name;
                 }
                 catch
                 { }

@@ -42,7 +42,7 @@ namespace ELNEBEX.BusinessLogic.income
                 // The note repeats the schedule set in CreateSubscription, the 6th of next month.
                 // The "06" in the format is literal text, not a day pattern. The month here comes
                 // from the local clock, while the stored schedule uses the database clock.
-                Helper.dataToNotePad(Helper.doc_Destination + "\\subscriptionSetup.txt", "Subscription Setup Successful\nDue Date: 6th\nStart Date: " + System.DateTime.Now.AddMonths(1).ToString("MM/06/yyyy")+"\n\nThank you for your business.", true);
+                Helper.dataToNotePad(Helper.doc_Destination + "/subscriptionSetup.txt", "Subscription Setup Successful\nDue Date: 6th\nStart Date: " + System.DateTime.Now.AddMonths(1).ToString("MM/06/yyyy")+"\n\nThank you for your business.", true);
             }
             else
             {
@@ -58,7 +58,7 @@ namespace ELNEBEX.BusinessLogic.income
                                            Helper.carrier.Item1);
                 updateData.updateQRY(qry_inner);
 
-                Helper.dataToNotePad(Helper.doc_Destination + "\\subscriptionSetup.txt", "Subscription Setup Not Successful\n\nPlease try again.\nThank you", true);
+                Helper.dataToNotePad(Helper.doc_Destination + "/subscriptionSetup.txt", "Subscription Setup Not Successful\n\nPlease try again.\nThank you", true);
             }
 
             // Returns the SQL text that was just executed, either the success row or the error

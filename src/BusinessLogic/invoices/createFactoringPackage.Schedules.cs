@@ -45,7 +45,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         /// <summary>Writes the schedule of this package; its PDF statement is added to factorStatements.</summary>
         private void writeSchedule(string mc, string compName, string phone, string factorSttDoc, string assignee, bool directBilling = false)
         {
-            string statementPath = factorStatement_Path + @"\" + factorSttDoc;
+            string statementPath = factorStatement_Path + @"/" + factorSttDoc;
             if (!Directory.Exists(factorStatement_Path)) Directory.CreateDirectory(factorStatement_Path);
             writeSchedule(factorCo.invoiceItems, FNumberID, statementPath, factoringPackFolder, reFactorNow == "Yes", mc, compName, phone, $"{mgrName}, {mgrTitle}", assignee, directBilling);
             factorCo.factorStatements.Add(statementPath);
@@ -94,7 +94,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 doc.Add(new Paragraph($"\n\n______________________________          Date: {myNowNow}\n{signer}\n{compName}", font) { SpacingBefore = 10 });
             }
 
-            string schedulePath = packageFolder + $@"\{compName.Replace("/", "-")} {(directBilling ? "DirectBillingSchedule" : "FactoringSchedule")}.xlsx";
+            string schedulePath = packageFolder + $@"/{compName.Replace("/", "-")} {(directBilling ? "DirectBillingSchedule" : "FactoringSchedule")}.xlsx";
             var schedule = new DataTable();
             foreach (string heading in new[] { "Broker Name", "Broker Address", "Invoice Number", "Invoice Date", "Load Number" }) schedule.Columns.Add(heading);
             schedule.Columns.Add("Amount", typeof(double));
@@ -105,8 +105,8 @@ namespace ELNEBEX.BusinessLogic.invoices
             workbook.SaveAs(schedulePath);
             if (directBilling) return;
             // RTS takes the spreadsheet by upload under this name; Love's takes the signed schedule first, as the Bill of Sale.
-            if (fNumber == "1004") File.Copy(schedulePath, packageFolder + @"\FTP_Files\RTS_FTP.xlsx", true);
-            if (fNumber == "1014") File.Copy(statementPath, packageFolder + $@"\FTP_Files\{mc} Bill of Sale.pdf", true);
+            if (fNumber == "1004") File.Copy(schedulePath, packageFolder + @"/FTP_Files/RTS_FTP.xlsx", true);
+            if (fNumber == "1014") File.Copy(statementPath, packageFolder + $@"/FTP_Files/{mc} Bill of Sale.pdf", true);
         }
     }
 }

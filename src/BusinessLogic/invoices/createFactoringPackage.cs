@@ -72,7 +72,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
         factoringCompany.FactoringStatementDocuments factor_Statement_toDB = null;
         List<uploadFiles.sftpFiles> filesSent;
-        string uploadRecorder = @"C:\TalneVik\Carriers\Files Uploaded.txt";
+        string uploadRecorder = @"C:/TalneVik/Carriers/Files Uploaded.txt";
         List<string> uploadErrorOnThisFile = new List<string>();
         string Loves_Schedule_Done = "";
 
@@ -131,7 +131,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             // Each run gets its own desktop folder named to the second with a 12-hour clock. For
             // example, "03.14.2024 02.05.09 PM FactoringPackage". Two runs in the same second
             // share a folder.
-            factorCo.factorPackageFolder = $@"{Environment.GetFolderPath(Environment.SpecialFolder.Desktop)}\ManageTrucksRight\" +
+            factorCo.factorPackageFolder = $@"{Environment.GetFolderPath(Environment.SpecialFolder.Desktop)}/ManageTrucksRight/" +
                 $@"{DateTime.Now.ToString("MM.dd.yyyy hh.mm.ss tt")} " +
                 $@"{(isDirectBilling ? "DirectBilling" : "Factoring")}Package";
 
@@ -146,7 +146,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             mgrTitle = c.compMgrTitle;
 
             if (!Directory.Exists(factorPackageFolder)) Directory.CreateDirectory(factorPackageFolder);
-            if (!Directory.Exists(factorPackageFolder + @"\FTP_Files\")) Directory.CreateDirectory(factorPackageFolder + @"\FTP_Files\");
+            if (!Directory.Exists(factorPackageFolder + @"/FTP_Files/")) Directory.CreateDirectory(factorPackageFolder + @"/FTP_Files/");
 
             // The upload log is deleted at start so it only ever lists this run's uploads. A lock
             // on the file is ignored and the old lines remain.
@@ -158,12 +158,12 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             // One text file per invoice number is appended under 1001\1001 as each invoice is
             // combined. A re-run adds another line to the same file.
-            invoiceWatcher = doc_Destination + @"\1001\1001";
+            invoiceWatcher = doc_Destination + @"/1001/1001";
 
             if (!Directory.Exists(invoiceWatcher)) Directory.CreateDirectory(invoiceWatcher);
 
-            factorStatement_Path = doc_Destination + @"\1022";
-            factorTemplate_Path = doc_Destination + @"\1029";
+            factorStatement_Path = doc_Destination + @"/1022";
+            factorTemplate_Path = doc_Destination + @"/1029";
 
             // t_Invoices must not be null; Sum throws on null. grossFig is the total in dollars
             // used for both the statement file name and the schedule total.
@@ -175,14 +175,14 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             factorCo.invoiceItems = t_Invoices;
 
-            string docCompanyCodeInsidePackedStatement_Path = doc_Destination + @"\1018\" + "NOA and Release Letter.pdf";
+            string docCompanyCodeInsidePackedStatement_Path = doc_Destination + @"/1018/" + "NOA and Release Letter.pdf";
             string factoringStatementPdf = "";
 
             _since_last_use = 0;
 
-            triumphLogo = doc_Destination + @"\1029\TriumphLogo.jpg";
-            manageTrucksLogo = doc_Destination + @"\1029\TalneVik.jpg";
-            advisoryFinancialLogo = doc_Destination + @"\1029\AdvisoryFinancial.jpg";
+            triumphLogo = doc_Destination + @"/1029/TriumphLogo.jpg";
+            manageTrucksLogo = doc_Destination + @"/1029/TalneVik.jpg";
+            advisoryFinancialLogo = doc_Destination + @"/1029/AdvisoryFinancial.jpg";
 
             // Fetches the letter into 1018 before the merge loop, which checks that file's path.
             new ftp_Download_Doc("NOA and Release Letter.pdf", "1018");
@@ -199,14 +199,14 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 eString = "";
                 Helper.processingInvoice = $"Combining {++cCounttt} of {factorCo.invoiceItems.Count}";
-                using (StreamWriter sw = File.AppendText(invoiceWatcher + @"\" + iItem.invNumber + ".txt"))
+                using (StreamWriter sw = File.AppendText(invoiceWatcher + @"/" + iItem.invNumber + ".txt"))
                 {
                     sw.WriteLine(iItem.invNumber);
                 }
                 iItem.invPODsFullPath = new List<string>();
                 // The merged invoice is named from the company's invoice nickname and the invoice
                 // number.
-                string mergedFileName_And_Path = factorPackageFolder + $@"\{c.compInvoiceNickName} Invoice {iItem.invNumber}.pdf";
+                string mergedFileName_And_Path = factorPackageFolder + $@"/{c.compInvoiceNickName} Invoice {iItem.invNumber}.pdf";
 
                 iItem.combinedDocPath = mergedFileName_And_Path;
                 string filterForThisDoc = "";
@@ -243,11 +243,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             // Supporting papers are found by file name pattern in
                                             // folder 1001, "<prefix>-<load>-<type>". They are
                                             // merged in this order: Conf, TON, BOL, Lump, Other.
-                                            List<string> confirmationDocs = Directory.GetFiles(doc_Destination + @"\1001", "*-" + iItem.lodNumber + "-Conf*.pdf").ToList();
-                                            List<string> tonuOrTonuReceipt = Directory.GetFiles(doc_Destination + @"\1001", "*-" + iItem.lodNumber + "-TON*.pdf").ToList();
-                                            List<string> bol = Directory.GetFiles(doc_Destination + @"\1001", "*-" + iItem.lodNumber + "-BOL*.pdf").ToList();
-                                            List<string> lump = Directory.GetFiles(doc_Destination + @"\1001", "*-" + iItem.lodNumber + "-Lump*.pdf").ToList();
-                                            List<string> otherDocs = Directory.GetFiles(doc_Destination + @"\1001", "*-" + iItem.lodNumber + "-Other*.pdf").ToList();
+                                            List<string> confirmationDocs = Directory.GetFiles(doc_Destination + @"/1001", "*-" + iItem.lodNumber + "-Conf*.pdf").ToList();
+                                            List<string> tonuOrTonuReceipt = Directory.GetFiles(doc_Destination + @"/1001", "*-" + iItem.lodNumber + "-TON*.pdf").ToList();
+                                            List<string> bol = Directory.GetFiles(doc_Destination + @"/1001", "*-" + iItem.lodNumber + "-BOL*.pdf").ToList();
+                                            List<string> lump = Directory.GetFiles(doc_Destination + @"/1001", "*-" + iItem.lodNumber + "-Lump*.pdf").ToList();
+                                            List<string> otherDocs = Directory.GetFiles(doc_Destination + @"/1001", "*-" + iItem.lodNumber + "-Other*.pdf").ToList();
 
                                             if (tonuOrTonuReceipt.Count > 0) confirmationDocs.AddRange(tonuOrTonuReceipt.ToArray());
                                             if (bol.Count > 0) confirmationDocs.AddRange(bol.ToArray());
@@ -258,7 +258,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                             if (filterForThisDoc != "")
                                             {
-                                                foreach (var doc in Directory.GetFiles(doc_Destination + @"\1001", "*" + filterForThisDoc))
+                                                foreach (var doc in Directory.GetFiles(doc_Destination + @"/1001", "*" + filterForThisDoc))
                                                 {
                                                     // Files of 10 bytes or less are taken as empty and
                                                     // skipped. If several files match, the last one in
@@ -275,7 +275,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             }
                                             else
                                             {
-                                                foreach (var doc in Directory.GetFiles(doc_Destination + @"\1001", "*-" + iItem.invNumber + "-Invoice.pdf"))
+                                                foreach (var doc in Directory.GetFiles(doc_Destination + @"/1001", "*-" + iItem.invNumber + "-Invoice.pdf"))
                                                 {
                                                     if (new FileInfo(doc).Length > 10)
                                                     {
@@ -347,7 +347,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                             try
                                             {
-                                                var fCopyToPath = factorPackageFolder + $@"\FTP_Files\{iItem.invNumber}.pdf";
+                                                var fCopyToPath = factorPackageFolder + $@"/FTP_Files/{iItem.invNumber}.pdf";
                                                 ftp_Files.Add(fCopyToPath);
                                                 // Each invoice's merged PDF is copied to FTP_Files
                                                 // as "<invoice>.pdf". Its path is recorded in
@@ -397,7 +397,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                 // Despite the Xls name, this is InvoicesOnly.pdf: just the invoice PDFs, in list
                 // order, without supporting papers.
-                string finalScheduleXls = factoringPackFolder + $@"\InvoicesOnly.pdf";
+                string finalScheduleXls = factoringPackFolder + $@"/InvoicesOnly.pdf";
                 thisScheduleXls = finalScheduleXls;
 
                 using (var fs = new FileStream(finalScheduleXls, FileMode.Create))
@@ -410,7 +410,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                             foreach (invoice invo in factorCo.invoiceItems)
                             {
-                                string[] ccknv = Directory.GetFiles(doc_Destination + @"\1001", "*-" + invo.invNumber + "-Invoice.pdf");
+                                string[] ccknv = Directory.GetFiles(doc_Destination + @"/1001", "*-" + invo.invNumber + "-Invoice.pdf");
                                 string invoPath = "";
 
                                 // If an invoice has no "-Invoice.pdf" file, its number is shown
@@ -433,7 +433,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // example, 3 invoices totalling 1234.56 on 03/14/2024 give "03142024003" +
                 // "00123456" + " - FactoringStatement.pdf".
                 string factorSttDoc = DateTime.Now.ToString("MMddyyyy") + invoicesCount.ToString("00#") + (grossFig * 100).ToString("0000000#") + " - " + (isDirectBilling ? "DirectBilling" : "Factoring") + "Statement.pdf";
-                try { factorCo.invoiceItems[0].factoringStatementFullPath = factorStatement_Path + @"\" + factorSttDoc; } catch { }
+                try { factorCo.invoiceItems[0].factoringStatementFullPath = factorStatement_Path + @"/" + factorSttDoc; } catch { }
 
                 factorCo.factorStatements = new List<string>();
 
@@ -484,11 +484,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
                 else
                 {
-                    string finalCdPath = factorStatement_Path + @"\" + factorSttDoc;
+                    string finalCdPath = factorStatement_Path + @"/" + factorSttDoc;
 
                     if (FNumberID == "1004")
                     {
-                        finalCdPath = factorStatement_Path + @"\" + factorSttDoc.Replace("FactoringStatement", "FactoringStatement-2");
+                        finalCdPath = factorStatement_Path + @"/" + factorSttDoc.Replace("FactoringStatement", "FactoringStatement-2");
                     }
 
                     // Only an exact "Yes" renames an existing statement to "-old-<timestamp>"
@@ -793,11 +793,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                 if (FNumberID == "1002" || FNumberID == "1003" || FNumberID == "1004" || FNumberID == "1005" || FNumberID == "1008")
                 {
                     string finalFormattedScd = factorSttDoc.Replace("FactoringStatement", "FactoringStatement-Ext");
-                    factoringStatementPdf = factorStatement_Path + @"\" + finalFormattedScd;
+                    factoringStatementPdf = factorStatement_Path + @"/" + finalFormattedScd;
 
                     if (FNumberID == "1004")
                     {
-                        factoringStatementPdf = factorStatement_Path + @"\" + finalFormattedScd.Replace("FactoringStatement", "FactoringStatement-2");
+                        factoringStatementPdf = factorStatement_Path + @"/" + finalFormattedScd.Replace("FactoringStatement", "FactoringStatement-2");
                     }
 
                     if (reFactorNow == "Yes" && File.Exists(factoringStatementPdf)) File.Move(factoringStatementPdf, factoringStatementPdf.Replace(".pdf", "-old-" + DateTime.Now.ToString("MMddyyyyhhmmsstt") + ".pdf"));
@@ -809,8 +809,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                     doc.Open();
 
                     string lgPath = string.Empty;
-                    if (FNumberID == "1002") lgPath = doc_Destination + @"\1029\TriumphLogo.jpg";
-                    else if (FNumberID == "1003") lgPath = doc_Destination + @"\1029\AdvisoryFinancial.jpg";
+                    if (FNumberID == "1002") lgPath = doc_Destination + @"/1029/TriumphLogo.jpg";
+                    else if (FNumberID == "1003") lgPath = doc_Destination + @"/1029/AdvisoryFinancial.jpg";
 
                     if (File.Exists(lgPath))
                     {
@@ -1046,19 +1046,19 @@ namespace ELNEBEX.BusinessLogic.invoices
                         {
                             // File.Copy does not overwrite, so a file already in the folder is
                             // left as it is.
-                            File.Copy(factoringStatementPdf, factoringPackFolder + @"\FactoringStatementFormatted.pdf");
+                            File.Copy(factoringStatementPdf, factoringPackFolder + @"/FactoringStatementFormatted.pdf");
                         }
                         catch { }
                     }
                 }
 
                 if(File.Exists(factor_Statement_toDB.sourceStatementFullPath))
-                    File.Copy(factor_Statement_toDB.sourceStatementFullPath, factorCo.factorPackageFolder + @"\Factoring_Statement.pdf");
+                    File.Copy(factor_Statement_toDB.sourceStatementFullPath, factorCo.factorPackageFolder + @"/Factoring_Statement.pdf");
 
                 string myString = ""; string dateC = "";
                 // One summary text file per package folder, pipe-delimited with a header, then a
                 // total and count.
-                string folderFileFullPath = factoringPackFolder + $@"\{(isDirectBilling ? "Direct_Billed" : "Factored")}_Invoice_Summary.txt";
+                string folderFileFullPath = factoringPackFolder + $@"/{(isDirectBilling ? "Direct_Billed" : "Factored")}_Invoice_Summary.txt";
                 string myText = "Inv. Number|Inv. Date|Inv. Broker|Inv. Load Number|Inv. Amount";
 
                 try
@@ -1115,15 +1115,15 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
 
                 List<string> emailFilePaths = new List<string>();
-                string[] fnd00 = Directory.GetFiles(factoringPackFolder + @"\", "*FactoringSchedule*.xls*");
-                string[] fnd01 = Directory.GetFiles(factoringPackFolder + @"\", "*DirectBillingSchedule*.xls*");
+                string[] fnd00 = Directory.GetFiles(factoringPackFolder + @"/", "*FactoringSchedule*.xls*");
+                string[] fnd01 = Directory.GetFiles(factoringPackFolder + @"/", "*DirectBillingSchedule*.xls*");
                 // A factoring spreadsheet takes priority over a direct billing one. With neither
                 // present, the statement PDF is attached instead.
                 string ScheduleXLSPAth = fnd00.Length > 0 ? fnd00[0] :
                     fnd01.Length > 0 ? fnd01[0] : "";
 
                 // FTP_Files holds the merged per-invoice PDFs that are attached to the email.
-                string[] fndHas_FTP_Files = Directory.GetFiles(factoringPackFolder + @"\FTP_Files\", "*.pdf");
+                string[] fndHas_FTP_Files = Directory.GetFiles(factoringPackFolder + @"/FTP_Files/", "*.pdf");
                 if (isDirectBilling)
                 {
                     if (File.Exists(ScheduleXLSPAth)) emailFilePaths.Add(ScheduleXLSPAth);
@@ -1196,7 +1196,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                         string factDoc = ""; try
                                         {
-                                            factDoc = Directory.GetFiles(factoringPackFolder + @"\FTP_Files\", "*Bill of Sale*.pdf")[0];
+                                            factDoc = Directory.GetFiles(factoringPackFolder + @"/FTP_Files/", "*Bill of Sale*.pdf")[0];
                                         }
                                         catch { }
                                         // The Bill of Sale PDF goes first, ahead of the invoice
@@ -1243,7 +1243,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                         // in the same folder.
                                         if (SK.unSent.Count > 0)
                                         {
-                                            string files_not_loaded = factoringPackFolder + @"\FTP_Files\FailedUpload.txt";
+                                            string files_not_loaded = factoringPackFolder + @"/FTP_Files/FailedUpload.txt";
                                             using (StreamWriter sw = File.AppendText(files_not_loaded))
                                             {
                                                 sw.WriteLine($"FILES NOT UPLOADED TO SERVER");
@@ -1274,13 +1274,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                                         string toUploadToLoves = "";
                                         if (xlCount000 == 0)
                                         {
-                                            toUploadToLoves = factoringPackFolder + @"\FTP_Files\RTS_FTP.xlsx";
-                                            if (!Directory.Exists(factoringPackFolder + @"\FTP_Files\")) Directory.CreateDirectory(factoringPackFolder + @"\FTP_Files\");
+                                            toUploadToLoves = factoringPackFolder + @"/FTP_Files/RTS_FTP.xlsx";
+                                            if (!Directory.Exists(factoringPackFolder + @"/FTP_Files/")) Directory.CreateDirectory(factoringPackFolder + @"/FTP_Files/");
 
                                             if (File.Exists(toUploadToLoves)) ftp_Files.Add(toUploadToLoves);
                                             else
                                             {
-                                                var fn00 = Directory.GetFiles(factoringPackFolder + @"\", "*.xls*");
+                                                var fn00 = Directory.GetFiles(factoringPackFolder + @"/", "*.xls*");
                                                 if (fn00.Length > 0) ftp_Files.Add(fn00[0]);
                                                 toUploadToLoves = fn00[0];
                                             }

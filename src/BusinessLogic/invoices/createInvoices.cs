@@ -342,7 +342,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             // set is in the returned list.
             if (returnIList.Count > 0)
             {
-                string filename = Helper.doc_Destination + @"\invEmails.txt";
+                string filename = Helper.doc_Destination + @"/invEmails.txt";
                 string emailToWrite = $"FROM: {returnIList[0].emailSender}" +
                                 $"\nTO: {returnIList[0].emailReceiver}" +
                                 $"\nSUBJECT: {returnIList[0].emailSubject}" +

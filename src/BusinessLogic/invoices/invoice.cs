@@ -20,7 +20,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         /// and keep the result (for example in invoiceFullPath_Final) if the same file is needed
         /// again.
         /// </summary>
-        public string invoiceFullPath { get { return Helper.doc_Destination + @"\1001\" + DateTime.Now.Ticks.ToString() + "-" + invNumber + "-Invoice.pdf"; } }
+        public string invoiceFullPath { get { return Helper.doc_Destination + @"/1001/" + DateTime.Now.Ticks.ToString() + "-" + invNumber + "-Invoice.pdf"; } }
         public string invoiceFullPath_Final { get; set; }
         public List<string> invRateConsFullPath { get; set; }
         public List<string> invPODsFullPath { get; set; }

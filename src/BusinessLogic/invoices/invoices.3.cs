@@ -93,7 +93,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             var combinedLoadDocumentPath = "";
 
             //make sure the 1st file path exists
-            var checkPath = new FileInfo(processThese.desk_top_package_folder + "\\FTP_Files\\dirr.pdf");
+            var checkPath = new FileInfo(processThese.desk_top_package_folder + "/FTP_Files/dirr.pdf");
             // Every upload copy is written under FTP_Files, so that folder is created once before
             // the loop.
             if (!Directory.Exists(checkPath.DirectoryName))
@@ -122,10 +122,10 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // The upload copy goes in FTP_Files. For direct billing it is named by load number
                 // or invoice number, depending on NamePackageWithLoadNumber. For factoring it is
                 // always named by invoice number, e.g. "1042.pdf".
-                destination = processThese.desk_top_package_folder + "\\FTP_Files\\" + (processThese.isDirectBilling ? LoadNumber : invoices.LoadInvoiceNumber) + ".pdf";
+                destination = processThese.desk_top_package_folder + "/FTP_Files/" + (processThese.isDirectBilling ? LoadNumber : invoices.LoadInvoiceNumber) + ".pdf";
                 // The desktop package for factoring is named from the carrier nickname. For
                 // example, nickname "XYZ" with invoice 1042 gives "XYZ Invoice 1042.pdf".
-                combinedLoadDocumentPath = processThese.isDirectBilling ? processThese.desk_top_package_folder + "\\" + LoadNumber + ".pdf" : processThese.desk_top_package_folder + "\\" + processThese.carrier.InvoiceNickName + " Invoice " + invoices.LoadInvoiceNumber + ".pdf";
+                combinedLoadDocumentPath = processThese.isDirectBilling ? processThese.desk_top_package_folder + "/" + LoadNumber + ".pdf" : processThese.desk_top_package_folder + "/" + processThese.carrier.InvoiceNickName + " Invoice " + invoices.LoadInvoiceNumber + ".pdf";
 
                 //set the path
                 invoices.combinedLoadDocumentPath = combinedLoadDocumentPath;

@@ -35,7 +35,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             string cSigName = processThese.carrier.CoContactName, desk_top_package_folder = processThese.desk_top_package_folder, statement_folder = processThese.statement_folder;
 
-            packageWorker.factoringStatementSource = processThese.invoices[0].LoadFactoringStatementAddress.StartsWith(statement_folder) == false ? statement_folder + "\\" + processThese.invoices[0].LoadFactoringStatementAddress : processThese.invoices[0].LoadFactoringStatementAddress;
+            packageWorker.factoringStatementSource = processThese.invoices[0].LoadFactoringStatementAddress.StartsWith(statement_folder) == false ? statement_folder + "/" + processThese.invoices[0].LoadFactoringStatementAddress : processThese.invoices[0].LoadFactoringStatementAddress;
 
             processThese.invoices.ForEach(packageWorker.oaj);
 
@@ -72,11 +72,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                     fs4.Close();
 
                     string fxBaseName = factoringStatementRemoveExtSourceBase.Replace("FactoringStatement", "FactoringStatement-Ext");
-                    string factoringStatementRemoveExtFinal = statement_folder + "\\" + fxBaseName;
+                    string factoringStatementRemoveExtFinal = statement_folder + "/" + fxBaseName;
 
 
                     if (fNumber == "1004")
-                        factoringStatementRemoveExtFinal = statement_folder + "\\" + fxBaseName.Replace("FactoringStatement", "FactoringStatement-2");
+                        factoringStatementRemoveExtFinal = statement_folder + "/" + fxBaseName.Replace("FactoringStatement", "FactoringStatement-2");
 
                     if ((processThese.re_do) && File.Exists(factoringStatementRemoveExtFinal) == true)
                     {
@@ -347,7 +347,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         try
                         {
-                            File.Copy(factoringStatementRemoveExtFinal, desk_top_package_folder + "\\InvoicingStatementFormatted.pdf");
+                            File.Copy(factoringStatementRemoveExtFinal, desk_top_package_folder + "/InvoicingStatementFormatted.pdf");
                         }
                         catch { }
                     }
@@ -359,11 +359,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             if (File.Exists(packageWorker.factoringStatementSource) && !processThese.isDirectBilling)
             {
-                File.Copy(packageWorker.factoringStatementSource, desk_top_package_folder + "\\Factoring_Statement.pdf");
+                File.Copy(packageWorker.factoringStatementSource, desk_top_package_folder + "/Factoring_Statement.pdf");
             }
 
             string updateQuerySQL = "";
-            string sourceInvoiceFile = desk_top_package_folder + "\\" + (processThese.isDirectBilling ? "Direct_Billed" : "Factored") + "_Invoice_Summary.txt";
+            string sourceInvoiceFile = desk_top_package_folder + "/" + (processThese.isDirectBilling ? "Direct_Billed" : "Factored") + "_Invoice_Summary.txt";
             string sField = "Inv. Number|Inv. Date|Inv. Broker|Inv. Load Number|Inv. Amount";
             try
             {
@@ -469,7 +469,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             if (unsendables.Count > 0)
             {
-                string unsendablesFolder = desk_top_package_folder + "\\Files_Potentially_Too_Large_For_Emailing";
+                string unsendablesFolder = desk_top_package_folder + "/Files_Potentially_Too_Large_For_Emailing";
                 if (Directory.Exists(unsendablesFolder) == false)
                 {
                     Directory.CreateDirectory(unsendablesFolder);
@@ -479,7 +479,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 {
                     try
                     {
-                        File.Copy(unsendableFile, unsendablesFolder + "\\" + new FileInfo(unsendableFile).Name, false);
+                        File.Copy(unsendableFile, unsendablesFolder + "/" + new FileInfo(unsendableFile).Name, false);
                     }
                     catch { }
                 }
@@ -492,8 +492,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                 foreach (var forzipFiles in forSplit)
                 {
                     filesCreated++;
-                    var forZipFolder = desk_top_package_folder + $@"\For_Email_Number_{filesCreated}_of_{forSplitCountSize}";
-                    var forCombineFolder = desk_top_package_folder + $@"\Combined_For_Email_Number_{filesCreated}_of_{forSplitCountSize}";
+                    var forZipFolder = desk_top_package_folder + $@"/For_Email_Number_{filesCreated}_of_{forSplitCountSize}";
+                    var forCombineFolder = desk_top_package_folder + $@"/Combined_For_Email_Number_{filesCreated}_of_{forSplitCountSize}";
                     if (Directory.Exists(forZipFolder) == false)
                     {
                         Directory.CreateDirectory(forZipFolder);
@@ -510,7 +510,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                         {
                             try
                             {
-                                File.Copy(nonPDF, forCombineFolder + "\\" + new FileInfo(nonPDF).Name, false);
+                                File.Copy(nonPDF, forCombineFolder + "/" + new FileInfo(nonPDF).Name, false);
                             }
                             catch { }
                         }
@@ -520,12 +520,12 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         try
                         {
-                            File.Copy(forzipFile, forZipFolder + "\\" + new FileInfo(forzipFile).Name, false);
+                            File.Copy(forzipFile, forZipFolder + "/" + new FileInfo(forzipFile).Name, false);
                         }
                         catch { }
                     }
 
-                    packageWorker.oak(forCombineFolder + $"\\Invoice_Attachment_{filesCreated}.pdf", forzipFiles);
+                    packageWorker.oak(forCombineFolder + $"/Invoice_Attachment_{filesCreated}.pdf", forzipFiles);
                 }
             }
 
@@ -537,8 +537,8 @@ namespace ELNEBEX.BusinessLogic.invoices
         public static List<string> filesForFTPFactoringCompany(string baseFactoringPackageFolder)
         {
 
-            var filesForUpload = Directory.GetFiles(baseFactoringPackageFolder + @"\FTP_Files", "*.pdf*").ToList();
-            filesForUpload.AddRange(Directory.GetFiles(baseFactoringPackageFolder + @"\FTP_Files", "*.xls*").ToArray());
+            var filesForUpload = Directory.GetFiles(baseFactoringPackageFolder + @"/FTP_Files", "*.pdf*").ToList();
+            filesForUpload.AddRange(Directory.GetFiles(baseFactoringPackageFolder + @"/FTP_Files", "*.xls*").ToArray());
 
             if (filesForUpload.Where(a => a.Contains(".xls")).Count() < 1)
             {

@@ -80,7 +80,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             // The template is looked for under the 1029 folder, first as named and then with an
             // "x" appended. Either name is fetched from setup if it is missing. Fetch failures are
             // swallowed, and template_file ends up empty when no file exists.
-            string template_file = Helper.doc_Destination + "\\1029\\" + miscInv.factCo.FStatementTemplateLocation;
+            string template_file = Helper.doc_Destination + "/1029/" + miscInv.factCo.FStatementTemplateLocation;
             if (!File.Exists(template_file) && !File.Exists(template_file + "x"))
             {
                 try { Files.Files.get_setup_template(template_file, "", "1029", true); }
@@ -88,7 +88,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             }
             if (!File.Exists(template_file))
             {
-                template_file = Helper.doc_Destination + "\\1029\\" + miscInv.factCo.FStatementTemplateLocation + "x";
+                template_file = Helper.doc_Destination + "/1029/" + miscInv.factCo.FStatementTemplateLocation + "x";
                 if (!File.Exists(template_file))
                 {
                     try { Files.Files.get_setup_template(template_file, "", "1029", true); }
@@ -410,7 +410,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             if (followUpEmails.Count > 0)
             {
-                string totalEmails = Helper.pre_doc_Destination + MC_Number + "\\invEmails.txt";
+                string totalEmails = Helper.pre_doc_Destination + MC_Number + "/invEmails.txt";
                 string emailLines = "FROM: " + followUpEmails[0].emailSender + "\nTO: " + followUpEmails[0].emailReceiver + "\nSUBJECT: " + followUpEmails[0].emailSubject +
                      "\n\nMESSAGE: " + followUpEmails[0].emailMessage + labelDueDate;
                 // This overwrites any invEmails.txt already left for this carrier.

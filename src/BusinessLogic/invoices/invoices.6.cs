@@ -81,7 +81,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         Doc_Name = Doc_Name.Replace(Doc_MC + "-" + Doc_Dept + "-", "");
                     }
-                    var detPath = documentDestination + "\\" + Doc_Dept + "\\" + Doc_Name;
+                    var detPath = documentDestination + "/" + Doc_Dept + "/" + Doc_Name;
                     this.doc_full_path = detPath;
                     if (System.IO.File.Exists(detPath))
                     {
@@ -91,7 +91,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
             }
 
-            public string doc_full_path_build => Helper.pre_doc_Destination + Doc_MC + "\\" + Doc_Dept + "\\" + Doc_Name;
+            public string doc_full_path_build => Helper.pre_doc_Destination + Doc_MC + "/" + Doc_Dept + "/" + Doc_Name;
         }
 
 
@@ -581,7 +581,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                             var files_for_email = Directory.GetFiles(email_folder, "*.*");
                             // The subject comes from the folder name. For example,
                             // "For_Email_Number_2" becomes "Invoice Email Number 2".
-                            var email_sub = email_folder.Split('\\').Last()?.Replace("For_", "Invoice ").Replace("_", " ");
+                            var email_sub = Path.GetFileName(email_folder)?.Replace("For_", "Invoice ").Replace("_", " ");
                             var attach_list = files_for_email.ToList();
                             string email_msg = "Attached are our invoices factored today.";
                             emailDataFunction.Email_List.Add(new emailDataFunction.emailThru
@@ -629,7 +629,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     foreach (var email_folder in email_folders)
                     {
                         var files_for_email = Directory.GetFiles(email_folder, "*.*");
-                        var email_sub = email_folder.Split('\\').Last()?.Replace("For_", "Invoice ").Replace("_", " ");
+                        var email_sub = Path.GetFileName(email_folder)?.Replace("For_", "Invoice ").Replace("_", " ");
                         var attach_list = files_for_email.ToList();
                         string email_msg = submission.factor.isDirectBilling ? InvoiceEmailMessage() : "Attached are our invoices.\n\nKindly process as per our arrangement.";
                         var emailReceiver = new List<string>();

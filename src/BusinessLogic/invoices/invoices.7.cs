@@ -358,12 +358,12 @@ namespace ELNEBEX.BusinessLogic.invoices
 				// outside the two lists leaves both flags false and is treated as factoring.
 				this.re_do = this.for_Re_Do.Contains(factor_or_direct_bill) ? true : false;
 				this.isDirectBilling = this.for_direct_bill.Contains(factor_or_direct_bill) ? true : false;
-				this.invoice_folder = doc_Destination + "\\1001";
-				this.template_folder = doc_Destination + "\\1029";
-				this.statement_folder = doc_Destination + "\\1022";
+				this.invoice_folder = doc_Destination + "/1001";
+				this.template_folder = doc_Destination + "/1029";
+				this.statement_folder = doc_Destination + "/1022";
 				// Timestamp includes seconds and AM/PM so each run gets its own package folder;
 				// two runs in the same second share one folder.
-				this.desk_top_package_folder = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\TalneVik\\" + "MC_" + Helper.carrier.Item1 + "\\" + DateTime.Now.ToString("MM.dd.yyyy hh.mm.ss tt") + " " + (this.isDirectBilling ? "DirectBilling" : "Factoring") + "Package";
+				this.desk_top_package_folder = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "MC_" + Helper.carrier.Item1 + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm.ss tt") + " " + (this.isDirectBilling ? "DirectBilling" : "Factoring") + "Package";
 
 				if (this.isDirectBilling)
 				{
@@ -399,14 +399,14 @@ namespace ELNEBEX.BusinessLogic.invoices
 				}
 
 				// Creating FTP_Files also creates the timestamped package folder above it.
-				if (!Directory.Exists(desk_top_package_folder + "\\FTP_Files\\"))
+				if (!Directory.Exists(desk_top_package_folder + "/FTP_Files/"))
 				{
-					Directory.CreateDirectory(desk_top_package_folder + "\\FTP_Files\\");
+					Directory.CreateDirectory(desk_top_package_folder + "/FTP_Files/");
 				}
 
 				// Fixed path independent of the carrier; the list is cleared for every new batch
 				// so it only records files from this run.
-				var invoices_files_list = "C:\\TalneVik\\Carriers\\" + "Files Uploaded.txt";
+				var invoices_files_list = "C:/TalneVik/Carriers/" + "Files Uploaded.txt";
 				if (!Directory.Exists((new FileInfo(invoices_files_list)).DirectoryName))
 				{
 					Directory.CreateDirectory((new FileInfo(invoices_files_list)).DirectoryName);
@@ -427,7 +427,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 				}
 
 				// create factoring doc folders
-				var master_invoice_add = doc_Destination + "\\1001\\1001";
+				var master_invoice_add = doc_Destination + "/1001/1001";
 				// Nested 1001 inside the invoice folder; creating it after invoice_folder is not
 				// required, since CreateDirectory builds both levels.
 				if (!Directory.Exists(master_invoice_add))

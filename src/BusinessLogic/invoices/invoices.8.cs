@@ -120,7 +120,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // The report is written and opened even when every load failed or the list was
                 // empty, showing counts of zero.
                 starttime = starttime + "\nEnd Time:  " + DateTime.Now.ToString();
-                string reportPath = invoiceFolder + "\\invoices_recent.txt";
+                string reportPath = invoiceFolder + "/invoices_recent.txt";
                 File.WriteAllText(reportPath, string.Format("{0}\n\nNOT CREATED (ERRORS):  {1}\n{2}\n\nCREATED INVOICES:  {3}\n{4}", starttime, errorCount, errorList, createdCount, createdList));
                 Process.Start(reportPath);
             }
@@ -289,7 +289,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 ((_Workbook)thisBook).Close(true, Type.Missing, Type.Missing);
                 // The target name is the factoring document's file name with ".pdf" swapped for
                 // the workbook extension.
-                xlFile = factorStatement_Path + "\\" + new FileInfo(docFactoringCompany).Name.Replace(".pdf", extension);
+                xlFile = factorStatement_Path + "/" + new FileInfo(docFactoringCompany).Name.Replace(".pdf", extension);
                 if (File.Exists(xlFile))
                 {
                     try
@@ -328,7 +328,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 // Factoring and direct-billing statement addresses both get the same full path,
                 // but the database stores only the file name.
-                string statementPath = toFactor.statement_folder + "\\" + toFactor.FactorOrDirectBillStatementName;
+                string statementPath = toFactor.statement_folder + "/" + toFactor.FactorOrDirectBillStatementName;
                 foreach (invoices inv in toFactor.invoices)
                 {
                     inv.LoadFactoredDate = SUBMIT_TIME;

@@ -40,7 +40,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             /// </summary>
             void writeSchedule(factor_direct_bill_inputs_and_results run, string assignee, bool directBilling = false)
             {
-                string statement = run.statement_folder + "\\" + run.FactorOrDirectBillStatementName;
+                string statement = run.statement_folder + "/" + run.FactorOrDirectBillStatementName;
                 createFactoringPackage.writeSchedule(run.invoices.Select(i => new invoice { invBroker = i.LoadBroker, invBrokerAddr = i.LoadBrokerInvoiceAddress, invNumber = i.LoadInvoiceNumber,
                     invDate = i.LoadInvoiceDate.ToString("MM/dd/yyyy"), lodNumber = i.LoadNumber, dollarAmount = i.LoadInvoiceAmount }).ToList(), run.factorComp.FNumber, statement,
                     run.desk_top_package_folder, run.re_do, run.mc_number, run.carrier.CoName, phoneFormat(run.carrier.CoTelephone), run.carrier.CoContactName + ", " + run.carrier.CoContactTitle, assignee, directBilling);

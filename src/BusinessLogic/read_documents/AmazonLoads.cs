@@ -80,7 +80,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             }
         }
         #region amazon load processing
-        string pmtsSummary = @"C:\TalneVik\Carriers\AmazonPmts.txt";
+        string pmtsSummary = @"C:/TalneVik/Carriers/AmazonPmts.txt";
 
         public class amazonCodeAndAddress {
             public string amazonCode { get; set; }
@@ -564,7 +564,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     }
                 }
 
-                string folderPath = @"C:\TalneVik\Carriers\AmazonLoads.txt";
+                string folderPath = @"C:/TalneVik/Carriers/AmazonLoads.txt";
                 string myDirName = new FileInfo(folderPath).Directory.FullName;
                 if (!Directory.Exists(myDirName)) {
                     Directory.CreateDirectory(myDirName);
@@ -1635,7 +1635,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
             foreach (amazonLoadNumber n in new_loads) {
                 try {
-                    string srcLoadFile = Helper.doc_Destination + string.Format(@"\1020\{0}-{1}-Confirmation.pdf", DateTime.Now.Ticks, n.trip_ID);
+                    string srcLoadFile = Helper.doc_Destination + string.Format(@"/1020/{0}-{1}-Confirmation.pdf", DateTime.Now.Ticks, n.trip_ID);
                     string dirName = new FileInfo(srcLoadFile).DirectoryName;
                     if (!Directory.Exists(dirName)) {
                         Directory.CreateDirectory(dirName);
@@ -1713,7 +1713,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                     if (addAmazonBOL) {
                         // 2ND ONE
-                        string srcLoadFile2 = Helper.doc_Destination + string.Format(@"\1020\{0}-{1}-BOL.pdf", DateTime.Now.Ticks, n.trip_ID);
+                        string srcLoadFile2 = Helper.doc_Destination + string.Format(@"/1020/{0}-{1}-BOL.pdf", DateTime.Now.Ticks, n.trip_ID);
                         string dirName2 = new FileInfo(srcLoadFile2).DirectoryName;
                         if (!Directory.Exists(dirName2)) {
                             Directory.CreateDirectory(dirName2);

@@ -314,7 +314,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             }
                             catch (Exception ex)
                             {
-                                MessageBox.Show("Cannot display the image: " + f.Substring(f.LastIndexOf('\\')) + ". You may not have permission to read the file, or " +
+                                MessageBox.Show("Cannot display the image: " + f.Substring(f.LastIndexOfAny(new[] { '\\', '/' })) + ". You may not have permission to read the file, or " +
                                     "it may be corrupt.\n\nReported error: " + ex.Message);
                             }
                         }

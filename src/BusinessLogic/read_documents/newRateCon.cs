@@ -1838,7 +1838,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             catch (Exception ex)
                             {
                                 // Could not load the file - probably related to Windows file system permissions.
-                                MessageBox.Show("Cannot display the image: " + file.Substring(file.LastIndexOf('\\'))
+                                MessageBox.Show("Cannot display the image: " + file.Substring(file.LastIndexOfAny(new[] { '\\', '/' }))
                                     + ". You may not have permission to read the file, or " +
                                     "it may be corrupt.\n\nReported error: " + ex.Message);
                             }

@@ -33,7 +33,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             #region get zip code and city info
             // The lookup file is read from a fixed path on every construction. If it is missing,
             // the constructor throws before any parsing happens.
-            string[] file_data = System.IO.File.ReadAllLines(@"C:\TalneVik\Cities-States.txt");
+            string[] file_data = System.IO.File.ReadAllLines(@"C:/TalneVik/Cities-States.txt");
             DataTable dt = new DataTable();
             dt.Columns.Add("City", typeof(string));
             dt.Columns.Add("State", typeof(string));

@@ -163,8 +163,8 @@ namespace ELNEBEX.BusinessLogic.settlements
             public string companyPhone { get; set; } = Helper.carrier.Item4.compPhone;
             public string companyEmail { get; set; } = Helper.carrier.Item4.compEmail;
             public string companyLogo { get; set; } = Helper.get_logo();
-            public string reviewStamp { get; set; } = Helper.doc_Destination + "\\1029\\ReviewStamp.jpg";
-            public string approvedStamp { get; set; } = Helper.doc_Destination + "\\1029\\ApprovedStamp.jpg";
+            public string reviewStamp { get; set; } = Helper.doc_Destination + "/1029/ReviewStamp.jpg";
+            public string approvedStamp { get; set; } = Helper.doc_Destination + "/1029/ApprovedStamp.jpg";
             public string statementStartDate { get; set; }
             public string statementEndDate { get; set; }
             public string statePreviewOrEmailOrFinalize { get; set; }
@@ -534,17 +534,17 @@ namespace ELNEBEX.BusinessLogic.settlements
             //SAVE THE DOC
             try
             {
-                if (!Directory.Exists(Helper.doc_Destination + "\\" + settle_DepartmentNumber + "\\"))
+                if (!Directory.Exists(Helper.doc_Destination + "/" + settle_DepartmentNumber + "/"))
                 {
-                    Directory.CreateDirectory(Helper.doc_Destination + "\\" + settle_DepartmentNumber + "\\");
+                    Directory.CreateDirectory(Helper.doc_Destination + "/" + settle_DepartmentNumber + "/");
                 }
 
                 //SAVE THE FILE
-                string doc_FullPath = Helper.doc_Destination + "\\" + settle_DepartmentNumber + "\\" + "SettlementStatement-Dispatcher" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + driver_or_StaffID_number + ".pdf";
+                string doc_FullPath = Helper.doc_Destination + "/" + settle_DepartmentNumber + "/" + "SettlementStatement-Dispatcher" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + driver_or_StaffID_number + ".pdf";
 
                 if (finalized_or_Draft == "Yes")
                 {
-                    doc_FullPath = Helper.doc_Destination + "\\" + settle_DepartmentNumber + "\\" + "FinalizedStatement-Dispatcher" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + driver_or_StaffID_number + ".pdf";
+                    doc_FullPath = Helper.doc_Destination + "/" + settle_DepartmentNumber + "/" + "FinalizedStatement-Dispatcher" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + driver_or_StaffID_number + ".pdf";
                 }
 
                 document_FilePath = doc_FullPath;
@@ -1072,7 +1072,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                             if (File.Exists(checkToWrite.checkDocument_FullPath))
                             {
-                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(checkToWrite.checkDocument_FullPath, "1021", Helper.carrier.Item1, Helper.doc_Destination + "\\1021\\", "No", "Yes", "No", false, false, "");
+                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(checkToWrite.checkDocument_FullPath, "1021", Helper.carrier.Item1, Helper.doc_Destination + "/1021/", "No", "Yes", "No", false, false, "");
                             }
                         }
                         #endregion

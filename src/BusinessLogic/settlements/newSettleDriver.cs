@@ -32,8 +32,8 @@ namespace ELNEBEX.BusinessLogic.settlements
             public string companyPhone { get; set; } = Helper.carrier.Item4.compPhone;
             public string companyEmail { get; set; } = Helper.carrier.Item4.compEmail;
             public string companyLogo { get; set; } = Helper.get_logo();
-            public string reviewStamp { get; set; } = Helper.doc_Destination + "\\1029\\ReviewStamp.jpg";
-            public string approvedStamp { get; set; } = Helper.doc_Destination + "\\1029\\ApprovedStamp.jpg";
+            public string reviewStamp { get; set; } = Helper.doc_Destination + "/1029/ReviewStamp.jpg";
+            public string approvedStamp { get; set; } = Helper.doc_Destination + "/1029/ApprovedStamp.jpg";
             public string statementStartDate { get; set; }
             public string statementEndDate { get; set; }
             public string settlementStatementDateToUse { get; set; }
@@ -382,7 +382,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             }
 
             Carrier companyInfo = settleDriver.companyInfo;
-            companyInfo.statementTempAddress = $"{Helper.doc_Destination}\\1030\\Temp\\Invoices\\SettlementStatement {driverInfo.DriverNumber} {DateTime.Now.ToString("MMddyyyy hhmmsstt")}.pdf";
+            companyInfo.statementTempAddress = $"{Helper.doc_Destination}/1030/Temp/Invoices/SettlementStatement {driverInfo.DriverNumber} {DateTime.Now.ToString("MMddyyyy hhmmsstt")}.pdf";
             companyInfo.statementNumber = settleDriver.Next_Statement_YTD_Count_Number.ToString();
             companyInfo.statementAddress = "";
 
@@ -462,7 +462,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             driverSettleExpenses settleByCarrier_DetuctionFee = new driverSettleExpenses();
             DateTime statementTime = DateTime.Now;
             string settleDocName = $"{statementTime.Ticks}-{driverInfo.DriverNumber}-Settlement Statement.pdf";
-            string settleDocFullPath = Helper.doc_Destination + "\\1007\\" + settleDocName;
+            string settleDocFullPath = Helper.doc_Destination + "/1007/" + settleDocName;
 
             // Finalizing records the payment before the PDF is built, because the processing fee
             // chosen during that step has to appear on the statement as a driver-only expense and
@@ -1540,7 +1540,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                         if (File.Exists(wrote.checkDocument_FullPath))
                         {
-                            ManageDocuments.docViewerNewDoc(wrote.checkDocument_FullPath, "1021", Helper.carrier.Item1, $"{Helper.doc_Destination}\\1021\\", "No", "No", "No", false, false, "");
+                            ManageDocuments.docViewerNewDoc(wrote.checkDocument_FullPath, "1021", Helper.carrier.Item1, $"{Helper.doc_Destination}/1021/", "No", "No", "No", false, false, "");
                         }
                     }
                 }

@@ -208,8 +208,8 @@ namespace ELNEBEX.BusinessLogic.settlements
             public string statementAddress { get; set; }
             public string statementTempAddress { get; set; }
 
-            public string reviewStamp { get; set; } = ELNEBEX.Helper.doc_Destination + "\\1029\\ReviewStamp.jpg";
-            public string approvedStamp { get; set; } = ELNEBEX.Helper.doc_Destination + "\\1029\\ApprovedStamp.jpg";
+            public string reviewStamp { get; set; } = ELNEBEX.Helper.doc_Destination + "/1029/ReviewStamp.jpg";
+            public string approvedStamp { get; set; } = ELNEBEX.Helper.doc_Destination + "/1029/ApprovedStamp.jpg";
         }
 
         public Carrier companyInfo { get; set; }
@@ -502,7 +502,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             // The tick count makes the upload name unique for each run. This same name is written
             // to SettleStatementAddress on paid deductions and on new expenses.
             var docAddName = DateTime.Now.Ticks.ToString() + "_" + ownerNumber + "_Settlement.pdf";
-            var destination_name = Helper.doc_Destination + "\\" + dept + "\\" + docAddName;
+            var destination_name = Helper.doc_Destination + "/" + dept + "/" + docAddName;
 
             string firstnameLastname = owner.sFullName;
 
@@ -553,16 +553,16 @@ namespace ELNEBEX.BusinessLogic.settlements
 
             try
             {
-                if (!Directory.Exists(Helper.doc_Destination + "\\" + dept + "\\"))
+                if (!Directory.Exists(Helper.doc_Destination + "/" + dept + "/"))
                 {
-                    Directory.CreateDirectory(Helper.doc_Destination + "\\" + dept + "\\");
+                    Directory.CreateDirectory(Helper.doc_Destination + "/" + dept + "/");
                 }
                 // The file name includes the time down to the second, so two runs for the same
                 // owner in the same second overwrite each other.
-                var settlementAddress = Helper.doc_Destination + "\\" + dept + "\\SettlementStatement -Owner" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + ownerNumber + ".pdf";
+                var settlementAddress = Helper.doc_Destination + "/" + dept + "/SettlementStatement -Owner" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + ownerNumber + ".pdf";
                 if (settlement__finalized == "Yes")
                 {
-                    settlementAddress = Helper.doc_Destination + "\\" + dept + "\\FinalizedStatement-Owner" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + ownerNumber + ".pdf";
+                    settlementAddress = Helper.doc_Destination + "/" + dept + "/FinalizedStatement-Owner" + DateTime.Now.ToString("MMddyyyy hhmmsstt") + "_" + ownerNumber + ".pdf";
                 }
                 docAdd = settlementAddress;
                 carrier.statementAddress = docAdd;
@@ -862,7 +862,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     // Driver statements live in department folder 1007. A missing
                                     // file is downloaded by FTP first, then the existence check
                                     // runs again.
-                                    string file_add = Helper.doc_Destination + "\\1007\\" + _load;
+                                    string file_add = Helper.doc_Destination + "/1007/" + _load;
                                     if (!File.Exists(file_add))
                                     {
                                         new ftp_Download_Doc(_load, "1007");
@@ -971,7 +971,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                             var pdfCheck = CheckWriter.writeThisCheckNow(Helper.pmtData.payee, Helper.pmtData.payeeAddress, Helper.pmtData.payAmount, Helper.pmtData.payLedger, Helper.pmtData.memo, Helper.pmtData.reference, "", Helper.pmtData.check_Date, Helper.pmtData.check_Number, Helper.pmtData.paymentMethod, Helper.pmtData.bank_account_number, Helper.pmtData.driver_or_ID_number, Helper.banks, Helper.carrier.Item4, pdfTable_And_Locations, Helper.pmtData.StatementOrInvoiceDocName, Helper.pmtData.ChartOfAccount);
                             if (File.Exists(pdfCheck.checkDocument_FullPath))
                             {
-                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(pdfCheck.checkDocument_FullPath, "1021", ELNEBEX.Helper.carrier.Item1, Helper.doc_Destination + "\\1021\\", "No", "No", "No", false, false, "");
+                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(pdfCheck.checkDocument_FullPath, "1021", ELNEBEX.Helper.carrier.Item1, Helper.doc_Destination + "/1021/", "No", "No", "No", false, false, "");
                             }
                         }
                         #endregion

@@ -346,7 +346,7 @@ namespace ELNEBEX.BusinessLogic.signatures
 
                         // useThisFile is computed but the attachment is passed regardless of
                         // whether the file exists.
-                        var genAttach = Helper.doc_Destination + "\\1029\\Accident Procedure Training1.pdf";
+                        var genAttach = Helper.doc_Destination + "/1029/Accident Procedure Training1.pdf";
                         bool useThisFile = File.Exists(genAttach);
 
                         var em = new emailDataFunction(safetydeptEmail, new List<string> { thisDriverEmailAddress },
@@ -388,7 +388,7 @@ namespace ELNEBEX.BusinessLogic.signatures
 
 
                         // This attachment path is used without checking that the file exists.
-                        var genAttach = Helper.doc_Destination + "\\1029\\Defensive Driving Training1.pdf";
+                        var genAttach = Helper.doc_Destination + "/1029/Defensive Driving Training1.pdf";
 
                         var em = new emailDataFunction(safetydeptEmail, new List<string> { thisDriverEmailAddress },
                             new List<string>(), new List<string> { },
@@ -433,9 +433,9 @@ namespace ELNEBEX.BusinessLogic.signatures
                         var webLinkToLaunchCDV1 =
                             "<a href='" + wl + "'><b>Click Here For The Hours Of Service Quiz</b></a>";
 
-                        var genAttach = Helper.doc_Destination + "\\1029\\Hours Of Service Training1.pdf";
+                        var genAttach = Helper.doc_Destination + "/1029/Hours Of Service Training1.pdf";
                         // Hours of Service sends two training files in this order.
-                        string genAttach1 = Helper.doc_Destination + "\\1029\\Hours Of Service Training2.pdf";
+                        string genAttach1 = Helper.doc_Destination + "/1029/Hours Of Service Training2.pdf";
 
                         var em = new emailDataFunction(safetydeptEmail, new List<string> { thisDriverEmailAddress },
                             new List<string>(), new List<string> { },
@@ -620,7 +620,7 @@ namespace ELNEBEX.BusinessLogic.signatures
 
             // Log file lives under the document folder in subfolder 1030 and is appended to on
             // every run, never truncated.
-            var path =      Helper.doc_Destination + "\\1030\\safetyEmails.txt";
+            var path =      Helper.doc_Destination + "/1030/safetyEmails.txt";
 
             #region "Log Details in a Text File."
 

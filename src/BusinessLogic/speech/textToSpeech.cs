@@ -50,7 +50,7 @@ namespace ELNEBEX.BusinessLogic.speech
         public textToSpeech(string reportNow, string reportRightNow)
         {
             {
-                string tmpFolder = @"C:\TalneVik\SetUp\";
+                string tmpFolder = @"C:/TalneVik/SetUp/";
                 string reportText = tmpFolder + "todaysReport.txt";
                 if (!Directory.Exists(tmpFolder)) Directory.CreateDirectory(tmpFolder);
 

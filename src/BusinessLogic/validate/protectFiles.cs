@@ -13,7 +13,7 @@ namespace ELNEBEX.BusinessLogic.validate
     {
         private static Dictionary<int, string> number_to_code = new Dictionary<int, string>();
         private static Dictionary<string, int> code_to_number = new Dictionary<string, int>();
-        public static string lastLoginMC = @"C:\TalneVik\Carriers\Carriers\elnebex_.txt";
+        public static string lastLoginMC = @"C:/TalneVik/Carriers/Carriers/elnebex_.txt";
         public static string mcGet(string _code_mc = "")
         {
             string result = "";

@@ -119,7 +119,7 @@ namespace ELNEBEX.BusinessLogic.writeChecks
         {
             bankDetail bank = banks?.FirstOrDefault(b => b.BankAccountNumber == bank_account_number) ?? banks?.FirstOrDefault() ?? new bankDetail();
             double amount = formats.format.toDouble_string(payAmount.Replace(",", ""));
-            string folder = Helper.doc_Destination + "\\1021\\";
+            string folder = Helper.doc_Destination + "/1021/";
             Directory.CreateDirectory(folder);
             var written = new checkToWrite { checkNumber = check_Number, checkAmount = amount.ToString("#0.00"), checkDocument_FullPath = folder + $"{DateTime.Now.Ticks}-{check_Number}-Check.pdf" };
 

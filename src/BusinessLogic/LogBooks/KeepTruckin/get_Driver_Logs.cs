@@ -1079,7 +1079,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 return analysedLogs;
             }
 
-            System.IO.File.WriteAllText(@"C:\ManageTrucksRight\Setup\lg_ErrorsNew.txt", string.Join("\n", analysed_List.ToArray()));
+            System.IO.File.WriteAllText(@"C:/ManageTrucksRight/Setup/lg_ErrorsNew.txt", string.Join("\n", analysed_List.ToArray()));
             analysedLogs.analysed_List = analysed_List;
             analysedLogs.analysed_logs_Tables = logBooks_Tables;
             analysedLogs.log_Dates_And_Entries = logLogs;
@@ -1434,7 +1434,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 if (Driver_Last_Load != "") { logged_output.Add(" "); logged_output.Add("Last Load : " + Driver_Last_Load); }
                 if (Driver_Next_Load != "") { logged_output.Add(" "); logged_output.Add("Next Load : " + Driver_Next_Load); }
             }
-            System.IO.File.WriteAllText(@"C:\ManageTrucksRight\Setup\lg_ErrorsNewECM_Codes.txt", string.Join("\n", logged_output.ToArray()));
+            System.IO.File.WriteAllText(@"C:/ManageTrucksRight/Setup/lg_ErrorsNewECM_Codes.txt", string.Join("\n", logged_output.ToArray()));
             return logged_output;
         }
 
@@ -1676,7 +1676,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 if (Driver_Last_Load != "") { logged_output.Add(" "); logged_output.Add("Last Load : " + Driver_Last_Load); }
                 if (Driver_Next_Load != "") { logged_output.Add(" "); logged_output.Add("Next Load : " + Driver_Next_Load); }
             }
-            System.IO.File.WriteAllText(@"C:\ManageTrucksRight\Setup\lg_ErrorsNewECM_Codes.txt", string.Join("\n", logged_output.ToArray()));
+            System.IO.File.WriteAllText(@"C:/ManageTrucksRight/Setup/lg_ErrorsNewECM_Codes.txt", string.Join("\n", logged_output.ToArray()));
             return logged_output;
         }
 
