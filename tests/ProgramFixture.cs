@@ -31,6 +31,8 @@ namespace ELNEBEX.Tests
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
 
+            // the program's C:/... paths are relative here: they land in a working folder of this run, outside the checkout
+            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "elnebex-tests-" + Process.GetCurrentProcess().Id)).FullName);
             ui = new Thread(() => typeof(Form1).Assembly.EntryPoint.Invoke(null, null)) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
