@@ -31,7 +31,11 @@ namespace ELNEBEX.Tests
             return Math.Round(2 * 3958.8 * Math.Asin(Math.Sqrt(h)), 1);
         }
 
-        /// <summary>The broker and the zip codes of the stops, as the carrier's setup and the zip list hold them.</summary>
+        /// <summary>
+        /// The broker and the zip codes of the stops, as the carrier's setup and the zip list hold them, and the program's
+        /// lists of them reloaded, as the broker setup does after a save. Seeded before the login, whose own reload of the
+        /// lists runs on after it returns.
+        /// </summary>
         static void Seed(params string[] loadNumbers)
         {
             foreach (var n in loadNumbers)
@@ -43,6 +47,7 @@ namespace ELNEBEX.Tests
             foreach (var (city, st, state, zip) in new[] { ("Dallas", "TX", "Texas", "75201"), ("Chicago", "IL", "Illinois", "60606"), ("Oklahoma City", "OK", "Oklahoma", "73102") })
                 ProgramFixture.Sql("INSERT INTO tblZipCodeAndCities (City, State, State_Full, Zip_Code) SELECT @c, @s, @f, @z FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblZipCodeAndCities WHERE Zip_Code = @z)", ("@c", city), ("@s", st), ("@f", state), ("@z", zip));
             Helper.get_zip_code_data_all();
+            Helper.get_brokers();
         }
 
         /// <summary>A one-page text PDF, as brokers send rate confirmations.</summary>
@@ -94,8 +99,8 @@ namespace ELNEBEX.Tests
         [Fact]
         public void A_load_saved_on_the_main_screen_gets_its_miles_and_state_lines()
         {
-            app.LogIn();
             Seed("ALK9T1");
+            app.LogIn();
             ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadTime, LoadDriver1, LoadDispatcher, LoadTruck, LoadTrailer, LoadBroker, LoadAmount, LoadInvoiceAmount, LoadFactoredAmount, LoadFactoredAmountReceipt, DirectBillingAmount, LoadBrokerAmountReceipt, Stop1, Stop1_Date, Stop1_Time, Stop2, Stop2_Date, Stop2_Time, LoadBrokerInvoiceAddress) " +
                 "VALUES (@mc, 'ALK9T1', CURDATE(), '08:00:00', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', @b, 1500, 0, 0, 0, 0, 0, '*, DALLAS, TX 75201, USA', CURDATE(), '08:00:00', '*, OKLAHOMA CITY, OK 73102, USA', CURDATE(), '17:00:00', '*, CHICAGO, IL 60601, USA')",
                 ("@mc", ProgramFixture.MC), ("@b", Broker));
@@ -122,8 +127,8 @@ namespace ELNEBEX.Tests
         [Fact]
         public void A_new_load_read_from_a_rate_con_is_saved_with_its_stops_and_miles()
         {
-            app.LogIn();
             Seed("ALK10T1");
+            app.LogIn();
             Drop(RateCon("ALK10T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2));
             var form = app.Window<frmRateConReadMessage>(60);
             Assert.Equal("ALK10T1", app.OnUi(() => app.Field<TextBox>(form, "txtNewLoadLoadNumber").Text));
@@ -150,8 +155,8 @@ namespace ELNEBEX.Tests
         [Fact]
         public void Save_Rate_Cons_saves_each_load_of_the_batch_with_its_miles()
         {
-            app.LogIn();
             Seed("ALK11T1", "ALK11T2");
+            app.LogIn();
             Drop(RateCon("ALK11T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2),
                 RateCon("ALK11T2", "$2400.00", "233 S Wacker Dr, Chicago, IL 60606", "100 N Broadway Ave, Oklahoma City, OK 73102", 4));
             var form = app.Window<frmRateConsNew>(60);
