@@ -73,6 +73,7 @@ namespace ELNEBEX.Tests
             var panelLogin = Field<Panel>("panelLogin");
             if (OnUi(() => !panelLogin.Visible) && Helper.carrier.Item1 == mc && Helper.user_Name == user) return;
             if (OnUi(() => !panelLogin.Visible)) OnUi(() => { Field<ToolStripMenuItem>("changeUserToolStripMenuItem").PerformClick(); return 0; });
+            var drivers = Helper.master_Drivers;
             OnUi(() =>
             {
                 Field<TextBox>("txtLoginMCNumber").Text = mc;
@@ -83,7 +84,7 @@ namespace ELNEBEX.Tests
                 return 0;
             });
             Assert.True(Until(() => OnUi(() => !panelLogin.Visible), 60), "the login panel stays");
-            Assert.True(Until(() => Helper.master_Drivers != null && Helper.master_Drivers.Columns.Count > 0, 30), "master tables not loaded");
+            Assert.True(Until(() => Helper.master_Drivers != drivers && Helper.master_Drivers.Columns.Count > 0, 30), "master tables not loaded");
         }
 
         /// <summary>Starts a on the UI thread without waiting for it (handlers that open modal windows).</summary>
