@@ -2,7 +2,8 @@
 # Installs from Debian's packages what the program needs to run (when missing) and starts the local servers it
 # needs, bound to 127.0.0.1, leaving running ones alone:
 #   MariaDB (database `truckTruck`, the name the code's SQL uses; user elnebex/elnebex, schema from db/schema.sql when the database is absent),
-#   Azurite (Azure Blob Storage emulator, port 10000) and vsftpd (FTP, port 21, user elnebex/elnebex).
+#   Azurite (Azure Blob Storage emulator, port 10000) and vsftpd (FTP, port 21, user elnebex/elnebex),
+#   Dovecot and Postfix (IMAP 143/993, SMTP 25/587/465, mailbox elnebex/elnebex) and the Twilio replacement (port 8093).
 # Needs root for the first run (it creates the database user and the FTP account).
 # With --fresh-db NAME it (re)creates database NAME from db/schema.sql and exits (used by the tests).
 set -euo pipefail
@@ -11,7 +12,7 @@ data=${ELNEBEX_SERVER_DATA:-/var/tmp/elnebex-servers}
 mkdir -p "$data"
 
 install_packages() {
-  local need="mono-complete libgdiplus xvfb mariadb-server mariadb-client vsftpd poppler-utils tesseract-ocr tesseract-ocr-eng tesseract-ocr-osd espeak-ng cups-client"
+  local need="mono-complete libgdiplus xvfb mariadb-server mariadb-client vsftpd dovecot-imapd postfix poppler-utils tesseract-ocr tesseract-ocr-eng tesseract-ocr-osd espeak-ng cups-client"
   local missing="" p
   for p in $need; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
   command -v npm >/dev/null || missing="$missing nodejs npm"
@@ -72,8 +73,104 @@ CONF
   vsftpd "$data/vsftpd.conf"
 }
 
+# The company mailboxes: Dovecot (IMAP 143/993) and Postfix (SMTP 25, 587 with STARTTLS, 465 with TLS) on 127.0.0.1.
+# One account, elnebex/elnebex (log in as elnebex or elnebex@ any domain); every message Postfix takes, to whomever,
+# lands in its Maildir, and its folder "[Gmail]/All Mail" shows all its folders at once. TLS with a certificate for
+# localhost and 127.0.0.1 from a local CA that the system store and Mono's trust.
+start_mail() {
+  local m="$data/mail"
+  id elnebex >/dev/null 2>&1 || { useradd -m elnebex && echo 'elnebex:elnebex' | chpasswd; }
+  mkdir -p "$m/postfix" "$m/virtual/All Mail"
+  if [ ! -f "$m/server.crt" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=ELNEBEX local CA" -keyout "$m/ca.key" -out "$m/ca.crt" 2>/dev/null
+    openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" -keyout "$m/server.key" -out "$m/server.csr" 2>/dev/null
+    openssl x509 -req -days 3650 -in "$m/server.csr" -CA "$m/ca.crt" -CAkey "$m/ca.key" -CAcreateserial -out "$m/server.crt" \
+      -extfile <(echo "subjectAltName=DNS:localhost,IP:127.0.0.1") 2>/dev/null
+  fi
+  if ! cmp -s "$m/ca.crt" /usr/local/share/ca-certificates/elnebex-local-ca.crt; then
+    cp "$m/ca.crt" /usr/local/share/ca-certificates/elnebex-local-ca.crt
+    update-ca-certificates >/dev/null 2>&1
+    cert-sync --quiet /etc/ssl/certs/ca-certificates.crt >/dev/null 2>&1
+  fi
+  if ! (exec 3<>/dev/tcp/127.0.0.1/993) 2>/dev/null; then
+    printf '*\n  all\n' > "$m/virtual/All Mail/dovecot-virtual"
+    mkdir -p /var/spool/postfix/private
+    cat > "$m/dovecot.conf" <<CONF
+protocols = imap
+listen = 127.0.0.1
+ssl = yes
+ssl_cert = <$m/server.crt
+ssl_key = <$m/server.key
+auth_mechanisms = plain login
+auth_username_format = %Ln
+passdb {
+  driver = shadow
+}
+userdb {
+  driver = passwd
+}
+mail_location = maildir:~/Maildir
+mail_plugins = virtual
+namespace inbox {
+  inbox = yes
+  separator = /
+}
+namespace virtual {
+  prefix = [Gmail]/
+  separator = /
+  location = virtual:$m/virtual:INDEX=~/Maildir/virtual
+}
+service auth {
+  unix_listener /var/spool/postfix/private/auth {
+    mode = 0660
+    user = postfix
+    group = postfix
+  }
+}
+log_path = $data/dovecot.log
+CONF
+    dovecot -c "$m/dovecot.conf"
+  fi
+  if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
+    cp /etc/postfix/master.cf "$m/postfix/master.cf"
+    cat > "$m/postfix/main.cf" <<CONF
+compatibility_level = 3.6
+myhostname = localhost
+mydestination = localhost
+inet_interfaces = 127.0.0.1
+inet_protocols = ipv4
+mynetworks = 127.0.0.0/8
+alias_maps =
+virtual_alias_maps = static:elnebex
+virtual_alias_domains =
+enable_original_recipient = no
+home_mailbox = Maildir/
+smtpd_tls_cert_file = $m/server.crt
+smtpd_tls_key_file = $m/server.key
+smtpd_tls_security_level = may
+smtpd_sasl_type = dovecot
+smtpd_sasl_path = private/auth
+smtpd_sasl_auth_enable = yes
+maillog_file = $data/postfix.log
+CONF
+    postconf -c "$m/postfix" -F '*/*/chroot = n'
+    postconf -c "$m/postfix" -M 'submission/inet=submission inet n - n - - smtpd -o smtpd_tls_security_level=encrypt' \
+      'smtps/inet=smtps inet n - n - - smtpd -o smtpd_tls_wrappermode=yes'
+    postfix -c "$m/postfix" start >/dev/null 2>&1
+  fi
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null && break; sleep 1; done
+}
+
+start_twilio() {   # the text message and call service (Twilio) on 8093: stubs/twilio-server, requests kept in $data/twilio
+  if (exec 3<>/dev/tcp/127.0.0.1/8093) 2>/dev/null; then return; fi
+  nohup node stubs/twilio-server/server.js >"$data/twilio-server.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8093) 2>/dev/null && break; sleep 1; done
+}
+
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
 install_packages
 start_mariadb
 start_azurite
 start_ftp
+start_mail
+start_twilio

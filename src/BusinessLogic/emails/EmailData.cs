@@ -225,7 +225,7 @@ namespace ELNEBEX.BusinessLogic.emails
             {
                 // A failed connection or login returns what is already stored, with the default
                 // folder names and no error set.
-                if ((imapClient = GetEmailNew("imap.gmail.com", gmailEmail, gmailPassword, 993, true)) == null)
+                if ((imapClient = GetEmailNew(System.Configuration.ConfigurationManager.ConnectionStrings["gmailImapServer"].ConnectionString, gmailEmail, gmailPassword, 993, true)) == null)
                 {
                     result_.Attachments = emailAttachments;
                     result_.Emails = emails_;

@@ -73,7 +73,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
                 using (var client = new ImapClient())
                 {
-                    client.Connect("imap.gmail.com", 993, true);
+                    client.Connect(System.Configuration.ConfigurationManager.ConnectionStrings["gmailImapServer"].ConnectionString, 993, true);
                     client.Authenticate(email, password);
 
                     client.Inbox.Open(FolderAccess.ReadOnly);
@@ -99,7 +99,7 @@ namespace ELNEBEX.BusinessLogic.emails
                             }
                             catch
                             {
-                                client.Connect("imap.gmail.com", 993, true);
+                                client.Connect(System.Configuration.ConfigurationManager.ConnectionStrings["gmailImapServer"].ConnectionString, 993, true);
                                 client.Authenticate(email, password);
 
                                 client.Inbox.Open(FolderAccess.ReadOnly);

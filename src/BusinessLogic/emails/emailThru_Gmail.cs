@@ -78,7 +78,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
                     try
                     {
-                        using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com", 587))
+                        using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(System.Configuration.ConfigurationManager.ConnectionStrings["gmailSmtpServer"].ConnectionString, 587))
                         {
                             smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
                             smtp.UseDefaultCredentials = false;
@@ -103,7 +103,7 @@ namespace ELNEBEX.BusinessLogic.emails
                         // Fallback port. System.Net.Mail supports only STARTTLS and not implicit
                         // TLS, so this attempt may fail. Its exception goes to the outer catch,
                         // which marks the send as failed.
-                        using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com", 465))
+                        using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(System.Configuration.ConfigurationManager.ConnectionStrings["gmailSmtpServer"].ConnectionString, 465))
                         {
                             smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
                             smtp.UseDefaultCredentials = false;

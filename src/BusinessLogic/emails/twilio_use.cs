@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using System.Configuration;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using Twilio;
+using Twilio.Clients;
 using Twilio.Rest.Api.V2010.Account;
 using Twilio.TwiML;
 using Twilio.Types;
@@ -13,9 +17,23 @@ namespace ELNEBEX.BusinessLogic.emails
         private string messageResponse;
         private static string accountSid { get { return ConfigurationManager.ConnectionStrings["twilio_password"].ConnectionString; } }
         private static string authToken { get { return ConfigurationManager.ConnectionStrings["twilio_token"].ConnectionString; } }
+        private static string apiHost { get { return ConfigurationManager.ConnectionStrings["twilio_api"].ConnectionString; } }
         public static void start_twilio()
         {
             TwilioClient.Init(accountSid, authToken);
+            TwilioClient.SetRestClient(new TwilioRestClient(accountSid, authToken, httpClient: new Twilio.Http.SystemNetHttpClient(new HttpClient(new ApiHost()))));
+        }
+
+        /// <summary>Hands the client's requests to the Twilio host named by the twilio_api setting.</summary>
+        class ApiHost : DelegatingHandler
+        {
+            public ApiHost() : base(new HttpClientHandler()) { }
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                request.RequestUri = new System.Uri(new System.Uri(apiHost), request.RequestUri.PathAndQuery);
+                return base.SendAsync(request, cancellationToken);
+            }
         }
 
         public string MessageResponse { get { return this.messageResponse; } }
