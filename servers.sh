@@ -167,10 +167,36 @@ start_twilio() {   # the text message and call service (Twilio) on 8093: stubs/t
   for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8093) 2>/dev/null && break; sleep 1; done
 }
 
+start_motive() {
+  if (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null; then return; fi
+  mkdir -p "${MOTIVE_DATA:=$data/motive}"
+  MOTIVE_DATA="$MOTIVE_DATA" nohup node stubs/motive-server/server.js >"$data/motive.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null && break; sleep 1; done
+}
+
+# the public web sites the code reads (FMCSA SAFER/SMS, AAA, IFTA, NHTSA vPIC, ifconfig.me): stubs/public-sites on 8092
+start_public_sites() {
+  if (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null; then return; fi
+  nohup node stubs/public-sites/server.js >"$data/public-sites.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null && break; sleep 1; done
+}
+
+start_alk() {   # the mileage and address services (PC*Miler, single search) on 8089: stubs/alk-server
+  [ -d stubs/alk-server/node_modules/zipcodes ] || npm install --silent --no-package-lock --prefix stubs/alk-server >/dev/null 2>&1
+  # the program's own list of zip codes and cities, from the same data, when the database has none
+  [ -n "$(sql -N truckTruck -e 'SELECT 1 FROM tblZipCodeAndCities LIMIT 1')" ] || node stubs/alk-server/server.js --zip-table | sql truckTruck
+  if (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then return; fi
+  nohup node stubs/alk-server/server.js >"$data/alk-server.log" 2>&1 &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null && break; sleep 1; done
+}
+
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
 install_packages
 start_mariadb
 start_azurite
 start_ftp
+start_motive
+start_public_sites
+start_alk
 start_mail
 start_twilio

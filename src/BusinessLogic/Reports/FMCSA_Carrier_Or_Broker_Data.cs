@@ -691,7 +691,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 {
                     string tFile_Year_Month_Replace = "https://ai.fmcsa.dot.gov/SMS/files/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
                     string[] carrier_s = new string[] { };
-                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:\IFTA_App\FMCSA_CENSUS\", "FMCSA_CENSUS1_*");
+                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:/IFTA_App/FMCSA_CENSUS/", "FMCSA_CENSUS1_*");
 
                     string carriersTextFile = "";
                     if (all_current_census_dirs.Length != 0)
@@ -710,7 +710,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         List<string> files_to_delete = new List<string>();
                         try
                         {
-                            string baseUrl = @"C:\IFTA_App\FMCSA_CENSUS\FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
+                            string baseUrl = @"C:/IFTA_App/FMCSA_CENSUS/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
 
                             DateTime k1 = DateTime.Now;
 
@@ -790,7 +790,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 bwCensus.DoWork += (s, ee) =>
                 {
 
-                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:\IFTA_App\FMCSA_CENSUS\", "FMCSA_CENSUS1_*");
+                    string[] all_current_census_dirs = Directory.GetDirectories(@"C:/IFTA_App/FMCSA_CENSUS/", "FMCSA_CENSUS1_*");
                     carriersTextFile = "";
                     if (all_current_census_dirs.Length != 0)
                     {
@@ -808,7 +808,7 @@ namespace ELNEBEX.BusinessLogic.Reports
 
                         try
                         {
-                            string baseUrl = @"C:\IFTA_App\FMCSA_CENSUS\FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
+                            string baseUrl = @"C:/IFTA_App/FMCSA_CENSUS/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
 
                             DateTime k1 = DateTime.Now;
 
@@ -922,18 +922,18 @@ namespace ELNEBEX.BusinessLogic.Reports
                     _data = new FMCSA_Carrier_Or_Broker_Data("", page1.DocumentText ?? "", "");
                 }
 
-                var url_to_go = "https://safer.fmcsa.dot.gov/keywordx.asp?searchstring=" + nameQQ + "&SEARCHTYPE=ANY";
+                var url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/keywordx.asp?searchstring=" + nameQQ + "&SEARCHTYPE=ANY";
 
 
                 if (!string.IsNullOrWhiteSpace(nameQQdot) || !string.IsNullOrWhiteSpace(nameQQmc))
                 {
                     if (!string.IsNullOrWhiteSpace(nameQQdot))
                     {
-                       url_to_go = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + nameQQdot;
+                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + nameQQdot;
                     }
                     else if (!string.IsNullOrWhiteSpace(nameQQmc))
                     {
-                       url_to_go = "https://safer.fmcsa.dot.gov/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + nameQQmc;
+                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + nameQQmc;
                     }
              
                     //Navigating WebBrowser
