@@ -23,14 +23,16 @@ namespace ELNEBEX.Tests
         public MailTests(ProgramFixture app) { this.app = app; }
 
         const string Gmail = "elnebex@gmail.com";
+        /// <summary>A carrier of these tests' own, so that its mail and texts reach no other test's screens.</summary>
+        const string Mc = "700640";
 
         /// <summary>The carrier's Gmail account as the Email Setup screen saves it, and the carrier read again as it then does.</summary>
         void GmailAccount()
         {
-            app.LogIn();
+            app.LogIn(Mc);
             ProgramFixture.Sql("INSERT INTO tblThisCoEmail (MC_Number, email, emailDomain, emailCredentials, emailIncomingSMTP, emailOutgoingSMTP, emailIncomingPort, emailOutgoingPort) SELECT @mc, @e, 'gmail.com', 'elnebex', 'imap.gmail.com', 'smtp.gmail.com', '993', '587' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblThisCoEmail WHERE MC_Number = @mc AND email = @e)",
-                ("@mc", ProgramFixture.MC), ("@e", Gmail));
-            app.OnUi(() => { Helper.get_carrier(ProgramFixture.MC); return 0; });
+                ("@mc", Mc), ("@e", Gmail));
+            app.OnUi(() => { Helper.get_carrier(Mc); return 0; });
         }
 
         /// <summary>The message with this subject in the mailbox, once it is there.</summary>
@@ -74,7 +76,7 @@ namespace ELNEBEX.Tests
 
             System.Threading.Tasks.Task.Factory.StartNew(() => EmailData.UpdateAllEmails());
 
-            var mc = ("@mc", (object)ProgramFixture.MC);
+            var mc = ("@mc", (object)Mc);
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblEmailAttachment WHERE MC_Number = @mc AND EmailSubject = @s", mc, ("@s", subject)).Rows.Count > 0, 90), "not synced");
             var email = ProgramFixture.Rows("SELECT Sender, Receivers, Attachment_ FROM tblEmail WHERE MC_Number = @mc AND Subject = @s", mc, ("@s", subject)).Rows[0];
             Assert.Equal("dispatch@ml64.example", email["Sender"]);
@@ -117,10 +119,10 @@ namespace ELNEBEX.Tests
         public void A_text_to_a_driver_is_kept_by_the_text_service_with_the_drivers_number_and_the_body()
         {
             app.CloseForms();
-            app.LogIn();
-            ProgramFixture.Sql("UPDATE tblAuthorizedMC SET twilio_phones = '214-555-0199' WHERE MC_Number = @mc", ("@mc", ProgramFixture.MC));
-            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, CellPhone) VALUES (@mc, 'ML63', 'Mo Lane', '972-555-0163')", ("@mc", ProgramFixture.MC));
-            app.OnUi(() => { Helper.get_carrier(ProgramFixture.MC); Helper.get_all_master_tables_updated(); return 0; });
+            app.LogIn(Mc);
+            ProgramFixture.Sql("UPDATE tblAuthorizedMC SET twilio_phones = '214-555-0199' WHERE MC_Number = @mc", ("@mc", Mc));
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, CellPhone) VALUES (@mc, 'ML63', 'Mo Lane', '972-555-0163')", ("@mc", Mc));
+            app.OnUi(() => { Helper.get_carrier(Mc); Helper.get_all_master_tables_updated(); return 0; });
             string body = "ML63 please call dispatch " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
             // as the factoring screen's Send Text Message opens it
