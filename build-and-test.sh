@@ -38,7 +38,16 @@ if [ $rc -ne 0 ]; then tail -30 "$log"; echo "FAIL: build"; exit 1; fi
 dotnet build tests/Tests.csproj -nologo -v q -p:TestDb=${TEST_DB:-truckTruck_test} > "$log" 2>&1 || { grep -E 'error' "$log" | head -30; echo "FAIL: test build"; exit 1; }
 out=$(mktemp); work=$(mktemp -d); bin=$root/tests/bin/Debug/net48
 # the program's C:/... paths are relative: they land in a fresh working folder, outside the checkout
-(cd "$work" && TMPDIR="$work" xvfb-run -a -s "-screen 0 1600x1000x24" mono "$bin/xunit.console.exe" "$bin/Tests.dll" -noappdomain -parallel none) 2>&1 | tee "$out"
+(cd "$work" && TMPDIR="$work" exec setsid xvfb-run -a -s "-screen 0 1600x1000x24" mono "$bin/xunit.console.exe" "$bin/Tests.dll" -noappdomain -parallel none) > "$out" 2>&1 &
+runner=$!; tail -f --pid=$runner "$out" &
+# the runner has been seen to stay up after its summary (a thread of Mono's Windows Forms): it is ended 20 s after it
+while kill -0 $runner 2>/dev/null; do
+  if grep -q 'TEST EXECUTION SUMMARY' "$out"; then
+    for i in $(seq 10); do kill -0 $runner 2>/dev/null && sleep 2; done; kill -- -$runner 2>/dev/null; break
+  fi
+  sleep 2
+done
+wait
 rm -rf "$work"
 total=$(sed -nE 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/p' "$out" | tail -1)
 set -- ${total:-0 1 0 0}
