@@ -36,10 +36,8 @@ if [ $rc -ne 0 ]; then tail -30 "$log"; echo "FAIL: build"; exit 1; fi
 
 [ -d tests ] || { echo "no tests yet"; exit 0; }
 dotnet build tests/Tests.csproj -nologo -v q -p:TestDb=${TEST_DB:-truckTruck_test} > "$log" 2>&1 || { grep -E 'error' "$log" | head -30; echo "FAIL: test build"; exit 1; }
-out=$(mktemp); work=$(mktemp -d); bin=$root/tests/bin/Debug/net48
-# the program's C:/... paths are relative: they land in a fresh working folder, outside the checkout
-(cd "$work" && xvfb-run -a -s "-screen 0 1600x1000x24" mono "$bin/xunit.console.exe" "$bin/Tests.dll" -noappdomain -parallel none) 2>&1 | tee "$out"
-rm -rf "$work"
+out=$(mktemp)
+(cd tests/bin/Debug/net48 && xvfb-run -a -s "-screen 0 1600x1000x24" mono xunit.console.exe Tests.dll -noappdomain -parallel none) 2>&1 | tee "$out"
 total=$(sed -nE 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/p' "$out" | tail -1)
 set -- ${total:-0 1 0 0}
 failed=$(( $2 + $3 ))
