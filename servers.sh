@@ -11,7 +11,7 @@ data=${ELNEBEX_SERVER_DATA:-/var/tmp/elnebex-servers}
 mkdir -p "$data"
 
 install_packages() {
-  local need="mono-complete libgdiplus xvfb mariadb-server mariadb-client vsftpd poppler-utils tesseract-ocr tesseract-ocr-eng tesseract-ocr-osd espeak-ng cups-client"
+  local need="mono-complete libgdiplus xvfb mariadb-server mariadb-client vsftpd poppler-utils tesseract-ocr tesseract-ocr-eng tesseract-ocr-osd espeak-ng cups-client xdg-utils"
   local missing="" p
   for p in $need; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
   command -v npm >/dev/null || missing="$missing nodejs npm"

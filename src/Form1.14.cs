@@ -258,7 +258,7 @@ namespace ELNEBEX
 
             if (result == DialogResult.OK)
             {
-                Process.Start("https://download.teamviewer.com/full");
+                Helper.openItem("https://download.teamviewer.com/full");
 
             }
         }
@@ -271,7 +271,7 @@ namespace ELNEBEX
 
             if (result == DialogResult.OK)
             {
-                Process.Start("https://get.adobe.com/reader/");
+                Helper.openItem("https://get.adobe.com/reader/");
 
             }
         }

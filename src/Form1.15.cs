@@ -151,7 +151,7 @@ namespace ELNEBEX
 					}
 					System.Windows.Forms.MessageBox.Show(this.ppgs.ToString() + " Pages Combined\n\n Please remember to save this document.");
 					lbxCombineFiles.Items.Clear();
-					Process.Start(path);
+					Helper.openItem(path);
 				}
 			}
 			catch (Exception ex2)
@@ -219,7 +219,7 @@ namespace ELNEBEX
 						numberOfPages++;
 					}
 					MessageBox.Show("Your document has been split into " + numberOfPages.ToString() + " separate documents", "Split Complete");
-					Process.Start(file_path);
+					Helper.openItem(file_path);
 					lbxCombineFiles.Items.Clear();
 				}
 				catch (Exception ex)

@@ -326,7 +326,7 @@ namespace ELNEBEX
             Directory.CreateDirectory(folder);
             string target = Path.Combine(folder, $"{mc}-{comboBoxRateConLoad.Text}-{docName.Replace(mc + "-1001-", "")}");
             new ftp_Download_Doc(docName, "1001", mc, Helper.pre_doc_Destination + mc, "", target);
-            if (File.Exists(target)) Process.Start(target);
+            if (File.Exists(target)) Helper.openItem(target);
             else showAlert.msg_Info("The rate confirmation of load# " + comboBoxRateConLoad.Text + " could not be downloaded", "RATE CONFIRMATION NOT FOUND");
         }
 

@@ -263,8 +263,20 @@ namespace ELNEBEX
 
             if (displayFile && File.Exists(txtFile))
             {
-                Process.Start(txtFile);
+                openItem(txtFile);
             }
+        }
+        /// <summary>
+        /// Opens a file, folder or web address for the user: Process.Start(item) on Windows. Elsewhere the item is handed
+        /// to the desktop's opener, xdg-open (Debian's xdg-utils), apart from the program's console and not waited for; a
+        /// local item goes by its full path, as a relative "C:/..." would read as a web address.
+        /// </summary>
+        public static Process openItem(string item)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) return Process.Start(item);
+            string target = File.Exists(item) || Directory.Exists(item) ? Path.GetFullPath(item) : item ?? "";
+            return Process.Start(new ProcessStartInfo("xdg-open", "\"" + target.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")
+                { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
         }
         public static Dictionary<string, string> chartDictionary()
         {

@@ -89,7 +89,7 @@ namespace ELNEBEX.Tests
             typeof(Form1).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(app.Main, new[] { sender, e });
 
         /// <summary>A one-page PDF showing the text.</summary>
-        static byte[] Pdf(string text)
+        internal static byte[] Pdf(string text)
         {
             string content = "BT /F1 24 Tf 72 700 Td (" + text + ") Tj ET";
             string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",

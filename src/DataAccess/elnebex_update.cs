@@ -138,7 +138,7 @@ namespace ELNEBEX.DataAccess
                     {
                         try
                         {
-                            Process.Start(exeFile);
+                            Helper.openItem(exeFile);
                         }
                         catch
                         {
@@ -153,7 +153,7 @@ namespace ELNEBEX.DataAccess
                     {
                         try
                         {
-                            Process.Start(exeFile);
+                            Helper.openItem(exeFile);
                         }
                         catch
                         {

@@ -154,7 +154,7 @@ namespace ELNEBEX.DataAccess
             }
             if (displayFile && File.Exists(txtFile))
             {
-                Process.Start(txtFile);
+                Helper.openItem(txtFile);
             }
         }
 
@@ -182,7 +182,7 @@ namespace ELNEBEX.DataAccess
             }
             if (displayFile && File.Exists(txtFile))
             {
-                Process.Start(txtFile);
+                Helper.openItem(txtFile);
             }
         }
 

@@ -672,7 +672,7 @@ namespace ELNEBEX.UI {
 					File.WriteAllText(filename, content);
 
 					panel1.Visible = false;	// hide the panel again
-					Process.Start(filename);
+					Helper.openItem(filename);
 
 					pChk.payeeName = employeeName;
 					pChk.payeeRegularEarnings	= settleEmployee.EmployeeHours.RegularTimePay;

@@ -763,7 +763,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             List<string> strMessage = List1099.Select(str => string.Format("{0}\t{1}\t{2}\t{3}\t{4:$ #,##0.00}", str.NumberID, str.FullName, str.Address, str.SSN, str.Amount)).ToList();
             string joinedMessages = string.Join("\n", strMessage.ToArray());
             File.WriteAllText(path, joinedMessages);
-            System.Diagnostics.Process.Start(path);
+            Helper.openItem(path);
         }
 
         /// <summary>

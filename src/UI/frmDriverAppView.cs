@@ -80,7 +80,7 @@ namespace ELNEBEX.UI
                     var url = message.email_URL_Link;
                     webBrowser1.ScriptErrorsSuppressed = true;
                     webBrowser1.Navigate(url);
-                    Process.Start(url);
+                    Helper.openItem(url);
 
                     frmEmail.emailTo = new List<string> { message.emailAddress };
                     frmEmail.emailFrom = Helper.carrier.Item4.compEmail;

@@ -1850,7 +1850,7 @@ namespace ELNEBEX.UI
                         // Open the file
                         try
                         {
-                            System.Diagnostics.Process.Start(filePath);
+                            Helper.openItem(filePath);
                         }
                         catch { }
                     }
@@ -1920,7 +1920,7 @@ namespace ELNEBEX.UI
                     // Open the file
                     try
                     {
-                        System.Diagnostics.Process.Start(filePath);
+                        Helper.openItem(filePath);
                     }
                     catch { }
                 }

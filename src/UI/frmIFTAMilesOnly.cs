@@ -566,7 +566,7 @@ namespace ELNEBEX.UI
             }
             // Adds the start time, the finish time and the time taken under the "n of m" counter.
             this.lblLoadCounter.Text += $"\nStarted: {submissionTime.ToString()}\nFinished: {DateTime.Now.ToString()}\n{(DateTime.Now.Subtract(submissionTime)).ToDuration()}";
-            System.Diagnostics.Process.Start(errorFile);
+            Helper.openItem(errorFile);
             if (!string.IsNullOrWhiteSpace(comboBoxQuarter.Text))
             {
                 comboBoxQuarter_SelectedValueChanged(this.comboBoxQuarter, null);
@@ -594,7 +594,7 @@ namespace ELNEBEX.UI
                 workbook.Worksheets[0].SetColumnWidth(c + 1, excel_col_width[c]);
             }
             workbook.SaveAs(path);
-            System.Diagnostics.Process.Start(path);
+            Helper.openItem(path);
             this.sfDataGrid1.Visible = false;
         }
         public void GetQuarterIFTA(string quarter, string MCNum)

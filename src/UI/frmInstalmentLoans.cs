@@ -744,7 +744,7 @@ namespace ELNEBEX.UI
                 // Opens the PDF with whatever viewer Windows associates with the file type. If
                 // that fails the error is ignored; the loan has already been saved and the file
                 // remains on disk.
-                System.Diagnostics.Process.Start(outpath);
+                Helper.openItem(outpath);
             }
             catch
             {

@@ -677,7 +677,7 @@ namespace ELNEBEX.UI
 
         private void textBoxAdobeReaderLink_Click(object sender, EventArgs e)
         {
-            try { System.Diagnostics.Process.Start(textBoxAdobeReaderLink.Text.Trim()); } catch { }
+            try { Helper.openItem(textBoxAdobeReaderLink.Text.Trim()); } catch { }
         }
 
         private void comboBoxRefreshRate_Leave(object sender, EventArgs e)

@@ -486,7 +486,7 @@ namespace ELNEBEX.UI
             {
                 if (dialog.ShowDialog() != DialogResult.OK) return;
                 File.WriteAllText(dialog.FileName, string.Join(",", r.Map.Select(m => m.col)) + Environment.NewLine);
-                try { System.Diagnostics.Process.Start(dialog.FileName); } catch { }
+                try { Helper.openItem(dialog.FileName); } catch { }
             }
         }
 

@@ -328,7 +328,7 @@ namespace ELNEBEX.UI
                     try { File.WriteAllText(file_location, info); } catch { }
 
                     //open the file
-                    try { System.Diagnostics.Process.Start(file_location); } catch { }
+                    try { Helper.openItem(file_location); } catch { }
 
                     //reset the datagrieview
 

@@ -348,7 +348,7 @@ namespace ELNEBEX.UI
             {
                 // On .NET Framework, Process.Start with a URL opens it in the user's default
                 // browser.
-                Process.Start(_row.LinkUrl);
+                Helper.openItem(_row.LinkUrl);
             }
         }
         
@@ -455,7 +455,7 @@ namespace ELNEBEX.UI
 
         private void buttonGoToDataQ_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://dataqs.fmcsa.dot.gov/");
+            Helper.openItem("https://dataqs.fmcsa.dot.gov/");
         }
 
         private void timerSafetyMain_Tick(object sender, EventArgs e)

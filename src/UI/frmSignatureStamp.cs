@@ -198,7 +198,7 @@ namespace ELNEBEX.UI
                 Helper.theRateCon = signedDocPath;
             }
             catch { }
-            Process.Start(themainCarrierPath);
+            Helper.openItem(themainCarrierPath);
             // The short pause lets Explorer start before the display refresh is flagged.
             Thread.Sleep(500);
             Helper.viewDocPath = Helper.theRateCon;

@@ -1828,7 +1828,7 @@ public partial class frmUploadSpreadsheet : Form
                     if (!string.IsNullOrWhiteSpace(isUpdated.justProcessed))
                     {
                         try { File.WriteAllText(newInfoFilePath, isUpdated.justProcessed); } catch { }
-                        try { if (File.Exists(newInfoFilePath)) System.Diagnostics.Process.Start(newInfoFilePath); } catch { }
+                        try { if (File.Exists(newInfoFilePath)) Helper.openItem(newInfoFilePath); } catch { }
 
                         uploadNotice = uploadNotice + isUpdated.justProcessed + "\n\n";
                     }
@@ -1841,7 +1841,7 @@ public partial class frmUploadSpreadsheet : Form
                     if (!string.IsNullOrWhiteSpace(isUpdated.previouslyProcessed))
                     {
                         try { File.WriteAllText(oldInfoFilePath, isUpdated.previouslyProcessed); } catch { }
-                        try { if (File.Exists(oldInfoFilePath)) System.Diagnostics.Process.Start(oldInfoFilePath); } catch { }
+                        try { if (File.Exists(oldInfoFilePath)) Helper.openItem(oldInfoFilePath); } catch { }
 
                         uploadNotice = uploadNotice + isUpdated.previouslyProcessed + "\n\n";
                     }
@@ -1855,7 +1855,7 @@ public partial class frmUploadSpreadsheet : Form
                     if (!string.IsNullOrWhiteSpace(isUpdated.notFoundLoads))
                     {
                         try { File.WriteAllText(notFoundInfoFilePath, isUpdated.notFoundLoads); } catch { }
-                        try { if (File.Exists(notFoundInfoFilePath)) System.Diagnostics.Process.Start(notFoundInfoFilePath); } catch { }
+                        try { if (File.Exists(notFoundInfoFilePath)) Helper.openItem(notFoundInfoFilePath); } catch { }
 
                         uploadNotice = uploadNotice + isUpdated.notFoundLoads + "\n\n";
                     }
@@ -1908,7 +1908,7 @@ public partial class frmUploadSpreadsheet : Form
             {
                 var noticeFilePath = Helper.doc_Destination + "/upload_notice_file.txt";
                 try { File.WriteAllText(noticeFilePath, uploadNotice); } catch { }
-                try { if (File.Exists(noticeFilePath)) System.Diagnostics.Process.Start(noticeFilePath); } catch { }
+                try { if (File.Exists(noticeFilePath)) Helper.openItem(noticeFilePath); } catch { }
 
                 labelSavingNotice.Visible = false;
 

@@ -949,7 +949,7 @@ namespace ELNEBEX.UI
                     theFiles.Where(a => new FileInfo(a).DirectoryName != combFiles)
                             .ToList()
                             .ForEach(a => { File.Copy(a, combFiles + @"/" + new FileInfo(a).Name); });
-                    Process.Start(combFiles);
+                    Helper.openItem(combFiles);
                 }
             }
 

@@ -122,12 +122,12 @@ namespace ELNEBEX.BusinessLogic.Auto_Communicate
                     File.WriteAllText(phone_setup_not_found_txt, "PHONE PROVIDER NOT SETUP\n\n" + string.Join("\n", not_Setup_phone_numbers.ToArray()));
 
                     if (File.Exists(phone_setup_not_found_txt))
-                        Process.Start(phone_setup_not_found_txt);
+                        Helper.openItem(phone_setup_not_found_txt);
                 }
 
                 // Opened without an existence check; if no message was sent and the file was
                 // deleted above, this can throw on the worker.
-                Process.Start(sendTextMessage.textMessageSentFile);
+                Helper.openItem(sendTextMessage.textMessageSentFile);
             };
             worker.RunWorkerCompleted += (s, ee) =>
             {

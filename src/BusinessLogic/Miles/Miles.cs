@@ -292,7 +292,7 @@ namespace ELNEBEX.BusinessLogic.Miles
                         File.WriteAllText(downloadFilename.FullName, errorText);
 
                         Thread.Sleep(500);
-                        Process.Start(downloadFilename.FullName);
+                        Helper.openItem(downloadFilename.FullName);
 
                     }
                     catch { /* ignore any error here */ }

@@ -63,7 +63,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 oXL.Quit();
                 try
                 {
-                    Process.Start(folderLocation);
+                    Helper.openItem(folderLocation);
                 }
                 catch
                 {

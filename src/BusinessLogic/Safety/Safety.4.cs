@@ -130,7 +130,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 // The file is opened only after the write has produced it.
                 if (missingDocIndex.Exists)
                 {
-                    System.Diagnostics.Process.Start(missingDocIndex.FullName);
+                    Helper.openItem(missingDocIndex.FullName);
                 }
             }
             return missingDocList;

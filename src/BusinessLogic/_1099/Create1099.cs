@@ -169,7 +169,7 @@ namespace ELNEBEX.BusinessLogic._1099
 			// with a two-letter state and a five-digit ZIP in the second part; if that second part
 			// is missing, the indexing throws.
 			enteredData = companyName + "|" + companyAddress + "|" + companyEIN + "|" + payeeSSN_EIN + "|" + payeeName + "|" + payeeAddress.Split(',')[0] + "|" + text4.Split(',')[0] + "|" + Regex.Match(text4.Split(',')[1].Trim(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(text4.Split(',')[1].Trim(), "[0-9]{5}").Value.ToString() + "|" + text7 + "|" + payeeEmail + "|" + companyEmail;
-			System.Diagnostics.Process.Start(text);
+			Helper.openItem(text);
 		}
 
 		public Create1099(Create1099_Inputs info1099, string templatePath, string documentFolder, string isMISC_or_NEC = "", string useThisTemplatePath = "")
@@ -464,7 +464,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				{
 				}
 			}
-			System.Diagnostics.Process.Start(completedRawFile);
+			Helper.openItem(completedRawFile);
 		}
 
 		public static int getLabelsDone(List<string> nameAndFullAddress_Max_30_Names)
@@ -544,7 +544,7 @@ namespace ELNEBEX.BusinessLogic._1099
 					list.Add(text3);
 				}
 			}
-			System.Diagnostics.Process.Start(ManageDocuments.combineDocuments(list));
+			Helper.openItem(ManageDocuments.combineDocuments(list));
 			return result;
 		}
 	}

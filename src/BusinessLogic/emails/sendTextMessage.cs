@@ -226,7 +226,7 @@ namespace ELNEBEX.BusinessLogic.emails
                         }
 
                         if (!textParameters.bulkSendingInProgress)
-                            Process.Start(textMessageSentFile);
+                            Helper.openItem(textMessageSentFile);
                     }
                     catch { }
                 };

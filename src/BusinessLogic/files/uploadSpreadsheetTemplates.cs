@@ -2120,7 +2120,7 @@ namespace ELNEBEX.BusinessLogic.files
             // The file is written while InvoiceNumber still holds the value read from the PDF, so
             // the file shows it beside the matched number. The file opens with the default viewer.
             System.IO.File.WriteAllText(PDF_FUNDING_DATA, string.Join("\n", resultFileInsertionStr));
-            Process.Start(PDF_FUNDING_DATA);
+            Helper.openItem(PDF_FUNDING_DATA);
 
             foreach (ReadPDFFundingReports readPmt in finalList)
             {
@@ -2257,7 +2257,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
                             try { System.IO.File.WriteAllText(dest_just, doUpdate.justProcessed); } catch { }
 
-                            try { if (System.IO.File.Exists(dest_just)) { Process.Start(dest_just); } } catch { }
+                            try { if (System.IO.File.Exists(dest_just)) { Helper.openItem(dest_just); } } catch { }
 
                             upload_notice_file_text = upload_notice_file_text + doUpdate.justProcessed + "\n\n";
                         }
@@ -2270,7 +2270,7 @@ namespace ELNEBEX.BusinessLogic.files
                         if (!string.IsNullOrWhiteSpace(doUpdate.previouslyProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_prev, doUpdate.previouslyProcessed); } catch { }
-                            try { if (System.IO.File.Exists(dest_prev)) { Process.Start(dest_prev); } } catch { }
+                            try { if (System.IO.File.Exists(dest_prev)) { Helper.openItem(dest_prev); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.previouslyProcessed + "\n\n";
                         }
                         else
@@ -2283,7 +2283,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
 
                             try { System.IO.File.WriteAllText(dest_not, doUpdate.notFoundLoads); } catch { }
-                            try { if (System.IO.File.Exists(dest_not)) { Process.Start(dest_not); } } catch { }
+                            try { if (System.IO.File.Exists(dest_not)) { Helper.openItem(dest_not); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.notFoundLoads + "\n\n";
                         }
                         else
@@ -2298,7 +2298,7 @@ namespace ELNEBEX.BusinessLogic.files
                     {
                         string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
-                        try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
+                        try { if (System.IO.File.Exists(dest_text)) { Helper.openItem(dest_text); } } catch { }
                     }
 
                     upload_notice_file_text = "";
@@ -2416,7 +2416,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
                             try { System.IO.File.WriteAllText(dest_just, doUpdate.justProcessed); } catch { }
 
-                            try { if (System.IO.File.Exists(dest_just)) { Process.Start(dest_just); } } catch { }
+                            try { if (System.IO.File.Exists(dest_just)) { Helper.openItem(dest_just); } } catch { }
 
                             upload_notice_file_text = upload_notice_file_text + doUpdate.justProcessed + "\n\n";
                         }
@@ -2429,7 +2429,7 @@ namespace ELNEBEX.BusinessLogic.files
                         if (!string.IsNullOrWhiteSpace(doUpdate.previouslyProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_prev, doUpdate.previouslyProcessed); } catch { }
-                            try { if (System.IO.File.Exists(dest_prev)) { Process.Start(dest_prev); } } catch { }
+                            try { if (System.IO.File.Exists(dest_prev)) { Helper.openItem(dest_prev); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.previouslyProcessed + "\n\n";
                         }
                         else
@@ -2442,7 +2442,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
 
                             try { System.IO.File.WriteAllText(dest_not, doUpdate.notFoundLoads); } catch { }
-                            try { if (System.IO.File.Exists(dest_not)) { Process.Start(dest_not); } } catch { }
+                            try { if (System.IO.File.Exists(dest_not)) { Helper.openItem(dest_not); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.notFoundLoads + "\n\n";
                         }
                         else
@@ -2455,7 +2455,7 @@ namespace ELNEBEX.BusinessLogic.files
                     {
                         string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
-                        try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
+                        try { if (System.IO.File.Exists(dest_text)) { Helper.openItem(dest_text); } } catch { }
                     }
 
                     upload_notice_file_text = "";
@@ -2574,7 +2574,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
                             try { System.IO.File.WriteAllText(dest_just, doUpdate.justProcessed); } catch { }
 
-                            try { if (System.IO.File.Exists(dest_just)) { Process.Start(dest_just); } } catch { }
+                            try { if (System.IO.File.Exists(dest_just)) { Helper.openItem(dest_just); } } catch { }
 
                             upload_notice_file_text = upload_notice_file_text + doUpdate.justProcessed + "\n\n";
                         }
@@ -2587,7 +2587,7 @@ namespace ELNEBEX.BusinessLogic.files
                         if (!string.IsNullOrWhiteSpace(doUpdate.previouslyProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_prev, doUpdate.previouslyProcessed); } catch { }
-                            try { if (System.IO.File.Exists(dest_prev)) { Process.Start(dest_prev); } } catch { }
+                            try { if (System.IO.File.Exists(dest_prev)) { Helper.openItem(dest_prev); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.previouslyProcessed + "\n\n";
                         }
                         else
@@ -2600,7 +2600,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
 
                             try { System.IO.File.WriteAllText(dest_not, doUpdate.notFoundLoads); } catch { }
-                            try { if (System.IO.File.Exists(dest_not)) { Process.Start(dest_not); } } catch { }
+                            try { if (System.IO.File.Exists(dest_not)) { Helper.openItem(dest_not); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.notFoundLoads + "\n\n";
                         }
                         else
@@ -2613,7 +2613,7 @@ namespace ELNEBEX.BusinessLogic.files
                     {
                         string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
-                        try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
+                        try { if (System.IO.File.Exists(dest_text)) { Helper.openItem(dest_text); } } catch { }
                     }
 
                     upload_notice_file_text = "";

@@ -393,7 +393,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             }
             else
             {
-                Process.Start(factorCo.factorPackageFolder);
+                Helper.openItem(factorCo.factorPackageFolder);
 
                 // Despite the Xls name, this is InvoicesOnly.pdf: just the invoice PDFs, in list
                 // order, without supporting papers.
@@ -1249,7 +1249,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 sw.WriteLine($"FILES NOT UPLOADED TO SERVER");
                                                 foreach (var file in SK.unSent) sw.WriteLine(file);
                                             }
-                                            System.Diagnostics.Process.Start(files_not_loaded);
+                                            Helper.openItem(files_not_loaded);
                                         }
 
                                         filesSent = SK.master_SFTP_Files; // for the emails sent
@@ -1519,7 +1519,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                     // successful uploads. Failures are reported separately below.
                                     sw.WriteLine($"Files uploaded: {ftp_Files.Count}");
                                 };
-                                Process.Start(uploadRecorder);
+                                Helper.openItem(uploadRecorder);
 
                                 if (uploadErrorOnThisFile.Count > 0)
                                 {
@@ -1816,7 +1816,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 sw.WriteLine("---------------------------------");
                 sw.WriteLine($"Files uploaded: {ftp_Files.Count}");
             };
-            Process.Start(uploadRecorder);
+            Helper.openItem(uploadRecorder);
 
             if (uploadErrorOnThisFile.Count > 0)
             {

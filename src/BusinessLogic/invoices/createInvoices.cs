@@ -356,7 +356,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                 if (File.Exists(filename))
                 {
-                    Process.Start(filename);
+                    Helper.openItem(filename);
                 }
             }
             return returnIList;

@@ -417,7 +417,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 File.WriteAllText(totalEmails, emailLines);
                 if (File.Exists(totalEmails))
                 {
-                    Process.Start(totalEmails); // Check the file and send the documents manually.
+                    Helper.openItem(totalEmails); // Check the file and send the documents manually.
                 }
             }
 

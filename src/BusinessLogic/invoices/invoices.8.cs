@@ -122,7 +122,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 starttime = starttime + "\nEnd Time:  " + DateTime.Now.ToString();
                 string reportPath = invoiceFolder + "/invoices_recent.txt";
                 File.WriteAllText(reportPath, string.Format("{0}\n\nNOT CREATED (ERRORS):  {1}\n{2}\n\nCREATED INVOICES:  {3}\n{4}", starttime, errorCount, errorList, createdCount, createdList));
-                Process.Start(reportPath);
+                Helper.openItem(reportPath);
             }
 
             internal void factorInvoices(factor_direct_bill_inputs_and_results factor)
@@ -352,7 +352,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // The package folder opens only when no documents were missing.
                 if (!factor.hasMissingDocs)
                 {
-                    Process.Start(factor.desk_top_package_folder);
+                    Helper.openItem(factor.desk_top_package_folder);
                 }
             }
 
@@ -360,7 +360,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 if (!factor.hasMissingDocs)
                 {
-                    Process.Start(factor.desk_top_package_folder);
+                    Helper.openItem(factor.desk_top_package_folder);
                 }
             }
         }

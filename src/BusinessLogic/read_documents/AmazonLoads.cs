@@ -753,7 +753,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                 }
                 dtAmazonCodesToUpdate = dt_codes_to_update;
-                Process.Start(folderPath);
+                Helper.openItem(folderPath);
                 noLoadsOrPaymentsToProcess = "Loads processed";
             } catch {
                 noLoadsOrPaymentsToProcess = "Processing Incomplete - Data Incompatible.";
@@ -828,7 +828,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 codesUnresolved.Sort();
                 var cur = codesUnresolved.Select(a => "NOT A VALID ADDRESS:  " + a).ToList();
                 File.WriteAllText(fi, "*** AMAZON CODE ADDRESSES NOT RESOLVED ***\n" + string.Join("\n", cur));
-                Process.Start(fi);
+                Helper.openItem(fi);
             }
 
             Task.Factory.StartNew(() => {
@@ -1415,7 +1415,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 return;
             } finally {
                 try {
-                    Process.Start(pmtsSummary);
+                    Helper.openItem(pmtsSummary);
                 } catch {
 
                 }

@@ -301,7 +301,7 @@ namespace ELNEBEX.BusinessLogic.signatures
                             {
                                 try
                                 {
-                                    Process.Start(weblink.Replace(" ", "%20"));
+                                    Helper.openItem(weblink.Replace(" ", "%20"));
                                 }
                                 catch
                                 {
@@ -600,7 +600,7 @@ namespace ELNEBEX.BusinessLogic.signatures
                         {
                             try
                             {
-                                Process.Start(weblink.Replace(" ", "%20"));
+                                Helper.openItem(weblink.Replace(" ", "%20"));
                             }
                             catch
                             {
@@ -652,7 +652,7 @@ namespace ELNEBEX.BusinessLogic.signatures
             try
             {
                 // Opens the log with its default program; failure to open is ignored.
-                Process.Start(path);
+                Helper.openItem(path);
             }
             catch
             {
@@ -739,7 +739,7 @@ namespace ELNEBEX.BusinessLogic.signatures
                 {
                     try
                     {
-                        Process.Start(weblink.Replace(" ", "%20"));
+                        Helper.openItem(weblink.Replace(" ", "%20"));
                     }
                     catch
                     {

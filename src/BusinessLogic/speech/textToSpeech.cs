@@ -149,7 +149,7 @@ namespace ELNEBEX.BusinessLogic.speech
                     // The tip comes first in the file, ahead of the notices. Process.Start then
                     // opens the .txt file with whatever program the shell has associated with it.
                     File.WriteAllText(reportText, tdo + "\n\n" + verbalOut);
-                    Process.Start(reportText);
+                    Helper.openItem(reportText);
                 };
 
                 tmp_start.RunWorkerAsync();
