@@ -34,6 +34,8 @@ namespace ELNEBEX.Tests
             var form = app.Window("frmInvoices");
             var opened = DateTime.Now;
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Control>(form, "integerTextBox1").Text) == "1001", 30));
+            // the window first flashes its instructions for about 6 s in a message loop of its own
+            ProgramFixture.Until(() => DateTime.Now > opened.AddSeconds(8), 10);
             app.Click(form, "btnCreateInvoices");
 
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Control>(form, "integerTextBox1").Text) == "1003", 60), "the next invoice number did not advance");
@@ -47,8 +49,6 @@ namespace ELNEBEX.Tests
                 Assert.StartsWith("%PDF", File.ReadAllText(pdf));
             }
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTestDocs WHERE Doc_MC = '701703' AND Doc_Title = 'Invoice'").Rows.Count == 2, 30));
-            // the window flashes its instructions for about 6 s in a message loop of its own; it is closed after that
-            ProgramFixture.Until(() => DateTime.Now > opened.AddSeconds(8), 10);
             app.CloseForms();
         }
     }
