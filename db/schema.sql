@@ -750,7 +750,7 @@ CREATE TABLE `tblLoads1` (
   `LoadBrokerPhone` TEXT,
   `LoadDate` DATE,
   `LoadDetention` DECIMAL(12,2),
-  `LoadDispatchFee` DECIMAL(12,2),
+  `LoadDispatchFee` DOUBLE,
   `LoadDispatchPercent` DOUBLE,
   `LoadDispatcher` TEXT,
   `LoadDispatcherSettleAddress` TEXT,

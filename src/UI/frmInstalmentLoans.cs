@@ -469,7 +469,7 @@ namespace ELNEBEX.UI
             // an edit.
             Calculate_Loans.loan_summary ln_sum = new Calculate_Loans.loan_summary
             {
-                Loan_Start_Date = dtpLoanCalcDate.Text,
+                Loan_Start_Date = format.dateFormat_to_db(dtpLoanCalcDate.Text),
                 Initial_Principal = double.Parse(format.moneyFormat_to_db(txtLoanCalcPrincipal.Text)),
                 Interest_Rate = double.Parse(format.percentFormat_to_db(txtLoanCalcInterest.Text)),
                 Payment_Term_Months = txtLoanCalcMonths.Text,
@@ -556,6 +556,7 @@ namespace ELNEBEX.UI
             // earlier schedule file.
             string outpath = Helper.ifta_path + DateTime.Now.Ticks.ToString() + "_" + Helper.carrier.Item1 + "_" + driver + "_" +
                                     accountNumber + "_" + "LoanSchedule" + ".pdf";
+            if (!Directory.Exists(Helper.ifta_path)) Directory.CreateDirectory(Helper.ifta_path);
 
             // Letter page with 10-point margins. All tables below are placed at absolute
             // coordinates measured from the bottom-left corner of the page.

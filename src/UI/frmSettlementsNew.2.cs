@@ -244,7 +244,7 @@ namespace ELNEBEX.UI
             Task.Factory.StartNew(
                 delegate ()
                 {
-                    all_loads_now = DataAccess.getData.get_dt("SELECT LoadNumber,LoadTruck,LoadDate FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' ORDER BY LoadDate DESC,LoadTime DESC");
+                    all_loads_now = DataAccess.getData.get_dt("SELECT LoadNumber,LoadTruck,LoadDate,LoadDriver1SettleAddress FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' ORDER BY LoadDate DESC,LoadTime DESC");
                     DataAccess.getData.get_loads();
 
                     DataTable dt = DataAccess.getData.get_dt("SELECT * FROM tblListItems WHERE Category IN('PaymentFeeOption','PaymentOption')");

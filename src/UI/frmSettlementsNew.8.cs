@@ -243,10 +243,12 @@ namespace ELNEBEX.UI {
 
       lblSelectedDispatcherAndStatementDates.Text = "";
       // The grids are reloaded after finalizing, before the e-mail dialog opens, so the new
-      // statement shows in the list.
+      // statement shows in the list. The reloaded settlement has no period, so the finalized
+      // one's is kept for the e-mail.
+      var period = dispatcherSettle.companyInfo;
       get_DispatcherSettle();
       Helper.callEmailerDialog(Helper.carrier.Item4.compEmail, dispatcherSettle.dispatcher.sEmailAddress.Split(',').ToList(), "".Split(',').ToList(), "".Split(',').ToList(),
-          dispatcherSettlementEmailSubjectFinalized + " For Period " + dispatcherSettle.companyInfo.statementStartDate + " - " + dispatcherSettle.companyInfo.statementEndDate,
+          dispatcherSettlementEmailSubjectFinalized + " For Period " + period.statementStartDate + " - " + period.statementEndDate,
           dispatcherSettlementEmailBodyFinalized,
           Helper.carrier.Item7 + "\nMC# " + Helper.carrier.Item1 + "   US DOT# " + Helper.carrier.Item4.compDOT + "\nTelephone: " + Helper.carrier.Item4.compPhone,
           docName.Split(',').ToList(), false);

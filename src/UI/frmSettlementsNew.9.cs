@@ -473,9 +473,11 @@ namespace ELNEBEX.UI
             ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(documents, documentNumber, Helper.carrier.Item1, Helper.doc_Destination, "Yes", "No", "No", false, false, "");
             // Clearing this label makes get_OwnerSettle set new default dates.
             lblSelectedOwnerAndStatementDates.Text = "";
-            // After the reload, ownerSettle is a new object built by get_OwnerSettle.
+            // After the reload, ownerSettle is a new object built by get_OwnerSettle, with no
+            // period, so the finalized one's is kept for the e-mail.
+            var period = ownerSettle.companyInfo;
             get_OwnerSettle();
-            Helper.callEmailerDialog(Helper.carrier.Item4.compEmail, ownerSettle.owner.sEmailAddress.Split(new char[] { ',' }).ToList(), new List<string>("".Split(new char[] { ',' })), new List<string>("".Split(new char[] { ',' })), ownerSettlementEmailSubjectFinalized + " For Period " + ownerSettle.companyInfo.statementStartDate + " - " + ownerSettle.companyInfo.statementEndDate, ownerSettlementEmailBodyFinalized, Helper.carrier.Item7 + "\nMC# " + Helper.carrier.Item1 + "   US DOT# " + Helper.carrier.Item4.compDOT + "\nTelephone: " + Helper.carrier.Item4.compPhone, documents.Split(new char[] { ',' }).ToList(), false);
+            Helper.callEmailerDialog(Helper.carrier.Item4.compEmail, ownerSettle.owner.sEmailAddress.Split(new char[] { ',' }).ToList(), new List<string>("".Split(new char[] { ',' })), new List<string>("".Split(new char[] { ',' })), ownerSettlementEmailSubjectFinalized + " For Period " + period.statementStartDate + " - " + period.statementEndDate, ownerSettlementEmailBodyFinalized, Helper.carrier.Item7 + "\nMC# " + Helper.carrier.Item1 + "   US DOT# " + Helper.carrier.Item4.compDOT + "\nTelephone: " + Helper.carrier.Item4.compPhone, documents.Split(new char[] { ',' }).ToList(), false);
         }
         private void ownerSettleStatements_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {

@@ -273,10 +273,9 @@ namespace ELNEBEX.BusinessLogic.Loans
             }
 
             #region if _years has a value
-            // The months value only counts whole years here (18 months gives 1), and that count is
-            // used directly as the number of payments. A failed parse leaves totalPeriods
-            // unchanged.
-            int decpor = int.Parse(string.IsNullOrWhiteSpace(_periodMonths) ? "0" : _periodMonths) / 12;
+            // The months value is scaled by payments per year (12 months monthly gives 12 payments,
+            // weekly 52). A failed parse leaves totalPeriods unchanged.
+            int decpor = int.Parse(string.IsNullOrWhiteSpace(_periodMonths) ? "0" : _periodMonths) * periodsPerYear / 12;
             try
             {
                 totalPeriods = short.Parse(decpor.ToString());
