@@ -78,9 +78,13 @@ namespace ELNEBEX.Tests
             app.Press("OK");
         }
 
-        /// <summary>The end of a finalize: the statement offered for e-mail.</summary>
+        /// <summary>The end of a finalize: the statement offered for e-mail (once the notice that Outlook is not set up is read).</summary>
         void Emailed(string who) =>
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => Application.OpenForms.OfType<frmEmail>().Any(e => e.Visible)), 60), who + ": no e-mail of the statement");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() =>
+            {
+                foreach (var notice in Application.OpenForms.OfType<frmMyMessageBox>().Where(m => m.Text.Contains("OUTLOOK")).ToList()) notice.Close();
+                return Application.OpenForms.OfType<frmEmail>().Any(e => e.Visible);
+            }), 60), who + ": no e-mail of the statement");
 
         static double Figure(DataTable summary, string header) =>
             Math.Round(summary.Rows.Cast<DataRow>().First(r => r["Headers"].ToString().StartsWith(header))["ValuesSelected"] is double d ? d : 0, 2, MidpointRounding.AwayFromZero);
@@ -244,13 +248,14 @@ namespace ELNEBEX.Tests
             Assert.StartsWith("11 X $ 533.09 every month", app.OnUi(() => app.Field<Label>(loan, "lblLoanCalcResult1").Text));
             Assert.StartsWith("  1 X $ 533.12 final pmt", app.OnUi(() => app.Field<Label>(loan, "lblLoanCalcResult2").Text));
 
+            var schedules = Directory.GetFiles(Helper.ifta_path, "*_" + MC + "_ST40_ST40-L1_LoanSchedule.pdf");
             app.Click(loan, "btnCalculateSaveAndEnterLoan");
             Confirm("YES");
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblLoans WHERE MC_Number = @mc AND Person_ID = 'ST40'", ("@mc", MC)).Rows.Count > 0, 30), "the loan is not saved");
             var saved = ProgramFixture.Rows("SELECT * FROM tblLoans WHERE MC_Number = @mc AND Person_ID = 'ST40'", ("@mc", MC)).Rows[0];
             Assert.Equal((DateTime.Today, "ST40-L1", "12", 6000m, 533.09m, 533.12m, DateTime.Today.AddMonths(12)),
                 ((DateTime)saved["Loan_Start_Date"], saved["Loan_Number"].ToString(), saved["Payment_Term_Months"].ToString(), (decimal)saved["Initial_Principal"], (decimal)saved["First_Payment_Amount"], (decimal)saved["Last_Payment_Amount"], (DateTime)saved["Last_Payment_Date"]));
-            Assert.Single(Directory.GetFiles(Helper.ifta_path, "*_" + MC + "_ST40_ST40-L1_LoanSchedule.pdf"));
+            Assert.Single(Directory.GetFiles(Helper.ifta_path, "*_" + MC + "_ST40_ST40-L1_LoanSchedule.pdf").Except(schedules));
             app.CloseForms();
         }
 

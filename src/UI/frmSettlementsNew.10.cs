@@ -47,14 +47,14 @@ namespace ELNEBEX.UI
 
                     var tempDataSource = driverSettleExpenses.DataSource as List<newSettleDriver.driverSettleExpenses>;
                     // The refreshed list may be shorter than before. Only reuse the remembered row
-                    // when it still exists; otherwise fall back to the last row.
+                    // when it still exists; otherwise fall back to the last row, when there is one.
                     if (tempDataSource != null && tempDataSource.Count > currRow)
                     {
                         driverSettleExpenses.CurrentCell = driverSettleExpenses["Select", currRow];
                     }
-                    else
+                    else if (tempDataSource.Count > 0)
                     {
-                        driverSettleExpenses.CurrentCell = driverSettleExpenses["Select", tempDataSource.Count > 0 ? tempDataSource.Count - 1 : 0];
+                        driverSettleExpenses.CurrentCell = driverSettleExpenses["Select", tempDataSource.Count - 1];
                     }
                 }
                 finally
