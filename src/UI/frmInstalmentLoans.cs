@@ -556,7 +556,6 @@ namespace ELNEBEX.UI
             // earlier schedule file.
             string outpath = Helper.ifta_path + DateTime.Now.Ticks.ToString() + "_" + Helper.carrier.Item1 + "_" + driver + "_" +
                                     accountNumber + "_" + "LoanSchedule" + ".pdf";
-            if (!Directory.Exists(Helper.ifta_path)) Directory.CreateDirectory(Helper.ifta_path);
 
             // Letter page with 10-point margins. All tables below are placed at absolute
             // coordinates measured from the bottom-left corner of the page.
