@@ -277,9 +277,8 @@ namespace ELNEBEX
 				var moreLoadInfo = (DataTable)dgvLoadMoreInfo.DataSource;
 				if (moreLoadInfo.Rows.Count > 0) moreLoadInfo.Rows.Clear();
 
-				// double.Parse throws on a null or non-numeric amount, so these amount fields must
-				// always hold a number for the load to display.
-				moreLoadInfo.Rows.Add(ld.LoadInvoiceDate?.Replace("00:00:00", ""), ld.LoadInvoiceNumber, double.Parse(ld.LoadInvoiceAmount), ld.LoadFactoredDate?.Replace("00:00:00", ""), double.Parse(ld.LoadFactoredAmount), ld.LoadFactoredAmountReceiptDate?.Replace("00:00:00", ""), double.Parse(ld.LoadFactoredAmountReceipt));
+				// A NULL amount (not invoiced or factored yet) shows as 0.
+				moreLoadInfo.Rows.Add(ld.LoadInvoiceDate?.Replace("00:00:00", ""), ld.LoadInvoiceNumber, double.Parse(ld.LoadInvoiceAmount ?? "0"), ld.LoadFactoredDate?.Replace("00:00:00", ""), double.Parse(ld.LoadFactoredAmount ?? "0"), ld.LoadFactoredAmountReceiptDate?.Replace("00:00:00", ""), double.Parse(ld.LoadFactoredAmountReceipt ?? "0"));
 				dgvLoadMoreInfo.DataSource = moreLoadInfo;
 
 				if (dgvLoadMoreInfo.Columns.Contains("Invoice Amount"))
@@ -312,7 +311,7 @@ namespace ELNEBEX
 					invoice_days = (int)DateTime.Today.Subtract(DateTime.Parse(ld.LoadInvoiceDate)).TotalDays;
 				}
 
-				moreLoadInfo2.Rows.Add(ld.LoadDriver1SettleDate?.Replace("00:00:00", ""), ld.LoadDriver2SettleDate?.Replace("00:00:00", ""), ld.LoadDispatcherSettleDate?.Replace("00:00:00", ""), ld.LoadOwnerSettleDate?.Replace("00:00:00", ""), (ld.doNotInvoice == "Yes" && ld.doNotFactor == "Yes" ? "Do Not Invoice/Factor" : (ld.doNotInvoice == "Yes" ? "Do Not Invoice" : (ld.doNotFactor == "Yes" ? "Do Not Factor" : ""))), invoice_days, ld.LoadBrokerAmountReceiptDate?.Replace("00:00:00", ""), double.Parse(ld.LoadBrokerAmountReceipt));
+				moreLoadInfo2.Rows.Add(ld.LoadDriver1SettleDate?.Replace("00:00:00", ""), ld.LoadDriver2SettleDate?.Replace("00:00:00", ""), ld.LoadDispatcherSettleDate?.Replace("00:00:00", ""), ld.LoadOwnerSettleDate?.Replace("00:00:00", ""), (ld.doNotInvoice == "Yes" && ld.doNotFactor == "Yes" ? "Do Not Invoice/Factor" : (ld.doNotInvoice == "Yes" ? "Do Not Invoice" : (ld.doNotFactor == "Yes" ? "Do Not Factor" : ""))), invoice_days, ld.LoadBrokerAmountReceiptDate?.Replace("00:00:00", ""), double.Parse(ld.LoadBrokerAmountReceipt ?? "0"));
 				dgvLoadMoreInfo2.DataSource = moreLoadInfo2;
 
 				if (dgvLoadMoreInfo2.Columns.Contains("Broker Receipt Amount"))

@@ -665,7 +665,7 @@ namespace ELNEBEX
                 // counts as pending.
                 return " WHERE LoadThisCo = '" + carrier.MC + "' AND Cancelled IS NULL AND " +
                         "(NOT(BOL) = 'BOL' OR BOL IS NULL) " +
-                        "AND LoadLastStopDate <= '" + DateTime.Now.ToString("yyyy-MM-dd") + "' AND LoadLastStopTime < '" + DateTime.Now.ToString("HH:mm:ss") + "'" +
+                        "AND CONVERT(CONCAT_WS(' ',CONVERT(DATE(LoadLastStopDate), CHAR),CONVERT(TIME(LoadLastStopTime), CHAR)) , DATETIME) < '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'" +
                         " AND LoadDate > '2020-01-01'";
             }
         }
