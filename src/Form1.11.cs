@@ -647,7 +647,8 @@ namespace ELNEBEX
 
             try
             {
-                // Strips document type words and the pdf extension from the upper-cased file name,
+                // Strips the driver prefix of a file saved from a driver's e-mail ("Dri<number>veR-"),
+                // document type words and the pdf extension from the upper-cased file name,
                 // leaving the load number, e.g. "BOL_12345.pdf" gives "12345" after the '-' and
                 // '_' trims.
                 string cleanStr = @"(BOL|LUMPER|LUMP|POD|bol|pod|lumper|Lumper|TONU|tonu|Tonu|.pdf|.PDF|pdf|PDF|Pdf)+";
@@ -656,7 +657,7 @@ namespace ELNEBEX
                 foreach (var file in files)
                 {
                     var match_ = new Regex(cleanStr);
-                    string clean_result = match_.Replace(new FileInfo(file).Name.ToUpper(), "").Trim('-').Trim('_').Trim().ToUpper();
+                    string clean_result = match_.Replace(Regex.Replace(new FileInfo(file).Name, "^Dri.*?veR-", "").ToUpper(), "").Trim('-').Trim('_').Trim().ToUpper();
 
                     var title = "BOL";
 

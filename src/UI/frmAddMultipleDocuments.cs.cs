@@ -242,8 +242,13 @@ namespace ELNEBEX.UI
 
                 if (all_matched_files_from_file_title.Count > 0)
                 {
-                    this_single_file.loadNumber = all_matched_files_from_file_title[0].load_Number;
-                    matched_file_name = all_matched_files_from_file_title[0].load_Matched;
+                    // A file whose name already matched a load keeps that load.
+                    matched_file_name = all_load_numbers.Select($"LoadNumber = '{sql_value(this_single_file.loadNumber)}'").Length > 0;
+                    if (!matched_file_name)
+                    {
+                        this_single_file.loadNumber = all_matched_files_from_file_title[0].load_Number;
+                        matched_file_name = all_matched_files_from_file_title[0].load_Matched;
+                    }
 
                     var this_load_documents = all_load_numbers.Select($"LoadNumber = '{this_single_file.loadNumber}'").FirstOrDefault();
 
@@ -375,22 +380,22 @@ namespace ELNEBEX.UI
                 btnSendMessage.Visible = true;
             }
         }
-        private async void frmAddMultipleDocuments_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmAddMultipleDocuments_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The matched list is static and shared by every instance. It is replaced before
             // anything else so that files matched in an earlier session are never uploaded again.
             load_docs_matched = new List<auto_read_load_docs>();
             saveCount++;
-            // Only the first close after Save runs the upload. Any close without Save, or any
-            // later close, just unbinds the grid and returns. saveCount is never reset, so a
-            // second Save on the same instance uploads nothing.
+            // Only the first close after Save fills the matched list, which the main window
+            // uploads. Any close without Save, or any later close, just unbinds the grid and
+            // returns. saveCount is never reset, so a second Save on the same instance adds nothing.
             if (saving_docs == false || saveCount > 1)
             {
                 dgvDocuments.DataSource = null;
                 return;
             }
-            // The flag is cleared before the rows are validated, so a close raised again while the
-            // upload task runs takes the early return above.
+            // The flag is cleared before the rows are validated, so a close raised again takes
+            // the early return above.
             saving_docs = false;
             if (dgvDocuments.DataSource != null)
             {
@@ -418,28 +423,6 @@ namespace ELNEBEX.UI
                     }
                 }
             }
-
-            // The uploads run off the UI thread after the handler has already returned, so the
-            // form closes without waiting for them to finish.
-            await Task.Run(() =>
-            {
-                foreach (auto_read_load_docs this_file_to_upload in load_docs_matched)
-                {
-                    // AlreadyProcessed guards against the same entry being uploaded twice if the
-                    // shared list is walked again.
-                    if (!this_file_to_upload.AlreadyProcessed)
-                    {
-                        DateTime today = DateTime.Now;
-                        string year_month_day = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                        // The stored name is ticks, then load number, then title, ending in .pdf.
-                        // For example, ticks 638000000000000000 with load "A12" and title "BOL"
-                        // give "638000000000000000-A12-BOL.pdf". Two files for the same load and
-                        // title are kept apart only by their tick values.
-                        uploadFiles upload_generated_files = new uploadFiles(this_file_to_upload.fileSource, this_file_to_upload.loadNumber, null, year_month_day, String.Format("{0}-{1}-{2}.pdf", today.Ticks, this_file_to_upload.loadNumber, this_file_to_upload.docTitle), this_file_to_upload.docTitle, "1001", "");
-                        this_file_to_upload.AlreadyProcessed = true;
-                    }
-                }
-            });
         }
         private void dgvDocuments_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {

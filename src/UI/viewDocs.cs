@@ -738,6 +738,7 @@ namespace ELNEBEX.UI
 
                 new ftp_Delete_Doc(new FileInfo(fileToDelete).Name,
                             docMCtoDelete, Helper.carrier.Item1, Helper.doc_Destination);
+                Files.deleteFile(new Files.file_info { doc_Name = docToDelete, doc_Dept = docMCtoDelete, doc_MC = Helper.carrier.Item1 }, Files.carrierFileServer);
 
 
                 DataAccess.updateData.updateQRY("DELETE FROM tblTestDocs " +

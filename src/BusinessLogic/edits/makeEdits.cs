@@ -498,6 +498,7 @@ namespace ELNEBEX.BusinessLogic.edits
                     string outputFilePath = inputFilePath.Replace("-" + current_LoadNumber + "-", "-" + new_LoadNumber + "-");
 
                     new ftp_MoveRename_Doc(inputFilePath, outputFilePath, deptNumber, Helper.carrier.Item1);
+                    Files.Files.renameFile(new Files.Files.file_info { doc_Name = inputFilePath, doc_Name_New_Name = outputFilePath, doc_Dept = deptNumber, doc_MC = Helper.carrier.Item1 });
                 }
                 msg = "Success";
             }

@@ -124,7 +124,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop1 {
                 get { return _legStop_1; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -145,7 +145,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop2 {
                 get { return _legStop_2; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -166,7 +166,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop3 {
                 get { return _legStop_3; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -187,7 +187,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop4 {
                 get { return _legStop_4; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>

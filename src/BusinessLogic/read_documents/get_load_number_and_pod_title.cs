@@ -82,7 +82,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // Everything here is removed from the name to leave the load or invoice number; the
             // unescaped dots match any character, so "P.O.D." also removes e.g. "PXOYDZ".
             var file_type_search_expression = @"(ORDER_CONFIRMATION|RATE CONFIRMATION|RATE_CONFIRMATION|LOAD_CONFIRMATION|PROOF OF DELIVERY|LOADCONFIRMATION|LOAD AGREEMENT|LOAD_AGREEMENT|RATE AGREEMENT|RATE_AGREEMENT|BILL OF LADING|CONFIRMATION|LOAD_TENDER|LOADTENDER|AGREEMENT|LOAD RATE|LOAD_RATE|DETENTION|RATE CON|RATE_CON|T.O.N.U.|RATECON|INVOICE|TENDER|LUMPER|P.O.D.|B.O.L.|P.O.D|B.O.L|RATE|LOAD|.PDF|TONU|LUMP|PDF|BOL|POD)+";
-            var file_name = new FileInfo(file_path).Name.ToUpper();
+            var file_name = "";
 
             var invoice_number = "";
 
@@ -104,10 +104,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
             var load_number_search = new DataRow[] { };
             if (dt_loads_invoice_holder != null)
             {
-                // The first lookup uses the whole upper-cased file name, extension included, and
-                // an invoice number that is still empty, so it is replaced on both branches below;
-                // its result only survives when the table is non-null but neither branch reassigns
-                // it, which never happens here.
+                // The first lookup uses a load number and an invoice number that are still empty,
+                // so it is replaced on both branches below; its result only survives when the
+                // table is non-null but neither branch reassigns it, which never happens here.
                 load_number_search = dt_loads_invoice_holder.Select(@"(LoadNumber = '" + file_name.Replace("'", "''") + "' OR LoadInvoiceNumber = '" + invoice_number.Replace("'", "''") + "') AND Cancelled IS NULL");
 
                 if (doc_title != "Invoice")
@@ -126,8 +125,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     {
                         // With several candidates, the first (latest by LoadDate) load that has no
                         // BOL yet is preferred; if every candidate already has one, file_name
-                        // keeps the upper-cased file name from above and is not blank, so the
-                        // fallback below does not run.
+                        // stays blank and the fallback below runs.
                         foreach (var OCR_LF in load_finder.Item3)
                             if (!OCR_LF.BOL_Present)
                             {
@@ -399,10 +397,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     }
             if (string.IsNullOrWhiteSpace(data_text) && File.Exists(file_path_LOG))
             {
-                // Looks for a timestamped sibling file named for the current second, reads it,
-                // then deletes it; it is only used when the original gave no text.
-                var file_name = file_path_LOG; var file_type = ".pdf"; var new_file_name = file_name.Replace(file_type, DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".pdf");
-                if (File.Exists(new_file_name))
+                // A scan without text: reads the searchable copy that OCR makes of it, then deletes
+                // the copy.
+                var file_name = file_path_LOG; var new_file_name = ELNEBEX.BusinessLogic.Files.ReadBOL.CleanDocument(file_name);
+                if (new_file_name != file_name)
                 {
                     using (PdfReader reader = new PdfReader(new_file_name))
                     {
