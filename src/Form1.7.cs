@@ -37,7 +37,7 @@ namespace ELNEBEX
 {
 	public partial class Form1 : Form
 	{
-		private async void txtLoadAndInvoiceInfo_Leave(object sender, EventArgs e)
+		private async Task txtLoadAndInvoiceInfo_Leave(object sender, EventArgs e)
 		{
 			this.Opacity = 0.7;
 			string load_number = txtLoadInfoLoadNumber.Text.ToUpper().Trim();

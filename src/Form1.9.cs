@@ -230,12 +230,12 @@ namespace ELNEBEX
                 gradientLabelDriverInfo.Text = "No Driver Info Found";
             }
         }
-        private void OnSfDataGridCellDoubleClick(object sender, CellClickEventArgs e)
+        private async void OnSfDataGridCellDoubleClick(object sender, CellClickEventArgs e)
         {
             var load = sfDataGridHelper.GetCellValue(sender as SfDataGrid, e, "LoadNumber");
             var rowData = e.DataRow.RowData as DataRowView;
             txtLoadInfoLoadNumber.Text = load;
-            txtLoadInfoLoadNumber_Leave(txtLoadInfoLoadNumber, null);
+            await txtLoadAndInvoiceInfo_Leave(txtLoadInfoLoadNumber, null);
             // A double-click on any column opens the load. Only a double-click on the Status
             // column also opens the broker-update panel.
             if (sfDataGridLoadsAll.Columns[e.DataColumn.Index].MappingName == "Status")

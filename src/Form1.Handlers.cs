@@ -251,6 +251,18 @@ namespace ELNEBEX
         private void dgvLoadsAll_DataSourceChanged(object sender, EventArgs e)
         {
             runIndexDisplayForMainLoadDisplay();
+            // The landing grid shows the same loads, each with its status and the status colours.
+            if (!(dgvLoadsAll.DataSource is DataTable loads)) return;
+            loadsColorCoded = format.color_code_load(loads, null, null);
+            var loadsWithStatus = loads.Copy();
+            foreach (var c in new[] { "Status", "BackColor", "ForeColor" }) if (!loadsWithStatus.Columns.Contains(c)) loadsWithStatus.Columns.Add(c);
+            for (int i = 0; i < loadsColorCoded.Count; i++)
+            {
+                loadsWithStatus.Rows[i]["Status"] = loadsColorCoded[i].CodeValue;
+                loadsWithStatus.Rows[i]["BackColor"] = loadsColorCoded[i].CodeBackColor.Name;
+                loadsWithStatus.Rows[i]["ForeColor"] = loadsColorCoded[i].CodeForeColor.Name;
+            }
+            sfDataGridLoadsAll.DataSource = loadsWithStatus;
         }
 
         private void sfDataGridLoadsAll_DataSourceChanged(object sender, Syncfusion.WinForms.DataGrid.Events.DataSourceChangedEventArgs e)
