@@ -306,7 +306,7 @@ namespace ELNEBEX
 
         private void splitOrCombineDocumentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            getSplitCombineControl();
+            if (!panelSplitCombineDocs.Controls.Contains(btnSplitFiles)) getSplitCombineControl();
             showCombine_Split_Panel();
         }
 
@@ -556,8 +556,8 @@ namespace ELNEBEX
 
 
         /// <summary>
-        /// Builds the split/combine panel at run time and attaches its drag handlers. Calling it
-        /// again adds the handlers a second time, so each drop fires more than once.
+        /// Builds the split/combine panel at run time and attaches its handlers, once: calling it
+        /// again would add the handlers a second time.
         /// </summary>
         private void getSplitCombineControl()
         {

@@ -918,11 +918,12 @@ namespace ELNEBEX.UI
 
             string lnum = "";
 
-            string[] valses = label2.Text.Split(' ');
+            // The title reads "01/15/2021 03:30 PM   12345 - BOL": the load number is its fourth word.
+            string[] valses = label2.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-            if (valses.Length > 1)
+            if (valses.Length > 3)
             {
-                lnum = valses[1].Trim();
+                lnum = valses[3].Trim();
             }
 
             var messageTentative = "" +
