@@ -306,7 +306,8 @@ namespace ELNEBEX
 
         private void splitOrCombineDocumentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!panelSplitCombineDocs.Controls.Contains(btnSplitFiles)) getSplitCombineControl();
+            // The panel takes drops once it is built, so it is built (and its handlers wired) once.
+            if (!panelSplitCombineDocs.AllowDrop) getSplitCombineControl();
             showCombine_Split_Panel();
         }
 

@@ -37,7 +37,10 @@ namespace ELNEBEX
 {
 	public partial class Form1 : Form
 	{
-		private async Task txtLoadAndInvoiceInfo_Leave(object sender, EventArgs e)
+		private async void txtLoadAndInvoiceInfo_Leave(object sender, EventArgs e) => await showLoadAndInvoiceInfo(sender, e);
+
+		/// <summary>The load opened as txtLoadAndInvoiceInfo_Leave opens it, for callers that read currentLoad after it.</summary>
+		private async Task showLoadAndInvoiceInfo(object sender, EventArgs e)
 		{
 			this.Opacity = 0.7;
 			string load_number = txtLoadInfoLoadNumber.Text.ToUpper().Trim();

@@ -235,7 +235,7 @@ namespace ELNEBEX
             var load = sfDataGridHelper.GetCellValue(sender as SfDataGrid, e, "LoadNumber");
             var rowData = e.DataRow.RowData as DataRowView;
             txtLoadInfoLoadNumber.Text = load;
-            await txtLoadAndInvoiceInfo_Leave(txtLoadInfoLoadNumber, null);
+            await showLoadAndInvoiceInfo(txtLoadInfoLoadNumber, null);
             // A double-click on any column opens the load. Only a double-click on the Status
             // column also opens the broker-update panel.
             if (sfDataGridLoadsAll.Columns[e.DataColumn.Index].MappingName == "Status")
