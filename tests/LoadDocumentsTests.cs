@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ELNEBEX.BusinessLogic.Files;
+using iTextSharp.text.pdf;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>
+    /// A load's documents: attaching PDFs (job 15), viewing, e-mailing and deleting them (job 25), and the split/combine
+    /// panel (job 26).
+    /// </summary>
+    [Collection("program")]
+    public class LoadDocumentsTests
+    {
+        readonly ProgramFixture app;
+        public LoadDocumentsTests(ProgramFixture app) { this.app = app; }
+
+        const string MC = LoadsTests.MC;
+
+        static string Pdf(string name, int pages)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            using (var fs = new FileStream(path, FileMode.Create))
+            {
+                var d = new iTextSharp.text.Document();
+                PdfWriter.GetInstance(d, fs);
+                d.Open();
+                for (int i = 1; i <= pages; i++) { if (i > 1) d.NewPage(); d.Add(new iTextSharp.text.Paragraph(name + " page " + i)); }
+                d.Close();
+            }
+            return path;
+        }
+
+        static Files.file_info Doc(string name) => new Files.file_info { doc_Name = name, doc_Dept = "1001", doc_MC = MC };
+
+        /// <summary>The carrier's document blobs stored for a load.</summary>
+        static string[] Blobs(string load) =>
+            Files.ListFiles(Doc(null), Files.carrierFileServer).Where(f => f.Contains(MC + "-1001-") && f.Contains("-" + load + "-")).ToArray();
+
+        static DataTable Docs(string load) =>
+            ProgramFixture.Rows("SELECT Doc_Name, Doc_Title FROM tblTestDocs WHERE Doc_MC = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load));
+
+        [Fact]
+        public void Dropped_BOLs_are_attached_once_each_to_the_load_their_name_or_the_user_gives()
+        {
+            LoadsTests.LogIn(app);
+            foreach (var n in new[] { "LDA1", "LDA2", "LDA3" }) LoadsTests.Load(n, DateTime.Today.AddDays(-1));
+            ProgramFixture.Sql("DELETE FROM tblTestDocs WHERE Doc_MC = @mc AND LoadNumber IN ('LDA1', 'LDA2', 'LDA3')", ("@mc", MC));
+            foreach (var blob in new[] { "LDA1", "LDA2", "LDA3" }.SelectMany(Blobs)) Files.deleteFile(Doc(blob.Split('\t').Last()), Files.carrierFileServer);
+            string named = Pdf("LDA1 TONU.pdf", 1), scan = Pdf("scan 0001.pdf", 1), mailed = Pdf("DriLDD1veR-LDA3 BOL.pdf", 1);
+
+            LoadsTests.Raise(app, app.Field<Button>("buttonAddBOLSorPODS"), "OnDragDrop",
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { named, scan, mailed }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            var dialog = app.Window("frmAddMultipleDocuments", 60);
+            var rows = app.OnUi(() => ((DataTable)app.Field<DataGridView>(dialog, "dgvDocuments").DataSource).Rows.Cast<DataRow>().ToList());
+            var namedRow = rows.Single(r => r["file_name"].ToString() == named);
+            Assert.Equal("LDA1", namedRow["load_number"]);
+            Assert.True((bool)namedRow["doc_match"]);
+            app.OnUi(() => { var r = rows.Single(x => x["file_name"].ToString() == scan); r["load_number"] = "LDA2"; r["doc_title"] = "BOL"; return 0; });
+            app.Click(dialog, "btnSave");
+
+            Assert.True(ProgramFixture.Until(() => File.Exists(scan.Replace(".pdf", "_ELNEBEX_Done.pdf")), 60), "the attached files are not marked done");
+            Assert.True(ProgramFixture.Until(() => new[] { "LDA1", "LDA2", "LDA3" }.All(n => Blobs(n).Length > 0), 60), "the documents are not stored");
+            Thread.Sleep(3000);
+            foreach (var (load, title) in new[] { ("LDA1", "TONU"), ("LDA2", "BOL"), ("LDA3", "BOL") })
+            {
+                var docs = Docs(load);
+                Assert.Single(docs.Rows);
+                Assert.Equal(title, docs.Rows[0]["Doc_Title"]);
+                Assert.Equal(MC + "-1001-" + docs.Rows[0]["Doc_Name"], Assert.Single(Blobs(load)).Split('\t').Last());
+            }
+        }
+
+        [Fact]
+        public void A_loads_document_is_emailed_under_the_load_number_and_deleted_with_its_stored_file()
+        {
+            LoadsTests.LogIn(app);
+            LoadsTests.Load("LDV1", DateTime.Today.AddDays(-1), bol: "BOL");
+            ProgramFixture.Sql("DELETE FROM tblTestDocs WHERE Doc_MC = @mc AND LoadNumber = 'LDV1'", ("@mc", MC));
+            string name = DateTime.Now.Ticks + "-LDV1-BOL.pdf";
+            Assert.True(Files.uploadFile(new Files.file_info { full_path_source = Pdf("bol.pdf", 1), doc_Name = name, doc_Dept = "1001", doc_MC = MC }, Files.carrierFileServer));
+            ProgramFixture.Sql("INSERT INTO tblTestDocs (Doc_Name, Doc_Date, LoadNumber, Doc_Dept, Doc_MC, Doc_Title, dateSubmitted) VALUES (@name, CURDATE(), 'LDV1', '1001', @mc, 'BOL', NOW())", ("@name", name), ("@mc", MC));
+            LoadsTests.Open(app, "LDV1");
+
+            var docs = app.Field<DataGridView>("dgvLoadDocuments");
+            LoadsTests.Raise(app, docs, "OnCellContentClick", new DataGridViewCellEventArgs(app.OnUi(() => docs.Columns["Doc_Title"].Index), 0));
+            var viewer = app.Window("viewDocs", 60);
+            app.Click(viewer, "btnEmailDocuments");
+            var email = app.Window("frmEmail");
+            Assert.Equal("Load Number LDV1 Documents", app.OnUi(() => app.Field<RichTextBox>(email, "rtxtSendEmailSubject").Text));
+            app.OnUi(() => { email.Close(); return 0; });
+
+            app.Click(viewer, "btnDeleteSelectedDocument");
+            var confirm = app.Window("frmInputCommands");
+            app.OnUi(() => { app.Field<TextBox>(confirm, "textBox3").Text = "DELETE"; confirm.AcceptButton.PerformClick(); return 0; });
+
+            Assert.True(ProgramFixture.Until(() => Docs("LDV1").Rows.Count == 0, 30), "the document row stays");
+            Assert.False(Files.CheckIfFileExistsOnServer_Light(Doc(name), Files.carrierFileServer), "the stored file stays");
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void The_split_and_combine_panel_combines_two_PDFs_into_one_on_every_use()
+        {
+            LoadsTests.LogIn(app);
+            string two = Pdf("two.pdf", 2), three = Pdf("three.pdf", 3);
+            for (int use = 1; use <= 2; use++)
+            {
+                app.Click(app.Main, "splitOrCombineDocumentsToolStripMenuItem");
+                var list = app.Field<ListBox>("lbxCombineFiles");
+                Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Panel>("panelSplitCombineDocs").Visible), 30));
+                LoadsTests.Raise(app, list, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { two, three }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                Assert.True(ProgramFixture.Until(() => app.OnUi(() => list.Items.Count) == 2, 30));
+
+                app.Click(app.Main, "btnCombineFiles");
+
+                Assert.Contains("5 Pages Combined", app.Press("OK"));
+                Assert.True(ProgramFixture.Until(() => app.OnUi(() => list.Items.Count) == 0, 30));
+                string combined = app.Field<string>("targetPDF");
+                using (var reader = new PdfReader(combined)) Assert.Equal(5, reader.NumberOfPages);
+                app.Click(app.Main, "btnSplitCombineDocsExit");
+            }
+        }
+    }
+}
