@@ -84,14 +84,19 @@ namespace ELNEBEX.Tests
             LoadsTests.LogIn(app);
             LoadsTests.Load("LDV1", DateTime.Today.AddDays(-1), bol: "BOL");
             ProgramFixture.Sql("DELETE FROM tblTestDocs WHERE Doc_MC = @mc AND LoadNumber = 'LDV1'", ("@mc", MC));
-            string name = DateTime.Now.Ticks + "-LDV1-BOL.pdf";
-            Assert.True(Files.uploadFile(new Files.file_info { full_path_source = Pdf("bol.pdf", 1), doc_Name = name, doc_Dept = "1001", doc_MC = MC }, Files.carrierFileServer));
-            ProgramFixture.Sql("INSERT INTO tblTestDocs (Doc_Name, Doc_Date, LoadNumber, Doc_Dept, Doc_MC, Doc_Title, dateSubmitted) VALUES (@name, CURDATE(), 'LDV1', '1001', @mc, 'BOL', NOW())", ("@name", name), ("@mc", MC));
+            string bol = DateTime.Now.Ticks + "-LDV1-BOL.pdf", lumper = DateTime.Now.Ticks + "-LDV1-Lumper.pdf";
+            foreach (var (name, title) in new[] { (bol, "BOL"), (lumper, "Lumper") })
+            {
+                Assert.True(Files.uploadFile(new Files.file_info { full_path_source = Pdf(title + ".pdf", 1), doc_Name = name, doc_Dept = "1001", doc_MC = MC }, Files.carrierFileServer));
+                ProgramFixture.Sql("INSERT INTO tblTestDocs (Doc_Name, Doc_Date, LoadNumber, Doc_Dept, Doc_MC, Doc_Title, dateSubmitted) VALUES (@name, CURDATE(), 'LDV1', '1001', @mc, @title, NOW())", ("@name", name), ("@mc", MC), ("@title", title));
+            }
             LoadsTests.Open(app, "LDV1");
-
             var docs = app.Field<DataGridView>("dgvLoadDocuments");
             LoadsTests.Raise(app, docs, "OnCellContentClick", new DataGridViewCellEventArgs(app.OnUi(() => docs.Columns["Doc_Title"].Index), 0));
             var viewer = app.Window("viewDocs", 60);
+            var selector = app.Field<ComboBox>(viewer, "cmbDocSelector");
+            app.OnUi(() => selector.SelectedIndex = selector.Items.Cast<object>().ToList().FindIndex(d => selector.GetItemText(d).EndsWith("LDV1 - Lumper")));
+
             app.Click(viewer, "btnEmailDocuments");
             var email = app.Window("frmEmail");
             Assert.Equal("Load Number LDV1 Documents", app.OnUi(() => app.Field<RichTextBox>(email, "rtxtSendEmailSubject").Text));
@@ -101,8 +106,10 @@ namespace ELNEBEX.Tests
             var confirm = app.Window("frmInputCommands");
             app.OnUi(() => { app.Field<TextBox>(confirm, "textBox3").Text = "DELETE"; confirm.AcceptButton.PerformClick(); return 0; });
 
-            Assert.True(ProgramFixture.Until(() => Docs("LDV1").Rows.Count == 0, 30), "the document row stays");
-            Assert.False(Files.CheckIfFileExistsOnServer_Light(Doc(name), Files.carrierFileServer), "the stored file stays");
+            Assert.True(ProgramFixture.Until(() => Docs("LDV1").Rows.Count == 1, 30), "the lumper's row stays");
+            Assert.Equal(bol, Docs("LDV1").Rows[0]["Doc_Name"]);
+            Assert.False(Files.CheckIfFileExistsOnServer_Light(Doc(lumper), Files.carrierFileServer), "the lumper's stored file stays");
+            Assert.True(Files.CheckIfFileExistsOnServer_Light(Doc(bol), Files.carrierFileServer));
             app.CloseForms();
         }
 
