@@ -19,7 +19,7 @@ namespace ELNEBEX
         /// </summary>
         public static async Task<string> get_ResponseHttp_KT(string deptAndQuery, string apikey, string URL_ext = "", string userName = "", string passWord = "")
         {
-            string URL = deptAndQuery;
+            string URL = deptAndQuery.Replace("https://api.keeptruckin.com/v1/", Helper.KT_Url);
 
             string responseString = "";
             try
@@ -1999,7 +1999,7 @@ namespace ELNEBEX
         /// </summary>
         public class TestData
         {
-            public static string baseFolder = @"C:\Users\Jane Doe\OneDrive\Desktop\Loads Test Data";
+            public static string baseFolder = @"C:/Users/Jane Doe/OneDrive/Desktop/Loads Test Data";
             public class Driver
             {
                 public long DriverID { get; set; }
