@@ -738,6 +738,7 @@ namespace ELNEBEX.UI
 
                 new ftp_Delete_Doc(new FileInfo(fileToDelete).Name,
                             docMCtoDelete, Helper.carrier.Item1, Helper.doc_Destination);
+                Files.deleteFile(new Files.file_info { doc_Name = docToDelete, doc_Dept = docMCtoDelete, doc_MC = Helper.carrier.Item1 }, Files.carrierFileServer);
 
 
                 DataAccess.updateData.updateQRY("DELETE FROM tblTestDocs " +
@@ -917,11 +918,12 @@ namespace ELNEBEX.UI
 
             string lnum = "";
 
-            string[] valses = label2.Text.Split(' ');
+            // The title reads "01/15/2021 03:30 PM   12345 - BOL": the load number is its fourth word.
+            string[] valses = label2.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-            if (valses.Length > 1)
+            if (valses.Length > 3)
             {
-                lnum = valses[1].Trim();
+                lnum = valses[3].Trim();
             }
 
             var messageTentative = "" +
