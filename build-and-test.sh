@@ -37,8 +37,9 @@ if [ $rc -ne 0 ]; then tail -30 "$log"; echo "FAIL: build"; exit 1; fi
 [ -d tests ] || { echo "no tests yet"; exit 0; }
 dotnet build tests/Tests.csproj -nologo -v q -p:TestDb=${TEST_DB:-truckTruck_test} > "$log" 2>&1 || { grep -E 'error' "$log" | head -30; echo "FAIL: test build"; exit 1; }
 out=$(mktemp); work=$(mktemp -d); bin=$root/tests/bin/Debug/net48
-# the program's C:/... paths are relative: they land in a fresh working folder, outside the checkout
-(cd "$work" && TMPDIR="$work" exec setsid xvfb-run -a -s "-screen 0 1600x1000x24" mono "$bin/xunit.console.exe" "$bin/Tests.dll" -noappdomain -parallel none) > "$out" 2>&1 &
+# the program's C:/... paths are relative: they land in a fresh working folder, outside the checkout, with its local
+# application data (the document upload queue)
+(cd "$work" && TMPDIR="$work" XDG_DATA_HOME="$work" exec setsid xvfb-run -a -s "-screen 0 1600x1000x24" mono "$bin/xunit.console.exe" "$bin/Tests.dll" -noappdomain -parallel none) > "$out" 2>&1 &
 runner=$!; tail -f --pid=$runner "$out" &
 # the runner has been seen to stay up after its summary (a thread of Mono's Windows Forms): it is ended 20 s after it
 while kill -0 $runner 2>/dev/null; do

@@ -415,7 +415,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     DataTable lfile = new DataTable();
                     try
                     {
-                        lfile.ReadXml(LogEventsFile);
+                        lfile.ReadXml(Path.GetFullPath(LogEventsFile));
                         master_LogEvents = lfile;
                     }
                     catch

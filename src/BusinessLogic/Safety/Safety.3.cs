@@ -70,7 +70,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                         // getDataSetNow names the files it writes.
                         string tableName = new FileInfo(file).Name.Replace(".xml", "");
                         table.TableName = tableName;
-                        table.ReadXml(file);
+                        table.ReadXml(Path.GetFullPath(file));
                         ds.Tables.Add(table);
                     }
                 }

@@ -31,7 +31,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             if (File.Exists(txtPath))
             {
-                dtFilelist.ReadXml(txtPath);
+                dtFilelist.ReadXml(Path.GetFullPath(txtPath));
             }
 
             if (!dtFilelist.Columns.Contains("Doc_To_Delete"))
