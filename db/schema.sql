@@ -146,7 +146,7 @@ CREATE TABLE `tblBankSettings` (
   `BankRoutingNumber` VARCHAR(255),
   `MC_Number` VARCHAR(255),
   `NameOnAccount` VARCHAR(255),
-  `isDefaultAccount` VARCHAR(255),
+  `isDefaultAccount` TINYINT(1),
   `BankOfficialName` VARCHAR(255),
   `BankTelephone` VARCHAR(255),
   `BankLineID` VARCHAR(255),
@@ -255,7 +255,9 @@ CREATE TABLE `tblBrokersOCR` (
   `loadNumberBetween` VARCHAR(255),
   `loadAmountBetween` VARCHAR(255),
   `LoadNumberLengthMin` VARCHAR(255),
-  `StopHasZipCode` VARCHAR(255)
+  `StopHasZipCode` VARCHAR(255),
+  `emailDomain` VARCHAR(255),
+  `phoneDomain` VARCHAR(255)
 );
 
 CREATE TABLE `tblBrokersOptions` (
@@ -304,13 +306,24 @@ CREATE TABLE `tblCheckPmtRevenue` (
 );
 
 CREATE TABLE `tblChecksWritten` (
+  `BankAccountNumber` VARCHAR(255),
+  `ChartOfAccNumber` VARCHAR(255),
   `CheckAmount` DECIMAL(12,2),
+  `CheckDocName` VARCHAR(255),
+  `CheckNumber` VARCHAR(255),
   `CheckReconciled` VARCHAR(255),
   `Date` DATE,
   `Driver_Number` VARCHAR(255),
+  `Ledger` VARCHAR(255),
   `MC_Number` VARCHAR(255),
+  `Memo` VARCHAR(255),
+  `Payee` VARCHAR(255),
+  `PayeeAddress` VARCHAR(255),
   `PmtMethod` VARCHAR(255),
-  `StatementOrInvoiceDocName` VARCHAR(255)
+  `PmtReference` VARCHAR(255),
+  `StatementOrInvoiceDocName` VARCHAR(255),
+  `dateSubmitted` DATETIME,
+  `submittedBy` VARCHAR(255)
 );
 
 CREATE TABLE `tblComputers` (
@@ -342,12 +355,13 @@ CREATE TABLE `tblCustomerTransactions` (
   `Date` DATE,
   `Description` TEXT,
   `MC_Number` VARCHAR(255),
-  `Month` VARCHAR(255),
-  `Quarter` VARCHAR(255),
+  `Month` INT,
+  `Quarter` INT,
   `Reference` VARCHAR(255),
   `RunningBalance` DECIMAL(12,2),
   `Subscription_ID` VARCHAR(255),
-  `Year` VARCHAR(255),
+  `Year` INT,
+  `submittedDateTime` DATETIME DEFAULT CURRENT_TIMESTAMP,
   PRIMARY KEY (`CustomerTransactionsID`)
 );
 
@@ -1076,7 +1090,7 @@ CREATE TABLE `tblRecurringExpenses` (
   `AllDrivers` VARCHAR(255),
   `ChartOfAccNumber` VARCHAR(255),
   `DriverID` VARCHAR(255),
-  `DueDate` DATE,
+  `DueDate` INT,
   `EndDate` DATE,
   `EntryID` INT NOT NULL AUTO_INCREMENT,
   `ExpenseFrequency` VARCHAR(255),
@@ -1169,7 +1183,9 @@ CREATE TABLE `tblSpreadsheetKnownFields` (
 
 CREATE TABLE `tblStaff` (
   `DateOfBirth` DATE,
+  `EIN` VARCHAR(255),
   `MC_Number` VARCHAR(255),
+  `SSN` VARCHAR(255),
   `StaffID` INT NOT NULL AUTO_INCREMENT,
   `cellPhoneProvider` VARCHAR(255),
   `sAddress` VARCHAR(255),
@@ -1242,6 +1258,7 @@ CREATE TABLE `tblSubscriptionsPaid` (
   `PmtMethod` VARCHAR(255),
   `PmtReference` VARCHAR(255),
   `SubscriptionsPaidID` INT NOT NULL AUTO_INCREMENT,
+  `submittedDateTime` DATETIME DEFAULT CURRENT_TIMESTAMP,
   PRIMARY KEY (`SubscriptionsPaidID`)
 );
 
