@@ -176,7 +176,7 @@ namespace ELNEBEX.UI
             // This list and the header list below are matched by position, so both must keep the
             // same order and length (18). The two trailing empty headers belong to Edit and
             // Delete.
-            List<string> columnsVisible = "DriverID,dSelectExpenseType,dExpenseFor,dExpenseAmount,dExpenseAmountRefundable,dExpenseLocation,submittedDateTime,ChartOfAccNumber,DueDate,StartDate,EndDate,AllDrivers,ExpenseFrequency,ExpenseWeekDay,LastPostingDate,NextPostingDate,Edit,Delete".Split(',').ToList();
+            List<string> columnsVisible = "DriverID,dSelectExpenseType,dExpenseFor,dExpenseAmount,dExpenseAmountRefundable,dExpenseLocation,submittedDateTime,ChartOfAccNumber,DueDate,StartDate,EndDate,AllDrivers,ExpenseFrequency,ExpenseWeekDay,LastPostingUpdate,NextPostingDate,Edit,Delete".Split(',').ToList();
             List<string> columnNamesDisplay = "Driver,Expense Title,Vendor,Amount,Refund,Location,Date Setup,GL Code,Due Date,Start Date,End Date,All Drivers,Frequency,Week Day,Last Posted,Next Posting,,".Split(',').ToList();
 
 
