@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>
+    /// Fuel and IFTA: fuel-card transactions uploaded from a spreadsheet (job 44), a fuel card assigned to a driver
+    /// (job 45) and a quarter's IFTA tax and IRP shares (job 47), for a carrier of these tests.
+    /// </summary>
+    [Collection("program")]
+    public class FuelIftaTests
+    {
+        readonly ProgramFixture app;
+        public FuelIftaTests(ProgramFixture app) { this.app = app; }
+
+        const string MC = "703300";
+
+        static DataTable Rows(string sql, params (string, object)[] values) => ProgramFixture.Rows(sql, values.Concat(new[] { ("@mc", (object)MC) }).ToArray());
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+        [Fact]
+        public void Fuel_card_transactions_of_a_spreadsheet_are_saved_as_expenses_under_their_fuel_ledger()
+        {
+            app.LogIn(MC);
+            // the carrier's ledger for diesel, as the fuel-card setup keeps it
+            ProgramFixture.Sql("INSERT INTO tblFuelCardParameters (ExpenseCode, ExpenseLedger, ChartOfAccountCode) SELECT 'ULSD', 'Fuel - Truck', '401' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblFuelCardParameters WHERE ExpenseCode = 'ULSD')");
+            DateTime day1 = DateTime.Today.AddDays(-10), day2 = DateTime.Today.AddDays(-9);
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t3-fuel-" + Guid.NewGuid().ToString("N"))).FullName, "transactions.xlsx");
+            using (var book = new XLWorkbook())
+            {
+                var sheet = book.AddWorksheet("Transactions");
+                object[][] rows = {
+                    new object[] { "Transaction Date", "Transaction Time", "Card Number", "Driver ID", "Location Name", "City", "State", "Item", "Gallons", "Amount" },
+                    new object[] { day1.ToString("MM/dd/yyyy"), "08:30", "7083051234544101", "T3D44", "PILOT 123", "DALLAS", "TX", "ULSD", 100.5, 402.00 },
+                    new object[] { day2.ToString("MM/dd/yyyy"), "14:10", "7083051234544101", "T3D44", "LOVES 456", "OKLAHOMA CITY", "OK", "ULSD", 80, 300.00 } };
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < rows[r].Length; c++) sheet.Cell(r + 1, c + 1).Value = XLCellValue.FromObject(rows[r][c]);
+                book.SaveAs(file);
+            }
+
+            app.Click(app.Main, "fuelTransactionsToolStripMenuItem");
+            var form = app.Window("frmUploadSpreadsheetNew");
+            app.OnUi(() => app.Field<ComboBox>(form, "comboBoxSelectFuelCardProvider").Text = "T3 FUEL CARD");
+            var getFile = app.Field<Button>(form, "buttonGetFile");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => getFile.Visible), 10), "no Get File button for the provider");
+            app.Click(form, "buttonGetFile");
+            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
+            app.OnUi(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file);
+            Assert.NotNull(app.Press("Open"));
+
+            // no saved layout knows these columns: the universal reader matches them and the user goes on
+            Assert.Contains("SPREADSHEET COLUMNS NOT SETUP", app.Press("OK", 60));
+            Assert.Contains("Complete Fuel Spreadsheet Mapping", app.Press("Continue Import"));
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => form.Text) == "SAVED!!!", 60), "the upload did not finish");
+
+            var saved = Rows("SELECT Date, Time, Card_Number, Driver_Number, Vendor_Name, Vendor_State, Truck_Diesel_Galons, Truck_Diesel_Dollars, OtherExp1, ChartOfAcc FROM tblExpensesMain WHERE MC_Number = @mc AND Card_By = 'T3 FUEL CARD' AND Card_Number = '44101' ORDER BY Date").Rows;
+            Assert.Equal(2, saved.Count);
+            Assert.Equal(new object[] { day1, "08:30:00", "44101", "T3D44", "PILOT 123", "TX", 100.5, 402.00m, "Fuel - Truck", "401" }, saved[0].ItemArray);
+            Assert.Equal(new object[] { day2, "14:10:00", "44101", "T3D44", "LOVES 456", "OK", 80.0, 300.00m, "Fuel - Truck", "401" }, saved[1].ItemArray);
+            Assert.Equal(702.00m, Rows("SELECT SUM(dExpenseAmount) FROM tblExpenseForm WHERE MC_Number = @mc AND TruckNumber = '44101' AND DriverID = 'T3D44'").Rows[0][0]);
+            Assert.Contains("2 fuel transactions read, 2 new saved", app.OnUi(() => app.Field<Label>(form, "labelDeptHeader").Text));
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void A_fuel_card_assigned_to_a_driver_gives_him_the_card_and_its_unsettled_transactions()
+        {
+            app.LogIn(MC);
+            ProgramFixture.Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D45'", ("@mc", MC));
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) VALUES (@mc, 'T3D45', 'Cory Card')", ("@mc", MC));
+            ProgramFixture.Sql("INSERT INTO tblExpensesMain (MC_Number, Card_By, Card_Number, Date, Time, UniqueID, expKey, Vendor_Name, OtherExp1, OtherExp2, OtherExp3, Truck_Diesel_Dollars) " +
+                "VALUES (@mc, 'T3 FUEL CARD', '45001', CURDATE(), '10:00:00', 't3card45', 't3card45', 'PILOT 77', 'Fuel - Truck', 'DALLAS, TX', 250.00, 250.00)", ("@mc", MC));
+
+            app.Click(app.Main, "fuelCardsToolStripMenuItem");
+            var form = app.Window("frmAssignFuelCards");
+            var grid = app.Field<DataGridView>(form, "dgvAssignFuelCards");
+            int row = app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Card_Number"].Value == "45001").Index);
+            // the user picks the driver in the card's row, which marks it for saving, and saves
+            app.OnUi(() =>
+            {
+                var drivers = (List<string>)((DataGridViewComboBoxColumn)grid.Columns["Driver_Number"]).DataSource;
+                grid["Driver_Number", row].Value = drivers.First(d => d.StartsWith("T3D45 - Cory Card"));
+                form.GetType().GetMethod("dgvAssignFuelCards_CellEndEdit", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["Driver_Number"].Index, row) });
+                return 0;
+            });
+            app.Click(form, "btnSaveAssignments");
+
+            Assert.True(ProgramFixture.Until(() => Rows("SELECT 1 FROM tblFuelCardsAssigned WHERE MC_Number = @mc AND Card_Number = '45001' AND DriverNumber = 'T3D45' AND Card_By = 'T3 FUEL CARD' AND DateRemoved IS NULL").Rows.Count == 1, 30), "the card was not assigned");
+            Assert.Equal(new object[] { "45001", "T3 FUEL CARD" }, Rows("SELECT FuelCard, FuelCard_By FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D45'").Rows[0].ItemArray);
+            Assert.Equal("T3D45", Rows("SELECT Driver_Number FROM tblExpensesMain WHERE MC_Number = @mc AND UniqueID = 't3card45'").Rows[0][0]);
+            Assert.Equal("T3D45", Rows("SELECT DriverID FROM tblExpenseForm WHERE MC_Number = @mc AND dOther9 = 't3card45'").Rows[0][0]);
+            // the reloaded list shows the card with its driver and the driver's unsettled amount
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Card_Number"].Value == "45001"
+                && r.Cells["Driver_Name"].Value?.ToString().StartsWith("T3D45") == true && (string)r.Cells["Card_NotSettled"].Value == "$ 250.00")), 10));
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void IFTA_of_a_quarter_taxes_each_state_by_its_miles_and_fuel_and_gives_the_IRP_shares()
+        {
+            app.LogIn(MC);
+            app.Click(app.Main, "iFTAIRPToolStripMenuItem");
+            var form = app.Window("tblIFTA");
+            // a quarter a year back, with its loads' state miles, its fuel and its tax rates
+            string quarter = app.OnUi(() => app.Field<ComboBox>(form, "cmbIftaQuarter").Items[4].ToString());
+            var day = new DateTime(int.Parse(quarter.Substring(3)), (quarter[1] - '1') * 3 + 2, 10);
+            foreach (var (load, state, miles, gallons, dollars, rate) in new[] { ("T3IF1", "TX", 1000, 150, 600, 0.20), ("T3IF2", "OK", 700, 50, 200, 0.19) })
+            {
+                var v = new[] { ("@mc", (object)MC), ("@n", load), ("@s", state), ("@d", day), ("@m", miles), ("@g", gallons), ("@u", dollars), ("@r", rate), ("@q", quarter) };
+                ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadDriver1, LoadAmount) VALUES (@mc, @n, @d, 'T3D47', 1500)", v);
+                ProgramFixture.Sql("INSERT INTO tblIFTA (MC_Number, LoadNumber, State, Miles_Total, ifta_Key) VALUES (@mc, @n, @s, @m, CONCAT(@mc, '_', @n, '_', @s))", v);
+                ProgramFixture.Sql("INSERT INTO tblExpensesMain (MC_Number, Date, Vendor_State, Truck_Diesel_Galons, Truck_Diesel_Dollars, OtherExp1, UniqueID) VALUES (@mc, @d, @s, @g, @u, 'Fuel - Truck', CONCAT('t3ifta', @n))", v);
+                ProgramFixture.Sql("DELETE FROM tblIFTA_Table WHERE IFTA_Quarter = @q AND IFTA_State = @s", v);
+                ProgramFixture.Sql("INSERT INTO tblIFTA_Table (IFTA_State, IFTA_Rate, IFTA_Quarter) VALUES (@s, @r, @q)", v);
+            }
+
+            app.OnUi(() => app.Field<ComboBox>(form, "cmbIftaQuarter").Text = quarter);
+            app.Click(form, "btnCalculateIfta");
+            var grid = app.Field<DataGridView>(form, "dgvIFTA");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Count == 2), 30), "no IFTA lines");
+            var tax = app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["State"].Value,
+                r => ((double)r.Cells["Taxable_Galons"].Value, (double)r.Cells["Net_Taxable_Galons"].Value, (double)r.Cells["TaxOrCredit"].Value)));
+            // 1,700 miles on 200 gallons is 8.5 mpg: Texas's 1,000 miles burn 118 gallons, 32 fewer than bought there
+            Assert.Equal((118.0, -32.0, -6.40), tax["TX"]);
+            Assert.Equal((82.0, 32.0, 6.08), tax["OK"]);
+            var irp = app.OnUi(() => app.Field<DataGridView>(form, "dgvIRP").Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["State"].Value, r => (double)r.Cells["Percent_Of_Miles"].Value));
+            Assert.Equal(58.82, irp["TX"]);
+            Assert.Equal(41.18, irp["OK"]);
+            Assert.Contains("Tax Due Or (Credit): ($ 0.32)", app.OnUi(() => app.Field<Label>(form, "lblIftaTotals").Text));
+            app.CloseForms();
+        }
+    }
+}
