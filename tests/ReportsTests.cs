@@ -1,0 +1,160 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Syncfusion.WinForms.DataGrid;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>
+    /// Form 1099 for a driver with the year's settled pay (job 59), two reports of the Reports window (job 61) and a
+    /// load looked up and changed in ELNEBEX Light (job 65), for a carrier of these tests.
+    /// </summary>
+    [Collection("program")]
+    public class ReportsTests
+    {
+        readonly ProgramFixture app;
+        public ReportsTests(ProgramFixture app) { this.app = app; }
+
+        const string MC = "703300";
+
+        static void Sql(string sql, params (string, object)[] values) => ProgramFixture.Sql(sql, values.Concat(new[] { ("@mc", (object)MC) }).ToArray());
+
+        static object[][] Cells(DataGridView grid, params string[] columns) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(r => columns.Select(c => r.Cells[c].Value).ToArray()).ToArray();
+
+        [Fact]
+        public void Form_1099_of_a_driver_states_the_years_settled_pay_under_his_name_and_masked_ssn()
+        {
+            app.LogIn(MC);
+            int year = DateTime.Today.Year - 1;
+            Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D59'");
+            Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, SSN, AddressSingleLine, EmailAddress) VALUES (@mc, 'T3D59', 'Nora Contractor', '123-45-6789', '12 Elm St, Waco, TX 76701', 'nora@t3haul.test')");
+            // two finalized settlements of last year, filed as settlement statements
+            foreach (var (statement, pay, month) in new[] { ("T3D59 Mar Settlement Statement.pdf", 1800.40, 3), ("T3D59 Sep Settlement Statement.pdf", 2250.00, 9) })
+            {
+                Sql("INSERT INTO tblTestDocs (Doc_MC, Doc_Dept, Doc_Name, Doc_Title, DocKey) VALUES (@mc, '1007', @d, 'Settlement Statement', CONCAT(@mc, @d))", ("@d", statement));
+                Sql("INSERT INTO tblYTD (MC_Number, StaffID, Dept, Category, YTDAmount, YTDNetPayable, dateAdjusted, SettleDocName) VALUES (@mc, 'T3D59', '1001', 'Driver Pay', @a, @a, @t, @d)",
+                    ("@a", pay), ("@t", new DateTime(year, month, 15)), ("@d", statement));
+            }
+            Helper.get_driver_and_truck_lists();
+            // the blank form the 1099s are printed on, in the carrier's forms folder
+            string template = Path.Combine(Helper.doc_Destination, "1029", "1099-NEC Template.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(template));
+            using (var fs = new FileStream(template, FileMode.Create))
+            {
+                var doc = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+                doc.Open();
+                doc.Add(new iTextSharp.text.Paragraph("Form 1099-NEC"));
+                doc.Close();
+            }
+
+            app.Click(app.Main, "form1099ToolStripMenuItem");
+            var form = app.Window("frm1099");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !app.Field<Control>(form, "panelStart").Visible), 60), "the year's pay was not worked out");
+            var drivers = app.Field<SfDataGrid>(form, "sfDataGrid2").TableControl;
+            // the driver's row is clicked, the terms accepted and the 1099 created
+            app.OnUi(() =>
+            {
+                var row = drivers.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, "T3D59")));
+                drivers.CurrentCell = row.Cells[0];
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drivers, new object[] { new DataGridViewCellEventArgs(0, row.Index) });
+                app.Field<CheckBox>(form, "checkBoxAcceptTerms").Checked = true;
+                return 0;
+            });
+            Assert.Contains("1099 Amount: $ 4,050.40", app.OnUi(() => app.Field<Control>(form, "gradientLabel2").Text));
+            app.Click(form, "buttonCreate1099");
+
+            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, "T3D59"))), 60), "the 1099 is not listed as completed");
+            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_T3D59_Complete*.pdf").Single();
+            string text;
+            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) text = string.Join("\n", doc.GetPages().Select(p => p.Text));
+            Assert.Contains("Form 1099-NEC", text);
+            Assert.Contains("Nora Contractor", text);
+            Assert.Contains("***-**-6789", text);
+            Assert.DoesNotContain("123-45-6789", text);
+            // the year's pay in whole dollars
+            Assert.Contains("4,050.00", text);
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void Reports_give_a_drivers_pay_and_expenses_of_the_period_and_the_pick_ups_of_a_day()
+        {
+            app.LogIn(MC);
+            var day = DateTime.Today.AddDays(-37);
+            Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) SELECT @mc, 'T3D61', 'Rita Report' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D61')");
+            foreach (var (load, invoiced, lumper) in new[] { ("T3R61A", 1500.0, 100.0), ("T3R61B", 900.0, 0.0) })
+                Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadDriver1, LoadAmount, LoadInvoiceAmount, LoadLumper, LoadDispatchPercent, LoadDriver1SettleAddress, LoadDriver1SettleDate) " +
+                    "VALUES (@mc, @n, @d, 'T3D61', @i, @i, @l, 0.25, 'T3D61 Settlement Statement.pdf', @d)", ("@n", load), ("@d", day), ("@i", invoiced), ("@l", lumper));
+            foreach (var (key, amount) in new[] { ("t3exp61a", 300.0), ("t3exp61b", 120.0) })
+                Sql("INSERT INTO tblExpenseForm (MC_Number, DriverID, dExpenseDate, dSelectExpenseType, dExpenseAmount, dExpenseAmountRefundable, SettleDocNameString, SettleDate, dOther9, expKey) " +
+                    "VALUES (@mc, 'T3D61', @d, 'Fuel - Truck', @a, 0, 'T3D61 Settlement Statement.pdf', @d, @k, @k)", ("@d", day), ("@a", amount), ("@k", key));
+
+            app.Click(app.Main, "reportsToolStripMenuItem1");
+            var form = app.Window("frmReports");
+            var grid = app.Field<DataGridView>(form, "dgvReport");
+            object[][] Run(int report, params string[] columns)
+            {
+                app.OnUi(() =>
+                {
+                    app.Field<ComboBox>(form, "cmbReportName").SelectedIndex = report;
+                    app.Field<DateTimePicker>(form, "dtpReportStart").Value = day.AddDays(-1);
+                    app.Field<Button>(form, "btnRunReport").PerformClick();
+                    return 0;
+                });
+                return app.OnUi(() => Cells(grid, columns));
+            }
+
+            // Driver Year To Date Pay And Expenses: the month's revenue less lumpers and the dispatch share, and the expenses
+            var pay = Run(0, "DriverID", "Driver_Name", "Expense", "Amount", "Refund").Where(r => Equals(r[0], "T3D61")).ToArray();
+            Assert.Equal(new[] {
+                new object[] { "T3D61", "Rita Report", $"01 GROSS REVENUE ({day:MMMM})", 2300.00m, 575.0 },
+                new object[] { "T3D61", "Rita Report", "Fuel - Truck", 420.00m, 0.0 } }, pay);
+            // Pick Ups By Date: the day's loads and their amount
+            var pickUps = Run(4, "LoadDate", "LoadCount", "LoadAmt").Where(r => Equals(r[0], day)).ToArray();
+            Assert.Equal(new[] { new object[] { day, 2L, 2400.00m } }, pickUps);
+            Assert.StartsWith("Pick Ups By Date: ", app.OnUi(() => app.Field<Label>(form, "lblReportSummary").Text));
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void ELNEBEX_Light_looks_a_load_up_and_saves_its_new_amount_with_the_miles_of_its_stops()
+        {
+            app.LogIn(MC);
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'T3L65'");
+            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadTime, LoadDriver1, LoadDispatcher, LoadTruck, LoadTrailer, LoadBroker, LoadBrokerInvoiceAddress, LoadAmount, LoadInvoiceAmount, " +
+                "Stop1, Stop1_Date, Stop1_Time, Stop2, Stop2_Date, Stop2_Time) VALUES (@mc, 'T3L65', CURDATE(), '08:00:00', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', 'T3 BROKERAGE LLC', " +
+                "'*, CHICAGO, IL 60601, USA', 1200, 0, '*, DALLAS, TX 75201, USA', CURDATE(), '08:00:00', '*, OKLAHOMA CITY, OK 73102, USA', CURDATE(), '17:00:00')");
+
+            app.Click(app.Main, "elneBexMiniToolStripMenuItem");
+            var form = app.Window("frmELNEBEXMini");
+            // the load number is typed and left, which looks the load up (the window ignores a look-up within 1.5 s of its start)
+            System.Threading.Thread.Sleep(1600);
+            app.OnUi(() =>
+            {
+                app.Field<TextBox>(form, "textBoxMC").Text = MC;
+                app.Field<TextBox>(form, "textBoxLoad").Text = "T3L65";
+                return form.GetType().GetMethod("GetLoad_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+            });
+            var amount = app.Field<TextBox>(form, "textBoxAmount");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => amount.Text) == "$ 1,200.00", 30), "the load was not looked up");
+            Assert.Equal("T3 BROKERAGE LLC", app.OnUi(() => app.Field<TextBox>(form, "textBoxBroker").Text));
+            Assert.Equal("Save Load Changes", app.OnUi(() => app.Field<Control>(form, "buttonSaveLoad").Text));
+
+            app.OnUi(() => amount.Text = "$ 1,450.00");
+            app.Click(form, "buttonSaveLoad");
+            DataRow load = null;
+            Assert.True(ProgramFixture.Until(() => (load = ProgramFixture.Rows("SELECT LoadAmount, LoadMappedMileage, Stop2 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'T3L65'", ("@mc", MC)).Rows[0])["LoadAmount"].Equals(1450.00m), 60), "the change was not saved");
+            // Dallas 75201 to Oklahoma City 73102 along the great circle, as the mileage service counts
+            Assert.InRange(Convert.ToDouble(load["LoadMappedMileage"]), 189.5, 190.1);
+            Assert.Contains("Oklahoma City", load["Stop2"].ToString());
+            app.CloseForms();
+        }
+    }
+}
