@@ -86,7 +86,7 @@ CREATE TABLE `tblAuthorizedMC` (
   `Monthly_Fee_PerTruck` DECIMAL(12,2),
   `count_calculation_basis_to_use` VARCHAR(255),
   `fee_By_Truck_Or_Driver_Invoicing` VARCHAR(255),
-  `fixedMonthlyPmt` VARCHAR(255),
+  `fixedMonthlyPmt` VARCHAR(255) DEFAULT 'No',
   `fixedMonthlyPmtAmount` DECIMAL(12,2),
   `fixedMonthlyPmtAmount_Base` DOUBLE,
   `promotionExpires` DATE,
