@@ -1,0 +1,130 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using ELNEBEX.UI;
+using Syncfusion.WinForms.DataGrid;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>Jobs 48, 49 and 50 of the Safety window: the audit lists, a violation notice and the FMCSA links.</summary>
+    [Collection("program")]
+    public class SafetyTests
+    {
+        readonly ProgramFixture app;
+        public SafetyTests(ProgramFixture app) { this.app = app; }
+
+        /// <summary>Opens Safety from the menu bar on the given tab.</summary>
+        Form OpenSafety(string tab)
+        {
+            app.CloseForms();
+            app.Click(app.Main, "safetyToolStripMenuItem");
+            var safety = app.Window<frmSafety>(60);
+            app.OnUi(() => { app.Field<TabControl>(safety, "tabControlAdv1").SelectedTab = app.Field<TabPage>(safety, tab); return 0; });
+            return safety;
+        }
+
+        static string[] Cells(string workbook)
+        {
+            using (var wb = new XLWorkbook(workbook))
+                return wb.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToArray();
+        }
+
+        [Fact]
+        public void Get_Audit_Lists_writes_the_carriers_current_drivers_and_vehicles_to_workbooks()
+        {
+            const string mc = "727148";
+            ProgramFixture.Carrier(mc, "Audit Ready Co", ProgramFixture.User, "Admin");
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, FirstName, LastName, DOB, DriverLicense, DriverLicenseState, CellPhone, StartDate, EndDate) VALUES " +
+                "(@mc, 'T1D481', 'Ana Keel', 'Ana', 'Keel', '1981-04-05', 'T1LIC481', 'TX', '214-555-0148', '2024-01-02', NULL), " +
+                "(@mc, 'T1D482', 'Old Hand', 'Old', 'Hand', '1960-01-01', 'T1LIC482', 'TX', '214-555-0149', '2019-01-02', CURDATE() - INTERVAL 2 YEAR)", ("@mc", mc));
+            ProgramFixture.Sql("INSERT INTO tblTrucks (TrMC, TrNumber, TrYear, TrMake, TrModel, TrVIN, TrRegistration, TrStateReg) VALUES (@mc, 'T1T481', '2021', 'Volvo', 'VNL', '4V4NC9EH1MN000481', 'TX481', 'TX')", ("@mc", mc));
+            app.LogIn(mc);
+            var safety = OpenSafety("tabPageAdvSafetyAuditDocuments");
+            var desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            var since = DateTime.Now.AddSeconds(-2);
+
+            app.Click(safety, "btnGetAuditLists");
+            string[] Written(string list) => Directory.Exists(desktop) ? Directory.GetFiles(desktop, list + "Report_*.xlsx", SearchOption.AllDirectories).Where(f => File.GetLastWriteTime(f) > since).ToArray() : new string[0];
+            Assert.True(ProgramFixture.Until(() => Written("Drivers List").Length == 1 && Written("Vehicle List").Length == 1, 60), "the audit lists were not written");
+            var drivers = Cells(Written("Drivers List")[0]);
+            Assert.Contains("Drivers List Report", drivers);
+            Assert.Contains("License_Number", drivers);
+            Assert.Contains("T1LIC481", drivers);
+            Assert.DoesNotContain("T1LIC482", drivers); // left more than a year ago
+            var vehicles = Cells(Written("Vehicle List")[0]);
+            Assert.Contains("T1T481", vehicles);
+            Assert.Contains("4V4NC9EH1MN000481", vehicles);
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void A_violation_warning_letter_needs_the_safety_contact_and_the_violation_and_is_logged_when_sent()
+        {
+            const string mc = "727149";
+            ProgramFixture.Carrier(mc, "Notice Lines", ProgramFixture.User, "Admin");
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, FirstName, LastName, EmailAddress, StartDate) VALUES (@mc, 'T1D491', 'Rita Lane', 'Rita', 'Lane', 'rita@example.test', '2024-01-02')", ("@mc", mc));
+            app.LogIn(mc);
+            var safety = OpenSafety("tabPageAdvViolationsAndDriverNotices");
+            string log = Helper.doc_Destination + "/1030/safetyEmails.txt";
+            app.Click(safety, "btnSafetySendDocumentsDocuSign");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Panel>(safety, "panelSafetyViolationWarning").Visible), 30));
+            void Set(string box, string text) => app.OnUi(() => app.Field<Control>(safety, box).Text = text);
+
+            Set("cmbSafetyViolationWarningSafetyDeptPerson", "");
+            app.Click(safety, "btnSafetyViolationWarningSendLetter");
+            Assert.Contains("SAFETY DEPT INFO REQUIRED", app.Press("OK"));
+
+            Set("cmbSafetyViolationWarningSafetyDeptPerson", "Sam Safety");
+            Set("cmbSafetyViolationWarningSafetyDeptEmail", "safety@example.test");
+            Set("cmbSafetyViolationWarningDocumentTemplate", "Violation Warning Letter");
+            Set("cmbSafetyViolationWarningDriverNumber", "T1D491");
+            app.Click(safety, "btnSafetyViolationWarningSendLetter");
+            Assert.Contains("Confirm that you are sending the Violation Warning Letter to 1 driver?", app.Press("Yes"));
+            Assert.Contains("VIOLATION & DISCIPLINARY ACTION INFO REQUIRED", app.Press("OK"));
+            Assert.False(File.Exists(log));
+
+            Set("rtxtSafetyViolationWarningViolationInfo", "Speeding 15 over");
+            Set("rtxtSafetyViolationWarningActionInfo", "Written warning");
+            using (var opener = new Opener())
+            {
+                app.Click(safety, "btnSafetyViolationWarningSendLetter");
+                app.Press("Yes");
+                Assert.True(ProgramFixture.Until(() => File.Exists(log), 30), "the notice was not logged");
+                Assert.Equal("1 of 1 emails sent", File.ReadAllLines(log)[1]);
+                // the signing form for the notice, filled in for the driver
+                Assert.True(ProgramFixture.Until(() => opener.Opened.Any(a => a.Contains("docusign")), 10), "the notice's signing form was not opened");
+                string form = opener.Opened.First(a => a.Contains("docusign"));
+                Assert.Contains("Driver_Email=rita@example.test", form);
+                Assert.Contains("DriverViolation=Speeding%2015%20over", form);
+                Assert.Contains("DriverDisciplinaryAction=Written%20warning", form);
+            }
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void The_FMCSA_links_are_listed_by_name_and_a_click_opens_the_link()
+        {
+            app.LogIn();
+            var safety = OpenSafety("tabPageAdvViolations");
+            var grid = app.OnUi(() => app.Field<TabPage>(safety, "tabPageAdvViolations").Controls.OfType<SfDataGrid>().Single(g => g.Columns.Any(c => c.MappingName == "LinkUrl")));
+            var links = app.OnUi(() => ((IList)grid.DataSource).Cast<object>().Select(l => (name: (string)l.GetType().GetProperty("LinkName").GetValue(l), url: (string)l.GetType().GetProperty("LinkUrl").GetValue(l))).ToList());
+            Assert.Equal(11, app.OnUi(() => grid.TableControl.Rows.Count));
+            Assert.Equal(links.Select(l => l.name).OrderBy(n => n), links.Select(l => l.name));
+            int snapshot = links.FindIndex(l => l.name == "Snap Shot");
+            Assert.Equal("https://safer.fmcsa.dot.gov/CompanySnapshot.aspx", links[snapshot].url);
+
+            using (var opener = new Opener())
+            {
+                app.Post(() => typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(grid.TableControl, new object[] { new DataGridViewCellEventArgs(0, snapshot) }));
+                Assert.True(ProgramFixture.Until(() => opener.Opened.Length > 0, 10), "the link was not opened");
+                Assert.Equal(new[] { "https://safer.fmcsa.dot.gov/CompanySnapshot.aspx" }, opener.Opened);
+            }
+            app.CloseForms();
+        }
+    }
+}
