@@ -258,7 +258,7 @@ namespace ELNEBEX
 
             if (result == DialogResult.OK)
             {
-                Process.Start("https://download.teamviewer.com/full");
+                Helper.openItem("https://download.teamviewer.com/full");
 
             }
         }
@@ -271,7 +271,7 @@ namespace ELNEBEX
 
             if (result == DialogResult.OK)
             {
-                Process.Start("https://get.adobe.com/reader/");
+                Helper.openItem("https://get.adobe.com/reader/");
 
             }
         }
@@ -306,7 +306,8 @@ namespace ELNEBEX
 
         private void splitOrCombineDocumentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            getSplitCombineControl();
+            // The panel takes drops once it is built, so it is built (and its handlers wired) once.
+            if (!panelSplitCombineDocs.AllowDrop) getSplitCombineControl();
             showCombine_Split_Panel();
         }
 
@@ -556,8 +557,8 @@ namespace ELNEBEX
 
 
         /// <summary>
-        /// Builds the split/combine panel at run time and attaches its drag handlers. Calling it
-        /// again adds the handlers a second time, so each drop fires more than once.
+        /// Builds the split/combine panel at run time and attaches its handlers, once: calling it
+        /// again would add the handlers a second time.
         /// </summary>
         private void getSplitCombineControl()
         {

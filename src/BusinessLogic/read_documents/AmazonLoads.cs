@@ -124,7 +124,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop1 {
                 get { return _legStop_1; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -145,7 +145,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop2 {
                 get { return _legStop_2; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -166,7 +166,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop3 {
                 get { return _legStop_3; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -187,7 +187,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop4 {
                 get { return _legStop_4; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -753,7 +753,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                 }
                 dtAmazonCodesToUpdate = dt_codes_to_update;
-                Process.Start(folderPath);
+                Helper.openItem(folderPath);
                 noLoadsOrPaymentsToProcess = "Loads processed";
             } catch {
                 noLoadsOrPaymentsToProcess = "Processing Incomplete - Data Incompatible.";
@@ -828,7 +828,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 codesUnresolved.Sort();
                 var cur = codesUnresolved.Select(a => "NOT A VALID ADDRESS:  " + a).ToList();
                 File.WriteAllText(fi, "*** AMAZON CODE ADDRESSES NOT RESOLVED ***\n" + string.Join("\n", cur));
-                Process.Start(fi);
+                Helper.openItem(fi);
             }
 
             Task.Factory.StartNew(() => {
@@ -1415,7 +1415,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 return;
             } finally {
                 try {
-                    Process.Start(pmtsSummary);
+                    Helper.openItem(pmtsSummary);
                 } catch {
 
                 }
