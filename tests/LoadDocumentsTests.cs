@@ -51,25 +51,27 @@ namespace ELNEBEX.Tests
         public void Dropped_BOLs_are_attached_once_each_to_the_load_their_name_or_the_user_gives()
         {
             LoadsTests.LogIn(app);
-            foreach (var n in new[] { "LDA1", "LDA2", "LDA3" }) LoadsTests.Load(n, DateTime.Today.AddDays(-1));
-            ProgramFixture.Sql("DELETE FROM tblTestDocs WHERE Doc_MC = @mc AND LoadNumber IN ('LDA1', 'LDA2', 'LDA3')", ("@mc", MC));
-            foreach (var blob in new[] { "LDA1", "LDA2", "LDA3" }.SelectMany(Blobs)) Files.deleteFile(Doc(blob.Split('\t').Last()), Files.carrierFileServer);
-            string named = Pdf("LDA1 TONU.pdf", 1), scan = Pdf("scan 0001.pdf", 1), mailed = Pdf("DriLDD1veR-LDA3 BOL.pdf", 1);
+            // The blob store is shared by all test runs on this machine, each with a database of its own: the loads are
+            // numbered for this run, so that the blobs of another run's loads are not counted here.
+            string run = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            string[] loads = { "LDA" + run + "1", "LDA" + run + "2", "LDA" + run + "3" };
+            foreach (var n in loads) LoadsTests.Load(n, DateTime.Today.AddDays(-1));
+            string named = Pdf(loads[0] + " TONU.pdf", 1), scan = Pdf("scan 0001.pdf", 1), mailed = Pdf("DriLDD1veR-" + loads[2] + " BOL.pdf", 1);
 
             LoadsTests.Raise(app, app.Field<Button>("buttonAddBOLSorPODS"), "OnDragDrop",
                 new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { named, scan, mailed }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
             var dialog = app.Window("frmAddMultipleDocuments", 60);
             var rows = app.OnUi(() => ((DataTable)app.Field<DataGridView>(dialog, "dgvDocuments").DataSource).Rows.Cast<DataRow>().ToList());
             var namedRow = rows.Single(r => r["file_name"].ToString() == named);
-            Assert.Equal("LDA1", namedRow["load_number"]);
+            Assert.Equal(loads[0], namedRow["load_number"]);
             Assert.True((bool)namedRow["doc_match"]);
-            app.OnUi(() => { var r = rows.Single(x => x["file_name"].ToString() == scan); r["load_number"] = "LDA2"; r["doc_title"] = "BOL"; return 0; });
+            app.OnUi(() => { var r = rows.Single(x => x["file_name"].ToString() == scan); r["load_number"] = loads[1]; r["doc_title"] = "BOL"; return 0; });
             app.Click(dialog, "btnSave");
 
             Assert.True(ProgramFixture.Until(() => File.Exists(scan.Replace(".pdf", "_ELNEBEX_Done.pdf")), 60), "the attached files are not marked done");
-            Assert.True(ProgramFixture.Until(() => new[] { "LDA1", "LDA2", "LDA3" }.All(n => Blobs(n).Length > 0), 60), "the documents are not stored");
+            Assert.True(ProgramFixture.Until(() => loads.All(n => Blobs(n).Length > 0), 60), "the documents are not stored");
             Thread.Sleep(3000);
-            foreach (var (load, title) in new[] { ("LDA1", "TONU"), ("LDA2", "BOL"), ("LDA3", "BOL") })
+            foreach (var (load, title) in new[] { (loads[0], "TONU"), (loads[1], "BOL"), (loads[2], "BOL") })
             {
                 var docs = Docs(load);
                 Assert.Single(docs.Rows);
