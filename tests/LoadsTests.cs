@@ -68,11 +68,12 @@ namespace ELNEBEX.Tests
             Load("LDM3", DateTime.Today.AddDays(-1).AddHours(10), bol: "BOL");
             Assert.True(ProgramFixture.Until(() => Helper.updateLoadsNow != "Yes", 30));
 
+            var grid = app.Field<DataGridView>("dgvLoadsAll");
+            var all = app.OnUi(() => grid.DataSource);
             app.Click(app.Main, "missingBOLsToolStripMenuItem");
 
-            var grid = app.Field<DataGridView>("dgvLoadsAll");
             string[] shown = null;
-            Assert.True(ProgramFixture.Until(() => (shown = app.OnUi(() => Shown(grid))).Contains("LDM1"), 30), "the late delivery is not listed");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.DataSource != all) && (shown = app.OnUi(() => Shown(grid))).Contains("LDM1"), 30), "the late delivery is not listed");
             Assert.DoesNotContain("LDM2", shown);
             Assert.DoesNotContain("LDM3", shown);
         }
