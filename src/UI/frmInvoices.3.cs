@@ -493,6 +493,7 @@ namespace ELNEBEX.UI
                 // Setting this flag to "Yes" signals that outstanding AR should be recalculated.
                 Helper.updateLoadsNow = "Yes";//trigger updating of outStanding AR
 
+                if (invoices.InvoiceErrorMessages.Trim() != "") { showAlert.msg_Info(invoices.InvoiceErrorMessages.Trim(), "NO ACTION TAKEN"); invoices.InvoiceErrorMessages = ""; return; }
                 showAlert.showNotifyIcon(notifyIconInvoices, "ELNEBEX_Invoices", $"Invoicing completed: {invoicesUpdated.Count}", "Invoicing Complete", ToolTipIcon.Info, 2000);
             }
             finally

@@ -144,6 +144,7 @@ namespace ELNEBEX.UI
                 panelValidater.Visible = false;
                 txtConfirmActionHeader.Text = "Processing, please wait...";
                 btnCloseInvoicing.Enabled = true;
+                if (invoices.InvoiceErrorMessages.Trim() != "") { showAlert.msg_Info(invoices.InvoiceErrorMessages.Trim(), "NO ACTION TAKEN"); invoices.InvoiceErrorMessages = ""; }
 
                 // Email_List is filled by FACTOR_INVOICES and is reversed in place before the
                 // windows are opened, so the order of that list is changed afterwards.

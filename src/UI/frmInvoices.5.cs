@@ -409,9 +409,9 @@ namespace ELNEBEX.UI
 
         private void deleteOrReverseFactoringToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<string> load_numbers = new List<string>(); 
+            List<string> load_numbers = (dgvProcessInvoices.DataSource as List<invoices>).Where(a => a.Select).Select(a => a.LoadNumber).ToList();
 
-            // Load numbers are joined straight into the SQL text. With an empty list this becomes
+            // Load numbers are joined straight into the SQL text. With no load selected this becomes
             // IN(''), which matches only loads whose number is an empty string.
             string update_load_QRY = "UPDATE tblLoads1 SET LoadFactoredDate = NULL,LoadFactoredAmount = 0,LoadFactoringStatementAddress = NULL WHERE LoadThisCo = @LoadThisCo AND LoadNumber IN('" + string.Join("','", load_numbers) + "')";
 

@@ -224,6 +224,7 @@ namespace ELNEBEX.UI
             {
                 InvoiceFactoringCompany = mCon.Query<invoices.factoringCompany>(qry, new { MC = _MC }).FirstOrDefault();
             }
+            Helper.get_factoringCompany();
         }
 
 

@@ -106,9 +106,7 @@ namespace ELNEBEX.UI
 
             comboBoxSelectFuelCardProvider.Items.Clear();
             comboBoxSelectFuelCardProvider.Items.AddRange(cardBys.Select(a => a.card_provider).ToList().ToArray());
-            // Items[0] throws when tblExpensesMain has no Card_By values, because the designer
-            // list was cleared just above.
-            comboBoxSelectFuelCardProvider.Text = comboBoxSelectFuelCardProvider.Items[0].ToString();
+            comboBoxSelectFuelCardProvider.Text = comboBoxSelectFuelCardProvider.Items.Cast<object>().FirstOrDefault()?.ToString() ?? "";
 
             dataGridViewRawDataDisplay.Size = this.panelSpreadsheetSetupColumns.Size;
             dataGridViewRawDataDisplay.Location = this.panelSpreadsheetSetupColumns.Location;

@@ -36,8 +36,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
 
         public factoringCompany()
         {
-            // MaxNoOfInvoices comes from a subquery and is NULL when no configured entry exists,
-            // in which case double.Parse below throws.
+            // MaxNoOfInvoices comes from a subquery and is NULL (read as 0) when no configured entry exists.
             DataTable test = queryTable("SELECT FactoringCompanyID,FName,FAddress,FCity,FState,FZip,FTelephone,FFax,FEmail,FContactName,FContactTitle,FContactEmail,FStatement1,FStatement2,FStatement3,FStatement4,FStatement5,FStatementDate,FStatementFirstInputCell,FStatementColumnsNumber,FStatementTemplateLocation,DDocNameString,FactorRate,FNumber,WireFee,OtherFee,MC,ftpUserName,ftpPassword,ftpWebPath,FactorReserve,CompanyIDCode,(SELECT MaxNoOfInvoicesPerSchedule FROM tblConfiguredFactoringCo WHERE tblConfiguredFactoringCo.FNumber = tblFactoringCompany.FNumber LIMIT 1) AS MaxNoOfInvoices,useIntergrationToSubmit,IncludeRepEmail,IncludeCarrierEmail FROM tblFactoringCompany WHERE MC = @mc", new { mc = _MC });
 
             if (test.Rows.Count > 0)
@@ -52,7 +51,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 _factorCityStateZip = fc_Info["FCity"].ToString() + ", " + fc_Info["FState"].ToString() + " " + fc_Info["FZip"].ToString();
                 _factorCompPhone = fc_Info["FTelephone"].ToString();
                 _FNumberID = fc_Info["FNumber"].ToString();
-                _maxNoOfInvoices = double.Parse(fc_Info["MaxNoOfInvoices"].ToString());
+                double.TryParse(fc_Info["MaxNoOfInvoices"].ToString(), out _maxNoOfInvoices);
                 _factorPercent = double.Parse(fc_Info["FactorRate"].ToString());
 
                 _factorCompEmail = fc_Info["FEmail"].ToString();

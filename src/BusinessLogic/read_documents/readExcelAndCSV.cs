@@ -32,7 +32,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 //File is xls or xlsx...
                 try
                 {
-                    using (var stream = System.IO.File.Open(xlsxFile, FileMode.Open, FileAccess.Read))
+                    using (var stream = System.IO.File.Open(xlsxFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         IExcelDataReader excelReader;
 
