@@ -1,0 +1,239 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ELNEBEX.UI;
+using Xunit;
+
+namespace ELNEBEX.Tests
+{
+    /// <summary>
+    /// Invoicing, factoring and receipts (jobs 30 to 36) of carrier 728001, whose factoring company was entered through
+    /// Setup (no tblConfiguredFactoringCo row), with delivered loads of broker IV BROKER LLC.
+    /// </summary>
+    [Collection("program")]
+    public class InvoiceTests
+    {
+        readonly ProgramFixture app;
+        public InvoiceTests(ProgramFixture app) { this.app = app; }
+
+        const string MC = "728001", Broker = "IV BROKER LLC";
+
+        static void Sql(string sql, params (string, object)[] v) => ProgramFixture.Sql(sql, v);
+        static DataRow[] Rows(string sql, params (string, object)[] v) => ProgramFixture.Rows(sql, v).Rows.Cast<DataRow>().ToArray();
+
+        /// <summary>The carrier's factoring company as Setup saves it, and the broker of the loads.</summary>
+        static void Seed(string mc = MC, string factor = "IV FACTOR CO")
+        {
+            Sql("DELETE FROM tblFactoringCompany WHERE MC = @mc", ("@mc", mc));
+            Sql("INSERT INTO tblFactoringCompany (MC, FName, FNumber, FAddress, FCity, FState, FZip, FEmail, FContactEmail, FactorRate, FactorReserve, IncludeCarrierEmail, IncludeRepEmail, useIntergrationToSubmit) " +
+                "VALUES (@mc, @f, '9281', '9 Money St', 'Austin', 'TX', '73301', 'schedules@ivfactor.test', 'rep@ivfactor.test', 0.03, 0, 'No', 'No', 'No')", ("@mc", mc), ("@f", factor));
+            Sql("INSERT INTO tblBrokers (BrName, BrAddress, BrCity, BrState, BrZip, BrInvoiceEmailAddress, BrokerLineAddress, BrokerLineAddressInvoice) SELECT @b, '1 Freight Way', 'Chicago', 'IL', '60601', 'ap@ivbroker.test', " +
+                "'1 Freight Way, Chicago, IL 60601', '1 Freight Way, Chicago, IL 60601' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = @b)", ("@b", Broker));
+        }
+
+        /// <summary>A delivered load with its rate confirmation and BOL; invoiced when an invoice number is given, factored on the schedule when one is given.</summary>
+        static void Load(string number, double amount, string invoice = null, string schedule = null, string doNotFactor = null)
+        {
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", number));
+            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadDriver1, LoadTruck, LoadDispatcher, RateConfirmation, BOL, Stop1, Stop2, " +
+                "LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, LoadFactoredAmount, LoadFactoredDate, LoadFactoringStatementAddress, LoadBrokerAmountReceipt, doNotFactor) " +
+                "VALUES (@mc, @n, CURDATE() - INTERVAL 3 DAY, @b, @a, 'IVD1', 'IVT1', 'IVS1', 'Confirmation', 'BOL', 'Dallas, TX', 'Tulsa, OK', @inv, IF(@inv IS NULL, NULL, CURDATE() - INTERVAL 1 DAY), " +
+                "IF(@inv IS NULL, 0, @a), IF(@s IS NULL, 0, @a), IF(@s IS NULL, NULL, CURDATE()), @s, 0, @dnf)",
+                ("@mc", MC), ("@n", number), ("@b", Broker), ("@a", amount), ("@inv", invoice), ("@s", schedule), ("@dnf", doNotFactor));
+        }
+
+        static string Xlsx(string path, string[] head, params object[][] rows)
+        {
+            using (var wb = new ClosedXML.Excel.XLWorkbook())
+            {
+                var ws = wb.AddWorksheet("Payments");
+                for (int c = 0; c < head.Length; c++) ws.Cell(1, c + 1).Value = head[c];
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < rows[r].Length; c++) ws.Cell(r + 2, c + 1).Value = ClosedXML.Excel.XLCellValue.FromObject(rows[r][c]);
+                wb.SaveAs(path);
+            }
+            return path;
+        }
+
+        /// <summary>Picks a file in the open-file dialog (Mono's own) as a user types its name and presses Open.</summary>
+        void PickFile(string path)
+        {
+            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm" && f.Text == "Open")), 30);
+            app.OnUi(() =>
+            {
+                var all = Controls(dialog).ToList();
+                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                app.Post(() => all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick());
+                return 0;
+            });
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Controls(k)));
+
+        /// <summary>Opens the upload form from its menu item, uploads the file and returns what the form says of it.</summary>
+        string Upload(string menuItem, string file)
+        {
+            app.Click(app.Main, menuItem);
+            var form = app.Window<frmUploadSpreadsheetNew>();
+            var header = app.Field<Label>(form, "labelDeptHeader");
+            app.OnUi(() => header.Text = "");
+            app.Click(form, "buttonGetFile");
+            PickFile(file);
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => header.Text.Contains("saved") || header.Text.Contains("No Valid")), 60), "upload gave: " + app.OnUi(() => header.Text));
+            string said = app.OnUi(() => header.Text);
+            app.OnUi(() => { form.Close(); return 0; });
+            return said;
+        }
+
+        [Fact]
+        public void Factor_payments_are_saved_once_and_a_second_upload_of_the_file_saves_none()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3401", 1200, "34001", "IV-SCHEDULE-1.pdf");
+            Load("IV3402", 800, "34002", "IV-SCHEDULE-1.pdf");
+            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber LIKE 'IV34%'", ("@mc", MC));
+            Sql("DELETE FROM tblSpreadsheetKnownFields WHERE Template = 'Factor_IV34'");
+            foreach (var (field, column) in new[] { ("LoadNumber", "IV Load"), ("InvoiceNumber", "IV Invoice"), ("Broker", "IV Debtor"), ("DatePaid", "IV Funded On"), ("FeeAmount", "IV Fee"), ("NetAmountPaid", "IV Net Funded"), ("FactoredAmount", "IV Purchased") })
+                Sql("INSERT INTO tblSpreadsheetKnownFields (Template, TemplateField, SourceField, Dept, submissionTime) VALUES ('Factor_IV34', @f, @c, 'Factor', NOW())", ("@f", field), ("@c", column));
+            // a short path: the program reads it in place while it uploads a copy to the document store
+            string paid = DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy");
+            var file = Xlsx("/tmp/iv34.xlsx", new[] { "IV Load", "IV Invoice", "IV Debtor", "IV Funded On", "IV Fee", "IV Net Funded", "IV Purchased" },
+                new object[] { "IV3401", "34001", Broker, paid, 36, 1164, 1200 }, new object[] { "IV3402", "34002", Broker, paid, 24, 776, 800 });
+
+            Assert.Equal("2 factor payments read, 2 new saved", Upload("uploadFactoringReceiptsToolStripMenuItem", file));
+            var pmts = Rows("SELECT LoadNumber, Payer, pmtAmount, FactoringFeeAmount, FactoringNetAmount, Date FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber LIKE 'IV34%' ORDER BY LoadNumber", ("@mc", MC));
+            Assert.Equal(new[] { "IV3401|Factor|1200.00|36.00|1164.00", "IV3402|Factor|800.00|24.00|776.00" },
+                pmts.Select(r => string.Join("|", r["LoadNumber"], r["Payer"], r["pmtAmount"], r["FactoringFeeAmount"], r["FactoringNetAmount"])));
+            Assert.All(pmts, r => Assert.Equal(DateTime.Today.AddDays(-1), Convert.ToDateTime(r["Date"])));
+            var loads = Rows("SELECT LoadFactoredAmountReceipt, LoadFactoredAmountFee, LoadFactoredAmountReceiptDate FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber LIKE 'IV34%' ORDER BY LoadNumber", ("@mc", MC));
+            Assert.Equal(new[] { "1164.00|36.00", "776.00|24.00" }, loads.Select(r => r["LoadFactoredAmountReceipt"] + "|" + r["LoadFactoredAmountFee"]));
+
+            Assert.Equal("2 factor payments read, 0 new saved", Upload("uploadFactoringReceiptsToolStripMenuItem", file));
+            Assert.Equal(2, Rows("SELECT 1 FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber LIKE 'IV34%'", ("@mc", MC)).Length);
+            Assert.Equal("1164.00", Rows("SELECT LoadFactoredAmountReceipt FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3401'", ("@mc", MC))[0][0].ToString());
+        }
+
+        [Fact]
+        public void Broker_payments_are_saved_to_their_loads()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3501", 1500, "35001", doNotFactor: "Yes");
+            Load("IV3502", 900, "35002", doNotFactor: "Yes");
+            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber LIKE 'IV35%'", ("@mc", MC));
+            Sql("DELETE FROM tblSpreadsheetKnownFields WHERE Template = 'Broker_IV35'");
+            foreach (var (field, column) in new[] { ("LoadNumber", "IV Reference"), ("Broker", "IV Customer"), ("DatePaid", "IV Check Date"), ("AmountPaid", "IV Check Amount"), ("ReferenceNumber", "IV Check No") })
+                Sql("INSERT INTO tblSpreadsheetKnownFields (Template, TemplateField, SourceField, Dept, submissionTime) VALUES ('Broker_IV35', @f, @c, 'Broker', NOW())", ("@f", field), ("@c", column));
+            string paid = DateTime.Today.AddDays(-2).ToString("MM/dd/yyyy");
+            var file = Xlsx("/tmp/iv35.xlsx", new[] { "IV Reference", "IV Customer", "IV Check Date", "IV Check Amount", "IV Check No" },
+                new object[] { "IV3501", Broker, paid, 1500, "CK-771" }, new object[] { "IV3502", Broker, paid, 600, "CK-772" });
+
+            Assert.Equal("2 broker payments read, 2 new saved", Upload("uploadBrokerReceiptsToolStripMenuItem", file));
+            var pmts = Rows("SELECT LoadNumber, Payer, pmtAmount, pmtRefNumber, InvoiceNumber FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber LIKE 'IV35%' ORDER BY LoadNumber", ("@mc", MC));
+            Assert.Equal(new[] { "IV3501|Broker|1500.00|CK-771|35001", "IV3502|Broker|600.00|CK-772|35002" },
+                pmts.Select(r => string.Join("|", r["LoadNumber"], r["Payer"], r["pmtAmount"], r["pmtRefNumber"], r["InvoiceNumber"])));
+            var loads = Rows("SELECT LoadBrokerAmountReceipt, LoadBrokerAmountReceiptDate FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber LIKE 'IV35%' ORDER BY LoadNumber", ("@mc", MC));
+            Assert.Equal(new[] { "1500.00", "600.00" }, loads.Select(r => r["LoadBrokerAmountReceipt"].ToString()));
+            Assert.All(loads, r => Assert.Equal(DateTime.Today.AddDays(-2), Convert.ToDateTime(r["LoadBrokerAmountReceiptDate"])));
+        }
+
+        [Fact]
+        public void The_factoring_screen_shows_the_last_schedule_with_its_receipts_and_balances()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3301", 1000, "33001", "IV-SCHEDULE-33.pdf");
+            Load("IV3302", 500, "33002", "IV-SCHEDULE-33.pdf");
+            Sql("UPDATE tblLoads1 SET LoadFactoredAmountFee = 30, LoadFactoredAmountReceipt = 970, LoadFactoredAmountReceiptDate = CURDATE(), LoadBrokerAmountReceipt = 1000 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3301'", ("@mc", MC));
+
+            app.Click(app.Main, "factoringScreenToolStripMenuItem");
+            var form = app.Window<frmFactorAndBroker>(60);
+            var dates = app.Field<DataGridView>(form, "dgvFactorDates");
+            int row = app.OnUi(() => dates.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["DocName"].Value.ToString() == "IV-SCHEDULE-33.pdf").Index);
+            app.OnUi(() => { typeof(frmFactorAndBroker).GetMethod("dgvFactorDates_CellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { dates, new DataGridViewCellEventArgs(0, row) }); return 0; });
+            var shown = app.OnUi(() => ((DataTable)app.Field<DataGridView>(form, "dgvFactorAndBrokerPmtsFactoredInvoices").DataSource).Rows.Cast<DataRow>().Select(r => r["LoadNumber"].ToString()).OrderBy(n => n).ToArray());
+            Assert.Equal(new[] { "IV3301", "IV3302" }, shown);
+            var sum = app.OnUi(() => ((DataTable)app.Field<DataGridView>(form, "dgvFactoringSummary").DataSource).Rows[0]);
+            Assert.Equal(2, sum["Count"]);
+            Assert.Equal(1500d, sum["Factored"]);
+            Assert.Equal(970d, sum["Received From Factoring"]);
+            Assert.Equal(500d, sum["Factoring Receivable"]);
+            Assert.Equal(500d, sum["Broker Receivable"]);
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void A_factoring_company_entered_through_setup_is_loaded_at_login()
+        {
+            app.CloseForms();
+            Seed("728002", "IV SETUP FACTOR");
+            app.LogIn("728002", "ivsetup");
+            Assert.True(ProgramFixture.Until(() => Helper.factoring_company?.factorCompName == "IV SETUP FACTOR", 30), "factoring company at login: " + Helper.factoring_company?.factorCompName);
+            Assert.Equal(0, Helper.factoring_company.maxNoOfInvoices);
+        }
+
+        /// <summary>Opens frmInvoices from a main-window menu item and lists the loads with these numbers through its search.</summary>
+        frmInvoices Invoices(string menuItem, params string[] loads)
+        {
+            app.Click(app.Main, menuItem);
+            var form = app.Window<frmInvoices>(60);
+            app.OnUi(() =>
+            {
+                app.Field<ComboBox>(form, "cmbSearchDepartment").Text = "Load Number(s)";
+                app.Field<RichTextBox>(form, "richTextBoxSearchText").Text = string.Join(",", loads);
+                app.Field<Button>(form, "btnSearchNow").PerformClick();
+                return 0;
+            });
+            return form;
+        }
+
+        [Fact]
+        public void Re_invoicing_a_load_not_yet_invoiced_is_refused_and_says_so()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3001", 700);
+            var form = Invoices("reInvoiceToolStripMenuItem", "IV3001");
+            var reInvoice = app.Field<Button>(form, "btnReInvoice");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => reInvoice.Enabled), 10));
+            app.Click(form, "btnReInvoice");
+
+            var box = app.Window("frmMyMessageBox");
+            Assert.Equal("NO ACTION TAKEN", app.OnUi(() => box.Text));
+            Assert.Contains("not been previously Invoiced", app.OnUi(() => app.Field<TextBox>(box, "txtMessage").Text));
+            app.Press("OK");
+            var load = Rows("SELECT LoadInvoiceNumber, LoadInvoiceAmount FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3001'", ("@mc", MC))[0];
+            Assert.Equal(DBNull.Value, load["LoadInvoiceNumber"]);
+            Assert.Equal("0.00", load["LoadInvoiceAmount"].ToString());
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void Reversing_factoring_clears_the_factored_fields_of_the_selected_loads()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3101", 1100, "31001", "IV-SCHEDULE-1.pdf");
+            Load("IV3102", 400, "31002", "IV-SCHEDULE-1.pdf");
+            var form = Invoices("factorInvoicesToolStripMenuItem", "IV3101");
+            var grid = app.Field<DataGridView>(form, "dgvProcessInvoices");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Count == 1), 30));
+            app.Click(form, "deleteOrReverseFactoringToolStripMenuItem");
+
+            Assert.True(ProgramFixture.Until(() => Rows("SELECT LoadFactoredAmount FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3101'", ("@mc", MC))[0][0].ToString() == "0.00", 20));
+            var loads = Rows("SELECT LoadNumber, LoadFactoredAmount, LoadFactoredDate, LoadFactoringStatementAddress FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber IN ('IV3101','IV3102') ORDER BY LoadNumber", ("@mc", MC));
+            Assert.Equal(DBNull.Value, loads[0]["LoadFactoredDate"]);
+            Assert.Equal(DBNull.Value, loads[0]["LoadFactoringStatementAddress"]);
+            Assert.Equal("400.00", loads[1]["LoadFactoredAmount"].ToString());
+            app.CloseForms();
+        }
+    }
+}
