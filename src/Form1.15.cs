@@ -96,7 +96,7 @@ namespace ELNEBEX
 			// Combine files
 			try
 			{
-				string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Combined_Docs\\";
+				string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Combined_Docs/";
 				if (!Directory.Exists(path))
 				{
 					Directory.CreateDirectory(path);
@@ -151,7 +151,7 @@ namespace ELNEBEX
 					}
 					System.Windows.Forms.MessageBox.Show(this.ppgs.ToString() + " Pages Combined\n\n Please remember to save this document.");
 					lbxCombineFiles.Items.Clear();
-					Process.Start(path);
+					Helper.openItem(path);
 				}
 			}
 			catch (Exception ex2)
@@ -175,7 +175,7 @@ namespace ELNEBEX
 		private void btnSplitFiles_Click(object sender, EventArgs e)
 		{
 
-			string file_path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Split_Docs\\";
+			string file_path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Split_Docs/";
 
 			if (Directory.Exists(file_path) == false)
 				Directory.CreateDirectory(file_path);
@@ -219,7 +219,7 @@ namespace ELNEBEX
 						numberOfPages++;
 					}
 					MessageBox.Show("Your document has been split into " + numberOfPages.ToString() + " separate documents", "Split Complete");
-					Process.Start(file_path);
+					Helper.openItem(file_path);
 					lbxCombineFiles.Items.Clear();
 				}
 				catch (Exception ex)

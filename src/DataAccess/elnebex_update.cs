@@ -20,7 +20,7 @@ namespace ELNEBEX.DataAccess
         public static string connectPass = ConfigurationManager.ConnectionStrings["ftpServerPwordNew"].ConnectionString;
         public static bool IsELNEBEX_Current = true;
         public static string version_new = "";
-        public static string updates_folder = @"C:\TalneVik\Carrier\Setup\Updates\Updates";
+        public static string updates_folder = @"C:/TalneVik/Carrier/Setup/Updates/Updates";
         public static List<string> stFiles = new List<string>();
 
         public static void AddVersionNumber()
@@ -82,7 +82,7 @@ namespace ELNEBEX.DataAccess
                     .Select(mt => new
                     {
                         version_value = mt.Value.ToString(),
-                        version_number = double.TryParse(mt.Value.ToString().Replace(".", ""), out var p) ? p : 0
+                        version_number = Version.TryParse(mt.Value, out var p) ? p : new Version()
                     }).ToList();
             var double_ver = versions_list.OrderByDescending(a => a.version_number).Select(a => a).ToList();
             if (double_ver.Count > 0)
@@ -118,9 +118,9 @@ namespace ELNEBEX.DataAccess
 
             var latestFiles = get_updates(ListFiles(_server));
 
-            _current = new FileInfo(latestFiles.Item2).Name.Contains(Helper.version_.Replace(".0", ""));
+            _current = string.IsNullOrWhiteSpace(latestFiles.Item2) || new FileInfo(latestFiles.Item2).Name.Contains(Helper.version_.Replace(".0", ""));
             IsELNEBEX_Current = _current;
-            var updatesFolder = updates_folder + @"\";
+            var updatesFolder = updates_folder + @"/";
             var dir = new DirectoryInfo(updatesFolder);
             if (!dir.Exists) dir.Create();
             var allDocs = Directory.GetFiles(updatesFolder, "*full.nupkg").ToList();
@@ -138,7 +138,7 @@ namespace ELNEBEX.DataAccess
                     {
                         try
                         {
-                            Process.Start(exeFile);
+                            Helper.openItem(exeFile);
                         }
                         catch
                         {
@@ -153,7 +153,7 @@ namespace ELNEBEX.DataAccess
                     {
                         try
                         {
-                            Process.Start(exeFile);
+                            Helper.openItem(exeFile);
                         }
                         catch
                         {
@@ -222,7 +222,7 @@ namespace ELNEBEX.DataAccess
                     };
 
                     //latestFiles are tuple elements
-                    var updatesFolder = updates_folder + @"\";
+                    var updatesFolder = updates_folder + @"/";
                     if (!Directory.Exists(updatesFolder))
                         Directory.CreateDirectory(updatesFolder);
                     var delFiles = Directory.GetFiles(updatesFolder, "*.nupkg").ToList();

@@ -469,7 +469,7 @@ namespace ELNEBEX.UI
             // an edit.
             Calculate_Loans.loan_summary ln_sum = new Calculate_Loans.loan_summary
             {
-                Loan_Start_Date = dtpLoanCalcDate.Text,
+                Loan_Start_Date = format.dateFormat_to_db(dtpLoanCalcDate.Text),
                 Initial_Principal = double.Parse(format.moneyFormat_to_db(txtLoanCalcPrincipal.Text)),
                 Interest_Rate = double.Parse(format.percentFormat_to_db(txtLoanCalcInterest.Text)),
                 Payment_Term_Months = txtLoanCalcMonths.Text,
@@ -744,7 +744,7 @@ namespace ELNEBEX.UI
                 // Opens the PDF with whatever viewer Windows associates with the file type. If
                 // that fails the error is ignored; the loan has already been saved and the file
                 // remains on disk.
-                System.Diagnostics.Process.Start(outpath);
+                Helper.openItem(outpath);
             }
             catch
             {

@@ -319,7 +319,7 @@ namespace ELNEBEX.UI
                         "\nPassword:  Manage_" + _client.MC_Number;
 
                     //check folder and create it if it dosnt exist for the text file containing registration info
-                    string file_location = Path.Combine("C:\\TalneVik\\Carriers", "NewSetup.txt");
+                    string file_location = Path.Combine("C:/TalneVik/Carriers", "NewSetup.txt");
                     if (!Directory.Exists(new FileInfo(file_location).DirectoryName))
                     {
                         Directory.CreateDirectory(new FileInfo(file_location).Directory.FullName);
@@ -328,7 +328,7 @@ namespace ELNEBEX.UI
                     try { File.WriteAllText(file_location, info); } catch { }
 
                     //open the file
-                    try { System.Diagnostics.Process.Start(file_location); } catch { }
+                    try { Helper.openItem(file_location); } catch { }
 
                     //reset the datagrieview
 

@@ -348,7 +348,7 @@ namespace ELNEBEX.UI
             {
                 // On .NET Framework, Process.Start with a URL opens it in the user's default
                 // browser.
-                Process.Start(_row.LinkUrl);
+                Helper.openItem(_row.LinkUrl);
             }
         }
         
@@ -455,7 +455,7 @@ namespace ELNEBEX.UI
 
         private void buttonGoToDataQ_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://dataqs.fmcsa.dot.gov/");
+            Helper.openItem("https://dataqs.fmcsa.dot.gov/");
         }
 
         private void timerSafetyMain_Tick(object sender, EventArgs e)
@@ -480,7 +480,7 @@ namespace ELNEBEX.UI
             // the prefix, not just the leading one.
             string removeDoc = MCNumber + "-" + dept_Number + "-";
             string doc_NoMC = rec.Document.Replace(removeDoc, "");
-            string ffile = Doc_Destination + "\\" + dept_Number + "\\" + doc_NoMC;
+            string ffile = Doc_Destination + "/" + dept_Number + "/" + doc_NoMC;
 
             string thisDeptText = "Drivers";
             // thisDeptText starts as "Drivers", so the first case always runs and the department

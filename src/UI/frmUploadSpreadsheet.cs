@@ -1807,9 +1807,9 @@ public partial class frmUploadSpreadsheet : Form
                 // Each result list is written to a per-carrier text file and opened with the
                 // default viewer. Failures to write or open are ignored so the summary still
                 // shows.
-                var newInfoFilePath = Helper.doc_Destination + "\\" + Helper.carrier.Item1 + "\\justProcessed.txt";
-                var oldInfoFilePath = Helper.doc_Destination + "\\" + Helper.carrier.Item1 + "\\previouslyProcessed.txt";
-                var notFoundInfoFilePath = Helper.doc_Destination + "\\" + Helper.carrier.Item1 + "\\not_found.txt";
+                var newInfoFilePath = Helper.doc_Destination + "/" + Helper.carrier.Item1 + "/justProcessed.txt";
+                var oldInfoFilePath = Helper.doc_Destination + "/" + Helper.carrier.Item1 + "/previouslyProcessed.txt";
+                var notFoundInfoFilePath = Helper.doc_Destination + "/" + Helper.carrier.Item1 + "/not_found.txt";
 
                 // An error message takes priority over the success flag. A non-empty errorMessage
                 // is shown even when success_ is true.
@@ -1828,7 +1828,7 @@ public partial class frmUploadSpreadsheet : Form
                     if (!string.IsNullOrWhiteSpace(isUpdated.justProcessed))
                     {
                         try { File.WriteAllText(newInfoFilePath, isUpdated.justProcessed); } catch { }
-                        try { if (File.Exists(newInfoFilePath)) System.Diagnostics.Process.Start(newInfoFilePath); } catch { }
+                        try { if (File.Exists(newInfoFilePath)) Helper.openItem(newInfoFilePath); } catch { }
 
                         uploadNotice = uploadNotice + isUpdated.justProcessed + "\n\n";
                     }
@@ -1841,7 +1841,7 @@ public partial class frmUploadSpreadsheet : Form
                     if (!string.IsNullOrWhiteSpace(isUpdated.previouslyProcessed))
                     {
                         try { File.WriteAllText(oldInfoFilePath, isUpdated.previouslyProcessed); } catch { }
-                        try { if (File.Exists(oldInfoFilePath)) System.Diagnostics.Process.Start(oldInfoFilePath); } catch { }
+                        try { if (File.Exists(oldInfoFilePath)) Helper.openItem(oldInfoFilePath); } catch { }
 
                         uploadNotice = uploadNotice + isUpdated.previouslyProcessed + "\n\n";
                     }
@@ -1855,7 +1855,7 @@ public partial class frmUploadSpreadsheet : Form
                     if (!string.IsNullOrWhiteSpace(isUpdated.notFoundLoads))
                     {
                         try { File.WriteAllText(notFoundInfoFilePath, isUpdated.notFoundLoads); } catch { }
-                        try { if (File.Exists(notFoundInfoFilePath)) System.Diagnostics.Process.Start(notFoundInfoFilePath); } catch { }
+                        try { if (File.Exists(notFoundInfoFilePath)) Helper.openItem(notFoundInfoFilePath); } catch { }
 
                         uploadNotice = uploadNotice + isUpdated.notFoundLoads + "\n\n";
                     }
@@ -1906,9 +1906,9 @@ public partial class frmUploadSpreadsheet : Form
             // and the form closes. Any early return leaves the form open for corrections.
             if (!string.IsNullOrWhiteSpace(uploadNotice))
             {
-                var noticeFilePath = Helper.doc_Destination + "\\upload_notice_file.txt";
+                var noticeFilePath = Helper.doc_Destination + "/upload_notice_file.txt";
                 try { File.WriteAllText(noticeFilePath, uploadNotice); } catch { }
-                try { if (File.Exists(noticeFilePath)) System.Diagnostics.Process.Start(noticeFilePath); } catch { }
+                try { if (File.Exists(noticeFilePath)) Helper.openItem(noticeFilePath); } catch { }
 
                 labelSavingNotice.Visible = false;
 

@@ -33,7 +33,7 @@ namespace ELNEBEX.BusinessLogic.Auto_Communicate
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += (s, ee) =>
             {
-                string phone_setup_not_found_txt = Helper.doc_Destination + "\\textSetupRequired.txt";
+                string phone_setup_not_found_txt = Helper.doc_Destination + "/textSetupRequired.txt";
                 List<string> not_Setup_phone_numbers = new List<string>();
 
                 // The sent-messages file is cleared first so it only lists this batch; if the
@@ -122,12 +122,12 @@ namespace ELNEBEX.BusinessLogic.Auto_Communicate
                     File.WriteAllText(phone_setup_not_found_txt, "PHONE PROVIDER NOT SETUP\n\n" + string.Join("\n", not_Setup_phone_numbers.ToArray()));
 
                     if (File.Exists(phone_setup_not_found_txt))
-                        Process.Start(phone_setup_not_found_txt);
+                        Helper.openItem(phone_setup_not_found_txt);
                 }
 
                 // Opened without an existence check; if no message was sent and the file was
                 // deleted above, this can throw on the worker.
-                Process.Start(sendTextMessage.textMessageSentFile);
+                Helper.openItem(sendTextMessage.textMessageSentFile);
             };
             worker.RunWorkerCompleted += (s, ee) =>
             {

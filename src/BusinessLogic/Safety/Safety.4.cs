@@ -25,7 +25,7 @@ namespace ELNEBEX.BusinessLogic.Safety
             {
                 // This path is used only when no path has been set yet. Once set, it is kept for
                 // later calls.
-                Safety.missingDocumentList = string.Format(@"{0}\{1}\{2}", Helper.doc_Destination, "1026", "MissingDocs.txt");
+                Safety.missingDocumentList = string.Format(@"{0}/{1}/{2}", Helper.doc_Destination, "1026", "MissingDocs.txt");
             }
 
             var missingDocIndex = new System.IO.FileInfo(Safety.missingDocumentList);
@@ -130,7 +130,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 // The file is opened only after the write has produced it.
                 if (missingDocIndex.Exists)
                 {
-                    System.Diagnostics.Process.Start(missingDocIndex.FullName);
+                    Helper.openItem(missingDocIndex.FullName);
                 }
             }
             return missingDocList;

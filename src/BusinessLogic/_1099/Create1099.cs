@@ -169,7 +169,7 @@ namespace ELNEBEX.BusinessLogic._1099
 			// with a two-letter state and a five-digit ZIP in the second part; if that second part
 			// is missing, the indexing throws.
 			enteredData = companyName + "|" + companyAddress + "|" + companyEIN + "|" + payeeSSN_EIN + "|" + payeeName + "|" + payeeAddress.Split(',')[0] + "|" + text4.Split(',')[0] + "|" + Regex.Match(text4.Split(',')[1].Trim(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(text4.Split(',')[1].Trim(), "[0-9]{5}").Value.ToString() + "|" + text7 + "|" + payeeEmail + "|" + companyEmail;
-			System.Diagnostics.Process.Start(text);
+			Helper.openItem(text);
 		}
 
 		public Create1099(Create1099_Inputs info1099, string templatePath, string documentFolder, string isMISC_or_NEC = "", string useThisTemplatePath = "")
@@ -464,23 +464,23 @@ namespace ELNEBEX.BusinessLogic._1099
 				{
 				}
 			}
-			System.Diagnostics.Process.Start(completedRawFile);
+			Helper.openItem(completedRawFile);
 		}
 
 		public static int getLabelsDone(List<string> nameAndFullAddress_Max_30_Names)
 		{
-			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Avery 3 by 10 mailers\\";
+			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Avery 3 by 10 mailers/";
 			string text = DateTime.Now.Ticks.ToString();
-			string text2 = folderPath + "Completed\\" + text + ".pdf";
-			string text3 = folderPath + "Completed\\" + text + "-Merged.pdf";
+			string text2 = folderPath + "Completed/" + text + ".pdf";
+			string text3 = folderPath + "Completed/" + text + "-Merged.pdf";
 			string text4 = folderPath + "avery 5160.pdf";
 			if (!Directory.Exists(new FileInfo(text2).DirectoryName))
 			{
 				Directory.CreateDirectory(new FileInfo(text2).DirectoryName);
 			}
-			if (!Directory.Exists(folderPath + "Completed\\"))
+			if (!Directory.Exists(folderPath + "Completed/"))
 			{
-				Directory.CreateDirectory(folderPath + "Completed\\");
+				Directory.CreateDirectory(folderPath + "Completed/");
 			}
 			int result = 0;
 			List<string> list = new List<string>();
@@ -496,8 +496,8 @@ namespace ELNEBEX.BusinessLogic._1099
 				if (i % 30 == 0 && i > 10)
 				{
 					text = DateTime.Now.Ticks.ToString();
-					text2 = folderPath + "Completed\\" + text + ".pdf";
-					text3 = folderPath + "Completed\\" + text + "-Merged.pdf";
+					text2 = folderPath + "Completed/" + text + ".pdf";
+					text3 = folderPath + "Completed/" + text + "-Merged.pdf";
 					num = 30;
 					num2 = 810;
 					document = new Document(PageSize.LETTER, 10f, 10f, 30f, 10f);
@@ -544,7 +544,7 @@ namespace ELNEBEX.BusinessLogic._1099
 					list.Add(text3);
 				}
 			}
-			System.Diagnostics.Process.Start(ManageDocuments.combineDocuments(list));
+			Helper.openItem(ManageDocuments.combineDocuments(list));
 			return result;
 		}
 	}

@@ -225,7 +225,7 @@ namespace ELNEBEX.BusinessLogic.emails
             {
                 // A failed connection or login returns what is already stored, with the default
                 // folder names and no error set.
-                if ((imapClient = GetEmailNew("imap.gmail.com", gmailEmail, gmailPassword, 993, true)) == null)
+                if ((imapClient = GetEmailNew(System.Configuration.ConfigurationManager.ConnectionStrings["gmailImapServer"].ConnectionString, gmailEmail, gmailPassword, 993, true)) == null)
                 {
                     result_.Attachments = emailAttachments;
                     result_.Emails = emails_;
@@ -400,7 +400,7 @@ namespace ELNEBEX.BusinessLogic.emails
             string emailAddress = emailClass.email;
             string mc_number = Helper.carrier.Item1;
 
-            string docDestination = DapperAccess.LocalDataPath.Replace("Database\\", "");
+            string docDestination = DapperAccess.LocalDataPath.Replace("Database/", "");
 
 
             string emailFolderSought = "All Mail";
@@ -461,7 +461,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 // the path.
                 if (string.IsNullOrWhiteSpace(docDestination))
                 {
-                    docDestination = DapperAccess.LocalDataPath.Replace("Database\\", "");
+                    docDestination = DapperAccess.LocalDataPath.Replace("Database/", "");
                 }
 
                 if (!Directory.Exists(docDestination))

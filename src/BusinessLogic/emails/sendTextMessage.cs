@@ -13,7 +13,7 @@ namespace ELNEBEX.BusinessLogic.emails
 {
     public class sendTextMessage
     {
-        public static string textMessageSentFile = $@"{Helper.doc_Destination}\textMessages.txt";
+        public static string textMessageSentFile = $@"{Helper.doc_Destination}/textMessages.txt";
         public sendTextMessage (sendTextMessageParameters textParameters)
         {
             string dept = textParameters.dept;
@@ -226,7 +226,7 @@ namespace ELNEBEX.BusinessLogic.emails
                         }
 
                         if (!textParameters.bulkSendingInProgress)
-                            Process.Start(textMessageSentFile);
+                            Helper.openItem(textMessageSentFile);
                     }
                     catch { }
                 };

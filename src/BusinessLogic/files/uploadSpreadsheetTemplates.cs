@@ -1822,7 +1822,7 @@ namespace ELNEBEX.BusinessLogic.files
         public static string PDF_FUNDING_DATA {
             get
             {
-                return Helper.doc_Destination + "\\PDF_FUNDING_DATA.txt";
+                return Helper.doc_Destination + "/PDF_FUNDING_DATA.txt";
             }
         }
 
@@ -2120,7 +2120,7 @@ namespace ELNEBEX.BusinessLogic.files
             // The file is written while InvoiceNumber still holds the value read from the PDF, so
             // the file shows it beside the matched number. The file opens with the default viewer.
             System.IO.File.WriteAllText(PDF_FUNDING_DATA, string.Join("\n", resultFileInsertionStr));
-            Process.Start(PDF_FUNDING_DATA);
+            Helper.openItem(PDF_FUNDING_DATA);
 
             foreach (ReadPDFFundingReports readPmt in finalList)
             {
@@ -2249,15 +2249,15 @@ namespace ELNEBEX.BusinessLogic.files
                         // Result reports are saved in the carrier's folder and opened one by one.
                         // File errors are ignored so that one failed report does not block the
                         // others.
-                        string dest_just = doc_Destinationn + "\\" + carrier_mc + "\\justProcessed.txt";
-                        string dest_prev = doc_Destinationn + "\\" + carrier_mc + "\\previouslyProcessed.txt";
-                        string dest_not = doc_Destinationn + "\\" + carrier_mc + "\\not_found.txt";
+                        string dest_just = doc_Destinationn + "/" + carrier_mc + "/justProcessed.txt";
+                        string dest_prev = doc_Destinationn + "/" + carrier_mc + "/previouslyProcessed.txt";
+                        string dest_not = doc_Destinationn + "/" + carrier_mc + "/not_found.txt";
                         upload_notice_file_text += @"*** NEW TRANSACTIONS PROCESSED *** " + "\n\n";
                         if (!string.IsNullOrWhiteSpace(doUpdate.justProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_just, doUpdate.justProcessed); } catch { }
 
-                            try { if (System.IO.File.Exists(dest_just)) { Process.Start(dest_just); } } catch { }
+                            try { if (System.IO.File.Exists(dest_just)) { Helper.openItem(dest_just); } } catch { }
 
                             upload_notice_file_text = upload_notice_file_text + doUpdate.justProcessed + "\n\n";
                         }
@@ -2270,7 +2270,7 @@ namespace ELNEBEX.BusinessLogic.files
                         if (!string.IsNullOrWhiteSpace(doUpdate.previouslyProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_prev, doUpdate.previouslyProcessed); } catch { }
-                            try { if (System.IO.File.Exists(dest_prev)) { Process.Start(dest_prev); } } catch { }
+                            try { if (System.IO.File.Exists(dest_prev)) { Helper.openItem(dest_prev); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.previouslyProcessed + "\n\n";
                         }
                         else
@@ -2283,7 +2283,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
 
                             try { System.IO.File.WriteAllText(dest_not, doUpdate.notFoundLoads); } catch { }
-                            try { if (System.IO.File.Exists(dest_not)) { Process.Start(dest_not); } } catch { }
+                            try { if (System.IO.File.Exists(dest_not)) { Helper.openItem(dest_not); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.notFoundLoads + "\n\n";
                         }
                         else
@@ -2296,9 +2296,9 @@ namespace ELNEBEX.BusinessLogic.files
                     // text stays empty otherwise.
                     if (!string.IsNullOrWhiteSpace(upload_notice_file_text))
                     {
-                        string dest_text = doc_Destinationn + "\\upload_notice_file.txt";
+                        string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
-                        try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
+                        try { if (System.IO.File.Exists(dest_text)) { Helper.openItem(dest_text); } } catch { }
                     }
 
                     upload_notice_file_text = "";
@@ -2408,15 +2408,15 @@ namespace ELNEBEX.BusinessLogic.files
                     string upload_notice_file_text = "";
                     if (doUpdate.success_)
                     {
-                        string dest_just = doc_Destinationn + "\\" + carrier_mc + "\\justProcessed.txt";
-                        string dest_prev = doc_Destinationn + "\\" + carrier_mc + "\\previouslyProcessed.txt";
-                        string dest_not = doc_Destinationn + "\\" + carrier_mc + "\\not_found.txt";
+                        string dest_just = doc_Destinationn + "/" + carrier_mc + "/justProcessed.txt";
+                        string dest_prev = doc_Destinationn + "/" + carrier_mc + "/previouslyProcessed.txt";
+                        string dest_not = doc_Destinationn + "/" + carrier_mc + "/not_found.txt";
                         upload_notice_file_text += @"*** NEW TRANSACTIONS PROCESSED *** " + "\n\n";
                         if (!string.IsNullOrWhiteSpace(doUpdate.justProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_just, doUpdate.justProcessed); } catch { }
 
-                            try { if (System.IO.File.Exists(dest_just)) { Process.Start(dest_just); } } catch { }
+                            try { if (System.IO.File.Exists(dest_just)) { Helper.openItem(dest_just); } } catch { }
 
                             upload_notice_file_text = upload_notice_file_text + doUpdate.justProcessed + "\n\n";
                         }
@@ -2429,7 +2429,7 @@ namespace ELNEBEX.BusinessLogic.files
                         if (!string.IsNullOrWhiteSpace(doUpdate.previouslyProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_prev, doUpdate.previouslyProcessed); } catch { }
-                            try { if (System.IO.File.Exists(dest_prev)) { Process.Start(dest_prev); } } catch { }
+                            try { if (System.IO.File.Exists(dest_prev)) { Helper.openItem(dest_prev); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.previouslyProcessed + "\n\n";
                         }
                         else
@@ -2442,7 +2442,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
 
                             try { System.IO.File.WriteAllText(dest_not, doUpdate.notFoundLoads); } catch { }
-                            try { if (System.IO.File.Exists(dest_not)) { Process.Start(dest_not); } } catch { }
+                            try { if (System.IO.File.Exists(dest_not)) { Helper.openItem(dest_not); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.notFoundLoads + "\n\n";
                         }
                         else
@@ -2453,9 +2453,9 @@ namespace ELNEBEX.BusinessLogic.files
 
                     if (!string.IsNullOrWhiteSpace(upload_notice_file_text))
                     {
-                        string dest_text = doc_Destinationn + "\\upload_notice_file.txt";
+                        string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
-                        try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
+                        try { if (System.IO.File.Exists(dest_text)) { Helper.openItem(dest_text); } } catch { }
                     }
 
                     upload_notice_file_text = "";
@@ -2566,15 +2566,15 @@ namespace ELNEBEX.BusinessLogic.files
                     string upload_notice_file_text = "";
                     if (doUpdate.success_)
                     {
-                        string dest_just = doc_Destinationn + "\\" + carrier_mc + "\\justProcessed.txt";
-                        string dest_prev = doc_Destinationn + "\\" + carrier_mc + "\\previouslyProcessed.txt";
-                        string dest_not = doc_Destinationn + "\\" + carrier_mc + "\\not_found.txt";
+                        string dest_just = doc_Destinationn + "/" + carrier_mc + "/justProcessed.txt";
+                        string dest_prev = doc_Destinationn + "/" + carrier_mc + "/previouslyProcessed.txt";
+                        string dest_not = doc_Destinationn + "/" + carrier_mc + "/not_found.txt";
                         upload_notice_file_text += @"*** NEW TRANSACTIONS PROCESSED *** " + "\n\n";
                         if (!string.IsNullOrWhiteSpace(doUpdate.justProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_just, doUpdate.justProcessed); } catch { }
 
-                            try { if (System.IO.File.Exists(dest_just)) { Process.Start(dest_just); } } catch { }
+                            try { if (System.IO.File.Exists(dest_just)) { Helper.openItem(dest_just); } } catch { }
 
                             upload_notice_file_text = upload_notice_file_text + doUpdate.justProcessed + "\n\n";
                         }
@@ -2587,7 +2587,7 @@ namespace ELNEBEX.BusinessLogic.files
                         if (!string.IsNullOrWhiteSpace(doUpdate.previouslyProcessed))
                         {
                             try { System.IO.File.WriteAllText(dest_prev, doUpdate.previouslyProcessed); } catch { }
-                            try { if (System.IO.File.Exists(dest_prev)) { Process.Start(dest_prev); } } catch { }
+                            try { if (System.IO.File.Exists(dest_prev)) { Helper.openItem(dest_prev); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.previouslyProcessed + "\n\n";
                         }
                         else
@@ -2600,7 +2600,7 @@ namespace ELNEBEX.BusinessLogic.files
                         {
 
                             try { System.IO.File.WriteAllText(dest_not, doUpdate.notFoundLoads); } catch { }
-                            try { if (System.IO.File.Exists(dest_not)) { Process.Start(dest_not); } } catch { }
+                            try { if (System.IO.File.Exists(dest_not)) { Helper.openItem(dest_not); } } catch { }
                             upload_notice_file_text = upload_notice_file_text + doUpdate.notFoundLoads + "\n\n";
                         }
                         else
@@ -2611,9 +2611,9 @@ namespace ELNEBEX.BusinessLogic.files
 
                     if (!string.IsNullOrWhiteSpace(upload_notice_file_text))
                     {
-                        string dest_text = doc_Destinationn + "\\upload_notice_file.txt";
+                        string dest_text = doc_Destinationn + "/upload_notice_file.txt";
                         try { System.IO.File.WriteAllText(dest_text, upload_notice_file_text); } catch { }
-                        try { if (System.IO.File.Exists(dest_text)) { Process.Start(dest_text); } } catch { }
+                        try { if (System.IO.File.Exists(dest_text)) { Helper.openItem(dest_text); } } catch { }
                     }
 
                     upload_notice_file_text = "";
