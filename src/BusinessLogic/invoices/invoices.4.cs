@@ -275,7 +275,6 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     aCell = new PdfPCell(assignInvoiceThese);
                     aCell.Colspan = 5;
-                    aCell.Rowspan = 5;
                     aCell.Border = 0;
                     aTable.AddCell(aCell);
 
