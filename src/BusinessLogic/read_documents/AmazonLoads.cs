@@ -1239,6 +1239,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
             List<invoices.invoices> InvoicedAmazon = new List<invoices.invoices>();
             List<invoices.invoices> ReInvoicedAmazon = new List<invoices.invoices>();
+            invoices.invoices.FactorSubmittedTime = DateTime.Now;
             await Task.Run(() => {
                 ReInvoicedAmazon = invoices.invoices.createdInvoicesNow(_invoicesToCreate.Where(a => a.LoadInvoiceAmount > 0).ToList(), true, false, true, DateTime.Today);
             });
