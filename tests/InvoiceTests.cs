@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ELNEBEX.UI;
 using Xunit;
@@ -60,7 +61,7 @@ namespace ELNEBEX.Tests
         /// <summary>Picks a file in the open-file dialog (Mono's own) as a user types its name and presses Open.</summary>
         void PickFile(string path)
         {
-            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm" && f.Text == "Open")), 30);
+            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm")), 30);
             app.OnUi(() =>
             {
                 var all = Controls(dialog).ToList();
@@ -71,6 +72,42 @@ namespace ELNEBEX.Tests
         }
 
         static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Controls(k)));
+
+        /// <summary>The load's BOL and invoice PDFs, filed as the program files them (tblTestDocs, department 1001).</summary>
+        static void Documents(string load, string invoice)
+        {
+            Sql("DELETE FROM tblTestDocs WHERE Doc_MC = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load));
+            foreach (var title in new[] { "BOL", "Invoice" })
+            {
+                string name = title + "-" + load + ".pdf";
+                Sql("INSERT INTO tblTestDocs (Doc_Name, Doc_Size, Doc_Date, LoadNumber, OtherIDNumber, Doc_Dept, Doc_MC, Doc_Title, dateSubmitted) VALUES (@d, 9, NOW(), @n, @i, '1001', @mc, @t, NOW())",
+                    ("@d", name), ("@n", load), ("@i", invoice), ("@mc", MC), ("@t", title));
+                Directory.CreateDirectory(Helper.pre_doc_Destination + MC + "/1001");
+                File.WriteAllBytes(Helper.pre_doc_Destination + MC + "/1001/" + name, LocalDocumentTests.Pdf(title + " " + load));
+            }
+        }
+
+        /// <summary>Asserts that the PDF's text holds each part (spacing aside: the text extraction may drop it).</summary>
+        static void InPdf(string path, params string[] parts)
+        {
+            string text;
+            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(path)) text = string.Concat(pdf.GetPages().Select(p => p.Text));
+            foreach (var part in parts) Assert.Contains(Regex.Replace(part, @"\s", ""), Regex.Replace(text, @"\s", ""));
+        }
+
+        /// <summary>Answers the program's typed confirmation (e.g. REVISED) and presses OK.</summary>
+        void Confirm(string word)
+        {
+            var box = app.Window("Event Confirmation");
+            app.OnUi(() =>
+            {
+                Controls(box).First(c => c.Name == "txtConfirmActionInputValue").Text = word;
+                app.Post(((Button)Controls(box).First(c => c.Name == "btnOK")).PerformClick);
+                return 0;
+            });
+        }
+
+        static DataRow Loaded(string load) => Rows("SELECT * FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load))[0];
 
         /// <summary>Opens the upload form from its menu item, uploads the file and returns what the form says of it.</summary>
         string Upload(string menuItem, string file)
@@ -183,6 +220,9 @@ namespace ELNEBEX.Tests
         {
             app.Click(app.Main, menuItem);
             var form = app.Window<frmInvoices>(60);
+            var opened = DateTime.Now;
+            // the window first flashes its instructions for about 6 s in a message loop of its own
+            ProgramFixture.Until(() => DateTime.Now > opened.AddSeconds(8), 10);
             app.OnUi(() =>
             {
                 app.Field<ComboBox>(form, "cmbSearchDepartment").Text = "Load Number(s)";
@@ -191,6 +231,121 @@ namespace ELNEBEX.Tests
                 return 0;
             });
             return form;
+        }
+
+        [Fact]
+        public void Re_invoicing_writes_a_revised_invoice_dated_today_under_the_same_number()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3002", 1400, "30002");
+            Documents("IV3002", "30002");
+            Sql("UPDATE tblLoads1 SET LoadInvoiceAddress = 'Invoice-IV3002.pdf', LoadInvoiceDate = CURDATE() - INTERVAL 10 DAY WHERE LoadThisCo = @mc AND LoadNumber = 'IV3002'", ("@mc", MC));
+            var form = Invoices("reInvoiceToolStripMenuItem", "IV3002");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<DataGridView>(form, "dgvProcessInvoices").Rows.Count == 1), 30));
+            app.Click(form, "btnReInvoice");
+            Confirm("REVISED");
+            Confirm("DATE");
+
+            Assert.True(ProgramFixture.Until(() => Loaded("IV3002")["LoadInvoiceAddress"].ToString() != "Invoice-IV3002.pdf", 60), "no new invoice");
+            var load = Loaded("IV3002");
+            Assert.Equal("30002", load["LoadInvoiceNumber"]);
+            Assert.Equal(DateTime.Today, (DateTime)load["LoadInvoiceDate"]);
+            Assert.Equal(1400m, (decimal)load["LoadInvoiceAmount"]);
+            InPdf(Helper.pre_doc_Destination + MC + "/1001/" + load["LoadInvoiceAddress"], "Revised Inv# 30002");
+            Assert.True(ProgramFixture.Until(() => Rows("SELECT 1 FROM tblTestDocs WHERE Doc_MC = @mc AND Doc_Name = @d AND Doc_Title = 'Invoice'", ("@mc", MC), ("@d", load["LoadInvoiceAddress"])).Length == 1, 30));
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void Factoring_two_invoices_writes_their_schedule_of_accounts_and_marks_the_loads_factored()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3111", 1250, "31011");
+            Load("IV3112", 750, "31012");
+            Documents("IV3111", "31011");
+            Documents("IV3112", "31012");
+            var form = Invoices("factorInvoicesToolStripMenuItem", "IV3111", "IV3112");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<DataGridView>(form, "dgvProcessInvoices").Rows.Count == 2), 30));
+            app.Click(form, "btnFactorInvoices");
+
+            Assert.True(ProgramFixture.Until(() => Rows("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber LIKE 'IV311%' AND LoadFactoredAmount > 0", ("@mc", MC)).Length == 2, 60), "the loads are not factored");
+            var loads = new[] { Loaded("IV3111"), Loaded("IV3112") };
+            Assert.Equal(new[] { 1250m, 750m }, loads.Select(r => (decimal)r["LoadFactoredAmount"]));
+            Assert.All(loads, r => Assert.Equal(DateTime.Today, (DateTime)r["LoadFactoredDate"]));
+            Assert.All(loads, r => Assert.Equal("IV FACTOR CO", r["LoadFactoringCompany"]));
+            string schedule = loads[0]["LoadFactoringStatementAddress"].ToString();
+            Assert.Equal(schedule, loads[1]["LoadFactoringStatementAddress"]);
+            InPdf(Helper.pre_doc_Destination + MC + "/1022/" + schedule, "SCHEDULE OF ACCOUNTS", "TO: IV FACTOR CO", "31011", "IV3111", 1250m.ToString("C2"),
+                "31012", "IV3112", 750m.ToString("C2"), "2 INVOICES - THIS SCHEDULE:", 2000m.ToString("C2"));
+            // the package goes to the factor by e-mail, for the user to send
+            var email = app.Window<frmEmail>(30);
+            Assert.Equal(new[] { "schedules@ivfactor.test" }, frmEmail.emailTo);
+            Assert.Contains(frmEmail.emailAttachments, a => a.EndsWith("31011.pdf"));
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void Direct_billing_writes_its_schedule_and_marks_the_loads_direct_billed()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Load("IV3201", 1300, "32001", doNotFactor: "Yes");
+            Load("IV3202", 700, "32002", doNotFactor: "Yes");
+            Documents("IV3201", "32001");
+            Documents("IV3202", "32002");
+            var form = Invoices("directBillInvoicesToolStripMenuItem", "IV3201", "IV3202");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<DataGridView>(form, "dgvProcessInvoices").Rows.Count == 2), 30));
+            app.Click(form, "btnFactorInvoices");
+            app.Press("Process Direct Bill");
+
+            Assert.True(ProgramFixture.Until(() => Rows("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber LIKE 'IV320%' AND DirectBillingAmount > 0", ("@mc", MC)).Length == 2, 60), "the loads are not direct billed");
+            var loads = new[] { Loaded("IV3201"), Loaded("IV3202") };
+            Assert.Equal(new[] { 1300m, 700m }, loads.Select(r => (decimal)r["DirectBillingAmount"]));
+            Assert.All(loads, r => Assert.Equal(DateTime.Today, (DateTime)r["DirectBillingDate"]));
+            Assert.All(loads, r => Assert.Equal(0m, (decimal)r["LoadFactoredAmount"]));
+            string schedule = loads[0]["DirectBillingStatementAddress"].ToString();
+            Assert.EndsWith("DirectBillingStatement.pdf", schedule);
+            InPdf(Helper.pre_doc_Destination + MC + "/1022/" + schedule, "32001", "IV3201", "32002", "IV3202", "2 INVOICES - THIS SCHEDULE:");
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void An_Amazon_payment_file_saves_the_payment_and_re_invoices_the_load_at_the_paid_amount()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Sql("INSERT INTO tblBrokers (BrName, BrokerLineAddressInvoice) SELECT 'AMAZON', 'PO Box 80683, Seattle, WA 98108, USA' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = 'AMAZON')");
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
+            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadDriver1, LoadTruck, LoadDispatcher, RateConfirmation, BOL, Stop1, Stop2, LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, LoadFactoredAmount, LoadBrokerAmountReceipt, doNotFactor) " +
+                "VALUES (@mc, 'IV3601', CURDATE() - INTERVAL 5 DAY, 'AMAZON', 1450, 'IVD1', 'IVT1', 'IVS1', 'Confirmation', 'BOL', 'DFW7, Dallas, TX, 75261', 'OKC1, Oklahoma City, OK, 73179', '36001', CURDATE() - INTERVAL 4 DAY, 1450, 0, 0, 'Yes')", ("@mc", MC));
+            Sql("DELETE FROM tblRateConData WHERE LoadMC = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
+            Sql("INSERT INTO tblRateConData (LoadBroker, LoadMC, LoadNumber, RawData, dateTimeSubmitted) VALUES ('AMAZON', @mc, 'IV3601', 'B-IV3601|T-IV3601|DFW7|OKC1', NOW())", ("@mc", MC));
+            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
+            var file = Xlsx("/tmp/iv36.xlsx", new[] { "Block ID", "Trip ID", "Load ID", "Gross Pay", "Status" },
+                new object[] { "B-IV3601", "T-IV3601", "L-IV3601", 1512.5, "" }, new object[] { "", "", "", "", "Paid " + DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy") });
+            using (var wb = new ClosedXML.Excel.XLWorkbook(file)) { wb.Worksheet(1).Name = "Payment Details"; wb.Save(); }
+
+            app.Click(app.Main, "uploadAmazonReceiptsToolStripMenuItem");
+            PickFile(file);
+
+            Assert.True(ProgramFixture.Until(() => (decimal)Loaded("IV3601")["LoadInvoiceAmount"] == 1512.5m, 60), "the load is not re-invoiced");
+            var pmt = Rows("SELECT pmtAmount, Payer, Date FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3601'", ("@mc", MC)).Single();
+            Assert.Equal("1512.50|Broker", pmt["pmtAmount"] + "|" + pmt["Payer"]);
+            Assert.Equal(DateTime.Today.AddDays(-1), (DateTime)pmt["Date"]);
+            var load = Loaded("IV3601");
+            Assert.Equal(1512.5m, (decimal)load["LoadAmount"]);
+            Assert.Equal(1512.5m, (decimal)load["LoadBrokerAmountReceipt"]);
+            Assert.Equal("36001", load["LoadInvoiceNumber"]);
+            Assert.Equal(DateTime.Today, (DateTime)load["LoadInvoiceDate"]);
+            InPdf(Helper.pre_doc_Destination + MC + "/1001/" + load["LoadInvoiceAddress"], 1512.5.ToString("$ #,##0.00"));
+            Assert.Single(Rows("SELECT 1 FROM tblNotes WHERE MC_Number = @mc AND LoadNumber = 'IV3601' AND NoteText LIKE 'Broker paid $ 1,512.50%'", ("@mc", MC)));
+            app.CloseForms();
         }
 
         [Fact]
