@@ -210,6 +210,7 @@ namespace ELNEBEX.Tests
         {
             app.CloseForms();
             Seed("728002", "IV SETUP FACTOR");
+            Sql("UPDATE tblFactoringCompany SET FactorRate = NULL, FactorReserve = NULL WHERE MC = '728002'");
             app.LogIn("728002", "ivsetup");
             Assert.True(ProgramFixture.Until(() => Helper.factoring_company?.factorCompName == "IV SETUP FACTOR", 30), "factoring company at login: " + Helper.factoring_company?.factorCompName);
             Assert.Equal(0, Helper.factoring_company.maxNoOfInvoices);

@@ -36,7 +36,8 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
 
         public factoringCompany()
         {
-            // MaxNoOfInvoices comes from a subquery and is NULL (read as 0) when no configured entry exists.
+            // MaxNoOfInvoices comes from a subquery and is NULL (read as 0) when no configured entry exists; a
+            // factor entered through Setup may have no rate or reserve either (read as 0).
             DataTable test = queryTable("SELECT FactoringCompanyID,FName,FAddress,FCity,FState,FZip,FTelephone,FFax,FEmail,FContactName,FContactTitle,FContactEmail,FStatement1,FStatement2,FStatement3,FStatement4,FStatement5,FStatementDate,FStatementFirstInputCell,FStatementColumnsNumber,FStatementTemplateLocation,DDocNameString,FactorRate,FNumber,WireFee,OtherFee,MC,ftpUserName,ftpPassword,ftpWebPath,FactorReserve,CompanyIDCode,(SELECT MaxNoOfInvoicesPerSchedule FROM tblConfiguredFactoringCo WHERE tblConfiguredFactoringCo.FNumber = tblFactoringCompany.FNumber LIMIT 1) AS MaxNoOfInvoices,useIntergrationToSubmit,IncludeRepEmail,IncludeCarrierEmail FROM tblFactoringCompany WHERE MC = @mc", new { mc = _MC });
 
             if (test.Rows.Count > 0)
@@ -52,7 +53,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 _factorCompPhone = fc_Info["FTelephone"].ToString();
                 _FNumberID = fc_Info["FNumber"].ToString();
                 double.TryParse(fc_Info["MaxNoOfInvoices"].ToString(), out _maxNoOfInvoices);
-                _factorPercent = double.Parse(fc_Info["FactorRate"].ToString());
+                double.TryParse(fc_Info["FactorRate"].ToString(), out _factorPercent);
 
                 _factorCompEmail = fc_Info["FEmail"].ToString();
                 _companyCodeWithFactoringCo = fc_Info["CompanyIDCode"].ToString();
@@ -60,7 +61,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 _ftpServer = fc_Info["ftpWebPath"].ToString();
                 _ftpUser = fc_Info["ftpUserName"].ToString();
                 _ftpPass = fc_Info["ftpPassword"].ToString();
-                _factorReserve = double.Parse(fc_Info["FactorReserve"].ToString());
+                double.TryParse(fc_Info["FactorReserve"].ToString(), out _factorReserve);
                 string fcTemplateFolder = Helper.doc_Destination + "/1029/";
 
                 if (!Directory.Exists(fcTemplateFolder))
