@@ -3,7 +3,8 @@
 # needs, bound to 127.0.0.1, leaving running ones alone:
 #   MariaDB (database `truckTruck`, the name the code's SQL uses; user elnebex/elnebex, schema from db/schema.sql when the database is absent),
 #   Azurite (Azure Blob Storage emulator, port 10000) and vsftpd (FTP, port 21, user elnebex/elnebex),
-#   Dovecot and Postfix (IMAP 143/993, SMTP 25/587/465, mailbox elnebex/elnebex) and the Twilio replacement (port 8093).
+#   Dovecot and Postfix (IMAP 143/993, SMTP 25/587/465, mailbox elnebex/elnebex), and the replacements under stubs/:
+#   Motive (8091), the public web sites (8092), PC*Miler/ALK (8089) and Twilio (8093).
 # Needs root for the first run (it creates the database user and the FTP account).
 # With --fresh-db NAME it (re)creates database NAME from db/schema.sql and exits (used by the tests).
 set -euo pipefail

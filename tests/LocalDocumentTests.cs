@@ -19,7 +19,7 @@ namespace ELNEBEX.Tests
         {
             app.CloseForms();
             ProgramFixture.Carrier("701701", "Check Writer Co", ProgramFixture.User, "Admin");
-            ProgramFixture.Sql("INSERT INTO tblBankSettings (BankAccountNumber, BankName, BankRoutingNumber, MC_Number, isDefaultAccount) VALUES ('55501', 'First Bank', '111000025', '701701', 'Yes')");
+            ProgramFixture.Sql("INSERT INTO tblBankSettings (BankAccountNumber, BankName, BankRoutingNumber, MC_Number, isDefaultAccount) VALUES ('55501', 'First Bank', '111000025', '701701', 1)");
             ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, AddressSingleLine) VALUES ('701701', 'PC17D', 'Casey Check', '9 Elm St, Tyler, TX 75701')");
             app.LogIn("701701");
 

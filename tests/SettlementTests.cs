@@ -313,7 +313,7 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
-        public void A_weekly_deduction_for_every_driver_shows_on_each_drivers_settlement()
+        public void A_weekly_deduction_set_for_every_driver_on_the_expense_screen_shows_on_a_drivers_settlement()
         {
             const string mc = "716001";
             foreach (var d in new[] { "SC1", "SC2" })

@@ -237,7 +237,7 @@ Stops:  {stops_Count}
                 if (rows_found_confirm.Count() > 0)
                 {
                     // Stored document names carry a "<MC>-<dept>-" prefix. Stripping it gives the
-                    // file name used under doc_Destination\<dept>\ and for the FTP download.
+                    // file name used under doc_Destination/<dept>/ and for the FTP download.
                     string fixed_confirm_po = $"{rows_found_confirm[0]["Doc_Name"]}".Replace($@"{Helper.carrier.MC}-{dept_new}-", "").Trim();
                     var fixed_confirm_po_full = Helper.doc_Destination + $@"/{dept_new}/" + fixed_confirm_po;
                     // The file is downloaded only when it is missing locally. The existence check

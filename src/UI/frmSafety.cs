@@ -346,8 +346,7 @@ namespace ELNEBEX.UI
 
             if (_row != null)
             {
-                // On .NET Framework, Process.Start with a URL opens it in the user's default
-                // browser.
+                // The address opens in the user's default browser.
                 Helper.openItem(_row.LinkUrl);
             }
         }

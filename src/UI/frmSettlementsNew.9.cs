@@ -326,7 +326,7 @@ namespace ELNEBEX.UI
                     string docName = ownerSettleLoads["SettleStatementAddress", e.RowIndex].Value.ToString();
                     string docDate = ownerSettleLoads["Driver_Settled_Date", e.RowIndex].Value.ToString();
                     // Load statements are stored under the "1007" folder of doc_Destination, so
-                    // the path is doc_Destination\1007\<SettleStatementAddress>.
+                    // the path is doc_Destination/1007/<SettleStatementAddress>.
                     const string docNumber = "1007";
 
                     ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"/" + docNumber + @"/" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");

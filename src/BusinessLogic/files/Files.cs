@@ -96,7 +96,7 @@ namespace ELNEBEX.BusinessLogic.Files
                 try
                 {
                     // The path stored in the database is made relative to the local document root,
-                    // e.g. root "D:\Docs" with "123\Ins\a.pdf" gives "D:\Docs\123\Ins\a.pdf".
+                    // e.g. root "D:/Docs" with "123\Ins\a.pdf" gives "D:/Docs/123/Ins/a.pdf".
                     document.full_path_source = Path.Combine(docRoot, document.full_path_source.Replace('\\', '/'));
                 }
                 catch { }

@@ -156,7 +156,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 try { File.Delete(uploadRecorder); } catch { }
             }
 
-            // One text file per invoice number is appended under 1001\1001 as each invoice is
+            // One text file per invoice number is appended under 1001/1001 as each invoice is
             // combined. A re-run adds another line to the same file.
             invoiceWatcher = doc_Destination + @"/1001/1001";
 

@@ -34,9 +34,9 @@ namespace ELNEBEX.BusinessLogic.invoices
             string thisInvoiceFileDocument = Invoice.full_invoice_path;
             if (String.IsNullOrWhiteSpace(thisInvoiceFileDocument))
             {
-                // doc_Destination is joined directly with "\1001\<ticks>-<invoice
+                // doc_Destination is joined directly with "/1001/<ticks>-<invoice
                 // number>-Invoice.pdf". For example, ticks 638000000000000000 and invoice 5123
-                // give ...\1001\638000000000000000-5123-Invoice.pdf. The ticks keep separate runs
+                // give .../1001/638000000000000000-5123-Invoice.pdf. The ticks keep separate runs
                 // for the same invoice number from sharing a name.
                 thisInvoiceFileDocument = doc_Destination + string.Format(@"/1001/{0}-{1}-Invoice.pdf", DateTime.Now.Ticks, Invoice.LoadInvoiceNumber);
                 Invoice.full_invoice_path = thisInvoiceFileDocument;

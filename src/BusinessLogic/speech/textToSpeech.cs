@@ -146,8 +146,8 @@ namespace ELNEBEX.BusinessLogic.speech
                     var gng = $"Good {(DateTime.Now.Hour < 12 ? "Morning" : DateTime.Now.Hour < 18 ? "Afternoon" : "Evening")}.";
                     new textToSpeech(gng + ": " + speech_verbalOut + ".\n\n" + tdo);
 
-                    // The tip comes first in the file, ahead of the notices. Process.Start then
-                    // opens the .txt file with whatever program the shell has associated with it.
+                    // The tip comes first in the file, ahead of the notices. The file is then
+                    // opened with whatever program the desktop has associated with .txt files.
                     File.WriteAllText(reportText, tdo + "\n\n" + verbalOut);
                     Helper.openItem(reportText);
                 };
