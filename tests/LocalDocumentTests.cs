@@ -19,7 +19,7 @@ namespace ELNEBEX.Tests
         {
             app.CloseForms();
             ProgramFixture.Carrier("701701", "Check Writer Co", ProgramFixture.User, "Admin");
-            ProgramFixture.Sql("INSERT INTO tblBankSettings (BankAccountNumber, BankName, BankRoutingNumber, MC_Number, isDefaultAccount) VALUES ('55501', 'First Bank', '111000025', '701701', 'Yes')");
+            ProgramFixture.Sql("INSERT INTO tblBankSettings (BankAccountNumber, BankName, BankRoutingNumber, MC_Number, isDefaultAccount) VALUES ('55501', 'First Bank', '111000025', '701701', 1)");
             ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, AddressSingleLine) VALUES ('701701', 'PC17D', 'Casey Check', '9 Elm St, Tyler, TX 75701')");
             app.LogIn("701701");
 
@@ -89,7 +89,7 @@ namespace ELNEBEX.Tests
             typeof(Form1).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(app.Main, new[] { sender, e });
 
         /// <summary>A one-page PDF showing the text.</summary>
-        static byte[] Pdf(string text)
+        internal static byte[] Pdf(string text)
         {
             string content = "BT /F1 24 Tf 72 700 Td (" + text + ") Tj ET";
             string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",

@@ -124,7 +124,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop1 {
                 get { return _legStop_1; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -145,7 +145,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop2 {
                 get { return _legStop_2; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -166,7 +166,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop3 {
                 get { return _legStop_3; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -187,7 +187,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             public string legStop4 {
                 get { return _legStop_4; }
                 set {
-                    if (!value.Contains(",") || value.Length < 9) {
+                    if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
                         var ddd_chk =
                             dtAmazonCodesClassList
                             .Where(a =>
@@ -753,7 +753,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                 }
                 dtAmazonCodesToUpdate = dt_codes_to_update;
-                Process.Start(folderPath);
+                Helper.openItem(folderPath);
                 noLoadsOrPaymentsToProcess = "Loads processed";
             } catch {
                 noLoadsOrPaymentsToProcess = "Processing Incomplete - Data Incompatible.";
@@ -828,7 +828,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 codesUnresolved.Sort();
                 var cur = codesUnresolved.Select(a => "NOT A VALID ADDRESS:  " + a).ToList();
                 File.WriteAllText(fi, "*** AMAZON CODE ADDRESSES NOT RESOLVED ***\n" + string.Join("\n", cur));
-                Process.Start(fi);
+                Helper.openItem(fi);
             }
 
             Task.Factory.StartNew(() => {
@@ -1239,6 +1239,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
             List<invoices.invoices> InvoicedAmazon = new List<invoices.invoices>();
             List<invoices.invoices> ReInvoicedAmazon = new List<invoices.invoices>();
+            invoices.invoices.FactorSubmittedTime = DateTime.Now;
             await Task.Run(() => {
                 ReInvoicedAmazon = invoices.invoices.createdInvoicesNow(_invoicesToCreate.Where(a => a.LoadInvoiceAmount > 0).ToList(), true, false, true, DateTime.Today);
             });
@@ -1415,7 +1416,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 return;
             } finally {
                 try {
-                    Process.Start(pmtsSummary);
+                    Helper.openItem(pmtsSummary);
                 } catch {
 
                 }
