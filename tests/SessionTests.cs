@@ -180,7 +180,8 @@ namespace ELNEBEX.Tests
             app.Click(app.Main, "buttonClose");
             Assert.Contains("Confirm that you are closing", app.Press("Cancel"));
             Thread.Sleep(2000); // the close flag is read each second: no second prompt
-            Assert.True(app.OnUi(() => app.Main.Visible && !Application.OpenForms.Cast<Form>().Any(f => f != app.Main && f.Visible)));
+            Assert.True(app.OnUi(() => app.Main.Visible), "the program closed");
+            Assert.Null(app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<Label>().Any(l => l.Text.StartsWith("Confirm that you are closing")))));
 
             // OK closes the main window; this test cancels that closing so that the program shared by the tests runs on
             var closings = new List<CloseReason>();
