@@ -818,7 +818,8 @@ namespace ELNEBEX.BusinessLogic.address {
         }
 
         public class Statereportline {
-            public string State => StCntry;
+            // The state column as ELNEBEX Light reads it, where the route's TOTAL line is named "All".
+            public string State => StCntry == "TOTAL" ? "All" : StCntry;
             public string StCntry {
                 get;
                 set;
