@@ -9,4 +9,5 @@ export LANG=en_US.UTF-8
 exe=$PWD/src/bin/Debug/net48/ELNEBEX.exe
 [ -f "$exe" ] || dotnet build src/ELNEBEX.csproj -nologo -v q
 mkdir -p "${ELNEBEX_HOME:=$HOME/ELNEBEX}" && cd "$ELNEBEX_HOME"
+mkdir -p "C:/ManageTrucksRight/Setup"   # the installation's setup folder, which the log-book analysis writes into
 if [ -n "${DISPLAY:-}" ]; then exec mono "$exe"; else exec xvfb-run -a mono "$exe"; fi
