@@ -44,16 +44,25 @@ fresh_db() {
   if [ -f db/schema.sql ]; then sql "$1" < db/schema.sql; fi
 }
 
+listening() { (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null; }
+await_port() { for i in $(seq 1 30); do listening "$1" && break; sleep 1; done; }
+# a replacement under stubs/ (Node.js) on its port, unless one listens there already: start_node PORT FOLDER
+start_node() {
+  listening "$1" && return
+  nohup node "stubs/$2/server.js" >"$data/$2.log" 2>&1 &
+  await_port "$1"
+}
+
 start_azurite() {
-  if (exec 3<>/dev/tcp/127.0.0.1/10000) 2>/dev/null; then return; fi
+  listening 10000 && return
   command -v azurite-blob >/dev/null || npm install -g --silent azurite@3.37.0 >/dev/null 2>&1
   nohup azurite-blob --blobHost 127.0.0.1 --blobPort 10000 --location "$data/azurite" --silent --skipApiVersionCheck \
     >"$data/azurite.log" 2>&1 &
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/10000) 2>/dev/null && break; sleep 1; done
+  await_port 10000
 }
 
 start_ftp() {
-  if (exec 3<>/dev/tcp/127.0.0.1/21) 2>/dev/null; then return; fi
+  listening 21 && return
   id elnebex >/dev/null 2>&1 || { useradd -m elnebex && echo 'elnebex:elnebex' | chpasswd; }
   mkdir -p /var/run/vsftpd/empty
   cat > "$data/vsftpd.conf" <<CONF
@@ -93,7 +102,7 @@ start_mail() {
     update-ca-certificates >/dev/null 2>&1
     cert-sync --quiet /etc/ssl/certs/ca-certificates.crt >/dev/null 2>&1
   fi
-  if ! (exec 3<>/dev/tcp/127.0.0.1/993) 2>/dev/null; then
+  if ! listening 993; then
     printf '*\n  all\n' > "$m/virtual/All Mail/dovecot-virtual"
     mkdir -p /var/spool/postfix/private
     cat > "$m/dovecot.conf" <<CONF
@@ -132,7 +141,7 @@ log_path = $data/dovecot.log
 CONF
     dovecot -c "$m/dovecot.conf"
   fi
-  if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
+  if ! listening 25; then
     cp /etc/postfix/master.cf "$m/postfix/master.cf"
     cat > "$m/postfix/main.cf" <<CONF
 compatibility_level = 3.6
@@ -159,36 +168,28 @@ CONF
       'smtps/inet=smtps inet n - n - - smtpd -o smtpd_tls_wrappermode=yes'
     postfix -c "$m/postfix" start >/dev/null 2>&1
   fi
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null && break; sleep 1; done
+  await_port 25
 }
 
 start_twilio() {   # the text message and call service (Twilio) on 8093: stubs/twilio-server, requests kept in $data/twilio
-  if (exec 3<>/dev/tcp/127.0.0.1/8093) 2>/dev/null; then return; fi
-  nohup node stubs/twilio-server/server.js >"$data/twilio-server.log" 2>&1 &
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8093) 2>/dev/null && break; sleep 1; done
+  start_node 8093 twilio-server
 }
 
 start_motive() {
-  if (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null; then return; fi
   mkdir -p "${MOTIVE_DATA:=$data/motive}"
-  MOTIVE_DATA="$MOTIVE_DATA" nohup node stubs/motive-server/server.js >"$data/motive.log" 2>&1 &
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null && break; sleep 1; done
+  MOTIVE_DATA="$MOTIVE_DATA" start_node 8091 motive-server
 }
 
 # the public web sites the code reads (FMCSA SAFER/SMS, AAA, IFTA, NHTSA vPIC, ifconfig.me): stubs/public-sites on 8092
 start_public_sites() {
-  if (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null; then return; fi
-  nohup node stubs/public-sites/server.js >"$data/public-sites.log" 2>&1 &
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8092) 2>/dev/null && break; sleep 1; done
+  start_node 8092 public-sites
 }
 
 start_alk() {   # the mileage and address services (PC*Miler, single search) on 8089: stubs/alk-server
   [ -d stubs/alk-server/node_modules/zipcodes ] || npm install --silent --no-package-lock --prefix stubs/alk-server >/dev/null 2>&1
   # the program's own list of zip codes and cities, from the same data, when the database has none
   [ -n "$(sql -N truckTruck -e 'SELECT 1 FROM tblZipCodeAndCities LIMIT 1')" ] || node stubs/alk-server/server.js --zip-table | sql truckTruck
-  if (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then return; fi
-  nohup node stubs/alk-server/server.js >"$data/alk-server.log" 2>&1 &
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null && break; sleep 1; done
+  start_node 8089 alk-server
 }
 
 if [ "${1:-}" = "--fresh-db" ]; then fresh_db "$2"; exit 0; fi
