@@ -28,7 +28,7 @@ namespace ELNEBEX.Tests
             }
             app.LogIn("701703");
             foreach (var load in new[] { "PI2901", "PI2902" })
-                File.WriteAllBytes(Helper.doc_Destination + "/1001/1-" + load + "-BOL.pdf", LocalDocumentTests.Pdf("Bill of lading " + load));
+                ProgramFixture.Pdf(Helper.doc_Destination + "/1001/1-" + load + "-BOL.pdf", "Bill of lading " + load);
 
             app.Click(app.Main, "invoicesToolStripMenuItem");
             var form = app.Window("frmInvoices");

@@ -17,9 +17,6 @@ namespace ELNEBEX.Tests
         readonly ProgramFixture app;
         public FmcsaTests(ProgramFixture app) { this.app = app; }
 
-        static void Raise(Control c, string onEvent, EventArgs e) =>
-            c.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-
         [Fact]
         public void A_broker_found_by_name_is_saved_with_its_FMCSA_numbers_name_and_addresses()
         {
@@ -33,7 +30,7 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => results.Rows.Count == 1), 30), "no single match for the name");
             Assert.Equal("3377210", app.OnUi(() => results["carrierDOT", 0].Value?.ToString()));
 
-            app.OnUi(() => { Raise(results, "OnCellContentClick", new DataGridViewCellEventArgs(0, 0)); return 0; });
+            app.OnUi(() => { ProgramFixture.Handler(results, "OnCellContentClick", new DataGridViewCellEventArgs(0, 0)); return 0; });
             Assert.Contains("PRAIRIE LINK LOGISTICS LLC", app.OnUi(() => app.Field<Label>(form, "labelCarrierInfo2").Text));
             app.Click(form, "buttonBrokerSearchedSave");
 

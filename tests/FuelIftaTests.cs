@@ -88,8 +88,7 @@ namespace ELNEBEX.Tests
             {
                 var drivers = (List<string>)((DataGridViewComboBoxColumn)grid.Columns["Driver_Number"]).DataSource;
                 grid["Driver_Number", row].Value = drivers.First(d => d.StartsWith("T3D45 - Cory Card"));
-                form.GetType().GetMethod("dgvAssignFuelCards_CellEndEdit", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["Driver_Number"].Index, row) });
+                ProgramFixture.Handler(form, "dgvAssignFuelCards_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["Driver_Number"].Index, row));
                 return 0;
             });
             app.Click(form, "btnSaveAssignments");

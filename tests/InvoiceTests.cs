@@ -82,8 +82,7 @@ namespace ELNEBEX.Tests
                 string name = title + "-" + load + ".pdf";
                 Sql("INSERT INTO tblTestDocs (Doc_Name, Doc_Size, Doc_Date, LoadNumber, OtherIDNumber, Doc_Dept, Doc_MC, Doc_Title, dateSubmitted) VALUES (@d, 9, NOW(), @n, @i, '1001', @mc, @t, NOW())",
                     ("@d", name), ("@n", load), ("@i", invoice), ("@mc", MC), ("@t", title));
-                Directory.CreateDirectory(Helper.pre_doc_Destination + MC + "/1001");
-                File.WriteAllBytes(Helper.pre_doc_Destination + MC + "/1001/" + name, LocalDocumentTests.Pdf(title + " " + load));
+                ProgramFixture.Pdf(Helper.pre_doc_Destination + MC + "/1001/" + name, title + " " + load);
             }
         }
 
@@ -193,7 +192,7 @@ namespace ELNEBEX.Tests
             var form = app.Window<frmFactorAndBroker>(60);
             var dates = app.Field<DataGridView>(form, "dgvFactorDates");
             int row = app.OnUi(() => dates.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["DocName"].Value.ToString() == "IV-SCHEDULE-33.pdf").Index);
-            app.OnUi(() => { typeof(frmFactorAndBroker).GetMethod("dgvFactorDates_CellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { dates, new DataGridViewCellEventArgs(0, row) }); return 0; });
+            app.OnUi(() => ProgramFixture.Handler(form, "dgvFactorDates_CellContentClick", dates, new DataGridViewCellEventArgs(0, row)));
             var shown = app.OnUi(() => ((DataTable)app.Field<DataGridView>(form, "dgvFactorAndBrokerPmtsFactoredInvoices").DataSource).Rows.Cast<DataRow>().Select(r => r["LoadNumber"].ToString()).OrderBy(n => n).ToArray());
             Assert.Equal(new[] { "IV3301", "IV3302" }, shown);
             var sum = app.OnUi(() => ((DataTable)app.Field<DataGridView>(form, "dgvFactoringSummary").DataSource).Rows[0]);

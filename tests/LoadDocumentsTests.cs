@@ -22,21 +22,8 @@ namespace ELNEBEX.Tests
 
         const string MC = LoadsTests.MC;
 
-        static string Pdf(string name, int pages)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, name);
-            using (var fs = new FileStream(path, FileMode.Create))
-            {
-                var d = new iTextSharp.text.Document();
-                PdfWriter.GetInstance(d, fs);
-                d.Open();
-                for (int i = 1; i <= pages; i++) { if (i > 1) d.NewPage(); d.Add(new iTextSharp.text.Paragraph(name + " page " + i)); }
-                d.Close();
-            }
-            return path;
-        }
+        static string Pdf(string name, int pages) => ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N"), name),
+            Enumerable.Range(1, pages).Select(i => name + " page " + i).ToArray());
 
         static Files.file_info Doc(string name) => new Files.file_info { doc_Name = name, doc_Dept = "1001", doc_MC = MC };
 

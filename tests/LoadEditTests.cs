@@ -55,7 +55,7 @@ namespace ELNEBEX.Tests
         {
             var box = app.Field<TextBox>("txtLoadInfoLoadNumber");
             app.OnUi(() => box.Text = number);
-            app.Post(() => typeof(Form1).GetMethod("txtLoadInfoLoadNumber_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Main, new object[] { box, EventArgs.Empty }));
+            app.Post(() => ProgramFixture.Handler(app.Main, "txtLoadInfoLoadNumber_Leave", box, EventArgs.Empty));
             Assert.True(ProgramFixture.Until(() => Form1.currentLoad?.Load?.LoadNumber == number, 30), "load " + number + " not opened");
         }
 

@@ -57,19 +57,7 @@ namespace ELNEBEX.Tests
             app.Click(email, "btnSendEmailSendEmail");
         }
 
-        static byte[] Pdf(string path, string text)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (var fs = new FileStream(path, FileMode.Create))
-            {
-                var doc = new iTextSharp.text.Document();
-                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
-                doc.Open();
-                doc.Add(new iTextSharp.text.Paragraph(text));
-                doc.Close();
-            }
-            return File.ReadAllBytes(path);
-        }
+        static byte[] Pdf(string path, string text) => File.ReadAllBytes(ProgramFixture.Pdf(path, text));
 
         static byte[] Bytes(MimePart part)
         {

@@ -45,8 +45,7 @@ namespace ELNEBEX.Tests
         }
 
         /// <summary>Raises a control's event as the user's action does (OnLeave, OnDragDrop, OnCellDoubleClick ...).</summary>
-        public static void Raise(ProgramFixture app, Control c, string on, EventArgs e) => app.Post(() =>
-            c.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e }));
+        public static void Raise(ProgramFixture app, Control c, string on, EventArgs e) => app.Post(() => ProgramFixture.Handler(c, on, e));
 
         /// <summary>Types a load number into the load box and leaves it, then waits until the load is on screen.</summary>
         public static void Open(ProgramFixture app, string number)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,12 +57,10 @@ namespace ELNEBEX.Tests
                 "VALUES ('701702', 'PB1701', CURDATE(), 'UNASSIGNED', 'Confirmation', 1000, 0, 0, 0, 0, '1 Dock Rd, Dallas, TX, 75201', '2 Yard Rd, Austin, TX, 78701')");
             app.LogIn("701702");
             string folder = Path.Combine(Path.GetTempPath(), "pb1701-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            byte[] bol = Pdf("Bill of lading PB1701");
-            File.WriteAllBytes(Path.Combine(folder, "PB1701 BOL.pdf"), bol);
+            byte[] bol = File.ReadAllBytes(ProgramFixture.Pdf(Path.Combine(folder, "PB1701 BOL.pdf"), "Bill of lading PB1701"));
 
             var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Path.Combine(folder, "PB1701 BOL.pdf") }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
-            app.Post(() => Handler("buttonAddBOLSorPODS_DragDrop", app.Field<Button>("buttonAddBOLSorPODS"), drop));
+            app.Post(() => ProgramFixture.Handler(app.Main, "buttonAddBOLSorPODS_DragDrop", app.Field<Button>("buttonAddBOLSorPODS"), drop));
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTestDocs WHERE Doc_MC = '701702' AND LoadNumber = 'PB1701'").Rows.Count > 0, 30));
             var doc = ProgramFixture.Rows("SELECT Doc_Name, Doc_Dept, Doc_Title FROM tblTestDocs WHERE Doc_MC = '701702' AND LoadNumber = 'PB1701'").Rows[0];
             Assert.Equal("1001", doc["Doc_Dept"].ToString());
@@ -72,36 +69,17 @@ namespace ELNEBEX.Tests
             Assert.Equal(bol, File.ReadAllBytes(local));
 
             app.OnUi(() => app.Field<TextBox>("txtLoadInfoLoadNumber").Text = "PB1701");
-            app.Post(() => Handler("txtLoadInfoLoadNumber_Leave", app.Field<TextBox>("txtLoadInfoLoadNumber"), EventArgs.Empty));
+            app.Post(() => ProgramFixture.Handler(app.Main, "txtLoadInfoLoadNumber_Leave", app.Field<TextBox>("txtLoadInfoLoadNumber"), EventArgs.Empty));
             var docs = app.Field<DataGridView>("dgvLoadDocuments");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => docs.Rows.Cast<DataGridViewRow>().Any(r => (r.Cells["Doc_Name"].Value ?? "").ToString() == doc["Doc_Name"].ToString())), 30));
             int row = app.OnUi(() => docs.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["Doc_Name"].Value ?? "").ToString() == doc["Doc_Name"].ToString()).Index);
-            app.Post(() => Handler("dgvLoadDocuments_CellContentClick", docs, new DataGridViewCellEventArgs(docs.Columns["Doc_Name"].Index, row)));
+            app.Post(() => ProgramFixture.Handler(app.Main, "dgvLoadDocuments_CellContentClick", docs, new DataGridViewCellEventArgs(docs.Columns["Doc_Name"].Index, row)));
             var viewer = app.Window("viewDocs");
 
             Assert.Equal(new[] { local }, Helper.viewDocsStr.Keys.ToArray());
             Assert.True(app.OnUi(() => app.Field<Syncfusion.Windows.Forms.PdfViewer.PdfViewerControl>(viewer, "pdfViewerControlViewer").IsDocumentLoaded));
             Assert.Equal(bol, File.ReadAllBytes(local));
             app.CloseForms();
-        }
-
-        void Handler(string name, object sender, EventArgs e) =>
-            typeof(Form1).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(app.Main, new[] { sender, e });
-
-        /// <summary>A one-page PDF showing the text.</summary>
-        internal static byte[] Pdf(string text)
-        {
-            string content = "BT /F1 24 Tf 72 700 Td (" + text + ") Tj ET";
-            string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
-                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
-            var pdf = new StringBuilder("%PDF-1.4\n");
-            var offsets = objects.Select((o, i) => { int at = pdf.Length; pdf.Append($"{i + 1} 0 obj\n{o}\nendobj\n"); return at; }).ToList();
-            int xref = pdf.Length;
-            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n");
-            offsets.ForEach(at => pdf.Append(at.ToString("0000000000") + " 00000 n \n"));
-            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
-            return Encoding.ASCII.GetBytes(pdf.ToString());
         }
     }
 }

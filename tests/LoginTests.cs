@@ -71,8 +71,7 @@ namespace ELNEBEX.Tests
 
             var combo = app.Field<ComboBox>("carrierMC");
             app.OnUi(() => { combo.SelectedValue = "700302"; return 0; });
-            app.Post(() => typeof(Form1).GetMethod("carrierMC_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(app.Main, new object[] { combo, EventArgs.Empty }));
+            app.Post(() => ProgramFixture.Handler(app.Main, "carrierMC_Leave", combo, EventArgs.Empty));
             var confirm = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Switching Carriers")), 30);
             app.OnUi(() => { confirm.AcceptButton.PerformClick(); return 0; });
 

@@ -51,19 +51,7 @@ namespace ELNEBEX.Tests
         }
 
         /// <summary>A one-page text PDF, as brokers send rate confirmations.</summary>
-        static string Pdf(string name, params string[] lines)
-        {
-            string path = Path.Combine(Path.GetTempPath(), name);
-            using (var fs = new FileStream(path, FileMode.Create))
-            {
-                var doc = new iTextSharp.text.Document();
-                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
-                doc.Open();
-                foreach (var line in lines) doc.Add(new iTextSharp.text.Paragraph(line));
-                doc.Close();
-            }
-            return path;
-        }
+        static string Pdf(string name, params string[] lines) => ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), name), string.Join("\n", lines));
 
         static string RateCon(string loadNumber, string amount, string shipper, string consignee, int day) => Pdf(loadNumber + ".pdf",
             Broker + " - RATE CONFIRMATION", $"Load # {loadNumber}   Carrier Pay: {amount}",
@@ -75,12 +63,12 @@ namespace ELNEBEX.Tests
         void Drop(params string[] files)
         {
             var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-            app.Post(() => typeof(Form1).GetMethod("btnLoadInfoNewRateCon_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Main, new object[] { app.Main, drop }));
+            app.Post(() => ProgramFixture.Handler(app.Main, "btnLoadInfoNewRateCon_DragDrop", app.Main, drop));
         }
 
         /// <summary>Runs a window's event handler, as the event it is wired to does.</summary>
         void Call(object form, string handler, EventArgs e = null) =>
-            app.OnUi(() => form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e ?? EventArgs.Empty }));
+            app.OnUi(() => ProgramFixture.Handler(form, handler, form, e ?? EventArgs.Empty));
 
         static void Near(double expected, double actual) => Assert.InRange(actual, expected - 0.3, expected + 0.3);
 
@@ -137,7 +125,7 @@ namespace ELNEBEX.Tests
             Call(form, "dgvNewLoadStops_Leave");
             Call(form, "txtNewLoadLoadAmount_Leave");
             Assert.Equal("Ready!!!", app.OnUi(() => app.Field<Label>(form, "labelLoadReady").Text));
-            app.Post(() => form.GetType().GetMethod("btnNewLoadSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
+            app.Post(() => ProgramFixture.Handler(form, "btnNewLoadSave_Click", form, EventArgs.Empty));
 
             var load = Load("ALK10T1");
             Assert.Equal(1850.0, Convert.ToDouble(load["LoadAmount"]));

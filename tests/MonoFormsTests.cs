@@ -94,8 +94,7 @@ namespace ELNEBEX.Tests
             app.OnUi(() =>
             {
                 app.Field<TextBox>(clock, "txtEmployNum").Text = staffNumber;
-                clock.GetType().GetMethod("TxtEmployNum_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(clock, new object[] { null, EventArgs.Empty });
+                ProgramFixture.Handler(clock, "TxtEmployNum_Leave", null, EventArgs.Empty);
                 return 0;
             });
             var button = app.Field<Button>(clock, "btnClockInClockInOrOut");

@@ -78,7 +78,7 @@ namespace ELNEBEX.Tests
             app.OnUi(() =>
             {
                 app.Field<TextBox>(settlements, "txtSettleDriver2").Text = "MO1";
-                typeof(UI.frmSettlementsNew).GetMethod("txtSettleDriver2_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settlements, new object[] { null, EventArgs.Empty });
+                ProgramFixture.Handler(settlements, "txtSettleDriver2_Leave", null, EventArgs.Empty);
                 return 0;
             });
             app.Click(settlements, "logBookAnalysisToolStripMenuItem");
@@ -109,7 +109,7 @@ namespace ELNEBEX.Tests
                 + "{'vehicle':{'id':7002,'number':'MOT2','status':'active','current_location':{'lat':'29.7604','lon':'-95.3698'},'current_driver':{'id':5002,'driver_company_id':'MO2'}}}]");
 
             // what the clock timer does every 30 seconds after login
-            app.Post(() => typeof(Form1).GetMethod("timerForClock_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Main, new object[] { null, EventArgs.Empty }));
+            app.Post(() => ProgramFixture.Handler(app.Main, "timerForClock_Tick", null, EventArgs.Empty));
 
             const string points = "const coordinates = [{\"lon\":\"-96.7970\",\"lat\":\"32.7767\",\"name\":\"MOT1 Driver: MO1\"},{\"lon\":\"-95.3698\",\"lat\":\"29.7604\",\"name\":\"MOT2 Driver: MO2\"}];";
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Main.webView2LogBooks.Html ?? "").Contains(points), 30),

@@ -105,6 +105,29 @@ namespace ELNEBEX.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         });
 
+        /// <summary>
+        /// Runs a non-public method of owner by its name: an event handler with its sender and event arguments, as the event
+        /// it is wired to runs it, or a control's own On... raiser with the event arguments.
+        /// </summary>
+        public static object Handler(object owner, string method, params object[] args) =>
+            owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(owner, args);
+
+        /// <summary>A PDF at path (its folder made), written with the program's PDF library, one page for each text.</summary>
+        public static string Pdf(string path, params string[] pages)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var fs = new FileStream(path, FileMode.Create))
+            {
+                var doc = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+                doc.Open();
+                for (int i = 0; i < pages.Length; i++) { if (i > 0) doc.NewPage(); doc.Add(new iTextSharp.text.Paragraph(pages[i])); }
+                doc.Close();
+            }
+            return path;
+        }
+
         /// <summary>Clicks a button or menu item (a field of owner) without waiting for what it opens.</summary>
         public void Click(object owner, string name)
         {

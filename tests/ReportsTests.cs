@@ -43,15 +43,7 @@ namespace ELNEBEX.Tests
             Helper.get_driver_and_truck_lists();
             // the blank form the 1099s are printed on, in the carrier's forms folder
             string template = Path.Combine(Helper.doc_Destination, "1029", "1099-NEC Template.pdf");
-            Directory.CreateDirectory(Path.GetDirectoryName(template));
-            using (var fs = new FileStream(template, FileMode.Create))
-            {
-                var doc = new iTextSharp.text.Document();
-                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
-                doc.Open();
-                doc.Add(new iTextSharp.text.Paragraph("Form 1099-NEC"));
-                doc.Close();
-            }
+            ProgramFixture.Pdf(template, "Form 1099-NEC");
 
             app.Click(app.Main, "form1099ToolStripMenuItem");
             var form = app.Window("frm1099");
@@ -62,7 +54,7 @@ namespace ELNEBEX.Tests
             {
                 var row = drivers.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, "T3D59")));
                 drivers.CurrentCell = row.Cells[0];
-                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drivers, new object[] { new DataGridViewCellEventArgs(0, row.Index) });
+                ProgramFixture.Handler(drivers, "OnCellClick", new DataGridViewCellEventArgs(0, row.Index));
                 app.Field<CheckBox>(form, "checkBoxAcceptTerms").Checked = true;
                 return 0;
             });
@@ -140,7 +132,7 @@ namespace ELNEBEX.Tests
             {
                 app.Field<TextBox>(form, "textBoxMC").Text = MC;
                 app.Field<TextBox>(form, "textBoxLoad").Text = "T3L65";
-                return form.GetType().GetMethod("GetLoad_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+                return ProgramFixture.Handler(form, "GetLoad_Leave", form, EventArgs.Empty);
             });
             var amount = app.Field<TextBox>(form, "textBoxAmount");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => amount.Text) == "$ 1,200.00", 30), "the load was not looked up");

@@ -119,8 +119,7 @@ namespace ELNEBEX.Tests
 
             using (var opener = new Opener())
             {
-                app.Post(() => typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(grid.TableControl, new object[] { new DataGridViewCellEventArgs(0, snapshot) }));
+                app.Post(() => ProgramFixture.Handler(grid.TableControl, "OnCellClick", new DataGridViewCellEventArgs(0, snapshot)));
                 Assert.True(ProgramFixture.Until(() => opener.Opened.Length > 0, 10), "the link was not opened");
                 Assert.Equal(new[] { "https://safer.fmcsa.dot.gov/CompanySnapshot.aspx" }, opener.Opened);
             }

@@ -354,7 +354,7 @@ namespace ELNEBEX.Tests
             app.OnUi(() =>
             {
                 app.Field<TextBox>(settle, "txtSettleDriver2").Text = "SC2";
-                typeof(frmSettlementsNew).GetMethod("txtSettleDriver2_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settle, new object[] { settle, EventArgs.Empty });
+                ProgramFixture.Handler(settle, "txtSettleDriver2_Leave", settle, EventArgs.Empty);
                 return 0;
             });
             app.Click(settle, "btnGetSettlementDriver");

@@ -53,8 +53,7 @@ namespace ELNEBEX.Tests
             var factors = app.Field<DataGridView>(setup, "dgvPartnerFactoringCompany");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => factors.Rows.Count > 0), 10), "no factoring companies listed");
             int row = app.OnUi(() => factors.Rows.Cast<DataGridViewRow>().First(r => r.Cells["FName"].Value.ToString() == "T3 CAPITAL LLC").Index);
-            app.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(factors, new object[] { new DataGridViewCellEventArgs(factors.Columns["FName"].Index, row) }));
+            app.Post(() => ProgramFixture.Handler(factors, "OnCellContentClick", new DataGridViewCellEventArgs(factors.Columns["FName"].Index, row)));
             Assert.Contains("FACTORING COMPANY SELECTED", app.Press("OK"));
             Type(setup, ("txtFactoringCompanyCity", "AUSTIN"), ("txtFactoringCompanyState", "TX"), ("txtFactoringCompanyFactoringRate", "2.5"), ("txtFactoringCompanyReserveRate", "10"));
             app.Click(setup, "btnFactoringCompanySaveData");
