@@ -686,7 +686,7 @@ CREATE TABLE `tblFuelCardsAssigned` (
   `removedDateTime` DATETIME,
   `submittedDateTime` DATETIME,
   PRIMARY KEY (`FuelCardsAssignedID`),
-  UNIQUE KEY (`Card_Key`)
+  KEY (`Card_Key`)
 );
 
 CREATE TABLE `tblIFTA` (
@@ -1042,10 +1042,10 @@ CREATE TABLE `tblPayRoll` (
   `payeeTotalDeductionsYTD` DECIMAL(12,2),
   `payeeTotalEarningsYTD` DECIMAL(12,2),
   `payrollID` INT NOT NULL AUTO_INCREMENT,
-  `payeeBonusYTD` DECIMAL(12,2),
-  `payeeIncentiveYTD` DECIMAL(12,2),
-  `payeeLoanYTD` DECIMAL(12,2),
-  `payeeProvidentYTD` DECIMAL(12,2),
+  `payeeBonusYTD` DECIMAL(12,2) DEFAULT 0,
+  `payeeIncentiveYTD` DECIMAL(12,2) DEFAULT 0,
+  `payeeLoanYTD` DECIMAL(12,2) DEFAULT 0,
+  `payeeProvidentYTD` DECIMAL(12,2) DEFAULT 0,
   `payeeStateTaxYTD` DECIMAL(12,2),
   PRIMARY KEY (`payrollID`)
 );

@@ -448,7 +448,7 @@ namespace ELNEBEX
             // get carrier note and length as expired accounts are still kept locally
             var _mc = txtLoginMCNumber.Text.Trim();
             Helper.get_carrier(_mc);
-            if (String.IsNullOrWhiteSpace(Helper.carrier.Item1))
+            if (Helper.carrier.Item7 == "None Found!!!")
             {
                 showAlert.msg_Info("MC " + _mc + " was not recognized a s an MC that is currently setup with ELNEBEX." +
                     "\nPlease enter a previously setup MC.", "VALID MC NUMBER IS REQUIRED");

@@ -47,11 +47,10 @@ namespace ELNEBEX
                                     _Value = reItemFunc[str]
                                 }).ToList();
 
+            panelLoads.Controls.Add(comboBoxRe);
             comboBoxRe.DataSource = reDataSource;
             comboBoxRe.DisplayMember = "Display";
             comboBoxRe.ValueMember = "_Value";
-
-            panelLoads.Controls.Add(comboBoxRe);
             panelLoads.Controls.Add(sfButtonRe);
             comboBoxRe.Size = new Size(168, 24);
             comboBoxRe.Font = comboBoxSelectStop.Font;
@@ -312,6 +311,7 @@ namespace ELNEBEX
                 /***********************/
                 //CALL INVOICE CODE HERE
                 /***********************/
+                invoices.FactorSubmittedTime = DateTime.Now;
                 responsee = await Task.Run(() => invoices.createdInvoicesNow(invoicesToProcess, IsRevised: MarkAsRevised));
             }
             else if(InvoiceFactorDirectBill == "Factor" || InvoiceFactorDirectBill == "Direct Bill")

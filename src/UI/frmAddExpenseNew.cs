@@ -483,8 +483,8 @@ namespace ELNEBEX.UI
                         txtExpExpenseRefundableAmount.Text = incomingExpense.ExpRefundableAmount.ToString().moneyFormat_to_display();
                         txtExpExpenseVendorName.Text = incomingExpense.ExpVendor;
                         txtExpExpenseVendorAddress.Text = incomingExpense.ExpVendorAddress;
-                        dtpExpExpenseDate.Text = incomingExpense.expStartDate_toDB;
-                        dtpExpExpenseRecurringUntilDate.Text = incomingExpense.expEndDate_toDB;
+                        dtpExpExpenseDate.Value = incomingExpense.expStartDate;
+                        dtpExpExpenseRecurringUntilDate.Value = incomingExpense.expEndDate;
                         lblExpenseKey.Text = incomingExpense.expKey;
                         lblDriverExpenseNewExpensePopUp.Text = "Existing Expense";
                     }

@@ -1086,7 +1086,7 @@ namespace ELNEBEX.UI
                     // The grid must have a FactoredDate column, or the indexer throws and the
                     // catch swallows it.
                     if (dgvFactorAndBrokerPmtsFactoredInvoices.Rows.Count > 0 && dgvFactorAndBrokerPmtsFactoredInvoices["FactoredDate", 0].Value != null)
-                        dtpFactoringAndBrokerPmtsReceiptDateFactor.Text = format.dateFormat_to_db(dgvFactorAndBrokerPmtsFactoredInvoices["FactoredDate", 0].Value.ToString());
+                        dtpFactoringAndBrokerPmtsReceiptDateFactor.Value = format.toDateTime(dgvFactorAndBrokerPmtsFactoredInvoices["FactoredDate", 0].Value.ToString());
                 }
                 else
                 {

@@ -1001,7 +1001,7 @@ namespace ELNEBEX.UI
                             cmbCalculateLoanDriverNumber.Text = selected_loan.Person_ID;
                             cmbCalculateLoanPurpose.Text = selected_loan.Loan_Purpose;
 
-                            dtpLoanCalcDate.Text = selected_loan.Loan_Start_Date;
+                            dtpLoanCalcDate.Value = format.toDateTime(selected_loan.Loan_Start_Date);
                             // Amounts are put back in the same "$ #,##0.00" form that the Leave
                             // handlers produce, so later parsing sees consistent text.
                             txtLoanCalcPrincipal.Text = selected_loan.Initial_Principal.ToString("$ #,##0.00");

@@ -78,7 +78,7 @@ namespace ELNEBEX.UI
 
             groupBox1.ForeColor = appColors.lightLightGrayText;
             // Date defaults to yesterday.
-            dtpLumperDate.Text = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            dtpLumperDate.Value = DateTime.Today.AddDays(-1);
         }
 
         private void txtLumperAmount_Leave(object sender, EventArgs e)

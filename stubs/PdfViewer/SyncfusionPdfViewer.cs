@@ -41,7 +41,8 @@ namespace Syncfusion.Windows.Forms.PdfViewer
         public new void Load(string filePath) => Open(filePath);
         public void Unload() => Close();
 
-        public PdfDocumentInformation DocumentInformation => FileName == null ? null
+        /// <summary>The open file's name and folder; both empty when nothing is open.</summary>
+        public PdfDocumentInformation DocumentInformation => FileName == null ? new PdfDocumentInformation { FileName = "", FilePath = "" }
             : new PdfDocumentInformation { FileName = Path.GetFileName(FileName), FilePath = Path.GetDirectoryName(FileName) };
 
         /// <summary>The text of the page at pageIndex (from 0), and its lines.</summary>
