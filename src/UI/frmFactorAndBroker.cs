@@ -1083,10 +1083,8 @@ namespace ELNEBEX.UI
                         getAndShowData("", null, ds);
                     }
 
-                    // The grid must have a FactoredDate column, or the indexer throws and the
-                    // catch swallows it.
-                    if (dgvFactorAndBrokerPmtsFactoredInvoices.Rows.Count > 0 && dgvFactorAndBrokerPmtsFactoredInvoices["FactoredDate", 0].Value != null)
-                        dtpFactoringAndBrokerPmtsReceiptDateFactor.Value = format.toDateTime(dgvFactorAndBrokerPmtsFactoredInvoices["FactoredDate", 0].Value.ToString());
+                    if (dgvFactorAndBrokerPmtsFactoredInvoices.Rows.Count > 0 && dgvFactorAndBrokerPmtsFactoredInvoices["LoadFactoredDate", 0].Value != null)
+                        dtpFactoringAndBrokerPmtsReceiptDateFactor.Value = format.toDateTime(dgvFactorAndBrokerPmtsFactoredInvoices["LoadFactoredDate", 0].Value.ToString());
                 }
                 else
                 {
