@@ -12,7 +12,7 @@ namespace ELNEBEX.Tests
 {
     /// <summary>
     /// Loads that get their miles, stops and state lines from the mileage service (the local replacement on 8089):
-    /// a load saved on the main screen (job 9), a new load from a rate con (job 10) and a batch of rate cons (job 11).
+    /// a load saved on the main screen (job 9, with a lumper the driver paid), a new load from a rate con (job 10) and a batch of rate cons (job 11).
     /// </summary>
     [Collection("program")]
     public class MileageTests
@@ -102,6 +102,16 @@ namespace ELNEBEX.Tests
             app.OnUi(() => stops["Stop_Address", 1].Value = "Tulsa OK 74103");
             Call(app.Main, "dgvLoadStops_CellEndEdit", new DataGridViewCellEventArgs(app.OnUi(() => stops.Columns["Stop_Address"].Index), 1));
             Assert.Equal("*, TULSA, OK 74103, US", app.OnUi(() => stops["Stop_Address", 1].Value));
+
+            // a lumper of 75.00 typed into the Lumper cell opens the lumper window, where the driver is refunded it
+            var amounts = app.Field<DataGridView>("dgvLoadAmounts");
+            app.OnUi(() => amounts["Lumper", 0].Value = 75.0);
+            app.Post(() => ProgramFixture.Handler(app.Main, "dgvLoadAmounts_CellEndEdit", amounts, new DataGridViewCellEventArgs(amounts.Columns["Lumper"].Index, 0)));
+            var lumper = app.Window<frmLumper>();
+            app.OnUi(() => { app.Field<RadioButton>(lumper, "radioButtonDriverPaid").Checked = true; return app.Field<TextBox>(lumper, "txtLumperRefund").Text = "75"; });
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Button>(lumper, "btnSaveLumper").Visible), 10), "no lumper Save");
+            app.Click(lumper, "btnSaveLumper");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !lumper.Visible), 30), "the lumper window stays");
             app.Click(app.Main, "btnLoadInfoSaveLoad");
 
             var load = Load("ALK9T1", "LoadLastDelivery LIKE '%TULSA%'");
@@ -110,6 +120,9 @@ namespace ELNEBEX.Tests
             var lines = StateLines("ALK9T1");
             Assert.Equal(new[] { "OK", "TX" }, lines.Select(l => l.state).OrderBy(s => s));
             Near(Miles(Dallas, Tulsa), lines.Sum(l => l.miles));
+            Assert.Equal(75.0, Convert.ToDouble(load["LoadLumper"]));
+            var refund = ProgramFixture.Rows("SELECT DriverID, dExpenseDate, dExpenseAmountRefundable FROM tblExpenseForm WHERE MC_Number = @mc AND dSelectExpenseType = 'Lumper Refund Load ALK9T1'", ("@mc", ProgramFixture.MC)).Rows;
+            Assert.Equal(("UNASSIGNED", DateTime.Today.AddDays(-1), 75m), ((string)refund[0][0], (DateTime)refund[0][1], (decimal)refund[0][2]));
         }
 
         [Fact]
