@@ -1046,7 +1046,7 @@ CREATE TABLE `tblPayRoll` (
   `payeeIncentiveYTD` DECIMAL(12,2) DEFAULT 0,
   `payeeLoanYTD` DECIMAL(12,2) DEFAULT 0,
   `payeeProvidentYTD` DECIMAL(12,2) DEFAULT 0,
-  `payeeStateTaxYTD` DECIMAL(12,2),
+  `payeeStateTaxYTD` DECIMAL(12,2) DEFAULT 0,
   PRIMARY KEY (`payrollID`)
 );
 

@@ -74,8 +74,8 @@ namespace ELNEBEX.Tests
         public void A_fuel_card_assigned_to_a_driver_gives_him_the_card_and_its_unsettled_transactions()
         {
             app.LogIn(MC);
-            ProgramFixture.Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D45'", ("@mc", MC));
-            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) VALUES (@mc, 'T3D45', 'Cory Card')", ("@mc", MC));
+            ProgramFixture.Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber IN ('T3D45', 'T3D46')", ("@mc", MC));
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) VALUES (@mc, 'T3D45', 'Cory Card'), (@mc, 'T3D46', 'Dana Deck')", ("@mc", MC));
             ProgramFixture.Sql("INSERT INTO tblExpensesMain (MC_Number, Card_By, Card_Number, Date, Time, UniqueID, expKey, Vendor_Name, OtherExp1, OtherExp2, OtherExp3, Truck_Diesel_Dollars) " +
                 "VALUES (@mc, 'T3 FUEL CARD', '45001', CURDATE(), '10:00:00', 't3card45', 't3card45', 'PILOT 77', 'Fuel - Truck', 'DALLAS, TX', 250.00, 250.00)", ("@mc", MC));
 
@@ -100,6 +100,23 @@ namespace ELNEBEX.Tests
             // the reloaded list shows the card with its driver and the driver's unsettled amount
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Card_Number"].Value == "45001"
                 && r.Cells["Driver_Name"].Value?.ToString().StartsWith("T3D45") == true && (string)r.Cells["Card_NotSettled"].Value == "$ 250.00")), 10));
+
+            // the card goes over to a second driver: the user picks him in its row, types TRANSFER to confirm and saves
+            row = app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Card_Number"].Value == "45001").Index);
+            app.Post(() =>
+            {
+                grid["Driver_Number", row].Value = ((List<string>)((DataGridViewComboBoxColumn)grid.Columns["Driver_Number"]).DataSource).First(d => d.StartsWith("T3D46 - Dana Deck"));
+                ProgramFixture.Handler(form, "dgvAssignFuelCards_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["Driver_Number"].Index, row));
+            });
+            var prompt = app.Window("frmInputCommands");
+            app.OnUi(() => app.Field<TextBox>(prompt, "textBox3").Text = "TRANSFER");
+            app.Click(prompt, "btnOK");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows[row].DefaultCellStyle.BackColor == app.Field<System.Drawing.Color>(form, "cardAssignmentBackColor")), 10), "the transfer was not marked for saving");
+            app.Click(form, "btnSaveAssignments");
+
+            Assert.True(ProgramFixture.Until(() => Rows("SELECT 1 FROM tblFuelCardsAssigned WHERE MC_Number = @mc AND Card_Number = '45001' AND DriverNumber = 'T3D46' AND DateRemoved IS NULL").Rows.Count == 1, 30), "the receiver has no open row for the card");
+            Assert.Equal(1, Rows("SELECT 1 FROM tblFuelCardsAssigned WHERE MC_Number = @mc AND Card_Number = '45001' AND DriverNumber = 'T3D45' AND DateRemoved IS NOT NULL").Rows.Count);
+            Assert.Equal("T3D46", Rows("SELECT Driver_Number FROM tblExpensesMain WHERE MC_Number = @mc AND UniqueID = 't3card45'").Rows[0][0]);
             app.CloseForms();
         }
 

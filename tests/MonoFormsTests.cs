@@ -86,8 +86,8 @@ namespace ELNEBEX.Tests
             app.CloseForms();
         }
 
-        /// <summary>Opens the time clock, enters the staff number as a user leaves its box, and presses the clock button.</summary>
-        string Clock(string staffNumber)
+        /// <summary>Opens the time clock and enters the staff number as a user leaves its box.</summary>
+        Form OpenClock(string staffNumber)
         {
             app.Click(app.Main, "btnClockInAndOut");
             var clock = app.Window("Clock_In_Form");
@@ -97,6 +97,13 @@ namespace ELNEBEX.Tests
                 ProgramFixture.Handler(clock, "TxtEmployNum_Leave", null, EventArgs.Empty);
                 return 0;
             });
+            return clock;
+        }
+
+        /// <summary>Opens the time clock for the staff number and presses the clock button.</summary>
+        string Clock(string staffNumber)
+        {
+            var clock = OpenClock(staffNumber);
             var button = app.Field<Button>(clock, "btnClockInClockInOrOut");
             string text = app.OnUi(() => button.Visible && button.Enabled ? button.Text : null);
             app.Click(clock, "btnClockInClockInOrOut");
@@ -115,7 +122,19 @@ namespace ELNEBEX.Tests
 
             var rows = ProgramFixture.Rows("SELECT ClockInOut FROM tblTimeClock WHERE MC_Number = @mc AND StaffID = 'MN661' ORDER BY TimeClockID", ("@mc", ProgramFixture.MC));
             Assert.Equal(new[] { "ClockIn", "ClockOut" }, rows.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-            app.CloseForms();
+
+            // the admin prints two pay stubs of this year for her (the second sums the first one's year-to-date columns)
+            for (int stub = 1; stub <= 2; stub++)
+            {
+                var clock = OpenClock("MN661");
+                app.OnUi(() => ProgramFixture.Handler(clock, "labelShowEditor_DoubleClick", null, EventArgs.Empty));
+                app.Click(clock, "btnGetPayStub");
+                app.Click(clock, "btnGetPayStub");
+                app.Click(clock, "btnPrintPayStub");
+                Answer("PAYSTUB", "");
+                Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblPayRoll WHERE MC_Number = @mc AND payeeID = 'MN661' AND YEAR(payDate) = YEAR(CURDATE())", ("@mc", ProgramFixture.MC)) == stub, 30), "pay stub " + stub + " was not saved");
+                app.CloseForms();
+            }
         }
 
         /// <summary>Picks this file in the open-file dialog that the program shows, as a user types its name and presses Open.</summary>
