@@ -11,7 +11,7 @@ namespace ELNEBEX.Tests
 {
     /// <summary>
     /// Form 1099 for a driver with the year's settled pay (job 59), two reports of the Reports window (job 61) and a
-    /// load looked up and changed in ELNEBEX Light (job 65), for a carrier of these tests.
+    /// load looked up and changed, and new loads saved, in ELNEBEX Light (job 65), for a carrier of these tests.
     /// </summary>
     [Collection("program")]
     public class ReportsTests
@@ -146,7 +146,28 @@ namespace ELNEBEX.Tests
             // Dallas 75201 to Oklahoma City 73102 along the great circle, as the mileage service counts
             Assert.InRange(Convert.ToDouble(load["LoadMappedMileage"]), 189.5, 190.1);
             Assert.Contains("Oklahoma City", load["Stop2"].ToString());
+
+            // a new load read from its rate con and saved with no BOL shown, then one typed over it with no document shown at all
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber IN ('T3L65N', 'T3L65M')");
+            foreach (var (city, st, state, zip) in new[] { ("Dallas", "TX", "Texas", "75201"), ("Oklahoma City", "OK", "Oklahoma", "73102") })
+                Sql("INSERT INTO tblZipCodeAndCities (City, State, State_Full, Zip_Code) SELECT @c, @s, @f, @z FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblZipCodeAndCities WHERE Zip_Code = @z)", ("@c", city), ("@s", st), ("@f", state), ("@z", zip));
+            Helper.get_zip_code_data_all();
+            app.Click(form, "buttonGetRateCon");
+            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
+            app.OnUi(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "T3L65N.pdf"),
+                "T3 BROKERAGE LLC - RATE CONFIRMATION\nLoad # T3L65N   Carrier Pay: $900.00\nShipper: 1500 Commerce St, Dallas, TX 75201 at 08:00 on " + DateTime.Today.AddDays(2).ToString("MM/dd/yyyy") +
+                "\nConsignee: 100 N Broadway Ave, Oklahoma City, OK 73102 at 14:00 on " + DateTime.Today.AddDays(3).ToString("MM/dd/yyyy")));
+            Assert.NotNull(app.Press("Open"));
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(form, "textBoxLoad").Text) == "T3L65N", 60), "the rate con was not read");
+            // each save is clicked as a user would, its own throw reaching this test
+            foreach (var number in new[] { "T3L65N", "T3L65M" })
+                app.OnUi(() => { app.Field<TextBox>(form, "textBoxLoad").Text = number; ProgramFixture.Handler(form, "GetLoad_Leave", form, EventArgs.Empty); app.Field<Button>(form, "buttonSaveLoad").PerformClick(); return 0; });
+            var saved = ProgramFixture.Rows("SELECT LoadNumber, RateConfirmation, BOL FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber IN ('T3L65N', 'T3L65M') ORDER BY LoadNumber", ("@mc", MC)).Rows;
+            Assert.Equal(new object[] { "T3L65M", DBNull.Value, DBNull.Value }, saved[0].ItemArray);
+            Assert.Equal(new object[] { "T3L65N", "Confirmation", DBNull.Value }, saved[1].ItemArray);
             app.CloseForms();
         }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
     }
 }
