@@ -255,6 +255,23 @@ namespace ELNEBEX.Tests
             Assert.Equal(1400m, (decimal)load["LoadInvoiceAmount"]);
             InPdf(Helper.pre_doc_Destination + MC + "/1001/" + load["LoadInvoiceAddress"], "Revised Inv# 30002");
             Assert.True(ProgramFixture.Until(() => Rows("SELECT 1 FROM tblTestDocs WHERE Doc_MC = @mc AND Doc_Name = @d AND Doc_Title = 'Invoice'", ("@mc", MC), ("@d", load["LoadInvoiceAddress"])).Length == 1, 30));
+
+            // again from the main screen: the load opened, "Re-Invoice This Load" picked in the RE list and its button pressed
+            Sql("UPDATE tblLoads1 SET LoadBrokerInvoiceAddress = '1 Freight Way, Chicago, IL 60601' WHERE LoadThisCo = @mc AND LoadNumber = 'IV3002'", ("@mc", MC));
+            Sql("INSERT INTO tblTestDocs (Doc_Name, Doc_Date, LoadNumber, Doc_Dept, Doc_MC, Doc_Title) VALUES ('Confirmation-IV3002.pdf', NOW(), 'IV3002', '1001', @mc, 'Confirmation')", ("@mc", MC));
+            LoadsTests.Open(app, "IV3002");
+            var re = app.Field<ComboBox>("comboBoxRe");
+            app.OnUi(() => re.SelectedIndex = re.FindStringExact("Re-Invoice This Load"));
+            Assert.Equal("ReCreate Invoice", app.OnUi(() => re.SelectedValue));
+            var first = (DateTime)Rows("SELECT dateSubmitted FROM tblTestDocs WHERE Doc_MC = @mc AND Doc_Name = @d", ("@mc", MC), ("@d", load["LoadInvoiceAddress"]))[0][0];
+            ProgramFixture.Until(() => DateTime.Now >= first.AddSeconds(1), 5); // a second on, so that the two invoices' timestamps differ
+            app.Click(app.Main, "sfButtonRe");
+            app.Press("No", 10); // an out-of-sequence invoice number, when offered
+            Assert.Contains("Invoicing completed", app.Press("OK"));
+            load = Loaded("IV3002");
+            Assert.Equal(DateTime.Today, (DateTime)load["LoadInvoiceDate"]);
+            Assert.True((DateTime)Rows("SELECT dateSubmitted FROM tblTestDocs WHERE Doc_MC = @mc AND Doc_Name = @d", ("@mc", MC), ("@d", load["LoadInvoiceAddress"]))[0][0] > first, "the invoice is not timestamped now");
+            InPdf(Helper.pre_doc_Destination + MC + "/1001/" + load["LoadInvoiceAddress"], "Date: " + DateTime.Today.ToString("MMM d, yyyy"), "Inv# " + load["LoadInvoiceNumber"]);
             app.CloseForms();
         }
 

@@ -113,6 +113,13 @@ namespace ELNEBEX.Tests
             app.OnUi(() => { app.Field<System.Windows.Forms.Timer>("timerForClock").Stop(); return 0; });
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => refused.Visible), 60));
 
+            // an MC that is not set up is refused before the fee
+            app.OnUi(() => app.Field<TextBox>("txtLoginMCNumber").Text = "727199");
+            app.Click(app.Main, "btnClickForUpdateELNEBEX");
+            Assert.Contains("VALID MC NUMBER IS REQUIRED", app.Press("OK"));
+            Assert.False(app.OnUi(() => app.Field<Panel>("panelReAuthorizeMC").Visible), "the fee is offered to an MC that is not set up");
+            Assert.Equal(0, ProgramFixture.Rows("SELECT 1 FROM tblCustomerTransactions WHERE MC_Number = '727199'").Rows.Count);
+            app.OnUi(() => app.Field<TextBox>("txtLoginMCNumber").Text = mc);
             app.Click(app.Main, "btnClickForUpdateELNEBEX");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Panel>("panelReAuthorizeMC").Visible), 30));
             Assert.Contains("$ 50.00 fee", app.OnUi(() => app.Field<Label>("labelReAuthorizeMessage").Text));
