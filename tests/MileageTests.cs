@@ -120,7 +120,7 @@ namespace ELNEBEX.Tests
             var lines = StateLines("ALK9T1");
             Assert.Equal(new[] { "OK", "TX" }, lines.Select(l => l.state).OrderBy(s => s));
             Near(Miles(Dallas, Tulsa), lines.Sum(l => l.miles));
-            Assert.Equal(75.0, Convert.ToDouble(load["LoadLumper"]));
+            Assert.Equal((75.0, 75.0), (Convert.ToDouble(load["LoadLumper"]), Convert.ToDouble(load["LoadDriverPaidLumper"])));
             var refund = ProgramFixture.Rows("SELECT DriverID, dExpenseDate, dExpenseAmountRefundable FROM tblExpenseForm WHERE MC_Number = @mc AND dSelectExpenseType = 'Lumper Refund Load ALK9T1'", ("@mc", ProgramFixture.MC)).Rows;
             Assert.Equal(("UNASSIGNED", DateTime.Today.AddDays(-1), 75m), ((string)refund[0][0], (DateTime)refund[0][1], (decimal)refund[0][2]));
         }
