@@ -24,8 +24,6 @@ namespace ELNEBEX.Tests
 
         static DataTable Rows(string sql, params (string, object)[] values) => ProgramFixture.Rows(sql, values.Concat(new[] { ("@mc", (object)MC) }).ToArray());
 
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
-
         [Fact]
         public void Fuel_card_transactions_of_a_spreadsheet_are_saved_as_expenses_under_their_fuel_ledger()
         {
@@ -52,9 +50,7 @@ namespace ELNEBEX.Tests
             var getFile = app.Field<Button>(form, "buttonGetFile");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => getFile.Visible), 10), "no Get File button for the provider");
             app.Click(form, "buttonGetFile");
-            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
-            app.OnUi(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file);
-            Assert.NotNull(app.Press("Open"));
+            app.PickFile(file);
 
             // no saved layout knows these columns: the universal reader matches them and the user goes on
             Assert.Contains("SPREADSHEET COLUMNS NOT SETUP", app.Press("OK", 60));

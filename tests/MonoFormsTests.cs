@@ -137,16 +137,6 @@ namespace ELNEBEX.Tests
             }
         }
 
-        /// <summary>Picks this file in the open-file dialog that the program shows, as a user types its name and presses Open.</summary>
-        void PickFile(string path)
-        {
-            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
-            app.OnUi(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
-            Assert.NotNull(app.Press("Open"));
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
-
         [Fact]
         public void Amazon_loads_are_read_from_a_csv_file_into_loads()
         {
@@ -164,7 +154,7 @@ namespace ELNEBEX.Tests
                 $"B-MN120,MN12TRIP1,MN12LOAD1,Ada Wheel,MN12TX,MN12TR,Upcoming,Not Started,240,850.50,MNDFW6,{day1},07:00,{day1},08:00,-6,MNHOU2,{day2},13:00,{day2},14:00,-6" });
 
             app.Click(app.Main, "newLoadsAmazonToolStripMenuItem");
-            PickFile(file);
+            app.PickFile(file);
 
             Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN12TRIP1'", ("@mc", ProgramFixture.MC)) == 1, 60), "the trip was not entered as a load");
             var load = ProgramFixture.Rows("SELECT LoadBroker, LoadAmount, Stop1, Stop2, doNotFactor FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MN12TRIP1'", ("@mc", ProgramFixture.MC)).Rows[0];

@@ -163,6 +163,14 @@ namespace ELNEBEX.Tests
             return said;
         }
 
+        /// <summary>Picks this file in the open-file dialog that the program shows, as a user types its name and presses Open.</summary>
+        public void PickFile(string path)
+        {
+            var dialog = WaitFor(() => OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
+            OnUi(() => Controls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
+            Assert.NotNull(Press("Open"));
+        }
+
         static System.Collections.Generic.IEnumerable<Control> Controls(Control c) =>
             c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Controls(k)));
 

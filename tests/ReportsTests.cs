@@ -153,11 +153,9 @@ namespace ELNEBEX.Tests
                 Sql("INSERT INTO tblZipCodeAndCities (City, State, State_Full, Zip_Code) SELECT @c, @s, @f, @z FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblZipCodeAndCities WHERE Zip_Code = @z)", ("@c", city), ("@s", st), ("@f", state), ("@z", zip));
             Helper.get_zip_code_data_all();
             app.Click(form, "buttonGetRateCon");
-            var dialog = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open")), 30);
-            app.OnUi(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "T3L65N.pdf"),
+            app.PickFile(ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "T3L65N.pdf"),
                 "T3 BROKERAGE LLC - RATE CONFIRMATION\nLoad # T3L65N   Carrier Pay: $900.00\nShipper: 1500 Commerce St, Dallas, TX 75201 at 08:00 on " + DateTime.Today.AddDays(2).ToString("MM/dd/yyyy") +
                 "\nConsignee: 100 N Broadway Ave, Oklahoma City, OK 73102 at 14:00 on " + DateTime.Today.AddDays(3).ToString("MM/dd/yyyy")));
-            Assert.NotNull(app.Press("Open"));
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(form, "textBoxLoad").Text) == "T3L65N", 60), "the rate con was not read");
             // each save is clicked as a user would, its own throw reaching this test
             foreach (var number in new[] { "T3L65N", "T3L65M" })
@@ -167,7 +165,5 @@ namespace ELNEBEX.Tests
             Assert.Equal(new object[] { "T3L65N", "Confirmation", DBNull.Value }, saved[1].ItemArray);
             app.CloseForms();
         }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
     }
 }
