@@ -80,9 +80,14 @@ namespace ELNEBEX.Tests
             return t.Rows[0];
         }
 
-        static (string state, double miles)[] StateLines(string loadNumber) =>
-            ProgramFixture.Rows("SELECT State, Miles_Total FROM tblIFTA WHERE LoadNumber = @n AND ifta_Key NOT LIKE '%_Empty'", ("@n", loadNumber))
-                .Rows.Cast<DataRow>().Select(r => (r["State"].ToString(), Convert.ToDouble(r["Miles_Total"]))).ToArray();
+        /// <summary>The load's loaded state lines, once written: the miles reset to 0 and the states' rows are separate statements.</summary>
+        static (string state, double miles)[] StateLines(string loadNumber)
+        {
+            (string state, double miles)[] lines = null;
+            ProgramFixture.Until(() => (lines = ProgramFixture.Rows("SELECT State, Miles_Total FROM tblIFTA WHERE LoadNumber = @n AND ifta_Key NOT LIKE '%_Empty'", ("@n", loadNumber))
+                .Rows.Cast<DataRow>().Select(r => (r["State"].ToString(), Convert.ToDouble(r["Miles_Total"]))).ToArray()).Sum(l => l.miles) > 0, 30);
+            return lines;
+        }
 
         [Fact]
         public void A_load_saved_on_the_main_screen_gets_its_miles_and_state_lines()
