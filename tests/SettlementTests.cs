@@ -319,6 +319,7 @@ namespace ELNEBEX.Tests
             foreach (var d in new[] { "SC1", "SC2" })
                 ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, StartDate) VALUES (@mc, @d, 'Sam', @d, CONCAT('Sam ', @d), '2024-01-01')", ("@mc", mc), ("@d", d));
             app.LogIn(mc);
+            Assert.True(ProgramFixture.Until(() => Helper.master_Drivers.Select("DriverNumber = 'SC2'").Length > 0, 30), "the drivers are not loaded");
 
             app.Click(app.Main, "driverExpenseToolStripMenuItem");
             var expense = app.Window<frmAddExpenseNew>();
