@@ -742,7 +742,8 @@ CREATE TABLE `tblListItems` (
   `Category` VARCHAR(255),
   `Description` TEXT,
   `ListItem` VARCHAR(255),
-  `MC_Number` VARCHAR(255)
+  `MC_Number` VARCHAR(255),
+  `Amount` DECIMAL(5,2)
 );
 
 CREATE TABLE `tblLoads1` (
@@ -1051,11 +1052,21 @@ CREATE TABLE `tblPayRoll` (
 );
 
 CREATE TABLE `tblPayrollTaxExemptions` (
-  `TaxYear` VARCHAR(255)
+  `TaxYear` VARCHAR(255),
+  `Authority` VARCHAR(255),
+  `PayrollPeriod` VARCHAR(255),
+  `ExemptionAmount` DECIMAL(12,2)
 );
 
 CREATE TABLE `tblPayrollTaxTables` (
-  `TaxYear` VARCHAR(255)
+  `TaxYear` VARCHAR(255),
+  `Authority` VARCHAR(255),
+  `PayrollPeriod` VARCHAR(255),
+  `MaritalStatus` VARCHAR(255),
+  `Over` DECIMAL(12,2),
+  `Cumulative` DECIMAL(12,2),
+  `Percent` DECIMAL(5,4),
+  `ExcessOver` DECIMAL(12,2)
 );
 
 CREATE TABLE `tblPwaosrsd` (
@@ -1578,3 +1589,87 @@ INSERT INTO `tblstatesandprovinces` (name,abbreviation,country) VALUES
 ('Quebec','QC','CA'),
 ('Saskatchewan','SK','CA'),
 ('Yukon','YT','CA');
+
+INSERT INTO `tblPayrollTaxExemptions` (TaxYear,Authority,PayrollPeriod,ExemptionAmount) VALUES
+('2019','Federal','Weekly',80.80),
+('2019','Federal','BiWeekly',161.50),
+('2019','Federal','Monthly',350.00);
+
+INSERT INTO `tblPayrollTaxTables` (TaxYear,Authority,PayrollPeriod,MaritalStatus,`Over`,Cumulative,`Percent`,ExcessOver) VALUES
+('2019','Federal','Weekly','Single',0,0,0.00,0),
+('2019','Federal','Weekly','Single',73,0,0.10,73),
+('2019','Federal','Weekly','Single',260,18.70,0.12,260),
+('2019','Federal','Weekly','Single',832,87.34,0.22,832),
+('2019','Federal','Weekly','Single',1692,276.54,0.24,1692),
+('2019','Federal','Weekly','Single',3164,629.82,0.32,3164),
+('2019','Federal','Weekly','Single',3998,896.70,0.35,3998),
+('2019','Federal','Weekly','Single',9887,2957.85,0.37,9887),
+('2019','Federal','Weekly','Married',0,0,0.00,0),
+('2019','Federal','Weekly','Married',227,0,0.10,227),
+('2019','Federal','Weekly','Married',600,37.30,0.12,600),
+('2019','Federal','Weekly','Married',1745,174.70,0.22,1745),
+('2019','Federal','Weekly','Married',3465,553.10,0.24,3465),
+('2019','Federal','Weekly','Married',6409,1259.66,0.32,6409),
+('2019','Federal','Weekly','Married',8077,1793.42,0.35,8077),
+('2019','Federal','Weekly','Married',12003,3167.52,0.37,12003),
+('2019','Federal','BiWeekly','Single',0,0,0.00,0),
+('2019','Federal','BiWeekly','Single',146,0,0.10,146),
+('2019','Federal','BiWeekly','Single',519,37.30,0.12,519),
+('2019','Federal','BiWeekly','Single',1664,174.70,0.22,1664),
+('2019','Federal','BiWeekly','Single',3385,553.32,0.24,3385),
+('2019','Federal','BiWeekly','Single',6328,1259.64,0.32,6328),
+('2019','Federal','BiWeekly','Single',7996,1793.40,0.35,7996),
+('2019','Federal','BiWeekly','Single',19773,5915.35,0.37,19773),
+('2019','Federal','BiWeekly','Married',0,0,0.00,0),
+('2019','Federal','BiWeekly','Married',454,0,0.10,454),
+('2019','Federal','BiWeekly','Married',1200,74.60,0.12,1200),
+('2019','Federal','BiWeekly','Married',3490,349.40,0.22,3490),
+('2019','Federal','BiWeekly','Married',6931,1106.42,0.24,6931),
+('2019','Federal','BiWeekly','Married',12817,2519.06,0.32,12817),
+('2019','Federal','BiWeekly','Married',16154,3586.90,0.35,16154),
+('2019','Federal','BiWeekly','Married',24006,6335.10,0.37,24006),
+('2019','Federal','Monthly','Single',0,0,0.00,0),
+('2019','Federal','Monthly','Single',317,0,0.10,317),
+('2019','Federal','Monthly','Single',1125,80.80,0.12,1125),
+('2019','Federal','Monthly','Single',3604,378.28,0.22,3604),
+('2019','Federal','Monthly','Single',7331,1198.22,0.24,7331),
+('2019','Federal','Monthly','Single',13710,2729.18,0.32,13710),
+('2019','Federal','Monthly','Single',17325,3885.98,0.35,17325),
+('2019','Federal','Monthly','Single',42842,12816.93,0.37,42842),
+('2019','Federal','Monthly','Married',0,0,0.00,0),
+('2019','Federal','Monthly','Married',983,0,0.10,983),
+('2019','Federal','Monthly','Married',2600,161.70,0.12,2600),
+('2019','Federal','Monthly','Married',7563,757.26,0.22,7563),
+('2019','Federal','Monthly','Married',15017,2397.14,0.24,15017),
+('2019','Federal','Monthly','Married',27758,5454.98,0.32,27758),
+('2019','Federal','Monthly','Married',34983,7766.98,0.35,34983),
+('2019','Federal','Monthly','Married',52008,13725.73,0.37,52008);
+
+INSERT INTO `tblListItems` (Category,ListItem,Description,Amount) VALUES
+('ChartOfAccounts','420 - Truck Oil Change','EXPENSES',NULL),
+('ChartOfAccounts','416 - Truck Insurance - Physical Damage','EXPENSES',NULL),
+('ChartOfAccounts','407 - Truck Insurance - Liability','EXPENSES',NULL),
+('ChartOfAccounts','305 - ELD Service','EXPENSES',NULL),
+('ChartOfAccounts','410 - Truck Tolls','EXPENSES',NULL),
+('ChartOfAccounts','401 - Truck Fuel','EXPENSES',NULL),
+('ChartOfAccounts','501 - Trailer Fuel','EXPENSES',NULL),
+('ChartOfAccounts','413 - Truck Parking','EXPENSES',NULL),
+('ChartOfAccounts','311 - Cash Advances','EXPENSES',NULL),
+('ChartOfAccounts','509 - Trailer Rental','EXPENSES',NULL),
+('ChartOfAccounts','300 - Driver Pay',NULL,NULL),
+('TimeZones','EST',NULL,-5),
+('TimeZones','EDT',NULL,-4),
+('TimeZones','CST',NULL,-6),
+('TimeZones','CDT',NULL,-5),
+('TimeZones','MST',NULL,-7),
+('TimeZones','MDT',NULL,-6),
+('TimeZones','PST',NULL,-8),
+('TimeZones','PDT',NULL,-7),
+('DriverDocs','Other',NULL,NULL),
+('TruckDocs','Other',NULL,NULL),
+('TrailerDocs','Other',NULL,NULL);
+
+INSERT INTO `tblCellProviders` (cellCompany,cellDomain) VALUES
+('Verizon','number@vtext.com'),
+('AT&T','number@txt.att.net'),
+('T-Mobile','number@tmomail.net');
