@@ -93,11 +93,31 @@ namespace ELNEBEX.Tests
         {
             app.CloseForms();
             GmailAccount();
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, CellPhone) VALUES (@mc, 'ML62', 'Al Ray', '972-555-0162')", ("@mc", Mc));
+            app.OnUi(() => { Helper.get_drivers(); return 0; });
             string subject = "ML62 load update " + Guid.NewGuid().ToString("N").Substring(0, 8);
             app.Click(app.Main, "sendEmailToolStripMenuItem");
             var form = app.Window("frmEmail");
+            var tabs = app.Field<TabControl>(form, "tabControl3");
+
+            // the driver's text gateway, set up on the Send Text tab from the shipped providers
             app.OnUi(() =>
             {
+                tabs.SelectedTab = app.Field<TabPage>(form, "tpgSendText");
+                var to = app.Field<ComboBox>(form, "cmbSendTextTo");
+                to.Focus();
+                to.SelectedItem = to.Items.Cast<string>().Single(i => i.Contains("  ML62  "));
+                app.Field<ComboBox>(form, "cmbSendTextSelectProvider").SelectedItem = "Verizon";
+                return 0;
+            });
+            app.Click(form, "btnSendTextSaveProvider");
+            Func<object> provider = () => ProgramFixture.Rows("SELECT CellPhoneProvider FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'ML62'", ("@mc", Mc)).Rows[0][0];
+            ProgramFixture.Until(() => provider() is string, 30);
+            Assert.Equal("9725550162@vtext.com", provider());
+
+            app.OnUi(() =>
+            {
+                tabs.SelectedTab = app.Field<TabPage>(form, "tpgSendEmail");
                 app.Field<ComboBox>(form, "cmbSendEmailFrom").Text = Gmail;
                 app.Field<RichTextBox>(form, "rtxtSendEmailTo").Text = "broker62@example.test,dispatch62@example.org";
                 app.Field<RichTextBox>(form, "rtxtSendEmailSubject").Text = subject;
