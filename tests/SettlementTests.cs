@@ -289,12 +289,11 @@ namespace ELNEBEX.Tests
         {
             app.CloseForms();
             Driver("ST43");
-            ProgramFixture.Sql("INSERT INTO tblListItems (Category, ListItem, Description) SELECT 'ChartOfAccounts', '420 - Lumper Fees', 'Expenses' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblListItems WHERE Category = 'ChartOfAccounts' AND ListItem = '420 - Lumper Fees')");
             var f = Settle("ST43");
             app.Click(f, "btnAddNewExpense");
             var expense = app.Window("frmAddExpenseNew");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<ComboBox>(expense, "cmbExpenseIDNumber").SelectedValue?.ToString()) == "ST43", 30), "the driver is not chosen");
-            Type(expense, "txtExpExpenseAccountingCode", "420");
+            Type(expense, "txtExpExpenseAccountingCode", "401");
             Type(expense, "txtExpExpenseAmount", "75");
             Type(expense, "txtExpExpenseRefundableAmount", "0");
             Type(expense, "txtExpExpenseVendorName", "Dock Services");
@@ -308,7 +307,7 @@ namespace ELNEBEX.Tests
 
             Type(expense, "txtExpExpenseDescription", "Lumper Fee");
             app.Click(expense, "btnExpExpenseSave");
-            Assert.True(ProgramFixture.Until(() => Rows() == $"Lumper Fee,75.00,420,DOCK SERVICES,{DateTime.Today:yyyy-MM-dd}", 30), "saved: " + Rows());
+            Assert.True(ProgramFixture.Until(() => Rows() == $"Lumper Fee,75.00,401,DOCK SERVICES,{DateTime.Today:yyyy-MM-dd}", 30), "saved: " + Rows());
             app.CloseForms();
         }
 
