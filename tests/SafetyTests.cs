@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ELNEBEX.Tests
 {
-    /// <summary>Jobs 48, 49 and 50 of the Safety window: the audit lists, a violation notice and the FMCSA links.</summary>
+    /// <summary>Jobs 48, 49 and 50 of the Safety window: the audit lists, a violation notice and the FMCSA links; and a driver's document added there.</summary>
     [Collection("program")]
     public class SafetyTests
     {
@@ -102,6 +102,40 @@ namespace ELNEBEX.Tests
                 Assert.Contains("DriverViolation=Speeding%2015%20over", form);
                 Assert.Contains("DriverDisciplinaryAction=Written%20warning", form);
             }
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void A_driver_document_added_under_Other_is_saved_with_the_title_typed_for_it()
+        {
+            const string mc = "727150";
+            ProgramFixture.Carrier(mc, "Paper Trail Co", ProgramFixture.User, "Admin");
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, FirstName, LastName, StartDate) VALUES (@mc, 'T1D501', 'Dee Docs', 'Dee', 'Docs', '2024-01-02')", ("@mc", mc));
+            app.LogIn(mc);
+            var safety = OpenSafety("tabPageAdvDriversAndTrucks");
+            var get = app.Field<Button>(safety, "buttonDriverTruckTrailerGet");
+            var grid = app.Field<SfDataGrid>(safety, "sfDataGridDriverTruck");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => get.Enabled), 60));
+            app.OnUi(() => app.Field<ComboBox>(safety, "comboBoxDriverTruckTrailerGetDept").SelectedItem = "Drivers");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => get.Enabled && grid.Columns.Any(c => c.MappingName == "DriverNumber") && grid.TableControl.Rows.Count == 1), 60), "the drivers are not listed");
+            app.Post(() => ProgramFixture.Handler(grid.TableControl, "OnCellClick", new DataGridViewCellEventArgs(0, 0)));
+
+            app.Click(safety, "btnSetupAddNewDocument");
+            app.PickFile(ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "t1d501-" + Guid.NewGuid().ToString("N"), "id.pdf"), "State ID"));
+            var display = app.Window("displayDocuments");
+            app.OnUi(() => app.Field<ComboBox>(display, "cmbDisplaySaveDocument").Text = "Other");
+            app.Click(display, "btnDisplaySaveDocument");
+            foreach (var typed in new[] { "State ID", "SAVE" })
+            {
+                var prompt = app.Window<frmInputCommands>();
+                app.OnUi(() => app.Field<TextBox>(prompt, "textBox3").Text = typed);
+                app.Click(prompt, "btnOK");
+                Assert.True(ProgramFixture.Until(() => app.OnUi(() => !prompt.Visible), 30));
+            }
+
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTestDocs WHERE Doc_MC = @mc", ("@mc", mc)).Rows.Count > 0, 30), "the document is not saved");
+            var doc = ProgramFixture.Rows("SELECT Doc_Title, Doc_Dept, OtherIDNumber FROM tblTestDocs WHERE Doc_MC = @mc", ("@mc", mc)).Rows[0];
+            Assert.Equal(("State ID", "1002", "T1D501"), ((string)doc["Doc_Title"], (string)doc["Doc_Dept"], (string)doc["OtherIDNumber"]));
             app.CloseForms();
         }
 
