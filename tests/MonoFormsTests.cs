@@ -122,6 +122,9 @@ namespace ELNEBEX.Tests
 
             var rows = ProgramFixture.Rows("SELECT ClockInOut FROM tblTimeClock WHERE MC_Number = @mc AND StaffID = 'MN661' ORDER BY TimeClockID", ("@mc", ProgramFixture.MC));
             Assert.Equal(new[] { "ClockIn", "ClockOut" }, rows.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            // ten hours two days ago, at 100.00 an hour a taxed bracket (Married, 3 exemptions, BiWeekly: over 3 x 161.50 + 454)
+            ProgramFixture.Sql("INSERT INTO tblTimeClock (StaffID, ClockInOut, ClockDateTime, MC_Number) VALUES ('MN661', 'ClockIn', @in, @mc), ('MN661', 'ClockOut', @out, @mc)",
+                ("@mc", ProgramFixture.MC), ("@in", DateTime.Today.AddDays(-2).AddHours(8)), ("@out", DateTime.Today.AddDays(-2).AddHours(18)));
 
             // the admin prints two pay stubs of this year for her (the second sums the first one's year-to-date columns)
             for (int stub = 1; stub <= 2; stub++)
@@ -129,12 +132,21 @@ namespace ELNEBEX.Tests
                 var clock = OpenClock("MN661");
                 app.OnUi(() => ProgramFixture.Handler(clock, "labelShowEditor_DoubleClick", null, EventArgs.Empty));
                 app.Click(clock, "btnGetPayStub");
+                app.OnUi(() => app.Field<TextBox>(clock, "textBox1").Text = "100.00");
                 app.Click(clock, "btnGetPayStub");
                 app.Click(clock, "btnPrintPayStub");
                 Answer("PAYSTUB", "");
                 Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblPayRoll WHERE MC_Number = @mc AND payeeID = 'MN661' AND YEAR(payDate) = YEAR(CURDATE())", ("@mc", ProgramFixture.MC)) == stub, 30), "pay stub " + stub + " was not saved");
                 app.CloseForms();
             }
+
+            // the first stub's taxes: federal from the 2019 tables, SSN 6.2 % and Medicare 1.45 % of the gross, net the gross less the three
+            var pay = ProgramFixture.Rows("SELECT payeeTotalEarningsYTD, payeeFedTaxYTD, payeeSSNTaxYTD, payeeMedicareTaxYTD, payeeNetYTD FROM tblPayRoll WHERE MC_Number = @mc AND payeeID = 'MN661' ORDER BY payrollID LIMIT 1",
+                ("@mc", ProgramFixture.MC)).Rows[0].ItemArray.Select(Convert.ToDecimal).ToArray();
+            Assert.True(pay[1] > 0, "no federal tax on a gross of " + pay[0]);
+            Assert.Equal(Math.Round(pay[0] * 0.062m, 2), pay[2]);
+            Assert.Equal(Math.Round(pay[0] * 0.0145m, 2), pay[3]);
+            Assert.Equal(pay[0] - pay[1] - pay[2] - pay[3], pay[4]);
         }
 
         [Fact]
