@@ -30,14 +30,14 @@ namespace ELNEBEX.Tests
 
         static string Day(int daysAgo) => DateTime.Today.AddDays(-daysAgo).ToString("yyyy-MM-dd");
 
-        /// <summary>The carrier with its Motive key (tblAPI, provider KT), two drivers and a truck with their ELD ids.</summary>
+        /// <summary>The carrier with its Motive key (tblAPI, provider KT), two drivers and a truck with their ELD ids, and the first driver's load from yesterday to tomorrow.</summary>
         void LogInWithMotive()
         {
             ProgramFixture.Sql("INSERT INTO tblAPI (MC_Number, API, Provider) SELECT @mc, @key, 'KT' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblAPI WHERE MC_Number = @mc)", ("@mc", MC), ("@key", Key));
             ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, EmailAddress, CellPhone, ELD_DriverID_Number) SELECT @mc, 'MO1', 'Mia', 'Road', 'Mia Road', 'mo1@drivers.test', '2145550111', '5001' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MO1')", ("@mc", MC));
             ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, EmailAddress, CellPhone, ELD_DriverID_Number) SELECT @mc, 'MO2', 'Sam', 'Lane', 'Sam Lane', 'mo2@drivers.test', '2145550112', '5002' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MO2')", ("@mc", MC));
             ProgramFixture.Sql("INSERT INTO tblTrucks (TrMC, TrNumber, TrVIN, ELD_TruckID_Number) SELECT @mc, 'MOT1', '4V4NC9EH0LN000001', '7001' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblTrucks WHERE TrMC = @mc AND TrNumber = 'MOT1')", ("@mc", MC));
-            ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadDriver1, LoadTruck) SELECT @mc, 'MOL1', CURDATE(), 'MO1', 'MOT1' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MOL1')", ("@mc", MC));
+            ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadDriver1, LoadTruck, Stop1, Stop1_Date, Stop1_Time, Stop2, Stop2_Date, Stop2_Time) SELECT @mc, 'MOL1', CURDATE(), 'MO1', 'MOT1', 'Dallas, TX', CURDATE() - INTERVAL 1 DAY, '08:00', 'Houston, TX', CURDATE() + INTERVAL 1 DAY, '08:00' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'MOL1')", ("@mc", MC));
             app.LogIn(MC);
             Assert.True(ProgramFixture.Until(() => Helper.master_Drivers.Select("DriverNumber = 'MO1'").Length > 0, 30), "the drivers are not loaded");
         }
@@ -89,6 +89,8 @@ namespace ELNEBEX.Tests
             Assert.Contains("Driver Located At: 2 mi N of Dallas, TX", hours);
             Assert.Contains("Duty Status: driving", hours);
             Assert.Contains("Available Driving: 4 hrs 10 mins 00 secs", hours);
+            // a stop without a time zone is taken as CST, whose hours the TimeZones list gives
+            Assert.Contains("Active Load : " + Day(1) + " 08:00 AM TO " + Day(-1) + " 08:00 AM : Dallas, TX TO Houston, TX", hours);
             string title = "Date " + Day(2) + " : Driver  : Mia Road : ";
             Assert.Contains(title + " 620.5 miles driven today.", log);
             Assert.Contains(title + "More than 14 hrs on_duty", log);
