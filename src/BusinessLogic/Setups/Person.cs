@@ -88,7 +88,7 @@ namespace ELNEBEX.BusinessLogic.Setups
             string ret = "";
             int digitCount = 0;
             int groupCount = 0;
-            foreach (char z1 in z.ToCharArray())
+            foreach (char z1 in (z ?? "").ToCharArray())
             {
                 if (!char.IsDigit(z1)) { continue; }
 
@@ -116,7 +116,7 @@ namespace ELNEBEX.BusinessLogic.Setups
         {
             get
             {
-                // phoneFormat calls ToCharArray on its input, so a null CellPhone throws here.
+                // phoneFormat treats a null CellPhone as empty and returns an empty string.
                 string ret = phoneFormat(CellPhone);
                 if (ret.ToLower().Contains("valid")) { ret = ""; }
                 return ret;
@@ -155,9 +155,9 @@ namespace ELNEBEX.BusinessLogic.Setups
             get { return gender; }
             set
             {
-                // A null value throws on Trim; an empty string fails Substring, is caught, and
+                // A null value is treated as empty; an empty string fails Substring, is caught, and
                 // then falls through to the invalid text.
-                string z = value.Trim();
+                string z = (value ?? "").Trim();
                 try
                 {
                     z = value.Trim().Substring(0, 1).ToUpper() + value.Trim().Substring(1).ToLower();
@@ -192,10 +192,10 @@ namespace ELNEBEX.BusinessLogic.Setups
             get { return _startDate; }
             set
             {
-                // The pattern tests the culture-formatted ToString; under a culture without
-                // slashes every date is rejected. Dates on or before 1900-01-01 are stored as
+                // The pattern tests the invariant-culture ToString, so the current culture does
+                // not matter. Dates on or before 1900-01-01 are stored as
                 // DateTime.MinValue, which the rest of the code treats as "not set".
-                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900, 1, 1))
+                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(System.Globalization.CultureInfo.InvariantCulture), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900, 1, 1))
                 {
                     _startDate = new DateTime(1, 1, 1);
                     return;
@@ -227,7 +227,7 @@ namespace ELNEBEX.BusinessLogic.Setups
 
             set
             {
-                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900, 1, 1)) { _endDate = new DateTime(1, 1, 1); return; }
+                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(System.Globalization.CultureInfo.InvariantCulture), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900, 1, 1)) { _endDate = new DateTime(1, 1, 1); return; }
 
                 // Validation depends on StartDate, so StartDate must be assigned before EndDate.
                 if (value < StartDate) { MessageBox.Show("Please enter a date that is on or after the Start Date of " + StartDate.ToString("MM/dd/yyyy"), "VALID LAST DATE REQUIRED"); _endDate = new DateTime(1, 1, 1); return; }
@@ -258,7 +258,7 @@ namespace ELNEBEX.BusinessLogic.Setups
             {
                 // A date failing the pattern leaves the previous value unchanged, unlike StartDate
                 // which resets it.
-                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}")) { return; }
+                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(System.Globalization.CultureInfo.InvariantCulture), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}")) { return; }
 
                 if (value > DateTime.Today)
                 {
@@ -298,7 +298,7 @@ namespace ELNEBEX.BusinessLogic.Setups
             get { return _driverLicenseExpiryDate; }
             set
             {
-                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}")) { return; }
+                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(System.Globalization.CultureInfo.InvariantCulture), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}")) { return; }
 
                 // Any future expiry is stored at once, warning only when it falls within 30 days.
                 if (value > DateTime.Today)
