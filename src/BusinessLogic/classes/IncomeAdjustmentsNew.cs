@@ -70,7 +70,7 @@ namespace ELNEBEX.BusinessLogic.classes
             // Adjustments without their own percent take the load's dispatch percent. The
             // _Question alias carries the raw column as text, so a blank can be told apart from a
             // stored zero, which the double property cannot show.
-            foreach (var item in result.adjustments)
+            foreach (var item in result.adjustments ?? new List<incomeAdjustment>())
             {
                 if (string.IsNullOrWhiteSpace(item.AdjustmentDispatchPercent_Question) && result.Load != null)
                 {
@@ -177,7 +177,7 @@ namespace ELNEBEX.BusinessLogic.classes
                     double.TryParse(Amount.ToString(), out amountFromDouble);
                     if (amountFromDouble < 0) { _fromOrTo = "from"; } else { _fromOrTo = "to"; }
 
-                    if (string.IsNullOrWhiteSpace(elnebex_Notes)) { notes = OtherNumber; }
+                    if (string.IsNullOrWhiteSpace(elnebex_Notes)) { notes = OtherNumber ?? ""; }
                     else { notes = elnebex_Notes; }
 
                     if (notes.ToLower().Contains("driver"))
