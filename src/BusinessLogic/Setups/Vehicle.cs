@@ -59,7 +59,7 @@ namespace ELNEBEX.BusinessLogic.Setups
             set
             {
                 // Pattern and 1900 checks store DateTime.MinValue as the "not set" value.
-                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900,1,1)) {
+                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(System.Globalization.CultureInfo.InvariantCulture), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900,1,1)) {
                     _startDate = new DateTime(1, 1, 1);
                     return;
                 }
@@ -80,7 +80,7 @@ namespace ELNEBEX.BusinessLogic.Setups
 
             set
             {
-                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900, 1, 1)) { _endDate = new DateTime(1, 1, 1); return; }
+                if (!System.Text.RegularExpressions.Regex.IsMatch(value.ToString(System.Globalization.CultureInfo.InvariantCulture), @"[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4}") || value <= new DateTime(1900, 1, 1)) { _endDate = new DateTime(1, 1, 1); return; }
 
                 // Compared against StartDate, so set StartDate first.
                 if (value < StartDate) { showAlert.msg_Info("Please enter a date that is on or after the Start Date of " + StartDate.ToString("MM/dd/yyyy"), "VALID LAST DATE REQUIRED"); _endDate = new DateTime(1, 1, 1); return; }
