@@ -246,9 +246,8 @@ namespace ELNEBEX.BusinessLogic.Setups
         public string DriverLicenseState
         {
             get { return _stateDrvLicense; }
-            // Unlike State, an invalid license state stores the warning text itself, and a null
-            // value throws on ToUpper.
-            set { if (!states.Contains(value.ToUpper())) { _stateDrvLicense = "Please enter a valid 2-Letter State/Province"; } else { _stateDrvLicense = value.ToUpper(); } }
+            // Unlike State, an invalid or null license state stores the warning text itself.
+            set { if (!states.Contains((value ?? "").ToUpper())) { _stateDrvLicense = "Please enter a valid 2-Letter State/Province"; } else { _stateDrvLicense = value.ToUpper(); } }
         }
         private DateTime _driverLicenseIssueDate;
         public DateTime DriverLicenseIssueDate
