@@ -14,7 +14,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
         public static factor_direct_bill_inputs_and_results createExtraStatementForFactoringEtc(factor_direct_bill_inputs_and_results processThese)
         {
-            aqx packageWorker = new aqx();
+            factoringPackageBuilder packageWorker = new factoringPackageBuilder();
             factor_direct_bill_inputs_and_results returnThese = processThese;
             string fNumber = processThese.factorComp.FNumber;
             string fName = processThese.factorComp.FName;
@@ -37,7 +37,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             packageWorker.factoringStatementSource = processThese.invoices[0].LoadFactoringStatementAddress.StartsWith(statement_folder) == false ? statement_folder + "/" + processThese.invoices[0].LoadFactoringStatementAddress : processThese.invoices[0].LoadFactoringStatementAddress;
 
-            processThese.invoices.ForEach(packageWorker.oaj);
+            processThese.invoices.ForEach(packageWorker.pointAtStatement);
 
             System.IO.FileInfo fileInfoExist = new FileInfo(packageWorker.factoringStatementSource);
             if (!Directory.Exists(fileInfoExist.DirectoryName))
@@ -524,7 +524,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                         catch { }
                     }
 
-                    packageWorker.oak(forCombineFolder + $"/Invoice_Attachment_{filesCreated}.pdf", forzipFiles);
+                    packageWorker.combinePdfFiles(forCombineFolder + $"/Invoice_Attachment_{filesCreated}.pdf", forzipFiles);
                 }
             }
 

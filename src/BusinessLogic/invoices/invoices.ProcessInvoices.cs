@@ -32,7 +32,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         public static factor_direct_bill_inputs_and_results processInvoices(string whichPart,
             List<invoices> invoicesSubset, string mc_number, factor_direct_bill_inputs_and_results invoice_summarized)
         {
-            aqy miscInv = new aqy();
+            invoiceRun miscInv = new invoiceRun();
             long next_inv_num = next_invoice_number_calculate();
             miscInv.doc_Table = "tblTestDocs";
 
@@ -150,11 +150,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                     // Create takes only selected, uncancelled, invoiceable loads that have no
                     // invoice amount yet. ReCreate takes those that already have one.
                     invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount == 0 && dd.doNotInvoice != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled)).ToList();
-                    miscInv.oam(mc_number, invs);
+                    miscInv.doCreateInvoices(mc_number, invs);
                     break;
                 case "ReCreate Invoice":
                     invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled)).ToList();
-                    miscInv.oam(mc_number, invs);
+                    miscInv.doCreateInvoices(mc_number, invs);
                     break;
                 case "Factor":
                     // Factor and ReFactor are split by whether a factored amount is already
@@ -163,13 +163,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                     invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.LoadFactoredAmount < 1).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
-                    miscInv.oan(miscInv.invoice_summarized_);
+                    miscInv.doFactorInvoices(miscInv.invoice_summarized_);
                     break;
                 case "ReFactor":
                     invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.LoadFactoredAmount > 0).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
-                    miscInv.oan(miscInv.invoice_summarized_);
+                    miscInv.doFactorInvoices(miscInv.invoice_summarized_);
                     break;
                 case "Direct Bill":
                     // Direct Bill needs loads flagged doNotFactor. A first run needs no billing
@@ -177,13 +177,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                     invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor == "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.DirectBillingAmount < 1 && string.IsNullOrWhiteSpace(dd.DirectBillingStatementAddress)).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
-                    miscInv.oao(miscInv.invoice_summarized_);
+                    miscInv.doDirectBillInvoices(miscInv.invoice_summarized_);
                     break;
                 case "ReDirect Bill":
                     invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor == "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.DirectBillingAmount > 0 && !string.IsNullOrWhiteSpace(dd.DirectBillingStatementAddress)).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
-                    miscInv.oao(miscInv.invoice_summarized_);
+                    miscInv.doDirectBillInvoices(miscInv.invoice_summarized_);
                     break;
             }
             return miscInv.invoice_summarized_;

@@ -25,7 +25,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }
 
-        private sealed partial class aqy
+        private sealed partial class invoiceRun
         {
             internal void createInvoices(string mc, List<invoices> invs)
             {
@@ -196,7 +196,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     string missingText = string.Join("\n", missingDocs.Select(r => r.Doc_Title + "  :  Load " + r.LoadNumber).ToArray());
                     bool plural = missingDocs.Count != 1;
                     InvoiceErrorMessages = InvoiceErrorMessages + "\nMissing document" + (plural ? "s" : "") + "\n\n" + missingText;
-                    // Returning here leaves the schedule, oal and the extra statement undone; the
+                    // Returning here leaves the schedule, noteEndTime and the extra statement undone; the
                     // caller sees only the appended error text.
                     return;
                 }
@@ -224,8 +224,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                         generalBillingSchedule(invoice_summarized_);
                         break;
                 }
-                oal(null);
-                // The extra statement is built after oal so it reflects the schedule just
+                noteEndTime(null);
+                // The extra statement is built after noteEndTime so it reflects the schedule just
                 // produced.
                 invoice_summarized_ = createExtraStatementForFactoringEtc(invoice_summarized_);
             }
@@ -265,7 +265,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
 
                 DirectBillingSchedule(invoice_summarized_);
-                oal(null);
+                noteEndTime(null);
                 invoice_summarized_ = createExtraStatementForFactoringEtc(invoice_summarized_);
             }
         }

@@ -10,19 +10,19 @@ namespace ELNEBEX.BusinessLogic.invoices
     public partial class invoices
     {
         /// <summary>The state that one invoicing, factoring or direct-billing run carries between its steps.</summary>
-        private sealed partial class aqy
+        private sealed partial class invoiceRun
         {
             public factor_direct_bill_inputs_and_results invoice_summarized_;
             public company comp;
             public factoringCompany factCo;
             public string doc_Table, starttime, submitter, submitTime;
 
-            internal void oam(string mc, List<invoices> invs) => createInvoices(mc, invs);
-            internal void oan(factor_direct_bill_inputs_and_results factor) => factorInvoices(factor);
-            internal void oao(factor_direct_bill_inputs_and_results directBill) => directBillInvoices(directBill);
+            internal void doCreateInvoices(string mc, List<invoices> invs) => createInvoices(mc, invs);
+            internal void doFactorInvoices(factor_direct_bill_inputs_and_results factor) => factorInvoices(factor);
+            internal void doDirectBillInvoices(factor_direct_bill_inputs_and_results directBill) => directBillInvoices(directBill);
 
             /// <summary>Closes the run's timing note once its schedule and statements are made.</summary>
-            internal void oal(object state) => starttime += "\nEnd Time:  " + DateTime.Now.ToString();
+            internal void noteEndTime(object state) => starttime += "\nEnd Time:  " + DateTime.Now.ToString();
 
             // The schedules of accounts of a factoring or direct billing run, in createFactoringPackage's layout.
             void TriumphSchedule(factor_direct_bill_inputs_and_results run) => writeSchedule(run, @"Advance Business Capital LLC d/b/a Triumph Business Capital (""TRIUMPH"")");
@@ -50,16 +50,16 @@ namespace ELNEBEX.BusinessLogic.invoices
         }
 
         /// <summary>Builds the factoring or direct-billing package of one run.</summary>
-        private sealed class aqx
+        private sealed class factoringPackageBuilder
         {
             public string factoringStatementSource;
             public string invoiceCombineErrors = "";
 
             /// <summary>Points the invoice at the statement of this package.</summary>
-            internal void oaj(invoices inv) => inv.LoadFactoringStatementAddress = factoringStatementSource;
+            internal void pointAtStatement(invoices inv) => inv.LoadFactoringStatementAddress = factoringStatementSource;
 
             /// <summary>Combines the PDF files into one; files that cannot be read are listed in invoiceCombineErrors.</summary>
-            internal void oak(string combinedFile, List<string> files)
+            internal void combinePdfFiles(string combinedFile, List<string> files)
             {
                 Document document = new Document();
                 using (FileStream fs = new FileStream(combinedFile, FileMode.Create))
