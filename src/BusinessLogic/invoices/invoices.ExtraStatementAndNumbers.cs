@@ -68,7 +68,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     var fs4 = new PdfReader(packageWorker.factoringStatementSource);
                     PdfReader.unethicalreading = true;
 
-                    int array = fs4.NumberOfPages;
+                    int statementPageCount = fs4.NumberOfPages;
                     fs4.Close();
 
                     string fxBaseName = factoringStatementRemoveExtSourceBase.Replace("FactoringStatement", "FactoringStatement-Ext");
@@ -105,7 +105,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     pdfDoc.Add(new iTextSharp.text.Paragraph(new iTextSharp.text.Phrase("                                                                                                                 SCHEDULE OF ACCOUNTS", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
 
                     PdfPTable aTable0 = new PdfPTable(5) { SpacingBefore = 14, TotalWidth = 500f, LockedWidth = true };
-                    PdfPCell aCell00 = new PdfPCell(new Phrase(string.Format("Page 1 of {0}", fNumber == "1002" ? 1 : array), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
+                    PdfPCell aCell00 = new PdfPCell(new Phrase(string.Format("Page 1 of {0}", fNumber == "1002" ? 1 : statementPageCount), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
                     {
                         BackgroundColor = new BaseColor(255, 255, 255),
                         BorderColor = new BaseColor(255, 255, 255),

@@ -326,10 +326,10 @@ namespace ELNEBEX.BusinessLogic.invoices
             else
             {
                 Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
-                int num = workingArea.Width / 2 - form.Width / 2;
-                int num2 = workingArea.Height / 2 - form.Height / 2;
-                form.Top = ((locationTop <= -1) ? num2 : locationTop);
-                form.Left = ((locationLeft <= -1) ? num : locationLeft);
+                int centeredLeft = workingArea.Width / 2 - form.Width / 2;
+                int centeredTop = workingArea.Height / 2 - form.Height / 2;
+                form.Top = ((locationTop <= -1) ? centeredTop : locationTop);
+                form.Left = ((locationLeft <= -1) ? centeredLeft : locationLeft);
             }
             DialogResult result = form.ShowDialog();
             input_value1 = txtInput.Text;
@@ -459,22 +459,22 @@ namespace ELNEBEX.BusinessLogic.invoices
             if (Invoice_Activity.Contains("Factor"))
             {
 
-                var ooo = new factorWorker();
-                ooo.submission = submission;
-                ooo.FactorOrReFactor = Invoice_Activity;
+                var worker = new factorWorker();
+                worker.submission = submission;
+                worker.FactorOrReFactor = Invoice_Activity;
                 if (Invoice_Activity == "Factor But Do Not Send")
                 {
-                    ooo.FactorOrReFactor = Invoice_ActivityCorrect;
+                    worker.FactorOrReFactor = Invoice_ActivityCorrect;
                 }
 
 
-                ooo.submission.factor = new factor_direct_bill_inputs_and_results(ooo.submission.mcNum, ooo.FactorOrReFactor, ooo.submission.toInv);
+                worker.submission.factor = new factor_direct_bill_inputs_and_results(worker.submission.mcNum, worker.FactorOrReFactor, worker.submission.toInv);
                 // The worker runs on a background thread while this loop pumps messages, so the
                 // window repaints. Nothing after the loop may run until factorCompleted has fired,
                 // because the code below reads the results it stores.
                 var mnBw = new BackgroundWorker();
-                mnBw.DoWork += ooo.doFactorWork;
-                mnBw.RunWorkerCompleted += ooo.submission.factorCompleted;
+                mnBw.DoWork += worker.doFactorWork;
+                mnBw.RunWorkerCompleted += worker.submission.factorCompleted;
                 mnBw.RunWorkerAsync();
                 while (mnBw.IsBusy)
                 {
@@ -483,18 +483,18 @@ namespace ELNEBEX.BusinessLogic.invoices
             }
             else if (Invoice_Activity.Contains("Direct"))
             {
-                var ooo = new directBillWorker();
-                ooo.submission = submission;
-                ooo.DirectBillOrReDirectBill = Invoice_Activity;
+                var worker = new directBillWorker();
+                worker.submission = submission;
+                worker.DirectBillOrReDirectBill = Invoice_Activity;
                 if (Invoice_Activity == "Factor But Do Not Send")
                 {
-                    ooo.DirectBillOrReDirectBill = Invoice_ActivityCorrect;
+                    worker.DirectBillOrReDirectBill = Invoice_ActivityCorrect;
                 }
 
-                ooo.submission.factor = new factor_direct_bill_inputs_and_results(ooo.submission.mcNum, ooo.DirectBillOrReDirectBill, ooo.submission.toInv);
+                worker.submission.factor = new factor_direct_bill_inputs_and_results(worker.submission.mcNum, worker.DirectBillOrReDirectBill, worker.submission.toInv);
                 var mnBw_ = new BackgroundWorker();
-                mnBw_.DoWork += ooo.doDirectBillWork;
-                mnBw_.RunWorkerCompleted += ooo.submission.directBillCompleted;
+                mnBw_.DoWork += worker.doDirectBillWork;
+                mnBw_.RunWorkerCompleted += worker.submission.directBillCompleted;
                 mnBw_.RunWorkerAsync();
                 while (mnBw_.IsBusy)
                 {
@@ -681,39 +681,39 @@ namespace ELNEBEX.BusinessLogic.invoices
         /// </summary>
         public static Func<string, string> phoneFormat = delegate (string z)
         {
-            string text = "";
-            int num = 0;
-            int num2 = 0;
+            string formatted = "";
+            int digitCount = 0;
+            int dashCount = 0;
             if (!string.IsNullOrWhiteSpace(z))
             {
                 foreach (char c in z.ToCharArray())
                 {
                     if (char.IsDigit(c))
                     {
-                        string text2 = c.ToString();
-                        num++;
-                        if (text2 == "1" && num == 1)
+                        string digit = c.ToString();
+                        digitCount++;
+                        if (digit == "1" && digitCount == 1)
                         {
-                            num = 0;
+                            digitCount = 0;
                         }
-                        else if (num < 11)
+                        else if (digitCount < 11)
                         {
                             // Dashes go after the 3rd and 6th digits only. The 9th digit also
-                            // raises num2, to 3, but num2 < 3 then blocks a third dash.
-                            if (num % 3 == 0)
+                            // raises dashCount, to 3, but dashCount < 3 then blocks a third dash.
+                            if (digitCount % 3 == 0)
                             {
-                                num2++;
+                                dashCount++;
                             }
-                            text = text + text2 + ((num % 3 == 0 && num2 < 3) ? "-" : "");
+                            formatted = formatted + digit + ((digitCount % 3 == 0 && dashCount < 3) ? "-" : "");
                         }
                     }
                 }
             }
-            if (text.Length != 12)
+            if (formatted.Length != 12)
             {
                 return "";
             }
-            return text;
+            return formatted;
         };
 
         /// <summary>
