@@ -638,10 +638,8 @@ namespace ELNEBEX.UI
 
                 // The mileage label is placed just above the tab control with a 2 pixel gap.
                 lblLoadMiles.Top = tabControl1.Top - lblLoadMiles.Height - 2;
-                Label frm1 = lblLocationUpdatedTime, frm2 = lblDocumentToDelete, frm5 = lblInvoiceToDelete;
-                // This chained assignment hides the load ID label, the location time label and
-                // both delete labels together; every link in the chain is assigned false.
-                bool bl1 = lblEditLoadID.Visible = bl1 = lblLocationUpdatedTime.Visible = frm1.Visible = frm2.Visible = frm5.Visible = bl1 = false;
+                // Hides the load ID label, the location time label and both delete labels together.
+                lblEditLoadID.Visible = lblLocationUpdatedTime.Visible = lblDocumentToDelete.Visible = lblInvoiceToDelete.Visible = false;
                 #endregion
 
                 if (loadObject != null && loadObject.loadFound)
