@@ -227,7 +227,7 @@ namespace ELNEBEX.UI
         /// Double-clicking the custom title bar toggles maximize the same way a standard caption
         /// does, by reusing the maximize button handler.
         /// </summary>
-        private void panelMenuHolder_DoubleClick(object sender, EventArgs e) => this.buttonMaximize_Click((object)this.buttonMaximize, (EventArgs)null);
+        private void panelMenuHolder_DoubleClick(object sender, EventArgs e) => this.buttonMaximize_Click(this.buttonMaximize, null);
         private void buttonMinimize_Click(object sender, EventArgs e) => this.WindowState = FormWindowState.Minimized;
         /// <summary>
         /// Switches between Maximized and Normal. A minimized window also goes to Maximized,
@@ -253,17 +253,17 @@ namespace ELNEBEX.UI
             // selected one apart.
             TabPage tabPage = this.tabControlLoadDetails.TabPages[e.Index];
             Color color = appColors.lightNavy2;
-            e.Graphics.FillRectangle((Brush)new SolidBrush(color), e.Bounds);
+            e.Graphics.FillRectangle(new SolidBrush(color), e.Bounds);
             Rectangle bounds = e.Bounds;
             // A selected tab's text is drawn 2 pixels higher and an unselected one 1 pixel lower,
             // so the active tab reads as raised. For bounds at (10, 5) a selected tab draws at
             // (11, 3) and an unselected one at (11, 6).
-            int num = e.State == DrawItemState.Selected ? -2 : 1;
-            bounds.Offset(1, num);
+            int textShift = e.State == DrawItemState.Selected ? -2 : 1;
+            bounds.Offset(1, textShift);
             // A single ampersand is taken as a mnemonic marker and hidden by TextRenderer, so each
             // one is doubled to show it literally, for example "P&D" is drawn as "P&D" and not as
             // "PD" with an underlined D.
-            TextRenderer.DrawText((IDeviceContext)e.Graphics, tabPage.Text.Replace("&", "&&"), new Font(Helper.font_name_black, 9.0f, FontStyle.Regular), bounds, appColors.lightLightGrayText);
+            TextRenderer.DrawText(e.Graphics, tabPage.Text.Replace("&", "&&"), new Font(Helper.font_name_black, 9.0f, FontStyle.Regular), bounds, appColors.lightLightGrayText);
         }
         private void setComboBoxDriverNumbers()
         {
@@ -276,13 +276,13 @@ namespace ELNEBEX.UI
             // The typed or selected text is read before DataSource is set, because binding a new
             // source resets the current selection and this value would otherwise be lost.
             string text = this.cmbEditLoadNumber.Text;
-            this.cmbEditLoadNumber.DataSource = (object)master_loadsAll;
+            this.cmbEditLoadNumber.DataSource = master_loadsAll;
             this.cmbEditLoadNumber.DisplayMember = "LoadNumber";
             this.cmbEditLoadNumber.ValueMember = "LoadNumber";
             // Puts the earlier selection back by value. DisplayMember and ValueMember are both
             // LoadNumber, so the old text matches a row's value; if no row has it, nothing ends up
             // selected.
-            this.cmbEditLoadNumber.SelectedValue = (object)text;
+            this.cmbEditLoadNumber.SelectedValue = text;
         }
 
     }
