@@ -18,11 +18,11 @@ namespace ELNEBEX.UI
         private void Dept_Selected(object sender, EventArgs e)
         {
             // The name of the checked radio button picks both the panel and its captions. With no
-            // button checked, aa is null and reading aa.Name throws.
+            // button checked, checkedRadio is null and reading checkedRadio.Name throws.
             Panel panelToShow = new Panel();
-            var aa = radios.Where(rd => rd.Checked == true).FirstOrDefault();
+            var checkedRadio = radios.Where(rd => rd.Checked == true).FirstOrDefault();
             string titleMessage = "";
-            switch (aa.Name)
+            switch (checkedRadio.Name)
             {
                 case "radioButtonDrivers":
                     panelToShow = panelDrivers;

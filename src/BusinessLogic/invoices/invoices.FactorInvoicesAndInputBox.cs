@@ -514,11 +514,11 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 // All update statements go out as one semicolon-joined batch in a single call.
                 updateData.updateQRY(string.Join(";", submission.factor.update_SQL_list.ToArray()));
-                foreach (string document2 in submission.factor.statements_prepared_path_list)
+                foreach (string statementPath in submission.factor.statements_prepared_path_list)
                 {
                     // Each prepared statement is queued under department "1022", with its file
                     // name as the document name.
-                    ELNEBEX.BusinessLogic.Files.DocumentStorageService.QueueDocument(document2, new FileInfo(document2).Name, "", "", "Factoring Statement", "1022", submission.factor.mc_number, Helper.doc_Destination);
+                    ELNEBEX.BusinessLogic.Files.DocumentStorageService.QueueDocument(statementPath, new FileInfo(statementPath).Name, "", "", "Factoring Statement", "1022", submission.factor.mc_number, Helper.doc_Destination);
                 }
             }
             if (!submission.factor.isDirectBilling || submission.factor.isDirectBilling)
