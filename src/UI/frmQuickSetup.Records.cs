@@ -263,8 +263,7 @@ namespace ELNEBEX.UI
             if (r.FullName != null) r.FullName.Text = $"{v(p == "" ? "FirstName" : "sFirstName")} {v(p == "" ? "LastName" : "sLastName")}".Trim();
             if (r.FullAddress != null)
             {
-                string a = r.Table == "tblDrivers" ? "" : "s";
-                r.FullAddress.Text = $"{v(a + "Address")}\n{v(a + "City")}, {v(a + "State")} {v(a + "Zip")}";
+                r.FullAddress.Text = $"{v(p + "Address")}\n{v(p + "City")}, {v(p + "State")} {v(p + "Zip")}";
             }
             DateTime? last = DateTime.TryParse(readValue(r.Map.First(m => m.col == r.End).c, r.End) as string, out DateTime l) ? l : (DateTime?)null;
             bool active = last == null || last > DateTime.Today;
