@@ -326,7 +326,7 @@ namespace ELNEBEX.UI
 
         private void dgvFactorDocuments_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string deptNumber = "1001";
+            string deptNumber = Dept.LOAD_DOCUMENTS;
             if (e.RowIndex > -1 && e.ColumnIndex > -1 && dgvFactorDocuments.Rows[e.RowIndex].IsNewRow == false)
             {
                 string file = dgvFactorDocuments["Doc_Name", e.RowIndex].Value.ToString();

@@ -518,7 +518,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 {
                     // Each prepared statement is queued under department "1022", with its file
                     // name as the document name.
-                    ELNEBEX.BusinessLogic.Files.DocumentStorageService.QueueDocument(statementPath, new FileInfo(statementPath).Name, "", "", "Factoring Statement", "1022", submission.factor.mc_number, Helper.doc_Destination);
+                    ELNEBEX.BusinessLogic.Files.DocumentStorageService.QueueDocument(statementPath, new FileInfo(statementPath).Name, "", "", "Factoring Statement", Dept.FACTORING_STATEMENT_DOCUMENTS, submission.factor.mc_number, Helper.doc_Destination);
                 }
             }
             if (!submission.factor.isDirectBilling || submission.factor.isDirectBilling)

@@ -83,7 +83,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             string template_file = Helper.doc_Destination + "/1029/" + miscInv.factCo.FStatementTemplateLocation;
             if (!File.Exists(template_file) && !File.Exists(template_file + "x"))
             {
-                try { Files.Files.get_setup_template(template_file, "", "1029", true); }
+                try { Files.Files.get_setup_template(template_file, "", Dept.TEMPLATES, true); }
                 catch { }
             }
             if (!File.Exists(template_file))
@@ -91,7 +91,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 template_file = Helper.doc_Destination + "/1029/" + miscInv.factCo.FStatementTemplateLocation + "x";
                 if (!File.Exists(template_file))
                 {
-                    try { Files.Files.get_setup_template(template_file, "", "1029", true); }
+                    try { Files.Files.get_setup_template(template_file, "", Dept.TEMPLATES, true); }
                     catch { }
                 }
             }
@@ -320,7 +320,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 // The document is queued under the file's own name taken from full_invoice_path.
                 DocumentStorageService.QueueDocument(ii.full_invoice_path, new FileInfo(ii.full_invoice_path).Name,
-                ii.LoadNumber, "", "Invoice", "1001", ii.LoadThisCo,  Helper.doc_Destination);
+                ii.LoadNumber, "", "Invoice", Dept.LOAD_DOCUMENTS, ii.LoadThisCo,  Helper.doc_Destination);
             }
 
             invoicesToReturn = response.invoices;
