@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ELNEBEX.Tests
 {
-    /// <summary>Documents the program writes to its local folders and finds there again (issue 17).</summary>
+    /// <summary>Documents the program writes to its local folders and finds there again.</summary>
     [Collection("program")]
     public class LocalDocumentTests
     {
