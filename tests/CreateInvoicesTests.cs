@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ELNEBEX.Tests
 {
-    /// <summary>Job 29, create invoices: the run goes on past opening its report for the user.</summary>
+    /// <summary>Create invoices: the run goes on past opening its report for the user.</summary>
     [Collection("program")]
     public class CreateInvoicesTests
     {

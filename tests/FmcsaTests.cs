@@ -9,7 +9,7 @@ namespace ELNEBEX.Tests
 {
     /// <summary>
     /// Jobs that look a company up on FMCSA's SAFER site, here its local replacement (stubs/public-sites, records from
-    /// its data/carriers.json): adding a broker (53) and the Directory's MCS-150 figures (54).
+    /// its data/carriers.json): adding a broker and the Directory's MCS-150 figures.
     /// </summary>
     [Collection("program")]
     public class FmcsaTests

@@ -11,8 +11,8 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Fuel and IFTA: fuel-card transactions uploaded from a spreadsheet (job 44), a fuel card assigned to a driver
-    /// (job 45) and a quarter's IFTA tax and IRP shares (job 47), for a carrier of these tests.
+    /// Fuel and IFTA: fuel-card transactions uploaded from a spreadsheet, a fuel card assigned to a driver
+    /// and a quarter's IFTA tax and IRP shares, for a carrier of these tests.
     /// </summary>
     [Collection("program")]
     public class FuelIftaTests

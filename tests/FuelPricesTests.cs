@@ -9,7 +9,7 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Job 46, the diesel price view: AAA's state averages and IFTA's fuel tax rates, here from their local replacement
+    /// The diesel price view: AAA's state averages and IFTA's fuel tax rates, here from their local replacement
     /// (stubs/public-sites, data/diesel-prices.json and data/ifta-rates.json).
     /// </summary>
     [Collection("program")]

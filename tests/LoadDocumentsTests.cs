@@ -11,8 +11,8 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// A load's documents: attaching PDFs (job 15), viewing, e-mailing and deleting them (job 25), and the split/combine
-    /// panel (job 26).
+    /// A load's documents: attaching PDFs, viewing, e-mailing and deleting them, and the split/combine
+    /// panel.
     /// </summary>
     [Collection("program")]
     public class LoadDocumentsTests

@@ -9,8 +9,8 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Loads changed after they are entered, each started from the main window as a user starts it: the full editor (job 16),
-    /// cancel/restore and do-not-factor (18), adjustments (19), notes (20), quick edits (21) and Assign Loads (27).
+    /// Loads changed after they are entered, each started from the main window as a user starts it: the full editor,
+    /// cancel/restore and do-not-factor, adjustments, notes, quick edits and Assign Loads.
     /// </summary>
     [Collection("program")]
     public class LoadEditTests

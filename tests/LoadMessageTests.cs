@@ -12,8 +12,8 @@ namespace ELNEBEX.Tests
 {
     /// <summary>
     /// Load jobs that look up or send something for a load, started from the main window's menu: Amazon stop codes resolved
-    /// through the mileage service (job 13), a BOL asked of the driver (23), the load as the driver's web app shows it (24)
-    /// and the broker packet (28). E-mail goes through Outlook, here the stand-in's local mail folder (OutlookMailFolder).
+    /// through the mileage service, a BOL asked of the driver, the load as the driver's web app shows it
+    /// and the broker packet. E-mail goes through Outlook, here the stand-in's local mail folder (OutlookMailFolder).
     /// </summary>
     [Collection("program")]
     public class LoadMessageTests

@@ -8,8 +8,8 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Loads on the main screen: the Missing BOLs list (job 7), opening a load (job 8) and the broker update panel that a
-    /// double-click on a load's Status cell opens (job 22).
+    /// Loads on the main screen: the Missing BOLs list, opening a load and the broker update panel that a
+    /// double-click on a load's Status cell opens.
     /// </summary>
     [Collection("program")]
     public class LoadsTests

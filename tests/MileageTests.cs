@@ -12,7 +12,7 @@ namespace ELNEBEX.Tests
 {
     /// <summary>
     /// Loads that get their miles, stops and state lines from the mileage service (the local replacement on 8089):
-    /// a load saved on the main screen (job 9, with a lumper the driver paid), a new load from a rate con (job 10) and a batch of rate cons (job 11).
+    /// a load saved on the main screen (with a lumper the driver paid), a new load from a rate con and a batch of rate cons.
     /// </summary>
     [Collection("program")]
     public class MileageTests

@@ -10,8 +10,8 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Form 1099 for a driver with the year's settled pay (job 59), two reports of the Reports window (job 61) and a
-    /// load looked up and changed, and new loads saved, in ELNEBEX Light (job 65), for a carrier of these tests.
+    /// Form 1099 for a driver with the year's settled pay, two reports of the Reports window and a
+    /// load looked up and changed, and new loads saved, in ELNEBEX Light, for a carrier of these tests.
     /// </summary>
     [Collection("program")]
     public class ReportsTests

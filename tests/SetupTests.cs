@@ -8,8 +8,8 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Company setup (job 51: the company's details and its factoring company on the Setup screen) and the company's
-    /// e-mail accounts (job 55: frmEmailSetup, reached from the e-mail window), for a carrier of these tests.
+    /// Company setup (the company's details and its factoring company on the Setup screen) and the company's
+    /// e-mail accounts (frmEmailSetup, reached from the e-mail window), for a carrier of these tests.
     /// </summary>
     [Collection("program")]
     public class SetupTests
