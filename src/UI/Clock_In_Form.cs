@@ -595,16 +595,16 @@ namespace ELNEBEX.UI {
 					settleEmployee.EmployeeHours.payCycleDateStart = FromDate;
 					settleEmployee.EmployeeHours.payCycleDateEnd   = ToDate;
 
-					List<settleEmployee.employeeDateAndHours> thisEmpHoursxxx = new List<settleEmployee.employeeDateAndHours>();
+					List<settleEmployee.employeeDateAndHours> payCycleHours = new List<settleEmployee.employeeDateAndHours>();
 					foreach (DataRow dr in dtHours.AsEnumerable()) {
-						thisEmpHoursxxx.Add(new settleEmployee.employeeDateAndHours() {
+						payCycleHours.Add(new settleEmployee.employeeDateAndHours() {
 							staff_ID = staffID,
 							hoursDate = DateTime.Parse(dr["Date"].ToString()),
 							hoursWorked = Double.Parse(dr["Hours"].ToString())
 						});
 					}
 
-					settleEmployee.EmployeeHours.hours_					= thisEmpHoursxxx;
+					settleEmployee.EmployeeHours.hours_					= payCycleHours;
 					settleEmployee.EmployeeHours.hourlyRate				= rRate;
 					settleEmployee.EmployeeHours.overTimeRate			= otRate;
 					settleEmployee.EmployeeHours ehx					= new settleEmployee.EmployeeHours();

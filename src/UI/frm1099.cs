@@ -433,20 +433,20 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
 
                     // Keeps this driver's log rows by ELD driver id. Each end time is cut to its
                     // calendar day and the location is uppercased for the state match below.
-                    var dttt = master_LogEvents.AsEnumerable()
-                        .Select(rowww =>
+                    var driverLogDays = master_LogEvents.AsEnumerable()
+                        .Select(logRow =>
                         new
                         {
-                            rowww,
+                            logRow,
                             mainKey = string.Format("{0:yyyy-MM-dd}_{1}_{2}_{3}",
-                                        DateTime.Parse(rowww["eld_end_time"].ToString()),
-                                        rowww["eld_driver_id"].ToString(),
-                                        rowww["eld_driver_name"].ToString(),
-                                        rowww["eld_location"].ToString())
+                                        DateTime.Parse(logRow["eld_end_time"].ToString()),
+                                        logRow["eld_driver_id"].ToString(),
+                                        logRow["eld_driver_name"].ToString(),
+                                        logRow["eld_location"].ToString())
                         }
                         )
-                    .Select(a => new { a, _date = DateTime.Parse(a.rowww["eld_end_time"].ToString()) })
-                    .Select(a => new { Date = new DateTime(a._date.Year, a._date.Month, a._date.Day), DriverELDID = a.a.rowww["eld_driver_id"].ToString(), DriverName = a.a.rowww["eld_driver_name"].ToString(), Location = a.a.rowww["eld_location"].ToString().ToUpper(), MainKey = a.a.mainKey.ToUpper() })
+                    .Select(a => new { a, _date = DateTime.Parse(a.logRow["eld_end_time"].ToString()) })
+                    .Select(a => new { Date = new DateTime(a._date.Year, a._date.Month, a._date.Day), DriverELDID = a.a.logRow["eld_driver_id"].ToString(), DriverName = a.a.logRow["eld_driver_name"].ToString(), Location = a.a.logRow["eld_location"].ToString().ToUpper(), MainKey = a.a.mainKey.ToUpper() })
                     .Where(Dr => Dr.DriverELDID == eldDriverNum)
                     .ToList();
 
@@ -471,7 +471,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     // either way.
                     for (int i = 0; i < 365; i++)
                     {
-                        var drec = dttt.Where(a => a.Date == dt1.AddDays(i)).ToList();
+                        var drec = driverLogDays.Where(a => a.Date == dt1.AddDays(i)).ToList();
                         if (drec.Count > 0)
                         {
                             var count = 0;
@@ -805,17 +805,17 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             {
                 get
                 {
-                    List<string> dfgg = new List<string>();
-                    if (string.IsNullOrWhiteSpace(YTDID.ToString())) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("YTDID") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(staffID)) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("staffID") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(Dept)) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("Dept") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(Category)) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("Category") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(YTDAmount.ToString())) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("YTDAmount") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(YTDNetPayable.ToString())) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("YTDNetPayable") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(dateAdjusted.ToString())) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("dateAdjusted") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(MC_Number)) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("MC_Number") ?? ""); }
-                    if (string.IsNullOrWhiteSpace(SettleDocName)) { dfgg.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("SettleDocName") ?? ""); }
-                    return string.Join("\n", dfgg);
+                    List<string> missingFields = new List<string>();
+                    if (string.IsNullOrWhiteSpace(YTDID.ToString())) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("YTDID") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(staffID)) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("staffID") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(Dept)) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("Dept") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(Category)) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("Category") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(YTDAmount.ToString())) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("YTDAmount") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(YTDNetPayable.ToString())) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("YTDNetPayable") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(dateAdjusted.ToString())) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("dateAdjusted") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(MC_Number)) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("MC_Number") ?? ""); }
+                    if (string.IsNullOrWhiteSpace(SettleDocName)) { missingFields.Add(ELNEBEX.BusinessLogic.formats.format.ReplaceCamelCaseUnderScoreWithSpace("SettleDocName") ?? ""); }
+                    return string.Join("\n", missingFields);
                 }
             }
             /// <summary>

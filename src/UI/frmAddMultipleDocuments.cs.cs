@@ -61,8 +61,8 @@ namespace ELNEBEX.UI
             timerMultipleDocuments.Start();
 
             // Panels to design form
-            List<string> panELS = new List<string>() { "panelBottomBorder", "panelLeftBorder", "panelRightBorder", "panelTopBorder" };
-            foreach (string this_panel in panELS)
+            List<string> panelNames = new List<string>() { "panelBottomBorder", "panelLeftBorder", "panelRightBorder", "panelTopBorder" };
+            foreach (string this_panel in panelNames)
             {
                 Panel myForm = new Panel();
                 myForm.Name = this_panel;
@@ -292,21 +292,21 @@ namespace ELNEBEX.UI
             dgvDocuments.DataSource = files_info;
             if (dgvDocuments.Columns.Contains("file_name")) { dgvDocuments.Columns["file_name"].Visible = false; }
 
-            List<DataGridView> allDataGriViEWS = new List<DataGridView> { dgvDocuments, dgvLoadsFound, dgvLoadNumberFinder };
-            foreach (var ddgv in allDataGriViEWS)
+            List<DataGridView> allDataGridViews = new List<DataGridView> { dgvDocuments, dgvLoadsFound, dgvLoadNumberFinder };
+            foreach (var dgv in allDataGridViews)
             {
-                ddgv.Visible = true;
-                ddgv.EnableHeadersVisualStyles = false;
-                ddgv.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name, 10F, FontStyle.Bold);
-                ddgv.ColumnHeadersDefaultCellStyle.BackColor = appColors.lightNavy2;
-                ddgv.ColumnHeadersDefaultCellStyle.ForeColor = appColors.lightLightGrayText;
-                ddgv.BackgroundColor = appColors.lightNavy2;
-                ddgv.GridColor = appColors.lightNavy2;
-                ddgv.DefaultCellStyle.BackColor = appColors.lightLightGrayText;
-                ddgv.DefaultCellStyle.ForeColor = appColors.lightNavy2;
-                ddgv.RowHeadersVisible = false;
-                ddgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-                ddgv.AllowUserToAddRows = false;
+                dgv.Visible = true;
+                dgv.EnableHeadersVisualStyles = false;
+                dgv.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name, 10F, FontStyle.Bold);
+                dgv.ColumnHeadersDefaultCellStyle.BackColor = appColors.lightNavy2;
+                dgv.ColumnHeadersDefaultCellStyle.ForeColor = appColors.lightLightGrayText;
+                dgv.BackgroundColor = appColors.lightNavy2;
+                dgv.GridColor = appColors.lightNavy2;
+                dgv.DefaultCellStyle.BackColor = appColors.lightLightGrayText;
+                dgv.DefaultCellStyle.ForeColor = appColors.lightNavy2;
+                dgv.RowHeadersVisible = false;
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+                dgv.AllowUserToAddRows = false;
             }
             if (dgvDocuments.Columns.Contains("doc_title_source")) { dgvDocuments.Columns["doc_title_source"].ReadOnly = true; }
             if (dgvDocuments.Columns.Contains("view_document")) { dgvDocuments.Columns["view_document"].ReadOnly = true; }
@@ -318,16 +318,16 @@ namespace ELNEBEX.UI
             // the indexer throws.
             List<string> headerTexts = $@"load_number|Load Number|30,doc_title_source|Source Document|50,doc_title|Title|15,view_document|View Document|25,doc_match|OK|10,doc_exists|Previously Saved|20".Split(',').ToList();
             List<string> readOnlyColumns = $@"doc_title_source,view_document,doc_match".Split(',').ToList();
-            foreach (var htxt in headerTexts)
+            foreach (var headerText in headerTexts)
             {
-                string[] htxt_parts = htxt.Split('|');
-                if (htxt_parts.Length == 3)
+                string[] headerTextParts = headerText.Split('|');
+                if (headerTextParts.Length == 3)
                 {
-                    dgvDocuments.Columns[htxt_parts[0]].HeaderText = htxt_parts[1];
-                    dgvDocuments.Columns[htxt_parts[0]].FillWeight = Convert.ToInt32(htxt_parts[2]);
-                    if (readOnlyColumns.Contains(htxt_parts[0]))
+                    dgvDocuments.Columns[headerTextParts[0]].HeaderText = headerTextParts[1];
+                    dgvDocuments.Columns[headerTextParts[0]].FillWeight = Convert.ToInt32(headerTextParts[2]);
+                    if (readOnlyColumns.Contains(headerTextParts[0]))
                     {
-                        dgvDocuments.Columns[htxt_parts[0]].ReadOnly = true;
+                        dgvDocuments.Columns[headerTextParts[0]].ReadOnly = true;
                     }
                 }
             }

@@ -409,7 +409,7 @@ namespace ELNEBEX.UI
             // The holder combo only carries the full expense table and is never shown.
             cmbDriverExpensesHolder.Visible = false;
 
-            DataTable drgv = (DataTable)dgvDriverExpenseAllExpenses.DataSource;
+            DataTable expensesTable = (DataTable)dgvDriverExpenseAllExpenses.DataSource;
             double strTotalExpenses = 0;
             double strTotalRefunds = 0;
             string strFirstExpenseDate = "";
@@ -419,12 +419,12 @@ namespace ELNEBEX.UI
             {
                 // Blank amounts are skipped. Any value that does not parse drops the whole total
                 // to 0 through the catch, not just that row.
-                strTotalExpenses = drgv.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmount"].ToString())).Sum(a => double.Parse(a["dExpenseAmount"].ToString()));
+                strTotalExpenses = expensesTable.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmount"].ToString())).Sum(a => double.Parse(a["dExpenseAmount"].ToString()));
             }
             catch { }
             try
             {
-                strTotalRefunds = drgv.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmountRefundable"].ToString())).Sum(a => double.Parse(a["dExpenseAmountRefundable"].ToString()));
+                strTotalRefunds = expensesTable.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmountRefundable"].ToString())).Sum(a => double.Parse(a["dExpenseAmountRefundable"].ToString()));
             }
             catch { }
 
@@ -433,7 +433,7 @@ namespace ELNEBEX.UI
                 DateTime strFirstDate;
                 // First Exp is read from the last row and Last Exp from row 0. These dates are
                 // right only when the expenses table arrives newest first.
-                if (drgv.Rows.Count > 0 && DateTime.TryParse(drgv.Rows[drgv.Rows.Count - 1]["dExpenseDate"].ToString(), out strFirstDate))
+                if (expensesTable.Rows.Count > 0 && DateTime.TryParse(expensesTable.Rows[expensesTable.Rows.Count - 1]["dExpenseDate"].ToString(), out strFirstDate))
                 {
                     strFirstExpenseDate = strFirstDate.ToString("MM/dd/yyyy");
                 }
@@ -442,7 +442,7 @@ namespace ELNEBEX.UI
             try
             {
                 DateTime strLastDate;
-                if (drgv.Rows.Count > 0 && DateTime.TryParse(drgv.Rows[0]["dExpenseDate"].ToString(), out strLastDate))
+                if (expensesTable.Rows.Count > 0 && DateTime.TryParse(expensesTable.Rows[0]["dExpenseDate"].ToString(), out strLastDate))
                 {
                     strLastExpenseDate = strLastDate.ToString("MM/dd/yyyy");
                 }

@@ -1141,13 +1141,13 @@ namespace ELNEBEX.UI
                 string userText_ = "";
                 string staffNumber = "";
                 // This uses the same token layout as the recipient list: phone, role, then number.
-                var cntt = cmbSendTextTo.Text.Replace("  ", " ").Split(' ');
+                var recipientParts = cmbSendTextTo.Text.Replace("  ", " ").Split(' ');
                 var emailedProvider = rtxtSendTextSendersProviderEmail.Text;
 
                 var contactsText = cmbSendTextTo.Text;
-                phone_ = cntt[0].Trim().Replace("-", "");
-                userText_ = cntt[1];
-                staffNumber = cntt[2];
+                phone_ = recipientParts[0].Trim().Replace("-", "");
+                userText_ = recipientParts[1];
+                staffNumber = recipientParts[2];
 
                 string AnDtable = "";
                 string firstName = "";

@@ -402,10 +402,10 @@ namespace ELNEBEX.UI
         private void btnTrainingPlay_Click(object sender, EventArgs e)
         {
             frmViewYoutube.youTubeVideo = new frmViewYoutube.SpecificYouTubeVideo() { VideoID = "MkLX85XU5rU", VideoTitle = "Setup Gmail App Password", IsSpecificVideo = true };
-            var fff = new frmViewYoutube();
-            fff.Show();
-            fff.BringToFront();
-            fff.TopMost = true;
+            var videoForm = new frmViewYoutube();
+            videoForm.Show();
+            videoForm.BringToFront();
+            videoForm.TopMost = true;
         }
 
         private void btnTrainingExit_Click(object sender, EventArgs e)

@@ -826,18 +826,18 @@ namespace ELNEBEX.UI
                 btnFactorNewInvoices.Text = "Factoring...";
                 btnFactorNewInvoices.ForeColor = Color.Yellow;
 
-                BackgroundWorker bgzz = new BackgroundWorker();
-                bgzz.DoWork += delegate (object sb, DoWorkEventArgs eeb)
+                BackgroundWorker pauseWorker = new BackgroundWorker();
+                pauseWorker.DoWork += delegate (object sb, DoWorkEventArgs eeb)
                 {
                     Thread.Sleep(300);
                 };
-                bgzz.RunWorkerCompleted += delegate (object sb, RunWorkerCompletedEventArgs eeb)
+                pauseWorker.RunWorkerCompleted += delegate (object sb, RunWorkerCompletedEventArgs eeb)
                 {
                     btnFactorNewInvoices.Enabled = false;
                 };
-                bgzz.RunWorkerAsync();
+                pauseWorker.RunWorkerAsync();
                 // The short wait lets the "Factoring..." text paint before the button is disabled.
-                while (bgzz.IsBusy) { Application.DoEvents(); }
+                while (pauseWorker.IsBusy) { Application.DoEvents(); }
 
                 btnFactorNewInvoices.Enabled = false;
 

@@ -489,8 +489,8 @@ namespace ELNEBEX.UI
 
             var submissionTime = DateTime.Now;
             var LoadDate = DateTime.Today;
-            var zcnt = 0;
-            var zcnts = dtLoadStops.Rows.Count;
+            var loadCounter = 0;
+            var loadCount = dtLoadStops.Rows.Count;
             // Loads that fail routing are listed in a file named after the loads file with
             // "_Errors" added. The file is created up front so it can be opened at the end even
             // when nothing failed.
@@ -510,8 +510,8 @@ namespace ELNEBEX.UI
                 string loadNumber = stops[0].LoadNumber.ToUpper();
                 string mcnumber = stops[0].MCNumber;
                 string trucknumber = stops[0].TruckNumber.ToUpper();
-                zcnt++;
-                lblLoadCounter.Text = $"{zcnt} of {zcnts}";
+                loadCounter++;
+                lblLoadCounter.Text = $"{loadCounter} of {loadCount}";
                 BackgroundWorker backgroundWorker1 = new BackgroundWorker();
                 backgroundWorker1.DoWork += (sg, eg) =>
                 {

@@ -324,13 +324,13 @@ namespace ELNEBEX.UI
             DateTime convertDate;
             DateTime tempValue = DateTime.TryParse(dateAffected.ToString(), out convertDate) ?  convertDate : new DateTime(1, 1, 1);
 
-            var twr = new Dictionary<String, int> { { "EDT", 4 }, { "EST", 5 }, { "CDT", 5 }, { "CST", 6 }, { "MDT", 6 }, { "MST", 7 }, { "PDT", 7 }, { "PST", 8 } };
+            var zoneOffsets = new Dictionary<String, int> { { "EDT", 4 }, { "EST", 5 }, { "CDT", 5 }, { "CST", 6 }, { "MDT", 6 }, { "MST", 7 }, { "PDT", 7 }, { "PST", 8 } };
             int targetZoneToInt;
             int oppositeZoneToInt;
-            twr.TryGetValue(timeZone.ToUpper(), out targetZoneToInt);
+            zoneOffsets.TryGetValue(timeZone.ToUpper(), out targetZoneToInt);
             // The counterpart code is chosen from this machine's current DST state, not from
             // dateAffected. For example, "CST" on a DST day becomes "CDT", which maps to 5.
-            twr.TryGetValue(dst ? timeZone.ToUpper().Replace("S", "D") : timeZone.ToUpper().Replace("D", "S"), out oppositeZoneToInt);
+            zoneOffsets.TryGetValue(dst ? timeZone.ToUpper().Replace("S", "D") : timeZone.ToUpper().Replace("D", "S"), out oppositeZoneToInt);
             DateTime retVal = new DateTime(1, 1, 1);
             DateTime retOppositeVal = new DateTime(1, 1, 1); 
             // DateTime(1,1,1) marks a failed parse, and both results are left at that value.
@@ -386,13 +386,13 @@ namespace ELNEBEX.UI
                     }
                     // Splits the packed string back into four fields. Every entry always has
                     // exactly three pipes, so indexes 0 to 3 exist.
-                    var availableStops = stopsList.Select(strr => new { strr, strrStr = strr.Split('|').ToList() })
+                    var availableStops = stopsList.Select(stopLine => new { stopLine, stopFields = stopLine.Split('|').ToList() })
                         .Select(a => new
                         {
-                            stAddress = a.strrStr[0],
-                            stDate = a.strrStr[1],
-                            stTime = a.strrStr[2],
-                            stTimeZone = a.strrStr[3]
+                            stAddress = a.stopFields[0],
+                            stDate = a.stopFields[1],
+                            stTime = a.stopFields[2],
+                            stTimeZone = a.stopFields[3]
                         }).ToList();
 
                     comboBoxSelectStop.DataSource = availableStops;

@@ -101,13 +101,13 @@ namespace ELNEBEX.UI
 
             var doc = new HtmlAgilityPack.HtmlWeb();
             var document = doc.Load(url_MC);
-            var bla = document.DocumentNode.SelectNodes("//table");
-            if(bla == null)
+            var tables = document.DocumentNode.SelectNodes("//table");
+            if(tables == null)
             {
                 return;
             }
 
-            foreach (var n in bla)
+            foreach (var n in tables)
             {
                 if (n != null)
                 {

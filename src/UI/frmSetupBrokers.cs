@@ -341,10 +341,10 @@ namespace ELNEBEX.UI
 			string url_url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
 			string url_url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
 
-			var xyz = FMCSA_SearchName(url_url_byNAME); 
+			var searchResults = FMCSA_SearchName(url_url_byNAME); 
 			dataGridViewSearchResults.DataSource = new List<carrierBrokerList>();
-			dataGridViewSearchResults.DataSource = xyz;
-			labelSearchResultCount.Text = xyz.Count.ToString();
+			dataGridViewSearchResults.DataSource = searchResults;
+			labelSearchResultCount.Text = searchResults.Count.ToString();
 			displaySelection(null);
 		}
 

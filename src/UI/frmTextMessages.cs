@@ -812,18 +812,18 @@ namespace ELNEBEX.UI
                         lblTextMessagesNotice.Text = "Message Sent.";
                         // The three-second pause runs on a worker thread. DoEvents keeps the
                         // window processing messages until the pause ends.
-                        BackgroundWorker wmwm = new BackgroundWorker();
-                        wmwm.DoWork += (s, ee) =>
+                        BackgroundWorker pauseWorker = new BackgroundWorker();
+                        pauseWorker.DoWork += (s, ee) =>
                         {
                             System.Threading.Thread.Sleep(3000);
                         };
-                        wmwm.RunWorkerCompleted += (s, ee) =>
+                        pauseWorker.RunWorkerCompleted += (s, ee) =>
                         {
                             lblTextMessagesNotice.Text = "";
                             btnTextMessagesSend.Enabled = true;
                         };
-                        wmwm.RunWorkerAsync();
-                        while (wmwm.IsBusy) System.Windows.Forms.Application.DoEvents();
+                        pauseWorker.RunWorkerAsync();
+                        while (pauseWorker.IsBusy) System.Windows.Forms.Application.DoEvents();
                     }
                 }
             }

@@ -250,12 +250,12 @@ public partial class frmUploadSpreadsheet : Form
         // Upload batches are rows sharing a submitted time and provider. Rows missing either value
         // are excluded, and Distinct on the anonymous type merges duplicate pairs.
         var uploadDates_CardProviders = getData.get_dt("SELECT ExpenseMainID,Date,Time,Authorization_Number,Card_Number,Driver_Number,TruckOrTrailer_Number,Vendor_Number,Vendor_Name,Vendor_City,Vendor_State,Truck_Diesel_Galons,Truck_Diesel_Dollars,Trailer_Diesel_Galons,Trailer_Diesel_Dollars,Cash_Advance,Other_Expense,Transaction_Fee,Total,UniqueID,OtherExp1,OtherExp2,OtherExp3,OtherExp4,MC_Number,expKey,Card_By,submittedDateTime,submittedBy FROM tblExpensesMain WHERE MC_Number = '" + MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "") + "' ORDER BY submittedDateTime DESC ")
-            .AsEnumerable().Where(drdr => !string.IsNullOrWhiteSpace(drdr["submittedDateTime"].ToString())
-            && !string.IsNullOrWhiteSpace(drdr["Card_By"].ToString()))
-            .Select(drdr => new
+            .AsEnumerable().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString())
+            && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
+            .Select(uploadRow => new
             {
-                Date_Uploaded = drdr["submittedDateTime"].ToString(),
-                Card_By = drdr["Card_By"].ToString()
+                Date_Uploaded = uploadRow["submittedDateTime"].ToString(),
+                Card_By = uploadRow["Card_By"].ToString()
             })
             .Distinct()
             .ToList();
@@ -1708,7 +1708,7 @@ public partial class frmUploadSpreadsheet : Form
 
             columnMatchesToDB.matchedColumns = columnsMatchedToReturn;
 
-            var allColumnsInDBTable = (dtt.Columns.Cast<DataColumn>().ToList().Select(dcdc => dcdc.ColumnName)).ToList();
+            var allColumnsInDBTable = (dtt.Columns.Cast<DataColumn>().ToList().Select(column => column.ColumnName)).ToList();
             if (!allColumnsInDBTable.Contains("Vendor_City") || !allColumnsInDBTable.Contains("Vendor_State"))
             {
                 var checkForCombined = allColumnsInDBTable.Contains("Vendor_City_State");

@@ -472,10 +472,10 @@ namespace ELNEBEX.UI
                     var validMessages = new List<bool>();
                     // A field with no type entry for this department leaves validMessages empty.
                     // That counts as valid, so the column turns green unchecked.
-                    var classaka = templAKA.Where(a => a.classAKA == txtBx.Text && (dept.Contains(a.classType))).FirstOrDefault();
-                    if (classaka != null)
+                    var matchedAka = templAKA.Where(a => a.classAKA == txtBx.Text && (dept.Contains(a.classType))).FirstOrDefault();
+                    if (matchedAka != null)
                     {
-                        if (classaka.classDataType == "DateTime")
+                        if (matchedAka.classDataType == "DateTime")
                         {
                             foreach (DataRow dr in rawDataTable.AsEnumerable())
                             {
@@ -489,7 +489,7 @@ namespace ELNEBEX.UI
                                 }
                             }
                         }
-                        else if (classaka.classDataType == "double")
+                        else if (matchedAka.classDataType == "double")
                         {
                             foreach (DataRow dr in rawDataTable.AsEnumerable())
                             {
@@ -503,7 +503,7 @@ namespace ELNEBEX.UI
                                 }
                             }
                         }
-                        else if (classaka.classDataType == "int")
+                        else if (matchedAka.classDataType == "int")
                         {
                             foreach (DataRow dr in rawDataTable.AsEnumerable())
                             {
@@ -1791,8 +1791,8 @@ namespace ELNEBEX.UI
                 var drivertb = DapperAccess.dt_getMySQL(dataString, "");
                 // Rows without an upload time or a provider are dropped. Distinct() on the
                 // anonymous type then removes batches that match on every shown field.
-                var ff = drivertb.AsEnumerable().Cast<DataRow>().Where(drdr => !string.IsNullOrWhiteSpace(drdr["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(drdr["Card_By"].ToString()))
-                    .Select(drdr => new { Date_Uploaded = drdr["submittedDateTime"].ToString(), Card_By = drdr["Card_By"].ToString(), Amount = double.Parse(drdr["Amount"].ToString()), CardCount = double.Parse(drdr["CardCount"].ToString()), For_IFTA_Only = drdr["For_IFTA_Only"].ToString().ToLower()=="yes"?true:false }).Distinct().ToList();
+                var ff = drivertb.AsEnumerable().Cast<DataRow>().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
+                    .Select(uploadRow => new { Date_Uploaded = uploadRow["submittedDateTime"].ToString(), Card_By = uploadRow["Card_By"].ToString(), Amount = double.Parse(uploadRow["Amount"].ToString()), CardCount = double.Parse(uploadRow["CardCount"].ToString()), For_IFTA_Only = uploadRow["For_IFTA_Only"].ToString().ToLower()=="yes"?true:false }).Distinct().ToList();
 
                 dgvFuelUploads.EnableHeadersVisualStyles = false;
                 this.dgvFuelUploads.ColumnHeadersDefaultCellStyle.BackColor = Color.LightSlateGray;
