@@ -665,14 +665,12 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                         if (invoices.InputBox("1099 Adjusted Amount", "Enter Adjusted Amount", ref origVal10, 0) == DialogResult.OK)
                         {
                             // A typed amount that fails to parse keeps the rounded total.
-                            double amona = double.TryParse(origVal10.Replace("$", "").Trim(), out double nm1) ? nm1 : amount;
-                            inputs1099.payeeDollars = amona;
+                            inputs1099.payeeDollars = double.TryParse(origVal10.Replace("$", "").Trim(), out double nm1) ? nm1 : amount;
                         }
                         origVal10 = inputs1099.payeeSSN_EIN;
                         if (invoices.InputBox("1099 Social Security  Number", "Enter Social Security Number", ref origVal10, 0) == DialogResult.OK)
                         {
-                            string ssnn = formatMy.ssnFormat(origVal10);
-                            inputs1099.payeeSSN_EIN = ssnn;
+                            inputs1099.payeeSSN_EIN = formatMy.ssnFormat(origVal10);
                         }
                         origVal10 = inputs1099.payeeAddress;
                         if (invoices.InputBox("1099 Address", "Enter Full Address", ref origVal10, 0) == DialogResult.OK)
@@ -735,8 +733,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                         string origVal20 = amount.ToString("$ #,##0.00");
                         if (invoices.InputBox("1099 Adjusted Amount", "Enter Adjusted Amount", ref origVal20, 0) == DialogResult.OK)
                         {
-                            double amona = double.TryParse(origVal20.Replace("$", "").Trim(), out double nm1) ? nm1 : amount;
-                            inputs1099.payeeDollars = amona;
+                            inputs1099.payeeDollars = double.TryParse(origVal20.Replace("$", "").Trim(), out double nm1) ? nm1 : amount;
                         }
                     }
 

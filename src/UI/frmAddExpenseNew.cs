@@ -1848,8 +1848,7 @@ namespace ELNEBEX.UI
             txtExpExpenseAccountingCode.Text = sl.GL;
             try
             {
-                string qei = sl.GLCode;
-                var ps1 = dtPreviousExpenses.Select($"ChartOfAccNumber = '{qei}'", "dExpenseDate DESC");
+                var ps1 = dtPreviousExpenses.Select($"ChartOfAccNumber = '{sl.GLCode}'", "dExpenseDate DESC");
                 if (ps1 != null && ps1.Count() > 0)
                 {
                     double dbl;

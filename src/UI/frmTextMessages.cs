@@ -384,7 +384,6 @@ namespace ELNEBEX.UI
                     odoLastServiced_Double += new formatMy($"{rr["LoadMappedMileage"].ToString()}", 2, 2).DoubleDouble;
                     odoLastServiced_Double += new formatMy($"{rr["LoadMappedDeadHeadMileage"].ToString()}", 2, 2).DoubleDouble;
                 }
-                var nnn = odoLastServiced_Double.ToString();
                 double driver_DL_until = 0;
                 double driver_MED_until = 0;
                 double truckTillService = 0;
