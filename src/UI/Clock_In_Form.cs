@@ -160,8 +160,8 @@ namespace ELNEBEX.UI {
 				DataRow[] dRows = dt2.Select($"StaffID = '{txtEmployNum.Text}' AND Date >= '{FromDate.ToString("yyyy-MM-dd")}' AND Date <= '{ToDate.ToString("yyyy-MM-dd")}'");
 
 				string perPeriod = dRows.Cast<DataRow>().
-					Select(dro => new{ dro,clockDate = DateTime.Parse(dro["Date"].ToString()) }).
-					Select(a => new { a, hoursCount = Convert.ToDouble(a.dro["Hours"].ToString()) }).
+					Select(hoursRow => new{ hoursRow,clockDate = DateTime.Parse(hoursRow["Date"].ToString()) }).
+					Select(a => new { a, hoursCount = Convert.ToDouble(a.hoursRow["Hours"].ToString()) }).
 					Where(a => a.hoursCount > 0).ToList().Select(a => a.hoursCount).Sum().ToString("#.000");
 
 				if (FromDate > ToDate) {

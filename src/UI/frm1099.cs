@@ -264,8 +264,8 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             Syncfusion.Windows.Forms.SfToolTip sfToolTip1 = new Syncfusion.Windows.Forms.SfToolTip();
             string toolTipDescText;
             toolTipDescText = TipText;
-            Syncfusion.WinForms.Controls.ToolTipInfo ooooo = new Syncfusion.WinForms.Controls.ToolTipInfo();
-            sfToolTip1.SetToolTipInfo(ctrlForTollTip, ToolTipFormatting(ooooo, toolTipDescText));
+            Syncfusion.WinForms.Controls.ToolTipInfo toolTipInfo = new Syncfusion.WinForms.Controls.ToolTipInfo();
+            sfToolTip1.SetToolTipInfo(ctrlForTollTip, ToolTipFormatting(toolTipInfo, toolTipDescText));
         }
         /// <summary>
         /// Shows only DriverYTD rows whose staffID matches filterText, ignoring case. The mode must

@@ -150,11 +150,11 @@ namespace ELNEBEX.UI
             // Builds one "date|statement" key per factored invoice and skips invoices whose
             // factored date prints with year "0001", the unset DateTime. Sorting runs before
             // GroupBy, and GroupBy keeps first-seen order, so the keys come out newest first.
-            foreach (string amz in factors.Where(dil => !string.IsNullOrWhiteSpace(dil.LoadFactoredDate.ToString()) && !dil.LoadFactoredDate.ToString().Contains("0001"))
-                .Select(dil => new { dil, docKey = string.Format("{0}|{1}", dil.LoadFactoredDate, dil.LoadFactoringStatementAddress) })
-                .Select(a => new { byt = a, factor_date = DateTime.Parse(a.dil.LoadFactoredDate.ToString()) })
+            foreach (string amz in factors.Where(factored => !string.IsNullOrWhiteSpace(factored.LoadFactoredDate.ToString()) && !factored.LoadFactoredDate.ToString().Contains("0001"))
+                .Select(factored => new { factored, docKey = string.Format("{0}|{1}", factored.LoadFactoredDate, factored.LoadFactoringStatementAddress) })
+                .Select(a => new { keyed = a, factor_date = DateTime.Parse(a.factored.LoadFactoredDate.ToString()) })
                 .OrderByDescending(a => a.factor_date)
-                .GroupBy(a => a.byt.docKey, a => a.byt.dil)
+                .GroupBy(a => a.keyed.docKey, a => a.keyed.factored)
                 .Select(g => g.Key)
                 .ToList())
             {
@@ -357,8 +357,8 @@ namespace ELNEBEX.UI
                 // Entries look like "Invoices: Create Invoices|Factoring: Send To Factor". Only
                 // entries with exactly one ':' count, and the first match for each department sets
                 // the button text.
-                List<string> invTexts = str22.Select(str => new { str, dataa = str.Split(':') }).Select(a => new { a, dept = a.dataa[0].Trim() }).Where(a => a.a.dataa.Length == 2).Where(a => a.dept == "Invoices").Select(a => a.a.dataa[1].Trim()).ToList();
-                List<string> facTexts = str22.Select(str => new { str, dataa = str.Split(':') }).Select(a => new { a, dept = a.dataa[0].Trim() }).Where(a => a.a.dataa.Length == 2).Where(a => a.dept == "Factoring").Select(a => a.a.dataa[1].Trim()).ToList();
+                List<string> invTexts = str22.Select(str => new { str, parts = str.Split(':') }).Select(a => new { a, dept = a.parts[0].Trim() }).Where(a => a.a.parts.Length == 2).Where(a => a.dept == "Invoices").Select(a => a.a.parts[1].Trim()).ToList();
+                List<string> facTexts = str22.Select(str => new { str, parts = str.Split(':') }).Select(a => new { a, dept = a.parts[0].Trim() }).Where(a => a.a.parts.Length == 2).Where(a => a.dept == "Factoring").Select(a => a.a.parts[1].Trim()).ToList();
                 if (invTexts.Count > 0) btnCreateNewInvoices.Text = invTexts[0];
                 if (facTexts.Count > 0) btnFactorNewInvoices.Text = facTexts[0];
             }
@@ -370,21 +370,21 @@ namespace ELNEBEX.UI
             btnCreateNewInvoices.Location = new Point(1481, buttonsTop - 5);
             btnFactorNewInvoices.Location = new Point(btnCreateNewInvoices.Left, buttonsTop - 5 + btnCreateNewInvoices.Height + 1);
 
-            BackgroundWorker bgz = new BackgroundWorker();
-            bgz.DoWork += delegate (object s, DoWorkEventArgs ee)
+            BackgroundWorker pauseWorker = new BackgroundWorker();
+            pauseWorker.DoWork += delegate (object s, DoWorkEventArgs ee)
             {
                 // The form stays TopMost for 250 ms so it opens in front, and is then released so
                 // later windows can cover it.
                 Thread.Sleep(250);
             };
-            bgz.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
+            pauseWorker.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
             {
                 TopMost = false;
             };
             // The DoEvents loop keeps the UI painting while the handler waits for the worker to
             // finish.
-            bgz.RunWorkerAsync();
-            while (bgz.IsBusy) Application.DoEvents();
+            pauseWorker.RunWorkerAsync();
+            while (pauseWorker.IsBusy) Application.DoEvents();
         }
         /// <summary>
         /// Only the first filter given is applied, checked in this order: statement, load numbers,
@@ -826,35 +826,35 @@ namespace ELNEBEX.UI
                 btnFactorNewInvoices.Text = "Factoring...";
                 btnFactorNewInvoices.ForeColor = Color.Yellow;
 
-                BackgroundWorker pauseWorker = new BackgroundWorker();
-                pauseWorker.DoWork += delegate (object sb, DoWorkEventArgs eeb)
+                BackgroundWorker paintWorker = new BackgroundWorker();
+                paintWorker.DoWork += delegate (object sb, DoWorkEventArgs eeb)
                 {
                     Thread.Sleep(300);
                 };
-                pauseWorker.RunWorkerCompleted += delegate (object sb, RunWorkerCompletedEventArgs eeb)
+                paintWorker.RunWorkerCompleted += delegate (object sb, RunWorkerCompletedEventArgs eeb)
                 {
                     btnFactorNewInvoices.Enabled = false;
                 };
-                pauseWorker.RunWorkerAsync();
+                paintWorker.RunWorkerAsync();
                 // The short wait lets the "Factoring..." text paint before the button is disabled.
-                while (pauseWorker.IsBusy) { Application.DoEvents(); }
+                while (paintWorker.IsBusy) { Application.DoEvents(); }
 
                 btnFactorNewInvoices.Enabled = false;
 
                 string creatFact = "";
-                BackgroundWorker bgz = new BackgroundWorker();
-                bgz.DoWork += delegate (object s, DoWorkEventArgs ee)
+                BackgroundWorker pauseWorker = new BackgroundWorker();
+                pauseWorker.DoWork += delegate (object s, DoWorkEventArgs ee)
                 {
                     // The package is built on a worker thread while the UI thread pumps messages,
                     // so the form stays responsive but this handler does not return until the work
                     // ends.
                     creatFact = invoices.createFactoringPackage.createFactoringPackageNew();
                 };
-                bgz.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
+                pauseWorker.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
                 {
                 };
-                bgz.RunWorkerAsync();
-                while (bgz.IsBusy) { Application.DoEvents(); }
+                pauseWorker.RunWorkerAsync();
+                while (pauseWorker.IsBusy) { Application.DoEvents(); }
             }
             catch
             {
@@ -907,16 +907,16 @@ namespace ELNEBEX.UI
                     }
 
                     string reFact = "";
-                    BackgroundWorker bgz = new BackgroundWorker();
-                    bgz.DoWork += delegate (object s, DoWorkEventArgs ee)
+                    BackgroundWorker pauseWorker = new BackgroundWorker();
+                    pauseWorker.DoWork += delegate (object s, DoWorkEventArgs ee)
                     {
                         reFact = invoices.createFactoringPackage.createFactoringPackageReFactor(null, reFactorInvoiceList);
                     };
-                    bgz.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
+                    pauseWorker.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
                     {
                     };
-                    bgz.RunWorkerAsync();
-                    while (bgz.IsBusy) { Application.DoEvents(); }
+                    pauseWorker.RunWorkerAsync();
+                    while (pauseWorker.IsBusy) { Application.DoEvents(); }
                 }
             }
             catch (Exception)
@@ -1120,8 +1120,8 @@ namespace ELNEBEX.UI
                         labelLoadsOrInvoicesFoundNotice.Text = string.Format("{0} of {1} {2}s were found...", foundItems, ds.Count, loadsOrInvoices);
                 }
 
-                BackgroundWorker bgz = new BackgroundWorker();
-                bgz.DoWork += delegate (object s, DoWorkEventArgs ee)
+                BackgroundWorker pauseWorker = new BackgroundWorker();
+                pauseWorker.DoWork += delegate (object s, DoWorkEventArgs ee)
                 {
                     // A "not found" notice stays up for 4 seconds, and a found notice for 2
                     // seconds, before it is cleared.
@@ -1132,12 +1132,12 @@ namespace ELNEBEX.UI
                     else
                         Thread.Sleep(2000);
                 };
-                bgz.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
+                pauseWorker.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee)
                 {
                     labelLoadsOrInvoicesFoundNotice.Text = "";
                 };
-                bgz.RunWorkerAsync();
-                while (bgz.IsBusy) { Application.DoEvents(); }
+                pauseWorker.RunWorkerAsync();
+                while (pauseWorker.IsBusy) { Application.DoEvents(); }
             }
         }
 

@@ -919,11 +919,11 @@ namespace ELNEBEX.UI
             string lnum = "";
 
             // The title reads "01/15/2021 03:30 PM   12345 - BOL": the load number is its fourth word.
-            string[] valses = label2.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] titleWords = label2.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-            if (valses.Length > 3)
+            if (titleWords.Length > 3)
             {
-                lnum = valses[3].Trim();
+                lnum = titleWords[3].Trim();
             }
 
             var messageTentative = "" +
