@@ -447,7 +447,7 @@ namespace ELNEBEX.UI
             // handler. Factoring receivable is factored minus (factor receipt + fee + reserve).
             // For example, 1000 - (900 + 30 + 50) = 20. Broker receivable is factored minus broker
             // receipt, so 1000 - 950 = 50.
-            List<object> rol = new List<object> {
+            List<object> summaryRow = new List<object> {
                 invs_.Count(),
                 invs_.Sum(a => a.LoadInvoiceAmount),
                 invs_.Sum(a => a.LoadFactoredAmount),
@@ -462,7 +462,7 @@ namespace ELNEBEX.UI
             // Clone copies the columns but not the rows, so the summary always holds exactly one
             // row.
             dttSummary = dttSummary.Clone();
-            dttSummary.Rows.Add(rol.ToArray());
+            dttSummary.Rows.Add(summaryRow.ToArray());
 
             foreach (DataGridViewRow drow in dgvFactorAndBrokerPmtsFactoredInvoices.Rows)
             {
