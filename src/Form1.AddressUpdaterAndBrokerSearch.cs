@@ -162,8 +162,8 @@ namespace ELNEBEX
             var address = "";
             var address_oneline = Helper.get_address(zip, out address);
             var addr_array = address_oneline.Split(',');
-            var ste = (string.IsNullOrWhiteSpace(textBoxSuite.Text) ? "" : " STE " + textBoxSuite.Text);
-            var new_address = textBoxNewAddress.Text + ste;
+            var suite = (string.IsNullOrWhiteSpace(textBoxSuite.Text) ? "" : " STE " + textBoxSuite.Text);
+            var new_address = textBoxNewAddress.Text + suite;
             // When no full address comes back, the one-line result is used as a template whose
             // asterisk is replaced by the typed street and suite, e.g. "*, DALLAS, TX 75201, US"
             // becomes "12 MAIN ST STE 4, DALLAS, TX 75201, US".

@@ -89,12 +89,12 @@ namespace ELNEBEX
 
             // The save button shows only while queued statements exist, including ones left from
             // earlier edits.
-            bool htbnValue = true;
+            bool showSaveButton = true;
             if (string.IsNullOrWhiteSpace(richTextBoxDirectoryUpdateQRY.Text))
             {
-                htbnValue = false;
+                showSaveButton = false;
             }
-            btnSaveUpdatesFromDirectory.Visible = htbnValue;
+            btnSaveUpdatesFromDirectory.Visible = showSaveButton;
 
         }
 

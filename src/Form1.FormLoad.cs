@@ -59,8 +59,8 @@ namespace ELNEBEX
                 else
                 {
 
-                    var fses = elnebex_update.ListFiles(fs);
-                    showAlert.msg_Info(String.Join("\n", fses.ToArray()), "Setup Files For Download");
+                    var setupFileNames = elnebex_update.ListFiles(fs);
+                    showAlert.msg_Info(String.Join("\n", setupFileNames.ToArray()), "Setup Files For Download");
                 }
             }
             if (!Files.GetCanConnectToFTP())

@@ -415,7 +415,7 @@ namespace ELNEBEX
 
 				// These hours-of-service values are fixed sample figures, and the rows built from
 				// them are labelled "(Example)".
-				var km21 = 10.2;
+				var exampleMiles = 10.2;
 				var time_until = "00:15";
 				var at_from = "from"; //from or at
 				var last_stop = ld.LoadLastStop ?? "";
@@ -432,8 +432,8 @@ namespace ELNEBEX
 
 				// The regex drops a five-digit postal code and trailing country code such as ",
 				// USA" from the last stop before display.
-				dt_5.Rows.Add("Driver Location: " + km21.ToString("#0.0") + " mi N of " + Regex.Replace(last_stop.Replace("*, ", "").Trim(), @"\s[0-9]{5}\,\s(USA|US|CAN|CA|CN|MX)+", "") + " @ " + time_until_missed_34_hrs + "  -  (Example)");
-				dt_5.Rows.Add(km21.ToString("#0.0") + " miles (" + time_until + " driving time) " + at_from + " " + last_stop.Replace("*,", "").Trim() + "  -  (Example)");
+				dt_5.Rows.Add("Driver Location: " + exampleMiles.ToString("#0.0") + " mi N of " + Regex.Replace(last_stop.Replace("*, ", "").Trim(), @"\s[0-9]{5}\,\s(USA|US|CAN|CA|CN|MX)+", "") + " @ " + time_until_missed_34_hrs + "  -  (Example)");
+				dt_5.Rows.Add(exampleMiles.ToString("#0.0") + " miles (" + time_until + " driving time) " + at_from + " " + last_stop.Replace("*,", "").Trim() + "  -  (Example)");
 
 				dt_6.Rows.Add("Driver 1: " + (ds1.Count > 0 ? ds1[0]["FullName"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["CellPhone"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["EmailAddress"] : ld.LoadDriver1));
 

@@ -379,12 +379,12 @@ namespace ELNEBEX
                 if ((!string.IsNullOrWhiteSpace(mc) && Table.Select("MC_Number = '" + mc + "'").Count() > 0) || Helper._support_ && !string.IsNullOrWhiteSpace(mc))
                 {
                     var labelText = "Switching To MC\n" + mc + "\nPlease wait...";
-                    var ourOurOurCarrier = Table.Select("MC_Number = '" + mc + "'").FirstOrDefault();
-                    if (ourOurOurCarrier != null && ourOurOurCarrier["CarrierName"] != null)
+                    var carrierRow = Table.Select("MC_Number = '" + mc + "'").FirstOrDefault();
+                    if (carrierRow != null && carrierRow["CarrierName"] != null)
                     {
                         // In WinForms label text a single '&' marks a mnemonic and is not shown,
                         // so it is doubled to display literally.
-                        labelText = "Switching To Carrier\n" + ourOurOurCarrier["CarrierName"].ToString().Replace("&", "&&") + "\nPlease wait...";
+                        labelText = "Switching To Carrier\n" + carrierRow["CarrierName"].ToString().Replace("&", "&&") + "\nPlease wait...";
                     }
                     labelSwitchingMCs.Text = labelText;
                     labelELNEBEXStartUpPage.Left = panelLogin.Width / 2 - labelELNEBEXStartUpPage.Width / 2;

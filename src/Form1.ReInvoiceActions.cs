@@ -306,13 +306,13 @@ namespace ELNEBEX
             #region //if action = Invoice, factor or direct bill lets export the Invoice
             if (InvoiceFactorDirectBill == "Invoice")
             {
-                List<invoices> responsee = new List<invoices>();
+                List<invoices> createdInvoices = new List<invoices>();
 
                 /***********************/
                 //CALL INVOICE CODE HERE
                 /***********************/
                 invoices.FactorSubmittedTime = DateTime.Now;
-                responsee = await Task.Run(() => invoices.createdInvoicesNow(invoicesToProcess, IsRevised: MarkAsRevised));
+                createdInvoices = await Task.Run(() => invoices.createdInvoicesNow(invoicesToProcess, IsRevised: MarkAsRevised));
             }
             else if(InvoiceFactorDirectBill == "Factor" || InvoiceFactorDirectBill == "Direct Bill")
             {

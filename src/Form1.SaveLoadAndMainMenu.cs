@@ -140,21 +140,21 @@ namespace ELNEBEX
                         // stops are skipped.
                         if (!string.IsNullOrWhiteSpace(ldd[string.Format("Stop{0}", ii)]?.ToString()))
                         {
-                            string dtt = ldd[string.Format("Stop{0}_Date", ii)]?.ToString() ?? "";
-                            string tmm = ldd[string.Format("Stop{0}_Time", ii)]?.ToString() ?? "";
+                            string stopDateText = ldd[string.Format("Stop{0}_Date", ii)]?.ToString() ?? "";
+                            string stopTimeText = ldd[string.Format("Stop{0}_Time", ii)]?.ToString() ?? "";
 
-                            if (!string.IsNullOrWhiteSpace(dtt) && !string.IsNullOrWhiteSpace(tmm))
+                            if (!string.IsNullOrWhiteSpace(stopDateText) && !string.IsNullOrWhiteSpace(stopTimeText))
                             {
-                                var currDatee = dtt + " " + tmm;
-                                listWithAllDates.Add(currDatee);
+                                var stopDateTime = stopDateText + " " + stopTimeText;
+                                listWithAllDates.Add(stopDateTime);
                             }
                             else
                             {
-                                if (string.IsNullOrWhiteSpace(dtt))
+                                if (string.IsNullOrWhiteSpace(stopDateText))
                                 {
                                     errors_.Add(string.Format("Stop{0} Date is missing", ii));
                                 }
-                                if (string.IsNullOrWhiteSpace(tmm))
+                                if (string.IsNullOrWhiteSpace(stopTimeText))
                                 {
                                     errors_.Add(string.Format("Stop{0} Time is missing", ii));
                                 }
@@ -191,66 +191,66 @@ namespace ELNEBEX
                         return;
                     }
 
-                    var lad = new LoadAudit(null, ldd, currentLoad.Load);
+                    var loadAudit = new LoadAudit(null, ldd, currentLoad.Load);
 
-                    if (lad.DriverSettlementInfo != "")
+                    if (loadAudit.DriverSettlementInfo != "")
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
                             header = $"LOAD {ldd.LoadNumber} ADDITIONAL INFORMATION",
-                            message = lad.DriverSettlementInfo
+                            message = loadAudit.DriverSettlementInfo
                         });
                     }
-                    if (lad.DispatcherSettlementInfo != "")
+                    if (loadAudit.DispatcherSettlementInfo != "")
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
                             header = $"LOAD {ldd.LoadNumber} ADDITIONAL INFORMATION",
-                            message = lad.DispatcherSettlementInfo
+                            message = loadAudit.DispatcherSettlementInfo
                         });
                     }
-                    if (lad.InvoiceDifferenceInfo != "")
+                    if (loadAudit.InvoiceDifferenceInfo != "")
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
                             header = $"LOAD {ldd.LoadNumber} ADDITIONAL INFORMATION",
-                            message = lad.InvoiceDifferenceInfo
+                            message = loadAudit.InvoiceDifferenceInfo
                         });
                     }
 
-                    if (lad.DispatcherHasBeenSettled != "")
+                    if (loadAudit.DispatcherHasBeenSettled != "")
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
                             header = $"LOAD {ldd.LoadNumber} DISPATCHER PREVIOUSLY SETTLED",
-                            message = lad.DispatcherHasBeenSettled
+                            message = loadAudit.DispatcherHasBeenSettled
                         });
                         // A dispatcher or driver who has already been settled blocks the save; the
                         // three info messages above only inform and do not block.
                         return;
 
                     }
-                    if (lad.DriverHasBeenSettled != "")
+                    if (loadAudit.DriverHasBeenSettled != "")
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
                             header = $"LOAD {ldd.LoadNumber} DRIVER PREVIOUSLY SETTLED",
-                            message = lad.DriverHasBeenSettled
+                            message = loadAudit.DriverHasBeenSettled
                         });
                         return;
                     }
 
-                    if (lad.LoadDetentionToDriver == "Yes")
+                    if (loadAudit.LoadDetentionToDriver == "Yes")
                     {
-                        changesUpdatedAsAdjustmentsFromLoadAudit.Add(lad.LoadDetentionToDriverSQL);
+                        changesUpdatedAsAdjustmentsFromLoadAudit.Add(loadAudit.LoadDetentionToDriverSQL);
                     }
-                    if (lad.LoadTONUToDriver == "Yes")
+                    if (loadAudit.LoadTONUToDriver == "Yes")
                     {
-                        changesUpdatedAsAdjustmentsFromLoadAudit.Add(lad.LoadTONUToDriverSQL);
+                        changesUpdatedAsAdjustmentsFromLoadAudit.Add(loadAudit.LoadTONUToDriverSQL);
                     }
-                    if (lad.LoadOtherToDriver == "Yes")
+                    if (loadAudit.LoadOtherToDriver == "Yes")
                     {
-                        changesUpdatedAsAdjustmentsFromLoadAudit.Add(lad.LoadOtherToDriverSQL);
+                        changesUpdatedAsAdjustmentsFromLoadAudit.Add(loadAudit.LoadOtherToDriverSQL);
                     }
                 };
                 swd.RunWorkerCompleted += (s, ee) =>
@@ -340,7 +340,7 @@ namespace ELNEBEX
                         swd.DoWork += (s, ee) =>
                         {
                             var lnumlist = new List<string> { currentLoad.Load.LoadNumber };
-                            var lnuminv = new List<string> { currentLoad.Load.LoadInvoiceNumber };
+                            var invoiceNumbers = new List<string> { currentLoad.Load.LoadInvoiceNumber };
 
                             FactorSubmittedTime = DateTime.Now;
                             string update_dt = "";
@@ -351,7 +351,7 @@ namespace ELNEBEX
                             {
                                 update_dt = "LoadNumber IN @LoadNumbers";
                             }
-                            else if (lnuminv?.Count > 0)
+                            else if (invoiceNumbers?.Count > 0)
                             {
                                 update_dt = "LoadInvoiceNumber IN @LoadInvoiceNumbers";
                             }
@@ -363,8 +363,8 @@ namespace ELNEBEX
                             // cancelled.
                             if (invoicedAmount != invoiceableAmount && invoicedAmount > 0 && doNotInvoice == false && cancelled == false)
                             {
-                                var mwk = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.invoices.invoices, object>(qry1, new { LoadThisCo = Helper.carrier.Item1, LoadNumbers = lnumlist, LoadInvoiceNumbers = lnuminv }, "");
-                                createdInvoicesNow(mwk, true, false, true, DateTime.Now);
+                                var reinvoiceLoads = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.invoices.invoices, object>(qry1, new { LoadThisCo = Helper.carrier.Item1, LoadNumbers = lnumlist, LoadInvoiceNumbers = invoiceNumbers }, "");
+                                createdInvoicesNow(reinvoiceLoads, true, false, true, DateTime.Now);
                             }
 
                             if (factoredAmount != factoreableAmount && factoredAmount > 0 && doNotFactor == false && cancelled == false)
@@ -756,11 +756,11 @@ namespace ELNEBEX
 
                     // The alert counts files left out, e.g. 5 files with 3 uploaded reports 2 not
                     // processed.
-                    int unproc = files.Count - docsFound.Count;
+                    int unprocessedCount = files.Count - docsFound.Count;
 
-                    if (unproc > 0)
+                    if (unprocessedCount > 0)
                     {
-                        showAlert.msg_Info($"{unproc} file{(unproc == 1 ? "" : "s")} not processed\n\n{listFilesNotSelected}", $"FILE{(unproc == 1 ? "" : "S")} NOT PROCESSED");
+                        showAlert.msg_Info($"{unprocessedCount} file{(unprocessedCount == 1 ? "" : "s")} not processed\n\n{listFilesNotSelected}", $"FILE{(unprocessedCount == 1 ? "" : "S")} NOT PROCESSED");
                     }
                 }
             }

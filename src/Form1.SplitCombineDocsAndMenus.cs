@@ -118,7 +118,7 @@ namespace ELNEBEX
 				this.targetPDF = path + "Combined_Pages_" + text + ".pdf";
 				using (FileStream fileStream = new FileStream(this.targetPDF, FileMode.Create))
 				{
-					this.ppgs = 0;
+					this.combinedPageCount = 0;
 					Document document = new Document(PageSize.A4);
 					PdfCopy pdfCopy = new PdfCopy(document, fileStream);
 					document.Open();
@@ -135,7 +135,7 @@ namespace ELNEBEX
 							// A second PdfReader is opened only to count pages. If AddDocument
 							// succeeds but this throws, the file's pages are already copied but
 							// the item is still listed as an error.
-							this.ppgs += new PdfReader(text2).NumberOfPages;
+							this.combinedPageCount += new PdfReader(text2).NumberOfPages;
 						}
 						catch
 						{
@@ -149,7 +149,7 @@ namespace ELNEBEX
 					{
 						document.Close();
 					}
-					System.Windows.Forms.MessageBox.Show(this.ppgs.ToString() + " Pages Combined\n\n Please remember to save this document.");
+					System.Windows.Forms.MessageBox.Show(this.combinedPageCount.ToString() + " Pages Combined\n\n Please remember to save this document.");
 					lbxCombineFiles.Items.Clear();
 					Helper.openItem(path);
 				}
@@ -547,12 +547,12 @@ namespace ELNEBEX
 		{
 
 			// Add new loads from an excel file
-			using (var aodfNewLoad = new OpenFileDialog() { Filter = "Excel,CSV Files (*.csv,*.xls,*.xlsx)|*.csv;*.xls;*.xlsx|CSV Files (*.csv)|*.csv|Excel 97-2003 Files (*.xls)|*.xls|Excel Workbooks (*.xlsx)|*.xlsx", FilterIndex = 1 })
+			using (var amazonLoadsFileDialog = new OpenFileDialog() { Filter = "Excel,CSV Files (*.csv,*.xls,*.xlsx)|*.csv;*.xls;*.xlsx|CSV Files (*.csv)|*.csv|Excel 97-2003 Files (*.xls)|*.xls|Excel Workbooks (*.xlsx)|*.xlsx", FilterIndex = 1 })
 			{
 
-				if (aodfNewLoad.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				if (amazonLoadsFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					string filePath = aodfNewLoad.FileName;
+					string filePath = amazonLoadsFileDialog.FileName;
 
 					// old loads are needed to check if the load is already in the system.
 					DataTable dt_loads = Helper.master_Loads;

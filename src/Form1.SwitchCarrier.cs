@@ -58,9 +58,9 @@ Stop1, LoadLastDelivery,CONCAT_WS('|',Stop1,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,
                 panelSwitchFailure.BringToFront();
 
 
-                var aworker = new BackgroundWorker();
+                var switchFailureWorker = new BackgroundWorker();
 
-                aworker.DoWork += (s, ee) =>
+                switchFailureWorker.DoWork += (s, ee) =>
                 {
                     // The delay runs off the UI thread so the notice stays on screen about 3.5
                     // seconds before it is hidden.
@@ -68,7 +68,7 @@ Stop1, LoadLastDelivery,CONCAT_WS('|',Stop1,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,
                 };
 
 
-                aworker.RunWorkerCompleted += (s, ee) =>
+                switchFailureWorker.RunWorkerCompleted += (s, ee) =>
                 {
                     panelSwitchFailure.Visible = false;
                     panelSwitchFailure.SendToBack();
@@ -80,10 +80,10 @@ Stop1, LoadLastDelivery,CONCAT_WS('|',Stop1,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,
                     Helper.getPendingStatementsHolder = currentPendingStatementHolder;
                 };
 
-                aworker.RunWorkerAsync();
+                switchFailureWorker.RunWorkerAsync();
                 // Pumps the message loop so the notice paints and stays responsive during the 3.5
                 // second wait; this call does not return until RunWorkerCompleted has run.
-                while (aworker.IsBusy)
+                while (switchFailureWorker.IsBusy)
                     Application.DoEvents();
             }
 

@@ -519,7 +519,7 @@ namespace ELNEBEX
 
         private string extOfFile;
         private string targetPDF;
-        private int ppgs;
+        private int combinedPageCount;
         private ToolStripMenuItem getSampleRateConsToolStripMenuItem;
         private Panel panelRateConDownload;
         private Button buttonRateConClose;

@@ -47,10 +47,10 @@ namespace ELNEBEX
                     // A null or unparseable Factor cell falls back to 01/01/2020, the same date
                     // the initial statement shows, so "no reconciliation yet" and "reconciled on
                     // that date" look identical.
-                    DateTime payer_factor = DateTime.TryParse(dt_for_last_recon.Rows[0]["Factor"].ToString(), out DateTime yy1) ? yy1 : new DateTime(2020, 1, 1);
+                    DateTime payer_factor = DateTime.TryParse(dt_for_last_recon.Rows[0]["Factor"].ToString(), out DateTime parsedFactor) ? parsedFactor : new DateTime(2020, 1, 1);
                     // The Broker date follows the same fallback rule independently, so one payer
                     // can show a real date while the other shows the default.
-                    DateTime payer_broker = DateTime.TryParse(dt_for_last_recon.Rows[0]["Broker"].ToString(), out DateTime xx1) ? xx1 : new DateTime(2020, 1, 1);
+                    DateTime payer_broker = DateTime.TryParse(dt_for_last_recon.Rows[0]["Broker"].ToString(), out DateTime parsedBroker) ? parsedBroker : new DateTime(2020, 1, 1);
                     // The Factor line has one more space after the colon than the Broker line. The
                     // initial statement uses two spaces for both, so a carrier whose query
                     // succeeds shows slightly different spacing than the default text.

@@ -211,8 +211,8 @@ namespace ELNEBEX
                         if(dot.Count > 0)
                         {
                             dot_number = dot.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault().Replace("DOT Number:", "").Trim();
-                            int smt; 
-                            info.MC = (int.TryParse(mc.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("MC-", ""), out smt) ? smt : 0).ToString("00000#");
+                            int mcDigits; 
+                            info.MC = (int.TryParse(mc.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("MC-", ""), out mcDigits) ? mcDigits : 0).ToString("00000#");
                             info.DOT = dot.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
                             info.LegalName = legalName.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Legal Name:", "").Trim();
                             info.DBA_Name = dbaName.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("DBA Name:", "").Trim();
