@@ -154,7 +154,7 @@ namespace ELNEBEX
             dgvLoadAdditionalInfo.ClearSelection();
         }
 
-        void bw_RunCompletedTellyVoice(Object s, RunWorkerCompletedEventArgs ee)
+        void bw_RunCompletedHideLogin(Object s, RunWorkerCompletedEventArgs ee)
         {
             panelLogin.Visible = false;
             panelLogin.SendToBack();

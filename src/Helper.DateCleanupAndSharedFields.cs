@@ -242,8 +242,8 @@ namespace ELNEBEX
         public static List<string> load_numbers_to_view = [];
         public static string load_number_to_view = "";
         public static Load_Data loads_to_view = new Load_Data();
-        public static DataTable loadsss = new DataTable();
-        public static DataTable docsss = new DataTable();
+        public static DataTable loadsToViewTable = new DataTable();
+        public static DataTable documentsToViewTable = new DataTable();
         public static string selectedBrokerBrokerID = "";
         /// <summary>
         /// Held as a string; any caller that increments it has to parse it first.

@@ -1737,10 +1737,10 @@ namespace ELNEBEX.DataAccess
 
             Helper.load_numbers_to_view = load_numbers;
             Helper.loads_to_view = get_load_data(load_numbers);
-            Helper.loadsss = new DataTable();
-            Helper.docsss = new DataTable();
-            Helper.loadsss = Helper.CreateDataTable(Helper.loads_to_view.Load_All);
-            Helper.docsss = Helper.CreateDataTable(Helper.loads_to_view.Documents_All);
+            Helper.loadsToViewTable = new DataTable();
+            Helper.documentsToViewTable = new DataTable();
+            Helper.loadsToViewTable = Helper.CreateDataTable(Helper.loads_to_view.Load_All);
+            Helper.documentsToViewTable = Helper.CreateDataTable(Helper.loads_to_view.Documents_All);
         }
         #endregion
 
