@@ -975,7 +975,7 @@ namespace ELNEBEX
 			// Current UTC minus the offset gives the present time at the stop. For example, 18:00
 			// UTC with "CDT" gives 13:00. Both pickers are set so the date part and the time part
 			// agree.
-			DateTime stopTime = timeUtc.AddHours(-1d * (double)timeOffset);
+			DateTime stopTime = timeUtc.AddHours(-1d * timeOffset);
 			this.dateTimePicker2.Value = stopTime;
 			this.dateTimePicker1.Value = stopTime;
 		}

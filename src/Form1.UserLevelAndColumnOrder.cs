@@ -605,11 +605,11 @@ namespace ELNEBEX
                 var fillValue = dgvLoadsAll.Columns["LoadDate"].FillWeight;
                 if (dgvLoadsAll.Columns.Contains("LoadInvoiceDate"))
                 {
-                    dgvLoadsAll.Columns["LoadInvoiceDate"].FillWeight = (float)fillValue;
+                    dgvLoadsAll.Columns["LoadInvoiceDate"].FillWeight = fillValue;
                 }
                 if (dgvLoadsAll.Columns.Contains("LoadInvoiceNumber"))
                 {
-                    dgvLoadsAll.Columns["LoadInvoiceNumber"].FillWeight = (float)fillValue;
+                    dgvLoadsAll.Columns["LoadInvoiceNumber"].FillWeight = fillValue;
                 }
                 if (dgvLoadsAll.Columns.Contains("LoadBroker"))
                 {
