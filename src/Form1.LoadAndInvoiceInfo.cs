@@ -604,7 +604,6 @@ namespace ELNEBEX
 		/// </summary>
 		public static void closeForms(List<string> FormNamesToClose)
 		{
-			var OpenFormsHandle = Application.OpenForms;
 
 			List<IntPtr> formHandles = new List<IntPtr>();
 

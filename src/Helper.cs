@@ -342,7 +342,6 @@ namespace ELNEBEX
             autoCompleteDriver.SetAutoComplete(DriverTextBox, Syncfusion.Windows.Forms.Tools.AutoCompleteModes.AutoSuggest | Syncfusion.Windows.Forms.Tools.AutoCompleteModes.SuggestAppend);
             autoCompleteDriver.RefreshColumns();
             autoCompleteDriver.AutoSortList = false;
-            var columns = autoCompleteDriver.Columns.Count;
             if (autoCompleteDriver.Columns.Count > 0)
             {
                 autoCompleteDriver.Columns[2].Visible = true;
