@@ -104,18 +104,18 @@ namespace ELNEBEX
 				// Every file already in Combined_Docs is deleted before each run, so only the
 				// newest combined PDF stays there. Files that are locked are skipped without
 				// notice.
-				foreach (string path3 in Directory.GetFiles(path))
+				foreach (string oldFile in Directory.GetFiles(path))
 				{
 					try
 					{
-						System.IO.File.Delete(path3);
+						System.IO.File.Delete(oldFile);
 					}
 					catch { }
 				}
 				// "hh" is a 12-hour clock with no AM/PM, so runs 12 hours apart on the same date
 				// produce the same name. FileMode.Create overwrites the older file.
-				string text = DateTime.Now.ToString("Mddyyyyhhmmss");
-				this.targetPDF = path + "Combined_Pages_" + text + ".pdf";
+				string timeStamp = DateTime.Now.ToString("Mddyyyyhhmmss");
+				this.targetPDF = path + "Combined_Pages_" + timeStamp + ".pdf";
 				using (FileStream fileStream = new FileStream(this.targetPDF, FileMode.Create))
 				{
 					this.combinedPageCount = 0;
@@ -125,21 +125,21 @@ namespace ELNEBEX
 					IEnumerator enumerator = this.lbxCombineFiles.Items.GetEnumerator();
 					while (enumerator.MoveNext())
 					{
-						string source2 = (string)enumerator.Current;
+						string listedFile = (string)enumerator.Current;
 						try
 						{
 							// Every list item is combined through its .pdf sibling, which for
 							// images is the file made in the first loop.
-							string text2 = Path.ChangeExtension(source2, ".pdf");
-							pdfCopy.AddDocument(new PdfReader(text2));
+							string pdfPath = Path.ChangeExtension(listedFile, ".pdf");
+							pdfCopy.AddDocument(new PdfReader(pdfPath));
 							// A second PdfReader is opened only to count pages. If AddDocument
 							// succeeds but this throws, the file's pages are already copied but
 							// the item is still listed as an error.
-							this.combinedPageCount += new PdfReader(text2).NumberOfPages;
+							this.combinedPageCount += new PdfReader(pdfPath).NumberOfPages;
 						}
 						catch
 						{
-							lst_errorFilePath.Add(source2);
+							lst_errorFilePath.Add(listedFile);
 						}
 					}
 					// The document is always closed here so PdfCopy can finish the file before the
