@@ -361,11 +361,11 @@ namespace ELNEBEX.UI
             // clears fee rows on account 211 again while the box is checked.
             if (checkBoxExcludeTransactionFees.Checked)
             {
-                var coade_col = "Chart_of_Acc"; var coade = "211";
+                var accountColumn = "Chart_of_Acc"; var transactionFeeAccount = "211";
                 foreach(DataGridViewRow r in driverSettleExpenses.Rows)
                 {
                     if (r.IsNewRow) continue;
-                    if (r.Cells[coade_col].Value.ToString() == coade) r.Cells["Select"].Value = "False";
+                    if (r.Cells[accountColumn].Value.ToString() == transactionFeeAccount) r.Cells["Select"].Value = "False";
                 }
             }
         }
@@ -376,11 +376,11 @@ namespace ELNEBEX.UI
         /// </summary>
         private void checkBoxExcludeTransactionFees_CheckedChanged(object sender, EventArgs e)
         {
-            var coade_col = "Chart_of_Acc"; var coade = "211";
+            var accountColumn = "Chart_of_Acc"; var transactionFeeAccount = "211";
             foreach (DataGridViewRow r in driverSettleExpenses.Rows)
             {
                 if (r.IsNewRow) continue;
-                if (r.Cells[coade_col].Value.ToString() == coade)
+                if (r.Cells[accountColumn].Value.ToString() == transactionFeeAccount)
                 {
                     if(checkBoxExcludeTransactionFees.Checked) r.Cells["Select"].Value = "False";
                     else r.Cells["Select"].Value = "True";

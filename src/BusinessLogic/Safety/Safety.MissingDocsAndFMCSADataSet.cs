@@ -226,17 +226,17 @@ namespace ELNEBEX.BusinessLogic.Safety
                     }
                     // The widest row is taken as the header, and only rows of exactly that width
                     // become data rows. Narrower and wider rows are dropped from dtAfter.
-                    var columnsCounter = (from ddd in tmp_table
-                                          select ddd.Length).Max();
-                    var dat = (from dgv in tmp_table.Where(dee => dee.Length == columnsCounter)
+                    var columnsCounter = (from row in tmp_table
+                                          select row.Length).Max();
+                    var dat = (from dgv in tmp_table.Where(row => row.Length == columnsCounter)
                                select dgv).FirstOrDefault();
 
                     DataTable dtAfter = new DataTable();
                     int icp = 0;
                     List<int> _indx = new List<int>();
-                    foreach (var tit in dat)
+                    foreach (var headerCell in dat)
                     {
-                        var v = tit.ToString();
+                        var v = headerCell.ToString();
                         // Blank header cells get "ColumnN" names, N being the position in the
                         // split array, separators included.
                         var _v = !string.IsNullOrWhiteSpace(v) ? v.Trim() : $"Column{icp}";
@@ -260,7 +260,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                         icp++;
                     }
 
-                    foreach (var lstArray in tmp_table.Where(dil => dil.Length == columnsCounter))
+                    foreach (var lstArray in tmp_table.Where(row => row.Length == columnsCounter))
                     {
                         List<object> listItems = new List<object>();
                         foreach (var indexToAdd in _indx)
@@ -275,11 +275,11 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                     // A table counts as the inspection list only when all five of these headers
                     // are present. Only then are violations extracted.
-                    List<string> _colFirator = "Inspection Date,Number,State,Plate Number,Type".Split(',').ToList();
+                    List<string> inspectionListHeaders = "Inspection Date,Number,State,Plate Number,Type".Split(',').ToList();
 
-                    var coundOfColumns = _colFirator.Where(str => dtAfter.Columns.Contains(str)).Count();
+                    var coundOfColumns = inspectionListHeaders.Where(str => dtAfter.Columns.Contains(str)).Count();
                     List<string> resultSet = new List<string>();
-                    if (coundOfColumns == _colFirator.Count)
+                    if (coundOfColumns == inspectionListHeaders.Count)
                     {
                         DataTable violationsTable = new DataTable();
                         int maxLenghtColumns = 0;
@@ -288,10 +288,10 @@ namespace ELNEBEX.BusinessLogic.Safety
                             // Violation detail rows are recognised by a cell containing
                             // "Violation" and longer than 100 characters. Max throws when there
                             // are none, leaving 0, which no row length matches.
-                            maxLenghtColumns = (from vv in tmp_table
-                                                from v2 in vv
-                                                where v2.ToString().Contains("Violation") && v2.ToString().Length > 100
-                                                select vv).ToList().Select(vv => vv.Length).Max();
+                            maxLenghtColumns = (from row in tmp_table
+                                                from cell in row
+                                                where cell.ToString().Contains("Violation") && cell.ToString().Length > 100
+                                                select row).ToList().Select(row => row.Length).Max();
                         }
                         catch { }
 
@@ -305,8 +305,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                             {
                                 var headerRow = (from drw in tmp_table.Where(drr => drr.Length == columnsCounter)
                                                  select drw).ToList().FirstOrDefault();
-                                int dateIndex = headerRow.ToList().IndexOf(_colFirator[0]);
-                                int numberIndex = headerRow.ToList().IndexOf(_colFirator[1]);
+                                int dateIndex = headerRow.ToList().IndexOf(inspectionListHeaders[0]);
+                                int numberIndex = headerRow.ToList().IndexOf(inspectionListHeaders[1]);
                                 inspectionDate = itm[dateIndex].ToString();
                                 inspectionNumber = itm[numberIndex].ToString();
                                 var inspectionLink = Regex.Match(doc.DocumentNode.OuterHtml.ToString().Substring(doc.DocumentNode.OuterHtml.ToString().IndexOf(inspectionNumber) - 100, 130), @"(/SMS/Event/Inspection/)+[0-9]{5,}(.aspx)+").Value.ToString();
@@ -379,7 +379,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 List<List<string>> MatrixData = new List<List<string>>();
                 List<tblMatches> list = new List<tblMatches>();
-                List<string> _decProperMatrix = new List<string>();
+                List<string> cellTextsInOrder = new List<string>();
                 try
                 {
                     // Probes for the carrier heading. If the profile page lacks it, the data set
@@ -441,15 +441,15 @@ namespace ELNEBEX.BusinessLogic.Safety
                             list.Add(new tblMatches() { str_index = lastIndexN.Max(), str_value = "End Row" });
                         }
                     }
-                    _decProperMatrix = (from d in list.OrderBy(d => d.str_index) select d.str_value).ToList();
-                    MatrixData.Add(_decProperMatrix);
+                    cellTextsInOrder = (from d in list.OrderBy(d => d.str_index) select d.str_value).ToList();
+                    MatrixData.Add(cellTextsInOrder);
                     // A new list per table keeps one table's cells out of the next.
                     list = new List<tblMatches>();
 
                     // Each table's name is its index in the data set. Names therefore depend on
                     // how many tables were added before it, including any Violations table.
                     int k = ds.Tables.Count;
-                    ds.Tables.Add(create_table(_decProperMatrix));
+                    ds.Tables.Add(create_table(cellTextsInOrder));
                     ds.Tables[k].TableName = $"Table {k}";
                     // The violations built by create_table are added right after the table they
                     // came from, then reset so they are not added twice.
