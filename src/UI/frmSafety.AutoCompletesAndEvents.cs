@@ -279,7 +279,7 @@ namespace ELNEBEX.UI
             // shorter than two characters are still counted as active loads.
             DataTable dt = getData.get_dt($"SELECT LoadNumber,LoadDriver1 AS Driver,LoadDate AS Pick_Up_Date,LoadLastStopDate AS Delivery_Date,Stop1 AS Pick_Up,COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) AS Delivery FROM tblLoads1 WHERE LoadThisCo = '{MCNumber}' AND LoadDriver1 = '{escapedDriverNumber}' AND (Cancelled IS NULL OR LENGTH(Cancelled) < 2) AND LoadDate BETWEEN '{startDate}' AND '{endDate}' ORDER BY LoadDate ASC,LoadTime ASC");
 
-            List<string> loadNumbers = dt.AsEnumerable().Cast<DataRow>().Select(d => d["LoadNumber"].ToString()).ToList();
+            List<string> loadNumbers = dt.AsEnumerable().Select(d => d["LoadNumber"].ToString()).ToList();
             // Only confirmations and bills of lading for the driver's loads are fetched here. If
             // loadNumbers is empty, the IN list becomes IN('') and the query returns no document
             // rows.

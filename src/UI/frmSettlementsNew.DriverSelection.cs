@@ -58,7 +58,7 @@ namespace ELNEBEX.UI
             dgvDriverPendingSettlementsExpense.Height = 155;
             dgvDriverPendingSettlementsExpense.ClearSelection();
 
-            var expenseAmounts = ((DataTable)dgvDriverPendingSettlementsExpense.DataSource).AsEnumerable().Cast<DataRow>()
+            var expenseAmounts = ((DataTable)dgvDriverPendingSettlementsExpense.DataSource).AsEnumerable()
                 .Select(dr => Convert.ToDouble(dr["Expense_Amount"].ToString())).ToList();
 
             foreach (DataGridViewColumn col in dgvDriverPendingSettlementsExpense.Columns)
@@ -317,7 +317,7 @@ namespace ELNEBEX.UI
             }
             // Invoice, factor and broker amounts that fail to parse count as 0.0, so a blank or
             // NULL value is treated the same as unpaid.
-            var loadsObject = DapperAccess.dt_getMySQL($"SELECT LoadNumber,LoadInvoiceAmount,LoadInvoiceNumber,doNotInvoice,doNotFactor,IFNULL(LoadFactoredAmountReceipt,0) AS FactorPaid,LoadBrokerAmountReceipt AS BrokerPaid FROM tblLoads1 WHERE LoadThisCo = '"+Helper.carrier.Item1+"' AND LoadNumber IN("+string.Join(",", loadNums.ToArray()) + ")","").AsEnumerable().Cast<DataRow>().Select(row => new mv<string, double, string, string, string, double, double>(row["LoadNumber"].ToString(), double.TryParse(row["LoadInvoiceAmount"].ToString(), out double e) ? e : 0.0, row["LoadInvoiceNumber"].ToString(), row["doNotInvoice"].ToString(), row["doNotFactor"].ToString(), double.TryParse(row["FactorPaid"].ToString(), out double f) ? f : 0.0, double.TryParse(row["BrokerPaid"].ToString(), out double b) ? b : 0.0)).ToList();
+            var loadsObject = DapperAccess.dt_getMySQL($"SELECT LoadNumber,LoadInvoiceAmount,LoadInvoiceNumber,doNotInvoice,doNotFactor,IFNULL(LoadFactoredAmountReceipt,0) AS FactorPaid,LoadBrokerAmountReceipt AS BrokerPaid FROM tblLoads1 WHERE LoadThisCo = '"+Helper.carrier.Item1+"' AND LoadNumber IN("+string.Join(",", loadNums.ToArray()) + ")","").AsEnumerable().Select(row => new mv<string, double, string, string, string, double, double>(row["LoadNumber"].ToString(), double.TryParse(row["LoadInvoiceAmount"].ToString(), out double e) ? e : 0.0, row["LoadInvoiceNumber"].ToString(), row["doNotInvoice"].ToString(), row["doNotFactor"].ToString(), double.TryParse(row["FactorPaid"].ToString(), out double f) ? f : 0.0, double.TryParse(row["BrokerPaid"].ToString(), out double b) ? b : 0.0)).ToList();
             if (dt.Rows.Count > 0)
             {
                 dgvLoadsNotYetFactored.DataSource = null; originalDtTab = dt.Copy();
