@@ -194,7 +194,7 @@ namespace ELNEBEX.UI
 
             string finalFile = ManageDocuments.combineDocuments(filesToViewer);
             // The viewer opens only if combining produced a file.
-            if (File.Exists(finalFile)) ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(finalFile, "1030", MCNumber, Doc_Destination, "No", "Yes", "No", false, false, "");
+            if (File.Exists(finalFile)) ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(finalFile, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "Yes", "No", false, false, "");
         }
 
         private void btnFuelDocumentGet_Click(object sender, EventArgs e)
@@ -372,7 +372,7 @@ namespace ELNEBEX.UI
 
                 // The viewer opens only after the writer is disposed and the file exists. Any
                 // failure inside this block ends silently, with no viewer.
-                if (File.Exists(fileToMerge)) ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(fileToMerge, "1030", MCNumber, Doc_Destination, "No", "Yes", "No", false, false, "");
+                if (File.Exists(fileToMerge)) ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(fileToMerge, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "Yes", "No", false, false, "");
             }
             catch
             {

@@ -66,7 +66,7 @@ namespace ELNEBEX.UI
                 frmMaintenanceInput.newVehicleMaintenanceDocument = "";
                 // Any department that starts with "truck" uses 1003; every other department that
                 // reaches this point is a trailer and uses 1004.
-                string dept_number = dept.ToLower().StartsWith("truck") ? "1003" : "1004";
+                string dept_number = dept.ToLower().StartsWith("truck") ? Dept.TRUCK_DOCUMENTS : Dept.TRAILER_DOCUMENTS;
                 ManageDocuments.documentDisplaySetup setup = new ManageDocuments.documentDisplaySetup();
                 setup.deptName = dept.Trim('s');
                 setup.deptNumber = dept_number;
@@ -319,7 +319,7 @@ namespace ELNEBEX.UI
             string doc = ManageDocuments.combineDocuments(docsToCombine);
             if (File.Exists(doc))
             {
-                ManageDocuments.docViewerNewDoc(doc, "1030", MCNumber, Doc_Destination, "No", "Yes", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(doc, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "Yes", "No", false, false, "");
             }
         }
 

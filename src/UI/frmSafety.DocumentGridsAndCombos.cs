@@ -76,7 +76,7 @@ namespace ELNEBEX.UI
             // The viewer opens only if scheduleFile actually wrote a file at the path it returned.
             if (File.Exists(saveReportLocation))
             {
-                ManageDocuments.docViewerNewDoc(saveReportLocation, "1030", MCNumber, Doc_Destination, "No", "No", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(saveReportLocation, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "No", "No", false, false, "");
             }
         }
         private void btnGetTruckDocuments_Click(object sender, EventArgs e)
@@ -119,7 +119,7 @@ namespace ELNEBEX.UI
             string saveReportLocation = scheduleFile(strDateStart, strDateEnd, saveToLocation, dt_Docs, titleInfo, groupingHeaders, groupingItems, inches, includedSectionNamesList);
             if (File.Exists(saveReportLocation))
             {
-                ManageDocuments.docViewerNewDoc(saveReportLocation, "1030", MCNumber, Doc_Destination, "No", "No", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(saveReportLocation, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "No", "No", false, false, "");
             }
         }
         private void btnGetTrailerDocuments_Click(object sender, EventArgs e)
@@ -157,7 +157,7 @@ namespace ELNEBEX.UI
             string saveReportLocation = scheduleFile(strDateStart, strDateEnd, saveToLocation, dt_Docs, titleInfo, groupingHeaders, groupingItems, inches, includedSectionNamesList);
             if (File.Exists(saveReportLocation))
             {
-                ManageDocuments.docViewerNewDoc(saveReportLocation, "1030", MCNumber, Doc_Destination, "No", "No", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(saveReportLocation, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "No", "No", false, false, "");
             }
         }
         // These are DataGridView methods for selecting a document location ( Please Try to Use DGV Methods to Eliminate Load Time of Browser Rendering)

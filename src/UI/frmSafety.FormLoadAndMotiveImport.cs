@@ -34,15 +34,15 @@ namespace ELNEBEX.UI
 
             // The group picks the Dept code. Drivers, and any group name other than Trucks or
             // Trailers, fall back to 1002.
-            string doc_dept = "1002";
+            string doc_dept = Dept.DRIVER_DOCUMENTS;
 
             if (whichGroup == "Trucks")
             {
-                doc_dept = "1003";
+                doc_dept = Dept.TRUCK_DOCUMENTS;
             }
             else if (whichGroup == "Trailers")
             {
-                doc_dept = "1004";
+                doc_dept = Dept.TRAILER_DOCUMENTS;
             }
 
 
@@ -217,7 +217,7 @@ namespace ELNEBEX.UI
 
             // Trailer records have no odometer. The column is kept but greyed out, its text is
             // drawn in the background colour so values are invisible, and it is relabelled.
-            if (doc_dept == "1004")
+            if (doc_dept == Dept.TRAILER_DOCUMENTS)
             {
                 sfDataGridDriver.Columns["Truck_Number"].HeaderText = "Trailer Number";
                 sfDataGridDriver.Columns["Odometer"].HeaderStyle.BackColor = appColors.lightLightGray;

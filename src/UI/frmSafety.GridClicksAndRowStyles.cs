@@ -100,7 +100,7 @@ namespace ELNEBEX.UI
                         // for trailers, 1003 for trucks. "Maintenance Document" entries are always
                         // left out. If DocumentList throws, _DeptDocs stays empty and the grid
                         // shows no documents.
-                        _DeptDocs = DocumentList().Where(a => a.Doc_Dept == "1002" && a.OtherIDNumber == _data?.DriverNumber && a.Doc_Title != "Maintenance Document").OrderByDescending(a => a.Doc_Date).ToList();
+                        _DeptDocs = DocumentList().Where(a => a.Doc_Dept == Dept.DRIVER_DOCUMENTS && a.OtherIDNumber == _data?.DriverNumber && a.Doc_Title != "Maintenance Document").OrderByDescending(a => a.Doc_Date).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -125,7 +125,7 @@ namespace ELNEBEX.UI
                     try
                     {
                         // Only the trailer branch drops documents that have no date.
-                        _DeptDocs = DocumentList().Where(a => a.Doc_Date != null && a?.Doc_Dept == "1004" && a?.OtherIDNumber == _data?.TrailNumber && a?.Doc_Title != "Maintenance Document").OrderByDescending(a => a.Doc_Date).ToList();
+                        _DeptDocs = DocumentList().Where(a => a.Doc_Date != null && a?.Doc_Dept == Dept.TRAILER_DOCUMENTS && a?.OtherIDNumber == _data?.TrailNumber && a?.Doc_Title != "Maintenance Document").OrderByDescending(a => a.Doc_Date).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -146,7 +146,7 @@ namespace ELNEBEX.UI
 
                     try
                     {
-                        _DeptDocs = DocumentList().Where(a => a?.Doc_Dept == "1003" && a?.OtherIDNumber == _data?.TrNumber && a?.Doc_Title != "Maintenance Document").OrderByDescending(a => a.Doc_Date).ToList();
+                        _DeptDocs = DocumentList().Where(a => a?.Doc_Dept == Dept.TRUCK_DOCUMENTS && a?.OtherIDNumber == _data?.TrNumber && a?.Doc_Title != "Maintenance Document").OrderByDescending(a => a.Doc_Date).ToList();
                     }
                     catch (Exception ex)
                     {

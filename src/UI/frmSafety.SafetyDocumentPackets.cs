@@ -112,7 +112,7 @@ namespace ELNEBEX.UI
 
 					// targetType is both the document folder under Doc_Destination and the Dept
 					// value that maintenance rows are filtered on.
-					targetType = "1002";
+					targetType = Dept.DRIVER_DOCUMENTS;
 				}
 				else if (deptCategoryAffected == "Trucks")
 				{
@@ -148,7 +148,7 @@ namespace ELNEBEX.UI
 					}
 
 					mod_description = "Truck";
-					targetType = "1003";
+					targetType = Dept.TRUCK_DOCUMENTS;
 				}
 				else if (deptCategoryAffected == "Trailers")
 				{
@@ -184,7 +184,7 @@ namespace ELNEBEX.UI
 					}
 
 					mod_description = "Trailer";
-					targetType = "1004";
+					targetType = Dept.TRAILER_DOCUMENTS;
 				}
 
 				// This list is not filled anywhere below, so the e-mail attaches only
@@ -689,7 +689,7 @@ namespace ELNEBEX.UI
 					#region Doc Viewer - Final Report
 					if (File.Exists(safetyAttachment))
 					{
-						ManageDocuments.docViewerNewDoc(safetyAttachment, "1030", MCNumber, Doc_Destination, "No", "Yes", "No", false, false);
+						ManageDocuments.docViewerNewDoc(safetyAttachment, Dept.OTHER_FUNCTIONS, MCNumber, Doc_Destination, "No", "Yes", "No", false, false);
 					}
 					#endregion
 				

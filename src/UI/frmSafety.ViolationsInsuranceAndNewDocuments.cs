@@ -476,14 +476,14 @@ namespace ELNEBEX.UI
             department_name = comboBoxDriverTruckTrailerGetDept.Text.Replace("Setup:","").Trim().Trim('s');
             if(department_name == "Driver")
             {
-                department_number = "1002";
+                department_number = Dept.DRIVER_DOCUMENTS;
             } else if(department_name == "Truck")
             {
-                department_number = "1003";
+                department_number = Dept.TRUCK_DOCUMENTS;
             }
             else if (department_name == "Trailer")
             {
-                department_number = "1004";
+                department_number = Dept.TRAILER_DOCUMENTS;
             }
             else
             {
@@ -524,15 +524,15 @@ namespace ELNEBEX.UI
             string selected_dept_name = department_name;
             List<string> dropDownOption = new List<string>();
 
-            if(department_number == "1002")
+            if(department_number == Dept.DRIVER_DOCUMENTS)
             {
                 dropDownOption = driverDocsList;
             }
-            if(department_number == "1003")
+            if(department_number == Dept.TRUCK_DOCUMENTS)
             {
                 dropDownOption = truckDocsList;
             }
-            if(department_number == "1004")
+            if(department_number == Dept.TRAILER_DOCUMENTS)
             {
                 dropDownOption = trlrDocsList;
             }

@@ -57,7 +57,7 @@ namespace ELNEBEX.UI {
             btnDispatcherSettleDelete.Visible = true;
 
           BusinessLogic.formats.ManageDocuments
-              .docViewerNewDoc(statement, "1015", Helper.carrier.Item1, Helper.doc_Destination, "Yes", "No", "No", false, false, "");
+              .docViewerNewDoc(statement, Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination, "Yes", "No", "No", false, false, "");
         }
       }
     }
@@ -209,7 +209,7 @@ namespace ELNEBEX.UI {
       txtDispatcherSettlementDispatchPercent.Text = (percentAsDouble).ToString("#0.00 %");
     }
     private void btnDispatcherSettlementView_Click(object sender, EventArgs e) {
-      string docType = "1015";
+      string docType = Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS;
 
       dispatcherSettle.companyInfo = new BusinessLogic.settlements.newSettleDispatcher.Carrier();
       dispatcherSettle.companyInfo.statementStartDate = dtpDispatcherSettleStartDate.Value.ToString("MM/dd/yyyy");
@@ -230,7 +230,7 @@ namespace ELNEBEX.UI {
           docName.Split(',').ToList(), false);
     }
     private void btnDispatcherSettlementFinalize_Click(object sender, EventArgs e) {
-      string docType = "1015";
+      string docType = Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS;
 
       dispatcherSettle.companyInfo = new BusinessLogic.settlements.newSettleDispatcher.Carrier();
       dispatcherSettle.companyInfo.statementStartDate = dtpDispatcherSettleStartDate.Value.ToString("MM/dd/yyyy");

@@ -30,7 +30,7 @@ namespace ELNEBEX.UI
         private void driverEmailOrFinalize(string emailOrFinalize)
         {
             driverSettle.SettlementStatementDateToUse = SettleDateManual();
-            var deptNumber = "1007";
+            var deptNumber = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
             driverSettle.companyInfo = new ELNEBEX.BusinessLogic.settlements.newSettleDriver.Carrier();
             driverSettle.companyInfo.statementStartDate = dtpDriverSettleStartDate.Value.ToString("MM/dd/yyyy");
             driverSettle.companyInfo.statementEndDate = dtpDriverSettleEndDate.Value.ToString("MM/dd/yyyy");

@@ -117,7 +117,7 @@ namespace ELNEBEX.UI
                     var docName = docs[0].Trim();
                     // This fixed document number is passed to the viewer for settlement
                     // statements.
-                    var docNumber = "1007";
+                    var docNumber = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
                     ManageDocuments.docViewerNewDoc(docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
                 }
             }

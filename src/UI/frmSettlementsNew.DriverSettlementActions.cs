@@ -169,7 +169,7 @@ namespace ELNEBEX.UI
 		private void btnViewDepositBalance2_Click(object sender, EventArgs e)
 		{
 			frmDriverTruckDeposit.driverNumberForDeposits = lblDriverNumberSettle2.Text;
-			frmDriverTruckDeposit.deptNumberForDeposits = "1002";
+			frmDriverTruckDeposit.deptNumberForDeposits = Dept.DRIVER_DOCUMENTS;
 			frmDriverTruckDeposit.truckNumberForDeposits = lblTruckNumberSettle2.Text;
 			frmDriverTruckDeposit depositScreen = new frmDriverTruckDeposit
 			{
@@ -439,7 +439,7 @@ namespace ELNEBEX.UI
 			// the clicked row.
 			docname = ((e == null) ? docname : driverSettleStatements["Doc_Name", e.RowIndex].Value.ToString());
 			docdate = ((e == null) ? docdate : DateTime.Parse(driverSettleStatements["Doc_Date", e.RowIndex].Value.ToString()).ToString("MM/dd/yyyy"));
-			string department = "1007";
+			string department = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
 			btnDriverSettleDelete2.Text = "Delete Selected Statement For " + docdate;
 			lblDriverSettleDelete2.Text = docdate + "|" + docname;
 			if (!btnDriverSettleDelete2.Visible)
@@ -572,7 +572,7 @@ namespace ELNEBEX.UI
 		private void btnDriverSettlementView_Click(object sender, EventArgs e)
 		{
 			driverSettle.SettlementStatementDateToUse = SettleDateManual();
-			string department = "1007";
+			string department = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
 			driverSettle.companyInfo = new ELNEBEX.BusinessLogic.settlements.newSettleDriver.Carrier();
 			driverSettle.companyInfo.statementStartDate = dtpDriverSettleStartDate.Value.ToString("MM/dd/yyyy");
 			driverSettle.companyInfo.statementEndDate = dtpDriverSettleEndDate.Value.ToString("MM/dd/yyyy");

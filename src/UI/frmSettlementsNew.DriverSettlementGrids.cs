@@ -37,7 +37,7 @@ namespace ELNEBEX.UI
             // Notes can only be added once a driver is selected.
             if (frmSettlementsNew.driver_SelectedForSettlement != "")
             {
-                ELNEBEX.BusinessLogic.Notes.enterNotes.displayNotesStatic("1007", frmSettlementsNew.driver_SelectedForSettlement, null, "", "");
+                ELNEBEX.BusinessLogic.Notes.enterNotes.displayNotesStatic(Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, frmSettlementsNew.driver_SelectedForSettlement, null, "", "");
             }
         }
         
@@ -48,7 +48,7 @@ namespace ELNEBEX.UI
                 // Header clicks, row-header clicks and the blank new row are ignored.
                 if ((e.ColumnIndex < 0 || e.RowIndex < 0) || dgv.Rows[e.RowIndex].IsNewRow) return;
                 string assignIDToScroll = frmSettlementsNew.driver_SelectedForSettlement;
-                string enty = "1007";
+                string enty = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
                  
 
 

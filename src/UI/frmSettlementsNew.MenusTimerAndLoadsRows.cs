@@ -633,7 +633,7 @@ namespace ELNEBEX.UI
         private void addOrViewNotesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var driverNumber = driver_SelectedForSettlement;
-            var dept = "1007";
+            var dept = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
             DataTable table = new DataTable();
             // With no settlement loaded or no notes, an empty table is passed on instead of null.
             if (driverSettle != null && driverSettle.Notes != null)

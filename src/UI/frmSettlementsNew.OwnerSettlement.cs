@@ -327,7 +327,7 @@ namespace ELNEBEX.UI
                     string docDate = ownerSettleLoads["Driver_Settled_Date", e.RowIndex].Value.ToString();
                     // Load statements are stored under the "1007" folder of doc_Destination, so
                     // the path is doc_Destination/1007/<SettleStatementAddress>.
-                    const string docNumber = "1007";
+                    const string docNumber = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
 
                     ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"/" + docNumber + @"/" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
                 }
@@ -445,7 +445,7 @@ namespace ELNEBEX.UI
         /// </summary>
         private void btnOwnerSettlementView_Click(object sender, EventArgs e)
         {
-            const string documentNumber = "1009";
+            const string documentNumber = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
             ownerSettle.companyInfo = new Carrier();
             ownerSettle.companyInfo.statementStartDate = dtpOwnerSettleStartDate.Value.ToString("MM/dd/yyyy");
             ownerSettle.companyInfo.statementEndDate = dtpOwnerSettleEndDate.Value.ToString("MM/dd/yyyy");
@@ -464,7 +464,7 @@ namespace ELNEBEX.UI
         /// </summary>
         private void btnOwnerSettlementFinalize_Click(object sender, EventArgs e)
         {
-            const string documentNumber = "1009";
+            const string documentNumber = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
             ownerSettle.companyInfo = new Carrier();
             ownerSettle.companyInfo.statementStartDate = dtpOwnerSettleStartDate.Value.ToString("MM/dd/yyyy");
             ownerSettle.companyInfo.statementEndDate = dtpOwnerSettleEndDate.Value.ToString("MM/dd/yyyy");
@@ -487,7 +487,7 @@ namespace ELNEBEX.UI
                 string docDate = ownerSettleStatements["Doc_Date", e.RowIndex].Value.ToString();
                 // Owner statements are stored under the "1009" folder, matching the documentNumber
                 // used when they are produced.
-                const string docNumber = "1009";
+                const string docNumber = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
 
                 ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(Helper.doc_Destination + @"/" + docNumber + @"/" + docName, docNumber, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "No", false, false, "");
                 // Keeps only the text before the first space of the displayed date, e.g. "5/1/2024

@@ -25,7 +25,7 @@ namespace ELNEBEX.BusinessLogic.Safety
             {
                 // This path is used only when no path has been set yet. Once set, it is kept for
                 // later calls.
-                Safety.missingDocumentList = string.Format(@"{0}/{1}/{2}", Helper.doc_Destination, "1026", "MissingDocs.txt");
+                Safety.missingDocumentList = string.Format(@"{0}/{1}/{2}", Helper.doc_Destination, Dept.FMCSA_AUDIT_DOCUMENTS, "MissingDocs.txt");
             }
 
             var missingDocIndex = new System.IO.FileInfo(Safety.missingDocumentList);

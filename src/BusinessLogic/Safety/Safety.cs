@@ -17,7 +17,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 {
     public partial class Safety
     {
-        public static string DOTTables => String.Format("{0}/{1}/{2}", Helper.doc_Destination, "1026", "DOT_Tables");
+        public static string DOTTables => String.Format("{0}/{1}/{2}", Helper.doc_Destination, Dept.FMCSA_AUDIT_DOCUMENTS, "DOT_Tables");
         #region odiseeyTrack
 
         /// <summary>
