@@ -21,13 +21,6 @@ using System.Net.Http;
 using Microsoft.Web.WebView2.WinForms;
 using ELNEBEX.DataAccess;
 using AuthorizeNet;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using ELNEBEX.BusinessLogic.classes;
-using System.Reflection;
-using ELNEBEX.DataAccess;
-using ELNEBEX.BusinessLogic.validate;
 using Syncfusion.Data.Extensions;
 
 namespace ELNEBEX.UI
