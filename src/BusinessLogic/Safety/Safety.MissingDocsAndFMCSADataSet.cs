@@ -218,11 +218,8 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                     foreach (var chk in as_list)
                     {
-                        var fr = (from str in Regex.Split(chk, @"(\|)+")
-                                  select str).ToList();
                         var sPlit = Regex.Split(chk, @"(\|)+");
-                        object[] xl = sPlit;
-                        tmp_table.Add(xl);
+                        tmp_table.Add(sPlit);
                     }
                     // The widest row is taken as the header, and only rows of exactly that width
                     // become data rows. Narrower and wider rows are dropped from dtAfter.
@@ -253,8 +250,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             }
 
                             dtAfter.Columns.Add(_v, typeof(string));
-                            var ind = icp;
-                            _indx.Add(ind);
+                            _indx.Add(icp);
                         }
 
                         icp++;
