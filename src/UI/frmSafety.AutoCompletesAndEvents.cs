@@ -107,7 +107,7 @@ namespace ELNEBEX.UI
                 if (new List<ComboBox>() { cmbLoadDocumentDriver, cmbSettlementDocumentDriver, cmbFuelDocumentDriver,
                 cmbGetDriverDocuments}.Contains(cb))
                 {
-                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteDrivers(Helper.master_Drivers);
+                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteSources(Helper.master_Drivers);
                     AutoCompleteParams.SetupAutoComplete(new AutoCompleteParams()
                     {
                         comboBox = cb,
@@ -127,7 +127,7 @@ namespace ELNEBEX.UI
 
                 if (new List<ComboBox>() { cmbTruckDocumentTruck, cmbGetTruckDocuments }.Contains(cb))
                 {
-                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteDrivers(Helper.master_Trucks, "Trucks");
+                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteSources(Helper.master_Trucks, "Trucks");
                     AutoCompleteParams.SetupAutoComplete(new AutoCompleteParams()
                     {
                         comboBox = cb,
@@ -145,7 +145,7 @@ namespace ELNEBEX.UI
 
                 if (new List<ComboBox>() { cmbTrailerDocumentTrailer,cmbGetTrailerDocuments }.Contains(cb))
                 {
-                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteDrivers(Helper.master_Trailers, "Trailers");
+                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteSources(Helper.master_Trailers, "Trailers");
                     AutoCompleteParams.SetupAutoComplete(new AutoCompleteParams()
                     {
                         comboBox = cb,
@@ -169,7 +169,7 @@ namespace ELNEBEX.UI
         /// and trucks and trailers by the year-make-model description. Any other dept value than
         /// the three handled returns an empty list.
         /// </summary>
-        private List<AutoCompleteParams.AutoCompleteDataSource> getAutoCompleteDrivers(DataTable dataTable, string dept = "Drivers")
+        private List<AutoCompleteParams.AutoCompleteDataSource> getAutoCompleteSources(DataTable dataTable, string dept = "Drivers")
         {
             List<AutoCompleteParams.AutoCompleteDataSource> autoCompleteDataSources =
                 new List<AutoCompleteParams.AutoCompleteDataSource>();

@@ -48,7 +48,7 @@ namespace ELNEBEX.UI
                 // Header clicks, row-header clicks and the blank new row are ignored.
                 if ((e.ColumnIndex < 0 || e.RowIndex < 0) || dgv.Rows[e.RowIndex].IsNewRow) return;
                 string assignIDToScroll = frmSettlementsNew.driver_SelectedForSettlement;
-                string enty = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
+                string noteDept = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
                  
 
 
@@ -61,12 +61,12 @@ namespace ELNEBEX.UI
                 // existing list.
                 if (dgv.Columns[e.ColumnIndex].Name == "Add_New")
                 { 
-                    ELNEBEX.BusinessLogic.Notes.enterNotes.displayNotesStatic(enty, assignIDToScroll, existingDT);
+                    ELNEBEX.BusinessLogic.Notes.enterNotes.displayNotesStatic(noteDept, assignIDToScroll, existingDT);
                     return;
                 }
                 else
                 {  
-                    ELNEBEX.BusinessLogic.Notes.enterNotes.displayNotesStatic(enty, assignIDToScroll, existingDT);
+                    ELNEBEX.BusinessLogic.Notes.enterNotes.displayNotesStatic(noteDept, assignIDToScroll, existingDT);
                 } 
              
         }
