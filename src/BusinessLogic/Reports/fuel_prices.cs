@@ -576,7 +576,7 @@ namespace ELNEBEX.BusinessLogic.Reports
         /// Converts a quarter string between two forms. For the database it gives "Q{n}_{yyyy}";
         /// otherwise it gives "{n}Q{yyyy}". Inputs of four characters or fewer come back unchanged.
         /// </summary>
-        internal static string ckt(string inputStr, bool forDB = false)
+        internal static string formatQuarter(string inputStr, bool forDB = false)
         {
             string myValue = inputStr;
             if (inputStr.Length > 4)
@@ -615,9 +615,9 @@ namespace ELNEBEX.BusinessLogic.Reports
             // The input is normalised both ways. "2Q2022" gives quarterNow "Q2_2022", which is
             // stored in IFTA_Quarter, and quarterFromDB "2Q2022", which is the form the rate
             // site's query string takes.
-            var quarterNow = ckt(thisQuarterInput,forDB: true);
+            var quarterNow = formatQuarter(thisQuarterInput,forDB: true);
 
-            var quarterFromDB = ckt(quarterNow,forDB:false);
+            var quarterFromDB = formatQuarter(quarterNow,forDB:false);
 
 
             // The year is the last four characters, which both forms end with after normalising.

@@ -987,7 +987,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
         /// is painted before the caller continues. Because of this, the call blocks the calling
         /// code for that long.
         /// </summary>
-        internal static void ckm(System.Windows.Forms.Label lbl, string Msg, bool startingMsg = true)
+        internal static void showMessageAndWait(System.Windows.Forms.Label lbl, string Msg, bool startingMsg = true)
         {
             lbl.Text = Msg;
             #region Now set to How we know processing is complete

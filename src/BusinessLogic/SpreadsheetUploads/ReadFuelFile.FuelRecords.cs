@@ -430,7 +430,7 @@ State	VendorState
         /// Reads the first sheet of an Excel file, or falls back to the ODBC text driver for CSV
         /// and TXT files; it returns an empty table if neither works.
         /// </summary>
-        internal static System.Data.DataTable ckn(string xlsxFile, string dataSet_tableOrSheetName = "")
+        internal static System.Data.DataTable readExcelOrTextFile(string xlsxFile, string dataSet_tableOrSheetName = "")
         {
             System.Data.DataTable dt = new System.Data.DataTable();
 

@@ -25,7 +25,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 }
                 // The readers are tried in order: the general reader, then comma-split, then
                 // tab-split. A reader's result is kept as soon as it has at least one row.
-                dtFile = ckn(fileToRead, "");
+                dtFile = readExcelOrTextFile(fileToRead, "");
                 if (dtFile == null || dtFile.Rows.Count < 1)
                 {
                     dtFile = ImportCSV(fileToRead, new string[] { "," });

@@ -455,7 +455,7 @@ namespace ELNEBEX.BusinessLogic.validate
             // Reads a field of the stored load. The adjusted data is never read here. currentLoad
             // is used only when current_load is null. A null field yields null rather than an
             // empty string.
-            string ckl(string fieldName)
+            string storedLoadField(string fieldName)
             {
                 string value = "";
                 if (current_load == null && currentLoad != null)
@@ -481,7 +481,7 @@ namespace ELNEBEX.BusinessLogic.validate
             loadLumperToDriver = "";
             loadLumperToDriverSQL = "";
 
-            double oldDetention = new formats.formatMy(ckl("LoadDetention"), 2, 2).DoubleDouble;
+            double oldDetention = new formats.formatMy(storedLoadField("LoadDetention"), 2, 2).DoubleDouble;
             double newDetention = new formats.formatMy(adjusted.LoadDetention, 2, 2).DoubleDouble;
             string confirmPrompt = "Type the word 'YES' (in capitals) to continue";
             string ledgerAcc = "Detention";
@@ -505,7 +505,7 @@ namespace ELNEBEX.BusinessLogic.validate
                 }
             }
 
-            double oldTONU = new formats.formatMy(ckl("LoadTONU"), 2, 2).DoubleDouble;
+            double oldTONU = new formats.formatMy(storedLoadField("LoadTONU"), 2, 2).DoubleDouble;
             double newTONU = new formats.formatMy(adjusted.LoadTONU, 2, 2).DoubleDouble;
             confirmPrompt = "Type the word 'YES' (in capitals) to continue";
             ledgerAcc = "TONU";
@@ -523,7 +523,7 @@ namespace ELNEBEX.BusinessLogic.validate
                 }
             }
 
-            double oldOther = new formats.formatMy(ckl("LoadOther1"), 2, 2).DoubleDouble;
+            double oldOther = new formats.formatMy(storedLoadField("LoadOther1"), 2, 2).DoubleDouble;
             double newOther = new formats.formatMy(adjusted.LoadOther1, 2, 2).DoubleDouble;
             confirmPrompt = "Type the word 'YES' (in capitals) to continue";
             // The ledger account here is the user-defined other title, so it also labels the
@@ -545,7 +545,7 @@ namespace ELNEBEX.BusinessLogic.validate
                 }
             }
 
-            double oldLumper = new formats.formatMy(ckl("LoadLumper"), 2, 2).DoubleDouble;
+            double oldLumper = new formats.formatMy(storedLoadField("LoadLumper"), 2, 2).DoubleDouble;
             double newLumper = new formats.formatMy(adjusted.LoadLumper, 2, 2).DoubleDouble;
             confirmPrompt = "Type the word 'YES' (in capitals) to continue";
             ledgerAcc = "Lumper";
@@ -603,9 +603,9 @@ namespace ELNEBEX.BusinessLogic.validate
             double.TryParse(adjusted.LoadOther1, out loadOther);
             // Unlike TryParse, double.Parse throws when the stored or adjusted amount, or the
             // invoice amount, is null, empty or not numeric.
-            double previousLoadAmount = double.Parse(ckl("LoadAmount"));
+            double previousLoadAmount = double.Parse(storedLoadField("LoadAmount"));
             double adjustedLoadAmount = double.Parse(adjusted.LoadAmount);
-            double invoiceAmount = double.Parse(ckl("LoadInvoiceAmount"));
+            double invoiceAmount = double.Parse(storedLoadField("LoadInvoiceAmount"));
             // Sum of all charges, compared with the invoice below. For example, 1000 + 75 lumper +
             // 50 detention + 0 other + 25 TONU gives 1150.
             double loadTotal = loadAmount + loadLumper + loadDetention + loadOther + loadTONU;
@@ -614,15 +614,15 @@ namespace ELNEBEX.BusinessLogic.validate
             driverHasBeenSettled = "";
             // Settlement differences are checked only when the load has a driver settle address,
             // meaning the driver was settled.
-            if (!string.IsNullOrWhiteSpace(ckl("LoadDriver1SettleAddress")))
+            if (!string.IsNullOrWhiteSpace(storedLoadField("LoadDriver1SettleAddress")))
             {
-                string driverSettleAmounts = ckl("LoadDriver1SettleAmounts");
+                string driverSettleAmounts = storedLoadField("LoadDriver1SettleAmounts");
                 string driverDifferences = "";
                 // The settle address must contain the current driver wrapped as "-id-" or "_id_".
                 // The warning is set only when neither form is found.
-                if (ckl("LoadDriver1SettleAddress")?.Contains("-" + adjusted.LoadDriver1 + "-") == false)
+                if (storedLoadField("LoadDriver1SettleAddress")?.Contains("-" + adjusted.LoadDriver1 + "-") == false)
                 {
-                    if (ckl("LoadDriver1SettleAddress")?.Contains("_" + adjusted.LoadDriver1 + "_") == false)
+                    if (storedLoadField("LoadDriver1SettleAddress")?.Contains("_" + adjusted.LoadDriver1 + "_") == false)
                     {
                         driverHasBeenSettled = "Driver on this load does not match the driver who was settled for this load - driver change will not be saved";
                     }
@@ -682,15 +682,15 @@ namespace ELNEBEX.BusinessLogic.validate
             dispatcherHasBeenSettled = "";
             // Same checks as for the driver, using the dispatcher fields and the dispatcher settle
             // address.
-            if (!string.IsNullOrWhiteSpace(ckl("LoadDispatcherSettleAddress")))
+            if (!string.IsNullOrWhiteSpace(storedLoadField("LoadDispatcherSettleAddress")))
             {
-                string dispatcherSettleAmounts = ckl("LoadDispatcherSettleAmounts");
+                string dispatcherSettleAmounts = storedLoadField("LoadDispatcherSettleAmounts");
                 string dispatcherDifferences = "";
                 // The dispatcher must appear as "-id-" or "_id_" in the settle address. Otherwise
                 // the warning text is set.
-                if (ckl("LoadDispatcherSettleAddress")?.Contains("-" + adjusted.LoadDispatcher + "-") == false)
+                if (storedLoadField("LoadDispatcherSettleAddress")?.Contains("-" + adjusted.LoadDispatcher + "-") == false)
                 {
-                    if (ckl("LoadDispatcherSettleAddress")?.Contains("_" + adjusted.LoadDispatcher + "_") == false)
+                    if (storedLoadField("LoadDispatcherSettleAddress")?.Contains("_" + adjusted.LoadDispatcher + "_") == false)
                     {
                         dispatcherHasBeenSettled = "Dispatcher on this load does not match the dispatcher who was settled for this load - dispatcher change will not be saved";
                     }
@@ -737,7 +737,7 @@ namespace ELNEBEX.BusinessLogic.validate
 
             // lastTracked holds one merged row with the latest tracked values. trackerHistory
             // holds one row per saved record.
-            string amountTracker = ckl("LoadSaveAmountTracker");
+            string amountTracker = storedLoadField("LoadSaveAmountTracker");
             List<settleAmounts> lastTracked = new List<settleAmounts>();
             lastTracked.Add(this.calcSettleAmounts(amountTracker));
             List<settleAmounts> trackerHistory = calcSettleAmounts(amountTracker, "Yes");
@@ -753,7 +753,7 @@ namespace ELNEBEX.BusinessLogic.validate
             invoiceDifferenceInfo = "";
             // The invoice check runs only once an invoice number exists. Any mismatch with the
             // charge total, however small, produces the message.
-            if (!string.IsNullOrWhiteSpace(ckl("LoadInvoiceNumber")) && invoiceAmount != loadTotal)
+            if (!string.IsNullOrWhiteSpace(storedLoadField("LoadInvoiceNumber")) && invoiceAmount != loadTotal)
             {
                 // The label column is as wide as the longer of the other title and "Load
                 // Detention", plus 5. A title of "Fuel" gives 14 + 5 = 19.
