@@ -261,7 +261,7 @@ namespace ELNEBEX.BusinessLogic.Search
 
                 // Fill weights 65 against 400 give the key column about 14% of the 880-pixel
                 // width.
-                displayDGV.Columns[fieldNameSought].FillWeight = (float)fieldNameWidth;
+                displayDGV.Columns[fieldNameSought].FillWeight = fieldNameWidth;
                 displayDGV.Columns[displayFieldName].FillWeight = 400;
                 // The extra 132 pixels below the header leave room for a few rows; more rows
                 // scroll.

@@ -158,7 +158,7 @@ namespace ELNEBEX.BusinessLogic.Setups
                 else if (partType.ToLower().Contains("decimal"))
                 {
                     decimal parDecimal;
-                    NewClient_item[row["class"] + ""] = decimal.TryParse(row["Input"] + "", out parDecimal) ? parDecimal : (decimal)0.00;
+                    NewClient_item[row["class"] + ""] = decimal.TryParse(row["Input"] + "", out parDecimal) ? parDecimal : 0m;
                 }
                 else if (partType.ToLower().Contains("date"))
                 {

@@ -20,7 +20,7 @@ namespace ELNEBEX.BusinessLogic.delete
             string deleteStatus = "";
             List<string> riskFiles = new List<string>();
             string deleteNumbersInString = "";
-            string riskFilesLogLoc = (string)Helper.doc_Destination + @"/1001/";
+            string riskFilesLogLoc = Helper.doc_Destination + @"/1001/";
             string childDirectory = "";
 
             if (loadNumbers == null && invoiceNumber == null)
@@ -40,7 +40,7 @@ namespace ELNEBEX.BusinessLogic.delete
 
                 //Note: Logic for removing riskfiles
                 string riskCompleteFilePath = "";
-                riskFilesLogLoc = (string)Helper.doc_Destination + @"/" + dr["Doc_Dept"] + @"/";
+                riskFilesLogLoc = Helper.doc_Destination + @"/" + dr["Doc_Dept"] + @"/";
 
                 //1001-My Doc Department is here
                 childDirectory = Helper.carrier.Item1 + "-" + dr["Doc_Dept"] + "-";
@@ -49,7 +49,7 @@ namespace ELNEBEX.BusinessLogic.delete
                 string File_Name_location_entry = dr["Doc_Name"].ToString();
 
                 //note: To avoid problems while retrieving the risk docs, the file is only subtracted if the certain characters are hit
-                if (File_Name_location_entry.Length >= childDirectory.Length && (string)File_Name_location_entry.Substring(0, childDirectory.Length) == (string)childDirectory)
+                if (File_Name_location_entry.Length >= childDirectory.Length && File_Name_location_entry.Substring(0, childDirectory.Length) == childDirectory)
                 {
 
 

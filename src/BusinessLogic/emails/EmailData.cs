@@ -246,7 +246,7 @@ namespace ELNEBEX.BusinessLogic.emails
             // throws when none match.
             string dres = mailFolders.Where(a => a.Name.ToLower().Contains(gmailFolder.ToLower())).FirstOrDefault().Name;
             imapClient.SelectMailbox(dres);
-            int imapFolderCount = (int) imapClient.GetMessageCount();
+            int imapFolderCount = imapClient.GetMessageCount();
 
 
             if (GetAllEmails)

@@ -1955,7 +1955,7 @@ namespace ELNEBEX.BusinessLogic.files
 
             // Longest invoice number read so far. Max throws if no row has an invoice number, so
             // this needs at least one.
-            var longInvoiceNum = (int)(finalList.Where(a => a.InvoiceNumber != null).Select(a => a.InvoiceNumber.Length).ToList().Max());
+            var longInvoiceNum = finalList.Where(a => a.InvoiceNumber != null).Select(a => a.InvoiceNumber.Length).ToList().Max();
 
             List<string> invoiceFromDetailsBasedOnLoadNum = new List<string> { };
             List<string> notFoundInReadPDFDetails = new List<string> { };

@@ -382,7 +382,7 @@ namespace ELNEBEX.BusinessLogic.formats
                             pdfCopy.AddDocument(reader);
 
                             // Count total pages
-                            totalPages += (int)reader.NumberOfPages;
+                            totalPages += reader.NumberOfPages;
                         }
                         catch
                         {
@@ -512,7 +512,7 @@ namespace ELNEBEX.BusinessLogic.formats
                                 pdfCopy.AddDocument(reader);
 
                                 // Count total pages
-                                totalPages += (int)reader.NumberOfPages;
+                                totalPages += reader.NumberOfPages;
                             }
                             catch
                             {

@@ -200,7 +200,7 @@ namespace ELNEBEX.BusinessLogic.income
                 if (lastPaid < rt[0].submittedDateTime)
                 {
                     bal.running_balance = rt[0].RunningBalance.ToString("#,##0.00");
-                    bal.last_paid_statement = $@"Current {(rt[0].RunningBalance < 0 ? "Advance Payment Balance: $ " + ((double)rt[0].RunningBalance * -1).ToString("#,##0.00") : "Payment Due: $ " + ((double)rt[0].RunningBalance).ToString("#,##0.00"))}";
+                    bal.last_paid_statement = $@"Current {(rt[0].RunningBalance < 0 ? "Advance Payment Balance: $ " + (rt[0].RunningBalance * -1).ToString("#,##0.00") : "Payment Due: $ " + rt[0].RunningBalance.ToString("#,##0.00"))}";
 
                     // Debits here are ledger entries with a negative amount, which is how payments
                     // are stored. The newest one is reported as the last credit, with its sign
@@ -208,7 +208,7 @@ namespace ELNEBEX.BusinessLogic.income
                     var debits = rt.Where(a=>a.debit).OrderByDescending(a => a.Date).Select(a => a).ToList();
                     if (debits.Count > 0)
                     {
-                        bal.last_paid_statement += "\nLast Credit: " + ((double)debits[0].Amount * -1).ToString("$ #,##0.00") + " on " + debits[0].Date.ToString("MM/dd/yyyy");
+                        bal.last_paid_statement += "\nLast Credit: " + (debits[0].Amount * -1).ToString("$ #,##0.00") + " on " + debits[0].Date.ToString("MM/dd/yyyy");
                     }
                 }
             }

@@ -239,7 +239,7 @@ namespace ELNEBEX.BusinessLogic.income
                         // back to the account.
                         itemId = _acc_Number,
                         description = _itemDescription,
-                        quantity = (decimal)_unit_quantity,
+                        quantity = _unit_quantity,
                         unitPrice = _unit_Price,
                         name = _itemDescription
                     }

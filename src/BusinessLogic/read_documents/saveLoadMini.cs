@@ -126,14 +126,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 if (i < saveStop.LoadStops.Count)
                 {
-                    stmt += string.Format(", Stop{0}_Date = @Stop{1}_Date", (object)(i + 1), (object)(i + 1));
-                    stmt += string.Format(", Stop{0}_Time = @Stop{1}_Time", (object)(i + 1), (object)(i + 1));
-                    stmt += string.Format(", Stop{0} = @Stop{1}", (object)(i + 1), (object)(i + 1));
+                    stmt += string.Format(", Stop{0}_Date = @Stop{1}_Date", i + 1, i + 1);
+                    stmt += string.Format(", Stop{0}_Time = @Stop{1}_Time", i + 1, i + 1);
+                    stmt += string.Format(", Stop{0} = @Stop{1}", i + 1, i + 1);
 
-                    placePart = placePart + string.Format(",@Stop{0}_Date", (object)(i + 1)) + string.Format(",@Stop{0}_Time", (object)(i + 1)) + string.Format(",@Stop{0}", (object)(i + 1));
-                    lona_params.Add((object)saveStop.LoadStops[i].Stop_Date);
-                    lona_params.Add((object)saveStop.LoadStops[i].Stop_Time);
-                    lona_params.Add((object)saveStop.LoadStops[i].Stop_Address);
+                    placePart = placePart + string.Format(",@Stop{0}_Date", i + 1) + string.Format(",@Stop{0}_Time", i + 1) + string.Format(",@Stop{0}", i + 1);
+                    lona_params.Add(saveStop.LoadStops[i].Stop_Date);
+                    lona_params.Add(saveStop.LoadStops[i].Stop_Time);
+                    lona_params.Add(saveStop.LoadStops[i].Stop_Address);
 
                     // This is true only on the final supplied stop, so a single-stop load never
                     // sets LoadLastStopDate or LoadLastStopTime.
@@ -144,9 +144,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 }
                 else
                 {
-                    stmt += string.Format(", Stop{0}_Date = NULL", (object)(i + 1));
-                    stmt += string.Format(", Stop{0}_Time = NULL", (object)(i + 1));
-                    stmt += string.Format(", Stop{0} = NULL", (object)(i + 1));
+                    stmt += string.Format(", Stop{0}_Date = NULL", i + 1);
+                    stmt += string.Format(", Stop{0}_Time = NULL", i + 1);
+                    stmt += string.Format(", Stop{0} = NULL", i + 1);
 
                 }
             }

@@ -595,7 +595,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         gif.ScaleToFit(120f, 65f);
                         // The logo is placed at a fixed position near the top of the letter page,
                         // 720pt up from the bottom edge.
-                        gif.SetAbsolutePosition(20f, (float)(720));
+                        gif.SetAbsolutePosition(20f, 720);
                         document.Add(gif);
                     }
                     catch
