@@ -33,7 +33,7 @@ namespace ELNEBEX.BusinessLogic
 
                 if (Load_All.Count > 0)
                 {
-                    List<string> list = new List<string>()
+                    List<string> stopAddresses = new List<string>()
           {
             Load_All[0].Stop1,
             Load_All[0].Stop2,
@@ -112,15 +112,15 @@ namespace ELNEBEX.BusinessLogic
                     // The five lists are indexed together, so each must hold its twelve entries in
                     // the same slot order. Adding or removing a slot in only one list shifts every
                     // date, time, zone and position onto the wrong stop.
-                    for (int index = 0; index < list.Count; ++index)
+                    for (int index = 0; index < stopAddresses.Count; ++index)
                     {
                         // Empty slots are skipped, but Stop_Number keeps the slot position. With
                         // only Stop1 and Stop4 filled, the list holds two stops numbered 1 and 4.
-                        if (!string.IsNullOrWhiteSpace(list[index] + ""))
+                        if (!string.IsNullOrWhiteSpace(stopAddresses[index] + ""))
                             stops1.Add(new Stop()
                             {
                                 Stop_Number = index + 1,
-                                Stop_Address = list[index] + "",
+                                Stop_Address = stopAddresses[index] + "",
                                 Stop_Date = stopDates[index],
                                 Stop_Time = stopTimes[index],
                                 Stop_TimeZone = stopZones[index],
@@ -336,35 +336,35 @@ namespace ELNEBEX.BusinessLogic
             {
                 get
                 {
-                    int num = 0;
+                    int age = 0;
                     if (!string.IsNullOrWhiteSpace(this.LoadInvoiceDate))
                     {
                         if (!string.IsNullOrWhiteSpace(this.LoadBrokerAmountReceiptDate))
                         {
-                            DateTime result1;
-                            DateTime result2;
-                            if (DateTime.TryParse(this.LoadInvoiceDate, out result1) && DateTime.TryParse(this.LoadBrokerAmountReceiptDate, out result2))
+                            DateTime invoiceDate;
+                            DateTime receiptDate;
+                            if (DateTime.TryParse(this.LoadInvoiceDate, out invoiceDate) && DateTime.TryParse(this.LoadBrokerAmountReceiptDate, out receiptDate))
                             {
                                 // A receipt dated before the invoice gives a negative age.
-                                num = (int)result2.Subtract(result1).TotalDays;
+                                age = (int)receiptDate.Subtract(invoiceDate).TotalDays;
                             }
                             else
                             {
                                 // If the receipt date does not parse, the age falls back to
                                 // counting up to today instead of returning 0.
-                                DateTime result3;
-                                if (DateTime.TryParse(this.LoadInvoiceDate, out result3))
-                                    num = (int)DateTime.Today.Subtract(result3).TotalDays;
+                                DateTime invoiceDateAlone;
+                                if (DateTime.TryParse(this.LoadInvoiceDate, out invoiceDateAlone))
+                                    age = (int)DateTime.Today.Subtract(invoiceDateAlone).TotalDays;
                             }
                         }
                         else
                         {
-                            DateTime result;
-                            if (DateTime.TryParse(this.LoadInvoiceDate, out result))
-                                num = (int)DateTime.Today.Subtract(result).TotalDays;
+                            DateTime invoiceDate;
+                            if (DateTime.TryParse(this.LoadInvoiceDate, out invoiceDate))
+                                age = (int)DateTime.Today.Subtract(invoiceDate).TotalDays;
                         }
                     }
-                    return num;
+                    return age;
                 }
             }
 
@@ -481,7 +481,7 @@ namespace ELNEBEX.BusinessLogic
             {
                 get
                 {
-                    List<string> list = new List<string>()
+                    List<string> stopAddresses = new List<string>()
           {
             Stop1,
             Stop2,
@@ -554,22 +554,22 @@ namespace ELNEBEX.BusinessLogic
                     stopLatLons.Add(Stop10_LatLon);
                     stopLatLons.Add(Stop11_LatLon);
                     stopLatLons.Add(Stop12_LatLon);
-                    string str1 = "";
-                    string str2 = "";
-                    string str3 = "";
-                    for (int index = 0; index < list.Count; ++index)
+                    string lastStopAddress = "";
+                    string lastStopDate = "";
+                    string lastStopTime = "";
+                    for (int index = 0; index < stopAddresses.Count; ++index)
                     {
-                        if (!string.IsNullOrWhiteSpace(list[index]))
+                        if (!string.IsNullOrWhiteSpace(stopAddresses[index]))
                         {
-                            str1 = list[index].ToString();
-                            str2 = stopDates[index];
-                            str3 = stopTimes[index];
+                            lastStopAddress = stopAddresses[index].ToString();
+                            lastStopDate = stopDates[index];
+                            lastStopTime = stopTimes[index];
                         }
                     }
                     // These are set even when every slot is blank, which clears any earlier
                     // last-stop date and time to empty strings.
-                    LoadLastStopDate = str2;
-                    LoadLastStopTime = str3;
+                    LoadLastStopDate = lastStopDate;
+                    LoadLastStopTime = lastStopTime;
 
                     // The unlimited list overrides the fixed slots only when it holds two or more
                     // stops. A single unlimited stop leaves the fixed-slot result in place. The
@@ -578,12 +578,12 @@ namespace ELNEBEX.BusinessLogic
                     if (stops_unlimited != null && stops_unlimited.Count > 1)
                     {
                         Stops stop = stops_unlimited[stops_unlimited.Count - 1];
-                        str1 = stop.Stop_Address;
+                        lastStopAddress = stop.Stop_Address;
                         LoadLastStopDate = stop.Stop_Date;
                         LoadLastStopTime = stop.Stop_Time;
                     }
 
-                    return str1;
+                    return lastStopAddress;
                 }
             }
 
@@ -610,9 +610,9 @@ namespace ELNEBEX.BusinessLogic
             {
                 get
                 {
-                    IList<Stop> list1 = (IList<Stop>)new List<Stop>();
+                    IList<Stop> stops = (IList<Stop>)new List<Stop>();
                     List<Stop> stopsUnLtd = new List<Stop>();
-                    List<string> list2 = new List<string>()
+                    List<string> stopAddresses = new List<string>()
           {
             Stop1,
             Stop2,
@@ -687,13 +687,13 @@ namespace ELNEBEX.BusinessLogic
             Stop11_LatLon,
             Stop12_LatLon
           };
-                    for (int index = 0; index < list2.Count; ++index)
+                    for (int index = 0; index < stopAddresses.Count; ++index)
                     {
-                        if (!string.IsNullOrWhiteSpace(list2[index] + ""))
-                            list1.Add(new Stop()
+                        if (!string.IsNullOrWhiteSpace(stopAddresses[index] + ""))
+                            stops.Add(new Stop()
                             {
                                 Stop_Number = index + 1,
-                                Stop_Address = list2[index] + "",
+                                Stop_Address = stopAddresses[index] + "",
                                 Stop_Date = stopDates[index],
                                 Stop_Time = stopTimes[index],
                                 Stop_TimeZone = stopZones[index],
@@ -714,26 +714,26 @@ namespace ELNEBEX.BusinessLogic
                         });
                     }
 
-                    if (stopsUnLtd.Count > list1.Count)
+                    if (stopsUnLtd.Count > stops.Count)
                     {
-                        list1.Clear();
-                        list1 = stopsUnLtd;
+                        stops.Clear();
+                        stops = stopsUnLtd;
                     }
 
                     // Unlike the outer Stop_All, LoadLastDelivery is written only when it is
                     // blank. A delivery address that is already set is kept, while the last stop's
                     // date and time are always overwritten.
-                    if (list1.Count > 0)
+                    if (stops.Count > 0)
                     {
-                        LoadLastStopDate = list1[list1.Count - 1].Stop_Date;
-                        LoadLastStopTime = list1[list1.Count - 1].Stop_Time;
+                        LoadLastStopDate = stops[stops.Count - 1].Stop_Date;
+                        LoadLastStopTime = stops[stops.Count - 1].Stop_Time;
                         if (string.IsNullOrWhiteSpace(LoadLastDelivery))
-                            LoadLastDelivery = list1[list1.Count - 1].Stop_Address;
+                            LoadLastDelivery = stops[stops.Count - 1].Stop_Address;
                     }
 
-                    // The cast holds because list1 is always a List<Stop>, either the one created
+                    // The cast holds because stops is always a List<Stop>, either the one created
                     // above or stopsUnLtd.
-                    return (List<Stop>)list1;
+                    return (List<Stop>)stops;
                 }
             }
 
