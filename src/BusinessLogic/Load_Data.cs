@@ -610,7 +610,7 @@ namespace ELNEBEX.BusinessLogic
             {
                 get
                 {
-                    IList<Stop> stops = (IList<Stop>)new List<Stop>();
+                    List<Stop> stops = new List<Stop>();
                     List<Stop> stopsUnLtd = new List<Stop>();
                     List<string> stopAddresses = new List<string>()
           {
@@ -731,9 +731,7 @@ namespace ELNEBEX.BusinessLogic
                             LoadLastDelivery = stops[stops.Count - 1].Stop_Address;
                     }
 
-                    // The cast holds because stops is always a List<Stop>, either the one created
-                    // above or stopsUnLtd.
-                    return (List<Stop>)stops;
+                    return stops;
                 }
             }
 
