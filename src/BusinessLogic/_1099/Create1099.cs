@@ -88,8 +88,8 @@ namespace ELNEBEX.BusinessLogic._1099
 
 		public Create1099(string taxYear, string companyName, string companyAddress, string companyEIN, string payeeName, string payeeAddress, string payeeSSN_EIN, double payeeDollars, string payeeDept, string templatePath, string documentFolder, string payeeEmail, string companyEmail)
 		{
-			string text = documentFolder + "Printed1099.txt";
-			string text2 = payeeDept + " " + payeeSSN_EIN;
+			string printedLogFile = documentFolder + "Printed1099.txt";
+			string payeeKey = payeeDept + " " + payeeSSN_EIN;
 			string s = companyName;
 			string s2 = companyAddress;
 			string s3 = companyEIN;
@@ -98,23 +98,23 @@ namespace ELNEBEX.BusinessLogic._1099
 			// The payee address is split at its first comma: the part before it is the street line
 			// and the rest is the city, state and ZIP line, e.g. "12 Main St, Springfield, IL
 			// 62701" gives "12 Main St" and "Springfield, IL 62701".
-			string text3 = payeeAddress.Split(',')[0];
-			string text4 = payeeAddress.Replace(text3 + ",", "").Trim();
-			string text5 = payeeDollars.ToString();
-			string text6 = documentFolder + "1099_MISC_" + text2 + ".pdf";
-			List<string> list2 = new List<string>
+			string payeeStreet = payeeAddress.Split(',')[0];
+			string payeeCityStateZip = payeeAddress.Replace(payeeStreet + ",", "").Trim();
+			string payeeDollarsText = payeeDollars.ToString();
+			string filledValuesFile = documentFolder + "1099_MISC_" + payeeKey + ".pdf";
+			List<string> formValues = new List<string>
 			{
 				s + "\n" + s2,
 				$"{double.Parse(s3.Replace("-", "").Replace(" ", "")):0#-#######}",
 				$"{double.Parse(s4.Replace("-", "").Replace(" ", "")):00#-##-####}",
 				s5,
-				text3,
-				text4,
-				Math.Round(double.Parse(text5.Replace("$", "").Replace(",", "")), 0).ToString("#,##0.00")
+				payeeStreet,
+				payeeCityStateZip,
+				Math.Round(double.Parse(payeeDollarsText.Replace("$", "").Replace(",", "")), 0).ToString("#,##0.00")
 			};
 			// Each pair is an x, y position in PDF points from the bottom-left corner, and it
 			// lines up with the value at the same index in the list above.
-			List<List<int>> list3 = new List<List<int>>
+			List<List<int>> valuePositions = new List<List<int>>
 			{
 				new List<int> { 60, 720 },
 				new List<int> { 60, 640 },
@@ -125,34 +125,34 @@ namespace ELNEBEX.BusinessLogic._1099
 				new List<int> { 317, 578 }
 			};
 			Document document = new Document(PageSize.LETTER, 10f, 10f, 30f, 10f);
-			PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(text6, FileMode.Create));
+			PdfWriter pdfWriter = PdfWriter.GetInstance(document, new FileStream(filledValuesFile, FileMode.Create));
 			document.Open();
-			for (int i = 0; i < list2.Count; i++)
+			for (int i = 0; i < formValues.Count; i++)
 			{
 				PdfPTable pdfPTable = new PdfPTable(1)
 				{
 					TotalWidth = 420f,
 					LockedWidth = true
 				};
-				PdfPCell pdfPCell = new PdfPCell(new Phrase(list2[i] ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9f, 1, BaseColor.BLACK)))
+				PdfPCell pdfPCell = new PdfPCell(new Phrase(formValues[i] ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9f, 1, BaseColor.BLACK)))
 				{
 					HorizontalAlignment = 0,
 					BorderWidth = 0f
 				};
 				pdfPTable.AddCell(pdfPCell);
-				pdfPTable.WriteSelectedRows(0, -1, list3[i][0], list3[i][1], instance.DirectContent);
+				pdfPTable.WriteSelectedRows(0, -1, valuePositions[i][0], valuePositions[i][1], pdfWriter.DirectContent);
 			}
 			document.Close();
-			instance.Dispose();
-			string text7 = text6.Replace(".pdf", "_Complete.pdf");
-			string text8 = templatePath;
-			if (!File.Exists(text8))
+			pdfWriter.Dispose();
+			string completedFile = filledValuesFile.Replace(".pdf", "_Complete.pdf");
+			string templateFile = templatePath;
+			if (!File.Exists(templateFile))
 			{
-				string address = "https://www.formsvendor.example/invoices/" + new FileInfo(text8).Name;
+				string address = "https://www.formsvendor.example/invoices/" + new FileInfo(templateFile).Name;
 				WebClient webClient = new WebClient();
 				try
 				{
-					webClient.DownloadFile(address, text8);
+					webClient.DownloadFile(address, templateFile);
 				}
 				catch
 				{
@@ -160,25 +160,25 @@ namespace ELNEBEX.BusinessLogic._1099
 			}
 			// The form template is the first argument, so its pages set the output, and the page
 			// of filled-in values is laid under it.
-			AddCompanyStationary(text8, text6, text7);
-			using (StreamWriter streamWriter = File.AppendText(text))
+			AddCompanyStationary(templateFile, filledValuesFile, completedFile);
+			using (StreamWriter streamWriter = File.AppendText(printedLogFile))
 			{
-				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + s4 + " : " + text5);
+				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + s4 + " : " + payeeDollarsText);
 			}
 			// This expects the line after the street to hold at least two comma-separated parts,
 			// with a two-letter state and a five-digit ZIP in the second part; if that second part
 			// is missing, the indexing throws.
-			enteredData = companyName + "|" + companyAddress + "|" + companyEIN + "|" + payeeSSN_EIN + "|" + payeeName + "|" + payeeAddress.Split(',')[0] + "|" + text4.Split(',')[0] + "|" + Regex.Match(text4.Split(',')[1].Trim(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(text4.Split(',')[1].Trim(), "[0-9]{5}").Value.ToString() + "|" + text7 + "|" + payeeEmail + "|" + companyEmail;
-			Helper.openItem(text);
+			enteredData = companyName + "|" + companyAddress + "|" + companyEIN + "|" + payeeSSN_EIN + "|" + payeeName + "|" + payeeAddress.Split(',')[0] + "|" + payeeCityStateZip.Split(',')[0] + "|" + Regex.Match(payeeCityStateZip.Split(',')[1].Trim(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(payeeCityStateZip.Split(',')[1].Trim(), "[0-9]{5}").Value.ToString() + "|" + completedFile + "|" + payeeEmail + "|" + companyEmail;
+			Helper.openItem(printedLogFile);
 		}
 
 		public Create1099(Create1099_Inputs info1099, string templatePath, string documentFolder, string isMISC_or_NEC = "", string useThisTemplatePath = "")
 		{
-			string text = documentFolder + "Printed1099.txt";
-			string text2 = documentFolder + "Printed1099_AllData.txt";
+			string printedLogFile = documentFolder + "Printed1099.txt";
+			string allDataLogFile = documentFolder + "Printed1099_AllData.txt";
 			// A four-digit year is shortened to its last two digits, e.g. "2023" becomes "23", and
 			// this is used both in file names and as the last printed value.
-			string text3 = ((info1099.taxYear.Length == 4) ? info1099.taxYear.Substring(2) : info1099.taxYear);
+			string shortTaxYear = ((info1099.taxYear.Length == 4) ? info1099.taxYear.Substring(2) : info1099.taxYear);
 			if (!File.Exists(templatePath))
 			{
 				try
@@ -199,50 +199,50 @@ namespace ELNEBEX.BusinessLogic._1099
 			{
 				return;
 			}
-			string text4 = info1099.payeeDept + "_" + text3 + "_" + info1099.payeeID;
-			string text5 = info1099.companyName;
-			string text6 = info1099.companyAddress.Split(',')[0].Trim();
+			string payeeKey = info1099.payeeDept + "_" + shortTaxYear + "_" + info1099.payeeID;
+			string companyNameText = info1099.companyName;
+			string companyAddressLines = info1099.companyAddress.Split(',')[0].Trim();
 			// The first comma-separated part of the company address goes on its own line, and the
 			// remainder, trimmed of leading commas, goes on the next line.
-			text6 = text6 + "\n" + info1099.companyAddress.Replace(text6, "").Trim(',').Trim();
-			string text7 = info1099.companyEIN;
+			companyAddressLines = companyAddressLines + "\n" + info1099.companyAddress.Replace(companyAddressLines, "").Trim(',').Trim();
+			string companyEINText = info1099.companyEIN;
 			try
 			{
-				text7 = formatMy.einFormat(text7);
+				companyEINText = formatMy.einFormat(companyEINText);
 			}
 			catch
 			{
-				text7 = "XX-XXXXXXX";
+				companyEINText = "XX-XXXXXXX";
 			}
-			string text8 = info1099.payeeSSN_EIN;
-			if (text8.Split('-').Length < 1)
+			string payeeTaxId = info1099.payeeSSN_EIN;
+			if (payeeTaxId.Split('-').Length < 1)
 			{
-				text8 = formatMy.ssnFormat(text8);
+				payeeTaxId = formatMy.ssnFormat(payeeTaxId);
 			}
 			// A value with three or more dash-separated groups is masked down to its last four
 			// characters, e.g. "123-45-6789" becomes "***-**-6789".
-			if (text8.Split('-').Length > 2)
+			if (payeeTaxId.Split('-').Length > 2)
 			{
-				text8 = "***-**-" + text8.Trim().Substring(text8.Trim().Length - 4);
+				payeeTaxId = "***-**-" + payeeTaxId.Trim().Substring(payeeTaxId.Trim().Length - 4);
 			}
-			string text9 = info1099.payeeName;
-			string text10 = info1099.payeeAddress.Split(',')[0];
-			string text11 = info1099.payeeAddress.Replace(text10 + ",", "").Trim();
-			string text12 = info1099.payeeDollars.ToString();
+			string payeeNameText = info1099.payeeName;
+			string payeeStreet = info1099.payeeAddress.Split(',')[0];
+			string payeeCityStateZip = info1099.payeeAddress.Replace(payeeStreet + ",", "").Trim();
+			string payeeDollarsText = info1099.payeeDollars.ToString();
 			try
 			{
-				text12 = Math.Round(double.Parse(text12.Replace("$", "").Replace(",", "")), 0).ToString("#,##0.00");
+				payeeDollarsText = Math.Round(double.Parse(payeeDollarsText.Replace("$", "").Replace(",", "")), 0).ToString("#,##0.00");
 			}
 			catch
 			{
-				text12 = "0.00";
+				payeeDollarsText = "0.00";
 			}
-			string text13 = documentFolder + "1099_MISC_" + text4 + ".pdf";
-			if (File.Exists(text13))
+			string filledValuesFile = documentFolder + "1099_MISC_" + payeeKey + ".pdf";
+			if (File.Exists(filledValuesFile))
 			{
 				try
 				{
-					File.Delete(text13);
+					File.Delete(filledValuesFile);
 				}
 				catch
 				{
@@ -251,18 +251,18 @@ namespace ELNEBEX.BusinessLogic._1099
 			// The eighth value, the two-digit year, has a position only in the NEC 1099-NEC and
 			// "2021-" layout; the other two layouts have seven positions, so indexing them at i =
 			// 7 throws.
-			List<string> list2 = new List<string>
+			List<string> formValues = new List<string>
 			{
-				text5 + "\n" + text6,
-				text7,
-				text8,
-				text9,
-				text10,
-				text11,
-				text12,
-				text3
+				companyNameText + "\n" + companyAddressLines,
+				companyEINText,
+				payeeTaxId,
+				payeeNameText,
+				payeeStreet,
+				payeeCityStateZip,
+				payeeDollarsText,
+				shortTaxYear
 			};
-			List<List<int>> list3 = new List<List<int>>
+			List<List<int>> miscPositions = new List<List<int>>
 			{
 				new List<int> { 60, 720 },
 				new List<int> { 60, 640 },
@@ -272,7 +272,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				new List<int> { 60, 525 },
 				new List<int> { 317, 578 }
 			};
-			List<List<int>> list4 = new List<List<int>>
+			List<List<int>> necPositions = new List<List<int>>
 			{
 				new List<int> { 60, 730 },
 				new List<int> { 60, 675 },
@@ -283,7 +283,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				new List<int> { 317, 675 },
 				new List<int> { 432, 700 }
 			};
-			List<List<int>> list5 = new List<List<int>>
+			List<List<int>> nec2020Positions = new List<List<int>>
 			{
 				new List<int> { 60, 730 },
 				new List<int> { 60, 635 },
@@ -294,14 +294,14 @@ namespace ELNEBEX.BusinessLogic._1099
 				new List<int> { 317, 675 }
 			};
 			Document document = new Document(PageSize.LETTER, 10f, 10f, 30f, 10f);
-			PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(text13, FileMode.Create));
+			PdfWriter pdfWriter = PdfWriter.GetInstance(document, new FileStream(filledValuesFile, FileMode.Create));
 			document.Open();
-			for (int i = 0; i < list2.Count; i++)
+			for (int i = 0; i < formValues.Count; i++)
 			{
 				PdfPTable pdfPTable = new PdfPTable(1);
 				pdfPTable.TotalWidth = 420f;
 				pdfPTable.LockedWidth = true;
-				PdfPCell pdfPCell = new PdfPCell(new Phrase(list2[i] ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9f, 1, BaseColor.BLACK)))
+				PdfPCell pdfPCell = new PdfPCell(new Phrase(formValues[i] ?? "", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9f, 1, BaseColor.BLACK)))
 				{
 					HorizontalAlignment = 0,
 					BorderWidth = 0f
@@ -311,26 +311,26 @@ namespace ELNEBEX.BusinessLogic._1099
 				// A non-empty kind that matches no branch leaves the page blank.
 				if (isMISC_or_NEC.ToLower() == "nec" && new FileInfo(templatePath).Name.Contains("1099-NEC"))
 				{
-					pdfPTable.WriteSelectedRows(0, -1, list4[i][0], list4[i][1], instance.DirectContent);
+					pdfPTable.WriteSelectedRows(0, -1, necPositions[i][0], necPositions[i][1], pdfWriter.DirectContent);
 				}
 				else if (isMISC_or_NEC.ToLower() == "nec" && new FileInfo(templatePath).Name.Contains("2021-"))
 				{
-					pdfPTable.WriteSelectedRows(0, -1, list4[i][0], list4[i][1], instance.DirectContent);
+					pdfPTable.WriteSelectedRows(0, -1, necPositions[i][0], necPositions[i][1], pdfWriter.DirectContent);
 				}
 				else if (isMISC_or_NEC.ToLower() == "nec" && new FileInfo(templatePath).Name.Contains("2020-"))
 				{
-					pdfPTable.WriteSelectedRows(0, -1, list5[i][0], list5[i][1], instance.DirectContent);
+					pdfPTable.WriteSelectedRows(0, -1, nec2020Positions[i][0], nec2020Positions[i][1], pdfWriter.DirectContent);
 				}
 				else if (isMISC_or_NEC.ToLower() == "")
 				{
-					pdfPTable.WriteSelectedRows(0, -1, list3[i][0], list3[i][1], instance.DirectContent);
+					pdfPTable.WriteSelectedRows(0, -1, miscPositions[i][0], miscPositions[i][1], pdfWriter.DirectContent);
 				}
 			}
 			document.Close();
-			instance.Dispose();
+			pdfWriter.Dispose();
 			// Adding the current ticks to the name keeps repeated runs for the same payee from
 			// overwriting each other's output.
-			string completedRawFile = documentFolder + $"1099_NEC_{text4}_Complete{DateTime.Now.Ticks}.pdf";
+			string completedRawFile = documentFolder + $"1099_NEC_{payeeKey}_Complete{DateTime.Now.Ticks}.pdf";
 			info1099.completedRawFile = completedRawFile;
 			if (File.Exists(completedRawFile))
 			{
@@ -342,31 +342,31 @@ namespace ELNEBEX.BusinessLogic._1099
 				{
 				}
 			}
-			string text14 = templatePath;
-			string text15 = completedRawFile.Replace(".pdf", "1.pdf");
-			AddCompanyStationary(text14, text13, text15);
-			using (StreamWriter streamWriter = File.AppendText(text))
+			string templateFile = templatePath;
+			string stampedFile = completedRawFile.Replace(".pdf", "1.pdf");
+			AddCompanyStationary(templateFile, filledValuesFile, stampedFile);
+			using (StreamWriter streamWriter = File.AppendText(printedLogFile))
 			{
-				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + info1099.payeeSSN_EIN + " : " + text12 + "  File: " + info1099.completedOutputFile);
+				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + info1099.payeeSSN_EIN + " : " + payeeDollarsText + "  File: " + info1099.completedOutputFile);
 			}
-			string text16 = "";
+			string payeeStateZip = "";
 			try
 			{
-				text16 = text11.Split(',')[1].Trim();
+				payeeStateZip = payeeCityStateZip.Split(',')[1].Trim();
 			}
 			catch
 			{
 			}
 			// The state and ZIP are read from the second comma part of the city line; if that part
 			// is missing, the fields are left empty instead of throwing.
-			enteredData = info1099.companyName + "|" + info1099.companyAddress.Replace("\n", "|") + "|" + info1099.companyEIN + "|" + info1099.payeeSSN_EIN + "|" + info1099.payeeName + "|" + info1099.payeeAddress.Split(',')[0] + "|" + text11.Split(',')[0] + "|" + Regex.Match(text16, "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(text16, "[0-9]{5}").Value.ToString() + "|" + completedRawFile + "|" + info1099.payeeEmail + "|" + info1099.companyEmail + "|" + info1099.completedOutputFile;
-			using (StreamWriter streamWriter2 = File.AppendText(text2))
+			enteredData = info1099.companyName + "|" + info1099.companyAddress.Replace("\n", "|") + "|" + info1099.companyEIN + "|" + info1099.payeeSSN_EIN + "|" + info1099.payeeName + "|" + info1099.payeeAddress.Split(',')[0] + "|" + payeeCityStateZip.Split(',')[0] + "|" + Regex.Match(payeeStateZip, "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(payeeStateZip, "[0-9]{5}").Value.ToString() + "|" + completedRawFile + "|" + info1099.payeeEmail + "|" + info1099.companyEmail + "|" + info1099.completedOutputFile;
+			using (StreamWriter streamWriter2 = File.AppendText(allDataLogFile))
 			{
 				streamWriter2.WriteLine(enteredData);
 			}
 			if (info1099.IncludeExpenses || info1099.IncludeSettlements)
 			{
-				string text17 = completedRawFile.Replace(".pdf", "Exp.pdf");
+				string expensesFile = completedRawFile.Replace(".pdf", "Exp.pdf");
 				// The expense list is read even when only settlements were requested, so it must
 				// not be null whenever either option is set.
 				if (info1099.AnnualExpenses.Count > 0)
@@ -374,16 +374,16 @@ namespace ELNEBEX.BusinessLogic._1099
 					Syncfusion.Pdf.PdfDocument pdfDocument = new Syncfusion.Pdf.PdfDocument();
 					Syncfusion.Pdf.PdfPage pdfPage = pdfDocument.Pages.Add();
 					PdfGrid pdfGrid = new PdfGrid();
-					DataTable dataTable = new DataTable();
+					DataTable expensesTable = new DataTable();
 					Helper.CreateDataTable(info1099.AnnualExpenses);
-					dataTable.Columns.Add("Account Description");
-					dataTable.Columns.Add("Amount");
-					dataTable.Columns.Add("Refunded");
+					expensesTable.Columns.Add("Account Description");
+					expensesTable.Columns.Add("Amount");
+					expensesTable.Columns.Add("Refunded");
 					foreach (AnnualExpense annualExpense in info1099.AnnualExpenses)
 					{
-						dataTable.Rows.Add(annualExpense.Ledger_Account, annualExpense.Charged.ToString("$ #,##0.00"), annualExpense.Refunded.ToString("$ #,##0.00"));
+						expensesTable.Rows.Add(annualExpense.Ledger_Account, annualExpense.Charged.ToString("$ #,##0.00"), annualExpense.Refunded.ToString("$ #,##0.00"));
 					}
-					pdfGrid.DataSource = dataTable;
+					pdfGrid.DataSource = expensesTable;
 					PdfGridBuiltinStyleSettings pdfGridBuiltinStyleSettings = new PdfGridBuiltinStyleSettings();
 					pdfGridBuiltinStyleSettings.ApplyStyleForBandedRows = true;
 					pdfGridBuiltinStyleSettings.ApplyStyleForHeaderRow = true;
@@ -401,53 +401,53 @@ namespace ELNEBEX.BusinessLogic._1099
 					pdfGrid.Columns[1].Width = 70f;
 					pdfGrid.Columns[2].Width = 70f;
 					pdfGrid.Draw(pdfPage, new PointF(10f, 35f));
-					string value = info1099.taxYear + " Expenses And Refunds From Finalized Settlements (with Expense Codes)";
+					string title = info1099.taxYear + " Expenses And Refunds From Finalized Settlements (with Expense Codes)";
 					PdfGraphics graphics = pdfPage.Graphics;
 					PdfSolidBrush brush = new PdfSolidBrush(Color.Black);
 					PdfStandardFont font = new PdfStandardFont(PdfFontFamily.Helvetica, 10f);
-					graphics.DrawString(value, font, brush, new PointF(10f, 20f));
-					pdfDocument.Save(text17);
+					graphics.DrawString(title, font, brush, new PointF(10f, 20f));
+					pdfDocument.Save(expensesFile);
 					pdfDocument.Close(true);
 				}
-				List<string> list6 = new List<string> { text15 };
+				List<string> filesToMerge = new List<string> { stampedFile };
 				// The expense page is added only if it was actually written, because an empty
 				// expense list skips creating it.
-				if (File.Exists(text17))
+				if (File.Exists(expensesFile))
 				{
-					list6.Add(text17);
+					filesToMerge.Add(expensesFile);
 				}
 				if (info1099.IncludeSettlements)
 				{
-					list6.AddRange(info1099.SettlementStatements.ToArray());
+					filesToMerge.AddRange(info1099.SettlementStatements.ToArray());
 				}
-				List<string> list7 = new List<string>();
+				List<string> existingFiles = new List<string>();
 				// Statement paths that do not exist are dropped silently, so the merge contains
 				// only files that are present.
-				foreach (string item in list6)
+				foreach (string item in filesToMerge)
 				{
 					if (File.Exists(item))
 					{
-						list7.Add(item);
+						existingFiles.Add(item);
 					}
 				}
-				string[] files = list7.ToArray();
-				Syncfusion.Pdf.PdfDocument document2 = new Syncfusion.Pdf.PdfDocument();
-				object[] value2 = files;
-				PdfDocumentBase.Merge(document2, value2);
+				string[] files = existingFiles.ToArray();
+				Syncfusion.Pdf.PdfDocument mergedDocument = new Syncfusion.Pdf.PdfDocument();
+				object[] filesToMergeObjects = files;
+				PdfDocumentBase.Merge(mergedDocument, filesToMergeObjects);
 				// The merged output takes the final name, and the intermediate stamped and expense
 				// files are removed afterwards.
-				document2.Save(completedRawFile);
-				document2.Close(true);
+				mergedDocument.Save(completedRawFile);
+				mergedDocument.Close(true);
 				try
 				{
-					File.Delete(text15);
+					File.Delete(stampedFile);
 				}
 				catch
 				{
 				}
 				try
 				{
-					File.Delete(text17);
+					File.Delete(expensesFile);
 				}
 				catch
 				{
@@ -458,7 +458,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				try
 				{
 					// With no extras to merge, the stamped file is just renamed to the final name.
-					File.Move(text15, completedRawFile);
+					File.Move(stampedFile, completedRawFile);
 				}
 				catch
 				{
@@ -470,38 +470,38 @@ namespace ELNEBEX.BusinessLogic._1099
 		public static int getLabelsDone(List<string> nameAndFullAddress_Max_30_Names)
 		{
 			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Avery 3 by 10 mailers/";
-			string text = DateTime.Now.Ticks.ToString();
-			string text2 = folderPath + "Completed/" + text + ".pdf";
-			string text3 = folderPath + "Completed/" + text + "-Merged.pdf";
-			string text4 = folderPath + "avery 5160.pdf";
-			if (!Directory.Exists(new FileInfo(text2).DirectoryName))
+			string ticks = DateTime.Now.Ticks.ToString();
+			string labelsFile = folderPath + "Completed/" + ticks + ".pdf";
+			string mergedLabelsFile = folderPath + "Completed/" + ticks + "-Merged.pdf";
+			string labelTemplate = folderPath + "avery 5160.pdf";
+			if (!Directory.Exists(new FileInfo(labelsFile).DirectoryName))
 			{
-				Directory.CreateDirectory(new FileInfo(text2).DirectoryName);
+				Directory.CreateDirectory(new FileInfo(labelsFile).DirectoryName);
 			}
 			if (!Directory.Exists(folderPath + "Completed/"))
 			{
 				Directory.CreateDirectory(folderPath + "Completed/");
 			}
-			int result = 0;
-			List<string> list = new List<string>();
+			int labelCount = 0;
+			List<string> labelFiles = new List<string>();
 			Document document = new Document(PageSize.LETTER, 10f, 10f, 30f, 10f);
-			PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(text2, FileMode.Create));
+			PdfWriter pdfWriter = PdfWriter.GetInstance(document, new FileStream(labelsFile, FileMode.Create));
 			document.Open();
-			int num = 30;
-			int num2 = 810;
+			int x = 30;
+			int y = 810;
 			for (int i = 0; i < nameAndFullAddress_Max_30_Names.Count; i++)
 			{
 				// A new output file is started at every 30th label after the first sheet, which is
 				// one sheet of three columns by ten rows.
 				if (i % 30 == 0 && i > 10)
 				{
-					text = DateTime.Now.Ticks.ToString();
-					text2 = folderPath + "Completed/" + text + ".pdf";
-					text3 = folderPath + "Completed/" + text + "-Merged.pdf";
-					num = 30;
-					num2 = 810;
+					ticks = DateTime.Now.Ticks.ToString();
+					labelsFile = folderPath + "Completed/" + ticks + ".pdf";
+					mergedLabelsFile = folderPath + "Completed/" + ticks + "-Merged.pdf";
+					x = 30;
+					y = 810;
 					document = new Document(PageSize.LETTER, 10f, 10f, 30f, 10f);
-					instance = PdfWriter.GetInstance(document, new FileStream(text2, FileMode.Create));
+					pdfWriter = PdfWriter.GetInstance(document, new FileStream(labelsFile, FileMode.Create));
 					document.Open();
 				}
 				PdfPTable pdfPTable = new PdfPTable(1)
@@ -520,32 +520,32 @@ namespace ELNEBEX.BusinessLogic._1099
 				// and 430.
 				if (i % 3 == 0)
 				{
-					num = 30;
-					num2 -= 72;
+					x = 30;
+					y -= 72;
 				}
 				if (i % 3 == 1)
 				{
-					num += 200;
+					x += 200;
 				}
 				if (i % 3 == 2)
 				{
-					num += 200;
+					x += 200;
 				}
-				pdfPTable.WriteSelectedRows(0, -1, num, num2, instance.DirectContent);
-				result++;
+				pdfPTable.WriteSelectedRows(0, -1, x, y, pdfWriter.DirectContent);
+				labelCount++;
 				// A sheet is closed and stamped onto the label template when it is full or when
 				// the last label has been placed; the template's page count decides the pages of
 				// each sheet.
 				if (i % 30 == 29 || i == nameAndFullAddress_Max_30_Names.Count - 1)
 				{
 					document.Close();
-					instance.Dispose();
-					AddCompanyStationary(text4, text2, text3);
-					list.Add(text3);
+					pdfWriter.Dispose();
+					AddCompanyStationary(labelTemplate, labelsFile, mergedLabelsFile);
+					labelFiles.Add(mergedLabelsFile);
 				}
 			}
-			Helper.openItem(ManageDocuments.combineDocuments(list));
-			return result;
+			Helper.openItem(ManageDocuments.combineDocuments(labelFiles));
+			return labelCount;
 		}
 	}
 }
