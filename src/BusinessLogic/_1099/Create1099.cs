@@ -90,11 +90,6 @@ namespace ELNEBEX.BusinessLogic._1099
 		{
 			string printedLogFile = documentFolder + "Printed1099.txt";
 			string payeeKey = payeeDept + " " + payeeSSN_EIN;
-			string s = companyName;
-			string s2 = companyAddress;
-			string s3 = companyEIN;
-			string s4 = payeeSSN_EIN;
-			string s5 = payeeName;
 			// The payee address is split at its first comma: the part before it is the street line
 			// and the rest is the city, state and ZIP line, e.g. "12 Main St, Springfield, IL
 			// 62701" gives "12 Main St" and "Springfield, IL 62701".
@@ -104,10 +99,10 @@ namespace ELNEBEX.BusinessLogic._1099
 			string filledValuesFile = documentFolder + "1099_MISC_" + payeeKey + ".pdf";
 			List<string> formValues = new List<string>
 			{
-				s + "\n" + s2,
-				$"{double.Parse(s3.Replace("-", "").Replace(" ", "")):0#-#######}",
-				$"{double.Parse(s4.Replace("-", "").Replace(" ", "")):00#-##-####}",
-				s5,
+				companyName + "\n" + companyAddress,
+				$"{double.Parse(companyEIN.Replace("-", "").Replace(" ", "")):0#-#######}",
+				$"{double.Parse(payeeSSN_EIN.Replace("-", "").Replace(" ", "")):00#-##-####}",
+				payeeName,
 				payeeStreet,
 				payeeCityStateZip,
 				Math.Round(double.Parse(payeeDollarsText.Replace("$", "").Replace(",", "")), 0).ToString("#,##0.00")
@@ -145,14 +140,13 @@ namespace ELNEBEX.BusinessLogic._1099
 			document.Close();
 			pdfWriter.Dispose();
 			string completedFile = filledValuesFile.Replace(".pdf", "_Complete.pdf");
-			string templateFile = templatePath;
-			if (!File.Exists(templateFile))
+			if (!File.Exists(templatePath))
 			{
-				string address = "https://www.formsvendor.example/invoices/" + new FileInfo(templateFile).Name;
+				string address = "https://www.formsvendor.example/invoices/" + new FileInfo(templatePath).Name;
 				WebClient webClient = new WebClient();
 				try
 				{
-					webClient.DownloadFile(address, templateFile);
+					webClient.DownloadFile(address, templatePath);
 				}
 				catch
 				{
@@ -160,10 +154,10 @@ namespace ELNEBEX.BusinessLogic._1099
 			}
 			// The form template is the first argument, so its pages set the output, and the page
 			// of filled-in values is laid under it.
-			AddCompanyStationary(templateFile, filledValuesFile, completedFile);
+			AddCompanyStationary(templatePath, filledValuesFile, completedFile);
 			using (StreamWriter streamWriter = File.AppendText(printedLogFile))
 			{
-				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + s4 + " : " + payeeDollarsText);
+				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + payeeSSN_EIN + " : " + payeeDollarsText);
 			}
 			// This expects the line after the street to hold at least two comma-separated parts,
 			// with a two-letter state and a five-digit ZIP in the second part; if that second part
@@ -200,7 +194,6 @@ namespace ELNEBEX.BusinessLogic._1099
 				return;
 			}
 			string payeeKey = info1099.payeeDept + "_" + shortTaxYear + "_" + info1099.payeeID;
-			string companyNameText = info1099.companyName;
 			string companyAddressLines = info1099.companyAddress.Split(',')[0].Trim();
 			// The first comma-separated part of the company address goes on its own line, and the
 			// remainder, trimmed of leading commas, goes on the next line.
@@ -225,7 +218,6 @@ namespace ELNEBEX.BusinessLogic._1099
 			{
 				payeeTaxId = "***-**-" + payeeTaxId.Trim().Substring(payeeTaxId.Trim().Length - 4);
 			}
-			string payeeNameText = info1099.payeeName;
 			string payeeStreet = info1099.payeeAddress.Split(',')[0];
 			string payeeCityStateZip = info1099.payeeAddress.Replace(payeeStreet + ",", "").Trim();
 			string payeeDollarsText = info1099.payeeDollars.ToString();
@@ -253,10 +245,10 @@ namespace ELNEBEX.BusinessLogic._1099
 			// 7 throws.
 			List<string> formValues = new List<string>
 			{
-				companyNameText + "\n" + companyAddressLines,
+				info1099.companyName + "\n" + companyAddressLines,
 				companyEINText,
 				payeeTaxId,
-				payeeNameText,
+				info1099.payeeName,
 				payeeStreet,
 				payeeCityStateZip,
 				payeeDollarsText,
@@ -342,9 +334,8 @@ namespace ELNEBEX.BusinessLogic._1099
 				{
 				}
 			}
-			string templateFile = templatePath;
 			string stampedFile = completedRawFile.Replace(".pdf", "1.pdf");
-			AddCompanyStationary(templateFile, filledValuesFile, stampedFile);
+			AddCompanyStationary(templatePath, filledValuesFile, stampedFile);
 			using (StreamWriter streamWriter = File.AppendText(printedLogFile))
 			{
 				streamWriter.WriteLine("Date: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " + info1099.payeeSSN_EIN + " : " + payeeDollarsText + "  File: " + info1099.completedOutputFile);
@@ -432,8 +423,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				}
 				string[] files = existingFiles.ToArray();
 				Syncfusion.Pdf.PdfDocument mergedDocument = new Syncfusion.Pdf.PdfDocument();
-				object[] filesToMergeObjects = files;
-				PdfDocumentBase.Merge(mergedDocument, filesToMergeObjects);
+				PdfDocumentBase.Merge(mergedDocument, files);
 				// The merged output takes the final name, and the intermediate stamped and expense
 				// files are removed afterwards.
 				mergedDocument.Save(completedRawFile);
