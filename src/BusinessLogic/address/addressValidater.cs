@@ -75,34 +75,34 @@ namespace ELNEBEX.BusinessLogic.address {
                     // checked, so "P.O. Box 12" matches; input shorter than six characters throws
                     // and the unchanged result is returned.
                     if (entered_Address.ToUpper().Replace(".", "").Replace(",", "").Replace(" ", "").Substring(0, 6).Contains("BOX")) {
-                        string text = googl_Validated_Address.Split(',')[1].ToUpper();
-                        string empty = "";
+                        string geocodedCity = googl_Validated_Address.Split(',')[1].ToUpper();
+                        string poBoxLine = "";
                         try {
                             // Keeps the entered text up to where the geocoded city starts, so the
                             // PO box line survives. If the city is not found, IndexOf is -1 and
                             // Substring throws, leaving the first comma part as the fallback.
-                            empty = entered_Address.ToUpper().Substring(0, entered_Address.ToUpper().IndexOf(text)).ToUpper();
+                            poBoxLine = entered_Address.ToUpper().Substring(0, entered_Address.ToUpper().IndexOf(geocodedCity)).ToUpper();
                         } catch {
                         }
-                        if (empty == "") {
-                            empty = entered_Address.Split(',')[0].Trim();
+                        if (poBoxLine == "") {
+                            poBoxLine = entered_Address.Split(',')[0].Trim();
                         }
-                        result = (empty.Trim().Trim(',').Replace(",", "") + ", " + googl_Validated_Address.Replace(googl_Validated_Address.Split(',')[0], "").TrimStart(',').Trim()).Replace(",,", ",").Trim();
+                        result = (poBoxLine.Trim().Trim(',').Replace(",", "") + ", " + googl_Validated_Address.Replace(googl_Validated_Address.Split(',')[0], "").TrimStart(',').Trim()).Replace(",,", ",").Trim();
                     } else {
                         result = googl_Validated_Address.ToUpper() ?? "";
                     }
                 } else if (googl_Validated_Address.Split(',').Length == 3) {
                     if (entered_Address.ToUpper().Contains(" BOX")) {
-                        string text2 = googl_Validated_Address.Split(',')[0].ToUpper();
-                        string empty2 = "";
+                        string geocodedCity = googl_Validated_Address.Split(',')[0].ToUpper();
+                        string poBoxLine = "";
                         try {
-                            empty2 = entered_Address.ToUpper().Substring(0, entered_Address.ToUpper().IndexOf(text2)).ToUpper();
+                            poBoxLine = entered_Address.ToUpper().Substring(0, entered_Address.ToUpper().IndexOf(geocodedCity)).ToUpper();
                         } catch {
                         }
-                        if (empty2 == "") {
-                            empty2 = entered_Address.Split(',')[0].Trim();
+                        if (poBoxLine == "") {
+                            poBoxLine = entered_Address.Split(',')[0].Trim();
                         }
-                        result = (empty2.Trim() + ", " + googl_Validated_Address).Replace(",,", ",");
+                        result = (poBoxLine.Trim() + ", " + googl_Validated_Address).Replace(",,", ",");
                     } else {
                         // A three-part result without a box gets "*," prepended so it has four
                         // parts like the others.
@@ -116,32 +116,32 @@ namespace ELNEBEX.BusinessLogic.address {
         }
 
         public addressValidater(string addressToValidate, int googleVal) {
-            string text = "";
+            string validAddress = "";
             // '#' becomes " STE " and commas gain a space; the double-space pass runs once, so
             // triple spaces leave one double.
             string addressToValidate2 = addressToValidate.ToUpper().Replace(",", ", ").Replace("#", " STE ").Trim();
             addressToValidate2 = addressToValidate2.Replace("  ", " ");
             // Up to three attempts are made with 150 ms pauses, each retry only if the result does
             // not have four comma-separated parts.
-            string text2 = addressFinderGoog_Simple_PO_Box(addressToValidate2, addressFinderGoog_Simple(addressToValidate2));
+            string foundAddress = addressFinderGoog_Simple_PO_Box(addressToValidate2, addressFinderGoog_Simple(addressToValidate2));
             Thread.Sleep(150);
-            if (text2.Split(',').Length != 4) {
-                text2 = addressFinderGoog_Simple_PO_Box(addressToValidate2, addressFinderGoog_Simple(addressToValidate2));
+            if (foundAddress.Split(',').Length != 4) {
+                foundAddress = addressFinderGoog_Simple_PO_Box(addressToValidate2, addressFinderGoog_Simple(addressToValidate2));
             }
             Thread.Sleep(150);
-            if (text2.Split(',').Length != 4) {
-                text2 = addressFinderGoog_Simple_PO_Box(addressToValidate2, addressFinderGoog_Simple(addressToValidate2));
+            if (foundAddress.Split(',').Length != 4) {
+                foundAddress = addressFinderGoog_Simple_PO_Box(addressToValidate2, addressFinderGoog_Simple(addressToValidate2));
             }
             // The failure text from the web lookup contains "Could not ", in which case the
             // cleaned input is kept.
-            text = (text2.Contains("Could not ") ? addressToValidate2.ToUpper() : text2.ToUpper());
-            this._address_Valid = text;
+            validAddress = (foundAddress.Contains("Could not ") ? addressToValidate2.ToUpper() : foundAddress.ToUpper());
+            this._address_Valid = validAddress;
         }
 
         public addressValidater(string address_) {
             this._address_Valid = "";
             this._thisLoc = new location_();
-            List<double> list = new List<double>();
+            List<double> coordinates = new List<double>();
             string address_Valid = address_;
             // Removes a leading phrase ending in " of ", so "10 miles north of Reno NV" is looked
             // up as "Reno NV".
@@ -157,23 +157,23 @@ namespace ELNEBEX.BusinessLogic.address {
                     this._thisLoc.country_ = aLK_Addr.Address.CountryAbbreviation;
                     // lat_long stores longitude first, then latitude, matching the "lon,lat" order
                     // the route request expects.
-                    list.Add(double.Parse(aLK_Addr.Coords.Lon));
-                    list.Add(double.Parse(aLK_Addr.Coords.Lat));
-                    this._thisLoc.lat_long = list;
+                    coordinates.Add(double.Parse(aLK_Addr.Coords.Lon));
+                    coordinates.Add(double.Parse(aLK_Addr.Coords.Lat));
+                    this._thisLoc.lat_long = coordinates;
                     // The leading "*" stands in for the street part, giving "*, CITY, ST ZIP,
                     // USA".
                     this._address_Valid = ("*, " + this._thisLoc.city_ + ", " + this._thisLoc.state_ + " " + this._thisLoc.zip_ + ", " + ((this._thisLoc.country_ == "US") ? "USA" : this._thisLoc.country_)).ToUpper();
                     this._thisLoc._timeZone = aLK_Addr.TimeZone;
                 }
             } catch (Exception e) {
-                string text = "";
+                string errorText = "";
                 try {
-                    text = aLK_Addr.Errors[0].ToString();
+                    errorText = aLK_Addr.Errors[0].ToString();
                 } catch {
                 }
                 // Any exception, including a non-numeric coordinate, replaces the result with an
                 // error text that starts "Please enter".
-                this._address_Valid = "Please enter a valid Zip Code/Address\n\n" + text + "\nError input: " + address_;
+                this._address_Valid = "Please enter a valid Zip Code/Address\n\n" + errorText + "\nError input: " + address_;
             }
         }
 
@@ -200,8 +200,8 @@ namespace ELNEBEX.BusinessLogic.address {
         }
 
         public addressValidater(List<string> ifta_Stops_Raw, string startDateTime, string loadedOrEmpty) {
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> stopCoordinates = new List<string>();
+            List<string> stopAddresses = new List<string>();
             try {
                 _thisLocExtended = new List<addressValidater>();
                 var validatedStops = new addressValidater[ifta_Stops_Raw.Count];
@@ -227,7 +227,7 @@ namespace ELNEBEX.BusinessLogic.address {
                         });
                 }
 
-                // Stops without coordinates are dropped here, so list, list2 and _thisLocExtended
+                // Stops without coordinates are dropped here, so stopCoordinates, stopAddresses and _thisLocExtended
                 // stay aligned with each other but not with the caller's raw list.
                 foreach (var addressValidater in validatedStops)
                 {
@@ -239,8 +239,8 @@ namespace ELNEBEX.BusinessLogic.address {
 
                         if (latLong != "")
                         {
-                            list2.Add(addressValidater.address_Valid);
-                            list.Add(latLong);
+                            stopAddresses.Add(addressValidater.address_Valid);
+                            stopCoordinates.Add(latLong);
                             _thisLocExtended.Add(addressValidater);
                         }
                     }
@@ -252,8 +252,8 @@ namespace ELNEBEX.BusinessLogic.address {
             }
             string st_Address = "";
             string mileage_Response = "";
-            DataTable dataTable = new DataTable();
-            dataTable.Columns.AddRange(new DataColumn[6] {
+            DataTable stateMiles = new DataTable();
+            stateMiles.Columns.AddRange(new DataColumn[6] {
                 new DataColumn("State", typeof(string)),
                 new DataColumn("Miles", typeof(string)),
                 new DataColumn("Other1", typeof(string)),
@@ -261,28 +261,28 @@ namespace ELNEBEX.BusinessLogic.address {
                 new DataColumn("Other3", typeof(string)),
                 new DataColumn("Other4", typeof(string))
             });
-            DataTable dataTable2 = new DataTable();
-            dataTable2.Columns.AddRange(new DataColumn[4] {
+            DataTable stopTimes = new DataTable();
+            stopTimes.Columns.AddRange(new DataColumn[4] {
                 new DataColumn("Stop", typeof(int)),
                 new DataColumn("Stop Address", typeof(string)),
                 new DataColumn("Stop Date", typeof(DateTime)),
                 new DataColumn("Stop Time", typeof(DateTime))
             });
             // startDateTime is parsed with the current culture and throws on an unparseable value.
-            DateTime dateTime = DateTime.Parse(startDateTime);
-            List<string> list3 = new List<string>();
-            // list2 holds only stops that produced coordinates, so if none did, indexing [0]
+            DateTime startTime = DateTime.Parse(startDateTime);
+            List<string> stateTollFreeMiles = new List<string>();
+            // stopAddresses holds only stops that produced coordinates, so if none did, indexing [0]
             // throws before any request is made.
-            dataTable2.Rows.Add(1, list2[0], dateTime, dateTime);
+            stopTimes.Rows.Add(1, stopAddresses[0], startTime, startTime);
             // Stops are joined with an encoded ';' and each "lon,lat" comma is encoded, so
             // "-87.6,41.8" and "-86.1,39.7" become "-87.6%2C41.8%3B-86.1%2C39.7" before being
             // placed into the configured URI template.
-            string routing_Stop_Coords = string.Join("%3B", list.ToArray()).Replace(",", "%2C");
+            string routing_Stop_Coords = string.Join("%3B", stopCoordinates.ToArray()).Replace(",", "%2C");
             // The configured template carries a marker token that is replaced by the stop list,
             // and its '+' characters become '&' query separators, so the stored value must not
             // contain a literal '+' meant to stay.
-            string text2 = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");
-            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(text2)) as HttpWebRequest;
+            string routeUri = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");
+            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(routeUri)) as HttpWebRequest;
             httpWebRequest.Headers["Authorization"] = ConfigurationManager.ConnectionStrings["ALK"].ConnectionString;
             httpWebRequest.ContentType = "application/json";
             httpWebRequest.Timeout = my_Http_Timeout_In_MilliSeconds;
@@ -372,32 +372,32 @@ namespace ELNEBEX.BusinessLogic.address {
                 for (int i = 0; i < matchCollection3.Count; i++)
                 {
                     // The pipe-joined "ST|miles" string is split into the first two columns of the
-                    // table; the toll and free breakdown goes only into list3.
-                    string text5 = Regex.Match(matchCollection3[i].Value.ToString(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(matchCollection4[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString();
+                    // table; the toll and free breakdown goes only into stateTollFreeMiles.
+                    string stateMilesLine = Regex.Match(matchCollection3[i].Value.ToString(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(matchCollection4[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString();
                     string st_Toll_Free = Regex.Match(matchCollection3[i].Value.ToString(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(_free[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString() + "|" + Regex.Match(_toll[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString() + "|" + Regex.Match(matchCollection4[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString();
-                    st_Address = st_Address + text5 + "\n";
-                    dataTable.Rows.Add(text5.Split('|'));
-                    list3.Add(st_Toll_Free);
+                    st_Address = st_Address + stateMilesLine + "\n";
+                    stateMiles.Rows.Add(stateMilesLine.Split('|'));
+                    stateTollFreeMiles.Add(st_Toll_Free);
                 }
                 st_Address += "\nDRIVING TIMES\n";
                 // A blank row and a header row separate state miles from the driving-time rows in
                 // the same table, so consumers must not treat every row as a state.
-                dataTable.Rows.Add("");
-                dataTable.Rows.Add("DRIVING TIMES");
-                dataTable.Rows.Add("Stop\nNumber", "Leg\nMiles", "Leg\nHours", "Total\nMiles", "Total\nHours", "ETA");
+                stateMiles.Rows.Add("");
+                stateMiles.Rows.Add("DRIVING TIMES");
+                stateMiles.Rows.Add("Stop\nNumber", "Leg\nMiles", "Leg\nHours", "Total\nMiles", "Total\nHours", "ETA");
                 for (int i = 0; i < matchCollection5.Count; i++)
                 {
                     var gg = string.Format("To Stop {0}|{1}|{2}|{3}|{4}", i + 1, Regex.Match(matchCollection7[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection5[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString(), Regex.Match(matchCollection8[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection6[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString());
                     // THours and LHours are "h:mm" strings; "12:30" becomes 12*60+30 = 750
                     // minutes. A value without a colon makes the second Split index throw out of
                     // the constructor.
-                    double num = double.Parse(gg.Split('|')[4].Split(':')[0]) * 60.0 + double.Parse(gg.Split('|')[4].Split(':')[1]);
-                    double num2 = double.Parse(gg.Split('|')[2].Split(':')[0]) * 60.0 + double.Parse(gg.Split('|')[2].Split(':')[1]);
+                    double totalMinutes = double.Parse(gg.Split('|')[4].Split(':')[0]) * 60.0 + double.Parse(gg.Split('|')[4].Split(':')[1]);
+                    double legMinutes = double.Parse(gg.Split('|')[2].Split(':')[0]) * 60.0 + double.Parse(gg.Split('|')[2].Split(':')[1]);
                     // ETA is the start time plus total hours so far, so it does not depend on the
                     // previous row.
-                    string text6 = dateTime.AddMinutes(num).ToString("yyyy-MM-dd HH:mm:ss") ?? "";
-                    string text7 = gg + "|" + text6;
-                    dataTable.Rows.Add(text7.Split('|'));
+                    string eta = startTime.AddMinutes(totalMinutes).ToString("yyyy-MM-dd HH:mm:ss") ?? "";
+                    string drivingTimesLine = gg + "|" + eta;
+                    stateMiles.Rows.Add(drivingTimesLine.Split('|'));
                     // Stop dates are filled only for loaded runs. Each stop's date is the previous
                     // row's date plus this leg's hours, so row i-1 must already exist; a skipped
                     // add breaks the chain for later stops.
@@ -405,11 +405,11 @@ namespace ELNEBEX.BusinessLogic.address {
                     {
                         // Reading back through ToString and Parse uses the current culture for
                         // both steps.
-                        DateTime dateTime2 = DateTime.Parse(dataTable2.Rows[i - 1]["Stop Date"].ToString());
-                        DateTime dateTime3 = dateTime2.AddMinutes(num2);
+                        DateTime previousStopTime = DateTime.Parse(stopTimes.Rows[i - 1]["Stop Date"].ToString());
+                        DateTime stopTime = previousStopTime.AddMinutes(legMinutes);
                         try
                         {
-                            dataTable2.Rows.Add(i + 1, list2[i], dateTime3, dateTime3);
+                            stopTimes.Rows.Add(i + 1, stopAddresses[i], stopTime, stopTime);
                         }
                         catch
                         {
@@ -417,8 +417,8 @@ namespace ELNEBEX.BusinessLogic.address {
                     }
                 }
             }
-            _stopsMiles = dataTable;
-            _stopsMilesExtended = dataTable2;
+            _stopsMiles = stateMiles;
+            _stopsMilesExtended = stopTimes;
         }
 
         public static ALK_Addr ALK_AddressFinder(string address_) {
@@ -437,26 +437,26 @@ namespace ELNEBEX.BusinessLogic.address {
             // Any five digits win, so a street number like 12345 is taken as the postcode before
             // the city/state path is tried.
             string value = Regex.Match(address_, "\\s*[0-9]{5}").ToString();
-            string text = "postcode=" + value;
+            string query = "postcode=" + value;
             if (string.IsNullOrWhiteSpace(value)) {
-                string text2 = address_.Trim();
+                string cityState = address_.Trim();
                 // Without a comma, a trailing two-letter word is treated as the state: "Dallas TX"
                 // becomes "Dallas , TX" so the state regex below can find it. Replace changes
                 // every occurrence of those two letters, not only the last.
                 if (!address_.Contains(",")) {
-                    string[] array2 = address_.Trim().Split(' ');
-                    string text3 = array2[array2.Length - 1];
-                    if (array2.Length > 1 && text3.Length == 2) {
-                        text2 = text2.Replace(text3, ", " + text3);
+                    string[] words = address_.Trim().Split(' ');
+                    string lastWord = words[words.Length - 1];
+                    if (words.Length > 1 && lastWord.Length == 2) {
+                        cityState = cityState.Replace(lastWord, ", " + lastWord);
                     }
                 }
                 // City is the first run of three or more letters; state is the first two letters
                 // after a comma.
-                text = "city=" + Regex.Match(text2, "\\s*[a-zA-Z\\s*\\.\\-\\'\\`]{3,}").ToString() + "&state=" + Regex.Match(text2, ",\\s*[a-zA-Z]{2}").ToString().Replace(",", "");
+                query = "city=" + Regex.Match(cityState, "\\s*[a-zA-Z\\s*\\.\\-\\'\\`]{3,}").ToString() + "&state=" + Regex.Match(cityState, ",\\s*[a-zA-Z]{2}").ToString().Replace(",", "");
             }
-            string s = "";
+            string response = "";
             string requestUriString = "locations";
-            string requestUriString2 = "?" + text + "&postcodeFilter=us&region=NA&dataset=Current";
+            string requestUriString2 = "?" + query + "&postcodeFilter=us&region=NA&dataset=Current";
             string connectionString = ConfigurationManager.ConnectionStrings["ALK_Uri"].ConnectionString;
             HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(connectionString + requestUriString + requestUriString2)) as HttpWebRequest;
             httpWebRequest.Headers["Authorization"] = ConfigurationManager.ConnectionStrings["ALK"].ConnectionString;
@@ -465,18 +465,18 @@ namespace ELNEBEX.BusinessLogic.address {
             try {
                 using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse()) {
                     using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream())) {
-                        s = streamReader.ReadToEnd();
+                        response = streamReader.ReadToEnd();
                     }
                 }
-                aLK_Addr = JsonConvert.DeserializeObject<ALK_Addr>(s.Trim('[').Trim(']'));
+                aLK_Addr = JsonConvert.DeserializeObject<ALK_Addr>(response.Trim('[').Trim(']'));
             } catch (Exception e) {
             }
             // Only when the first lookup yields no address is a second city/state query sent,
             // built from the untouched input.
             if (aLK_Addr.Address == null) {
-                text = "city=" + Regex.Match(address_.Trim(), "\\s*[a-zA-Z\\s*\\.\\-\\'\\`]{3,}").ToString().Trim() + "&state=" + Regex.Match(address_.Trim(), ",\\s*[a-zA-Z]{2}").ToString().Replace(",", "")
+                query = "city=" + Regex.Match(address_.Trim(), "\\s*[a-zA-Z\\s*\\.\\-\\'\\`]{3,}").ToString().Trim() + "&state=" + Regex.Match(address_.Trim(), ",\\s*[a-zA-Z]{2}").ToString().Replace(",", "")
                     .Trim();
-                requestUriString2 = "?" + text + "&postcodeFilter=us&region=NA&dataset=Current";
+                requestUriString2 = "?" + query + "&postcodeFilter=us&region=NA&dataset=Current";
                 httpWebRequest = (WebRequest.Create(new Uri(connectionString + requestUriString + requestUriString2)) as HttpWebRequest);
                 httpWebRequest.Headers["Authorization"] = ConfigurationManager.ConnectionStrings["ALK"].ConnectionString;
                 httpWebRequest.ContentType = "application/json";
@@ -484,10 +484,10 @@ namespace ELNEBEX.BusinessLogic.address {
                 try {
                     using (HttpWebResponse httpWebResponse2 = (HttpWebResponse)httpWebRequest.GetResponse()) {
                         using (StreamReader streamReader2 = new StreamReader(httpWebResponse2.GetResponseStream())) {
-                            s = streamReader2.ReadToEnd();
+                            response = streamReader2.ReadToEnd();
                         }
                     }
-                    aLK_Addr = JsonConvert.DeserializeObject<ALK_Addr>(s.Trim('[').Trim(']'));
+                    aLK_Addr = JsonConvert.DeserializeObject<ALK_Addr>(response.Trim('[').Trim(']'));
                 } catch (Exception ex) {
                 }
             }
@@ -515,8 +515,8 @@ namespace ELNEBEX.BusinessLogic.address {
         public static ALK_Miles ALK_Miler(List<string> loadStops_LatLong) {
             ALK_Miles aLK_Miles = new ALK_Miles();
             string routing_Stop_Coords = string.Join("%3B", loadStops_LatLong.ToArray()).Replace(",", "%2C");
-            string text2 = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");
-            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(text2)) as HttpWebRequest;
+            string routeUri = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");
+            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(routeUri)) as HttpWebRequest;
             httpWebRequest.Headers["Authorization"] = ConfigurationManager.ConnectionStrings["ALK"].ConnectionString;
             httpWebRequest.ContentType = "application/json";
             httpWebRequest.Timeout = my_Http_Timeout_In_MilliSeconds;
@@ -533,7 +533,7 @@ namespace ELNEBEX.BusinessLogic.address {
         }
 
         public static ALK_Miles ALK_Miler(List<string> loadStops_Addresses, string convertToLatLon) {
-            List<string> list = new List<string>();
+            List<string> stopCoordinates = new List<string>();
             ALK_Miles aLK_Miles = new ALK_Miles();
             foreach (string item in loadStops_Addresses) {
                 string item2 = "";
@@ -552,11 +552,11 @@ namespace ELNEBEX.BusinessLogic.address {
                         item2 = "";
                     }
                 }
-                list.Add(item2);
+                stopCoordinates.Add(item2);
             }
-            string routing_Stop_Coords = string.Join("%3B", list.ToArray()).Replace(",", "%2C");
-            string text2 = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");
-            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(text2)) as HttpWebRequest;
+            string routing_Stop_Coords = string.Join("%3B", stopCoordinates.ToArray()).Replace(",", "%2C");
+            string routeUri = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");
+            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(routeUri)) as HttpWebRequest;
             httpWebRequest.Headers["Authorization"] = ConfigurationManager.ConnectionStrings["ALK"].ConnectionString;
             httpWebRequest.ContentType = "application/json";
             httpWebRequest.Timeout = my_Http_Timeout_In_MilliSeconds;
@@ -581,13 +581,13 @@ namespace ELNEBEX.BusinessLogic.address {
             if (aLK_Addr.Address != null && !string.IsNullOrWhiteSpace(aLK_Addr.Address.City)) {
                 str = ("*, " + aLK_Addr.Address.City + ", " + aLK_Addr.Address.StateAbbreviation + " " + aLK_Addr.Address.Zip + ", " + ((aLK_Addr.Address.CountryAbbreviation.ToLower() == "us") ? "USA" : aLK_Addr.Address.CountryAbbreviation)).ToUpper();
             } else {
-                string text = "";
+                string zipCode = "";
                 try {
-                    text = Regex.Match(addressEntry, "[0-9]{5}").Value.ToString();
+                    zipCode = Regex.Match(addressEntry, "[0-9]{5}").Value.ToString();
                 } catch {
                 }
-                if (text != "") {
-                    str = text + " is not a valid routing Zip Code";
+                if (zipCode != "") {
+                    str = zipCode + " is not a valid routing Zip Code";
                 } else {
                     str = addressEntry.ToUpper() + " is not a valid routing Address";
                 }
@@ -599,14 +599,14 @@ namespace ELNEBEX.BusinessLogic.address {
             // Longitude comes first; ToString uses the current culture, so a comma decimal
             // separator would break the coordinate pair.
             string routing_Stop_Coords = longitude.ToString() + "," + latitude.ToString();
-            List<string> list = new List<string>() {
+            List<string> coordinates = new List<string>() {
                 routing_Stop_Coords
             };
-            string text = string.Join("%3B", list.ToArray()).Replace(",", "%2C");
+            string coordinatesText = string.Join("%3B", coordinates.ToArray()).Replace(",", "%2C");
             // The timestamp is URL-encoded by hand: "2024-01-05 08:30" style values become
             // "...+08%3A30".
-            string text2 = time_stamp_at_address.ToString("yyyy-MM-dd HH:mm").Replace(" ", "+").Replace(":", "%3A");
-            HttpWebRequest httpWebRequest = (WebRequest.Create(new Uri("https://pcmiler.alk.com/apis/rest/v1.0/Service.svc/locations/reverse?Coords=" + text + "&matchNamedRoadsOnly=true&maxCleanupMiles=20&region=NA&dataset=Current&timestamp=" + text2)) as HttpWebRequest);
+            string timestampText = time_stamp_at_address.ToString("yyyy-MM-dd HH:mm").Replace(" ", "+").Replace(":", "%3A");
+            HttpWebRequest httpWebRequest = (WebRequest.Create(new Uri("https://pcmiler.alk.com/apis/rest/v1.0/Service.svc/locations/reverse?Coords=" + coordinatesText + "&matchNamedRoadsOnly=true&maxCleanupMiles=20&region=NA&dataset=Current&timestamp=" + timestampText)) as HttpWebRequest);
             httpWebRequest.Headers["Authorization"] = ConfigurationManager.ConnectionStrings["ALK"].ConnectionString;
             httpWebRequest.ContentType = "application/json";
             httpWebRequest.Timeout = my_Http_Timeout_In_MilliSeconds;
