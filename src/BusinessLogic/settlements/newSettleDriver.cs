@@ -1414,30 +1414,28 @@ namespace ELNEBEX.BusinessLogic.settlements
                     {
                         string fuelQry = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,SettleDate,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES(@EntryID,@DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@SettleDate,@ChartOfAccNumber,@submittedDateTime,@submittedBy)";
 
-                        List<string> sldaldn = "@EntryID,@DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@SettleDate,@ChartOfAccNumber,@submittedDateTime,@submittedBy".Split(',').ToList();
+                        List<string> feeParamNames = "@EntryID,@DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@SettleDate,@ChartOfAccNumber,@submittedDateTime,@submittedBy".Split(',').ToList();
 
-                        List<object> duesn = new List<object>();
+                        List<object> feeParamValues = new List<object>();
 
-                        duesn.Add(null);
-                        duesn.Add(driverInfo.DriverNumber);
-                        duesn.Add(settleDocDateToPush);
+                        feeParamValues.Add(null);
+                        feeParamValues.Add(driverInfo.DriverNumber);
+                        feeParamValues.Add(settleDocDateToPush);
 
-                        duesn.Add(settleByCarrier_DetuctionFee.Expense);
-                        duesn.Add(settleByCarrier_DetuctionFee.Amount);
-                        duesn.Add(settleByCarrier_DetuctionFee.Refund);
-                        duesn.Add(settleByCarrier_DetuctionFee.Vendor_Name);
-                        duesn.Add(settleByCarrier_DetuctionFee.Vendor_Location);
-                        duesn.Add(Helper.carrier.Item1);
-                        duesn.Add($"{Helper.carrier.Item1}_{DateTime.Parse(settleDocDateToPush).Ticks}_{settleByCarrier_DetuctionFee.Amount}_{driverInfo.DriverNumber}_{settleByCarrier_DetuctionFee.Expense}");
-                        duesn.Add(settleDocName);
-                        duesn.Add(settleDocDateToPush);
-                        duesn.Add(Helper.getChartOfAccountNumber("", "", "107"));
-                        duesn.Add(DateTime.Now);
-                        duesn.Add(ELNEBEX.BusinessLogic.time_settings.time.getUserName());
+                        feeParamValues.Add(settleByCarrier_DetuctionFee.Expense);
+                        feeParamValues.Add(settleByCarrier_DetuctionFee.Amount);
+                        feeParamValues.Add(settleByCarrier_DetuctionFee.Refund);
+                        feeParamValues.Add(settleByCarrier_DetuctionFee.Vendor_Name);
+                        feeParamValues.Add(settleByCarrier_DetuctionFee.Vendor_Location);
+                        feeParamValues.Add(Helper.carrier.Item1);
+                        feeParamValues.Add($"{Helper.carrier.Item1}_{DateTime.Parse(settleDocDateToPush).Ticks}_{settleByCarrier_DetuctionFee.Amount}_{driverInfo.DriverNumber}_{settleByCarrier_DetuctionFee.Expense}");
+                        feeParamValues.Add(settleDocName);
+                        feeParamValues.Add(settleDocDateToPush);
+                        feeParamValues.Add(Helper.getChartOfAccountNumber("", "", "107"));
+                        feeParamValues.Add(DateTime.Now);
+                        feeParamValues.Add(ELNEBEX.BusinessLogic.time_settings.time.getUserName());
 
-                        List<object> sldsvcs = duesn;
-
-                        DataAccess.updateData.update_with_Parameters(fuelQry, sldaldn, sldsvcs, null, null);
+                        DataAccess.updateData.update_with_Parameters(fuelQry, feeParamNames, feeParamValues, null, null);
                     }
 
                     string finalizeOtherPaymentMethods = $"UPDATE tblDepositLoanAccounts SET SettleDocName = @SettleDocName WHERE DepositLoanAccountsID IN((SELECT REPLACE(dOther1,'DepositsTable','') FROM tblExpenseForm WHERE DriverID = @DriverNumber AND MC_Number = @CarrierMC AND EntryID IN({expensesToMaskAsPaid_NewMethod_Text}) AND dOther1 LIKE 'DepositsTable%'))";
