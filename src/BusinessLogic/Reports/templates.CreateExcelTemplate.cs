@@ -35,18 +35,18 @@ namespace ELNEBEX.BusinessLogic.Reports
                     ws.Cells[1, c] = field.fieldName;
                     ws.Cells[1, c].EntireColumn.NumberFormat = field.format_output;
                     object min = rule.minNumber, max = rule.maxNumber;
-                    if (field.Data_Typee == XlDVType.xlValidateDate)
+                    if (field.Data_Type == XlDVType.xlValidateDate)
                     {
                         min = string.IsNullOrWhiteSpace(minDate) ? field.quarter_this.startDate : minDate;
                         max = string.IsNullOrWhiteSpace(maxDate) ? field.quarter_this.endDate : maxDate;
                     }
-                    else if (field.Data_Typee == XlDVType.xlValidateTime)
+                    else if (field.Data_Type == XlDVType.xlValidateTime)
                     {
                         min = rule.minTime;
                         max = rule.maxTime;
                     }
                     Validation validation = ws.Range[ws.Cells[2, c], ws.Cells[1048576, c]].Validation;
-                    validation.Add(field.Data_Typee, Formula1: min, Formula2: max);
+                    validation.Add(field.Data_Type, Formula1: min, Formula2: max);
                     validation.InputTitle = rule.inputTitle;
                     validation.InputMessage = rule.inputMessage;
                     validation.ErrorTitle = rule.errorTitle;

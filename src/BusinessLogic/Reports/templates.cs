@@ -434,7 +434,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             fieldFormat.fieldValidation.minNumber = 0;
             fieldFormat.fieldValidation.maxNumber = 200;
             fieldFormat.fieldValidation.inputTitle = "Invoice Days (Number)";
-            // Invoice days use the "number" type. Data_Typee has no branch for "number", so this
+            // Invoice days use the "number" type. Data_Type has no branch for "number", so this
             // column maps to xlValidateInputOnly.
             fieldFormat.fieldValidation.inputMessage = "Enter invoice days or invoice age (if provided) between " + fieldFormat.fieldValidation.minNumber.ToString("#,##0.0") + " and " + fieldFormat.fieldValidation.maxNumber.ToString("#,##0.0");
             fieldFormat.fieldValidation.errorMessage = "Invalid invoice age or days\n" + fieldFormat.fieldValidation.inputMessage;
@@ -557,7 +557,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 }
 
             }
-            public XlDVType Data_Typee
+            public XlDVType Data_Type
             {
                 get
                 {

@@ -244,8 +244,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
             // All three lookup lists are loaded once, up front, and then matched in memory for
             // every receipt line.
-            var fuelCardsition = new List<FuelCardParameters> { };
-            var fuelCardsitionsSql = "SELECT * FROM tblFuelCardParameters";
+            var fuelCardParameters = new List<FuelCardParameters> { };
+            var fuelCardParametersSql = "SELECT * FROM tblFuelCardParameters";
             var driverCardAssignments = new List<driverCardAssignments> { };
             // Only cards of this MC that have not been removed are considered when assigning
             // drivers.
@@ -259,7 +259,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             using (IDbConnection cnn = new MySqlConnection(Helper.ConnectionString))
             {
                 if (cnn.State == ConnectionState.Closed) cnn.Open();
-                fuelCardsition = cnn.Query<FuelCardParameters>(fuelCardsitionsSql).ToList();
+                fuelCardParameters = cnn.Query<FuelCardParameters>(fuelCardParametersSql).ToList();
                 driverCardAssignments = cnn.Query<driverCardAssignments>(driverCardAssignmentsSql, sqlParameters).ToList();
                 driverTruckLoadAssignments = cnn.Query<driverTruckLoadAssignments>(driverTruckLoadAssignmentsSql, sqlParameters).ToList();
             }
@@ -316,11 +316,11 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                             // The ledger code is matched case-insensitively on ExpenseCode. The
                             // first matching parameter row wins.
-                            expenseChartNumber = fuelCardsition.Where(a => a.ExpenseCode?.ToUpper() == baseTransaction.TransactionDescription?.ToUpper()).FirstOrDefault();
+                            expenseChartNumber = fuelCardParameters.Where(a => a.ExpenseCode?.ToUpper() == baseTransaction.TransactionDescription?.ToUpper()).FirstOrDefault();
                             //if none found, try again with null ignored
                             if (expenseChartNumber == null)
                             {
-                                expenseChartNumber = fuelCardsition.Where(a => a.ExpenseCode != null && a.ExpenseCode.ToLower() == baseTransaction.TransactionDescription.ToLower()).FirstOrDefault();
+                                expenseChartNumber = fuelCardParameters.Where(a => a.ExpenseCode != null && a.ExpenseCode.ToLower() == baseTransaction.TransactionDescription.ToLower()).FirstOrDefault();
                                 //if none found, make up a default expense type
                                 if (expenseChartNumber == null)
                                 {
@@ -395,11 +395,11 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                             var expenseChartNumber = new FuelCardParameters();
 
-                            expenseChartNumber = fuelCardsition.Where(a => a.ExpenseCode?.ToLower() == baseTransaction.TransactionDescription.ToLower()).FirstOrDefault();
+                            expenseChartNumber = fuelCardParameters.Where(a => a.ExpenseCode?.ToLower() == baseTransaction.TransactionDescription.ToLower()).FirstOrDefault();
                             //if none found, try again with null ignored
                             if (expenseChartNumber == null)
                             {
-                                expenseChartNumber = fuelCardsition.Where(a => a.ExpenseCode != null && a.ExpenseCode.ToLower() == baseTransaction.TransactionDescription.ToLower()).FirstOrDefault();
+                                expenseChartNumber = fuelCardParameters.Where(a => a.ExpenseCode != null && a.ExpenseCode.ToLower() == baseTransaction.TransactionDescription.ToLower()).FirstOrDefault();
                                 //if none found, make up a default expense type
                                 if (expenseChartNumber == null)
                                 {
