@@ -680,11 +680,11 @@ namespace ELNEBEX.BusinessLogic.Reports
                         // The statements are collected into one batch, with quotes doubled in
                         // every string value. The rate is written with the invariant culture so
                         // the decimal point stays a dot in the SQL.
-                        var inserrSRT = $"INSERT IGNORE INTO tblIFTA_Table (" +
+                        var insertRow = $"INSERT IGNORE INTO tblIFTA_Table (" +
                           $"IFTA_TableID," +
                           $"IFTA_State,IFTA_Rate,IFTA_Quarter,IFTA_Dates)" +
                           $" VALUES(NULL,'{stateVal.Replace("'", "''")}',{double.Parse(rateVal).ToString(System.Globalization.CultureInfo.InvariantCulture)},'{quarterSql}','{ dateRangeString.Replace("'", "''") }');";
-                        insertSQLHolder += inserrSRT;
+                        insertSQLHolder += insertRow;
                     }
 
                 }

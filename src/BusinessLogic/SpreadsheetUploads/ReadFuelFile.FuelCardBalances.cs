@@ -49,7 +49,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // The cutoff is the first day of the month seven months back, so a run on any day
                 // of a month reaches back to that day. The strict > leaves out rows dated on the
                 // cutoff day itself.
-                List<FuelCardBalances> cardsss = ELNEBEX.DataAccess.DapperAccess.getDataSimpleMySQL<FuelCardBalances, object>(@"SELECT
+                List<FuelCardBalances> cardBalances = ELNEBEX.DataAccess.DapperAccess.getDataSimpleMySQL<FuelCardBalances, object>(@"SELECT
                             Date,Card_Number,Card_By,Driver_Number,
                                 tblExpensesMain.OtherExp3 AS Amount,
                             (
@@ -61,7 +61,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                 // Each distinct CardKey becomes one output row. The number and issuer are later
                 // taken from its first and last '_' segments.
-                var distinctCardKeys = cardsss.GroupBy(a => a.CardKey).Select(a => a.Key).ToList();
+                var distinctCardKeys = cardBalances.GroupBy(a => a.CardKey).Select(a => a.Key).ToList();
 
                 List<CardBalance> res = new List<CardBalance>();
                 try
@@ -71,8 +71,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     res = (from cd in distinctCardKeys
                            let card = cd.Split('_').First()
                            let cardBy = cd.Split('_').Last()
-                           let NotAssigned = cardsss.Where(cc => cc.CardKey == cd).ToList()
-                           let NotSettled = cardsss.Where(cc => cc.CardKey == cd).ToList()
+                           let NotAssigned = cardBalances.Where(cc => cc.CardKey == cd).ToList()
+                           let NotSettled = cardBalances.Where(cc => cc.CardKey == cd).ToList()
                            let earliestDateBoth = (NotAssigned.Count > 0 && NotSettled.Count > 0 ? new List<DateTime?>()
                            {
                                NotAssigned.Where(b => DateTime.TryParse(b.Date.ToString(), out DateTime dt)).OrderBy(e => e.Date).FirstOrDefault().Date,
@@ -97,7 +97,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                NOT_ASSIGNED_COUNT = NotAssigned.Count(),
                                NOT_SETTLED_AMOUNT = NotSettled.Sum(g => g.Amount),
                                NOT_SETTLED_COUNT = NotSettled.Count(),
-                               DRIVER_ASSIGNED = cardsss.Where(m => m.CardKey == card).FirstOrDefault()?.Driver_Number,
+                               DRIVER_ASSIGNED = cardBalances.Where(m => m.CardKey == card).FirstOrDefault()?.Driver_Number,
                                EARLIEST_DATE =
                                                (earliestDateBoth > DateTime.MinValue ? earliestDateBoth :
                                                    (earliestDateAssign > DateTime.MinValue ? earliestDateAssign :

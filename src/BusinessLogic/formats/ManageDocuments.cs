@@ -947,11 +947,11 @@ namespace ELNEBEX.BusinessLogic.formats
                 showAlert.getProcessingCounter("", "");
             }
 
-            frmRateConReadMessage frrrm = new frmRateConReadMessage();
-            frrrm.Show();
+            frmRateConReadMessage rateConMessage = new frmRateConReadMessage();
+            rateConMessage.Show();
             // Later screens use the position of the rate con message form to lay themselves out.
-            Helper.rateConLeft = frrrm.Left;
-            Helper.rateConWidth = frrrm.Width;
+            Helper.rateConLeft = rateConMessage.Left;
+            Helper.rateConWidth = rateConMessage.Width;
 
             if (File.Exists(fileToShow))
             {

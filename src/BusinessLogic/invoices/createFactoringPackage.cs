@@ -410,12 +410,12 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                             foreach (invoice invo in factorCo.invoiceItems)
                             {
-                                string[] ccknv = Directory.GetFiles(doc_Destination + @"/1001", "*-" + invo.invNumber + "-Invoice.pdf");
+                                string[] invoiceFiles = Directory.GetFiles(doc_Destination + @"/1001", "*-" + invo.invNumber + "-Invoice.pdf");
                                 string invoPath = "";
 
                                 // If an invoice has no "-Invoice.pdf" file, its number is shown
                                 // and it is left out of InvoicesOnly.pdf.
-                                try { invoPath = ccknv[0]; } catch { MessageBox.Show(invo.invNumber, "INVOICE WITH ERRORS"); }
+                                try { invoPath = invoiceFiles[0]; } catch { MessageBox.Show(invo.invNumber, "INVOICE WITH ERRORS"); }
                                 if (!string.IsNullOrWhiteSpace(invoPath))
                                 {
                                     invo.invoiceFullPath_Final = invoPath;

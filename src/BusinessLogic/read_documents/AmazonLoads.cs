@@ -1152,46 +1152,46 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
             foreach (string ldNum in distinctLoadswithPayments) {
                 double amtToAdd = 0;
-                amazonLoadNumberPayment anldch = new amazonLoadNumberPayment();
+                amazonLoadNumberPayment loadPayment = new amazonLoadNumberPayment();
                 amtToAdd = new_Load_Payments.Where(pd => pd.Load_Number == ldNum && pd.Load_Number.Length > 4).Select(pd => pd.grossPayTrip_ID).ToList().Sum();
-                anldch.grossPayTrip_ID = Math.Round(amtToAdd, 2);
-                anldch.notFound = "";
-                anldch.Load_Number = ldNum;
-                new_Not_New_Load_Payments.Add(anldch);
+                loadPayment.grossPayTrip_ID = Math.Round(amtToAdd, 2);
+                loadPayment.notFound = "";
+                loadPayment.Load_Number = ldNum;
+                new_Not_New_Load_Payments.Add(loadPayment);
             }
             foreach (string ldNum in distinctTripIDsswithPayments_No_Loads) {
                 double amtToAdd = 0;
-                amazonLoadNumberPayment anldch = new amazonLoadNumberPayment();
+                amazonLoadNumberPayment loadPayment = new amazonLoadNumberPayment();
                 amtToAdd = new_Load_Payments.Where(pd => pd.block_ID == ldNum && pd.block_ID.Length > 4).Select(pd => pd.grossPayTrip_ID).ToList().Sum();
 
-                anldch.grossPayTrip_ID = Math.Round(amtToAdd, 2);
-                anldch.notFound = new spaceFormat(block_id_column + ":", 12).RetStringWithSpaces_PostStr + " "
+                loadPayment.grossPayTrip_ID = Math.Round(amtToAdd, 2);
+                loadPayment.notFound = new spaceFormat(block_id_column + ":", 12).RetStringWithSpaces_PostStr + " "
                     + new spaceFormat(ldNum, 12).RetStringWithSpaces_PostStr
                     + "   Payment Amount: " + new spaceFormat(amtToAdd.ToString("$ #,##0.00"), 11).RetStringWithSpaces + "  -  NOT FOUND";
-                anldch.block_ID = ldNum;
-                new_Not_New_Load_Payments.Add(anldch);
+                loadPayment.block_ID = ldNum;
+                new_Not_New_Load_Payments.Add(loadPayment);
             }
             foreach (string ldNum in distinctLoadIDsswithPayments_No_Loads) {
                 double amtToAdd = 0;
-                amazonLoadNumberPayment anldch = new amazonLoadNumberPayment();
+                amazonLoadNumberPayment loadPayment = new amazonLoadNumberPayment();
                 amtToAdd = new_Load_Payments.Where(pd => pd.trip_ID == ldNum && pd.trip_ID.Length > 4).Select(pd => pd.grossPayTrip_ID).ToList().Sum();
-                anldch.grossPayTrip_ID = Math.Round(amtToAdd, 2);
-                anldch.notFound = new spaceFormat(trip_id_column + ":", 12).RetStringWithSpaces_PostStr + " "
+                loadPayment.grossPayTrip_ID = Math.Round(amtToAdd, 2);
+                loadPayment.notFound = new spaceFormat(trip_id_column + ":", 12).RetStringWithSpaces_PostStr + " "
                     + new spaceFormat(ldNum, 12).RetStringWithSpaces_PostStr
                     + "   Payment Amount: " + new spaceFormat(amtToAdd.ToString("$ #,##0.00"), 11).RetStringWithSpaces + "  -  NOT FOUND";
-                anldch.trip_ID = ldNum;
-                new_Not_New_Load_Payments.Add(anldch);
+                loadPayment.trip_ID = ldNum;
+                new_Not_New_Load_Payments.Add(loadPayment);
             }
             foreach (string ldNum in distinctLoadIDsswithPayments_No_Loads_No_trip_ID) {
                 double amtToAdd = 0;
-                amazonLoadNumberPayment anldch = new amazonLoadNumberPayment();
+                amazonLoadNumberPayment loadPayment = new amazonLoadNumberPayment();
                 amtToAdd = new_Load_Payments.Where(pd => pd.load_ID[0] == ldNum && pd.load_ID[0].Length > 4).Select(pd => pd.grossPayTrip_ID).ToList().Sum();
-                anldch.grossPayTrip_ID = Math.Round(amtToAdd, 2);
-                anldch.notFound = new spaceFormat(load_id_column + ":", 12).RetStringWithSpaces_PostStr + " "
+                loadPayment.grossPayTrip_ID = Math.Round(amtToAdd, 2);
+                loadPayment.notFound = new spaceFormat(load_id_column + ":", 12).RetStringWithSpaces_PostStr + " "
                     + new spaceFormat(ldNum, 12).RetStringWithSpaces_PostStr
                     + "   Payment Amount: " + new spaceFormat(amtToAdd.ToString("$ #,##0.00"), 11).RetStringWithSpaces + "  -  NOT FOUND";
-                anldch.load_ID.Add(ldNum);
-                new_Not_New_Load_Payments.Add(anldch);
+                loadPayment.load_ID.Add(ldNum);
+                new_Not_New_Load_Payments.Add(loadPayment);
             }
             new_Load_Payments = new_Not_New_Load_Payments;
 
