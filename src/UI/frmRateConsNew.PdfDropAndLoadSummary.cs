@@ -165,7 +165,7 @@ namespace ELNEBEX.UI
             public List<Load> loads_omitted;
         }
 
-        private struct aak
+        private struct LoadSummaryArgs
         {
             /// <summary>
             /// The first entry's load number is used as the one shown and checked for duplicates.
@@ -173,13 +173,13 @@ namespace ELNEBEX.UI
             public List<rate_con_read> load;
         }
 
-        private sealed partial class aaj
+        private sealed partial class LoadSummaryDisplay
         {
             /// <summary>
             /// Builds the highlighted load summary from the master load row and checks whether the
             /// load number already exists.
             /// </summary>
-            internal void hdl(ref frmRateConsNew.aak a)
+            internal void ShowLoadSummary(ref frmRateConsNew.LoadSummaryArgs a)
             {
 
                 // Single quotes are doubled for the DataTable filter expression, so a value such
@@ -257,20 +257,20 @@ namespace ELNEBEX.UI
                     this.rtxt.Text = load_notes;
                     this.rtxt.Visible = true;
                     this.rtxt.BringToFront();
-                    this.rtxt.Font = this.hdg.textBoxLoadNumber.Font;
-                    this.hdg.groupBoxLoadInfo.Controls.Add(this.rtxt);
+                    this.rtxt.Font = this.form.textBoxLoadNumber.Font;
+                    this.form.groupBoxLoadInfo.Controls.Add(this.rtxt);
                     // Only the confirmation and BOL flags are highlighted; the lumper flag stays
                     // plain text.
                     format.formatRichTextBox(this.rtxt, new List<String> { "Has Confirmation", "Has BOL" }, Color.LightGreen, Color.Black, new Font("Segoe UI Semibold", 10, FontStyle.Regular), RichTextBoxFinds.None);
                     this.rtxt.BackColor = Color.Yellow;
                     this.rtxt.Visible = true;
                     this.rtxt.BringToFront();
-                    this.hdg.dgvLoadsData2.Refresh();
-                    this.hdg.lblLoadNumberHolder.Text = a.load[0].load.load_number;
+                    this.form.dgvLoadsData2.Refresh();
+                    this.form.lblLoadNumberHolder.Text = a.load[0].load.load_number;
                     // The load is flagged as a duplicate when its number already appears in the
                     // existing load numbers.
-                    this.hdg.lblDuplicateLoadIndicator.Text = (this.hdg.all_load_numbers.Select("LoadNumber = '" + a.load[0].load.load_number?.Replace("'", "''") + "'").Count() > 0 ? "Duplicate Load!!!" : "");
-                    this.hdg.lblDuplicateLoadIndicator.BringToFront();
+                    this.form.lblDuplicateLoadIndicator.Text = (this.form.all_load_numbers.Select("LoadNumber = '" + a.load[0].load.load_number?.Replace("'", "''") + "'").Count() > 0 ? "Duplicate Load!!!" : "");
+                    this.form.lblDuplicateLoadIndicator.BringToFront();
                 }
             }
         }
