@@ -70,13 +70,13 @@ namespace ELNEBEX.UI
 		/// </summary>
 		private static void InsertLoad(Load ldd, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref main_execution_checks_pde saveResult)
 		{
-			long num = -1L;
+			long insertedId = -1L;
 			// The load number is captured here so the IFTA reset, the per-state rows and their
 			// keys all refer to the same load number.
 			string loadNumber = ldd.LoadNumber;
 			ldd.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
 			// INSERT IGNORE means a row that collides with an existing key is skipped rather than
-			// raising an error; in that case LastInsertedId is typically 0, so num stays at or
+			// raising an error; in that case LastInsertedId is typically 0, so insertedId stays at or
 			// below zero and the carrier-settings update and all IFTA and stop writes are skipped.
 			string query = "INSERT IGNORE INTO tblLoads1 (LoadID,LoadNumber,LoadDriver1,LoadDriver2,LoadDispatcher,LoadTruck,LoadTrailer,LoadBroker,LoadAmount,LoadBrokerContact,LoadBrokerPhone,LoadBrokerEmail,LoadBrokerInvoiceEmail,LoadThisCo,LoadLumper,LoadDetention,LoadTONU,broker_emails_phones_from_rate_con,Stop1,Stop1_Date,Stop1_Time,Stop2,Stop2_Date,Stop2_Time,Stop3,Stop3_Date,Stop3_Time,Stop4,Stop4_Date,Stop4_Time,Stop5,Stop5_Date,Stop5_Time,Stop6,Stop6_Date,Stop6_Time,Stop7,Stop7_Date,Stop7_Time,Stop8,Stop8_Date,Stop8_Time,Stop9,Stop9_Date,Stop9_Time,Stop10,Stop10_Date,Stop10_Time,Stop11,Stop11_Date,Stop11_Time,Stop12,Stop12_Date,Stop12_Time,LoadDate,LoadTime,LoadDispatchFee,LoadDispatchPercent,LoadLastStopDate,LoadLastStopTime,RateConfirmation,BOL,LumperDoc,loadKey,is_new,ReadyToInvoice,LoadBrokerInvoiceAddress,dispatcher_Capture,loadSubmissionTimes,deadHeadStartStop,LoadMappedMileage,LoadMappedDeadHeadMileage,Stop1_TimeZone,Stop2_TimeZone,Stop3_TimeZone,Stop4_TimeZone,Stop5_TimeZone,Stop6_TimeZone,Stop7_TimeZone,Stop8_TimeZone,Stop9_TimeZone,Stop10_TimeZone,Stop11_TimeZone,Stop12_TimeZone,Stop1_LatLon,Stop2_LatLon,Stop3_LatLon,Stop4_LatLon,Stop5_LatLon,Stop6_LatLon,Stop7_LatLon,Stop8_LatLon,Stop9_LatLon,Stop10_LatLon,Stop11_LatLon,Stop12_LatLon,LoadLastDelivery) VALUES(@LoadID,@LoadNumber,@LoadDriver1,@LoadDriver2,@LoadDispatcher,@LoadTruck,@LoadTrailer,@LoadBroker,@LoadAmount,@LoadBrokerContact,@LoadBrokerPhone,@LoadBrokerEmail,@LoadBrokerInvoiceEmail,@LoadThisCo,@LoadLumper,@LoadDetention,@LoadTONU,@broker_emails_phones_from_rate_con,@Stop1,@Stop1_Date,@Stop1_Time,@Stop2,@Stop2_Date,@Stop2_Time,@Stop3,@Stop3_Date,@Stop3_Time,@Stop4,@Stop4_Date,@Stop4_Time,@Stop5,@Stop5_Date,@Stop5_Time,@Stop6,@Stop6_Date,@Stop6_Time,@Stop7,@Stop7_Date,@Stop7_Time,@Stop8,@Stop8_Date,@Stop8_Time,@Stop9,@Stop9_Date,@Stop9_Time,@Stop10,@Stop10_Date,@Stop10_Time,@Stop11,@Stop11_Date,@Stop11_Time,@Stop12,@Stop12_Date,@Stop12_Time,@LoadDate,@LoadTime,@LoadDispatchFee,@LoadDispatchPercent,@LoadLastStopDate,@LoadLastStopTime,@RateConfirmation,@BOL,@LumperDoc,@loadKey,@is_new,@ReadyToInvoice,@LoadBrokerInvoiceAddress,@dispatcher_Capture,@loadSubmissionTimes,@deadHeadStartStop,@LoadMappedMileage,@LoadMappedDeadHeadMileage,@Stop1_TimeZone,@Stop2_TimeZone,@Stop3_TimeZone,@Stop4_TimeZone,@Stop5_TimeZone,@Stop6_TimeZone,@Stop7_TimeZone,@Stop8_TimeZone,@Stop9_TimeZone,@Stop10_TimeZone,@Stop11_TimeZone,@Stop12_TimeZone,@Stop1_LatLon,@Stop2_LatLon,@Stop3_LatLon,@Stop4_LatLon,@Stop5_LatLon,@Stop6_LatLon,@Stop7_LatLon,@Stop8_LatLon,@Stop9_LatLon,@Stop10_LatLon,@Stop11_LatLon,@Stop12_LatLon,@LoadLastDelivery)";
 			using (MySqlConnection connection = new MySqlConnection(Helper.ConnectionString))
@@ -187,25 +187,25 @@ namespace ELNEBEX.UI
 					try
 					{
 						mySqlCommand.ExecuteNonQuery();
-						num = mySqlCommand.LastInsertedId;
+						insertedId = mySqlCommand.LastInsertedId;
 					}
 					catch (Exception ex)
 					{
-						// A failed insert leaves num at -1, which later routes the load to
+						// A failed insert leaves insertedId at -1, which later routes the load to
 						// loads_omitted.
 						_ = ex.Message;
 					}
 				}
-				if (num > 0)
+				if (insertedId > 0)
 				{
 					// Runs only after a row was actually inserted, using the new row id.
-					ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(ldd.LoadBroker, num);
+					ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(ldd.LoadBroker, insertedId);
 				}
 				// This reset zeroes every existing IFTA row for the load before the per-state rows
 				// below are inserted or updated. It stays at the front of the batch so stale
 				// states that no longer appear in allIFTA end up at zero instead of keeping old
 				// miles.
-				string str = "UPDATE tblIFTA SET Miles_NonToll = '0',Miles_Toll = '0',Miles_Total = '0',AddressChange = 'Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE MC_Number = @MC_Number AND LoadNumber = @LoadNumber;";
+				string iftaBatch = "UPDATE tblIFTA SET Miles_NonToll = '0',Miles_Toll = '0',Miles_Total = '0',AddressChange = 'Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE MC_Number = @MC_Number AND LoadNumber = @LoadNumber;";
 				// The first two parameters are shared by every statement in the batch; the per-row
 				// parameters are appended below with an index suffix.
 				List<KeyValuePair<string, object>> iftaParameters = new List<KeyValuePair<string, object>>
@@ -215,41 +215,41 @@ namespace ELNEBEX.UI
 				};
 				try
 				{
-					if (num > 0)
+					if (insertedId > 0)
 					{
 						// iftaIndex gives every state row its own parameter names (@State0,
 						// @Miles0, @Key0, ...) so several rows can share one command text.
 						int iftaIndex = 0;
 						foreach (iftaMiles item in allIFTA)
 						{
-							string text = item.emptyOrLoaded;
-							string text2 = item.miles.ToString();
-							string text3 = "0";
-							string text4 = "0";
+							string emptyOrLoaded = item.emptyOrLoaded;
+							string miles = item.miles.ToString();
+							string tollMiles = "0";
+							string nonTollMiles = "0";
 							// The key is MC number, load number and state, with "_Empty" appended
 							// for empty miles. For example, MC 123, load L9 and state TX give
 							// 123_L9_TX for loaded miles and 123_L9_TX_Empty for empty miles, so
 							// each state can hold one loaded row and one empty row.
-							string str2 = Helper.carrier.Item1 + "_" + loadNumber + "_" + item.state + ((text.ToLower() == "empty") ? "_Empty" : "");
+							string iftaKey = Helper.carrier.Item1 + "_" + loadNumber + "_" + item.state + ((emptyOrLoaded.ToLower() == "empty") ? "_Empty" : "");
 							// New rows start with zero toll and non-toll miles and put all miles
 							// in Miles_Total. INSERT IGNORE leaves an existing row with the same
 							// key unchanged, and the UPDATE that follows then overwrites its
 							// miles.
-							string value = "INSERT IGNORE INTO tblIFTA (IFTAID,MC_Number,LoadNumber,State,Miles_NonToll,Miles_Toll,Miles_Total,AddressChange,submittedAt,ifta_Key) VALUES(NULL,@MC_Number,@LoadNumber,@State" + iftaIndex + ",'" + text4 + "','" + text3 + "',@Miles" + iftaIndex + ",NULL,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',@Key" + iftaIndex + ");";
-							string value2 = "UPDATE tblIFTA SET Miles_NonToll = '" + text4 + "',Miles_Toll = '" + text3 + "',Miles_Total = @Miles" + iftaIndex + ",AddressChange = 'Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE ifta_Key = @Key" + iftaIndex + ";";
+							string insertIftaRow = "INSERT IGNORE INTO tblIFTA (IFTAID,MC_Number,LoadNumber,State,Miles_NonToll,Miles_Toll,Miles_Total,AddressChange,submittedAt,ifta_Key) VALUES(NULL,@MC_Number,@LoadNumber,@State" + iftaIndex + ",'" + nonTollMiles + "','" + tollMiles + "',@Miles" + iftaIndex + ",NULL,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',@Key" + iftaIndex + ");";
+							string updateIftaRow = "UPDATE tblIFTA SET Miles_NonToll = '" + nonTollMiles + "',Miles_Toll = '" + tollMiles + "',Miles_Total = @Miles" + iftaIndex + ",AddressChange = 'Last Change: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE ifta_Key = @Key" + iftaIndex + ";";
 							iftaParameters.Add(new KeyValuePair<string, object>("@State" + iftaIndex, item.state));
-							iftaParameters.Add(new KeyValuePair<string, object>("@Miles" + iftaIndex, text2));
-							iftaParameters.Add(new KeyValuePair<string, object>("@Key" + iftaIndex, str2));
+							iftaParameters.Add(new KeyValuePair<string, object>("@Miles" + iftaIndex, miles));
+							iftaParameters.Add(new KeyValuePair<string, object>("@Key" + iftaIndex, iftaKey));
 							iftaIndex++;
 							// The batch accumulates: every pass re-runs the reset and all earlier
 							// rows along with the new one. For three states the third execution
 							// holds the reset plus three insert/update pairs, so the final state
 							// matches allIFTA even if an earlier execution failed.
-							str += value;
-							str += value2;
+							iftaBatch += insertIftaRow;
+							iftaBatch += updateIftaRow;
 							// A new command is built each pass because the text and the parameter
 							// list both grow.
-							using (MySqlCommand mySqlCommand2 = new MySqlCommand(str, connection))
+							using (MySqlCommand mySqlCommand2 = new MySqlCommand(iftaBatch, connection))
 							{
 								foreach (KeyValuePair<string, object> parameter in iftaParameters)
 								{
@@ -272,32 +272,32 @@ namespace ELNEBEX.UI
 						// every stop is included, the first twelve too.
 						if (ldd.stops_unlimited != null && ldd.stops_unlimited.Count > 12)
 						{
-							string value3 = "INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
+							string insertStops = "INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
 							List<KeyValuePair<string, object>> stopParameters = new List<KeyValuePair<string, object>>();
 							int stopIndex = 0;
-							foreach (Stops item2 in ldd.stops_unlimited)
+							foreach (Stops stop in ldd.stops_unlimited)
 							{
 								// Each stop adds one VALUES tuple; the trailing comma is removed
 								// before the command runs.
-								value3 += $"(NULL,@Stop_Number{stopIndex},@Stop_Address{stopIndex},@Stop_Date{stopIndex},@Stop_Time{stopIndex},@Time_Zone{stopIndex},@LatLon{stopIndex},@Stop_DateTime{stopIndex},@Load_Number{stopIndex},@MC_Number{stopIndex}),";
+								insertStops += $"(NULL,@Stop_Number{stopIndex},@Stop_Address{stopIndex},@Stop_Date{stopIndex},@Stop_Time{stopIndex},@Time_Zone{stopIndex},@LatLon{stopIndex},@Stop_DateTime{stopIndex},@Load_Number{stopIndex},@MC_Number{stopIndex}),";
 								// Each value is interpolated into a string, so a null field is
 								// stored as an empty string rather than NULL.
-								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Number" + stopIndex, $"{item2.Stop_Number}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Address" + stopIndex, $"{item2.Stop_Address}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Date" + stopIndex, $"{item2.Stop_Date}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Time" + stopIndex, $"{item2.Stop_Time}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@Time_Zone" + stopIndex, $"{item2.Time_Zone}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@LatLon" + stopIndex, $"{item2.LatLon}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@Stop_DateTime" + stopIndex, $"{item2.Stop_DateTime_To_DB}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@Load_Number" + stopIndex, $"{item2.Load_Number}"));
-								stopParameters.Add(new KeyValuePair<string, object>("@MC_Number" + stopIndex, $"{item2.MC_Number}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Number" + stopIndex, $"{stop.Stop_Number}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Address" + stopIndex, $"{stop.Stop_Address}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Date" + stopIndex, $"{stop.Stop_Date}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_Time" + stopIndex, $"{stop.Stop_Time}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Time_Zone" + stopIndex, $"{stop.Time_Zone}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@LatLon" + stopIndex, $"{stop.LatLon}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Stop_DateTime" + stopIndex, $"{stop.Stop_DateTime_To_DB}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@Load_Number" + stopIndex, $"{stop.Load_Number}"));
+								stopParameters.Add(new KeyValuePair<string, object>("@MC_Number" + stopIndex, $"{stop.MC_Number}"));
 								stopIndex++;
 							}
 							// This check is always true at this point, because the outer check
 							// already requires more than twelve stops.
 							if (ldd.stops_unlimited.Count > 1)
 							{
-								using (MySqlCommand mySqlCommand3 = new MySqlCommand(value3.Trim(','), connection))
+								using (MySqlCommand mySqlCommand3 = new MySqlCommand(insertStops.Trim(','), connection))
 								{
 									foreach (KeyValuePair<string, object> parameter in stopParameters)
 									{
@@ -306,10 +306,10 @@ namespace ELNEBEX.UI
 									try
 									{
 										mySqlCommand3.ExecuteNonQuery();
-										// Overwrites num with the stop insert's id. An ignored
+										// Overwrites insertedId with the stop insert's id. An ignored
 										// insert can return 0, which is still not negative, so the
 										// load is not flagged as omitted.
-										num = mySqlCommand3.LastInsertedId;
+										insertedId = mySqlCommand3.LastInsertedId;
 									}
 									catch
 									{
@@ -324,8 +324,8 @@ namespace ELNEBEX.UI
 				}
 			}
 			// Reports -1 only when the load insert itself failed; an ignored duplicate reports 0.
-			last_inserted_id_number = num;
-			if (num < 0)
+			last_inserted_id_number = insertedId;
+			if (insertedId < 0)
 			{
 				saveResult.loads_omitted.Add(ldd);
 			}
