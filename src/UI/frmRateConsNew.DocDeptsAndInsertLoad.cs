@@ -189,11 +189,10 @@ namespace ELNEBEX.UI
 						mySqlCommand.ExecuteNonQuery();
 						insertedId = mySqlCommand.LastInsertedId;
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
 						// A failed insert leaves insertedId at -1, which later routes the load to
 						// loads_omitted.
-						_ = ex.Message;
 					}
 				}
 				if (insertedId > 0)
@@ -260,7 +259,6 @@ namespace ELNEBEX.UI
 								try
 								{
 									mySqlCommand2.ExecuteNonQuery();
-									_ = mySqlCommand2.LastInsertedId;
 								}
 								catch
 								{

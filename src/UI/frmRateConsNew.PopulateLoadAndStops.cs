@@ -296,7 +296,6 @@ namespace ELNEBEX.UI
                         }
 
                         richTextBox1.BackColor = panelViewMissingInfo.BackColor;
-                        _ = rate_con.rate_con_path;
                     }
                 }
                 else

@@ -243,7 +243,7 @@ namespace ELNEBEX.UI
                         // gated on a positive id, so a load that was not inserted gets no carrier
                         // settings, IFTA rows or extra stops.
                         last_inserted_id_number1 = cmd.LastInsertedId;
-                    } catch (Exception ex_ld) { var _ = ex_ld.Message; }
+                    } catch (Exception) { }
                 }
                 // Carrier settings are applied only to a row this call created, identified by its
                 // new id, so an earlier existing load is left untouched.
