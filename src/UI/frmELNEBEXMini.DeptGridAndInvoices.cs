@@ -131,8 +131,8 @@ namespace ELNEBEX.UI {
 
             // Assumes sender is a ComboBox; textBoxMC_Leave passes comboBoxSelectDept for this
             // reason.
-            var vhks = sender as ComboBox;
-            string cbox = vhks.SelectedValue?.ToString() ?? "";
+            var deptComboBox = sender as ComboBox;
+            string cbox = deptComboBox.SelectedValue?.ToString() ?? "";
             switch (cbox) {
                 case "Loads":
                     sql = "SELECT " + selectLoadFields + " FROM tblLoads1 WHERE LoadThisCo = @MC AND LoadDate >= '" + LoadsReadySinceDate + "' ORDER BY LoadDate DESC,LoadTime DESC";

@@ -28,9 +28,9 @@ namespace ELNEBEX.UI
 
 
 
-            var mite = addressValidater.ALK_Miler(l_stop_Addresses, "Yes");
+            var mileageReport = addressValidater.ALK_Miler(l_stop_Addresses, "Yes");
 
-            var by_my_kv_Mileages = mite?.MileageReportLines.Where(a => a != null).ToList();
+            var by_my_kv_Mileages = mileageReport?.MileageReportLines.Where(a => a != null).ToList();
 
             var loadTimeZOne_codes = by_my_kv_Mileages.Where(stt => stt != null).Select(a => a.ToTimeZone).ToList();
             var l_LatLon_codes = by_my_kv_Mileages.Where(stt => stt != null).Select(a => a.MapLatLong_To).ToList();
@@ -40,12 +40,12 @@ namespace ELNEBEX.UI
             // non_Empty_Stops, so it relies on the report having one line per kept stop, in the
             // same order.
             l_stop_Addresses = by_my_kv_Mileages.Where(stt => stt != null).Select(a => a.ToAddress).ToList();
-            addressValidater.Mileagereportline lafd;
-            lafd = mite?.MileageReportLines.LastOrDefault();
+            addressValidater.Mileagereportline lastReportLine;
+            lastReportLine = mileageReport?.MileageReportLines.LastOrDefault();
 
             // Total mileage is read from the TMiles text of the last report line. No report, no
             // lines, or text that does not parse gives 0; for example "1234.5" gives 1234.5.
-            double outas, l_standard_clean_Miles = lafd != null ? double.TryParse(lafd.TMiles, out outas) ? outas : 0 : 0;
+            double parsedMiles, l_standard_clean_Miles = lastReportLine != null ? double.TryParse(lastReportLine.TMiles, out parsedMiles) ? parsedMiles : 0 : 0;
 
 
             string l_mc_Num = MCNumber;
@@ -54,11 +54,11 @@ namespace ELNEBEX.UI
             string l_Broker_Address = textBoxBrokerAddress.Text;
 
 
-            double outasd, l_Amount;
+            double parsedAmount, l_Amount;
             // Currency text is stripped of "$" and "," before parsing, so "$1,250.00" becomes
             // 1250. Anything that still fails to parse is saved as 0 rather than stopping the
             // save. The same rule applies to detention, lumper and TONU below.
-            l_Amount = Double.TryParse(textBoxAmount.Text.Replace("$", "").Trim().Replace(",", ""), out outasd) ? outasd : 0;
+            l_Amount = Double.TryParse(textBoxAmount.Text.Replace("$", "").Trim().Replace(",", ""), out parsedAmount) ? parsedAmount : 0;
 
             double outdf;
             double l_Detention;

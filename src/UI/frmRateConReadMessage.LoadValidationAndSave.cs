@@ -477,9 +477,9 @@ namespace ELNEBEX.UI
                     #region fuel
                     // Fuel prices are looked up for the states of the stop addresses after they
                     // have been resolved.
-                    var sfr = fuel_prices.displayDieselPriceForTheState(dt_stops.AsEnumerable().Select(a => a[stopAddrColumnName].ToString()).ToList());
+                    var fuelPrices = fuel_prices.displayDieselPriceForTheState(dt_stops.AsEnumerable().Select(a => a[stopAddrColumnName].ToString()).ToList());
 
-                    this.richTextBoxFuelPrices.Text = sfr.Item1; this.richTextBoxFuelPrices.Font = sfr.Item3;
+                    this.richTextBoxFuelPrices.Text = fuelPrices.Item1; this.richTextBoxFuelPrices.Font = fuelPrices.Item3;
                     #endregion
                 }
             }

@@ -135,16 +135,16 @@ namespace ELNEBEX.UI
 
                 if (!string.IsNullOrWhiteSpace(find__BOL_LoadNumber.load_number))
                 {
-                    var drrr = existingDocs.Select("Doc_Title = 'Confirmation' AND LoadNumber = '" + find__BOL_LoadNumber.load_number + "'", "Doc_Date DESC");
+                    var confirmationRows = existingDocs.Select("Doc_Title = 'Confirmation' AND LoadNumber = '" + find__BOL_LoadNumber.load_number + "'", "Doc_Date DESC");
 
-                    if (drrr.Count() < 1)
+                    if (confirmationRows.Count() < 1)
                     {
-                        drrr = getData.get_dt("SELECT Doc_Name,Doc_Title,LoadNumber,Doc_Date FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Title = 'Confirmation' AND LoadNumber = '" + load_number_sql + "' AND Doc_Dept = '" + doc_dept + "' ORDER BY Doc_Date DESC").Select("Doc_Title = 'Confirmation' AND LoadNumber = '" + find__BOL_LoadNumber.load_number + "'", "Doc_Date DESC");
+                        confirmationRows = getData.get_dt("SELECT Doc_Name,Doc_Title,LoadNumber,Doc_Date FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Title = 'Confirmation' AND LoadNumber = '" + load_number_sql + "' AND Doc_Dept = '" + doc_dept + "' ORDER BY Doc_Date DESC").Select("Doc_Title = 'Confirmation' AND LoadNumber = '" + find__BOL_LoadNumber.load_number + "'", "Doc_Date DESC");
                     }
 
-                    if (drrr.Count() > 0)
+                    if (confirmationRows.Count() > 0)
                     {
-                        string doc_path = drrr[0]["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-" + doc_dept + "-", "").Trim();
+                        string doc_path = confirmationRows[0]["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-" + doc_dept + "-", "").Trim();
                         string destinateFile = Helper.doc_Destination + "/" + doc_dept + "/" + doc_path;
 
                         if (!System.IO.File.Exists(destinateFile))

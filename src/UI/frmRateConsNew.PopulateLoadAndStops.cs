@@ -27,11 +27,11 @@ namespace ELNEBEX.UI
         {
             try
             {
-                var hds = (from a in rate_cons where a.load.load_number == load_numberr select a).ToList();
+                var matchingRateCons = (from a in rate_cons where a.load.load_number == load_numberr select a).ToList();
 
-                var stops = (from a in hds select a.stops).ToList();
+                var stops = (from a in matchingRateCons select a.stops).ToList();
 
-                if (hds.Count > 0)
+                if (matchingRateCons.Count > 0)
                 {
                     lblDuplicateLoadIndicator.Text = "";
                     richTextBox4.Text = "";
@@ -72,10 +72,10 @@ namespace ELNEBEX.UI
 
                     // The full list of known load numbers is handed to the record before is_valid
                     // is read further down.
-                    hds[0].all_load_numbers = all_load_numbers;
+                    matchingRateCons[0].all_load_numbers = all_load_numbers;
 
-                    richTextBox4.Text = hds[0].source_data_read;
-                    richTextBox10.Text = hds[0].source_data_formatted;
+                    richTextBox4.Text = matchingRateCons[0].source_data_read;
+                    richTextBox10.Text = matchingRateCons[0].source_data_formatted;
 
                     // The stops grid always shows at least two rows, a pickup and a delivery. A
                     // single stop that has an address is kept as stop 1, and a blank stop 2 is
@@ -98,33 +98,33 @@ namespace ELNEBEX.UI
 
                     dgvLoadStops2.DataSource = stops[0];
 
-                    label52.Text = "Source: " + hds[0].rate_con_path + "\nDB Name: " + hds[0].rate_con_db_name;
+                    label52.Text = "Source: " + matchingRateCons[0].rate_con_path + "\nDB Name: " + matchingRateCons[0].rate_con_db_name;
 
-                    dgvInfoFoundDetail.DataSource = hds[0].info_found;
-                    txtLoadInfoDispatcher.Text = hds[0].dispatcher_number;
-                    txtLoadInfoDriver1.Text = hds[0].driver_number;
-                    txtLoadInfoTruck.Text = hds[0].truck_number;
-                    txtLoadInfoTrailer.Text = hds[0].trailer_number;
-                    txtLoadInfoBrokerName.Text = hds[0].load.load_broker.ToUpper();
-                    txtLoadInfoAmount.Text = hds[0].load.load_amount.ToString("$ #,##0.00");
-                    txtLoadInfoLumper.Text = hds[0].load.load_lumper.ToString("$ #,##0.00");
-                    txtLoadInfoDetention.Text = hds[0].load.load_detention.ToString("$ #,##0.00");
-                    textBoxLoadNumber.Text = lblLoadNumberHolder.Text = hds[0].load.load_number;
+                    dgvInfoFoundDetail.DataSource = matchingRateCons[0].info_found;
+                    txtLoadInfoDispatcher.Text = matchingRateCons[0].dispatcher_number;
+                    txtLoadInfoDriver1.Text = matchingRateCons[0].driver_number;
+                    txtLoadInfoTruck.Text = matchingRateCons[0].truck_number;
+                    txtLoadInfoTrailer.Text = matchingRateCons[0].trailer_number;
+                    txtLoadInfoBrokerName.Text = matchingRateCons[0].load.load_broker.ToUpper();
+                    txtLoadInfoAmount.Text = matchingRateCons[0].load.load_amount.ToString("$ #,##0.00");
+                    txtLoadInfoLumper.Text = matchingRateCons[0].load.load_lumper.ToString("$ #,##0.00");
+                    txtLoadInfoDetention.Text = matchingRateCons[0].load.load_detention.ToString("$ #,##0.00");
+                    textBoxLoadNumber.Text = lblLoadNumberHolder.Text = matchingRateCons[0].load.load_number;
 
                     try
                     {
-                        richTextBox5.Text = hds[0].load_number_string_before;
-                        richTextBox6.Text = hds[0].load_amount_string_before;
-                        richTextBox7.Text = hds[0].load_Stop1_string_before;
-                        richTextBox8.Text = hds[0].load_Date1_string_before;
-                        richTextBox9.Text = hds[0].load_Time1_string_before;
+                        richTextBox5.Text = matchingRateCons[0].load_number_string_before;
+                        richTextBox6.Text = matchingRateCons[0].load_amount_string_before;
+                        richTextBox7.Text = matchingRateCons[0].load_Stop1_string_before;
+                        richTextBox8.Text = matchingRateCons[0].load_Date1_string_before;
+                        richTextBox9.Text = matchingRateCons[0].load_Time1_string_before;
                     }
                     catch { }
 
                     var date = DateTime.Now;
-                    if (hds[0].stops.Count > 0)
+                    if (matchingRateCons[0].stops.Count > 0)
                     {
-                        if (DateTime.TryParse(hds[0].stops?[0].ToString(), out var d))
+                        if (DateTime.TryParse(matchingRateCons[0].stops?[0].ToString(), out var d))
                         {
                             date = d;
                         }
@@ -134,30 +134,30 @@ namespace ELNEBEX.UI
                     dtpSignatureDate.Value = date;
 
                     cmbBrokerContactPhone.Items.Clear();
-                    cmbBrokerContactPhone.Items.AddRange(hds[0].load.load_phones.ToArray());
+                    cmbBrokerContactPhone.Items.AddRange(matchingRateCons[0].load.load_phones.ToArray());
 
                     cmbBrokerContactEmail.Items.Clear();
-                    cmbBrokerContactEmail.Items.AddRange(hds[0].load.load_emails.ToArray());
+                    cmbBrokerContactEmail.Items.AddRange(matchingRateCons[0].load.load_emails.ToArray());
 
                     cmbBrokerInvoiceEmail.Items.Clear();
-                    cmbBrokerInvoiceEmail.Items.AddRange(hds[0].load.load_emails.ToArray());
+                    cmbBrokerInvoiceEmail.Items.AddRange(matchingRateCons[0].load.load_emails.ToArray());
 
-                    txtBrokerInvoiceAddress.Text = hds[0].broker_address;
+                    txtBrokerInvoiceAddress.Text = matchingRateCons[0].broker_address;
 
-                    txtBrokerContactName.Text = hds[0].broker_contact_name;
-                    cmbBrokerContactPhone.Text = hds[0].broker_contact_phone;
-                    cmbBrokerContactEmail.Text = hds[0].broker_contact_email;
-                    cmbBrokerInvoiceEmail.Text = hds[0].broker_invoice_email;
+                    txtBrokerContactName.Text = matchingRateCons[0].broker_contact_name;
+                    cmbBrokerContactPhone.Text = matchingRateCons[0].broker_contact_phone;
+                    cmbBrokerContactEmail.Text = matchingRateCons[0].broker_contact_email;
+                    cmbBrokerInvoiceEmail.Text = matchingRateCons[0].broker_invoice_email;
 
                     // The duplicate check counts rows in all_load_numbers with the same load
                     // number. Single quotes are doubled so a load number such as O'NEIL cannot
                     // break the DataTable.Select filter.
-                    lblDuplicateLoadIndicator.Text = all_load_numbers.Select("LoadNumber = '" + hds[0].load.load_number.Replace("'", "''") + "'").Count() > 0 ? "Duplicate Load!!!" : "";
+                    lblDuplicateLoadIndicator.Text = all_load_numbers.Select("LoadNumber = '" + matchingRateCons[0].load.load_number.Replace("'", "''") + "'").Count() > 0 ? "Duplicate Load!!!" : "";
 
                     // The broker name is upper-cased before the lookup, so the match against
                     // BrName depends on the master broker names being stored in upper case. Quotes
                     // are doubled for the same reason as in the duplicate check.
-                    DataRow[] corroutingBrokerInfo = Helper.master_Brokers.Select("BrName = '" + hds[0].load.load_broker.ToUpper().Replace("'", "''") + "'");
+                    DataRow[] corroutingBrokerInfo = Helper.master_Brokers.Select("BrName = '" + matchingRateCons[0].load.load_broker.ToUpper().Replace("'", "''") + "'");
 
                     lblBrokerAddress.Text = corroutingBrokerInfo.Count() > 0 ? corroutingBrokerInfo[0]["BrokerLineAddressInvoice"].ToString() : "";
                     // The invoice address read from the rate confirmation is overwritten here by
@@ -166,7 +166,7 @@ namespace ELNEBEX.UI
 
                     // An empty file_rate_con tells the finally block to unload the rate
                     // confirmation viewer.
-                    file_rate_con = hds[0].rate_con_path;
+                    file_rate_con = matchingRateCons[0].rate_con_path;
                     if (File.Exists(file_rate_con))
                     {
                         ViewerAndGroupBox(file_rate_con, pdfViewerControl1, groupBoxDocViewer1, false, false);
@@ -178,7 +178,7 @@ namespace ELNEBEX.UI
                     var selectedRows = new List<string>();
                     foreach (DataGridViewRow row in dgvBOLs.Rows)
                     {
-                        if (!row.IsNewRow && row.Cells["load_Number"].Value.ToString() == hds[0].load.load_number)
+                        if (!row.IsNewRow && row.Cells["load_Number"].Value.ToString() == matchingRateCons[0].load.load_number)
                         {
                             file_bol_pod = row.Cells["doc_source_Path"].Value.ToString();
                             string docTitle = row.Cells["doc_Title"].Value.ToString();
@@ -221,7 +221,7 @@ namespace ELNEBEX.UI
                     }
 
                     {
-                        rate_con = hds[0];
+                        rate_con = matchingRateCons[0];
                         // is_valid is read only for its side effect. The read comes before
                         // isMissing is checked, so that isMissing is current when it is tested.
                         _ = rate_con.is_valid;
@@ -241,23 +241,23 @@ namespace ELNEBEX.UI
                             richTextBox1.Text = "Minimum required information has been entered.";
                             labelLoadReady.Text = "Ready!!!";
 
-                            string raaa = "";
+                            string missingContacts = "";
 
                             if (string.IsNullOrWhiteSpace(rate_con.broker_contact_name))
                             {
-                                raaa = "Contact Name,";
+                                missingContacts = "Contact Name,";
                             }
                             if (string.IsNullOrWhiteSpace(rate_con.broker_contact_email))
                             {
-                                raaa += "Contact Email,";
+                                missingContacts += "Contact Email,";
                             }
                             if (string.IsNullOrWhiteSpace(rate_con.broker_contact_phone))
                             {
-                                raaa += "Contact Phone,";
+                                missingContacts += "Contact Phone,";
                             }
                             if (string.IsNullOrWhiteSpace(rate_con.broker_invoice_email))
                             {
-                                raaa += "Invoice Email,";
+                                missingContacts += "Invoice Email,";
                             }
 
                             string assignnn = "";
@@ -281,13 +281,13 @@ namespace ELNEBEX.UI
                             {
                                 assignnn += "Trailer is not yet ASSIGNED,";
                             }
-                            if (!string.IsNullOrWhiteSpace(raaa))
+                            if (!string.IsNullOrWhiteSpace(missingContacts))
                             {
                                 // Each item is stored with a trailing comma. Trimming the commas
                                 // at the ends and turning the inner commas into line breaks gives
                                 // one item per line. For example "Contact Name,Contact Email,"
                                 // becomes two indented lines.
-                                richTextBox1.Text += "\n\n We recommend that you also complete the Broker Contact Info:\n\n " + raaa.Trim(',').Replace(",", "\n  ");
+                                richTextBox1.Text += "\n\n We recommend that you also complete the Broker Contact Info:\n\n " + missingContacts.Trim(',').Replace(",", "\n  ");
                             }
                             if (!string.IsNullOrWhiteSpace(assignnn))
                             {
@@ -578,15 +578,15 @@ namespace ELNEBEX.UI
             {
                 if (!row.IsNewRow)
                 {
-                    string addd = row.Cells["Address"].Value != null ? row.Cells["Address"].Value.ToString() : "";
+                    string rowAddress = row.Cells["Address"].Value != null ? row.Cells["Address"].Value.ToString() : "";
 
                     // An address with exactly four comma-separated parts is taken as already
                     // formatted and is only upper-cased. Any other non-empty text goes through
                     // get_address.
-                    if (!(string.IsNullOrWhiteSpace(addd)) && addd.Split(',').Length != 4)
+                    if (!(string.IsNullOrWhiteSpace(rowAddress)) && rowAddress.Split(',').Length != 4)
                     {
                         string k_tem = "";
-                        string address1 = Helper.get_address(addd, out k_tem, true, true);
+                        string address1 = Helper.get_address(rowAddress, out k_tem, true, true);
 
                         // An empty k_tem from get_address means the address was resolved. Any
                         // other value marks the cell "Not Valid".
@@ -607,11 +607,11 @@ namespace ELNEBEX.UI
                     {
                         // A blank address reaches this branch and is marked "Not Valid", because
                         // it does not split into four parts.
-                        if (addd.Split(',').Length == 4)
+                        if (rowAddress.Split(',').Length == 4)
                         {
                             try
                             {
-                                row.Cells["Address"].Value = addd.ToUpper();
+                                row.Cells["Address"].Value = rowAddress.ToUpper();
                             }
                             catch { }
                         }
