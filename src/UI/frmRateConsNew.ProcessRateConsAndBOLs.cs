@@ -334,7 +334,7 @@ namespace ELNEBEX.UI
                             if (a.okay_to_upload && a.load_Matched && !String.IsNullOrWhiteSpace(a.doc_Title) &&
                             !String.IsNullOrWhiteSpace(a.load_Number) && !a.Exclude)
                             {
-                                BusinessLogic.files_ftp.uploadFiles uld = new BusinessLogic.files_ftp.uploadFiles(
+                                new BusinessLogic.files_ftp.uploadFiles(
                                     a.doc_source_Path, a.load_Number, (!String.IsNullOrWhiteSpace(a.invoice_Number)) ? a.invoice_Number : null, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), a.doc_DB_Name, a.doc_Title,
                                     a.doc_Dept, "");
                             }

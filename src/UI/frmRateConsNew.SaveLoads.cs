@@ -257,7 +257,7 @@ namespace ELNEBEX.UI
                             if (racon__ > 0)
                             {
                                 // Save rate con copy
-                                uploadFiles xcv = new uploadFiles(
+                                new uploadFiles(
                                     rcs.rate_con_path, load.LoadNumber,
                                     null, $"{DateTime.Now}", rcs.rate_con_db_name,
                                     "Confirmation", "1001", "", null, null, null, null);

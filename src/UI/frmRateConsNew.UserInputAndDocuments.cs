@@ -62,7 +62,7 @@ namespace ELNEBEX.UI
 
         private rate_con_read get_user_input(string load_numberr)
         {
-            rate_con_read _ = new rate_con_read();
+            rate_con_read result = new rate_con_read();
 
             List<rate_con_read> _Rate_Cons_ = rate_cons.Where(a => a.load.load_number == load_numberr).Select(a => a).ToList();
             List<List<ELNEBEX.BusinessLogic.read_documents.newRateCon.load_stop>> Stops_for_load_number = 
@@ -93,16 +93,15 @@ namespace ELNEBEX.UI
 
             }
 
-            rate_con = _;
+            rate_con = result;
 
             get_user_input_already_saved(load_numberr);
 
-            return _;
+            return result;
         }
 
         private rate_con_read get_user_input_already_saved(string load_numberr)
         {
-            rate_con_read _ = new rate_con_read();
 
             file_rate_con = "";
             file_bol_pod = "";
