@@ -469,14 +469,14 @@ namespace ELNEBEX.UI
                         // THours must be colon-separated whole numbers such as "12:34". int.Parse
                         // throws otherwise, and the outer catch then drops the rest of the
                         // recalculation.
-                        List<int> parts = emptyMiles_DrivingTimeTemp.Split(':').Cast<string>().Select(st => int.Parse(st)).ToList();
+                        List<int> parts = emptyMiles_DrivingTimeTemp.Split(':').Select(st => int.Parse(st)).ToList();
                         emptyMiles_DrivingTime = emptyMiles_DrivingTimeTemp;
                     }
                     if (loadedMilesCall.MileageReportLines != null)
                     {
                         double.TryParse(loadedMilesCall.MileageReportLines[loadedMilesCall.MileageReportLines.Length - 1].TMiles, out loadedMiles_updated);
                         string loadedMiles_DrivingTimeTemp = loadedMilesCall.MileageReportLines[loadedMilesCall.MileageReportLines.Length - 1].THours;
-                        List<int> parts = loadedMiles_DrivingTimeTemp.Split(':').Cast<string>().Select(st => int.Parse(st)).ToList();
+                        List<int> parts = loadedMiles_DrivingTimeTemp.Split(':').Select(st => int.Parse(st)).ToList();
                         loadedMiles_DrivingTime = loadedMiles_DrivingTimeTemp;
                     }
                     this.lblNewLoadEntryLoadDrivingTime.Text = $"Estimated Driving Time Empty: {emptyMiles_DrivingTime}\nEstimated Driving Time Loaded: {loadedMiles_DrivingTime}";

@@ -510,7 +510,7 @@ namespace ELNEBEX.UI
 
             // Sums the Miles column of the "Loaded" rows only. Empty miles do not count toward the
             // rate per mile.
-            var totalLoadedMiles = ((DataTable)dgvNewLoadMiles.DataSource).AsEnumerable().Cast<DataRow>().Where(row => row["EmptyOrLoaded"].ToString() == "Loaded").Select(row => { double.TryParse(row["Miles"].ToString(), out double result); return new { row, miles = result }; }).Select(a => a.miles).ToList().Sum();
+            var totalLoadedMiles = ((DataTable)dgvNewLoadMiles.DataSource).AsEnumerable().Where(row => row["EmptyOrLoaded"].ToString() == "Loaded").Select(row => { double.TryParse(row["Miles"].ToString(), out double result); return new { row, miles = result }; }).Select(a => a.miles).ToList().Sum();
             double.TryParse(txtNewLoadLoadAmount.Text.Replace("$", "").Trim(), out double enteredAmount);
             // Loads over $1,000 paying more than $5 a mile need the amount entered a second time.
             // For example, $3,000 over 400 loaded miles is $7.50 a mile and triggers the check.

@@ -459,7 +459,7 @@ namespace ELNEBEX.UI
 
 		private void txtNewLoadLoadBroker_Enter(object sender, EventArgs e)
 		{
-			txtNewLoadLoadBroker_TextChanged((object)txtNewLoadLoadBroker, null);
+			txtNewLoadLoadBroker_TextChanged(txtNewLoadLoadBroker, null);
 		}
 
 		private void txtNewLoadLoadBroker_TextChanged(object sender, EventArgs e)

@@ -440,7 +440,7 @@ namespace ELNEBEX.UI
                         // hours and minutes, two as hours and minutes, one as minutes. For
                         // example, "1:05:30" becomes "1 day 5 hours 30 minutes". A non-numeric
                         // part throws, and the catch keeps "0:0".
-                        var hhmmsplit = mileAndTimeReturn.MileageReportLines[mileAndTimeReturn.MileageReportLines.Length - 1].THours.Split(':').Cast<string>().Select(st => int.Parse(st))?.ToList();
+                        var hhmmsplit = mileAndTimeReturn.MileageReportLines[mileAndTimeReturn.MileageReportLines.Length - 1].THours.Split(':').Select(st => int.Parse(st))?.ToList();
                         if (hhmmsplit.Count == 3) time_hh_mm = $"{hhmmsplit[0]} {(hhmmsplit[0] == 1 ? "day" : "days")} {hhmmsplit[1]} {(hhmmsplit[1] == 1 ? "hour" : "hours")} {hhmmsplit[2]} {(hhmmsplit[2] == 1 ? "minute" : "minutes")}";
                         else if (hhmmsplit.Count == 2) time_hh_mm = $"{hhmmsplit[0]} {(hhmmsplit[0] == 1 ? "hour" : "hours")} {hhmmsplit[1]} {(hhmmsplit[1] == 1 ? "minute" : "minutes")}";
                         else if (hhmmsplit.Count == 1) time_hh_mm = $"{hhmmsplit[0]} {(hhmmsplit[0] == 1 ? "minute" : "minutes")}";

@@ -167,8 +167,8 @@ Stops:  {stops_Count}
             // The search window is the picked date plus or minus 2 days, formatted yyyy-MM-dd. For
             // example, 2024-03-10 gives 2024-03-08 through 2024-03-12. This format compares
             // correctly as text against LoadLastStopDate.
-            string days_prior = orig_date.AddDays((double)(-days_range)).ToString("yyyy-MM-dd");
-            string days_next = orig_date.AddDays((double)(days_range)).ToString("yyyy-MM-dd");
+            string days_prior = orig_date.AddDays(-days_range).ToString("yyyy-MM-dd");
+            string days_next = orig_date.AddDays(days_range).ToString("yyyy-MM-dd");
 
             var rows_from_loads = Helper.master_Loads;
             var sql_search = "";

@@ -238,7 +238,7 @@ namespace ELNEBEX.UI
 
                 // Results that are null, or whose load is null, are dropped. The difference in
                 // count is reported as files not processed.
-                dataSource_loadInfo = rate_cons.Cast<ELNEBEX.BusinessLogic.read_documents.rate_con_read>().Where(d => d != null && d.load != null).Select(d => d.load).ToList();
+                dataSource_loadInfo = rate_cons.Where(d => d != null && d.load != null).Select(d => d.load).ToList();
 
                 dgvLoadsData2.DataSource = dataSource_loadInfo;
                 this.sfDataGridLoadDocuments.DataSource = dataSource_loadInfo;

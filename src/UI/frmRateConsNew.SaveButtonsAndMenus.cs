@@ -41,7 +41,7 @@ namespace ELNEBEX.UI
 
                 // This list holds every read rate confirmation, valid or not. Validity and
                 // duplicates are checked per item in the loop below.
-                List<rate_con_read> valid_rate_cons = rate_cons.Cast<rate_con_read>().Select(dd => new { dd, dd.is_valid }).Select(a => a.dd).ToList();
+                List<rate_con_read> valid_rate_cons = rate_cons.Select(dd => new { dd, dd.is_valid }).Select(a => a.dd).ToList();
 
                 foreach (var rl in valid_rate_cons)
                 {

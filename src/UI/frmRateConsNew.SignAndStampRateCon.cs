@@ -64,7 +64,7 @@ namespace ELNEBEX.UI
                         // 3.pdf". When nothing matches, [0] throws, the catch leaves pdfToSearch
                         // empty, and File.Exists then skips that page. Pages are combined in the
                         // order they appear in the range.
-                        pdfToSearch = splitDocuments.Cast<string>().Where(fl => new FileInfo(fl).Name.Contains($"-Pg {ppg}.pdf")).ToList()[0];
+                        pdfToSearch = splitDocuments.Where(fl => new FileInfo(fl).Name.Contains($"-Pg {ppg}.pdf")).ToList()[0];
                     }
                     catch
                     {
