@@ -654,22 +654,22 @@ namespace ELNEBEX.UI
 
         private void txtLoadInfoAmount_Leave(object sender, EventArgs e)
         {
-            double num = double.TryParse(txtLoadInfoAmount.Text.Replace("$", "").Trim(), out double x) ? x : 0;
-            txtLoadInfoAmount.Text = (num).ToString("$ #,##0.00");
+            double amount = double.TryParse(txtLoadInfoAmount.Text.Replace("$", "").Trim(), out double x) ? x : 0;
+            txtLoadInfoAmount.Text = (amount).ToString("$ #,##0.00");
             get_user_input(textBoxLoadNumber.Text.ToUpper().Trim());
         }
 
         private void txtLoadInfoLumper_Leave(object sender, EventArgs e)
         {
-            double num = double.TryParse(txtLoadInfoLumper.Text.Replace("$", "").Trim(), out double x) ? x : 0;
-            txtLoadInfoLumper.Text = (num).ToString("$ #,##0.00");
+            double lumper = double.TryParse(txtLoadInfoLumper.Text.Replace("$", "").Trim(), out double x) ? x : 0;
+            txtLoadInfoLumper.Text = (lumper).ToString("$ #,##0.00");
             get_user_input(textBoxLoadNumber.Text.ToUpper().Trim());
         }
 
         private void txtLoadInfoDetention_Leave(object sender, EventArgs e)
         {
-            double num = double.TryParse(txtLoadInfoDetention.Text.Replace("$", "").Trim(), out double x) ? x : 0;
-            txtLoadInfoDetention.Text = (num).ToString("$ #,##0.00");
+            double detention = double.TryParse(txtLoadInfoDetention.Text.Replace("$", "").Trim(), out double x) ? x : 0;
+            txtLoadInfoDetention.Text = (detention).ToString("$ #,##0.00");
             get_user_input(textBoxLoadNumber.Text.ToUpper().Trim());
         }
 

@@ -515,9 +515,9 @@ namespace ELNEBEX.UI
             {
                 string k_tem = "";
                 string address1;
-                var aa = Helper.get_address(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), out k_tem, true, true);
+                var formattedAddress = Helper.get_address(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), out k_tem, true, true);
 
-                dgv[e.ColumnIndex, e.RowIndex].Value = address1 = aa;
+                dgv[e.ColumnIndex, e.RowIndex].Value = address1 = formattedAddress;
 
                 richTextBoxFuelPrices.Text = "";
 
