@@ -60,41 +60,41 @@ namespace ELNEBEX.UI
                         // stops, slots 4 to 12 are bound to NULL.
                         for (int i = 1; i <= 12; i++)
                         {
-                            string a0n = "@Stop" + i;
-                            string a0nDate = "@Stop" + i + "_Date";
-                            string a0nTime = "@Stop" + i + "_Time";
-                            string a0nTimezone = "@Stop" + i + "_TimeZone";
-                            string a0nLatLon = "@Stop" + i + "_LatLon";
+                            string stopParam = "@Stop" + i;
+                            string stopDateParam = "@Stop" + i + "_Date";
+                            string stopTimeParam = "@Stop" + i + "_Time";
+                            string stopTimeZoneParam = "@Stop" + i + "_TimeZone";
+                            string stopLatLonParam = "@Stop" + i + "_LatLon";
 
                             try
                             {
                                 if (i <= ld.stops.Count())
                                 {
                                     string stopAddress = ld.stops[i - 1].StopAddress;
-                                    command.Parameters.AddWithValue(a0n, stopAddress);
+                                    command.Parameters.AddWithValue(stopParam, stopAddress);
                                     // The date and time are sent as text in MySQL-friendly
                                     // formats. A stop at 2:05 PM on March 9 becomes
                                     // "yyyy-09-03"-style "….-03-09" and "14:05:00".
-                                    command.Parameters.AddWithValue(a0nDate, ld.stops[i - 1].StopDate.ToString("yyyy-MM-dd"));
-                                    command.Parameters.AddWithValue(a0nTime, ld.stops[i - 1].StopTime.ToString("HH:mm:ss"));
-                                    command.Parameters.AddWithValue(a0nTimezone, ld.stops[i - 1].Time_Zone);
-                                    command.Parameters.AddWithValue(a0nLatLon, ld.stops[i - 1].LatLon);
+                                    command.Parameters.AddWithValue(stopDateParam, ld.stops[i - 1].StopDate.ToString("yyyy-MM-dd"));
+                                    command.Parameters.AddWithValue(stopTimeParam, ld.stops[i - 1].StopTime.ToString("HH:mm:ss"));
+                                    command.Parameters.AddWithValue(stopTimeZoneParam, ld.stops[i - 1].Time_Zone);
+                                    command.Parameters.AddWithValue(stopLatLonParam, ld.stops[i - 1].LatLon);
                                 }
                                 else
                                 {
-                                    command.Parameters.AddWithValue(a0n, null);
-                                    command.Parameters.AddWithValue(a0nDate, null);
-                                    command.Parameters.AddWithValue(a0nTime, null);
-                                    command.Parameters.AddWithValue(a0nTimezone, null);
-                                    command.Parameters.AddWithValue(a0nLatLon, null);
+                                    command.Parameters.AddWithValue(stopParam, null);
+                                    command.Parameters.AddWithValue(stopDateParam, null);
+                                    command.Parameters.AddWithValue(stopTimeParam, null);
+                                    command.Parameters.AddWithValue(stopTimeZoneParam, null);
+                                    command.Parameters.AddWithValue(stopLatLonParam, null);
                                 }
                             }
                             catch
                             {
-                                command.Parameters.AddWithValue(a0n, null);
-                                command.Parameters.AddWithValue(a0nDate, null);
-                                command.Parameters.AddWithValue(a0nTime, null);
-                                command.Parameters.AddWithValue(a0nTimezone, null);
+                                command.Parameters.AddWithValue(stopParam, null);
+                                command.Parameters.AddWithValue(stopDateParam, null);
+                                command.Parameters.AddWithValue(stopTimeParam, null);
+                                command.Parameters.AddWithValue(stopTimeZoneParam, null);
                             }
                         }
 
@@ -264,17 +264,17 @@ namespace ELNEBEX.UI
         {
             // The value comes from whichever editor is visible. The currency editor wins over the
             // percent editor, and the text box is the default.
-            var visibleControlBlah = textBoxExt1 as Control;
+            var visibleEditor = textBoxExt1 as Control;
 
             if (percentTextBox1.Visible)
-                visibleControlBlah = percentTextBox1 as Control;
+                visibleEditor = percentTextBox1 as Control;
 
             if (this.currencyEdit1.Visible)
-                visibleControlBlah = this.currencyEdit1 as Control;
+                visibleEditor = this.currencyEdit1 as Control;
 
             // Each shown load is paired with the value. The update runs once per pair, binding the
             // pair's fields as @LoadID and @ValueInput.
-            var rowValues_union_all_dept_union_with_empty_list_of_kx = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, visibleControlBlah.Text)).ToList();
+            var loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, visibleEditor.Text)).ToList();
 
             string colForStrValue = comboBoxMultiEdits.SelectedValue?.ToString();
             if (comboBoxMultiEdits.SelectedValue == null || colForStrValue == null) return;
@@ -295,7 +295,7 @@ namespace ELNEBEX.UI
             // Dispatch fee and percent take the numeric DoubleValue of the percent editor instead
             // of its text. The cast needs that editor to be the visible one.
             if (colForStrValue == "LoadDispatchFee" || colForStrValue == "LoadDispatchPercent")
-                rowValues_union_all_dept_union_with_empty_list_of_kx = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, ((Syncfusion.Windows.Forms.Tools.PercentTextBox)visibleControlBlah).DoubleValue.ToString())).ToList();
+                loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, ((Syncfusion.Windows.Forms.Tools.PercentTextBox)visibleEditor).DoubleValue.ToString())).ToList();
 
             foreach (string strColVal in "LoadAmount,LoadDetention,LoadLumper,LoadTONU".Split(',').ToList())
             {
@@ -304,7 +304,7 @@ namespace ELNEBEX.UI
                     selectedLeftBehind = " AND (NOT(LoadDriver1SettleAddress) LIKE '%Settlement Statement.pdf%' OR LoadDriver1SettleAddress IS NULL)";
                     // Money columns drop "$" and thousands separators before saving. For example,
                     // "$1,250.00" becomes "1250.00".
-                    rowValues_union_all_dept_union_with_empty_list_of_kx = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, $"{visibleControlBlah.Text.Replace("$", "").Replace(",", "")}")).ToList();
+                    loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, $"{visibleEditor.Text.Replace("$", "").Replace(",", "")}")).ToList();
                 }
             }
             // Only the column name comes from the combo box. The value and LoadID are bound as
@@ -312,7 +312,7 @@ namespace ELNEBEX.UI
             ELNEBEX.DataAccess.DapperAccess.updateDataWithParamsMySQL(
                 $"UPDATE tblLoads1 " +
                 $"SET {colForStrValue} = @ValueInput " +
-                $"WHERE LoadID = @LoadID" + selectedLeftBehind + "", rowValues_union_all_dept_union_with_empty_list_of_kx);
+                $"WHERE LoadID = @LoadID" + selectedLeftBehind + "", loadIdValues);
 
             // Switches back to the Loads view and reloads it so the grid shows the updated values.
             comboBoxSelectDept.SelectedValue = "Loads";

@@ -346,7 +346,7 @@ namespace ELNEBEX.UI {
         }
 
         private void GetInvoices(String _MC, List<string> LoadIDs) {
-            List<invoices> invss = new List<invoices>();
+            List<invoices> invoiceRows = new List<invoices>();
             List<invoices.load_docs> load_Docs = new List<invoices.load_docs>();
             string invoices_sql = "SELECT " +
                                       "LoadID," +
@@ -397,7 +397,7 @@ namespace ELNEBEX.UI {
                 try {
                     if (conn.State == ConnectionState.Closed) conn.Open();
                     // Dapper expands the list in "IN @LoadIDs" into one parameter per ID.
-                    invss = conn.Query<invoices>(invoices_sql, new { LoadIDs }, null, true, null, CommandType.Text).ToList();
+                    invoiceRows = conn.Query<invoices>(invoices_sql, new { LoadIDs }, null, true, null, CommandType.Text).ToList();
                     load_Docs = conn.Query<invoices.load_docs>(load_docs_sql, new { MC = _MC, LoadIDs }, null, true, null, CommandType.Text).ToList();
                 } catch(Exception ex) {
                     // On a database error the method returns with empty lists.

@@ -311,14 +311,14 @@ namespace ELNEBEX.UI
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             // The clip region is inset 1px on every side, so a 40x20 client area gives a 38x18
             // region starting at (1,1).
-            var borerect = new Rectangle(button.ClientRectangle.X + 1, button.ClientRectangle.Y + 1,
+            var borderRect = new Rectangle(button.ClientRectangle.X + 1, button.ClientRectangle.Y + 1,
                 button.ClientRectangle.Width - 2, button.ClientRectangle.Height - 2);
             // The region is rebuilt on every paint, so it follows any later change to the button
             // size.
-            button.Region = new Region(Syncfusion.Drawing.DrawingUtils.GetRoundedRectangle(borerect, cornerRadius));
+            button.Region = new Region(Syncfusion.Drawing.DrawingUtils.GetRoundedRectangle(borderRect, cornerRadius));
             // Here 1px is the pen width.
-            borerect = new Rectangle(borerect.X + 1, borerect.Y + 1, borerect.Width - 2, borerect.Height - 2);
-            e.Graphics.DrawPath(new Pen(Color.Black), Syncfusion.Drawing.DrawingUtils.GetRoundedRectangle(borerect, cornerRadius));
+            borderRect = new Rectangle(borderRect.X + 1, borderRect.Y + 1, borderRect.Width - 2, borderRect.Height - 2);
+            e.Graphics.DrawPath(new Pen(Color.Black), Syncfusion.Drawing.DrawingUtils.GetRoundedRectangle(borderRect, cornerRadius));
         }
 
         /// <summary>
