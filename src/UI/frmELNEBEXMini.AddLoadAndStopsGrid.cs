@@ -74,7 +74,7 @@ namespace ELNEBEX.UI
                                     command.Parameters.AddWithValue(stopParam, stopAddress);
                                     // The date and time are sent as text in MySQL-friendly
                                     // formats. A stop at 2:05 PM on March 9 becomes
-                                    // "yyyy-09-03"-style "….-03-09" and "14:05:00".
+                                    // "yyyy-03-09" and "14:05:00".
                                     command.Parameters.AddWithValue(stopDateParam, ld.stops[i - 1].StopDate.ToString("yyyy-MM-dd"));
                                     command.Parameters.AddWithValue(stopTimeParam, ld.stops[i - 1].StopTime.ToString("HH:mm:ss"));
                                     command.Parameters.AddWithValue(stopTimeZoneParam, ld.stops[i - 1].Time_Zone);
