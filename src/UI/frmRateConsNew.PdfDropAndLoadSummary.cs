@@ -53,17 +53,15 @@ namespace ELNEBEX.UI
                 {
                     case var @case when (@case == "Rate Confirmation"):
                         {
-                            var withBlock3 = this;
-                            withBlock3.panelBOLData.Visible = false;
+                            this.panelBOLData.Visible = false;
                             // Take the rate confirmations read so far before processing, so they
                             // can be put back in front of the new ones afterwards.
-                            List<rate_con_read> all_read_rate_cons = withBlock3.rate_cons;
+                            List<rate_con_read> all_read_rate_cons = this.rate_cons;
                             // Take the grid's current loads before processing; afterwards the grid
                             // is read again to get the new loads, and the two lists are merged.
                             List<load_just_read> existing_loads_the_saved = this.sfDataGridLoadDocuments.DataSource as List<load_just_read>;
-                            await withBlock3.processNewRateCons("Yes", true, these_files_dragged);
+                            await this.processNewRateCons("Yes", true, these_files_dragged);
                             {
-                                var withBlock4 = this;
                                 List<load_just_read> the_new_loads = this.sfDataGridLoadDocuments.DataSource as List<load_just_read>;
                                 // Existing loads go first and new loads follow, so earlier rows
                                 // keep their positions in the grid.
@@ -81,18 +79,18 @@ namespace ELNEBEX.UI
                                 {
                                     the_rate_cons.Add(rc);
                                 }
-                                foreach (rate_con_read rc in withBlock4.rate_cons)
+                                foreach (rate_con_read rc in this.rate_cons)
                                 {
                                     the_rate_cons.Add(rc);
                                 }
                                 // The list now holds the earlier confirmations followed by those
                                 // added by this drop.
-                                withBlock4.rate_cons = the_rate_cons;
-                                withBlock4.sfDataGridLoadDocuments.DataSource = grid_list_data_source_all;
+                                this.rate_cons = the_rate_cons;
+                                this.sfDataGridLoadDocuments.DataSource = grid_list_data_source_all;
                                 // Formatting and matching run after the merged list is bound, so
                                 // they cover both earlier and new rows.
-                                withBlock4.FORMAT_SFDATAGRID("Rate Confirmation");
-                                withBlock4.match_loads_to_bol_pod();
+                                this.FORMAT_SFDATAGRID("Rate Confirmation");
+                                this.match_loads_to_bol_pod();
                                 existing_loads_the_saved = null;
                                 all_read_rate_cons = null;
                             }
@@ -100,18 +98,17 @@ namespace ELNEBEX.UI
                         }
                     case var case1 when (case1 == "Bill Of Lading"):
                         {
-                            var withBlock5 = this;
                             string thisDocumentPath = SelectedDocument;
-                            withBlock5.labelBOLDocumentPath.Text = thisDocumentPath;
-                            withBlock5.panelBOLData.Visible = true;
-                            withBlock5.panelBOLData.BringToFront();
+                            this.labelBOLDocumentPath.Text = thisDocumentPath;
+                            this.panelBOLData.Visible = true;
+                            this.panelBOLData.BringToFront();
                             // The short pause lets the panel repaint before the BOL processing
                             // call below, which is not awaited.
                             await Task.Delay(100);
                             // Take the grid's current rows before processing, so they can be
                             // merged with the rows it produces.
                             List<get_load_number_and_pod_title> pods_the_saved = this.sfDataGridLoadDocuments.DataSource as List<get_load_number_and_pod_title>;
-                            withBlock5.processNewBOLs(these_files_dragged, true);
+                            this.processNewBOLs(these_files_dragged, true);
                             List<get_load_number_and_pod_title> the_pods = this.sfDataGridLoadDocuments.DataSource as List<get_load_number_and_pod_title>;
                             // Only the viewer path is looked up, so with a multi-file drag the
                             // sender, date and driver come from that one file's email.
