@@ -225,7 +225,7 @@ namespace ELNEBEX.UI
             // Remember the selected file to allow for refresh.
             var selectedFile = lblGetThisFileAsSourceDoc.Text;
 
-            var FBLN = new get_load_number_and_pod_title.find_bol_load_number
+            var foundBolNumber = new get_load_number_and_pod_title.find_bol_load_number
             {
                 driver_reference = driver,
                 stop_from = string.IsNullOrWhiteSpace(from_address) ? "" : from_address.Replace("*, ", ""),
@@ -235,7 +235,7 @@ namespace ELNEBEX.UI
             };
             // The load number shown from here on is whatever the matcher returns, even when a
             // number was typed; an empty result clears the load number box.
-            dispLoadNumber = FBLN.load_number;
+            dispLoadNumber = foundBolNumber.load_number;
             var loadNumberFilter = (dispLoadNumber ?? "").Replace("'", "''");
             if (!string.IsNullOrWhiteSpace(dispLoadNumber))
             {
@@ -244,18 +244,18 @@ namespace ELNEBEX.UI
                 {
                     // The delivery date passed on is replaced with the date part of the load's
                     // last stop date.
-                    FBLN.delivery_date = matchedLoads[0]["LoadLastStopDate"].ToString().Split(' ')[0];
+                    foundBolNumber.delivery_date = matchedLoads[0]["LoadLastStopDate"].ToString().Split(' ')[0];
                 }
             }
             var foundBolNumbers = new List<get_load_number_and_pod_title.find_bol_load_number>();
-            foundBolNumbers.Add(FBLN);
+            foundBolNumbers.Add(foundBolNumber);
 
             textBoxDocLoadNumber.Text = dispLoadNumber;
-            textBoxAddressFrom.Text = FBLN.stop_from;
-            textBoxAddressTo.Text = FBLN.stop_to;
-            labelLoadDate.Text = "Pick Up Date:\n" + FBLN.load_date + "\nDelivery Date:\n" + FBLN.delivery_date;
+            textBoxAddressFrom.Text = foundBolNumber.stop_from;
+            textBoxAddressTo.Text = foundBolNumber.stop_to;
+            labelLoadDate.Text = "Pick Up Date:\n" + foundBolNumber.load_date + "\nDelivery Date:\n" + foundBolNumber.delivery_date;
             labelLoadNumberMatched.Text = "Load Number Matched\n" + dispLoadNumber;
-            labelLoadDriver.Text = "Driver#\n" + FBLN.driver_reference;
+            labelLoadDriver.Text = "Driver#\n" + foundBolNumber.driver_reference;
 
             // Update the selected document's match state in the documents grid.
             foreach (RecordEntry record in sfDataGridLoadDocuments.View.Records)
@@ -266,7 +266,7 @@ namespace ELNEBEX.UI
                 {
                     bool loadMatched = false;
                     bool previouslyProcessed = false;
-                    if (!string.IsNullOrWhiteSpace(FBLN.load_number))
+                    if (!string.IsNullOrWhiteSpace(foundBolNumber.load_number))
                     {
                         loadMatched = true;
                         var processedLoads = Helper.master_Loads.Select("LoadNumber = '" + loadNumberFilter + "'");
@@ -278,7 +278,7 @@ namespace ELNEBEX.UI
                         }
                     }
                     var document = (get_load_number_and_pod_title)record.Data;
-                    document.load_Number = FBLN.load_number;
+                    document.load_Number = foundBolNumber.load_number;
                     document.load_Matched = loadMatched;
                     document.doc_previously_Processed = previouslyProcessed;
                     sfDataGridLoadDocuments.Refresh();
@@ -299,7 +299,7 @@ namespace ELNEBEX.UI
                 loadDocs = getData.get_dt("SELECT Doc_Name,Doc_Title,LoadNumber,Doc_Date FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Title IN('BOL','Lumper','TONU','Confirmation','Invoice') AND LoadNumber = '" + loadNumberFilter + "' AND Doc_Dept = '" + doc_dept + "' ORDER BY Doc_Date DESC");
             }
 
-            if (!string.IsNullOrWhiteSpace(FBLN.load_number))
+            if (!string.IsNullOrWhiteSpace(foundBolNumber.load_number))
             {
                 // Show the load's confirmation in the viewer.
                 var confirmations = loadDocs.Select("Doc_Title = 'Confirmation' AND LoadNumber = '" + loadNumberFilter + "'", "Doc_Date DESC");

@@ -164,7 +164,7 @@ namespace ELNEBEX.UI
                              doc_path = Helper.doc_Destination + "/" + doc_dept + "/" + a["Doc_Name"].ToString().Replace(Helper.carrier.Item1 + "-" + doc_dept + "-", "")
                          }).ToList();
 
-                    var gg = getAllLoadDocs.Where(a => a.Title == "Confirmation").Select(a => a).ToList();
+                    var confirmationsFirst = getAllLoadDocs.Where(a => a.Title == "Confirmation").Select(a => a).ToList();
 
                     foreach (var item in getAllLoadDocs)
                     {
@@ -173,13 +173,13 @@ namespace ELNEBEX.UI
                         }
                         else
                         {
-                            gg.Add(item);
+                            confirmationsFirst.Add(item);
                         }
                     }
 
                     cmbExistingLoadFiles.ValueMember = "doc_path";
                     cmbExistingLoadFiles.DisplayMember = "Title";
-                    cmbExistingLoadFiles.DataSource = gg;
+                    cmbExistingLoadFiles.DataSource = confirmationsFirst;
 
                 }
 

@@ -638,11 +638,11 @@ namespace ELNEBEX.UI
                 string LoadNumber_ = row.Cells["load_Number"].Value.ToString().ToUpper();
                 row.Cells["load_Number"].Value = LoadNumber_;
 
-                var d = row.Cells["doc_Title"].Value.ToString().ToLower();
+                var typedTitle = row.Cells["doc_Title"].Value.ToString().ToLower();
                 // Titles are normalised to the four known document kinds, matched without regard
                 // to case. Any other text becomes empty.
-                string D = d == "bol" ? "BOL" : d == "confirmation" ? "Confirmation" : d == "tonu" ? "TONU" : d == "lumper" ? "Lumper" : "";
-                row.Cells["doc_Title"].Value = D;
+                string docTitle = typedTitle == "bol" ? "BOL" : typedTitle == "confirmation" ? "Confirmation" : typedTitle == "tonu" ? "TONU" : typedTitle == "lumper" ? "Lumper" : "";
+                row.Cells["doc_Title"].Value = docTitle;
 
                 match_loads_to_bol_pod();
             }

@@ -392,8 +392,8 @@ namespace ELNEBEX.UI
                 {
                     // All omitted loads and the collected stop errors are combined into one
                     // message.
-                    var ffff = show_extra_msg(loads_omitted, ref extra_error_msg);
-                    showAlert.msg_Info(ffff.extra_msg_caption, ffff.extra_msg);
+                    var omittedReport = show_extra_msg(loads_omitted, ref extra_error_msg);
+                    showAlert.msg_Info(omittedReport.extra_msg_caption, omittedReport.extra_msg);
                 }
                 label53.Text = "";
             }

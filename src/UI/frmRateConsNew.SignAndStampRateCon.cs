@@ -387,10 +387,10 @@ namespace ELNEBEX.UI
             lblStampTruck.Text = "TRUCK#: " + new spaceFormat(truckNumber, 8).RetStringWithSpaces_PostStr + " TRAILER#: " + new spaceFormat(trailerNumber, 8).RetStringWithSpaces_PostStr;
 
             //Use a background worker to stop flicker...
-            var worker3333 = new BackgroundWorker();
+            var stampWorker = new BackgroundWorker();
 
             //do the works here!!
-            worker3333.DoWork += (s, ee) =>
+            stampWorker.DoWork += (s, ee) =>
             {
                 //do something here...
                 Thread.Sleep(50);
@@ -401,7 +401,7 @@ namespace ELNEBEX.UI
             };
 
             //after done
-            worker3333.RunWorkerCompleted += (s, ee) =>
+            stampWorker.RunWorkerCompleted += (s, ee) =>
             {
                 //create the image here
                 createStampImage();
@@ -435,10 +435,10 @@ namespace ELNEBEX.UI
             };
 
             //And begin this run here...
-            worker3333.RunWorkerAsync();
+            stampWorker.RunWorkerAsync();
 
             //Before we end, let's wait until this processs is being done...
-            while (worker3333.IsBusy)
+            while (stampWorker.IsBusy)
             {
                 //let's show the user we're busy here...
                 Application.DoEvents();
