@@ -460,8 +460,7 @@ namespace ELNEBEX.UI
 
         private void lblAddLastStop_Click(object sender, EventArgs e)
         {
-            var emt_obj = dgvLoadStops2.DataSource;
-            List<load_stop> lst = (List<load_stop>)emt_obj;
+            List<load_stop> lst = (List<load_stop>)dgvLoadStops2.DataSource;
             // A missing or empty bound list is replaced with a new one before the blank stop is
             // added.
             if (lst == null || lst.Count < 1)
