@@ -267,16 +267,16 @@ namespace ELNEBEX.UI
                 // Any earlier rate con or BOL window is found by its stored handle and closed
                 // before a new one opens. If the handle is stale, FromHandle returns null and the
                 // check skips it.
-                Control call1 = Control.FromHandle(Helper.displayHandleNewRateCon);
-                if (call1 is Form) ((Form)call1).Close();
+                Control viewerWindow = Control.FromHandle(Helper.displayHandleNewRateCon);
+                if (viewerWindow is Form) ((Form)viewerWindow).Close();
 
             }
             catch { }
 
             try //Only if the old rate con form or bol form is present, then, close it, before opening a new one
             {
-                Control call1 = Control.FromHandle(Helper.displayHandleNewBOL);
-                if (call1 is Form) ((Form)call1).Close();
+                Control viewerWindow = Control.FromHandle(Helper.displayHandleNewBOL);
+                if (viewerWindow is Form) ((Form)viewerWindow).Close();
             }
             catch { }
 
@@ -309,16 +309,16 @@ namespace ELNEBEX.UI
                 //CALL UP THE UPDATED RATE CON
                 try //Only if the old rate con or bol form is present, then, close it, before opening a new one
                 {
-                    Control call1 = Control.FromHandle(Helper.displayHandleNewRateCon);
-                    if (call1 is Form) ((Form)call1).Close();
+                    Control viewerWindow = Control.FromHandle(Helper.displayHandleNewRateCon);
+                    if (viewerWindow is Form) ((Form)viewerWindow).Close();
 
                 }
                 catch { }
 
                 try //Only if the old rate con or bol form is present, then, close it, before opening a new one
                 {
-                    Control call1 = Control.FromHandle(Helper.displayHandleNewBOL);
-                    if (call1 is Form) ((Form)call1).Close();
+                    Control viewerWindow = Control.FromHandle(Helper.displayHandleNewBOL);
+                    if (viewerWindow is Form) ((Form)viewerWindow).Close();
                 }
                 catch { }
 
