@@ -648,7 +648,7 @@ namespace ELNEBEX
                 // Lines are sorted by numeric index before writing, so the file reads in
                 // left-to-right order. For example, "10|A" sorts after "2|B", which a plain string
                 // sort would not do.
-                var newData = lines.Select(str => new fw<string, List<string>>(str, str.Split('|').ToList()))
+                var newData = lines.Select(str => new LineAndFields<string, List<string>>(str, str.Split('|').ToList()))
                     .Where(a => a._info.Count > 1).OrderBy(a => Int32.Parse(a._info[0])).Select(a => a._info[0] + "|" + a._info[1]).ToList();
 
                 // The whole file is rewritten on every change, so it always holds one complete

@@ -274,7 +274,7 @@ namespace ELNEBEX.UI
 
             // Each shown load is paired with the value. The update runs once per pair, binding the
             // pair's fields as @LoadID and @ValueInput.
-            var loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, visibleEditor.Text)).ToList();
+            var loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new LoadIdAndValue<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, visibleEditor.Text)).ToList();
 
             string colForStrValue = comboBoxMultiEdits.SelectedValue?.ToString();
             if (comboBoxMultiEdits.SelectedValue == null || colForStrValue == null) return;
@@ -295,7 +295,7 @@ namespace ELNEBEX.UI
             // Dispatch fee and percent take the numeric DoubleValue of the percent editor instead
             // of its text. The cast needs that editor to be the visible one.
             if (colForStrValue == "LoadDispatchFee" || colForStrValue == "LoadDispatchPercent")
-                loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, ((Syncfusion.Windows.Forms.Tools.PercentTextBox)visibleEditor).DoubleValue.ToString())).ToList();
+                loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new LoadIdAndValue<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, ((Syncfusion.Windows.Forms.Tools.PercentTextBox)visibleEditor).DoubleValue.ToString())).ToList();
 
             foreach (string strColVal in "LoadAmount,LoadDetention,LoadLumper,LoadTONU".Split(',').ToList())
             {
@@ -304,7 +304,7 @@ namespace ELNEBEX.UI
                     selectedLeftBehind = " AND (NOT(LoadDriver1SettleAddress) LIKE '%Settlement Statement.pdf%' OR LoadDriver1SettleAddress IS NULL)";
                     // Money columns drop "$" and thousands separators before saving. For example,
                     // "$1,250.00" becomes "1250.00".
-                    loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new kx<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, $"{visibleEditor.Text.Replace("$", "").Replace(",", "")}")).ToList();
+                    loadIdValues = this.sfDataGridDept.View.Records.Select(ld => new LoadIdAndValue<long, string>(((LoadELNEBEXLight)ld.Data).LoadID, $"{visibleEditor.Text.Replace("$", "").Replace(",", "")}")).ToList();
                 }
             }
             // Only the column name comes from the combo box. The value and LoadID are bound as

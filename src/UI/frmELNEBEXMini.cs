@@ -199,8 +199,8 @@ namespace ELNEBEX.UI
             // Each entry's value is its last word, so "View Missing BOL" gives "BOL", "View All
             // Loads" gives "Loads" and "Ready To Direct Bill" gives "Bill". Code that reads the
             // selected value sees only that word, so rewording an entry can change its value.
-            System.Collections.Generic.List<kr<string, string>> deptDisplayValue = "View All Loads,View Missing BOL,View Ready To Invoice,View Ready To Factor,Ready To Direct Bill"
-                .Split(',').ToList().Select(str => new kr<string, string>(str.Split(' ').Last(), str)).ToList();
+            System.Collections.Generic.List<ValueAndDisplay<string, string>> deptDisplayValue = "View All Loads,View Missing BOL,View Ready To Invoice,View Ready To Factor,Ready To Direct Bill"
+                .Split(',').ToList().Select(str => new ValueAndDisplay<string, string>(str.Split(' ').Last(), str)).ToList();
 
             comboBoxSelectDept.DataSource = deptDisplayValue;
             comboBoxSelectDept.DisplayMember = "_display";

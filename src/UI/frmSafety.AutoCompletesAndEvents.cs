@@ -176,7 +176,7 @@ namespace ELNEBEX.UI
             if (dept == "Drivers")
             {
                 autoCompleteDataSources = dataTable.AsEnumerable().Cast<DataRow>()
-                    .Select(row => new hi<DataRow, string>(row, string.IsNullOrWhiteSpace(row["EndDate"].ToString()) ? "" : "Not Active")).OrderBy(a => a.row["FullName"].ToString()).ToList().Select(a => new AutoCompleteParams.AutoCompleteDataSource()
+                    .Select(row => new RowAndStatus<DataRow, string>(row, string.IsNullOrWhiteSpace(row["EndDate"].ToString()) ? "" : "Not Active")).OrderBy(a => a.row["FullName"].ToString()).ToList().Select(a => new AutoCompleteParams.AutoCompleteDataSource()
                     {
                         Status = a._Status,
                         Number = a.row["DriverNumber"].ToString(),
@@ -188,7 +188,7 @@ namespace ELNEBEX.UI
             else if (dept == "Trucks")
             {
                 autoCompleteDataSources = dataTable.AsEnumerable().Cast<DataRow>()
-                    .Select(row => new hi<DataRow, string>(row, string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()) ? "" : "Not Active")).OrderBy(a => a.row["TrNumber"].ToString()).ToList().Select(a =>
+                    .Select(row => new RowAndStatus<DataRow, string>(row, string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()) ? "" : "Not Active")).OrderBy(a => a.row["TrNumber"].ToString()).ToList().Select(a =>
                     {
                         AutoCompleteParams.AutoCompleteDataSource ac = new AutoCompleteParams.AutoCompleteDataSource();
                         ac.Status = a._Status;
@@ -204,7 +204,7 @@ namespace ELNEBEX.UI
             if (dept == "Trailers")
             {
                 autoCompleteDataSources = dataTable.AsEnumerable().Cast<DataRow>()
-                    .Select(row => new hi<DataRow, string>(row, string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString()) ? "" : "Not Active")).OrderBy(a => a.row["TrailNumber"].ToString()).ToList().Select(a =>
+                    .Select(row => new RowAndStatus<DataRow, string>(row, string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString()) ? "" : "Not Active")).OrderBy(a => a.row["TrailNumber"].ToString()).ToList().Select(a =>
                     {
                         AutoCompleteParams.AutoCompleteDataSource ac = new AutoCompleteParams.AutoCompleteDataSource();
                         ac.Status = a._Status;

@@ -344,7 +344,7 @@ namespace ELNEBEX.UI
                                 {
                                     if(row.Select)
                                     {
-                                        updateData.updateQRY(row.SQL, new ms<string, string>(row.NewValue, MCNumber), "");
+                                        updateData.updateQRY(row.SQL, new UpdateParameters<string, string>(row.NewValue, MCNumber), "");
 
                                     }
                                 }
@@ -401,7 +401,7 @@ namespace ELNEBEX.UI
             // query shares the same Doc_MC.
             if (getNewData || Documents.Count < 1 || (Documents[0].Doc_MC != Helper.carrier.Item1))
             {
-                Documents = DapperAccess.getDataSimpleMySQL<DeptDocuments, object>(sql, new mm<string>(Helper.carrier.Item1));
+                Documents = DapperAccess.getDataSimpleMySQL<DeptDocuments, object>(sql, new McParameter<string>(Helper.carrier.Item1));
             }
 
             return Documents;

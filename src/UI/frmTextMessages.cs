@@ -257,7 +257,7 @@ namespace ELNEBEX.UI
         {
             // ToDictionary throws if two template rows share the same ListItem, so template names
             // must be unique.
-            this.textMsgTemplates = master_TemplatesTexts.AsEnumerable().Select<DataRow, kc<string, string>>(drr => new kc<string, string>(drr["ListItem"].ToString(), drr["Description"].ToString())).ToDictionary(a => a.tName, b => b.tText);
+            this.textMsgTemplates = master_TemplatesTexts.AsEnumerable().Select<DataRow, TemplateText<string, string>>(drr => new TemplateText<string, string>(drr["ListItem"].ToString(), drr["Description"].ToString())).ToDictionary(a => a.tName, b => b.tText);
             cmbTextMessagesTemplates.Items.Clear();
             cmbTextMessagesTemplates.Items.AddRange(textMsgTemplates.Keys.ToArray());
 

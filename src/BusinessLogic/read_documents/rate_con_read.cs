@@ -442,7 +442,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // Keeps only the distinct "@domain" parts, so each broker domain is looked up just
             // once. An email with no '@' makes Substring throw here.
             List<string> emls_filtered_and_grouped =
-                new1?.load?.load_emails.Where(str => str != null).Select(str => new ck<string,string>(str, str.Substring(str.IndexOf('@')))).GroupBy(a => a._domain, a => a.str).Select(g => g.Key).ToList();
+                new1?.load?.load_emails.Where(str => str != null).Select(str => new EmailAndDomain<string,string>(str, str.Substring(str.IndexOf('@')))).GroupBy(a => a._domain, a => a.str).Select(g => g.Key).ToList();
 
             // Keeps lines that look like a "CITY ST 12345" address, contain an h:mm time, or are
             // dates. It drops the raw "Times" group so the formatted times are used; if that
@@ -535,10 +535,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             // Counts how many times each layout repeats back to back in the order string, and uses
             // that count as the number of stops.
-            List<cn<int, string, MatchCollection>> match_findings =
-                _.Cast<string>().Select(a => new cl<string, string>(a, Regex.Escape(a)))
-                    .Select(a => new cm<cl<string, string>, MatchCollection>(a, Regex.Matches(address_date_time_order_string, @"(" + a.regexExp + @")+")))
-                    .Select(a => new cn<int, string, MatchCollection>(a._match.Count, a.bep()._order, a._match))
+            List<StopOrderMatches<int, string, MatchCollection>> match_findings =
+                _.Cast<string>().Select(a => new OrderAndPattern<string, string>(a, Regex.Escape(a)))
+                    .Select(a => new PatternMatches<OrderAndPattern<string, string>, MatchCollection>(a, Regex.Matches(address_date_time_order_string, @"(" + a.regexExp + @")+")))
+                    .Select(a => new StopOrderMatches<int, string, MatchCollection>(a._match.Count, a.getPattern()._order, a._match))
                     .ToList();
 
             string findBroker = "";
@@ -672,7 +672,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // Picks the pattern that repeats the most. A pattern that matches only once gives too
             // little evidence, so the order is rebuilt only when it matches more than once;
             // otherwise the stops from getStopData stay as they are.
-            cn<int, string, MatchCollection> max_2 = match_findings.Where(a => a.StopCount > 0 ).OrderByDescending(a => a.StopCount).FirstOrDefault();
+            StopOrderMatches<int, string, MatchCollection> max_2 = match_findings.Where(a => a.StopCount > 0 ).OrderByDescending(a => a.StopCount).FirstOrDefault();
 
             List<newRateCon.load_stop> stopss = new List<newRateCon.load_stop> { };
             List<object> StopssDuplicates = new List<object> { };

@@ -652,9 +652,9 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                     xxxrow["Stop"] = addresses_formatted.Rows.Count + 1;
                                     // Each closed stop takes the first collected value of each
                                     // category. Stop numbers are 1-based, following the row count.
-                                    xxxrow["Stop_Address"] = outputCategory.Select(str => new co<string, string>(str, str.Split('|')[0])).Where(a => a._row == "address").Select(a => a.str.Split('|')[1]).ToList()[0];
-                                    xxxrow["Stop_Date"] = outputCategory.Select(str => new co<string, string>(str, str.Split('|')[0])).Where(a => a._row == "date").Select(a => a.str.Split('|')[1]).ToList()[0];
-                                    xxxrow["Stop_Time"] = outputCategory.Select(str => new co<string, string>(str, str.Split('|')[0])).Where(a => a._row == "time").Select(a => a.str.Split('|')[1]).ToList()[0];
+                                    xxxrow["Stop_Address"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "address").Select(a => a.str.Split('|')[1]).ToList()[0];
+                                    xxxrow["Stop_Date"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "date").Select(a => a.str.Split('|')[1]).ToList()[0];
+                                    xxxrow["Stop_Time"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "time").Select(a => a.str.Split('|')[1]).ToList()[0];
                                     addresses_formatted.Rows.Add(xxxrow);
                                     usedCategory = new List<string>();
                                     outputCategory = new List<string>();

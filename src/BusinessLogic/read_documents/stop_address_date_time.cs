@@ -49,7 +49,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // Cities are sorted by name length, descending, so a longer name such as a two-word
             // city is tried before a shorter name contained in it.
             var city_data = (from dr in dt.AsEnumerable().Cast<DataRow>().Where(dr => !string.IsNullOrWhiteSpace(dr["City"].ToString())).OrderByDescending(dr => dr["City"].ToString().Length)
-                             select new cr<string, string, string>(dr["City"].ToString(), dr["State"].ToString(), dr["State_Full"].ToString())).ToList();
+                             select new CityAndState<string, string, string>(dr["City"].ToString(), dr["State"].ToString(), dr["State_Full"].ToString())).ToList();
             #endregion get zip code and city info
 
             #region get raw data and filter it
@@ -191,7 +191,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                 // is the longest city name found in the match. The matched text is
                                 // replaced by "City, ST", or by the full state name when the short
                                 // state is blank.
-                                List<cr<string, string, string>> add_line_to_search_city = city_data.Where(a => (this_add._value.Contains(a.state) || this_add._value.Contains(a.state_full)) && this_add._value.Contains(a.city)).Select(a => a).ToList();
+                                List<CityAndState<string, string, string>> add_line_to_search_city = city_data.Where(a => (this_add._value.Contains(a.state) || this_add._value.Contains(a.state_full)) && this_add._value.Contains(a.city)).Select(a => a).ToList();
                                 if (add_line_to_search_city.Count() > 0)
                                 {
                                     string city_full = add_line_to_search_city[0].city + ", " + (!string.IsNullOrWhiteSpace(add_line_to_search_city[0].state) ? add_line_to_search_city[0].state : add_line_to_search_city[0].state_full);
@@ -827,7 +827,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             // the city token are preferred. Otherwise the first row from the
                             // fallback lookups is used.
                             var add_line_to_search_city_v = (from drow in data_rows_with_match.Cast<DataRow>()
-                                                             select new cs<DataRow, string>(drow, drow["City"].ToString()) into a
+                                                             select new RowAndCity<DataRow, string>(drow, drow["City"].ToString()) into a
                                                              where string.IsNullOrWhiteSpace(a.cityy) == false
                                                              && (cityInput.Contains(a.cityy.Substring(0, a.cityy.Length <= 3 ? a.cityy.Length : 3)) && cityInput.Contains(a.cityy.Substring(a.cityy.Length - (a.cityy.Length <= 3 ? a.cityy.Length : 3))))
                                                              select a.drow).ToList();
