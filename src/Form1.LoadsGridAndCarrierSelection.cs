@@ -241,7 +241,7 @@ namespace ELNEBEX
             if (sfDataGridLoadsAll.Columns[e.DataColumn.Index].MappingName == "Status")
             {
                 textBoxCurrentLocation.Text = "";
-                List<String> strrList_ = new List<String>();
+                List<String> stopStrings = new List<String>();
                 // A load has up to 12 stops, named Stop1 to Stop12, each with _Date, _Time and
                 // _TimeZone fields.
                 for (int i = 0; i < 12; i++)
@@ -252,13 +252,13 @@ namespace ELNEBEX
                     // value.
                     if (!string.IsNullOrWhiteSpace(str) && !string.IsNullOrWhiteSpace(str.Replace("|", "")))
                     {
-                        strrList_.Add(str);
+                        stopStrings.Add(str);
                     }
                 }
                 // Every kept string has exactly three pipes, so Split always gives four parts. An
                 // address containing '|' would shift the other fields.
-                var stopsList = strrList_.Select(strr => new { strr, strrStr = strr.Split('|').ToList() }).
-                    Select(a => new { stAddress = a.strrStr[0], stDate = a.strrStr[1], stTime = a.strrStr[2], stTimeZone = a.strrStr[3] }).ToList();
+                var stopsList = stopStrings.Select(stopString => new { stopString, stopParts = stopString.Split('|').ToList() }).
+                    Select(a => new { stAddress = a.stopParts[0], stDate = a.stopParts[1], stTime = a.stopParts[2], stTimeZone = a.stopParts[3] }).ToList();
 
                 comboBoxSelectStop.DataSource = stopsList;
                 comboBoxSelectStop.DisplayMember = "stAddress";
@@ -502,17 +502,17 @@ namespace ELNEBEX
             }
             // Server time is fetched before the steps that follow, again keeping the UI responsive
             // through DoEvents while it waits.
-            BackgroundWorker bwsbb = new BackgroundWorker();
-            bwsbb.DoWork += (sbb, eebb) =>
+            BackgroundWorker serverTimeWorker = new BackgroundWorker();
+            serverTimeWorker.DoWork += (s, ee) =>
             {
                 Helper.get_Now_CST_fromDB();
             };
-            bwsbb.RunWorkerCompleted += (sbb, eebb) =>
+            serverTimeWorker.RunWorkerCompleted += (s, ee) =>
             {
             };
-            bwsbb.RunWorkerAsync();
+            serverTimeWorker.RunWorkerAsync();
 
-            while (bwsbb.IsBusy)
+            while (serverTimeWorker.IsBusy)
                 Application.DoEvents();
 
 
