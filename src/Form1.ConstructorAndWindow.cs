@@ -67,7 +67,7 @@ namespace ELNEBEX
         public DateTime StartDisplayTime = DateTime.Now;
 
         public BusinessLogic.validate.loginValidater.loginLL lg = new BusinessLogic.validate.loginValidater.loginLL();
-        public BusinessLogic.validate.loginValidater daa = new BusinessLogic.validate.loginValidater();
+        public BusinessLogic.validate.loginValidater loginValidator = new BusinessLogic.validate.loginValidater();
         public bool mcIsSameAsLastOpened=true;
 
 

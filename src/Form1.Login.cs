@@ -60,7 +60,7 @@ namespace ELNEBEX
 			else
 			{
 				Helper._support_ = false;
-				loginSuccess = daa.loginCheck(lg);
+				loginSuccess = loginValidator.loginCheck(lg);
 				Helper.user_function = lg.userLevel;
 			}
 
