@@ -160,7 +160,7 @@ namespace ELNEBEX
             panelLogin.SendToBack();
         }
 
-        internal static DialogResult showMessageData(string msg, out string msgg)
+        internal static DialogResult showMessageData(string msg, out string messageStart)
         {
             Form messageForm = new Form();
             messageForm.Size = new Size(800, 600);
@@ -202,7 +202,7 @@ namespace ELNEBEX
             DialogResult result = messageForm.ShowDialog();
             // This returns up to the first 20 characters of the message. A message shorter than
             // that is returned whole.
-            msgg = msg.Substring(0, Math.Min(20, msg.Length));
+            messageStart = msg.Substring(0, Math.Min(20, msg.Length));
             return result;
         }
 
@@ -450,7 +450,7 @@ namespace ELNEBEX
                 // below reads it again.
                 get {
 
-                    DriverPayDetails dpds = new DriverPayDetails();
+                    DriverPayDetails payDetails = new DriverPayDetails();
 
                     if (!string.IsNullOrWhiteSpace(DriverPayPlan))
                     {
@@ -471,33 +471,33 @@ namespace ELNEBEX
                                 // later pair with the same key overwrites the earlier one.
                                 if (kv[0].Trim().StartsWith("PayPlan"))
                                 {
-                                    dpds.PayPlan = kv.LastOrDefault() ?? "";
+                                    payDetails.PayPlan = kv.LastOrDefault() ?? "";
                                 }
                                 else if (kv[0].Trim().StartsWith("FixedPay"))
                                 {
                                     // A value that fails to parse becomes -1. A key that is absent
                                     // keeps the default from DriverPayDetails.
-                                    dpds.FixedPay = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
+                                    payDetails.FixedPay = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
                                 }
                                 else if (kv[0].Trim().StartsWith("PayPercent"))
                                 {
-                                    dpds.PayPercent = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
+                                    payDetails.PayPercent = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
                                 }
                                 else if (kv[0].Trim().StartsWith("LoadedMileageRate"))
                                 {
-                                    dpds.LoadedMileageRate = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
+                                    payDetails.LoadedMileageRate = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
                                 }
                                 else if (kv[0].Trim().StartsWith("EmptyMileageRate"))
                                 {
-                                    dpds.EmptyMileageRate = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
+                                    payDetails.EmptyMileageRate = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
                                 }
                                 else if (kv[0].Trim().StartsWith("FreeEmptyMiles"))
                                 {
-                                    dpds.FreeEmptyMiles = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
+                                    payDetails.FreeEmptyMiles = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
                                 }
                                 else if (kv[0].Trim().StartsWith("CarrierFee"))
                                 {
-                                    dpds.CarrierFee = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
+                                    payDetails.CarrierFee = decimal.TryParse(kv.LastOrDefault() ?? "-1", out decimal d) ? d : -1;
                                 }
 
 
@@ -506,7 +506,7 @@ namespace ELNEBEX
                         }
                     }
 
-                    return dpds;
+                    return payDetails;
                 }
             }
 

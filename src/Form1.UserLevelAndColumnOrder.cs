@@ -190,15 +190,15 @@ namespace ELNEBEX
 
                 dgvLoadStops.DataSource = dtAllGridTable2;
 
-                foreach (DataGridViewColumn dgvlsc in dgvLoadStops.Columns)
+                foreach (DataGridViewColumn stopsColumn in dgvLoadStops.Columns)
                 {
-                    if (visibleCells.Split('|').ToList().Contains(dgvlsc.Name))
+                    if (visibleCells.Split('|').ToList().Contains(stopsColumn.Name))
                     {
-                        dgvlsc.Visible = true;
+                        stopsColumn.Visible = true;
                     }
                     else
                     {
-                        dgvlsc.Visible = false;
+                        stopsColumn.Visible = false;
                     }
                 }
             }
@@ -531,7 +531,7 @@ namespace ELNEBEX
                     // Saved lines hold the header text, not the column name, so the header is
                     // mapped back to its column name first. If no column has that header, the text
                     // itself is tried as a name.
-                    string item2 = dgvLoadsAll.Columns.Cast<DataGridViewColumn>().Where(dcc => dcc.HeaderText == data_array[1])
+                    string item2 = dgvLoadsAll.Columns.Cast<DataGridViewColumn>().Where(column => column.HeaderText == data_array[1])
                           .Select(a => a.Name).FirstOrDefault();
 
                     string newheaderText = data_array[1];
@@ -635,13 +635,13 @@ namespace ELNEBEX
             // drags.
             if (dgv.ContainsFocus)
             {
-                foreach (DataGridViewColumn dcc in dgv.Columns)
+                foreach (DataGridViewColumn column in dgv.Columns)
                 {
                     // Hidden columns are left out, so their positions are not stored and they keep
                     // whatever index the grid assigns when the order is restored.
-                    if (dcc.Visible)
+                    if (column.Visible)
                     {
-                        lines.Add(dcc.DisplayIndex + "|" + dcc.HeaderText);
+                        lines.Add(column.DisplayIndex + "|" + column.HeaderText);
                     }
                 }
 
