@@ -395,21 +395,21 @@ namespace ELNEBEX
 
 				lblLoadEnteredBy.Text = ld.dispatcher_Capture;
 
-				var dt_3 = new DataTable();
-				dt_3.Columns.Add("Title", typeof(string));
-				dt_3.Columns.Add("Value", typeof(string));
+				var dtHoursOfService = new DataTable();
+				dtHoursOfService.Columns.Add("Title", typeof(string));
+				dtHoursOfService.Columns.Add("Value", typeof(string));
 
-				var dt_4 = dt_3.Clone();
+				var dtHoursOfService2 = dtHoursOfService.Clone();
 
-				var dt_5 = dt_3.Clone();
-				dt_5.Columns.Remove("Value");
+				var dtHoursOfService3 = dtHoursOfService.Clone();
+				dtHoursOfService3.Columns.Remove("Value");
 
-				var dt_6 = dt_5.Clone();
+				var dtHoursOfService4 = dtHoursOfService3.Clone();
 
-				dgvHoursOfService.DataSource = dt_3;
-				dgvHoursOfService2.DataSource = dt_4;
-				dgvHoursOfService3.DataSource = dt_5;
-				dgvHoursOfService4.DataSource = dt_6;
+				dgvHoursOfService.DataSource = dtHoursOfService;
+				dgvHoursOfService2.DataSource = dtHoursOfService2;
+				dgvHoursOfService3.DataSource = dtHoursOfService3;
+				dgvHoursOfService4.DataSource = dtHoursOfService4;
 
 
 
@@ -422,20 +422,20 @@ namespace ELNEBEX
 
 				var time_until_missed_34_hrs = DateTime.Now.AddMinutes(-2).ToString("M/d/yyyy hh:mm tt");
 
-				dt_3.Rows.Add("Time Till Break", "");
-				dt_3.Rows.Add("Driving Time Left", "");
-				dt_3.Rows.Add("Shift Time Left", "");
-				dt_3.Rows.Add("Cycle Time Left", "");
-				dt_4.Rows.Add("Last Cycle Reset Ended", "");
-				dt_4.Rows.Add("Duty Status", "");
-				dt_4.Rows.Add("Speed", "");
+				dtHoursOfService.Rows.Add("Time Till Break", "");
+				dtHoursOfService.Rows.Add("Driving Time Left", "");
+				dtHoursOfService.Rows.Add("Shift Time Left", "");
+				dtHoursOfService.Rows.Add("Cycle Time Left", "");
+				dtHoursOfService2.Rows.Add("Last Cycle Reset Ended", "");
+				dtHoursOfService2.Rows.Add("Duty Status", "");
+				dtHoursOfService2.Rows.Add("Speed", "");
 
 				// The regex drops a five-digit postal code and trailing country code such as ",
 				// USA" from the last stop before display.
-				dt_5.Rows.Add("Driver Location: " + exampleMiles.ToString("#0.0") + " mi N of " + Regex.Replace(last_stop.Replace("*, ", "").Trim(), @"\s[0-9]{5}\,\s(USA|US|CAN|CA|CN|MX)+", "") + " @ " + time_until_missed_34_hrs + "  -  (Example)");
-				dt_5.Rows.Add(exampleMiles.ToString("#0.0") + " miles (" + time_until + " driving time) " + at_from + " " + last_stop.Replace("*,", "").Trim() + "  -  (Example)");
+				dtHoursOfService3.Rows.Add("Driver Location: " + exampleMiles.ToString("#0.0") + " mi N of " + Regex.Replace(last_stop.Replace("*, ", "").Trim(), @"\s[0-9]{5}\,\s(USA|US|CAN|CA|CN|MX)+", "") + " @ " + time_until_missed_34_hrs + "  -  (Example)");
+				dtHoursOfService3.Rows.Add(exampleMiles.ToString("#0.0") + " miles (" + time_until + " driving time) " + at_from + " " + last_stop.Replace("*,", "").Trim() + "  -  (Example)");
 
-				dt_6.Rows.Add("Driver 1: " + (ds1.Count > 0 ? ds1[0]["FullName"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["CellPhone"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["EmailAddress"] : ld.LoadDriver1));
+				dtHoursOfService4.Rows.Add("Driver 1: " + (ds1.Count > 0 ? ds1[0]["FullName"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["CellPhone"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["EmailAddress"] : ld.LoadDriver1));
 
 				//hide the column headers
 				dgvHoursOfService.ColumnHeadersVisible = dgvHoursOfService3.ColumnHeadersVisible = dgvHoursOfService4.ColumnHeadersVisible = dgvHoursOfService2.ColumnHeadersVisible = false;
@@ -541,14 +541,14 @@ namespace ELNEBEX
 						labelAssignOwnerToTruckNotice.Visible = reverse;
 
 						BackgroundWorker worker = new BackgroundWorker();
-						worker.DoWork += (s2b, ee2b) =>
+						worker.DoWork += (s, ee) =>
 						{
 							//we wait here
 							System.Threading.Thread.Sleep(500);
 							return;
 
 						};
-						worker.RunWorkerCompleted += (s2b, ee2b) =>
+						worker.RunWorkerCompleted += (s, ee) =>
 						{
 							return;
 

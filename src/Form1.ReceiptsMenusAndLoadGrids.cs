@@ -105,14 +105,14 @@ namespace ELNEBEX
                     }
                     ELNEBEX.BusinessLogic.messages.showAlert.showNotifyIcon(notifyIconMain, "AMAZON LOAD PAYMENTS", "Updating AMAZON load payments", "AMAZON LOAD PAYMENTS", ToolTipIcon.Info, 3000);
                     System.ComponentModel.BackgroundWorker paymentWorker = new System.ComponentModel.BackgroundWorker();
-                    paymentWorker.DoWork += (sb, eeb) =>
+                    paymentWorker.DoWork += (s, ee) =>
                     {
                         // All the import work happens in the AmazonLoads constructor; the instance
                         // is thrown away, and the results are read back from its static
                         // AMAZON_INVOICE_LIST.
                         _ = new ELNEBEX.BusinessLogic.read_documents.AmazonLoads("pay", "payy", "payyy", spreadSheetFile);
                     };
-                    paymentWorker.RunWorkerCompleted += (sb, eeb) =>
+                    paymentWorker.RunWorkerCompleted += (s, ee) =>
                     {
                         // Runs on the UI thread after the worker finishes; the invoice list is the
                         // static one the AmazonLoads constructor filled, and
@@ -297,11 +297,11 @@ namespace ELNEBEX
                 System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
                 // The worker only sleeps 300 ms while the loop pumps messages, so the processing
                 // counter can paint before the viewer opens.
-                worker.DoWork += (sb, eeb) =>
+                worker.DoWork += (s, ee) =>
                 {
                     System.Threading.Thread.Sleep(300);
                 };
-                worker.RunWorkerCompleted += (sb, eeb) =>
+                worker.RunWorkerCompleted += (s, ee) =>
                 {
                 };
                 worker.RunWorkerAsync();
@@ -577,7 +577,7 @@ namespace ELNEBEX
                     {
                         new ELNEBEX.BusinessLogic.delete.loadStopsDelete(this.rowIndexToDelete, this.columnIndexToDelete, this.dgvLoadStops, Stop_Address, Stop_Number);
                     }
-                    catch (System.Exception lsd) { string ex = lsd.Message; }
+                    catch (System.Exception exception) { string ex = exception.Message; }
 
                     this.rowIndexToDelete = -1;
                     this.columnIndexToDelete = -1;
