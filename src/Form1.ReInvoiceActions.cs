@@ -322,7 +322,7 @@ namespace ELNEBEX
                 // emailDataFunction.Email_List, passing false as the seventh argument.
                 foreach(emailDataFunction.emailThru em in emailDataFunction.Email_List)
                 {
-                    emailDataFunction emlll = new emailDataFunction(em.emailSender, em.emailReceiver, em.emailCC, em.emailBCC, em.emailSubject, em.emailBody, false, em.emailAttachments);
+                    emailDataFunction sentEmail = new emailDataFunction(em.emailSender, em.emailReceiver, em.emailCC, em.emailBCC, em.emailSubject, em.emailBody, false, em.emailAttachments);
                 }
             }
             #endregion //if action = Invoice, factor or direct bill lets export the Invoice

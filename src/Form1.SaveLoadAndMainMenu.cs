@@ -70,7 +70,7 @@ namespace ELNEBEX
                 double.TryParse(currentLoad.Load.LoadFactoredAmount.Replace("$", "").Trim(), out factoredAmount);
                 double.TryParse(currentLoad.Load.DirectBillingAmount.Replace("$", "").Trim(), out directBilledAmount);
 
-                var ldd = getUserInput();
+                var enteredLoad = getUserInput();
 
                 double linehaul;
                 double parsedLumper;
@@ -78,11 +78,11 @@ namespace ELNEBEX
                 double parsedDetention;
                 double parsedOther;
 
-                double.TryParse(ldd.LoadAmount.Replace("$", "").Trim(), out linehaul);
-                double.TryParse(ldd.LoadLumper.Replace("$", "").Trim(), out parsedLumper);
-                double.TryParse(ldd.LoadTONU.Replace("$", "").Trim(), out parsedTonu);
-                double.TryParse(ldd.LoadDetention.Replace("$", "").Trim(), out parsedDetention);
-                double.TryParse(ldd.LoadOther1.Replace("$", "").Trim(), out parsedOther);
+                double.TryParse(enteredLoad.LoadAmount.Replace("$", "").Trim(), out linehaul);
+                double.TryParse(enteredLoad.LoadLumper.Replace("$", "").Trim(), out parsedLumper);
+                double.TryParse(enteredLoad.LoadTONU.Replace("$", "").Trim(), out parsedTonu);
+                double.TryParse(enteredLoad.LoadDetention.Replace("$", "").Trim(), out parsedDetention);
+                double.TryParse(enteredLoad.LoadOther1.Replace("$", "").Trim(), out parsedOther);
 
                 // One total serves invoicing, factoring and direct billing, e.g. 1500 linehaul +
                 // 100 lumper + 50 detention + 0 TONU + 25 other = 1675 for all three.
@@ -92,7 +92,7 @@ namespace ELNEBEX
 
                 // Only the exact text "Yes" sets these flags; any other value, including "yes",
                 // leaves the load invoiceable or factorable.
-                if (ldd.doNotInvoice == "Yes")
+                if (enteredLoad.doNotInvoice == "Yes")
                 {
                     doNotInvoice = true;
                 }
@@ -100,7 +100,7 @@ namespace ELNEBEX
                 {
                     doNotInvoice = false;
                 }
-                if (ldd.doNotFactor == "Yes")
+                if (enteredLoad.doNotFactor == "Yes")
                 {
                     doNotFactor = true;
                 }
@@ -110,20 +110,20 @@ namespace ELNEBEX
                 }
                 // Any non-blank Cancelled value counts as cancelled, and a cancelled load never
                 // gets its invoice or factoring redone.
-                if (!string.IsNullOrWhiteSpace(ldd.Cancelled))
+                if (!string.IsNullOrWhiteSpace(enteredLoad.Cancelled))
                 {
                     cancelled = true;
                 }
 
                 BindingList<string> errors_ = new BindingList<string>();
-                BackgroundWorker swd = new BackgroundWorker();
-                swd.DoWork += (s, ee) =>
+                BackgroundWorker saveWorker = new BackgroundWorker();
+                saveWorker.DoWork += (s, ee) =>
                 {
                     // Short pause before validating, presumably so the "Saving..." button state is
                     // painted first.
                     System.Threading.Thread.Sleep(150);
 
-                    var val = new ELNEBEX.BusinessLogic.validate.LoadValidater().Validate(ldd);
+                    var val = new ELNEBEX.BusinessLogic.validate.LoadValidater().Validate(enteredLoad);
                     if (!val.IsValid)
                     {
                         foreach (ValidationFailure failure in val.Errors)
@@ -138,10 +138,10 @@ namespace ELNEBEX
                     {
                         // A stop only needs a date and a time when its name field is filled; empty
                         // stops are skipped.
-                        if (!string.IsNullOrWhiteSpace(ldd[string.Format("Stop{0}", ii)]?.ToString()))
+                        if (!string.IsNullOrWhiteSpace(enteredLoad[string.Format("Stop{0}", ii)]?.ToString()))
                         {
-                            string stopDateText = ldd[string.Format("Stop{0}_Date", ii)]?.ToString() ?? "";
-                            string stopTimeText = ldd[string.Format("Stop{0}_Time", ii)]?.ToString() ?? "";
+                            string stopDateText = enteredLoad[string.Format("Stop{0}_Date", ii)]?.ToString() ?? "";
+                            string stopTimeText = enteredLoad[string.Format("Stop{0}_Time", ii)]?.ToString() ?? "";
 
                             if (!string.IsNullOrWhiteSpace(stopDateText) && !string.IsNullOrWhiteSpace(stopTimeText))
                             {
@@ -165,7 +165,7 @@ namespace ELNEBEX
                     // The stop dates gathered from Stop1..Stop12 above are replaced here by the
                     // unlimited stops list, so only that list reaches the range check; the loop
                     // above still adds its missing date or time errors.
-                    listWithAllDates = ldd.stops_unlimited.Cast<ELNEBEX.BusinessLogic.read_documents.Stops>().Select(stps => stps.Stop_DateTime_To_DB).ToList();
+                    listWithAllDates = enteredLoad.stops_unlimited.Cast<ELNEBEX.BusinessLogic.read_documents.Stops>().Select(stop => stop.Stop_DateTime_To_DB).ToList();
 
                     var validateRange = BusinessLogic.validate.validateActions.validDateRangeAndCurrent(listWithAllDates);
 
@@ -175,7 +175,7 @@ namespace ELNEBEX
                     }
                     // Only a null address is rejected here; an empty string gets through this
                     // check.
-                    if (ldd.LoadBrokerInvoiceAddress == null)
+                    if (enteredLoad.LoadBrokerInvoiceAddress == null)
                     {
                         errors_.Add("Full Broker Invoice Address Is Required");
                     }
@@ -191,13 +191,13 @@ namespace ELNEBEX
                         return;
                     }
 
-                    var loadAudit = new LoadAudit(null, ldd, currentLoad.Load);
+                    var loadAudit = new LoadAudit(null, enteredLoad, currentLoad.Load);
 
                     if (loadAudit.DriverSettlementInfo != "")
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
-                            header = $"LOAD {ldd.LoadNumber} ADDITIONAL INFORMATION",
+                            header = $"LOAD {enteredLoad.LoadNumber} ADDITIONAL INFORMATION",
                             message = loadAudit.DriverSettlementInfo
                         });
                     }
@@ -205,7 +205,7 @@ namespace ELNEBEX
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
-                            header = $"LOAD {ldd.LoadNumber} ADDITIONAL INFORMATION",
+                            header = $"LOAD {enteredLoad.LoadNumber} ADDITIONAL INFORMATION",
                             message = loadAudit.DispatcherSettlementInfo
                         });
                     }
@@ -213,7 +213,7 @@ namespace ELNEBEX
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
-                            header = $"LOAD {ldd.LoadNumber} ADDITIONAL INFORMATION",
+                            header = $"LOAD {enteredLoad.LoadNumber} ADDITIONAL INFORMATION",
                             message = loadAudit.InvoiceDifferenceInfo
                         });
                     }
@@ -222,7 +222,7 @@ namespace ELNEBEX
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
-                            header = $"LOAD {ldd.LoadNumber} DISPATCHER PREVIOUSLY SETTLED",
+                            header = $"LOAD {enteredLoad.LoadNumber} DISPATCHER PREVIOUSLY SETTLED",
                             message = loadAudit.DispatcherHasBeenSettled
                         });
                         // A dispatcher or driver who has already been settled blocks the save; the
@@ -234,7 +234,7 @@ namespace ELNEBEX
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
-                            header = $"LOAD {ldd.LoadNumber} DRIVER PREVIOUSLY SETTLED",
+                            header = $"LOAD {enteredLoad.LoadNumber} DRIVER PREVIOUSLY SETTLED",
                             message = loadAudit.DriverHasBeenSettled
                         });
                         return;
@@ -253,7 +253,7 @@ namespace ELNEBEX
                         changesUpdatedAsAdjustmentsFromLoadAudit.Add(loadAudit.LoadOtherToDriverSQL);
                     }
                 };
-                swd.RunWorkerCompleted += (s, ee) =>
+                saveWorker.RunWorkerCompleted += (s, ee) =>
                 {
                     var resultt = "";
 
@@ -275,7 +275,7 @@ namespace ELNEBEX
 
                         if (errors_.Count < 1)
                         {
-                            resultt = updateData.update_Load_Data(ldd);
+                            resultt = updateData.update_Load_Data(enteredLoad);
                         }
                     }).Wait();
 
@@ -289,7 +289,7 @@ namespace ELNEBEX
                         otherErrors.Add(new errorMessageLoadSave
                         {
                             header = $"LOAD NOT SAVED",
-                            message = $"Load # {ldd.LoadNumber} was not saved. Please try again"
+                            message = $"Load # {enteredLoad.LoadNumber} was not saved. Please try again"
                         });
                     }
                     else
@@ -304,8 +304,8 @@ namespace ELNEBEX
 
                 };
 
-                swd.RunWorkerAsync();
-                while (swd.IsBusy) Application.DoEvents();
+                saveWorker.RunWorkerAsync();
+                while (saveWorker.IsBusy) Application.DoEvents();
 
             }
             catch (Exception ex)
@@ -336,8 +336,8 @@ namespace ELNEBEX
                 {
                     if (!cancelled && BusinessLogic.validate.validateActions.confirmAction("UPDATE", "UPDATE THE INVOICE", "Type 'UPDATE' in caps to proceed", "Type 'UPDATE' here") == "Yes")
                     {
-                        BackgroundWorker swd = new BackgroundWorker();
-                        swd.DoWork += (s, ee) =>
+                        BackgroundWorker saveWorker = new BackgroundWorker();
+                        saveWorker.DoWork += (s, ee) =>
                         {
                             var lnumlist = new List<string> { currentLoad.Load.LoadNumber };
                             var invoiceNumbers = new List<string> { currentLoad.Load.LoadInvoiceNumber };
@@ -382,21 +382,21 @@ namespace ELNEBEX
                                 }
                             }
                         };
-                        swd.RunWorkerCompleted += (s, ee) =>
+                        saveWorker.RunWorkerCompleted += (s, ee) =>
                         {
                             // Emails queued by the invoice or factoring run are sent here after
                             // the worker ends.
                             if (emailDataFunction.Email_List.Count > 0)
                             {
-                                foreach (var trat in emailDataFunction.Email_List)
+                                foreach (var queuedEmail in emailDataFunction.Email_List)
                                 {
-                                    new emailDataFunction(trat.emailSender, trat.emailReceiver, trat.emailCC, trat.emailBCC, trat.emailSubject, trat.emailBody, trat.isHTML_Body, trat.emailAttachments);
+                                    new emailDataFunction(queuedEmail.emailSender, queuedEmail.emailReceiver, queuedEmail.emailCC, queuedEmail.emailBCC, queuedEmail.emailSubject, queuedEmail.emailBody, queuedEmail.isHTML_Body, queuedEmail.emailAttachments);
                                 }
                             }
                         };
 
-                        swd.RunWorkerAsync();
-                        while (swd.IsBusy) Application.DoEvents();
+                        saveWorker.RunWorkerAsync();
+                        while (saveWorker.IsBusy) Application.DoEvents();
                     }
                 }
             }
@@ -446,12 +446,12 @@ namespace ELNEBEX
                 DataTable dt = new DataTable();
                 string statement_ = "";
 
-                BackgroundWorker swd = new BackgroundWorker();
-                swd.DoWork += (s, ee) =>
+                BackgroundWorker saveWorker = new BackgroundWorker();
+                saveWorker.DoWork += (s, ee) =>
                 {
                     statement_ = !clearDataFilter ? getData.front_MiniReports(out dt, reportName, valueToFind, startDate, endDate) : getData.front_MiniReports(out dt, "", "", "", "");
                 };
-                swd.RunWorkerCompleted += (s, ee) =>
+                saveWorker.RunWorkerCompleted += (s, ee) =>
                 {
                     lblReportFilterStats.Text = statement_;
                     this.lblUpdateNotice_Regular.Text = "";
@@ -477,8 +477,8 @@ namespace ELNEBEX
                     }
                 };
 
-                swd.RunWorkerAsync();
-                while (swd.IsBusy) Application.DoEvents();
+                saveWorker.RunWorkerAsync();
+                while (saveWorker.IsBusy) Application.DoEvents();
 
                 this.lblUpdateNotice_Regular.Text = "";
             }
@@ -722,17 +722,17 @@ namespace ELNEBEX
 
                 if (docsFound.Count > 0)
                 {
-                    foreach (var vv in docsFound)
+                    foreach (var docFound in docsFound)
                     {
-                        new uploadFiles(vv.fileSource, vv.loadNumber, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), vv.docName, vv.docTitle, "1001", "", null, null, null, null);
+                        new uploadFiles(docFound.fileSource, docFound.loadNumber, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), docFound.docName, docFound.docTitle, "1001", "", null, null, null, null);
 
                         try
                         {
                             // A file is renamed only after its upload call; a failed rename is
                             // ignored, so the file can be picked up again next time.
-                            if (!new FileInfo(vv.fileSource).Name.Contains(appendText))
+                            if (!new FileInfo(docFound.fileSource).Name.Contains(appendText))
                             {
-                                File.Move(vv.fileSource, vv.fileSource.Replace(new FileInfo(vv.fileSource).Extension, appendText + new FileInfo(vv.fileSource).Extension));
+                                File.Move(docFound.fileSource, docFound.fileSource.Replace(new FileInfo(docFound.fileSource).Extension, appendText + new FileInfo(docFound.fileSource).Extension));
                             }
                         }
                         catch
