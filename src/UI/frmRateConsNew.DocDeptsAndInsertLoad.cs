@@ -68,13 +68,13 @@ namespace ELNEBEX.UI
 		/// last_inserted_id_number receives the new row id, or -1 when the insert raised an error;
 		/// a load that ends with a negative id is added to saveResult.loads_omitted.
 		/// </summary>
-		private static void InsertLoad(Load ldd, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref main_execution_checks_pde saveResult)
+		private static void InsertLoad(Load load, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref main_execution_checks_pde saveResult)
 		{
 			long insertedId = -1L;
 			// The load number is captured here so the IFTA reset, the per-state rows and their
 			// keys all refer to the same load number.
-			string loadNumber = ldd.LoadNumber;
-			ldd.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
+			string loadNumber = load.LoadNumber;
+			load.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
 			// INSERT IGNORE means a row that collides with an existing key is skipped rather than
 			// raising an error; in that case LastInsertedId is typically 0, so insertedId stays at or
 			// below zero and the carrier-settings update and all IFTA and stop writes are skipped.
@@ -84,106 +84,106 @@ namespace ELNEBEX.UI
 				connection.Open();
 				using (MySqlCommand mySqlCommand = new MySqlCommand(query, connection))
 				{
-					mySqlCommand.Parameters.AddWithValue("@LoadID", ldd.LoadID);
-					mySqlCommand.Parameters.AddWithValue("@LoadNumber", ldd.LoadNumber);
-					mySqlCommand.Parameters.AddWithValue("@LoadDriver1", ldd.LoadDriver1);
-					mySqlCommand.Parameters.AddWithValue("@LoadDriver2", ldd.LoadDriver2);
-					mySqlCommand.Parameters.AddWithValue("@LoadDispatcher", ldd.LoadDispatcher);
-					mySqlCommand.Parameters.AddWithValue("@LoadTruck", ldd.LoadTruck);
-					mySqlCommand.Parameters.AddWithValue("@LoadTrailer", ldd.LoadTrailer);
-					mySqlCommand.Parameters.AddWithValue("@LoadBroker", ldd.LoadBroker);
-					mySqlCommand.Parameters.AddWithValue("@LoadAmount", ldd.LoadAmount);
-					mySqlCommand.Parameters.AddWithValue("@LoadBrokerContact", ldd.LoadBrokerContact);
-					mySqlCommand.Parameters.AddWithValue("@LoadBrokerPhone", ldd.LoadBrokerPhone);
-					mySqlCommand.Parameters.AddWithValue("@LoadBrokerEmail", ldd.LoadBrokerEmail);
-					mySqlCommand.Parameters.AddWithValue("@LoadBrokerInvoiceEmail", ldd.LoadBrokerInvoiceEmail);
-					mySqlCommand.Parameters.AddWithValue("@LoadThisCo", ldd.LoadThisCo);
-					mySqlCommand.Parameters.AddWithValue("@LoadLumper", ldd.LoadLumper);
-					mySqlCommand.Parameters.AddWithValue("@LoadDetention", ldd.LoadDetention);
-					mySqlCommand.Parameters.AddWithValue("@LoadTONU", ldd.LoadTONU);
-					mySqlCommand.Parameters.AddWithValue("@broker_emails_phones_from_rate_con", ldd.broker_emails_phones_from_rate_con);
-					mySqlCommand.Parameters.AddWithValue("@Stop1", ldd.Stop1);
-					mySqlCommand.Parameters.AddWithValue("@Stop1_Date", ldd.Stop1_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop1_Time", ldd.Stop1_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop2", ldd.Stop2);
-					mySqlCommand.Parameters.AddWithValue("@Stop2_Date", ldd.Stop2_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop2_Time", ldd.Stop2_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop3", ldd.Stop3);
-					mySqlCommand.Parameters.AddWithValue("@Stop3_Date", ldd.Stop3_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop3_Time", ldd.Stop3_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop4", ldd.Stop4);
-					mySqlCommand.Parameters.AddWithValue("@Stop4_Date", ldd.Stop4_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop4_Time", ldd.Stop4_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop5", ldd.Stop5);
-					mySqlCommand.Parameters.AddWithValue("@Stop5_Date", ldd.Stop5_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop5_Time", ldd.Stop5_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop6", ldd.Stop6);
-					mySqlCommand.Parameters.AddWithValue("@Stop6_Date", ldd.Stop6_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop6_Time", ldd.Stop6_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop7", ldd.Stop7);
-					mySqlCommand.Parameters.AddWithValue("@Stop7_Date", ldd.Stop7_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop7_Time", ldd.Stop7_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop8", ldd.Stop8);
-					mySqlCommand.Parameters.AddWithValue("@Stop8_Date", ldd.Stop8_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop8_Time", ldd.Stop8_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop9", ldd.Stop9);
-					mySqlCommand.Parameters.AddWithValue("@Stop9_Date", ldd.Stop9_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop9_Time", ldd.Stop9_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop10", ldd.Stop10);
-					mySqlCommand.Parameters.AddWithValue("@Stop10_Date", ldd.Stop10_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop10_Time", ldd.Stop10_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop11", ldd.Stop11);
-					mySqlCommand.Parameters.AddWithValue("@Stop11_Date", ldd.Stop11_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop11_Time", ldd.Stop11_Time);
-					mySqlCommand.Parameters.AddWithValue("@Stop12", ldd.Stop12);
-					mySqlCommand.Parameters.AddWithValue("@Stop12_Date", ldd.Stop12_Date);
-					mySqlCommand.Parameters.AddWithValue("@Stop12_Time", ldd.Stop12_Time);
-					mySqlCommand.Parameters.AddWithValue("@LoadDate", ldd.LoadDate);
-					mySqlCommand.Parameters.AddWithValue("@LoadTime", ldd.LoadTime);
-					mySqlCommand.Parameters.AddWithValue("@LoadDispatchFee", ldd.LoadDispatchFee);
-					mySqlCommand.Parameters.AddWithValue("@LoadDispatchPercent", ldd.LoadDispatchPercent);
-					mySqlCommand.Parameters.AddWithValue("@LoadLastStopDate", ldd.LoadLastStopDate);
-					mySqlCommand.Parameters.AddWithValue("@LoadLastStopTime", ldd.LoadLastStopTime);
-					mySqlCommand.Parameters.AddWithValue("@RateConfirmation", ldd.RateConfirmation);
-					mySqlCommand.Parameters.AddWithValue("@BOL", ldd.BOL);
-					mySqlCommand.Parameters.AddWithValue("@LumperDoc", ldd.LumperDoc);
-					mySqlCommand.Parameters.AddWithValue("@loadKey", ldd.loadKey);
-					mySqlCommand.Parameters.AddWithValue("@is_new", ldd.is_new);
-					mySqlCommand.Parameters.AddWithValue("@ReadyToInvoice", ldd.ReadyToInvoice);
-					mySqlCommand.Parameters.AddWithValue("@LoadBrokerInvoiceAddress", ldd.LoadBrokerInvoiceAddress);
-					mySqlCommand.Parameters.AddWithValue("@dispatcher_Capture", ldd.dispatcher_Capture);
-					mySqlCommand.Parameters.AddWithValue("@loadSubmissionTimes", ldd.loadSubmissionTimes);
-					mySqlCommand.Parameters.AddWithValue("@deadHeadStartStop", ldd.deadHeadStartStop);
-					mySqlCommand.Parameters.AddWithValue("@LoadMappedMileage", ldd.LoadMappedMileage);
-					mySqlCommand.Parameters.AddWithValue("@LoadMappedDeadHeadMileage", ldd.LoadMappedDeadHeadMileage);
-					mySqlCommand.Parameters.AddWithValue("@Stop1_TimeZone", ldd.Stop1_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop2_TimeZone", ldd.Stop2_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop3_TimeZone", ldd.Stop3_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop4_TimeZone", ldd.Stop4_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop5_TimeZone", ldd.Stop5_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop6_TimeZone", ldd.Stop6_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop7_TimeZone", ldd.Stop7_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop8_TimeZone", ldd.Stop8_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop9_TimeZone", ldd.Stop9_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop10_TimeZone", ldd.Stop10_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop11_TimeZone", ldd.Stop11_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop12_TimeZone", ldd.Stop12_TimeZone);
-					mySqlCommand.Parameters.AddWithValue("@Stop1_LatLon", ldd.Stop1_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop2_LatLon", ldd.Stop2_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop3_LatLon", ldd.Stop3_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop4_LatLon", ldd.Stop4_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop5_LatLon", ldd.Stop5_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop6_LatLon", ldd.Stop6_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop7_LatLon", ldd.Stop7_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop8_LatLon", ldd.Stop8_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop9_LatLon", ldd.Stop9_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop10_LatLon", ldd.Stop10_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop11_LatLon", ldd.Stop11_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@Stop12_LatLon", ldd.Stop12_LatLon);
-					mySqlCommand.Parameters.AddWithValue("@LoadLastDelivery", ldd.LoadLastDelivery);
+					mySqlCommand.Parameters.AddWithValue("@LoadID", load.LoadID);
+					mySqlCommand.Parameters.AddWithValue("@LoadNumber", load.LoadNumber);
+					mySqlCommand.Parameters.AddWithValue("@LoadDriver1", load.LoadDriver1);
+					mySqlCommand.Parameters.AddWithValue("@LoadDriver2", load.LoadDriver2);
+					mySqlCommand.Parameters.AddWithValue("@LoadDispatcher", load.LoadDispatcher);
+					mySqlCommand.Parameters.AddWithValue("@LoadTruck", load.LoadTruck);
+					mySqlCommand.Parameters.AddWithValue("@LoadTrailer", load.LoadTrailer);
+					mySqlCommand.Parameters.AddWithValue("@LoadBroker", load.LoadBroker);
+					mySqlCommand.Parameters.AddWithValue("@LoadAmount", load.LoadAmount);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerContact", load.LoadBrokerContact);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerPhone", load.LoadBrokerPhone);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerEmail", load.LoadBrokerEmail);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerInvoiceEmail", load.LoadBrokerInvoiceEmail);
+					mySqlCommand.Parameters.AddWithValue("@LoadThisCo", load.LoadThisCo);
+					mySqlCommand.Parameters.AddWithValue("@LoadLumper", load.LoadLumper);
+					mySqlCommand.Parameters.AddWithValue("@LoadDetention", load.LoadDetention);
+					mySqlCommand.Parameters.AddWithValue("@LoadTONU", load.LoadTONU);
+					mySqlCommand.Parameters.AddWithValue("@broker_emails_phones_from_rate_con", load.broker_emails_phones_from_rate_con);
+					mySqlCommand.Parameters.AddWithValue("@Stop1", load.Stop1);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_Date", load.Stop1_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_Time", load.Stop1_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop2", load.Stop2);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_Date", load.Stop2_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_Time", load.Stop2_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop3", load.Stop3);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_Date", load.Stop3_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_Time", load.Stop3_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop4", load.Stop4);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_Date", load.Stop4_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_Time", load.Stop4_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop5", load.Stop5);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_Date", load.Stop5_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_Time", load.Stop5_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop6", load.Stop6);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_Date", load.Stop6_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_Time", load.Stop6_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop7", load.Stop7);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_Date", load.Stop7_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_Time", load.Stop7_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop8", load.Stop8);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_Date", load.Stop8_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_Time", load.Stop8_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop9", load.Stop9);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_Date", load.Stop9_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_Time", load.Stop9_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop10", load.Stop10);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_Date", load.Stop10_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_Time", load.Stop10_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop11", load.Stop11);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_Date", load.Stop11_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_Time", load.Stop11_Time);
+					mySqlCommand.Parameters.AddWithValue("@Stop12", load.Stop12);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_Date", load.Stop12_Date);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_Time", load.Stop12_Time);
+					mySqlCommand.Parameters.AddWithValue("@LoadDate", load.LoadDate);
+					mySqlCommand.Parameters.AddWithValue("@LoadTime", load.LoadTime);
+					mySqlCommand.Parameters.AddWithValue("@LoadDispatchFee", load.LoadDispatchFee);
+					mySqlCommand.Parameters.AddWithValue("@LoadDispatchPercent", load.LoadDispatchPercent);
+					mySqlCommand.Parameters.AddWithValue("@LoadLastStopDate", load.LoadLastStopDate);
+					mySqlCommand.Parameters.AddWithValue("@LoadLastStopTime", load.LoadLastStopTime);
+					mySqlCommand.Parameters.AddWithValue("@RateConfirmation", load.RateConfirmation);
+					mySqlCommand.Parameters.AddWithValue("@BOL", load.BOL);
+					mySqlCommand.Parameters.AddWithValue("@LumperDoc", load.LumperDoc);
+					mySqlCommand.Parameters.AddWithValue("@loadKey", load.loadKey);
+					mySqlCommand.Parameters.AddWithValue("@is_new", load.is_new);
+					mySqlCommand.Parameters.AddWithValue("@ReadyToInvoice", load.ReadyToInvoice);
+					mySqlCommand.Parameters.AddWithValue("@LoadBrokerInvoiceAddress", load.LoadBrokerInvoiceAddress);
+					mySqlCommand.Parameters.AddWithValue("@dispatcher_Capture", load.dispatcher_Capture);
+					mySqlCommand.Parameters.AddWithValue("@loadSubmissionTimes", load.loadSubmissionTimes);
+					mySqlCommand.Parameters.AddWithValue("@deadHeadStartStop", load.deadHeadStartStop);
+					mySqlCommand.Parameters.AddWithValue("@LoadMappedMileage", load.LoadMappedMileage);
+					mySqlCommand.Parameters.AddWithValue("@LoadMappedDeadHeadMileage", load.LoadMappedDeadHeadMileage);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_TimeZone", load.Stop1_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_TimeZone", load.Stop2_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_TimeZone", load.Stop3_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_TimeZone", load.Stop4_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_TimeZone", load.Stop5_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_TimeZone", load.Stop6_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_TimeZone", load.Stop7_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_TimeZone", load.Stop8_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_TimeZone", load.Stop9_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_TimeZone", load.Stop10_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_TimeZone", load.Stop11_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_TimeZone", load.Stop12_TimeZone);
+					mySqlCommand.Parameters.AddWithValue("@Stop1_LatLon", load.Stop1_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop2_LatLon", load.Stop2_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop3_LatLon", load.Stop3_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop4_LatLon", load.Stop4_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop5_LatLon", load.Stop5_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop6_LatLon", load.Stop6_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop7_LatLon", load.Stop7_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop8_LatLon", load.Stop8_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop9_LatLon", load.Stop9_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop10_LatLon", load.Stop10_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop11_LatLon", load.Stop11_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@Stop12_LatLon", load.Stop12_LatLon);
+					mySqlCommand.Parameters.AddWithValue("@LoadLastDelivery", load.LoadLastDelivery);
 					// The query text has no @BillingAccountNumber placeholder, so this value is
 					// not written by the INSERT.
-					mySqlCommand.Parameters.AddWithValue("@BillingAccountNumber", ldd.BillingAccountNumber);
+					mySqlCommand.Parameters.AddWithValue("@BillingAccountNumber", load.BillingAccountNumber);
 					try
 					{
 						mySqlCommand.ExecuteNonQuery();
@@ -198,7 +198,7 @@ namespace ELNEBEX.UI
 				if (insertedId > 0)
 				{
 					// Runs only after a row was actually inserted, using the new row id.
-					ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(ldd.LoadBroker, insertedId);
+					ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(load.LoadBroker, insertedId);
 				}
 				// This reset zeroes every existing IFTA row for the load before the per-state rows
 				// below are inserted or updated. It stays at the front of the batch so stale
@@ -268,12 +268,12 @@ namespace ELNEBEX.UI
 						// Stops 1 to 12 are already stored as columns of tblLoads1, so tblStops is
 						// written only when a load has more than twelve stops. When it is written,
 						// every stop is included, the first twelve too.
-						if (ldd.stops_unlimited != null && ldd.stops_unlimited.Count > 12)
+						if (load.stops_unlimited != null && load.stops_unlimited.Count > 12)
 						{
 							string insertStops = "INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
 							List<KeyValuePair<string, object>> stopParameters = new List<KeyValuePair<string, object>>();
 							int stopIndex = 0;
-							foreach (Stops stop in ldd.stops_unlimited)
+							foreach (Stops stop in load.stops_unlimited)
 							{
 								// Each stop adds one VALUES tuple; the trailing comma is removed
 								// before the command runs.
@@ -293,7 +293,7 @@ namespace ELNEBEX.UI
 							}
 							// This check is always true at this point, because the outer check
 							// already requires more than twelve stops.
-							if (ldd.stops_unlimited.Count > 1)
+							if (load.stops_unlimited.Count > 1)
 							{
 								using (MySqlCommand mySqlCommand3 = new MySqlCommand(insertStops.Trim(','), connection))
 								{
@@ -325,7 +325,7 @@ namespace ELNEBEX.UI
 			last_inserted_id_number = insertedId;
 			if (insertedId < 0)
 			{
-				saveResult.loads_omitted.Add(ldd);
+				saveResult.loads_omitted.Add(load);
 			}
 		}
 	}

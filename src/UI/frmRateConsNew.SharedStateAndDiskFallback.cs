@@ -35,48 +35,48 @@ namespace ELNEBEX.UI
         public static string SelectedDocumentViewer2 = "";
         public static List<string> SelectedDocumentsDragged = new List<string>();
 
-        private static (string stop_dtls_1, string stop_dtls_2) BuildLoadStopDetails_DiskFallback(
-            List<Load> ldds, ref main_execution_checks_pde a)
+        private static (string details, string heading) BuildLoadStopDetails_DiskFallback(
+            List<Load> loads, ref main_execution_checks_pde a)
         {
             // Each unsaved load becomes one line. An empty is_duplicate means the load was
             // incomplete; any other value means it was a duplicate.
-            string stop_dtls_1 = string.Join(
+            string details = string.Join(
                 "\n",
-                ldds.Select(d =>
+                loads.Select(d =>
                     (d.is_duplicate == "" ? "Incomplete" : "Duplicate") +
                     " : Load# " + d.LoadNumber + " : Broker " + d.LoadBroker
                 ).ToList()
             );
             // An extra error message, if present, is appended as its own last line.
             if (a.extra_error_msg != "")
-                stop_dtls_1 = $"{stop_dtls_1}\n{a.extra_error_msg}";
+                details = $"{details}\n{a.extra_error_msg}";
 
             // The heading is singular for exactly one load and plural otherwise, including zero.
-            var stop_dtls_2 = $"LOAD{(ldds.Count == 1 ? "" : "S")} NOT SAVED";
-            return (stop_dtls_1, stop_dtls_2);
+            var heading = $"LOAD{(loads.Count == 1 ? "" : "S")} NOT SAVED";
+            return (details, heading);
         }
 
-        private static (string stop_dtls_1, string stop_dtls_2) BuildLoadStopDetails(
-            List<Load> ldds, ref main_execution_checks a)
+        private static (string details, string heading) BuildLoadStopDetails(
+            List<Load> loads, ref main_execution_checks a)
         {
             // This builds the same text as the disk-fallback version, but reads the extra message
             // from the other checks type.
-            string stop_dtls_1 = string.Join(
+            string details = string.Join(
                 "\n",
-                ldds.Select(d =>
+                loads.Select(d =>
                     (d.is_duplicate == "" ? "Incomplete" : "Duplicate") +
                     " : Load# " + d.LoadNumber + " : Broker " + d.LoadBroker
                 ).ToList()
             );
             if (a.extra_error_msg != "")
-                stop_dtls_1 = $"{stop_dtls_1}\n{a.extra_error_msg}";
+                details = $"{details}\n{a.extra_error_msg}";
 
-            var stop_dtls_2 = $"LOAD{(ldds.Count == 1 ? "" : "S")} NOT SAVED";
-            return (stop_dtls_1, stop_dtls_2);
+            var heading = $"LOAD{(loads.Count == 1 ? "" : "S")} NOT SAVED";
+            return (details, heading);
         }
 
         private static void SaveOneLoad_DiskFallback(
-            Load ldd,
+            Load load,
             out Int64 last_inserted_id_number,
             List<ELNEBEX.BusinessLogic.read_documents.one_Load.iftaMiles> allIFTA,
             ref main_execution_checks_pde a)
@@ -84,13 +84,13 @@ namespace ELNEBEX.UI
             Int64 last_inserted_id_number1 = -1;
             // The load number is captured before the rates and insert run, and it is used as the
             // IFTA load key.
-            string _save_load_number = ldd.LoadNumber;
+            string _save_load_number = load.LoadNumber;
             // The billing account comes from the current carrier and overrides any value the load
             // was read with.
-            ldd.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
+            load.BillingAccountNumber = Helper.carrier.Item4.billingAccountNumber;
 
             // Apply dispatcher rates
-            string driver_filter = (ldd.LoadDriver1 ?? "").Replace("'", "''");
+            string driver_filter = (load.LoadDriver1 ?? "").Replace("'", "''");
             // Loads are matched on LoadDriver1 against the DriverNumber column as well, so both
             // lookups use the same quote-escaped driver value. The load lookup is sorted newest
             // first, so [0] is the driver's most recent load.
@@ -109,8 +109,8 @@ namespace ELNEBEX.UI
                 double dispatch_Fee = double.TryParse(drivs[0]["LoadDispatchFee"].ToString(), out double DispatchFeeTemp) ? DispatchFeeTemp : 0.03;
                 // Rates are stored as strings in whatever form double.ToString gives under the
                 // current culture. For example, 0.12 is saved as "0.12".
-                ldd.LoadDispatchPercent = dispatch_Percnt.ToString();
-                ldd.LoadDispatchFee = dispatch_Fee.ToString();
+                load.LoadDispatchPercent = dispatch_Percnt.ToString();
+                load.LoadDispatchFee = dispatch_Fee.ToString();
             }
             else if (all_Drivrs != null && all_Drivrs.Count() > 0)
             {
@@ -118,8 +118,8 @@ namespace ELNEBEX.UI
                 // this branch has no fee to read.
                 double dispatch_Percnt = double.TryParse(all_Drivrs[0]["DispatchPercent"].ToString(), out double pct) ? pct : 0.12;
                 double dispatch_Fee = 0.03;
-                ldd.LoadDispatchPercent = dispatch_Percnt.ToString();
-                ldd.LoadDispatchFee = dispatch_Fee.ToString();
+                load.LoadDispatchPercent = dispatch_Percnt.ToString();
+                load.LoadDispatchFee = dispatch_Fee.ToString();
             }
 
             // Insert load row
@@ -136,104 +136,104 @@ namespace ELNEBEX.UI
                 conn.Open();
                 using (MySqlCommand cmd = new MySqlCommand(query_insert_load, conn))
                 {
-                    cmd.Parameters.AddWithValue("@LoadID", ldd.LoadID);
-                    cmd.Parameters.AddWithValue("@LoadNumber", ldd.LoadNumber);
-                    cmd.Parameters.AddWithValue("@LoadDriver1", ldd.LoadDriver1);
-                    cmd.Parameters.AddWithValue("@LoadDriver2", ldd.LoadDriver2);
-                    cmd.Parameters.AddWithValue("@LoadDispatcher", ldd.LoadDispatcher);
-                    cmd.Parameters.AddWithValue("@LoadTruck", ldd.LoadTruck);
-                    cmd.Parameters.AddWithValue("@LoadTrailer", ldd.LoadTrailer);
-                    cmd.Parameters.AddWithValue("@LoadBroker", ldd.LoadBroker);
-                    cmd.Parameters.AddWithValue("@LoadAmount", ldd.LoadAmount);
-                    cmd.Parameters.AddWithValue("@LoadBrokerContact", ldd.LoadBrokerContact);
-                    cmd.Parameters.AddWithValue("@LoadBrokerPhone", ldd.LoadBrokerPhone);
-                    cmd.Parameters.AddWithValue("@LoadBrokerEmail", ldd.LoadBrokerEmail);
-                    cmd.Parameters.AddWithValue("@LoadBrokerInvoiceEmail", ldd.LoadBrokerInvoiceEmail);
-                    cmd.Parameters.AddWithValue("@LoadThisCo", ldd.LoadThisCo);
-                    cmd.Parameters.AddWithValue("@LoadLumper", ldd.LoadLumper);
-                    cmd.Parameters.AddWithValue("@LoadDetention", ldd.LoadDetention);
-                    cmd.Parameters.AddWithValue("@LoadTONU", ldd.LoadTONU);
-                    cmd.Parameters.AddWithValue("@broker_emails_phones_from_rate_con", ldd.broker_emails_phones_from_rate_con);
-                    cmd.Parameters.AddWithValue("@Stop1", ldd.Stop1);
-                    cmd.Parameters.AddWithValue("@Stop1_Date", ldd.Stop1_Date);
-                    cmd.Parameters.AddWithValue("@Stop1_Time", ldd.Stop1_Time);
-                    cmd.Parameters.AddWithValue("@Stop2", ldd.Stop2);
-                    cmd.Parameters.AddWithValue("@Stop2_Date", ldd.Stop2_Date);
-                    cmd.Parameters.AddWithValue("@Stop2_Time", ldd.Stop2_Time);
-                    cmd.Parameters.AddWithValue("@Stop3", ldd.Stop3);
-                    cmd.Parameters.AddWithValue("@Stop3_Date", ldd.Stop3_Date);
-                    cmd.Parameters.AddWithValue("@Stop3_Time", ldd.Stop3_Time);
-                    cmd.Parameters.AddWithValue("@Stop4", ldd.Stop4);
-                    cmd.Parameters.AddWithValue("@Stop4_Date", ldd.Stop4_Date);
-                    cmd.Parameters.AddWithValue("@Stop4_Time", ldd.Stop4_Time);
-                    cmd.Parameters.AddWithValue("@Stop5", ldd.Stop5);
-                    cmd.Parameters.AddWithValue("@Stop5_Date", ldd.Stop5_Date);
-                    cmd.Parameters.AddWithValue("@Stop5_Time", ldd.Stop5_Time);
-                    cmd.Parameters.AddWithValue("@Stop6", ldd.Stop6);
-                    cmd.Parameters.AddWithValue("@Stop6_Date", ldd.Stop6_Date);
-                    cmd.Parameters.AddWithValue("@Stop6_Time", ldd.Stop6_Time);
-                    cmd.Parameters.AddWithValue("@Stop7", ldd.Stop7);
-                    cmd.Parameters.AddWithValue("@Stop7_Date", ldd.Stop7_Date);
-                    cmd.Parameters.AddWithValue("@Stop7_Time", ldd.Stop7_Time);
-                    cmd.Parameters.AddWithValue("@Stop8", ldd.Stop8);
-                    cmd.Parameters.AddWithValue("@Stop8_Date", ldd.Stop8_Date);
-                    cmd.Parameters.AddWithValue("@Stop8_Time", ldd.Stop8_Time);
-                    cmd.Parameters.AddWithValue("@Stop9", ldd.Stop9);
-                    cmd.Parameters.AddWithValue("@Stop9_Date", ldd.Stop9_Date);
-                    cmd.Parameters.AddWithValue("@Stop9_Time", ldd.Stop9_Time);
-                    cmd.Parameters.AddWithValue("@Stop10", ldd.Stop10);
-                    cmd.Parameters.AddWithValue("@Stop10_Date", ldd.Stop10_Date);
-                    cmd.Parameters.AddWithValue("@Stop10_Time", ldd.Stop10_Time);
-                    cmd.Parameters.AddWithValue("@Stop11", ldd.Stop11);
-                    cmd.Parameters.AddWithValue("@Stop11_Date", ldd.Stop11_Date);
-                    cmd.Parameters.AddWithValue("@Stop11_Time", ldd.Stop11_Time);
-                    cmd.Parameters.AddWithValue("@Stop12", ldd.Stop12);
-                    cmd.Parameters.AddWithValue("@Stop12_Date", ldd.Stop12_Date);
-                    cmd.Parameters.AddWithValue("@Stop12_Time", ldd.Stop12_Time);
-                    cmd.Parameters.AddWithValue("@LoadDate", ldd.LoadDate);
-                    cmd.Parameters.AddWithValue("@LoadTime", ldd.LoadTime);
-                    cmd.Parameters.AddWithValue("@LoadDispatchFee", ldd.LoadDispatchFee);
-                    cmd.Parameters.AddWithValue("@LoadDispatchPercent", ldd.LoadDispatchPercent);
-                    cmd.Parameters.AddWithValue("@LoadLastStopDate", ldd.LoadLastStopDate);
-                    cmd.Parameters.AddWithValue("@LoadLastStopTime", ldd.LoadLastStopTime);
-                    cmd.Parameters.AddWithValue("@RateConfirmation", ldd.RateConfirmation);
-                    cmd.Parameters.AddWithValue("@BOL", ldd.BOL);
-                    cmd.Parameters.AddWithValue("@LumperDoc", ldd.LumperDoc);
-                    cmd.Parameters.AddWithValue("@loadKey", ldd.loadKey);
-                    cmd.Parameters.AddWithValue("@is_new", ldd.is_new);
-                    cmd.Parameters.AddWithValue("@ReadyToInvoice", ldd.ReadyToInvoice);
-                    cmd.Parameters.AddWithValue("@LoadBrokerInvoiceAddress", ldd.LoadBrokerInvoiceAddress);
-                    cmd.Parameters.AddWithValue("@dispatcher_Capture", ldd.dispatcher_Capture);
-                    cmd.Parameters.AddWithValue("@loadSubmissionTimes", ldd.loadSubmissionTimes);
-                    cmd.Parameters.AddWithValue("@deadHeadStartStop", ldd.deadHeadStartStop);
-                    cmd.Parameters.AddWithValue("@LoadMappedMileage", ldd.LoadMappedMileage);
-                    cmd.Parameters.AddWithValue("@LoadMappedDeadHeadMileage", ldd.LoadMappedDeadHeadMileage);
-                    cmd.Parameters.AddWithValue("@Stop1_TimeZone", ldd.Stop1_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop2_TimeZone", ldd.Stop2_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop3_TimeZone", ldd.Stop3_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop4_TimeZone", ldd.Stop4_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop5_TimeZone", ldd.Stop5_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop6_TimeZone", ldd.Stop6_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop7_TimeZone", ldd.Stop7_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop8_TimeZone", ldd.Stop8_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop9_TimeZone", ldd.Stop9_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop10_TimeZone", ldd.Stop10_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop11_TimeZone", ldd.Stop11_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop12_TimeZone", ldd.Stop12_TimeZone);
-                    cmd.Parameters.AddWithValue("@Stop1_LatLon", ldd.Stop1_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop2_LatLon", ldd.Stop2_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop3_LatLon", ldd.Stop3_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop4_LatLon", ldd.Stop4_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop5_LatLon", ldd.Stop5_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop6_LatLon", ldd.Stop6_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop7_LatLon", ldd.Stop7_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop8_LatLon", ldd.Stop8_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop9_LatLon", ldd.Stop9_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop10_LatLon", ldd.Stop10_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop11_LatLon", ldd.Stop11_LatLon);
-                    cmd.Parameters.AddWithValue("@Stop12_LatLon", ldd.Stop12_LatLon);
-                    cmd.Parameters.AddWithValue("@LoadLastDelivery", ldd.LoadLastDelivery);
-                    cmd.Parameters.AddWithValue("@BillingAccountNumber", ldd.BillingAccountNumber);
+                    cmd.Parameters.AddWithValue("@LoadID", load.LoadID);
+                    cmd.Parameters.AddWithValue("@LoadNumber", load.LoadNumber);
+                    cmd.Parameters.AddWithValue("@LoadDriver1", load.LoadDriver1);
+                    cmd.Parameters.AddWithValue("@LoadDriver2", load.LoadDriver2);
+                    cmd.Parameters.AddWithValue("@LoadDispatcher", load.LoadDispatcher);
+                    cmd.Parameters.AddWithValue("@LoadTruck", load.LoadTruck);
+                    cmd.Parameters.AddWithValue("@LoadTrailer", load.LoadTrailer);
+                    cmd.Parameters.AddWithValue("@LoadBroker", load.LoadBroker);
+                    cmd.Parameters.AddWithValue("@LoadAmount", load.LoadAmount);
+                    cmd.Parameters.AddWithValue("@LoadBrokerContact", load.LoadBrokerContact);
+                    cmd.Parameters.AddWithValue("@LoadBrokerPhone", load.LoadBrokerPhone);
+                    cmd.Parameters.AddWithValue("@LoadBrokerEmail", load.LoadBrokerEmail);
+                    cmd.Parameters.AddWithValue("@LoadBrokerInvoiceEmail", load.LoadBrokerInvoiceEmail);
+                    cmd.Parameters.AddWithValue("@LoadThisCo", load.LoadThisCo);
+                    cmd.Parameters.AddWithValue("@LoadLumper", load.LoadLumper);
+                    cmd.Parameters.AddWithValue("@LoadDetention", load.LoadDetention);
+                    cmd.Parameters.AddWithValue("@LoadTONU", load.LoadTONU);
+                    cmd.Parameters.AddWithValue("@broker_emails_phones_from_rate_con", load.broker_emails_phones_from_rate_con);
+                    cmd.Parameters.AddWithValue("@Stop1", load.Stop1);
+                    cmd.Parameters.AddWithValue("@Stop1_Date", load.Stop1_Date);
+                    cmd.Parameters.AddWithValue("@Stop1_Time", load.Stop1_Time);
+                    cmd.Parameters.AddWithValue("@Stop2", load.Stop2);
+                    cmd.Parameters.AddWithValue("@Stop2_Date", load.Stop2_Date);
+                    cmd.Parameters.AddWithValue("@Stop2_Time", load.Stop2_Time);
+                    cmd.Parameters.AddWithValue("@Stop3", load.Stop3);
+                    cmd.Parameters.AddWithValue("@Stop3_Date", load.Stop3_Date);
+                    cmd.Parameters.AddWithValue("@Stop3_Time", load.Stop3_Time);
+                    cmd.Parameters.AddWithValue("@Stop4", load.Stop4);
+                    cmd.Parameters.AddWithValue("@Stop4_Date", load.Stop4_Date);
+                    cmd.Parameters.AddWithValue("@Stop4_Time", load.Stop4_Time);
+                    cmd.Parameters.AddWithValue("@Stop5", load.Stop5);
+                    cmd.Parameters.AddWithValue("@Stop5_Date", load.Stop5_Date);
+                    cmd.Parameters.AddWithValue("@Stop5_Time", load.Stop5_Time);
+                    cmd.Parameters.AddWithValue("@Stop6", load.Stop6);
+                    cmd.Parameters.AddWithValue("@Stop6_Date", load.Stop6_Date);
+                    cmd.Parameters.AddWithValue("@Stop6_Time", load.Stop6_Time);
+                    cmd.Parameters.AddWithValue("@Stop7", load.Stop7);
+                    cmd.Parameters.AddWithValue("@Stop7_Date", load.Stop7_Date);
+                    cmd.Parameters.AddWithValue("@Stop7_Time", load.Stop7_Time);
+                    cmd.Parameters.AddWithValue("@Stop8", load.Stop8);
+                    cmd.Parameters.AddWithValue("@Stop8_Date", load.Stop8_Date);
+                    cmd.Parameters.AddWithValue("@Stop8_Time", load.Stop8_Time);
+                    cmd.Parameters.AddWithValue("@Stop9", load.Stop9);
+                    cmd.Parameters.AddWithValue("@Stop9_Date", load.Stop9_Date);
+                    cmd.Parameters.AddWithValue("@Stop9_Time", load.Stop9_Time);
+                    cmd.Parameters.AddWithValue("@Stop10", load.Stop10);
+                    cmd.Parameters.AddWithValue("@Stop10_Date", load.Stop10_Date);
+                    cmd.Parameters.AddWithValue("@Stop10_Time", load.Stop10_Time);
+                    cmd.Parameters.AddWithValue("@Stop11", load.Stop11);
+                    cmd.Parameters.AddWithValue("@Stop11_Date", load.Stop11_Date);
+                    cmd.Parameters.AddWithValue("@Stop11_Time", load.Stop11_Time);
+                    cmd.Parameters.AddWithValue("@Stop12", load.Stop12);
+                    cmd.Parameters.AddWithValue("@Stop12_Date", load.Stop12_Date);
+                    cmd.Parameters.AddWithValue("@Stop12_Time", load.Stop12_Time);
+                    cmd.Parameters.AddWithValue("@LoadDate", load.LoadDate);
+                    cmd.Parameters.AddWithValue("@LoadTime", load.LoadTime);
+                    cmd.Parameters.AddWithValue("@LoadDispatchFee", load.LoadDispatchFee);
+                    cmd.Parameters.AddWithValue("@LoadDispatchPercent", load.LoadDispatchPercent);
+                    cmd.Parameters.AddWithValue("@LoadLastStopDate", load.LoadLastStopDate);
+                    cmd.Parameters.AddWithValue("@LoadLastStopTime", load.LoadLastStopTime);
+                    cmd.Parameters.AddWithValue("@RateConfirmation", load.RateConfirmation);
+                    cmd.Parameters.AddWithValue("@BOL", load.BOL);
+                    cmd.Parameters.AddWithValue("@LumperDoc", load.LumperDoc);
+                    cmd.Parameters.AddWithValue("@loadKey", load.loadKey);
+                    cmd.Parameters.AddWithValue("@is_new", load.is_new);
+                    cmd.Parameters.AddWithValue("@ReadyToInvoice", load.ReadyToInvoice);
+                    cmd.Parameters.AddWithValue("@LoadBrokerInvoiceAddress", load.LoadBrokerInvoiceAddress);
+                    cmd.Parameters.AddWithValue("@dispatcher_Capture", load.dispatcher_Capture);
+                    cmd.Parameters.AddWithValue("@loadSubmissionTimes", load.loadSubmissionTimes);
+                    cmd.Parameters.AddWithValue("@deadHeadStartStop", load.deadHeadStartStop);
+                    cmd.Parameters.AddWithValue("@LoadMappedMileage", load.LoadMappedMileage);
+                    cmd.Parameters.AddWithValue("@LoadMappedDeadHeadMileage", load.LoadMappedDeadHeadMileage);
+                    cmd.Parameters.AddWithValue("@Stop1_TimeZone", load.Stop1_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop2_TimeZone", load.Stop2_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop3_TimeZone", load.Stop3_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop4_TimeZone", load.Stop4_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop5_TimeZone", load.Stop5_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop6_TimeZone", load.Stop6_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop7_TimeZone", load.Stop7_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop8_TimeZone", load.Stop8_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop9_TimeZone", load.Stop9_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop10_TimeZone", load.Stop10_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop11_TimeZone", load.Stop11_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop12_TimeZone", load.Stop12_TimeZone);
+                    cmd.Parameters.AddWithValue("@Stop1_LatLon", load.Stop1_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop2_LatLon", load.Stop2_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop3_LatLon", load.Stop3_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop4_LatLon", load.Stop4_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop5_LatLon", load.Stop5_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop6_LatLon", load.Stop6_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop7_LatLon", load.Stop7_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop8_LatLon", load.Stop8_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop9_LatLon", load.Stop9_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop10_LatLon", load.Stop10_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop11_LatLon", load.Stop11_LatLon);
+                    cmd.Parameters.AddWithValue("@Stop12_LatLon", load.Stop12_LatLon);
+                    cmd.Parameters.AddWithValue("@LoadLastDelivery", load.LoadLastDelivery);
+                    cmd.Parameters.AddWithValue("@BillingAccountNumber", load.BillingAccountNumber);
                     try
                     {
                         cmd.ExecuteNonQuery();
@@ -247,7 +247,7 @@ namespace ELNEBEX.UI
                 }
                 // Carrier settings are applied only to a row this call created, identified by its
                 // new id, so an earlier existing load is left untouched.
-                if (last_inserted_id_number1 > 0) ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(ldd.LoadBroker, last_inserted_id_number1);
+                if (last_inserted_id_number1 > 0) ELNEBEX.BusinessLogic.read_documents.saveLoad.updateLoadFromCarrierSettings(load.LoadBroker, last_inserted_id_number1);
 
                 // IFTA inserts inside disk connection
                 var ifta_parameters = new List<KeyValuePair<string, object>>
@@ -292,7 +292,7 @@ namespace ELNEBEX.UI
                             ifta_parameters.Add(new KeyValuePair<string, object>("@key" + ifta_suffix, ifta_Key));
                             // Only the date part of the first stop is kept as the load's start
                             // date, formatted yyyy-MM-dd.
-                            ifta_parameters.Add(new KeyValuePair<string, object>("@start" + ifta_suffix, string.Format("{0:yyyy-MM-dd}", ldd.Stop1_Date)));
+                            ifta_parameters.Add(new KeyValuePair<string, object>("@start" + ifta_suffix, string.Format("{0:yyyy-MM-dd}", load.Stop1_Date)));
                             // The insert and the update run as a pair. INSERT IGNORE creates the
                             // row only if the key is new, and the update then writes the miles
                             // either way, which gives insert-or-update on ifta_Key.
@@ -315,17 +315,17 @@ namespace ELNEBEX.UI
                         }
 
                         // Insert unlimited stops if more than 12
-                        if (ldd.stops_unlimited != null && ldd.stops_unlimited.Count > 12)
+                        if (load.stops_unlimited != null && load.stops_unlimited.Count > 12)
                         {
-                            string _q_ = $"INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
+                            string insertStopsQuery = $"INSERT IGNORE INTO tblStops (StopsID,Stop_Number,Stop_Address,Stop_Date,Stop_Time,Time_Zone,LatLon,Stop_DateTime,Load_Number,MC_Number) VALUES";
                             var stop_parameters = new List<KeyValuePair<string, object>>();
                             int stop_index = 0;
-                            foreach (ELNEBEX.BusinessLogic.read_documents.Stops str in ldd.stops_unlimited)
+                            foreach (ELNEBEX.BusinessLogic.read_documents.Stops str in load.stops_unlimited)
                             {
                                 string stop_suffix = "_" + stop_index++;
                                 // All stops go in a single multi-row INSERT. Each row's
                                 // placeholders carry the stop's index suffix.
-                                _q_ += $"(NULL,@num{stop_suffix},@addr{stop_suffix},@date{stop_suffix},@time{stop_suffix},@tz{stop_suffix},@latlon{stop_suffix},@dt{stop_suffix},@load{stop_suffix},@mc{stop_suffix}),";
+                                insertStopsQuery += $"(NULL,@num{stop_suffix},@addr{stop_suffix},@date{stop_suffix},@time{stop_suffix},@tz{stop_suffix},@latlon{stop_suffix},@dt{stop_suffix},@load{stop_suffix},@mc{stop_suffix}),";
                                 stop_parameters.Add(new KeyValuePair<string, object>("@num" + stop_suffix, $"{str.Stop_Number}"));
                                 stop_parameters.Add(new KeyValuePair<string, object>("@addr" + stop_suffix, $"{str.Stop_Address}"));
                                 stop_parameters.Add(new KeyValuePair<string, object>("@date" + stop_suffix, $"{str.Stop_Date}"));
@@ -338,11 +338,11 @@ namespace ELNEBEX.UI
                                 stop_parameters.Add(new KeyValuePair<string, object>("@load" + stop_suffix, $"{str.Load_Number}"));
                                 stop_parameters.Add(new KeyValuePair<string, object>("@mc" + stop_suffix, $"{str.MC_Number}"));
                             }
-                            if (ldd.stops_unlimited.Count > 1)
+                            if (load.stops_unlimited.Count > 1)
                             {
                                 // Each row was appended with a trailing comma, so the last one is
                                 // trimmed before the command runs.
-                                using (MySqlCommand cmd = new MySqlCommand(_q_.Trim(','), conn))
+                                using (MySqlCommand cmd = new MySqlCommand(insertStopsQuery.Trim(','), conn))
                                 {
                                     foreach (var prm in stop_parameters)
                                         cmd.Parameters.AddWithValue(prm.Key, prm.Value);
@@ -359,7 +359,7 @@ namespace ELNEBEX.UI
             // Only a load that never got an id is listed as omitted. IFTA or stop failures do not
             // put it on the list.
             if (last_inserted_id_number1 < 0)
-                a.loads_omitted.Add(ldd);
+                a.loads_omitted.Add(load);
         }
 
         private (DataGridViewCell CellInfo, EmailData.EmailAttachments Data) handleDeleteButtonExisting(DataGridViewCell cell)
