@@ -346,9 +346,9 @@ Stops:  {stops_Count}
                 dept = "1001",
                 fileTitleList = this.cmbDisplaySaveDocument.Items.Cast<string>().Select(str => str.ToString()).ToList(),
             };
-            var frmx = new frmManageDocuments();
-            frmx.Show();
-            frmx.TopMost = true;
+            var manageDocumentsForm = new frmManageDocuments();
+            manageDocumentsForm.Show();
+            manageDocumentsForm.TopMost = true;
         }
 
         private void ButtonSplitDocument_Click(object sender, EventArgs e)

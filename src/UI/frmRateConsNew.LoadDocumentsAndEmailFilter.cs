@@ -343,12 +343,12 @@ namespace ELNEBEX.UI
             if (ignoreCase)
             {
                 text_ = text_.ToUpper();
-                var k_ = new List<string>();
+                var upperKeyWords = new List<string>();
                 foreach (var item in keyWordsArray)
                 {
-                    k_.Add(item.ToUpper());
+                    upperKeyWords.Add(item.ToUpper());
                 }
-                keyWordsArray = k_.ToArray();
+                keyWordsArray = upperKeyWords.ToArray();
             }
 
             // True if any keyword is a substring of the text.

@@ -234,7 +234,7 @@ namespace ELNEBEX.UI
                     var load = rate_cons.Where(a => a.load.load_number.ToLower() == load_numberr_new.ToLower().Trim() ||
                                            a.load.load_number.ToLower() == load_numberr.ToLower().Trim()).Select(a => a).ToList();
 
-                    var stpz = load.Where(a => a.load.load_number.ToLower() == load_numberr_new.ToLower().Trim() ||
+                    var loadStops = load.Where(a => a.load.load_number.ToLower() == load_numberr_new.ToLower().Trim() ||
                                           a.load.load_number.ToLower() == load_numberr.ToLower().Trim()).Select(a => a.stops).ToList();
 
                     if (load.Count < 1)
@@ -443,7 +443,7 @@ namespace ELNEBEX.UI
                 return;
             }
 
-            string idd = txtLoadInfoDispatcher.Text.Trim();
+            string dispatcherText = txtLoadInfoDispatcher.Text.Trim();
 
             if (Helper.master_Dispatchers == null || Helper.master_Dispatchers.Rows.Count < 1)
             {
@@ -467,7 +467,7 @@ namespace ELNEBEX.UI
                 dtSource = Helper.master_Dispatchers,
                 fieldNameSought = "sStaffNumber",
                 fieldNameSoughtAKA = "Staff Number",
-                fieldValueSought = idd,
+                fieldValueSought = dispatcherText,
                 displayFieldName = "DisplayData",
                 displayFieldNameAKA = "Staff or Dispatcher Info",
                 dgvLocation = new Point(0, 0),

@@ -260,26 +260,26 @@ namespace ELNEBEX.UI
                                 missingContacts += "Invoice Email,";
                             }
 
-                            string assignnn = "";
+                            string stillUnassigned = "";
 
                             // UNASSIGNED is the placeholder the form writes into empty assignment
                             // boxes, so a field holding that exact text counts as not yet
                             // assigned.
                             if (!string.IsNullOrWhiteSpace(rate_con.driver_number) && rate_con.driver_number == "UNASSIGNED")
                             {
-                                assignnn += " Driver is not yet ASSIGNED,";
+                                stillUnassigned += " Driver is not yet ASSIGNED,";
                             }
                             if (!string.IsNullOrWhiteSpace(rate_con.dispatcher_number) && rate_con.dispatcher_number == "UNASSIGNED")
                             {
-                                assignnn += "Dispatcher is not yet ASSIGNED,";
+                                stillUnassigned += "Dispatcher is not yet ASSIGNED,";
                             }
                             if (!string.IsNullOrWhiteSpace(rate_con.truck_number) && rate_con.truck_number == "UNASSIGNED")
                             {
-                                assignnn += "Truck is not yet ASSIGNED,";
+                                stillUnassigned += "Truck is not yet ASSIGNED,";
                             }
                             if (!string.IsNullOrWhiteSpace(rate_con.trailer_number) && rate_con.trailer_number == "UNASSIGNED")
                             {
-                                assignnn += "Trailer is not yet ASSIGNED,";
+                                stillUnassigned += "Trailer is not yet ASSIGNED,";
                             }
                             if (!string.IsNullOrWhiteSpace(missingContacts))
                             {
@@ -289,9 +289,9 @@ namespace ELNEBEX.UI
                                 // becomes two indented lines.
                                 richTextBox1.Text += "\n\n We recommend that you also complete the Broker Contact Info:\n\n " + missingContacts.Trim(',').Replace(",", "\n  ");
                             }
-                            if (!string.IsNullOrWhiteSpace(assignnn))
+                            if (!string.IsNullOrWhiteSpace(stillUnassigned))
                             {
-                                richTextBox1.Text += "\n\n We recommend that you also assign the following:\n\n " + assignnn.Trim(',').Replace(",", "\n  ");
+                                richTextBox1.Text += "\n\n We recommend that you also assign the following:\n\n " + stillUnassigned.Trim(',').Replace(",", "\n  ");
                             }
                         }
 

@@ -31,7 +31,7 @@ namespace ELNEBEX.UI
                 // Every rate con in the form is walked. Only valid entries that are neither
                 // duplicates nor excluded are saved; all others are reported as omitted.
                 List<rate_con_read> valid_loads = rate_cons.Select(dd => (rate_con_read)dd).ToList();
-                List<bool> isValids = valid_loads.Select(l_d => l_d.is_valid).ToList();
+                List<bool> isValids = valid_loads.Select(validLoad => validLoad.is_valid).ToList();
 
                 foreach (rate_con_read rcs in valid_loads)
                 {
@@ -253,8 +253,8 @@ namespace ELNEBEX.UI
 
                             // The rate confirmation copy is uploaded only when the insert returns
                             // a positive id.
-                            SaveOneLoad_DiskFallback(load, out long racon__, _ifta, ref validations_class);
-                            if (racon__ > 0)
+                            SaveOneLoad_DiskFallback(load, out long insertedLoadId, _ifta, ref validations_class);
+                            if (insertedLoadId > 0)
                             {
                                 // Save rate con copy
                                 new uploadFiles(
@@ -275,7 +275,7 @@ namespace ELNEBEX.UI
                 // Any exception stops the loop at the load being handled. Loads saved before it
                 // stay saved, and the finally block still refreshes the loads and reports the
                 // omitted ones.
-                string ddd = ex.Message;
+                string errorMessage = ex.Message;
             }
             finally
             {

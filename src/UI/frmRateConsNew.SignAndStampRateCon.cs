@@ -55,7 +55,7 @@ namespace ELNEBEX.UI
                 // PageRange is expected to return page numbers separated by commas.
                 string[] splitByComma = rangeWanted.Split(',');
 
-                foreach (string ppg in splitByComma)
+                foreach (string pageNumber in splitByComma)
                 {
                     string pdfToSearch = "";
                     try
@@ -64,7 +64,7 @@ namespace ELNEBEX.UI
                         // 3.pdf". When nothing matches, [0] throws, the catch leaves pdfToSearch
                         // empty, and File.Exists then skips that page. Pages are combined in the
                         // order they appear in the range.
-                        pdfToSearch = splitDocuments.Where(fl => new FileInfo(fl).Name.Contains($"-Pg {ppg}.pdf")).ToList()[0];
+                        pdfToSearch = splitDocuments.Where(fl => new FileInfo(fl).Name.Contains($"-Pg {pageNumber}.pdf")).ToList()[0];
                     }
                     catch
                     {

@@ -589,20 +589,20 @@ namespace ELNEBEX.UI
 
         private void Load_Info_Colors()
         {
-            Color color_0 = Color.Black;
-            Color color_1 = appColors.lightNavy2;
+            Color labelForeColor = Color.Black;
+            Color groupBackColor = appColors.lightNavy2;
 
-            color_0 = appColors.lightLightGrayText;
-            color_1 = appColors.lightNavy2;
-            this.groupBoxLoadInfo.BackColor = groupBox1.BackColor = color_1;
+            labelForeColor = appColors.lightLightGrayText;
+            groupBackColor = appColors.lightNavy2;
+            this.groupBoxLoadInfo.BackColor = groupBox1.BackColor = groupBackColor;
 
             foreach (Label item in this.groupBoxLoadInfo.Controls.OfType<Label>())
             {
-                item.ForeColor = color_0;
+                item.ForeColor = labelForeColor;
             }
             foreach (Label item in this.groupBox1.Controls.OfType<Label>())
             {
-                item.ForeColor = color_0;
+                item.ForeColor = labelForeColor;
             }
         }
     }
