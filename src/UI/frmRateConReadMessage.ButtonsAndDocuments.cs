@@ -554,20 +554,20 @@ namespace ELNEBEX.UI
 
             if (Helper.txtAffectedByEdit == this.txtNewLoadLoadBroker)
             {
-                string string_line123 = "BrokerLineAddressInvoice"; //column containing 123 line string
+                string addressColumn = "BrokerLineAddressInvoice"; //column containing 123 line string
                 
                 txtNewLoadLoadBroker.Text = "";
 
                 string string_name = row["BrName"].ToString();
-                string string_123 = row[string_line123].ToString().Trim();
+                string invoiceAddress = row[addressColumn].ToString().Trim();
 
                 // The first 8 characters of the invoice address are dropped. Text of 8 characters
                 // or fewer is used as it is.
-                string_123 = (string_123.Length > 8 ? string_123.Substring(8) : string_123).Trim();
+                invoiceAddress = (invoiceAddress.Length > 8 ? invoiceAddress.Substring(8) : invoiceAddress).Trim();
 
                 txtNewLoadLoadBroker.Text = string_name;
 
-                labelBrokerInvoiceAddress.Text = "Broker Invoice Address:  " + string_123;
+                labelBrokerInvoiceAddress.Text = "Broker Invoice Address:  " + invoiceAddress;
             }
             else if (Helper.txtAffectedByEdit == this.txtNewLoadDispatcher || Helper.txtAffectedByEdit == this.txtNewLoadTrailer || Helper.txtAffectedByEdit == this.txtNewLoadTruck)
             {

@@ -282,28 +282,28 @@ namespace ELNEBEX.UI
                 // part that parsed, or "" if neither parsed.
                 if (!r.IsNewRow && r.Cells[1].Value.ToString() != "")
                 {
-                    object ostd = r.Cells["Stop Date"].Value;
-                    object ostt = r.Cells["Stop Time"].Value;
+                    object stopDateCell = r.Cells["Stop Date"].Value;
+                    object stopTimeCell = r.Cells["Stop Time"].Value;
 
-                    string strstd = ostd.ToString();
-                    string strstt = ostt.ToString();
+                    string stopDateText = stopDateCell.ToString();
+                    string stopTimeText = stopTimeCell.ToString();
 
                     string stop_date = "";
                     string stop_time = "";
 
-                    if (!string.IsNullOrWhiteSpace(strstd))
+                    if (!string.IsNullOrWhiteSpace(stopDateText))
                     {
-                        if (DateTime.TryParse(strstd, out DateTime dtstd))
+                        if (DateTime.TryParse(stopDateText, out DateTime stopDate))
                         {
-                            stop_date = dtstd.ToString("MM/dd/yyyy");
+                            stop_date = stopDate.ToString("MM/dd/yyyy");
                         }
                     }
 
-                    if (!string.IsNullOrWhiteSpace(strstt))
+                    if (!string.IsNullOrWhiteSpace(stopTimeText))
                     {
-                        if (DateTime.TryParse(strstt, out DateTime dtstt))
+                        if (DateTime.TryParse(stopTimeText, out DateTime stopTime))
                         {
-                            stop_time = dtstt.ToString("HH:mm:ss");
+                            stop_time = stopTime.ToString("HH:mm:ss");
                         }
                     }
 
