@@ -107,7 +107,7 @@ namespace ELNEBEX.UI
                 if (new List<ComboBox>() { cmbLoadDocumentDriver, cmbSettlementDocumentDriver, cmbFuelDocumentDriver,
                 cmbGetDriverDocuments}.Contains(cb))
                 {
-                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteSources(Helper.master_Drivers);
+                    List<AutoCompleteParams.AutoCompleteDataSource> autoCompleteSources = getAutoCompleteSources(Helper.master_Drivers);
                     AutoCompleteParams.SetupAutoComplete(new AutoCompleteParams()
                     {
                         comboBox = cb,
@@ -120,14 +120,14 @@ namespace ELNEBEX.UI
                             new AutoCompleteParams.MinimumColumnWidth(){columnNumber = 1,columnWidth = 100},
                             new AutoCompleteParams.MinimumColumnWidth(){columnNumber = 2,columnWidth = 200}
                         },
-                        classDataSource = cds
+                        classDataSource = autoCompleteSources
                     }, autoCompleteSafety);
                     return;
                 }
 
                 if (new List<ComboBox>() { cmbTruckDocumentTruck, cmbGetTruckDocuments }.Contains(cb))
                 {
-                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteSources(Helper.master_Trucks, "Trucks");
+                    List<AutoCompleteParams.AutoCompleteDataSource> autoCompleteSources = getAutoCompleteSources(Helper.master_Trucks, "Trucks");
                     AutoCompleteParams.SetupAutoComplete(new AutoCompleteParams()
                     {
                         comboBox = cb,
@@ -138,14 +138,14 @@ namespace ELNEBEX.UI
                         {
                             new AutoCompleteParams.MinimumColumnWidth(){columnNumber = 2,columnWidth = 200}
                         },
-                        classDataSource = cds
+                        classDataSource = autoCompleteSources
                     }, autoCompleteSafety);
                     return;
                 }
 
                 if (new List<ComboBox>() { cmbTrailerDocumentTrailer,cmbGetTrailerDocuments }.Contains(cb))
                 {
-                    List<AutoCompleteParams.AutoCompleteDataSource> cds = getAutoCompleteSources(Helper.master_Trailers, "Trailers");
+                    List<AutoCompleteParams.AutoCompleteDataSource> autoCompleteSources = getAutoCompleteSources(Helper.master_Trailers, "Trailers");
                     AutoCompleteParams.SetupAutoComplete(new AutoCompleteParams()
                     {
                         comboBox = cb,
@@ -156,7 +156,7 @@ namespace ELNEBEX.UI
                         {
                             new AutoCompleteParams.MinimumColumnWidth(){columnNumber = 2,columnWidth = 200}
                         },
-                        classDataSource = cds
+                        classDataSource = autoCompleteSources
                     }, autoCompleteSafety);
                     return;
                 }

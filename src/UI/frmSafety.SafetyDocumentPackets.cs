@@ -215,7 +215,7 @@ namespace ELNEBEX.UI
 					#region MAINTENANCE
 					// In document mode this unfiltered set stays in place, and its rows are not
 					// used for output.
-					DataRow[] mdr = master_Maintenance.Select($@"Truck_Number = '{ID__Num}'");
+					DataRow[] maintenanceRows = master_Maintenance.Select($@"Truck_Number = '{ID__Num}'");
 					// These escaped values are used in the SQL text below.
 					string ID_Num_Esc = MySqlHelper.EscapeString(ID__Num);
 					string MC_Num_Esc = MySqlHelper.EscapeString(MCNumber ?? "");
@@ -228,9 +228,9 @@ namespace ELNEBEX.UI
 						#region MAINTENANCE FILE
 						try
 						{
-							// If the filter throws, mdr keeps every row for the truck from the
+							// If the filter throws, maintenanceRows keeps every row for the truck from the
 							// earlier Select, without the date or Dept limits.
-							mdr = master_Maintenance.Select($@"Truck_Number = '{ID__Num}' AND Dept = '{targetType}' AND Date >= '{format.dateFormat_to_db(startDate)}' AND Date <= '{format.dateFormat_to_db(endDate)}'", "Date ASC");
+							maintenanceRows = master_Maintenance.Select($@"Truck_Number = '{ID__Num}' AND Dept = '{targetType}' AND Date >= '{format.dateFormat_to_db(startDate)}' AND Date <= '{format.dateFormat_to_db(endDate)}'", "Date ASC");
 						}
 						catch
 						{
@@ -255,7 +255,7 @@ namespace ELNEBEX.UI
 
 					// Maintenance mode with no matching records returns here, so no empty packet
 					// is built. The finally block still clears the processing counter.
-					if (isMaintenance == "Yes" && mdr.Count() > 0)
+					if (isMaintenance == "Yes" && maintenanceRows.Count() > 0)
 					{
 						_WAttachment = $"{Doc_Destination}/{targetType}";
 					}
@@ -295,7 +295,7 @@ namespace ELNEBEX.UI
 
 					// The document-mode cover is built even when documentRows is empty. The
 					// maintenance cover needs at least one record.
-					if (mdr.Count() > 0 || isMaintenance == "")
+					if (maintenanceRows.Count() > 0 || isMaintenance == "")
 					{
 						string mailAddress = $"{comp.compThisName}\n" +
 						                     $"{comp.compAddress}\n" +
@@ -419,7 +419,7 @@ namespace ELNEBEX.UI
 								if (isMaintenance == "Yes")
 								{
 									int rowI = 0;
-									foreach (DataRow mdRow in mdr)
+									foreach (DataRow mdRow in maintenanceRows)
 									{
 										foreach (DataColumn col in master_Maintenance.Columns)
 										{
@@ -542,7 +542,7 @@ namespace ELNEBEX.UI
 									{
 										#region MAINTENANCE DOCS
 
-										foreach (DataRow dr in mdr)
+										foreach (DataRow dr in maintenanceRows)
 										{
 											
 											// Only the file name of the stored path is kept. It is

@@ -145,7 +145,7 @@ namespace ELNEBEX.UI
             {
                 // A driver counts as active when EndDate is null, empty or whitespace. ToString on
                 // DBNull gives an empty string, so a null EndDate also passes.
-                driverIDNumbers = (from DataRow drdr in master_Drivers.AsEnumerable().Where(drdr => string.IsNullOrWhiteSpace(drdr["EndDate"].ToString())) select drdr["DriverNumber"].ToString()).ToList();
+                driverIDNumbers = (from DataRow driverRow in master_Drivers.AsEnumerable().Where(driverRow => string.IsNullOrWhiteSpace(driverRow["EndDate"].ToString())) select driverRow["DriverNumber"].ToString()).ToList();
             }
             // The person's name is upper-cased before it is sent. The email is passed on as typed.
             string strSafetyPerson = cmbSafetyViolationWarningSafetyDeptPerson.Text.ToUpper();

@@ -116,10 +116,10 @@ namespace ELNEBEX.UI
                     // and total 9.
                     string out_of_service = Regex.Match(severityWeight, "[0-9]{1,}").Value;
                     double.TryParse(string.IsNullOrWhiteSpace(out_of_service) ? "0" : out_of_service, out double n);
-                    double oon = 2;
-                    total_weight = n + oon;
+                    double outOfServicePoints = 2;
+                    total_weight = n + outOfServicePoints;
                     total_severity = n;
-                    total_out_service = oon;
+                    total_out_service = outOfServicePoints;
                 }
                 else
                 {
