@@ -232,14 +232,14 @@ namespace ELNEBEX.UI
                 tb.BackColor = appColors.inputs_BackColor;
             }
 
-            foreach (var tbb in this.Controls.OfType<RichTextBox>())
+            foreach (var rtb in this.Controls.OfType<RichTextBox>())
             {
-                tbb.BackColor = appColors.inputs_BackColor;
+                rtb.BackColor = appColors.inputs_BackColor;
             }
 
-            foreach (var tbb in this.Controls.OfType<ComboBox>())
+            foreach (var cmb in this.Controls.OfType<ComboBox>())
             {
-                tbb.BackColor = appColors.inputs_BackColor;
+                cmb.BackColor = appColors.inputs_BackColor;
             }
 
             Helper.master_TruckMaintenance = new getData.getDataInputs("TruckMaintenance", null, "").OutPutTable;
@@ -379,10 +379,10 @@ namespace ELNEBEX.UI
                 formatMy fm = new formatMy($"{odoLastServiced_String}", 2, 2);
 
                 var odoLastServiced_Double = fm.DoubleDouble;
-                foreach (DataRow rr in loadsSince)
+                foreach (DataRow loadRow in loadsSince)
                 {
-                    odoLastServiced_Double += new formatMy($"{rr["LoadMappedMileage"].ToString()}", 2, 2).DoubleDouble;
-                    odoLastServiced_Double += new formatMy($"{rr["LoadMappedDeadHeadMileage"].ToString()}", 2, 2).DoubleDouble;
+                    odoLastServiced_Double += new formatMy($"{loadRow["LoadMappedMileage"].ToString()}", 2, 2).DoubleDouble;
+                    odoLastServiced_Double += new formatMy($"{loadRow["LoadMappedDeadHeadMileage"].ToString()}", 2, 2).DoubleDouble;
                 }
                 double driver_DL_until = 0;
                 double driver_MED_until = 0;
@@ -540,11 +540,11 @@ namespace ELNEBEX.UI
             { }
             // When the load has a driver, the To field moves to the matching driver entry. If
             // several entries match, the last one wins.
-            foreach (var ccc in cmbTextMessagesTo.Items)
+            foreach (var recipient in cmbTextMessagesTo.Items)
             {
-                if (ccc.ToString().Contains($"  Driver  {loadCode}  "))
+                if (recipient.ToString().Contains($"  Driver  {loadCode}  "))
                 {
-                    cmbTextMessagesTo.Text = ccc.ToString();
+                    cmbTextMessagesTo.Text = recipient.ToString();
                 }
             }
             // The subject always ends up as "Load# {number}", which replaces the template name set
@@ -611,11 +611,11 @@ namespace ELNEBEX.UI
 
             if (!string.IsNullOrWhiteSpace(loadCode))
             {
-                foreach (var ccc in cmbTextMessagesTo.Items)
+                foreach (var recipient in cmbTextMessagesTo.Items)
                 {
-                    if (ccc.ToString().Contains($"Driver  {loadCode}  "))
+                    if (recipient.ToString().Contains($"Driver  {loadCode}  "))
                     {
-                        cmbTextMessagesTo.Text = ccc.ToString();
+                        cmbTextMessagesTo.Text = recipient.ToString();
                     }
                 }
             }
@@ -763,9 +763,9 @@ namespace ELNEBEX.UI
                 }
                 return;
             }
-            catch (Exception ees)
+            catch (Exception ex)
             {
-                string mm = ees.Message;
+                string message = ex.Message;
                 return;
             }
             finally
