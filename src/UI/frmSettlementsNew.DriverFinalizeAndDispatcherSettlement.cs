@@ -77,7 +77,7 @@ namespace ELNEBEX.UI
                 var emlSubject = "";
 
                 BackgroundWorker backgroundWorkerEMailer = new BackgroundWorker();
-                backgroundWorkerEMailer.DoWork += (s_s, ee) =>
+                backgroundWorkerEMailer.DoWork += (s, ee) =>
                 {
 
                     #region If This Is Email Or Finalized
@@ -110,7 +110,7 @@ namespace ELNEBEX.UI
 
                 };
 
-                backgroundWorkerEMailer.RunWorkerCompleted += (s_s, ee) =>
+                backgroundWorkerEMailer.RunWorkerCompleted += (s, ee) =>
                 {
 
                     // Splitting an empty string yields a list with one empty entry, so CC and BCC

@@ -136,12 +136,12 @@ namespace ELNEBEX.UI
                 {
                     // Only delivered loads count toward the trucks involved. The status comparison
                     // ignores case.
-                    List<string> uniqueLoadsTrucks = driver.Loads.Where(dsds => dsds.Status.ToLower() == "delivered").Select(dsds => dsds.Load_Number).ToList();
+                    List<string> uniqueLoadsTrucks = driver.Loads.Where(load => load.Status.ToLower() == "delivered").Select(load => load.Load_Number).ToList();
 
                     // Delivered loads are grouped by truck, so each truck number appears only
                     // once. Only tr_number is set here, so any owner columns stay empty unless the
                     // type fills them itself.
-                    var loadInfo = all_loads_now.AsEnumerable().Where(dsds => uniqueLoadsTrucks.Contains(dsds["LoadNumber"].ToString())).GroupBy(dsds => dsds["LoadTruck"].ToString()).Select(g => new get_owner_info_from_truck_number { tr_number = g.Key }).ToList();
+                    var loadInfo = all_loads_now.AsEnumerable().Where(loadRow => uniqueLoadsTrucks.Contains(loadRow["LoadNumber"].ToString())).GroupBy(loadRow => loadRow["LoadTruck"].ToString()).Select(g => new get_owner_info_from_truck_number { tr_number = g.Key }).ToList();
 
                     // The first grouped truck fills truckInfo only when no truck is set yet. A
                     // truck chosen earlier is kept.
