@@ -180,7 +180,7 @@ namespace ELNEBEX.UI
                 thisTruck.TrStartDate = dateAsStringOrNull(mtxtTruckStart.Text, true);
                 thisTruck.TrEndDate = dateAsStringOrNull(mtxtTruckLast.Text, true);
                 thisTruck.TrTireSize = txtTruckTireSize.Text.ToUpper().Trim();
-                thisTruck.TrTireCount = (Int32.TryParse(txtTruckTireCount.Text.ToUpper().Trim(), out int tlCnt ) && tlCnt > 0 && tlCnt < 19 ? 
+                thisTruck.TrTireCount = (Int32.TryParse(txtTruckTireCount.Text.ToUpper().Trim(), out int tireCount ) && tireCount > 0 && tireCount < 19 ? 
                     txtTruckTireCount.Text.ToUpper().Trim() : "10");
                 thisTruck.TrStateReg = txtTruckState.Text.ToUpper().Trim();
                 thisTruck.TrMC = _MC;

@@ -331,34 +331,34 @@ namespace ELNEBEX.UI
                 // The SQL match is broad. The local search below then ranks the candidates: exact
                 // number first, then a partial number, full name, first name, last name, formatted
                 // phone, and finally digits-only phone.
-                List<Drivers> driverrsss = ELNEBEX.DataAccess.getDataDapper.LoadList<Drivers, dynamic>("SELECT * FROM tblDrivers WHERE MC_Number = @MC_Number AND (DriverNumber LIKE CONCAT('%',@DriverNumber,'%') OR FirstName LIKE CONCAT('%',@DriverNumber,'%') OR LastName LIKE CONCAT('%',@DriverNumber,'%') OR FullName LIKE CONCAT('%',@DriverNumber,'%') OR CellPhone LIKE CONCAT('%',@DriverNumber,'%') OR REPLACE(REPLACE(REPLACE(REPLACE(CellPhone,'-',''),'(',''),')',''),' ','') LIKE CONCAT('%',@DriverNumber,'%'))", new
+                List<Drivers> matchingDrivers = ELNEBEX.DataAccess.getDataDapper.LoadList<Drivers, dynamic>("SELECT * FROM tblDrivers WHERE MC_Number = @MC_Number AND (DriverNumber LIKE CONCAT('%',@DriverNumber,'%') OR FirstName LIKE CONCAT('%',@DriverNumber,'%') OR LastName LIKE CONCAT('%',@DriverNumber,'%') OR FullName LIKE CONCAT('%',@DriverNumber,'%') OR CellPhone LIKE CONCAT('%',@DriverNumber,'%') OR REPLACE(REPLACE(REPLACE(REPLACE(CellPhone,'-',''),'(',''),')',''),' ','') LIKE CONCAT('%',@DriverNumber,'%'))", new
                 {
                     DriverNumber = idNumb,
                     MC_Number = _MC,
                 });
 
                 // An exact number match is tried first, even when idNumb is empty.
-                driverDetail = driverrsss?.Where(a => a.DriverNumber == idNumb)?.FirstOrDefault() ?? null;
+                driverDetail = matchingDrivers?.Where(a => a.DriverNumber == idNumb)?.FirstOrDefault() ?? null;
 
                 if (!string.IsNullOrWhiteSpace(idNumb))
                 {
                     if (driverDetail == null)
-                        driverDetail = driverrsss?.Where(a => a.DriverNumber.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.DriverNumber.Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = driverrsss?.Where(a => a.FullName.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.FullName.Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = driverrsss?.Where(a => a.FirstName.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.FirstName.Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = driverrsss?.Where(a => a.LastName.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.LastName.Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = driverrsss?.Where(a => a.CellPhone.Contains(phoneFormat(idNumb)))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.CellPhone.Contains(phoneFormat(idNumb)))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = driverrsss?.Where(a => a.CellPhone.Contains(phoneFormat(idNumb).Replace("-", "").Replace("(", "").Replace(")", "").Replace(" ", "")))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.CellPhone.Contains(phoneFormat(idNumb).Replace("-", "").Replace("(", "").Replace(")", "").Replace(" ", "")))?.FirstOrDefault() ?? null;
                 }
 
                 // theDriver keeps the matched driver and is later compared with the typed number.
