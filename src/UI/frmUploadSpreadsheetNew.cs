@@ -455,7 +455,7 @@ namespace ELNEBEX.UI
         {
             var txtBxCtrls = this.panelSpreadsheetSetupColumns.Controls.OfType<TextBox>();
             var cmbCtrls = this.panelSpreadsheetSetupColumns.Controls.OfType<ComboBox>();
-            var ff = txtBxCtrls.Select(a => a.Text).ToList();
+            var fieldNames = txtBxCtrls.Select(a => a.Text).ToList();
             var templAKA = InvoiceReceipts.SortBases();
             var rawDataTable = (DataTable)dataGridViewRawData.DataSource;
             var cmb = (ComboBox)sender;
@@ -534,9 +534,9 @@ namespace ELNEBEX.UI
                     }
                     if (!validMessages.Contains(false))
                     {
-                        // Removing a field from ff shrinks the list in the rich text box, which
+                        // Removing a field from fieldNames shrinks the list in the rich text box, which
                         // shows the template fields still unmatched.
-                        ff.Remove(txtBx.Text);
+                        fieldNames.Remove(txtBx.Text);
                         dataGridViewRawData.Columns[cmbBx.Text].DefaultCellStyle.BackColor = Color.LightGreen;
                     }
                     else
@@ -555,7 +555,7 @@ namespace ELNEBEX.UI
                 }
             }
 
-            this.richTextBox1.Text = string.Join("\n", ff.ToArray());
+            this.richTextBox1.Text = string.Join("\n", fieldNames.ToArray());
 
         }
 
@@ -1791,14 +1791,14 @@ namespace ELNEBEX.UI
                 var drivertb = DapperAccess.dt_getMySQL(dataString, "");
                 // Rows without an upload time or a provider are dropped. Distinct() on the
                 // anonymous type then removes batches that match on every shown field.
-                var ff = drivertb.AsEnumerable().Cast<DataRow>().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
+                var fieldNames = drivertb.AsEnumerable().Cast<DataRow>().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
                     .Select(uploadRow => new { Date_Uploaded = uploadRow["submittedDateTime"].ToString(), Card_By = uploadRow["Card_By"].ToString(), Amount = double.Parse(uploadRow["Amount"].ToString()), CardCount = double.Parse(uploadRow["CardCount"].ToString()), For_IFTA_Only = uploadRow["For_IFTA_Only"].ToString().ToLower()=="yes"?true:false }).Distinct().ToList();
 
                 dgvFuelUploads.EnableHeadersVisualStyles = false;
                 this.dgvFuelUploads.ColumnHeadersDefaultCellStyle.BackColor = Color.LightSlateGray;
                 this.dgvFuelUploads.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name, 10f, FontStyle.Bold);
                 this.dgvFuelUploads.RowHeadersVisible = false;
-                dgvFuelUploads.DataSource = ff;
+                dgvFuelUploads.DataSource = fieldNames;
                 dgvFuelUploads.Visible = true;
 
                 this.dgvFuelUploads.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
@@ -1942,7 +1942,7 @@ namespace ELNEBEX.UI
             {
                 // An unparsable upload time falls back to today. That matches no stored
                 // submittedDateTime, so the transaction grid comes up empty.
-                var selectedFuelDate = DateTime.TryParse(dgvFuelUploads.Rows[e.RowIndex].Cells["Date_Uploaded"].Value.ToString(),out var ssd) ? ssd : DateTime.Today;
+                var selectedFuelDate = DateTime.TryParse(dgvFuelUploads.Rows[e.RowIndex].Cells["Date_Uploaded"].Value.ToString(),out var uploadedDate) ? uploadedDate : DateTime.Today;
                 var fuelUploaded = await DapperAccess.getDataMySQL<FUEL_DB_FIELDS, dynamic>("SELECT * FROM tblExpensesMain WHERE MC_Number = @MC_Number AND submittedDateTime = @submittedDateTime", new { MC_Number = Helper.carrier.Item1, submittedDateTime = selectedFuelDate }, "");
 
                 string formattedFuel = "Date,Time,Card_Number,Driver_Number,TruckOrTrailer_Number,Vendor_Name,Vendor_City,Vendor_State,OtherExp1,OtherExp2,OtherExp3";
