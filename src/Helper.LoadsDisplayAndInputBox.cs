@@ -16,7 +16,7 @@ namespace ELNEBEX
         /// Styles a loads grid: header captions, widths, money and percent formats, hidden columns,
         /// and the user's column order.
         /// </summary>
-        public static void displayLoads(DataGridView dgvv, DataTable dtbl = null)
+        public static void displayLoads(DataGridView loadsGrid, DataTable dtbl = null)
         {
             // All errors are swallowed, so any failure leaves the grid partly formatted with no
             // message.
@@ -24,10 +24,10 @@ namespace ELNEBEX
             {
                 // A new table replaces the grid's data. With no table passed in, the current
                 // source is re-styled, and a grid with no source is left alone.
-                if (dtbl != null) { dgvv.DataSource = dtbl; }
-                else if (dgvv.DataSource == null) return;
+                if (dtbl != null) { loadsGrid.DataSource = dtbl; }
+                else if (loadsGrid.DataSource == null) return;
 
-                List<DataGridView> DGVList = new List<DataGridView> { dgvv };
+                List<DataGridView> DGVList = new List<DataGridView> { loadsGrid };
                 int w = 70;
                 // visBaseCaption and visUserCaption pair by index: the caption for a column is
                 // visUserCaption at the IndexOf its name here. Both lists must stay 40 entries
