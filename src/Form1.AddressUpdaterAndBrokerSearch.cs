@@ -462,7 +462,7 @@ namespace ELNEBEX
 
 
 
-            var a2 = thisLoad.LoadLastStopAddress;
+            var lastStopAddress = thisLoad.LoadLastStopAddress;
 
 
 

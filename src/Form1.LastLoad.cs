@@ -29,9 +29,9 @@ namespace ELNEBEX
                         // skipped.
                         return Regex.Matches(TruckOwners, @"Owner[0-9]{1,3}\:[\s]{0,5}(?<OwnerNumber>\w+[_\-\.]?\w+)[\s]{0,5}")
                                     .Cast<Match>()
-                                    .Select(mt => new { mt, ownerr = mt.Groups["OwnerNumber"].Value })
-                                    .Where(a => a.ownerr.Length > 0 && !string.IsNullOrWhiteSpace(a.ownerr))
-                                    .Select(a => a.ownerr)
+                                    .Select(match => new { match, ownerNumber = match.Groups["OwnerNumber"].Value })
+                                    .Where(a => a.ownerNumber.Length > 0 && !string.IsNullOrWhiteSpace(a.ownerNumber))
+                                    .Select(a => a.ownerNumber)
                                     .ToList();
                     }
                     catch { return new List<string>(); }

@@ -255,10 +255,10 @@ namespace ELNEBEX
                 };
                 saveWorker.RunWorkerCompleted += (s, ee) =>
                 {
-                    var resultt = "";
+                    var updateResult = "";
 
                     // Both database writes run on a pool thread, but Wait() blocks the completion
-                    // handler until they finish, so resultt is set before it is read below.
+                    // handler until they finish, so updateResult is set before it is read below.
                     Task.Factory.StartNew(() =>
                     {
                         if (changesUpdatedAsAdjustmentsFromLoadAudit.Count > 0)
@@ -275,7 +275,7 @@ namespace ELNEBEX
 
                         if (errors_.Count < 1)
                         {
-                            resultt = updateData.update_Load_Data(enteredLoad);
+                            updateResult = updateData.update_Load_Data(enteredLoad);
                         }
                     }).Wait();
 
@@ -284,7 +284,7 @@ namespace ELNEBEX
                     // A save counts as failed whenever the result text contains "not" in any case;
                     // an empty result, as when validation errors skipped the update, is treated as
                     // success.
-                    if (resultt.ToLower().Contains("not"))
+                    if (updateResult.ToLower().Contains("not"))
                     {
                         otherErrors.Add(new errorMessageLoadSave
                         {
