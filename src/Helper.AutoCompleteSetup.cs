@@ -21,13 +21,13 @@ namespace ELNEBEX
             // The later OrderBy/ThenBy decides the final order. Because OrderBy is stable, rows
             // with the same status and name keep the order of this first sort.
             var results3 = (from row in master_Drivers.AsEnumerable().Cast<DataRow>()
-            let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["EndDate"].ToString())==true) ? "" : "Not Active" }
-            orderby bb.row["FullName"].ToString()
-            select new { Status = bb.Status
-                , DriverNumber = bb.row["DriverNumber"].ToString()
-                , Name = bb.row["FullName"].ToString()
-                , CellPhone = bb.row["CellPhone"].ToString()
-                , EmailAddress = bb.row["EmailAddress"].ToString() })
+            let driverEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["EndDate"].ToString())==true) ? "" : "Not Active" }
+            orderby driverEntry.row["FullName"].ToString()
+            select new { Status = driverEntry.Status
+                , DriverNumber = driverEntry.row["DriverNumber"].ToString()
+                , Name = driverEntry.row["FullName"].ToString()
+                , CellPhone = driverEntry.row["CellPhone"].ToString()
+                , EmailAddress = driverEntry.row["EmailAddress"].ToString() })
                 .ToList().OrderBy(a=>a.Status).ThenBy(a=>a.Name).Select(a=>a).ToList();           
             
             // Duplicates are allowed so that two drivers with the same name both stay in the list.
