@@ -1177,17 +1177,17 @@ public partial class frmUploadSpreadsheet : Form
     private void dgvFormattedValues_DataSourceChanged(object sender, EventArgs e)
     {
         panelReadyToSave.Visible = false;
-        var aa = new BackgroundWorker();
-        aa.DoWork += new DoWorkEventHandler((s, ee) =>
+        var worker = new BackgroundWorker();
+        worker.DoWork += new DoWorkEventHandler((s, ee) =>
         {
             return;
         });
-        aa.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
+        worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
         {
             return;
         });
-        aa.RunWorkerAsync();
-        while (aa.IsBusy)
+        worker.RunWorkerAsync();
+        while (worker.IsBusy)
         {
             Application.DoEvents();
         }
