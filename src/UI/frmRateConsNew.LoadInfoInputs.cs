@@ -683,8 +683,7 @@ namespace ELNEBEX.UI
         }
         private void cmbBrokerContactEmail_Leave(object sender, EventArgs e)
         {
-            string emailz1 = cmbBrokerContactEmail.Text;
-            cmbBrokerContactEmail.Text = Helper.get_email_address(emailz1, out (string, string) m);
+            cmbBrokerContactEmail.Text = Helper.get_email_address(cmbBrokerContactEmail.Text, out (string, string) m);
             if (m.Item1 != "")
             {
                 MessageBox.Show(m.Item1, m.Item2);
