@@ -44,7 +44,7 @@ namespace ELNEBEX.UI
             if (rowsFound.Count() > 0)
             {
                 var load_num_new = rowsFound[0]["LoadNumber"].ToString();
-                double loadAmount = double.TryParse($"{rowsFound[0]["LoadAmount"]}", out double amt__) ? amt__ : 0.0;
+                double loadAmount = double.TryParse($"{rowsFound[0]["LoadAmount"]}", out double parsedAmount) ? parsedAmount : 0.0;
                 string loadBillTo = $"{rowsFound[0]["LoadBroker"]}";
                 string load_PObox = $"{rowsFound[0]["LoadBrokerInvoiceAddress"]}";
                 // The street is the text before the first comma. City, state and zip are the

@@ -432,7 +432,7 @@ namespace ELNEBEX.UI
         /// </summary>
         private void FORMAT_SFDATAGRID(string DeptToFormat)
         {
-            SfDataGrid FDg = sfDataGridLoadDocuments;
+            SfDataGrid documentsGrid = sfDataGridLoadDocuments;
             if (DeptToFormat == "Rate Confirmation")
             {
 
@@ -449,7 +449,7 @@ namespace ELNEBEX.UI
                 // few pixels short of the width. Widths are computed once, so a later resize does
                 // not rescale them.
                 int sum = columnSizes.Sum();
-                int totalSize = FDg.Width;
+                int totalSize = documentsGrid.Width;
 
                 List<int> InnerColumnSizes = new List<int>();
                 for (int b = 0; b < columnSizes.Count; b++)
@@ -460,7 +460,7 @@ namespace ELNEBEX.UI
 
 
 
-                foreach (GridColumn Dcol in FDg.Columns)
+                foreach (GridColumn Dcol in documentsGrid.Columns)
                 {
                     if (allHeaders.Contains(Dcol.MappingName))
                     {
@@ -513,7 +513,7 @@ namespace ELNEBEX.UI
                 List<int> columnSizes = new List<int>() { 22, 40, 30, 27, 20, 20, 20, 15 };
                 List<string> AllowEditableColumns = "load_Number,doc_Title,Exclude".Split(',').ToList();
                 int sum = columnSizes.Sum();
-                int totalSize = FDg.Width;
+                int totalSize = documentsGrid.Width;
 
                 List<int> InnerColumnSizes = new List<int>();
                 for (int b = 0; b < columnSizes.Count; b++)
@@ -525,10 +525,10 @@ namespace ELNEBEX.UI
 
 
                 // One whole row can be selected at a time.
-                FDg.SelectionUnit = Syncfusion.WinForms.DataGrid.Enums.SelectionUnit.Row;
-                FDg.SelectionMode = Syncfusion.WinForms.DataGrid.Enums.GridSelectionMode.Single;
+                documentsGrid.SelectionUnit = Syncfusion.WinForms.DataGrid.Enums.SelectionUnit.Row;
+                documentsGrid.SelectionMode = Syncfusion.WinForms.DataGrid.Enums.GridSelectionMode.Single;
 
-                foreach (GridColumn Dcol in FDg.Columns)
+                foreach (GridColumn Dcol in documentsGrid.Columns)
                 {
                     if (allHeaders.Contains(Dcol.MappingName))
                     {
@@ -559,23 +559,23 @@ namespace ELNEBEX.UI
             {
                 // Column headers keep their bound names. Only the colours change, and the columns
                 // fill the grid width.
-                foreach (GridColumn Dcol in FDg.Columns)
+                foreach (GridColumn Dcol in documentsGrid.Columns)
                 {
                     Dcol.HeaderStyle.Font = new GridFontInfo(new Font("Segoe UI", 10, FontStyle.Bold));
                     Dcol.HeaderStyle.BackColor = appColors.lightNavy2;
                     Dcol.HeaderStyle.TextColor = appColors.lightLightGrayText;
                 }
-                FDg.AutoSizeColumnsMode = Syncfusion.WinForms.DataGrid.Enums.AutoSizeColumnsMode.Fill;
+                documentsGrid.AutoSizeColumnsMode = Syncfusion.WinForms.DataGrid.Enums.AutoSizeColumnsMode.Fill;
             }
 
 
 
-            FDg.BackColor = appColors.inputs_BackColor;
-            FDg.AllowDraggingColumns = true;
-            FDg.AllowGrouping = true;
-            FDg.AllowSorting = true;
-            FDg.AllowResizingColumns = true;
-            FDg.ShowGroupDropArea = true;
+            documentsGrid.BackColor = appColors.inputs_BackColor;
+            documentsGrid.AllowDraggingColumns = true;
+            documentsGrid.AllowGrouping = true;
+            documentsGrid.AllowSorting = true;
+            documentsGrid.AllowResizingColumns = true;
+            documentsGrid.ShowGroupDropArea = true;
         }
 
 

@@ -198,7 +198,7 @@ namespace ELNEBEX.UI
                         // the title, the path and the grid row. If the index does not parse, row 0
                         // is used, so a title or path that itself contains '|' would shift these
                         // fields.
-                        var bolFiles = selectedRows.Select(a => new { fname = a, info_ = a.Split('|') }).Select(a => new { cbk = a, indxx = int.TryParse(a.info_[2], out var parsedIndex) ? parsedIndex : 0 }).Select(a => new { Title = a.cbk.info_[0], doc_path = a.cbk.info_[1], row_index = a.indxx }).ToList();
+                        var bolFiles = selectedRows.Select(a => new { fname = a, info_ = a.Split('|') }).Select(a => new { entry = a, indxx = int.TryParse(a.info_[2], out var parsedIndex) ? parsedIndex : 0 }).Select(a => new { Title = a.entry.info_[0], doc_path = a.entry.info_[1], row_index = a.indxx }).ToList();
 
                         cmbSelectedBOLs.DataSource = bolFiles;
                         cmbSelectedBOLs.ValueMember = "doc_path";
