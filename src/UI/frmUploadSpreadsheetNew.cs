@@ -1129,7 +1129,7 @@ namespace ELNEBEX.UI
             var TableDataRaw = InvoiceReceipts.RawDataDataTable;
             if (dept == "Fuel Transactions")
             {
-                FUEL_REQUIREDS catch1 = new FUEL_REQUIREDS();
+                FUEL_REQUIREDS requiredFuelFields = new FUEL_REQUIREDS();
                 foreach (string ffAka in templFields)
                 {
                     // Fuel is checked against the list named expectedBrokerFields, whose entries
@@ -1140,7 +1140,7 @@ namespace ELNEBEX.UI
                     {
                         try
                         {
-                            catch1[ffAka.Replace(" &", "").Replace(" ", "_")] = ffAka;
+                            requiredFuelFields[ffAka.Replace(" &", "").Replace(" ", "_")] = ffAka;
                         }
                         catch
                         {
@@ -1150,13 +1150,13 @@ namespace ELNEBEX.UI
 
                 // isMissing is a non-empty message when a required field was not matched. The
                 // combos of the missing fields turn red, and the save stops.
-                if (catch1.isMissing != "")
+                if (requiredFuelFields.isMissing != "")
                 {
                     foreach (ComboBox cmb in cmbCtrls)
                     {
                         cmb.BackColor = System.Drawing.Color.White;
                     }
-                    foreach (string missingField in catch1.MissingFields)
+                    foreach (string missingField in requiredFuelFields.MissingFields)
                     {
                         for (int i = 0; i < txtCtrls.Count; i++)
                         {
@@ -1167,7 +1167,7 @@ namespace ELNEBEX.UI
                         }
                     }
 
-                    MessageBox.Show(catch1.isMissing);
+                    MessageBox.Show(requiredFuelFields.isMissing);
                     return;
                 }
 
@@ -1237,7 +1237,7 @@ namespace ELNEBEX.UI
                 var AgeExpectedFields = templFields.Where(a => a == "Invoice Age" || a == "Date Paid").Count();
                 var AmountExpectedFields = templFields.Where(a => a == "Amount Paid").Count();
 
-                BROKER_REQUIREDS catch2 = new BROKER_REQUIREDS();
+                BROKER_REQUIREDS requiredBrokerFields = new BROKER_REQUIREDS();
 
                 foreach (string ffAka in templFields)
                 {
@@ -1248,7 +1248,7 @@ namespace ELNEBEX.UI
                     {
                         try
                         {
-                            catch2[ffAka.Replace(" ", "_")] = ffAka;
+                            requiredBrokerFields[ffAka.Replace(" ", "_")] = ffAka;
                         }
                         catch
                         {
@@ -1256,13 +1256,13 @@ namespace ELNEBEX.UI
                     }
                 }
 
-                if (catch2.isMissing != "")
+                if (requiredBrokerFields.isMissing != "")
                 {
                     foreach (ComboBox cmb in cmbCtrls)
                     {
                         cmb.BackColor = System.Drawing.Color.White;
                     }
-                    foreach (string missingField in catch2.MissingFields)
+                    foreach (string missingField in requiredBrokerFields.MissingFields)
                     {
                         for (int i = 0; i < txtCtrls.Count; i++)
                         {
@@ -1272,13 +1272,13 @@ namespace ELNEBEX.UI
                             }
                         }
                     }
-                    MessageBox.Show(catch2.isMissing);
+                    MessageBox.Show(requiredBrokerFields.isMissing);
                     return;
                 }
             }
             else if (dept == "Factor Receipts")
             {
-                FACTOR_REQUIREDS catch1 = new FACTOR_REQUIREDS();
+                FACTOR_REQUIREDS requiredFuelFields = new FACTOR_REQUIREDS();
 
                 foreach (string ffAka in templFields)
                 {
@@ -1286,7 +1286,7 @@ namespace ELNEBEX.UI
                     {
                         try
                         {
-                            catch1[ffAka.Replace(" ", "_")] = ffAka;
+                            requiredFuelFields[ffAka.Replace(" ", "_")] = ffAka;
                         }
                         catch
                         {
@@ -1294,13 +1294,13 @@ namespace ELNEBEX.UI
                     }
                 }
 
-                if (catch1.isMissing != "")
+                if (requiredFuelFields.isMissing != "")
                 {
                     foreach (ComboBox cmb in cmbCtrls)
                     {
                         cmb.BackColor = System.Drawing.Color.White;
                     }
-                    foreach (string missingField in catch1.MissingFields)
+                    foreach (string missingField in requiredFuelFields.MissingFields)
                     {
                         for (int i = 0; i < txtCtrls.Count; i++)
                         {
@@ -1314,7 +1314,7 @@ namespace ELNEBEX.UI
                     // With the "No Date Paid Column" box ticked, a factor mapping whose only
                     // missing field is Date Paid is allowed to continue. Its combo is set back to
                     // white instead of red.
-                    if (DatePaid_Column_Checked == true && catch1.MissingFields.Count == 1 && catch1.MissingFields[0] == "Date Paid")
+                    if (DatePaid_Column_Checked == true && requiredFuelFields.MissingFields.Count == 1 && requiredFuelFields.MissingFields[0] == "Date Paid")
                     {
                         var Date_Paid_TXT = txtCtrls.Where(a => a.Text == "Date Paid").Select(a => a.Name).FirstOrDefault();
                         if (Date_Paid_TXT != null)
@@ -1328,7 +1328,7 @@ namespace ELNEBEX.UI
                     }
                     else
                     {
-                        MessageBox.Show(catch1.isMissing);
+                        MessageBox.Show(requiredFuelFields.isMissing);
                         return;
                     }
                 }
