@@ -314,11 +314,11 @@ namespace ELNEBEX.UI {
     }
     private void txtSettleOwner_Leave(object sender, EventArgs e) {
       BusinessLogic.formats.Searches.enterNameChoice(txtSettleOwner, dataGridView2, true);
-      var txtCD = (List<BusinessLogic.formats.Searches.nameSearch>)dataGridView2.DataSource;
+      var searchResults = (List<BusinessLogic.formats.Searches.nameSearch>)dataGridView2.DataSource;
       string txtEntered = txtSettleOwner.Text;
-      if (txtCD != null && txtCD.Count() > 0) {
+      if (searchResults != null && searchResults.Count() > 0) {
         // The typed text counts only when it is not blank and the first search result contains it.
-        if (txtCD[0].displayedStr.Contains(txtEntered) && !string.IsNullOrWhiteSpace(txtEntered)) {
+        if (searchResults[0].displayedStr.Contains(txtEntered) && !string.IsNullOrWhiteSpace(txtEntered)) {
           btnGetSettlementOwner.Visible = true;
           // The owner number is the first space-separated word of the chosen display text.
           owner_SelectedForSettlement = txtEntered.Split(' ')[0].Trim();
