@@ -118,7 +118,7 @@ namespace ELNEBEX
             List<DepartmentQuery<string, string, string, string, string, string>> lstTupleDepartment = new List<DepartmentQuery<string, string, string, string, string, string>>();
             string selectSQL;
             selectSQL = "SELECT DISTINCT LoadDriver1 AS Driver,(SELECT FullName FROM tblDrivers WHERE DriverNumber = LoadDriver1 AND MC_Number = '" + _MC + "') AS DriverName,LoadTruck AS Truck,LoadTrailer AS Trailer,(SELECT OwnerID FROM tblTrucks WHERE TrNumber = LoadTruck AND TrMC = '" + _MC + "' LIMIT 1) AS Owner,(SELECT CONCAT(sFirstName,' ',sLastName) FROM tblOwners WHERE MC_Number = '" + _MC + "' AND sStaffNumber = (SELECT OwnerID FROM tblTrucks WHERE TrNumber = LoadTruck AND TrMC = '" + _MC + "' LIMIT 1)) AS OwnerName FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' ORDER BY 1";
-            var lsts = new List<string>() { "Drivers", "Trucks", "Trailers", "Owners", "Dispatchers" };
+            var departments = new List<string>() { "Drivers", "Trucks", "Trailers", "Owners", "Dispatchers" };
 
             lstTupleDepartment = "Drivers|tblDrivers|StartDate|EndDate|MC_Number|DriverNumber,Trucks|tblTrucks|TrStartDate|TrEndDate|TrMC|TrNumber,Trailers|tblTrailers|TrailStartDate|TrailEndDate|TrailMC|TrailNumber,Owners|tblOwners|sStartDate|sEndDate|MC_Number|sStaffNumber,Dispatchers|tblStaff|sStartDate|sEndDate|MC_Number|sStaffNumber"
                 .Split(',').ToList().Select(str => new LineAndParts<string, string[]>(str, str.Split('|'))).Select(a => new DepartmentQuery<string, string, string, string, string, string>(a.paramss[0], a.paramss[1], a.paramss[2], a.paramss[3], a.paramss[4], a.paramss[5])).ToList();
