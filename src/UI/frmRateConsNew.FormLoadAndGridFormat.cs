@@ -266,11 +266,11 @@ namespace ELNEBEX.UI
                     }
                 }
 
-                List<TextBox> nettxts = new List<TextBox>();
-                nettxts.Add(textBoxLoadNumber);
-                nettxts.Add(txtLoadInfoBrokerName);
-                nettxts.Add(txtLoadInfoAmount);
-                foreach (TextBox t in nettxts)
+                List<TextBox> largeFontBoxes = new List<TextBox>();
+                largeFontBoxes.Add(textBoxLoadNumber);
+                largeFontBoxes.Add(txtLoadInfoBrokerName);
+                largeFontBoxes.Add(txtLoadInfoAmount);
+                foreach (TextBox t in largeFontBoxes)
                 {
                     t.Font = new Font(Helper.font_name, 14, FontStyle.Bold);
                 }

@@ -51,9 +51,9 @@ namespace ELNEBEX.UI
             #region clean dates
             if (dgvLoadNumberFinder.Columns[e.ColumnIndex].Name == "delivery_date")
             {
-                string dater = Helper.get_date(dgvLoadNumberFinder[e.ColumnIndex, e.RowIndex].Value == null ? "" : dgvLoadNumberFinder[e.ColumnIndex, e.RowIndex].Value.ToString(), "Display");
+                string displayDate = Helper.get_date(dgvLoadNumberFinder[e.ColumnIndex, e.RowIndex].Value == null ? "" : dgvLoadNumberFinder[e.ColumnIndex, e.RowIndex].Value.ToString(), "Display");
 
-                dgvLoadNumberFinder[e.ColumnIndex, e.RowIndex].Value = dater.Contains("valid") ? null : dater;
+                dgvLoadNumberFinder[e.ColumnIndex, e.RowIndex].Value = displayDate.Contains("valid") ? null : displayDate;
             }
             #endregion
 
@@ -693,8 +693,7 @@ namespace ELNEBEX.UI
         }
         private void cmbBrokerInvoiceEmail_Leave(object sender, EventArgs e)
         {
-            string emailz2 = cmbBrokerInvoiceEmail.Text;
-            cmbBrokerInvoiceEmail.Text = Helper.get_email_address(emailz2, out (string, string) m);
+            cmbBrokerInvoiceEmail.Text = Helper.get_email_address(cmbBrokerInvoiceEmail.Text, out (string, string) m);
             if (m.Item1 != "")
             {
                 MessageBox.Show(m.Item1, m.Item2);

@@ -513,9 +513,9 @@ namespace ELNEBEX.UI
 
             if (dgv.Columns[e.ColumnIndex].Name == "Address" && dgv[e.ColumnIndex, e.RowIndex].Value != null)
             {
-                string k_tem = "";
+                string addressMessage = "";
                 string address1;
-                var formattedAddress = Helper.get_address(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), out k_tem, true, true);
+                var formattedAddress = Helper.get_address(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), out addressMessage, true, true);
 
                 dgv[e.ColumnIndex, e.RowIndex].Value = address1 = formattedAddress;
 
@@ -541,13 +541,13 @@ namespace ELNEBEX.UI
             }
             else if (dgv.Columns[e.ColumnIndex].Name == "Date")
             {
-                var datee = Helper.get_date(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), "Display");
+                var displayDate = Helper.get_date(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), "Display");
 
                 // The date and time helpers return a message containing "valid" when the input
                 // cannot be read. In that case the cell is cleared and the message is shown in the
                 // indicator label.
-                dgv[e.ColumnIndex, e.RowIndex].Value = datee.Contains("valid") ? null : datee;
-                lblNotValidIndicator.Text = datee.Contains("valid") ? datee : "";
+                dgv[e.ColumnIndex, e.RowIndex].Value = displayDate.Contains("valid") ? null : displayDate;
+                lblNotValidIndicator.Text = displayDate.Contains("valid") ? displayDate : "";
 
 
                 // The date picker always follows stop 1, whichever row was edited. It falls back
@@ -559,10 +559,10 @@ namespace ELNEBEX.UI
             }
             else if (dgv.Columns[e.ColumnIndex].Name == "Time")
             {
-                var timee = Helper.get_time(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), "Display", false);
+                var displayTime = Helper.get_time(dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), "Display", false);
 
-                dgv[e.ColumnIndex, e.RowIndex].Value = timee.Contains("valid") ? null : timee;
-                lblNotValidIndicator.Text = timee.Contains("valid") ? timee : "";
+                dgv[e.ColumnIndex, e.RowIndex].Value = displayTime.Contains("valid") ? null : displayTime;
+                lblNotValidIndicator.Text = displayTime.Contains("valid") ? displayTime : "";
             }
 
             // After every stop edit the form input is gathered again for the current load number,
@@ -585,12 +585,12 @@ namespace ELNEBEX.UI
                     // get_address.
                     if (!(string.IsNullOrWhiteSpace(rowAddress)) && rowAddress.Split(',').Length != 4)
                     {
-                        string k_tem = "";
-                        string address1 = Helper.get_address(rowAddress, out k_tem, true, true);
+                        string addressMessage = "";
+                        string address1 = Helper.get_address(rowAddress, out addressMessage, true, true);
 
-                        // An empty k_tem from get_address means the address was resolved. Any
+                        // An empty addressMessage from get_address means the address was resolved. Any
                         // other value marks the cell "Not Valid".
-                        if (k_tem == "")
+                        if (addressMessage == "")
                         {
                             try
                             {

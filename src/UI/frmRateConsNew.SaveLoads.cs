@@ -360,12 +360,12 @@ namespace ELNEBEX.UI
                     var loadN = d?.LoadNumber;
                     // Single quotes are doubled so that a load number containing one does not
                     // break the row filter.
-                    var readILd = new DataView(dtLoads, $"LoadNumber = '{loadN?.Replace("'", "''")}'", "", DataViewRowState.CurrentRows).ToTable();
+                    var loadView = new DataView(dtLoads, $"LoadNumber = '{loadN?.Replace("'", "''")}'", "", DataViewRowState.CurrentRows).ToTable();
                     dd.load_Number = !string.IsNullOrWhiteSpace(loadN) ? loadN : dd.load_Number;
                     dd.load_Matched = true;
                     // A document counts as already processed when its load already has a BOL
                     // value.
-                    dd.doc_previously_Processed = readILd.Rows.Count > 0 && !string.IsNullOrWhiteSpace(readILd.Rows[0]["BOL"].ToString());
+                    dd.doc_previously_Processed = loadView.Rows.Count > 0 && !string.IsNullOrWhiteSpace(loadView.Rows[0]["BOL"].ToString());
                 }
             }
             dgvBOLs.DataSource = hold_pod_data;
