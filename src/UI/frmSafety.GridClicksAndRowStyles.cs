@@ -296,22 +296,22 @@ namespace ELNEBEX.UI
             if (e.DataRow.Index > -1 && e.DataColumn.ColumnIndex > -1)
             {
                 sfDataGridViolationDetail.DataSource = null;
-                Syncfusion.WinForms.DataGrid.SfDataGrid oSfDG = sfDataGridViolationDetail;
+                Syncfusion.WinForms.DataGrid.SfDataGrid detailGrid = sfDataGridViolationDetail;
 
                 string _dotNumber = gradientLabelDOT_Number.Text;
                 string _inspNumber = sfDataGridHelper.GetCellValue(sfDataGridSelectedViolations, e.DataRow.Index, "Number");
                 // The detail table comes from the first ViolationsData entry whose Number matches;
                 // with no match it is null and the grid is left empty.
-                formatSfDataGrid(oSfDG, ViolationsData.Where(a => a.Number == _inspNumber).Select(a => a.ViolationDetail).FirstOrDefault(),
+                formatSfDataGrid(detailGrid, ViolationsData.Where(a => a.Number == _inspNumber).Select(a => a.ViolationDetail).FirstOrDefault(),
                     "Column0,Date,88\tColumn1,Inspection Number,113\tColumn2,BASIC,124\tColumn3,Description2,2\tColumn4,Violation,522\tColumn5,Points,43\tColumn6,OOS,2"
                     );
 
                 // Column3 and Column6 are hidden only when all seven columns exist, since indexing
                 // a missing column by name would fail.
-                if (oSfDG.Columns.Count > 6)
+                if (detailGrid.Columns.Count > 6)
                 {
-                    oSfDG.Columns["Column3"].Visible = false;
-                    oSfDG.Columns["Column6"].Visible = false;
+                    detailGrid.Columns["Column3"].Visible = false;
+                    detailGrid.Columns["Column6"].Visible = false;
                 }
                 string _url = Safety.getSAFERInspectionReportUrl(_inspNumber);
                 if (!string.IsNullOrWhiteSpace(_url))
@@ -342,7 +342,7 @@ namespace ELNEBEX.UI
                         Application.DoEvents();
                     }
                 }
-                oSfDG.Refresh();
+                detailGrid.Refresh();
             }
         }
 
