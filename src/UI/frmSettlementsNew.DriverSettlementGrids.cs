@@ -671,11 +671,11 @@ namespace ELNEBEX.UI
                 ExpOwner = frmSettlementsNew.driver_SelectedForSettlement
             };
 
-            frmAddExpenseNew nf = new frmAddExpenseNew(new frmSettlementsNew())
+            frmAddExpenseNew addExpenseForm = new frmAddExpenseNew(new frmSettlementsNew())
             {
                 TopMost = true
             };
-            nf.Show();
+            addExpenseForm.Show();
         }
 
         private void btnEditDriverPercentageClose_Click(object sender, EventArgs e)
