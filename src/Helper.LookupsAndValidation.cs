@@ -130,8 +130,8 @@ namespace ELNEBEX
                 // still returned.
                 if(!(current_broker_name.Contains("[")))
                 {
-                    frmSetupBrokers m1 = new frmSetupBrokers() { TopMost = true, };
-                    m1.ShowDialog();
+                    frmSetupBrokers brokerSetupForm = new frmSetupBrokers() { TopMost = true, };
+                    brokerSetupForm.ShowDialog();
                 }
                 brstate = Helper.current_broker_name;
                 // A null stored address becomes an empty string so callers always get a string
