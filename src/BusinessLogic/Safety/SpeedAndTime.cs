@@ -193,9 +193,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             if (toSendEmail.Count > 0)
             {
-                DataTable dt000 = Helper.CreateDataTable(toSendEmail);
-
-                int a000 = dt000.Rows.Count;
+                DataTable toSendEmailTable = Helper.CreateDataTable(toSendEmail);
 
                 string _userName = ELNEBEX.BusinessLogic.time_settings.time.getUserName();
 
@@ -331,10 +329,10 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                             if (_rowTrucks.Count() > 0)
                             {
-                                string truckNumber493 = _rowTrucks[0]["TrNumber"].ToString();
+                                string truckNumber = _rowTrucks[0]["TrNumber"].ToString();
 
                                 DataRow[] _rowLoads = loadsDT.Select(
-                                    "LoadTruck = '" + escapeFilterValue(truckNumber493) + "' "
+                                    "LoadTruck = '" + escapeFilterValue(truckNumber) + "' "
                                     + "AND Cancelled IS NULL AND NOT LoadDriver1 IS NULL AND NOT LoadDriver1 = 'UNASSIGNED'"
                                     , "LoadDate DESC");
 
@@ -384,20 +382,20 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             try
             {
-                System.ComponentModel.BackgroundWorker worker180 = new System.ComponentModel.BackgroundWorker();
+                System.ComponentModel.BackgroundWorker drivingPeriodsWorker = new System.ComponentModel.BackgroundWorker();
 
-                worker180.DoWork += delegate (object ss, DoWorkEventArgs ee)
+                drivingPeriodsWorker.DoWork += delegate (object ss, DoWorkEventArgs ee)
                 {
                     dt180dayDrivingPeriods = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_Driving_Period(_inputs180);
                 };
 
-                worker180.RunWorkerCompleted += delegate (object ss, RunWorkerCompletedEventArgs ee)
+                drivingPeriodsWorker.RunWorkerCompleted += delegate (object ss, RunWorkerCompletedEventArgs ee)
                 {
                 };
 
-                worker180.RunWorkerAsync();
+                drivingPeriodsWorker.RunWorkerAsync();
 
-                while (worker180.IsBusy) { Application.DoEvents(); }
+                while (drivingPeriodsWorker.IsBusy) { Application.DoEvents(); }
             }
             catch { }
 
@@ -698,7 +696,7 @@ namespace ELNEBEX.BusinessLogic.Safety
             List<string> previewServices = new List<string>() { };
             List<string> previewShippings = new List<string>() { };
 
-            string userName001 = ELNEBEX.BusinessLogic.time_settings.time.getUserName();
+            string userName = ELNEBEX.BusinessLogic.time_settings.time.getUserName();
 
             DateTime dt = DateTime.Today;
 
@@ -884,37 +882,35 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                         previewLoadUnloads.Add(preview1);
                                                     }
 
-                                                    string _date009 = DateTime.Parse(eventsStuff.eventt.start_time).ToString("yyyy-MM-dd");
+                                                    string eventDate = DateTime.Parse(eventsStuff.eventt.start_time).ToString("yyyy-MM-dd");
 
-                                                    DataTable dt_Loads00 = ELNEBEX.DataAccess.getData.
+                                                    DataTable recentLoads = ELNEBEX.DataAccess.getData.
                                                         get_dt("SELECT LoadNumber,LoadDate,LoadDispatcher " 
                                                         + "FROM tblLoads1 WHERE LoadThisCo = '" + MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "") + "' AND LoadDriver1 = '" + MySqlHelper.EscapeString(driverNumber_) + "' "
                                                         + "AND Cancelled IS NULL ORDER BY LoadDate DESC LIMIT 5");
 
-                                                    if (dt_Loads00.Rows.Count > 0 && dt_Loads00.Select("LoadDate = '" + _date009 + "'").Count() < 1)
+                                                    if (recentLoads.Rows.Count > 0 && recentLoads.Select("LoadDate = '" + eventDate + "'").Count() < 1)
                                                     {
-                                                        DataRow[] _rows002 = dt_Loads00.Select("NOT LoadDispatcher IS NULL");
+                                                        DataRow[] recentLoadsWithDispatcher = recentLoads.Select("NOT LoadDispatcher IS NULL");
 
-                                                        if (_rows002.Count() > 0)
+                                                        if (recentLoadsWithDispatcher.Count() > 0)
                                                         {
-                                                            string _dispatcher009 = _rows002[0]["LoadDispatcher"].ToString();
+                                                            string loadDispatcher = recentLoadsWithDispatcher[0]["LoadDispatcher"].ToString();
 
                                                             try
                                                             {
-                                                                string body009 = "Driver " + driverNumber_ + " just loaded at " + eventsStuff.eventt.location + " at "
+                                                                string textMessageSrc = "Driver " + driverNumber_ + " just loaded at " + eventsStuff.eventt.location + " at "
                                                                     + DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt")
                                                                     + ".\n Load was not found in the system - please enter the load";
 
                                                                 string errorMessage = "Missing Load";
-
-                                                                string textMessageSrc = body009;
 
                                                                 if (newEmailsTextsToSend.Where(a => a.textMessage == textMessageSrc).Select(a => a).ToList().Count() < 1)
                                                                 {
                                                                     newEmailsTextsToSend.Add(new emails.sendTextMessage.sendTextMessageParameters
                                                                     {
                                                                         textFrom = Helper.carrier.Item4.compSafetyEmail,
-                                                                        id_number = _dispatcher009,
+                                                                        id_number = loadDispatcher,
                                                                         dept = "Dispatcher",
                                                                         textSubject = errorMessage,
                                                                         textMessage = textMessageSrc,
@@ -922,7 +918,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                                         sendingIsApproved = true,
                                                                         thisEmailText = new emails.emailsSent
                                                                         {
-                                                                            staffID = _dispatcher009,
+                                                                            staffID = loadDispatcher,
                                                                             LoadNumber = null,
                                                                             sentFrom = Helper.carrier.Item4.compSafetyEmail,
                                                                             deptNumber = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS,
@@ -932,7 +928,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                                             bodyMessage = textMessageSrc,
                                                                             attachments = null,
                                                                             MC_Number = Helper.carrier.Item1,
-                                                                            sentBy = userName001
+                                                                            sentBy = userName
                                                                         }
                                                                     });
                                                                 }
@@ -1105,7 +1101,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             bodyMessage = textMessage_,
                             attachments = null,
                             MC_Number = Helper.carrier.Item1,
-                            sentBy = userName001
+                            sentBy = userName
                         }
                     });
                 }
