@@ -899,8 +899,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         double driving_duration = double.Parse(dRow["driving_duration"].ToString());
 
                         if (off_duty_duration + sleeper_duration < 10 * 3600) { analysed_List.Add(driverNameDateTitle + "Less than 10 hrs off_duty + sleeper"); }
-                        if (on_duty_duration > 14 * 3600) { var tmm = getViolAndPenalty(dtSMS_Vios, "Driving beyond 14 hour duty period (Property carrying vehicle)", "Hours", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "More than 14 hrs on_duty : " + tmm); }
-                        if (driving_duration > 11 * 3600) { var tmm = getViolAndPenalty(dtSMS_Vios, "Driving beyond 11 hour driving limit in a 14 hour period. (Property Carrying Vehicle)", "Hours", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "More than 11 hrs driving : " + tmm); }
+                        if (on_duty_duration > 14 * 3600) { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "Driving beyond 14 hour duty period (Property carrying vehicle)", "Hours", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "More than 14 hrs on_duty : " + violationAndPenalty); }
+                        if (driving_duration > 11 * 3600) { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "Driving beyond 11 hour driving limit in a 14 hour period. (Property Carrying Vehicle)", "Hours", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "More than 11 hrs driving : " + violationAndPenalty); }
                         if (driving_duration > 10 * 3600) { analysed_List.Add(driverNameDateTitle + "More than 10 hrs driving"); }
 
                         string shippingDocNumber = dRow["shipping_docs"].ToString();
@@ -908,13 +908,13 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         {
                             logLogs.Add(new log_date_and_entry { log_date = thisDate, log_entry = shippingDocNumber, log_entry_title = "shipping document number" });
                         }
-                        if (String.IsNullOrWhiteSpace(shippingDocNumber)) { var tmm = getViolAndPenalty(dtSMS_Vios, "Driver failed to manually add shipping document number", "Other Log/Form & Manner", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "No shipping documents : " + tmm); }
+                        if (String.IsNullOrWhiteSpace(shippingDocNumber)) { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "Driver failed to manually add shipping document number", "Other Log/Form & Manner", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "No shipping documents : " + violationAndPenalty); }
                         var trailerNumber = dRow["trailer_numbers"].ToString();
                         if (!String.IsNullOrWhiteSpace(trailerNumber))
                         {
                             logLogs.Add(new log_date_and_entry { log_date = thisDate, log_entry = trailerNumber, log_entry_title = "trailer number" });
                         }
-                        if (String.IsNullOrWhiteSpace(trailerNumber)) { var tmm = getViolAndPenalty(dtSMS_Vios, "Driver failed to manually add the trailer number", "Other Log/Form & Manner", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "No trailer information : " + tmm); }
+                        if (String.IsNullOrWhiteSpace(trailerNumber)) { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "Driver failed to manually add the trailer number", "Other Log/Form & Manner", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "No trailer information : " + violationAndPenalty); }
 
                         var origin = dRow["origin"].ToString();
                         if (!String.IsNullOrWhiteSpace(origin))
@@ -981,12 +981,12 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                     if (one_KT_notes.ToLower().Contains("break"))
                                     {
                                         if (calcMinutes < 30) { analysed_List.Add(driverNameDateTitle + "Less than 30 minutes for the Break (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"); }
-                                        if (for_KT_eventType != "off_duty") { var tmm = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of off_duty : " + tmm); }
+                                        if (for_KT_eventType != "off_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of off_duty : " + violationAndPenalty); }
                                     }
                                     if (one_KT_notes.ToLower().Contains("fuel"))
                                     {
                                         if (calcMinutes < 7) { analysed_List.Add(driverNameDateTitle + "Less than 7 minutes for fuel (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"); }
-                                        if (for_KT_eventType != "on_duty") { var tmm = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of on_duty : " + tmm); }
+                                        if (for_KT_eventType != "on_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of on_duty : " + violationAndPenalty); }
 
                                         fuelStopLocations_Date_Time_Details.Add(two_KD_time.ToString("yyyy-MM-dd HH:mm:ss") + "|" + tre_KD_time.ToString("yyyy-MM-dd HH:mm:ss") + "|" + thr_KT_location);
                                     }
@@ -995,7 +995,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                         )
                                     {
                                         if (calcMinutes < 15) { analysed_List.Add(driverNameDateTitle + "Less than 15 minutes on pre/post trip inspection (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"); }
-                                        if (for_KT_eventType != "on_duty") { var tmm = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of on_duty : " + tmm); }
+                                        if (for_KT_eventType != "on_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of on_duty : " + violationAndPenalty); }
                                         if (completeInspections == "") { completeInspections = completeInspections + " " + one_KT_notes + " (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"; }
                                         else { completeInspections = completeInspections + " & " + one_KT_notes + " (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"; }
                                         canCompleteInspection++;
@@ -1027,10 +1027,10 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                 DateTime.TryParse(lt_two[1], out DateTime _threeDate);
                                 DateTime _twoCorrectDate3 = _twoDate;
                                 DateTime _threeCorrectDate3 = _threeDate;
-                                for (int _iii = -4; _twoCorrectDate3 < _oneDate && _iii > -10; _iii--)
+                                for (int hourOffset = -4; _twoCorrectDate3 < _oneDate && hourOffset > -10; hourOffset--)
                                 {
-                                    _twoCorrectDate3 = _twoDate.AddHours(_iii);
-                                    _threeCorrectDate3 = _threeDate.AddHours(_iii);
+                                    _twoCorrectDate3 = _twoDate.AddHours(hourOffset);
+                                    _threeCorrectDate3 = _threeDate.AddHours(hourOffset);
                                 }
 
                                 analysed_List.Add(driverNameDateTitle + "Fueling at " + lt_one[0] + " (" + lt_one[3] + ") : LogBook Fuel Time Betwen " + _twoCorrectDate3.ToString("yyyy-MM-dd HH:mm:ss") + " And " + _threeCorrectDate3.ToString("yyyy-MM-dd HH:mm:ss"));
@@ -1039,8 +1039,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
                             if (canCompleteInspection < 2 && canCompletePostTrip > 0)
                             {
-                                var tmm = getViolAndPenalty(dtSMS_Vios, "Driver failing to conduct pre-trip inspection", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
-                                analysed_List.Add(driverNameDateTitle + "Both the Pre Trip and Post Trip Inspections need to be completed daily. Completed -" + (completeInspections == "" ? " None" : completeInspections) + ". : " + tmm);
+                                var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "Driver failing to conduct pre-trip inspection", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
+                                analysed_List.Add(driverNameDateTitle + "Both the Pre Trip and Post Trip Inspections need to be completed daily. Completed -" + (completeInspections == "" ? " None" : completeInspections) + ". : " + violationAndPenalty);
                             }
 
                         }
@@ -1050,28 +1050,28 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             var reviewerSign = getLogInspections[0]["reviewer_signature_url"].ToString();
                             if (String.IsNullOrWhiteSpace(reviewerSign))
                             {
-                                var tmm = getViolAndPenalty(dtSMS_Vios, "No reviewing driver signature on DVIR", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
-                                analysed_List.Add(driverNameDateTitle + "The DVIR Inspection needs to have a reviewer and that reviewer to sign: " + tmm);
+                                var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "No reviewing driver signature on DVIR", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
+                                analysed_List.Add(driverNameDateTitle + "The DVIR Inspection needs to have a reviewer and that reviewer to sign: " + violationAndPenalty);
                             }
 
                         }
                         else
                         {
-                            var tmm = getViolAndPenalty(dtSMS_Vios, "No or inadequate driver vehicle inspection report", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
-                            analysed_List.Add(driverNameDateTitle + "The DVIR Inspection needs to be completed daily.: " + tmm);
+                            var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "No or inadequate driver vehicle inspection report", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
+                            analysed_List.Add(driverNameDateTitle + "The DVIR Inspection needs to be completed daily.: " + violationAndPenalty);
                         }
                         var getLogDefects = logBooks_Tables.Tables["LogDefects"].Select("id_logBook = '" + logBookID + "'");
                         if (getLogDefects.Count() > 0)
                         {
-                            var tmm = getViolAndPenalty(dtSMS_Vios, "Failure to correct defects noted on previous inspection report", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
-                            analysed_List.Add(driverNameDateTitle + "This defect was noted before today and still remains open.  " + tmm);
+                            var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "Failure to correct defects noted on previous inspection report", "Inspection Reports", internalPenaltyRate, externalPenaltyRate);
+                            analysed_List.Add(driverNameDateTitle + "This defect was noted before today and still remains open.  " + violationAndPenalty);
                         }
                     }
                 }
             }
-            catch (Exception fdf)
+            catch (Exception ex)
             {
-                string err = fdf.Message;
+                string err = ex.Message;
                 analysed_List = new List<string> { "Errors found" };
                 analysedLogs.analysed_List = analysed_List;
                 analysedLogs.analysed_logs_Tables = new DataSet();
@@ -1892,7 +1892,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         Int32 perPage = logData.pagination.per_page;
                         Int32 numberOfPagesRequired = (total / perPage) + ((total % perPage) > 0 ? 1 : 0);
                         string pageNoStr = "1";
-                        var _lgIstt = (logData.logs ?? new KeepTruckingAPI.Log[0])
+                        var driverLogs = (logData.logs ?? new KeepTruckingAPI.Log[0])
                             .Where(cc => logData != null && logData?.logs != null && cc.log.driver != null && cc.log.events != null)
                             .Select(cc => new Tuple<long, string, KeepTruckingAPI.Events[], long>
                             (
@@ -1910,7 +1910,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             {
                                 pageNoStr = i.ToString();
                                 logData = KeepTruckingAPI.getKT_Log("", "", API_Key, _MC, pageNoStr, "start_date=" + startDateFinal + "&end_date=" + endDateFinal);
-                                var _lgIstt1 = (logData?.logs ?? new KeepTruckingAPI.Log[0])
+                                var pageDriverLogs = (logData?.logs ?? new KeepTruckingAPI.Log[0])
                                     .Where(cc => logData != null && logData?.logs != null && cc.log.driver != null && cc.log.events != null)
                                     .Select(cc => new Tuple<long, string, KeepTruckingAPI.Events[], long>
                                     (
@@ -1920,11 +1920,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                         (cc.log.vehicles != null && cc.log.vehicles.Count() > 0 && cc.log.vehicles[0].vehicle != null) ? (cc.log.vehicles[0].vehicle.vin != null) ? cc.log.vehicles[0].vehicle.id : 0 : 0
                                     )
                                 ).ToList();
-                                _lgIstt.AddRange(_lgIstt1);
+                                driverLogs.AddRange(pageDriverLogs);
                             }
                         }
 
-                        foreach (Tuple<long, string, KeepTruckingAPI.Events[], long> ctt in _lgIstt)
+                        foreach (Tuple<long, string, KeepTruckingAPI.Events[], long> ctt in driverLogs)
                         {
                             foreach (KeepTruckingAPI.Events ev in ctt.Item3)
                             {
@@ -1965,10 +1965,10 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             _inputs180._status_type = "driving";
             try
             {
-                BackgroundWorker bgw11 = new BackgroundWorker();
-                bgw11.DoWork += delegate (object ss, DoWorkEventArgs ee) { dt180dayDrivingPeriods = KeepTruckingAPI.get_Driving_Period(_inputs180); return; };
-                bgw11.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee) { return; };
-                bgw11.RunWorkerAsync(); while (bgw11.IsBusy) { Application.DoEvents(); }
+                BackgroundWorker drivingPeriodsWorker = new BackgroundWorker();
+                drivingPeriodsWorker.DoWork += delegate (object ss, DoWorkEventArgs ee) { dt180dayDrivingPeriods = KeepTruckingAPI.get_Driving_Period(_inputs180); return; };
+                drivingPeriodsWorker.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee) { return; };
+                drivingPeriodsWorker.RunWorkerAsync(); while (drivingPeriodsWorker.IsBusy) { Application.DoEvents(); }
             }
             catch { }
 
