@@ -39,7 +39,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         string factorPackageFolder = "";
         string factoringPackFolder = "";
         string invoiceWatcher = "";
-        int ppgs = 0;
+        int mergedPageCount = 0;
         string missingFfiles = "Missing files: \n";
         DateTime _now_CST;
         int _since_last_use = 0;
@@ -194,11 +194,11 @@ namespace ELNEBEX.BusinessLogic.invoices
             List<string> errorMessages = new List<string>();
 
             string eString = "";
-            int cCounttt = 0;
+            int progressCount = 0;
             foreach (invoice iItem in factorCo.invoiceItems)
             {
                 eString = "";
-                Helper.processingInvoice = $"Combining {++cCounttt} of {factorCo.invoiceItems.Count}";
+                Helper.processingInvoice = $"Combining {++progressCount} of {factorCo.invoiceItems.Count}";
                 using (StreamWriter sw = File.AppendText(invoiceWatcher + @"/" + iItem.invNumber + ".txt"))
                 {
                     sw.WriteLine(iItem.invNumber);
@@ -310,15 +310,15 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                         PdfReader.unethicalreading = true;
                                                         copy.AddDocument(addingBigDocPgReader);
 
-                                                        // ppgs counts every page merged across all invoices.
-                                                        // The schedule shows it as "Page 1 of ppgs + 1", the
+                                                        // mergedPageCount counts every page merged across all invoices.
+                                                        // The schedule shows it as "Page 1 of mergedPageCount + 1", the
                                                         // extra page being the schedule itself.
-                                                        ppgs += addingBigDocPgReader.NumberOfPages;
+                                                        mergedPageCount += addingBigDocPgReader.NumberOfPages;
                                                     }
                                                 }
                                             }
 
-                                            ppgs += pgReader.NumberOfPages;
+                                            mergedPageCount += pgReader.NumberOfPages;
 
                                             foreach (string eDocsPaths in confirmationDocs)
                                             {
@@ -331,11 +331,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                     try
                                                     {
                                                         iItem.invPODsFullPath.Add(eDocsPaths);
-                                                        PdfReader eeepgReader = new PdfReader(eDocsPaths);
+                                                        PdfReader confirmationDocReader = new PdfReader(eDocsPaths);
                                                         PdfReader.unethicalreading = true;
-                                                        copy.AddDocument(eeepgReader);
+                                                        copy.AddDocument(confirmationDocReader);
 
-                                                        ppgs += eeepgReader.NumberOfPages;
+                                                        mergedPageCount += confirmationDocReader.NumberOfPages;
                                                     }
                                                     catch (Exception) { missingFfiles += eDocsPaths.Length > 0 ? $"{eDocsPaths}\n" : ""; }
                                                 }
@@ -526,40 +526,40 @@ namespace ELNEBEX.BusinessLogic.invoices
                         );
                     doc.Add(new Paragraph(blank));
 
-                    PdfPTable paT0 = new PdfPTable(5);
-                    paT0.SpacingBefore = 14;
-                    paT0.TotalWidth = 500f;
-                    paT0.LockedWidth = true;
+                    PdfPTable headerTable = new PdfPTable(5);
+                    headerTable.SpacingBefore = 14;
+                    headerTable.TotalWidth = 500f;
+                    headerTable.LockedWidth = true;
 
                     // The 1002 layout always shows "Page 1 of 1". Others count the merged pages
                     // plus this page.
-                    PdfPCell pageCell5 = new PdfPCell(new iTextSharp.text.Phrase(string.Format("Page 1 of {0}", FNumberID == "1002" ? 1 : ppgs + 1), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
-                    pageCell5.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                    pageCell5.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                    pageCell5.Colspan = 5;
-                    pageCell5.HorizontalAlignment = 2;
-                    paT0.AddCell(pageCell5);
+                    PdfPCell pageNumberCell = new PdfPCell(new iTextSharp.text.Phrase(string.Format("Page 1 of {0}", FNumberID == "1002" ? 1 : mergedPageCount + 1), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
+                    pageNumberCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                    pageNumberCell.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                    pageNumberCell.Colspan = 5;
+                    pageNumberCell.HorizontalAlignment = 2;
+                    headerTable.AddCell(pageNumberCell);
 
                     if (FNumberID != "1002")
                     {
-                        PdfPCell pageCell4 = new PdfPCell(new iTextSharp.text.Phrase("TO: " + factoringCompName + "           FROM:  " + compNameFactorSt, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
-                        pageCell4.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                        pageCell4.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                        pageCell4.Colspan = 5;
-                        pageCell4.HorizontalAlignment = 0;
-                        paT0.AddCell(pageCell4);
+                        PdfPCell toFromCell = new PdfPCell(new iTextSharp.text.Phrase("TO: " + factoringCompName + "           FROM:  " + compNameFactorSt, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
+                        toFromCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                        toFromCell.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                        toFromCell.Colspan = 5;
+                        toFromCell.HorizontalAlignment = 0;
+                        headerTable.AddCell(toFromCell);
                     }
 
-                    doc.Add(paT0);
+                    doc.Add(headerTable);
 
-                    PdfPTable paT = new PdfPTable(5);
+                    PdfPTable scheduleTable = new PdfPTable(5);
 
-                    paT.TotalWidth = 500f;
-                    paT.LockedWidth = true;
-                    paT.SetWidths(widths);
-                    paT.HorizontalAlignment = 1;
-                    paT.SpacingBefore = 23;
-                    paT.SpacingAfter = 4f;
+                    scheduleTable.TotalWidth = 500f;
+                    scheduleTable.LockedWidth = true;
+                    scheduleTable.SetWidths(widths);
+                    scheduleTable.HorizontalAlignment = 1;
+                    scheduleTable.SpacingBefore = 23;
+                    scheduleTable.SpacingAfter = 4f;
 
                     iTextSharp.text.Font font_p1 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
                     iTextSharp.text.Font font_p2 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
@@ -583,7 +583,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                     cell.Border = 0;
                                     cell.BorderWidthBottom = 1;
                                     if (FNumberID != "1002") cell.HorizontalAlignment = 0;
-                                    paT.AddCell(cell);
+                                    scheduleTable.AddCell(cell);
                                     break;
                                 }
                             default:
@@ -605,7 +605,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                     if (FNumberID != "1002" && is1 == 4) cell.HorizontalAlignment = 2;
                                     cell.RightIndent = 10;
-                                    paT.AddCell(cell);
+                                    scheduleTable.AddCell(cell);
                                     break;
                                 }
                         }
@@ -616,66 +616,66 @@ namespace ELNEBEX.BusinessLogic.invoices
                     // The table always has 30 rows, padded with blank cells so the total and
                     // signature stay in the same place. Only the first 30 invoices are listed,
                     // though the count and total cover all of them.
-                    for (int zx1 = 1; zx1 <= 30; zx1++)
+                    for (int rowNumber = 1; rowNumber <= 30; rowNumber++)
                     {
-                        if (zx1 <= numberOfInvoices)
+                        if (rowNumber <= numberOfInvoices)
                         {
-                            var currItem = t_Invoices[zx1 - 1];
+                            var currItem = t_Invoices[rowNumber - 1];
 
                             PdfPCell cell = new PdfPCell(new iTextSharp.text.Phrase(currItem.invBroker, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK))); // BrName as DTR_Name
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new iTextSharp.text.Phrase(currItem.invNumber, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new iTextSharp.text.Phrase(currItem.invDate, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new iTextSharp.text.Phrase(currItem.lodNumber, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             // invAmount is text from the database. A leading "$" is stripped, and
                             // the value is reformatted as currency in the current culture.
                             cell = new PdfPCell(new iTextSharp.text.Phrase(Convert.ToDouble(currItem.invAmount.Replace("$", "").Trim()).ToString("C2"), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.HorizontalAlignment = 2;
                             cell.RightIndent = 10;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
                         }
                         else
                         {
                             for (int xx = 1; xx <= 5; xx++)
                             {
-                                PdfPCell cel12l = new PdfPCell(new iTextSharp.text.Phrase(" ", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
-                                paT.AddCell(cel12l);
+                                PdfPCell blankCell = new PdfPCell(new iTextSharp.text.Phrase(" ", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
+                                scheduleTable.AddCell(blankCell);
                             }
                         }
                     }
                     #endregion
 
-                    PdfPCell powo = new PdfPCell(new iTextSharp.text.Phrase(" "));
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    PdfPCell footerCell = new PdfPCell(new iTextSharp.text.Phrase(" "));
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
                     // The count/total row uses 4 + 1 columns. Every row in this 5-column table
                     // must add up to 5 columns, or iText pushes cells onto the next row.
-                    powo = new PdfPCell(new iTextSharp.text.Phrase($"{numberOfInvoices}  {(numberOfInvoices == 1 ? "INVOICE" : "INVOICES")} - THIS SCHEDULE:"));
-                    powo.Border = 0;
-                    powo.Colspan = 4;
-                    powo.HorizontalAlignment = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase($"{numberOfInvoices}  {(numberOfInvoices == 1 ? "INVOICE" : "INVOICES")} - THIS SCHEDULE:"));
+                    footerCell.Border = 0;
+                    footerCell.Colspan = 4;
+                    footerCell.HorizontalAlignment = 1;
+                    scheduleTable.AddCell(footerCell);
 
                     // The total is printed with plain double.ToString(). For example, 1500 prints
                     // "$  1500", unlike the C2 cells above.
-                    powo = new PdfPCell(new iTextSharp.text.Phrase("$  " + InvGrossAmount.ToString()));
-                    powo.BorderWidth = 1.25f;
-                    powo.HorizontalAlignment = 2;
-                    powo.Colspan = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase("$  " + InvGrossAmount.ToString()));
+                    footerCell.BorderWidth = 1.25f;
+                    footerCell.HorizontalAlignment = 2;
+                    footerCell.Colspan = 1;
+                    scheduleTable.AddCell(footerCell);
 
                     // The 1002 layout names its company in full in the assignment text. Others use
                     // factoringCompName in both places.
@@ -688,76 +688,76 @@ namespace ELNEBEX.BusinessLogic.invoices
                         $", the conditions, representations, warranties and agreements of which are made part of this SALE and assignment and incorporated herein by reference."),
                         new Font(Font.FontFamily.HELVETICA, 8.25f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK));
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(" "));
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(" "));
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(rfnt);
-                    powo.Colspan = 5;
+                    footerCell = new PdfPCell(rfnt);
+                    footerCell.Colspan = 5;
                     // The assignment text spans 5 rows so the signature block starts below it.
-                    powo.Rowspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell.Rowspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(" "));
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(" "));
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase("Company Name", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7.5f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase("Company Name", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7.5f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
                     { });
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
                     // The signature block is laid out as three rows of five columns each:
                     // name/blank, signature caption, date caption, then manager/date. The colspans
                     // per row add up to 5.
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(compNameFactorSt) { }); // underline
-                    powo.Colspan = 2;
-                    powo.HorizontalAlignment = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(compNameFactorSt) { }); // underline
+                    footerCell.Colspan = 2;
+                    footerCell.HorizontalAlignment = 1;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(" "));
-                    powo.Colspan = 3;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(" "));
+                    footerCell.Colspan = 3;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase("Authorization Signature", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7.5f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase("Authorization Signature", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7.5f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
                     { });
-                    powo.Colspan = 2;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell.Colspan = 2;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(" "));
-                    powo.Colspan = 1;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(" "));
+                    footerCell.Colspan = 1;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase("Date of Assignment", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7.5f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)) { });
-                    powo.Colspan = 2;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase("Date of Assignment", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7.5f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK)) { });
+                    footerCell.Colspan = 2;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(mgrName) { }); // underline
-                    powo.Colspan = 2;
-                    powo.HorizontalAlignment = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(mgrName) { }); // underline
+                    footerCell.Colspan = 2;
+                    footerCell.HorizontalAlignment = 1;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(" "));
-                    powo.Colspan = 1;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(" "));
+                    footerCell.Colspan = 1;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
                     // myNowNow is the short date taken when the object was built, in the current
                     // culture.
-                    powo = new PdfPCell(new iTextSharp.text.Phrase(myNowNow));
-                    powo.Colspan = 2;
-                    powo.HorizontalAlignment = 2;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new iTextSharp.text.Phrase(myNowNow));
+                    footerCell.Colspan = 2;
+                    footerCell.HorizontalAlignment = 2;
+                    scheduleTable.AddCell(footerCell);
 
-                    doc.Add(paT);
+                    doc.Add(scheduleTable);
                     doc.Close();
 
                     factorCo.factorStatements.Add(finalCdPath);
@@ -827,38 +827,38 @@ namespace ELNEBEX.BusinessLogic.invoices
                         );
                     doc.Add(new Paragraph(blank));
 
-                    PdfPTable paT0 = new PdfPTable(5);
-                    paT0.SpacingBefore = 14;
-                    paT0.TotalWidth = 500f;
-                    paT0.LockedWidth = true;
+                    PdfPTable headerTable = new PdfPTable(5);
+                    headerTable.SpacingBefore = 14;
+                    headerTable.TotalWidth = 500f;
+                    headerTable.LockedWidth = true;
 
-                    PdfPCell pageCell5 = new PdfPCell(new Phrase(string.Format("Page 1 of {0}", FNumberID == "1002" ? 1 : ppgs + 1), new Font(Font.FontFamily.HELVETICA, 11f, Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
-                    pageCell5.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                    pageCell5.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                    pageCell5.Colspan = 5;
-                    pageCell5.HorizontalAlignment = 2;
-                    paT0.AddCell(pageCell5);
+                    PdfPCell pageNumberCell = new PdfPCell(new Phrase(string.Format("Page 1 of {0}", FNumberID == "1002" ? 1 : mergedPageCount + 1), new Font(Font.FontFamily.HELVETICA, 11f, Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
+                    pageNumberCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                    pageNumberCell.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                    pageNumberCell.Colspan = 5;
+                    pageNumberCell.HorizontalAlignment = 2;
+                    headerTable.AddCell(pageNumberCell);
 
                     if (FNumberID != "1002")
                     {
-                        PdfPCell pageCell4 = new PdfPCell(new Phrase("TO: " + factoringCompName + "           FROM:  " + compNameFactorSt, new Font(Font.FontFamily.HELVETICA, 11f, Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
-                        pageCell4.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                        pageCell4.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
-                        pageCell4.Colspan = 5;
-                        pageCell4.HorizontalAlignment = 0;
-                        paT0.AddCell(pageCell4);
+                        PdfPCell toFromCell = new PdfPCell(new Phrase("TO: " + factoringCompName + "           FROM:  " + compNameFactorSt, new Font(Font.FontFamily.HELVETICA, 11f, Font.BOLD, iTextSharp.text.BaseColor.BLACK)));
+                        toFromCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                        toFromCell.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
+                        toFromCell.Colspan = 5;
+                        toFromCell.HorizontalAlignment = 0;
+                        headerTable.AddCell(toFromCell);
                     }
 
-                    doc.Add(paT0);
+                    doc.Add(headerTable);
 
-                    PdfPTable paT = new PdfPTable(5);
+                    PdfPTable scheduleTable = new PdfPTable(5);
 
-                    paT.TotalWidth = 500f;
-                    paT.LockedWidth = true;
-                    paT.SetWidths(widths);
-                    paT.HorizontalAlignment = 1;
-                    paT.SpacingBefore = 23;
-                    paT.SpacingAfter = 4f;
+                    scheduleTable.TotalWidth = 500f;
+                    scheduleTable.LockedWidth = true;
+                    scheduleTable.SetWidths(widths);
+                    scheduleTable.HorizontalAlignment = 1;
+                    scheduleTable.SpacingBefore = 23;
+                    scheduleTable.SpacingAfter = 4f;
 
                     Font font_p1 = new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
                     Font font_p2 = new Font(Font.FontFamily.HELVETICA, 10, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
@@ -880,7 +880,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                     cell.Border = 0;
                                     cell.BorderWidthBottom = 1;
                                     if (FNumberID != "1002") cell.HorizontalAlignment = 0;
-                                    paT.AddCell(cell);
+                                    scheduleTable.AddCell(cell);
                                     break;
                                 }
                             default:
@@ -902,7 +902,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                     if (FNumberID != "1002" && is1 == 4) cell.HorizontalAlignment = 2;
                                     cell.RightIndent = 10;
-                                    paT.AddCell(cell);
+                                    scheduleTable.AddCell(cell);
                                     break;
                                 }
                         }
@@ -910,60 +910,60 @@ namespace ELNEBEX.BusinessLogic.invoices
                     #endregion
 
                     #region TABLE 2
-                    for (int zx1 = 1; zx1 <= 30; zx1++)
+                    for (int rowNumber = 1; rowNumber <= 30; rowNumber++)
                     {
-                        if (zx1 <= numberOfInvoices)
+                        if (rowNumber <= numberOfInvoices)
                         {
-                            var currItem = t_Invoices[zx1 - 1];
+                            var currItem = t_Invoices[rowNumber - 1];
 
                             PdfPCell cell = new PdfPCell(new Phrase(currItem.invBroker, new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK))); // BrName as DTR_Name
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new Phrase(currItem.invNumber, new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new Phrase(currItem.invDate, new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new Phrase(currItem.lodNumber, new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.Indent = 2;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
 
                             cell = new PdfPCell(new Phrase(Convert.ToDouble(currItem.invAmount.Replace("$", "").Trim()).ToString("C2"), new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
                             cell.HorizontalAlignment = 2;
                             cell.RightIndent = 10;
-                            paT.AddCell(cell);
+                            scheduleTable.AddCell(cell);
                         }
                         else
                         {
                             for (int xx = 1; xx <= 5; xx++)
                             {
-                                PdfPCell cel12l = new PdfPCell(new Phrase(" ", new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
-                                paT.AddCell(cel12l);
+                                PdfPCell blankCell = new PdfPCell(new Phrase(" ", new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)));
+                                scheduleTable.AddCell(blankCell);
                             }
                         }
                     }
                     #endregion
 
-                    PdfPCell powo = new PdfPCell(new Phrase(" "));
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    PdfPCell footerCell = new PdfPCell(new Phrase(" "));
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase($"{numberOfInvoices}  {(numberOfInvoices == 1 ? "INVOICE" : "INVOICES")} - THIS SCHEDULE:"));
-                    powo.Border = 0;
-                    powo.Colspan = 4;
-                    powo.HorizontalAlignment = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase($"{numberOfInvoices}  {(numberOfInvoices == 1 ? "INVOICE" : "INVOICES")} - THIS SCHEDULE:"));
+                    footerCell.Border = 0;
+                    footerCell.Colspan = 4;
+                    footerCell.HorizontalAlignment = 1;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase("$  " + InvGrossAmount.ToString()));
-                    powo.BorderWidth = 1.25f;
-                    powo.HorizontalAlignment = 2;
-                    powo.Colspan = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase("$  " + InvGrossAmount.ToString()));
+                    footerCell.BorderWidth = 1.25f;
+                    footerCell.HorizontalAlignment = 2;
+                    footerCell.Colspan = 1;
+                    scheduleTable.AddCell(footerCell);
 
                     Phrase rfnt = new Phrase(String.Join("",
                         $"For valuable consideration, receipt of which is hereby acknowledged, the undersigned hereby SELLS, assigns, sets over and transfers to ",
@@ -974,70 +974,70 @@ namespace ELNEBEX.BusinessLogic.invoices
                         ", the conditions, representations, warranties and agreements of which are made part of this SALE and assignment and incorporated herein by reference."),
                         new Font(Font.FontFamily.HELVETICA, 8.25f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK));
 
-                    powo = new PdfPCell(new Phrase(" "));
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(" "));
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(rfnt);
-                    powo.Colspan = 5;
-                    powo.Rowspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(rfnt);
+                    footerCell.Colspan = 5;
+                    footerCell.Rowspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(" "));
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(" "));
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase("Company Name", new Font(Font.FontFamily.HELVETICA, 7.5f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
+                    footerCell = new PdfPCell(new Phrase("Company Name", new Font(Font.FontFamily.HELVETICA, 7.5f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
                     { });
-                    powo.Colspan = 5;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell.Colspan = 5;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(compNameFactorSt) { }); // underline
-                    powo.Colspan = 2;
-                    powo.HorizontalAlignment = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(compNameFactorSt) { }); // underline
+                    footerCell.Colspan = 2;
+                    footerCell.HorizontalAlignment = 1;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(" "));
-                    powo.Colspan = 3;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(" "));
+                    footerCell.Colspan = 3;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase("Authorization Signature", new Font(Font.FontFamily.HELVETICA, 7.5f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
+                    footerCell = new PdfPCell(new Phrase("Authorization Signature", new Font(Font.FontFamily.HELVETICA, 7.5f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK))
                     { });
-                    powo.Colspan = 2;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell.Colspan = 2;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(" "));
-                    powo.Colspan = 1;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(" "));
+                    footerCell.Colspan = 1;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase("Date of Assignment", new Font(Font.FontFamily.HELVETICA, 7.5f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)) { });
-                    powo.Colspan = 2;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase("Date of Assignment", new Font(Font.FontFamily.HELVETICA, 7.5f, Font.NORMAL, iTextSharp.text.BaseColor.BLACK)) { });
+                    footerCell.Colspan = 2;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(mgrName) { }); // underline
-                    powo.Colspan = 2;
-                    powo.HorizontalAlignment = 1;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(mgrName) { }); // underline
+                    footerCell.Colspan = 2;
+                    footerCell.HorizontalAlignment = 1;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(" "));
-                    powo.Colspan = 1;
-                    powo.Border = 0;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(" "));
+                    footerCell.Colspan = 1;
+                    footerCell.Border = 0;
+                    scheduleTable.AddCell(footerCell);
 
-                    powo = new PdfPCell(new Phrase(myNowNow));
-                    powo.Colspan = 2;
-                    powo.HorizontalAlignment = 2;
-                    paT.AddCell(powo);
+                    footerCell = new PdfPCell(new Phrase(myNowNow));
+                    footerCell.Colspan = 2;
+                    footerCell.HorizontalAlignment = 2;
+                    scheduleTable.AddCell(footerCell);
 
-                    doc.Add(paT);
+                    doc.Add(scheduleTable);
                     doc.Close();
 
                     if (File.Exists(factoringStatementPdf))
@@ -1265,14 +1265,14 @@ namespace ELNEBEX.BusinessLogic.invoices
                                     }
                                     else
                                     {
-                                        int xlCount000 = 0;
-                                        foreach (var f33 in ftp_Files) if (f33.Contains(".xls")) xlCount000++;
+                                        int spreadsheetCount = 0;
+                                        foreach (var ftpFile in ftp_Files) if (ftpFile.Contains(".xls")) spreadsheetCount++;
 
                                         // If no spreadsheet is queued yet, RTS_FTP.xlsx in
                                         // FTP_Files is used. Otherwise the first .xls* file in the
                                         // package folder is used.
                                         string toUploadToLoves = "";
-                                        if (xlCount000 == 0)
+                                        if (spreadsheetCount == 0)
                                         {
                                             toUploadToLoves = factoringPackFolder + @"/FTP_Files/RTS_FTP.xlsx";
                                             if (!Directory.Exists(factoringPackFolder + @"/FTP_Files/")) Directory.CreateDirectory(factoringPackFolder + @"/FTP_Files/");
@@ -1280,9 +1280,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             if (File.Exists(toUploadToLoves)) ftp_Files.Add(toUploadToLoves);
                                             else
                                             {
-                                                var fn00 = Directory.GetFiles(factoringPackFolder + @"/", "*.xls*");
-                                                if (fn00.Length > 0) ftp_Files.Add(fn00[0]);
-                                                toUploadToLoves = fn00[0];
+                                                var spreadsheetFiles = Directory.GetFiles(factoringPackFolder + @"/", "*.xls*");
+                                                if (spreadsheetFiles.Length > 0) ftp_Files.Add(spreadsheetFiles[0]);
+                                                toUploadToLoves = spreadsheetFiles[0];
                                             }
                                         }
 
@@ -1299,22 +1299,22 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                         List<string> errorInfo = new List<string>();
 
-                                        cCounttt = 0;
-                                        var wstaus = "";
+                                        progressCount = 0;
+                                        var lastUploadStatus = "";
                                         if (FNumberID == "1002")
                                         {
                                             List<uploadFiles.sftpFiles> savingThese = new List<uploadFiles.sftpFiles>();
 
-                                            foreach (var fds in ftp_Files)
+                                            foreach (var ftpFile in ftp_Files)
                                             {
                                                 // FileInfo.Extension already has a leading dot, so
                                                 // "." + ".pdf" gives "..pdf". The replace folds it
                                                 // back to ".pdf", which is then swapped for ".tmp"
                                                 // in the remote name.
-                                                string extension00 = "." + new FileInfo(fds).Extension;
-                                                extension00 = extension00.Replace("..", ".");
+                                                string fileExtension = "." + new FileInfo(ftpFile).Extension;
+                                                fileExtension = fileExtension.Replace("..", ".");
 
-                                                string file00 = new FileInfo(fds).Name.Replace(extension00, ".tmp");
+                                                string file00 = new FileInfo(ftpFile).Name.Replace(fileExtension, ".tmp");
                                                 file00 = file00.Replace("..", ".");
 
                                                 // For the 1002 branch, files go to /TMS_Input/ under
@@ -1325,9 +1325,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 {
                                                     sftpFile = file00,
                                                     sftpFolder = @"/TMS_Input/",
-                                                    sourceFile = fds,
+                                                    sourceFile = ftpFile,
                                                     sftpTemporaryExtension = ".tmp",
-                                                    sftpPermanentExtension = extension00
+                                                    sftpPermanentExtension = fileExtension
                                                 };
                                                 savingThese.Add(sftpFilesClss);
                                             }
@@ -1356,25 +1356,25 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             streamReader.Close();
                                             response.Close();
 
-                                            foreach (var fds in ftp_Files)
+                                            foreach (var ftpFile in ftp_Files)
                                             {
-                                                cCounttt++;
+                                                progressCount++;
                                                 // Progress shows the current file and the status of
                                                 // the previous one.
-                                                Helper.processingInvoice = $"Submitting {cCounttt} of {ftp_Files.Count} (#{cCounttt - 1} {wstaus})";
+                                                Helper.processingInvoice = $"Submitting {progressCount} of {ftp_Files.Count} (#{progressCount - 1} {lastUploadStatus})";
 
                                                 string myNow = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
 
-                                                string filename000B = new FileInfo(fds).Name;
-                                                string extension00 = new FileInfo(fds).Extension.ToString();
+                                                string uploadFileName = new FileInfo(ftpFile).Name;
+                                                string fileExtension = new FileInfo(ftpFile).Extension.ToString();
 
                                                 // Spreadsheet and CSV uploads get a DateTime.Ticks
                                                 // prefix so each run's schedule has a new name on
                                                 // the server. PDFs keep their invoice-number names.
-                                                if (("xls,xlsx,csv").Split(',').ToList().Contains(extension00.ToLower().Replace(".", ""))) filename000B = DateTime.Now.Ticks.ToString() + "_" + filename000B;
+                                                if (("xls,xlsx,csv").Split(',').ToList().Contains(fileExtension.ToLower().Replace(".", ""))) uploadFileName = DateTime.Now.Ticks.ToString() + "_" + uploadFileName;
 
-                                                string ftp_dir = $"{"ftp://"}{_s + TMS_Input}/{filename000B}";
-                                                string FileToUland = fds;
+                                                string ftp_dir = $"{"ftp://"}{_s + TMS_Input}/{uploadFileName}";
+                                                string FileToUland = ftpFile;
 
                                                 // The size label uses integer division before
                                                 // rounding, so the rounding never sees a fraction.
@@ -1382,8 +1382,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 // at least 1024, so it becomes 1572864/1024/1024 = 1
                                                 // and shows "1 MB". The label only appears in error
                                                 // lists.
-                                                var extension01 = new FileInfo(fds).Length / 1024 >= 1024 ? $"{Math.Round(Double.Parse((new FileInfo(fds).Length / 1024 / 1024).ToString()), 2)} MB" :
-                                                    $"{Math.Round((double)(new FileInfo(fds).Length / 1024), 2)} KB";
+                                                var fileSizeLabel = new FileInfo(ftpFile).Length / 1024 >= 1024 ? $"{Math.Round(Double.Parse((new FileInfo(ftpFile).Length / 1024 / 1024).ToString()), 2)} MB" :
+                                                    $"{Math.Round((double)(new FileInfo(ftpFile).Length / 1024), 2)} KB";
 
                                                 uploadFiles.sftpFiles sftpFilesClss = new uploadFiles.sftpFiles { sftpFile = ftp_dir, sourceFile = FileToUland };
                                                 savingThese.Add(sftpFilesClss);
@@ -1395,18 +1395,18 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                     try
                                                     {
                                                         request.UploadFile(sftpFilesClss.sftpFile, WebRequestMethods.Ftp.UploadFile, sftpFilesClss.sourceFile);
-                                                        fileUploaded = myNow + " - Uploaded File: " + filename000B;
-                                                        wstaus = "OK";
+                                                        fileUploaded = myNow + " - Uploaded File: " + uploadFileName;
+                                                        lastUploadStatus = "OK";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        wstaus = "Failed";
+                                                        lastUploadStatus = "Failed";
                                                         // Failed uploads are kept as "ftp url|local
                                                         // path|size label" so the retry pass below can split
                                                         // them back apart. A Windows path cannot contain
                                                         // '|', so the split always yields three parts.
-                                                        errorInfo.Add(ftp_dir + "|" + FileToUland + "|" + extension01);
-                                                        uploadErrorOnThisFile.Add(extension01 + "  -  " + filename000B);
+                                                        errorInfo.Add(ftp_dir + "|" + FileToUland + "|" + fileSizeLabel);
+                                                        uploadErrorOnThisFile.Add(fileSizeLabel + "  -  " + uploadFileName);
                                                     }
                                                 }
 
@@ -1438,8 +1438,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             streamReader2.Close();
                                             response2.Close();
 
-                                            cCounttt = 0;
-                                            wstaus = "";
+                                            progressCount = 0;
+                                            lastUploadStatus = "";
                                             if (errorInfo.Count > 0)
                                             {
                                                 // The error list is rebuilt here, so after the retry
@@ -1448,15 +1448,15 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 uploadErrorOnThisFile = new List<string> { };
                                                 foreach (var v in errorInfo)
                                                 {
-                                                    cCounttt++;
-                                                    Helper.processingInvoice = $"Re-Submitting {cCounttt} of {errorInfo.Count} (#{cCounttt - 1} {wstaus})";
+                                                    progressCount++;
+                                                    Helper.processingInvoice = $"Re-Submitting {progressCount} of {errorInfo.Count} (#{progressCount - 1} {lastUploadStatus})";
 
                                                     var v2 = v.Split('|');
                                                     var ftp_dir = v2[0];
                                                     var File2Upload = v2[1];
-                                                    var yyy_00_ermExtension = v2[2];
+                                                    var fileSizeLabel = v2[2];
 
-                                                    var filename000 = new FileInfo(File2Upload).Name;
+                                                    var fileName = new FileInfo(File2Upload).Name;
 
                                                     using (var request = new WebClient())
                                                     {
@@ -1465,12 +1465,12 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                         try
                                                         {
                                                             request.UploadFile(ftp_dir, WebRequestMethods.Ftp.UploadFile, File2Upload);
-                                                            wstaus = "OK";
+                                                            lastUploadStatus = "OK";
                                                         }
                                                         catch
                                                         {
-                                                            uploadErrorOnThisFile.Add(yyy_00_ermExtension + "  -  " + filename000);
-                                                            wstaus = "Failed";
+                                                            uploadErrorOnThisFile.Add(fileSizeLabel + "  -  " + fileName);
+                                                            lastUploadStatus = "Failed";
                                                         }
                                                     }
                                                 }
@@ -1523,9 +1523,9 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                                 if (uploadErrorOnThisFile.Count > 0)
                                 {
-                                    int namm = uploadErrorOnThisFile.Count;
-                                    MessageBox.Show("Error uploading the following file" + (namm == 1 ? "" : "s") + ":\n\n" + string.Join("\n", uploadErrorOnThisFile)
-                                        + "\n\n" + "Please also make sure that your login information is correct on the Factoring Company Setup page", "ERROR UPLOADING FILE" + (namm == 1 ? "" : "S"));
+                                    int failedUploadCount = uploadErrorOnThisFile.Count;
+                                    MessageBox.Show("Error uploading the following file" + (failedUploadCount == 1 ? "" : "s") + ":\n\n" + string.Join("\n", uploadErrorOnThisFile)
+                                        + "\n\n" + "Please also make sure that your login information is correct on the Factoring Company Setup page", "ERROR UPLOADING FILE" + (failedUploadCount == 1 ? "" : "S"));
                                 }
                                 return;
                             });
@@ -1579,18 +1579,18 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             List<invoice> invoices = new List<invoice> { };
 
-            foreach (DataRow rrr in montour.AsEnumerable())
+            foreach (DataRow loadRow in montour.AsEnumerable())
             {
                 invoices.Add(
                     new invoice
                     {
-                        lodNumber = rrr["LoadNumber"].ToString(),
-                        invNumber = rrr["LoadInvoiceNumber"].ToString(),
-                        invDate = DateTime.Parse(rrr["LoadInvoiceDate"].ToString()).ToString("MM/dd/yyyy"),
-                        invAmount = rrr["LoadInvoiceAmount"].ToString(),
-                        invBroker = rrr["Broker"].ToString(),
-                        invBrokerAddr = rrr["BrokerAddress"].ToString().Trim(),
-                        dollarAmount = double.Parse(rrr["LoadInvoiceAmount"].ToString())
+                        lodNumber = loadRow["LoadNumber"].ToString(),
+                        invNumber = loadRow["LoadInvoiceNumber"].ToString(),
+                        invDate = DateTime.Parse(loadRow["LoadInvoiceDate"].ToString()).ToString("MM/dd/yyyy"),
+                        invAmount = loadRow["LoadInvoiceAmount"].ToString(),
+                        invBroker = loadRow["Broker"].ToString(),
+                        invBrokerAddr = loadRow["BrokerAddress"].ToString().Trim(),
+                        dollarAmount = double.Parse(loadRow["LoadInvoiceAmount"].ToString())
                     });
             }
 
@@ -1628,18 +1628,18 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             List<invoice> invoices = new List<invoice> { };
 
-            foreach (DataRow rrr in montour.AsEnumerable())
+            foreach (DataRow loadRow in montour.AsEnumerable())
             {
                 invoices.Add(
                     new invoice
                     {
-                        lodNumber = rrr["LoadNumber"].ToString(),
-                        invNumber = rrr["LoadInvoiceNumber"].ToString(),
-                        invDate = DateTime.Parse(rrr["LoadInvoiceDate"].ToString()).ToString("MM/dd/yyyy"),
-                        invAmount = rrr["LoadInvoiceAmount"].ToString(),
-                        invBroker = rrr["Broker"].ToString(),
-                        invBrokerAddr = rrr["BrokerAddress"].ToString().Trim(),
-                        dollarAmount = double.Parse(rrr["LoadInvoiceAmount"].ToString())
+                        lodNumber = loadRow["LoadNumber"].ToString(),
+                        invNumber = loadRow["LoadInvoiceNumber"].ToString(),
+                        invDate = DateTime.Parse(loadRow["LoadInvoiceDate"].ToString()).ToString("MM/dd/yyyy"),
+                        invAmount = loadRow["LoadInvoiceAmount"].ToString(),
+                        invBroker = loadRow["Broker"].ToString(),
+                        invBrokerAddr = loadRow["BrokerAddress"].ToString().Trim(),
+                        dollarAmount = double.Parse(loadRow["LoadInvoiceAmount"].ToString())
                     });
             }
 
@@ -1686,18 +1686,18 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             List<invoice> invoices = new List<invoice> { };
 
-            foreach (DataRow rrr in montour.AsEnumerable())
+            foreach (DataRow loadRow in montour.AsEnumerable())
             {
                 invoices.Add(
                     new invoice
                     {
-                        lodNumber = rrr["LoadNumber"].ToString(),
-                        invNumber = rrr["LoadInvoiceNumber"].ToString(),
-                        invDate = DateTime.Parse(rrr["LoadInvoiceDate"].ToString()).ToString("MM/dd/yyyy"),
-                        invAmount = rrr["LoadInvoiceAmount"].ToString(),
-                        invBroker = rrr["Broker"].ToString(),
-                        invBrokerAddr = rrr["BrokerAddress"].ToString().Trim(),
-                        dollarAmount = double.Parse(rrr["LoadInvoiceAmount"].ToString())
+                        lodNumber = loadRow["LoadNumber"].ToString(),
+                        invNumber = loadRow["LoadInvoiceNumber"].ToString(),
+                        invDate = DateTime.Parse(loadRow["LoadInvoiceDate"].ToString()).ToString("MM/dd/yyyy"),
+                        invAmount = loadRow["LoadInvoiceAmount"].ToString(),
+                        invBroker = loadRow["Broker"].ToString(),
+                        invBrokerAddr = loadRow["BrokerAddress"].ToString().Trim(),
+                        dollarAmount = double.Parse(loadRow["LoadInvoiceAmount"].ToString())
                     });
             }
 
@@ -1820,9 +1820,9 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             if (uploadErrorOnThisFile.Count > 0)
             {
-                int namm = uploadErrorOnThisFile.Count;
-                MessageBox.Show("Error uploading the following file" + (namm == 1 ? "" : "s") + ":\n\n" + string.Join("\n", uploadErrorOnThisFile)
-                    + "\n\n" + "Please also make sure that your login information is correct on the Factoring Company Setup page", "ERROR UPLOADING FILE" + (namm == 1 ? "" : "S"));
+                int failedUploadCount = uploadErrorOnThisFile.Count;
+                MessageBox.Show("Error uploading the following file" + (failedUploadCount == 1 ? "" : "s") + ":\n\n" + string.Join("\n", uploadErrorOnThisFile)
+                    + "\n\n" + "Please also make sure that your login information is correct on the Factoring Company Setup page", "ERROR UPLOADING FILE" + (failedUploadCount == 1 ? "" : "S"));
             }
         }
     }
