@@ -649,7 +649,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                 // Alignment per column for percent plans: 0 left, 1 centre, 2 right. It has 8
                 // entries, one for each percent column.
-                List<int> gnf = new List<int>() { 0, 0, 0, 0, 1, 2, 2, 2 };
+                List<int> percentColumnAlignments = new List<int>() { 0, 0, 0, 0, 1, 2, 2, 2 };
                 for (int i = 0; i < colCount; i++)
                 {
                     // Any failure on one header cell is swallowed so that the rest of the header
@@ -659,7 +659,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         tableCell = new PdfPCell(new Phrase(subHeaderX[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.BOLD, BaseColor.YELLOW)));
                         tableCell.BackgroundColor = BaseColor.DARK_GRAY;
                         if (driverInfo.CurrentPayPlan.ToLower().Contains("percent"))
-                            tableCell.HorizontalAlignment = gnf[i];
+                            tableCell.HorizontalAlignment = percentColumnAlignments[i];
                         bigHeadTable.AddCell(tableCell);
                     }
                     catch { }
@@ -715,7 +715,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     double tCol = double.Parse(tLoad[i].ToString());
                                     cellText = tCol.ToString("$ #,##0.00");
                                     noLinesCell = new PdfPCell(new Phrase(cellText, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.DARK_GRAY)));
-                                    noLinesCell.HorizontalAlignment = gnf[i];
+                                    noLinesCell.HorizontalAlignment = percentColumnAlignments[i];
                                     bigHeadTable.AddCell(noLinesCell);
                                 }
                                 else if (vl[i] == "percent")
@@ -723,14 +723,14 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     double tCol = double.Parse(tLoad[i].ToString());
                                     cellText = tCol.ToString("P2");
                                     noLinesCell = new PdfPCell(new Phrase(cellText, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.DARK_GRAY)));
-                                    noLinesCell.HorizontalAlignment = gnf[i];
+                                    noLinesCell.HorizontalAlignment = percentColumnAlignments[i];
                                     bigHeadTable.AddCell(noLinesCell);
                                 }
                                 else
                                 {
                                     cellText = tLoad[i]?.ToString();
                                     noLinesCell = new PdfPCell(new Phrase(cellText, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.DARK_GRAY)));
-                                    noLinesCell.HorizontalAlignment = gnf[i];
+                                    noLinesCell.HorizontalAlignment = percentColumnAlignments[i];
 
                                     // Column 4 is status. Any load that is not delivered is
                                     // highlighted yellow.
@@ -906,11 +906,11 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                             for (int j = 0; j < 5; j++)
                             {
-                                string cdd = expenseItems[j] == null || string.IsNullOrWhiteSpace(expenseItems[j].ToString()) ? "" : expenseItems[j].ToString();
+                                string expenseCellText = expenseItems[j] == null || string.IsNullOrWhiteSpace(expenseItems[j].ToString()) ? "" : expenseItems[j].ToString();
                                 // Column 0 holds the expense date, which is printed as MM/dd/yyyy.
                                 if (j == 0)
-                                    cdd = DateTime.Parse(cdd).ToString("MM/dd/yyyy");
-                                PdfPCell newCell = new PdfPCell(new Phrase(string.IsNullOrWhiteSpace(cdd) ? "" : cdd, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK)));
+                                    expenseCellText = DateTime.Parse(expenseCellText).ToString("MM/dd/yyyy");
+                                PdfPCell newCell = new PdfPCell(new Phrase(string.IsNullOrWhiteSpace(expenseCellText) ? "" : expenseCellText, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK)));
                                 newCell.Colspan = spn[j];
                                 newCell.BackgroundColor = j == 2 || j == 3 ? expenseColorr : headerFirstIdennt;
                                 newCell.Border = 2;
@@ -1562,22 +1562,22 @@ namespace ELNEBEX.BusinessLogic.settlements
 
         public static string processRecurringExpensesOnDueDate()
         {
-            string combLordus = "";
+            string periodSql = "";
             DateTime dt = DateTime.Today;
 
 
             // A driver counts as active when the end date is null or shorter than five characters.
             // The database time is used so that posting follows the server clock.
             var activeDrivers = DataAccess.getData.get_dt($"SELECT DriverNumber,CURRENT_TIMESTAMP() AS TimeNow FROM tblDrivers WHERE MC_Number = '{Helper.carrier.Item1}' AND (EndDate IS NULL OR LENGTH(EndDate) < 5) AND DriverNumber IS NOT NULL");
-            var activeDriverSDummy = activeDrivers.AsEnumerable().Select(drow => drow["DriverNumber"].ToString()).ToList();
-            string dateToPost = activeDriverSDummy.Count > 0 && DateTime.TryParse(activeDrivers.Rows[0]["TimeNow"].ToString(), out DateTime _CmTimeNow) ? _CmTimeNow.ToString("yyyy-MM-dd HH:mm:ss") : DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            var activeDriverNumbers = activeDrivers.AsEnumerable().Select(drow => drow["DriverNumber"].ToString()).ToList();
+            string dateToPost = activeDriverNumbers.Count > 0 && DateTime.TryParse(activeDrivers.Rows[0]["TimeNow"].ToString(), out DateTime serverTimeNow) ? serverTimeNow.ToString("yyyy-MM-dd HH:mm:ss") : DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             // GROUP BY on these fields folds duplicate recurring entries into one, so a single
             // expense does not post twice.
             string driver_exp = "SELECT * FROM tblRecurringExpenses WHERE MC_Number = @MC_Number AND StartDate <= CURDATE() AND EndDate >= CURDATE() AND NextPostingDate <= @NextPostingDate GROUP BY CONCAT_WS('_',submittedDateTime,dSelectExpenseType,dExpenseAmount,submittedBy,ChartOfAccNumber)";
             string address = "";
-            string ddjj = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES";
-            string ddd = "", ccc = "";
+            string expenseInsertSql = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES";
+            string expenseInsertValues = "", scheduleUpdateSql = "";
 
             newSettleDriver fleetSettlement = new newSettleDriver();
             using (IDbConnection online = new MySqlConnection(Helper.ConnectionString))
@@ -1593,9 +1593,9 @@ namespace ELNEBEX.BusinessLogic.settlements
             }
 
             string expDept = "1007";
-            List<string> expinrpo = new List<string>();
-            List<string> expinrpoNames = new List<string>();
-            List<object> expinrpoValues = new List<object>();
+            List<string> periodSqlList = new List<string>();
+            List<string> parameterNames = new List<string>();
+            List<object> parameterValues = new List<object>();
             foreach (recurringExpense drexpr in fleetSettlement.recurring_expenses)
             {
                 // Catch-up goes back at most two years, however old NextPostingDate is.
@@ -1616,17 +1616,17 @@ namespace ELNEBEX.BusinessLogic.settlements
                 // own month in the name.
                 while (ogTime <= dt)
                 {
-                    ddjj = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES";
-                    ddd = ""; ccc = ""; combLordus = "";
+                    expenseInsertSql = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES";
+                    expenseInsertValues = ""; scheduleUpdateSql = ""; periodSql = "";
                     string expLine = $"{drexpr.ExpenseFrequency}";
 
-                    string ngn = "";
+                    string expenseTypeWithPeriod = "";
 
                     if (expLine == "Monthly")
                     {
                         startTime = currentDt.AddMonths(i);
                         ogTime = startTime.AddMonths(1);
-                        ngn = $"{drexpr.dSelectExpenseType} ( For {startTime:MMMM yyyy} )";
+                        expenseTypeWithPeriod = $"{drexpr.dSelectExpenseType} ( For {startTime:MMMM yyyy} )";
 
                     }
                     else if (expLine == "Weekly")
@@ -1635,7 +1635,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         ogTime = startTime.AddDays(7);
                         int weekInt = GetIso8601WeekOfYear(startTime);
 
-                        ngn = $"{drexpr.dSelectExpenseType} ( For Week {weekInt} {startTime:yyyy} )";
+                        expenseTypeWithPeriod = $"{drexpr.dSelectExpenseType} ( For Week {weekInt} {startTime:yyyy} )";
 
 
                     }
@@ -1646,48 +1646,48 @@ namespace ELNEBEX.BusinessLogic.settlements
                         break;
                     }
 
-                    string forLover = ogTime.ToString("yyyy-MM-dd");
+                    string nextPostingDate = ogTime.ToString("yyyy-MM-dd");
                     // The next posting date is updated in the same batch as the inserts, so a
                     // failed batch leaves the expense due and it is posted again on the next run.
-                    ccc = ccc + $"UPDATE tblRecurringExpenses SET LastPostingUpdate = {addParameter(dateToPost, expinrpoNames, expinrpoValues)},NextPostingDate = {addParameter(forLover, expinrpoNames, expinrpoValues)} WHERE EntryID = {addParameter(drexpr.EntryID, expinrpoNames, expinrpoValues)};";
+                    scheduleUpdateSql = scheduleUpdateSql + $"UPDATE tblRecurringExpenses SET LastPostingUpdate = {addParameter(dateToPost, parameterNames, parameterValues)},NextPostingDate = {addParameter(nextPostingDate, parameterNames, parameterValues)} WHERE EntryID = {addParameter(drexpr.EntryID, parameterNames, parameterValues)};";
 
                     if (drexpr.AllDrivers == "Yes")
                     {
-                        foreach (string ddgp in activeDriverSDummy)
+                        foreach (string activeDriverNumber in activeDriverNumbers)
                         {
                             // The key built from carrier, department, period date, amount, driver
                             // and type lets INSERT IGNORE drop a period that was already posted.
-                            address = $"{Helper.carrier.Item1}_{expDept}_{DateTime.Parse(startTime.ToString("yyyy-MM-dd").Replace("'", "")).Ticks}_{drexpr.dExpenseAmount}_{ddgp}_{drexpr.dSelectExpenseType}";
-                            ddd = ddd + $"(NULL, {addParameter(ddgp, expinrpoNames, expinrpoValues)}, {addParameter(startTime.ToString("yyyy-MM-dd"), expinrpoNames, expinrpoValues)}, {addParameter(ngn, expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseAmount.ToString(), expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseAmountRefundable.ToString(), expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseFor, expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseLocation, expinrpoNames, expinrpoValues)}, {addParameter(Helper.carrier.Item1, expinrpoNames, expinrpoValues)}, {addParameter(address, expinrpoNames, expinrpoValues)}, NULL, {addParameter(drexpr.ChartOfAccNumber ?? "", expinrpoNames, expinrpoValues)},{addParameter(dateToPost, expinrpoNames, expinrpoValues)},'Recurring Expense'),";
+                            address = $"{Helper.carrier.Item1}_{expDept}_{DateTime.Parse(startTime.ToString("yyyy-MM-dd").Replace("'", "")).Ticks}_{drexpr.dExpenseAmount}_{activeDriverNumber}_{drexpr.dSelectExpenseType}";
+                            expenseInsertValues = expenseInsertValues + $"(NULL, {addParameter(activeDriverNumber, parameterNames, parameterValues)}, {addParameter(startTime.ToString("yyyy-MM-dd"), parameterNames, parameterValues)}, {addParameter(expenseTypeWithPeriod, parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseAmount.ToString(), parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseAmountRefundable.ToString(), parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseFor, parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseLocation, parameterNames, parameterValues)}, {addParameter(Helper.carrier.Item1, parameterNames, parameterValues)}, {addParameter(address, parameterNames, parameterValues)}, NULL, {addParameter(drexpr.ChartOfAccNumber ?? "", parameterNames, parameterValues)},{addParameter(dateToPost, parameterNames, parameterValues)},'Recurring Expense'),";
                         }
                     }
                     else
                     {
-                        string driNUL = drexpr.DriverID;
+                        string driverID = drexpr.DriverID;
 
-                        if (activeDriverSDummy.Contains(driNUL))
+                        if (activeDriverNumbers.Contains(driverID))
                         {
-                            address = $"{Helper.carrier.Item1}_{expDept}_{DateTime.Parse(startTime.ToString("yyyy-MM-dd").Replace("'", "")).Ticks}_{drexpr.dExpenseAmount}_{driNUL}_{drexpr.dSelectExpenseType}";
-                            ddd = ddd + $"(NULL, {addParameter(driNUL, expinrpoNames, expinrpoValues)}, {addParameter(startTime.ToString("yyyy-MM-dd"), expinrpoNames, expinrpoValues)}, {addParameter(ngn, expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseAmount.ToString(), expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseAmountRefundable.ToString(), expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseFor, expinrpoNames, expinrpoValues)}, {addParameter(drexpr.dExpenseLocation, expinrpoNames, expinrpoValues)}, {addParameter(Helper.carrier.Item1, expinrpoNames, expinrpoValues)}, {addParameter(address, expinrpoNames, expinrpoValues)}, NULL, {addParameter(drexpr.ChartOfAccNumber ?? "", expinrpoNames, expinrpoValues)},{addParameter(dateToPost, expinrpoNames, expinrpoValues)},'Recurring Expense'),";
+                            address = $"{Helper.carrier.Item1}_{expDept}_{DateTime.Parse(startTime.ToString("yyyy-MM-dd").Replace("'", "")).Ticks}_{drexpr.dExpenseAmount}_{driverID}_{drexpr.dSelectExpenseType}";
+                            expenseInsertValues = expenseInsertValues + $"(NULL, {addParameter(driverID, parameterNames, parameterValues)}, {addParameter(startTime.ToString("yyyy-MM-dd"), parameterNames, parameterValues)}, {addParameter(expenseTypeWithPeriod, parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseAmount.ToString(), parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseAmountRefundable.ToString(), parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseFor, parameterNames, parameterValues)}, {addParameter(drexpr.dExpenseLocation, parameterNames, parameterValues)}, {addParameter(Helper.carrier.Item1, parameterNames, parameterValues)}, {addParameter(address, parameterNames, parameterValues)}, NULL, {addParameter(drexpr.ChartOfAccNumber ?? "", parameterNames, parameterValues)},{addParameter(dateToPost, parameterNames, parameterValues)},'Recurring Expense'),";
                         }
                     }
 
-                    ddd = ddd.Trim(',');
-                    ddjj = ddjj + ddd + ";";
+                    expenseInsertValues = expenseInsertValues.Trim(',');
+                    expenseInsertSql = expenseInsertSql + expenseInsertValues + ";";
 
                     // The schedule update is only kept when at least one driver got an insert.
                     // Periods with no active drivers do not move the next posting date.
-                    combLordus = ddd == "" ? "" : ccc + ";" + ddjj;
+                    periodSql = expenseInsertValues == "" ? "" : scheduleUpdateSql + ";" + expenseInsertSql;
 
-                    if (ddd != "")
-                        expinrpo.Add($"{combLordus}".Replace(";;", ";"));
+                    if (expenseInsertValues != "")
+                        periodSqlList.Add($"{periodSql}".Replace(";;", ";"));
 
                     i += 1;
                 }
             }
 
-            if (expinrpo.Count > 0)
-            { DataAccess.updateData.update_with_Parameters($"{string.Join(";", expinrpo.ToArray())}".Replace(";;", ";"), expinrpoNames, expinrpoValues, null, null); }
+            if (periodSqlList.Count > 0)
+            { DataAccess.updateData.update_with_Parameters($"{string.Join(";", periodSqlList.ToArray())}".Replace(";;", ";"), parameterNames, parameterValues, null, null); }
 
             return "Done!!!";
 
@@ -2292,8 +2292,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                 }
                 else
                 {
-                    var davv = DateTime.Now.AddDays(-60);
-                    return new DateTime(davv.Year, davv.Month, 1);
+                    var sixtyDaysAgo = DateTime.Now.AddDays(-60);
+                    return new DateTime(sixtyDaysAgo.Year, sixtyDaysAgo.Month, 1);
                 }
             }
         }
@@ -2350,13 +2350,13 @@ namespace ELNEBEX.BusinessLogic.settlements
         {
             newSettleDriver settleDriver = new newSettleDriver();
 
-            DateTime _CmTimeNow = DateTime.Now;
+            DateTime serverTimeNow = DateTime.Now;
             if (DateTime.TryParse(CurrentDateTime == null ? "" : CurrentDateTime.ToString(), out DateTime dtnw) && dtnw > new DateTime(2000, 1, 1))
             {
-                _CmTimeNow = dtnw;
+                serverTimeNow = dtnw;
             }
 
-            int currentYear = _CmTimeNow.Year;
+            int currentYear = serverTimeNow.Year;
             var queryParameters = new { DriverNumber = driverNumber, MC_Number = MC_Number, CarrierMC = Helper.carrier.Item1, CurrentYear = currentYear };
 
             string YTD_gross = "SELECT ROUND(IFNULL(SUM(YTDAmount),0),2) AS YTD_Gross FROM tblYTD WHERE tblYTD.staffID = @DriverNumber AND tblYTD.MC_Number = @CarrierMC AND YEAR(dateAdjusted) = @CurrentYear AND NOT(SettleDocName) LIKE 'DELETE%' AND Dept = '1007'";
