@@ -317,12 +317,12 @@ namespace ELNEBEX.BusinessLogic.settlements
             DataTable settlementStatementItems = settleDriver.settlementSummary;
             List<PayStub> paySummary = new List<PayStub>();
 
-            List<int> listR_Small = new List<int>()
+            List<int> firstTemplateItems = new List<int>()
             {
                 4,5,11,12,18,17,20
             };
 
-            List<int> groupR_Small = new List<int>()
+            List<int> firstTemplateGroups = new List<int>()
             {
                 5,6,7,8,9,10
             };
@@ -344,8 +344,8 @@ namespace ELNEBEX.BusinessLogic.settlements
             }
             else if (driverSettlementTemplate == "firstOne")
             {
-                listForUse = listR_Small;
-                groupForUse = groupR_Small;
+                listForUse = firstTemplateItems;
+                groupForUse = firstTemplateGroups;
             }
 
             foreach (int paySum in listForUse)
@@ -672,9 +672,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                 PdfPCell noLinesCell = new PdfPCell();
 
 
-                foreach (driverSettleLoads dem in driverLoads)
+                foreach (driverSettleLoads settleLoad in driverLoads)
                 {
-                    if (dem.Select)
+                    if (settleLoad.Select)
                     {
                         // This test is "percent" and the header choice tests "mile". A plan
                         // matching neither prints a header but no load rows.
@@ -682,17 +682,17 @@ namespace ELNEBEX.BusinessLogic.settlements
                         {
                             List<object> tLoad = new List<object>()
                             {
-                                dem.Load_Dates,
-                                dem.Load_Number,
-                                dem.Pick_Up == null ? "NO ADDRESS" : dem.Pick_Up.Replace("*,", "").Replace(", USA", "").Trim(),
-                                dem.Delivery == null ? "NO ADDRESS" : dem.Delivery.Replace("*,", "").Replace(", USA", "").Trim(),
-                                dem.Status == null || dem.Status.ToString() == "" ? "Delivered" : dem.Status.ToString(),
-                                dem.Load_Amount,
-                                1 - dem.Dispatch_Percent,
-                                dem.Net_To_Driver
+                                settleLoad.Load_Dates,
+                                settleLoad.Load_Number,
+                                settleLoad.Pick_Up == null ? "NO ADDRESS" : settleLoad.Pick_Up.Replace("*,", "").Replace(", USA", "").Trim(),
+                                settleLoad.Delivery == null ? "NO ADDRESS" : settleLoad.Delivery.Replace("*,", "").Replace(", USA", "").Trim(),
+                                settleLoad.Status == null || settleLoad.Status.ToString() == "" ? "Delivered" : settleLoad.Status.ToString(),
+                                settleLoad.Load_Amount,
+                                1 - settleLoad.Dispatch_Percent,
+                                settleLoad.Net_To_Driver
                             };
 
-                            List<string> vl = new List<string>()
+                            List<string> columnFormats = new List<string>()
                             {
                                 "text",
                                 "text",
@@ -704,13 +704,13 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 "money"
                             };
 
-                            BaseColor cfs = BaseColor.WHITE;
-                            BaseColor cfs1 = BaseColor.YELLOW;
+                            BaseColor deliveredColor = BaseColor.WHITE;
+                            BaseColor notDeliveredColor = BaseColor.YELLOW;
                             for (int i = 0; i < colCount; i++)
                             {
-                                if (vl[i] == "date") { }
+                                if (columnFormats[i] == "date") { }
 
-                                else if (vl[i] == "money")
+                                else if (columnFormats[i] == "money")
                                 {
                                     double tCol = double.Parse(tLoad[i].ToString());
                                     cellText = tCol.ToString("$ #,##0.00");
@@ -718,7 +718,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     noLinesCell.HorizontalAlignment = percentColumnAlignments[i];
                                     bigHeadTable.AddCell(noLinesCell);
                                 }
-                                else if (vl[i] == "percent")
+                                else if (columnFormats[i] == "percent")
                                 {
                                     double tCol = double.Parse(tLoad[i].ToString());
                                     cellText = tCol.ToString("P2");
@@ -735,7 +735,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     // Column 4 is status. Any load that is not delivered is
                                     // highlighted yellow.
                                     if (i == 4)
-                                        noLinesCell.BackgroundColor = cellText.ToLower() == "delivered" ? cfs : cfs1;
+                                        noLinesCell.BackgroundColor = cellText.ToLower() == "delivered" ? deliveredColor : notDeliveredColor;
                                     bigHeadTable.AddCell(noLinesCell);
                                 }
                             }
@@ -745,16 +745,16 @@ namespace ELNEBEX.BusinessLogic.settlements
                         {
                             List<object> tLoad = new List<object>()
                             {
-                                dem.Load_Dates,
-                                dem.Load_Number,
-                                dem.Pick_Up == null ? "NO ADDRESS" : dem.Pick_Up.Replace("*,", "").Replace(", USA", "").Trim(),
+                                settleLoad.Load_Dates,
+                                settleLoad.Load_Number,
+                                settleLoad.Pick_Up == null ? "NO ADDRESS" : settleLoad.Pick_Up.Replace("*,", "").Replace(", USA", "").Trim(),
                                 " ",
-                                dem.Delivery == null ? "NO ADDRESS" : dem.Delivery.Replace("*,", "").Replace(", USA", "").Trim(),
-                                dem.Status == null || dem.Status.ToString() == "" ? "Delivered" : dem.Status.ToString(),
-                                dem.Loaded_Miles,
-                                dem.Empty_Miles,
-                                dem.Loaded_Miles + dem.Empty_Miles,
-                                dem.Loaded_Miles * driverInfo.HiredMileageRate + (dem.Empty_Miles > driverInfo.FreeDeadHeadMiles ? (dem.Empty_Miles - driverInfo.FreeDeadHeadMiles)
+                                settleLoad.Delivery == null ? "NO ADDRESS" : settleLoad.Delivery.Replace("*,", "").Replace(", USA", "").Trim(),
+                                settleLoad.Status == null || settleLoad.Status.ToString() == "" ? "Delivered" : settleLoad.Status.ToString(),
+                                settleLoad.Loaded_Miles,
+                                settleLoad.Empty_Miles,
+                                settleLoad.Loaded_Miles + settleLoad.Empty_Miles,
+                                settleLoad.Loaded_Miles * driverInfo.HiredMileageRate + (settleLoad.Empty_Miles > driverInfo.FreeDeadHeadMiles ? (settleLoad.Empty_Miles - driverInfo.FreeDeadHeadMiles)
                                     * driverInfo.DeadHeadMileageRate : 0)
                             };
 
@@ -836,13 +836,13 @@ namespace ELNEBEX.BusinessLogic.settlements
                 pdfTable_extraExps.SpacingAfter = 5f;
 
                 int[] spn = new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
-                int[] spboo = new int[] { 1, 1, 0, 2, 2, 1, 1, 1, 1, 1 };
+                int[] expenseColumnAlignments = new int[] { 1, 1, 0, 2, 2, 1, 1, 1, 1, 1 };
 
                 for (int e = 0; e < 5; e++)
                 {
                     tableCell = new PdfPCell(new Phrase(subHeader[e].Replace("Deduction", "Deduction Detail"), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.BOLD, BaseColor.YELLOW)));
                     tableCell.BackgroundColor = BaseColor.DARK_GRAY;
-                    tableCell.HorizontalAlignment = spboo[e];//0=Left, 1=Centre, 2=Right
+                    tableCell.HorizontalAlignment = expenseColumnAlignments[e];//0=Left, 1=Centre, 2=Right
                     pdfTable_extraExps.AddCell(tableCell);
                 }
 
@@ -914,7 +914,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 newCell.Colspan = spn[j];
                                 newCell.BackgroundColor = j == 2 || j == 3 ? expenseColorr : headerFirstIdennt;
                                 newCell.Border = 2;
-                                newCell.HorizontalAlignment = spboo[j]; //0=Left, 1=Centre, 2=Right
+                                newCell.HorizontalAlignment = expenseColumnAlignments[j]; //0=Left, 1=Centre, 2=Right
                                 pdfTable_extraExps.AddCell(newCell);
                             }
                         }
@@ -1220,8 +1220,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                 PdfPTable financialSummaryTable = new PdfPTable(colCountIndex);
                 financialSummaryTable.TotalWidth = 460f;
                 financialSummaryTable.LockedWidth = true;
-                float[] fWid = driverOnlyExpenses > 0 ? new float[] { 5f, 5f, 5f, 5f, 5f, 5f } : new float[] { 5f, 5f, 5f, 5f, 5f };
-                financialSummaryTable.SetWidths(fWid);
+                float[] summaryWidths = driverOnlyExpenses > 0 ? new float[] { 5f, 5f, 5f, 5f, 5f, 5f } : new float[] { 5f, 5f, 5f, 5f, 5f };
+                financialSummaryTable.SetWidths(summaryWidths);
                 financialSummaryTable.SpacingBefore = 5f;
                 financialSummaryTable.SpacingAfter = 5f;
                 for (int i = 0; i < colCountIndex; i++)
@@ -1244,7 +1244,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 // When no loads are selected, the expenses header takes this space instead.
                 loads_ttable.SpacingBefore = 45;
 
-                int loadItemsSelected = driverLoads.Where(ld_ld => ld_ld.Select).Count();
+                int loadItemsSelected = driverLoads.Where(ld => ld.Select).Count();
 
                 try
                 {
@@ -1280,7 +1280,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 }
                 catch { }
 
-                DataTable drr = DataAccess.getData.getDriverSettlementNotesToPrint(driverInfo.DriverNumber);
+                DataTable driverNotesTable = DataAccess.getData.getDriverSettlementNotesToPrint(driverInfo.DriverNumber);
 
                 string notes_Other1 = "ADDITIONAL NOTES:";
                 string notes_Other2 = "*** IMPORTANT NOTICE:";
@@ -1291,9 +1291,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                     notes_Other2 = $"{notes_Other2}*** SETTLEMENT AMOUNT IS PAYABLE TO: {doNotSettleDrivers.ToUpper()} ***";
                 }
 
-                if (drr.Rows.Count > 0)
+                if (driverNotesTable.Rows.Count > 0)
                 {
-                    notes_Other1 = $"{notes_Other1}\n{string.Join("\n", drr.AsEnumerable().Select(dtd => $"** {dtd["NoteText"].ToString()}").ToArray())}";
+                    notes_Other1 = $"{notes_Other1}\n{string.Join("\n", driverNotesTable.AsEnumerable().Select(noteRow => $"** {noteRow["NoteText"].ToString()}").ToArray())}";
                 }
 
                 if (notes_Other2 != "*** IMPORTANT NOTICE:")
@@ -1385,9 +1385,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                     string loadsToMaskAsPaid_Text = addInParameters(loadsToMaskAsPaid, loadMarkerNames, loadMarkerValues);
                     string expensesToMaskAsPaid_NewMethod_Text = addInParameters(expensesToMaskAsPaid_NewMethod, expenseMarkerNames, expenseMarkerValues);
 
-                    string loadAoundnAndDataCommand = Helper.LoadAmountAndDataRecorder;
-                    string driverPayBreakDown = loadAoundnAndDataCommand;
-                    string ownerPayBreakDown = loadAoundnAndDataCommand;
+                    string loadAmountAndDataRecorder = Helper.LoadAmountAndDataRecorder;
+                    string driverPayBreakDown = loadAmountAndDataRecorder;
+                    string ownerPayBreakDown = loadAmountAndDataRecorder;
 
                     // The same statement covers both driver slots. Only the slot holding this
                     // driver gets the settle date and document, and amounts are appended with '|'
@@ -1397,7 +1397,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         $"LoadDriver2SettleDate = IF(LoadDriver2 = @DriverNumber,@SettleDate,LoadDriver2SettleDate)," +
                         $"LoadDriver1SettleAddress = IF(LoadDriver1 = @DriverNumber,@SettleDocName,LoadDriver1SettleAddress)," +
                         $"LoadDriver2SettleAddress = IF(LoadDriver2 = @DriverNumber,@SettleDocName,LoadDriver2SettleAddress)" +
-                        $"  ,LoadDriver1SettleAmounts = IF(LoadDriver1 = @DriverNumber, CONCAT_WS('|', LoadDriver1SettleAmounts,{loadAoundnAndDataCommand}),LoadDriver1SettleAmounts)" +
+                        $"  ,LoadDriver1SettleAmounts = IF(LoadDriver1 = @DriverNumber, CONCAT_WS('|', LoadDriver1SettleAmounts,{loadAmountAndDataRecorder}),LoadDriver1SettleAmounts)" +
                         $" ,LoadDriver2SettleAmounts = IF(LoadDriver2 = @DriverNumber, CONCAT_WS('|', LoadDriver2SettleAmounts,{driverPayBreakDown}),LoadDriver2SettleAmounts) " +
                         $"{(ownerTotalGross != 0 ? $",LoadOwnerSettleAmounts = CONCAT_WS('|',LoadOwnerSettleAmounts,{ownerPayBreakDown})" : "")} , is_new = NULL WHERE LoadThisCo = @CarrierMC AND LoadID IN({loadsToMaskAsPaid_Text})";
 
@@ -2152,7 +2152,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         // take the stored amounts and keys.
                         DataTable expenseToSettleTable = getDataWithParameters("SELECT * FROM tblExpenseForm WHERE MC_Number = @MC_Number AND EntryID IN @EntryIDs", new { MC_Number = Helper.carrier.Item1, EntryIDs = expensesToSettleIDs });
 
-                        List<string> massSumPumpQryLord = new List<string>();
+                        List<string> ownerSettleQueries = new List<string>();
                         List<string> ownerQryNames = new List<string>();
                         List<object> ownerQryValues = new List<object>();
 
@@ -2164,17 +2164,17 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 $"VALUES(NULL,{addParameter(DateTime.Parse(expTD["dExpenseDate"].ToString()).ToString("yyyy-MM-dd"), ownerQryNames, ownerQryValues)},'0',{addParameter(expTD["dExpenseAmount"].ToString(), ownerQryNames, ownerQryValues)},{addParameter(expTD["MC_Number"].ToString(), ownerQryNames, ownerQryValues)},{addParameter(expTD["dSelectExpenseType"].ToString() + "_Truck(" + _truck + ")", ownerQryNames, ownerQryValues)},{addParameter(_owner, ownerQryNames, ownerQryValues)}, '1009',{addParameter(expTD["expKey"].ToString(), ownerQryNames, ownerQryValues)} ," +
                                 $"{(string.IsNullOrWhiteSpace(expTD["ChartOfAccNumber"].ToString()) ? "NULL" : addParameter(expTD["ChartOfAccNumber"].ToString(), ownerQryNames, ownerQryValues))}, {addParameter(time.getUserName(), ownerQryNames, ownerQryValues)}, {addParameter(DateTime.Now.ToString(), ownerQryNames, ownerQryValues)})";
 
-                            massSumPumpQryLord.Add(settleExpense_ToOwnerQry);
+                            ownerSettleQueries.Add(settleExpense_ToOwnerQry);
 
                             // Marking the expense settled to the owner keeps it off the driver's
                             // next statement.
                             string updateExpenseSettle = $"UPDATE tblExpenseForm SET SettleDocNameString = {addParameter("SettledToOwner_" + _owner, ownerQryNames, ownerQryValues)},SettleDate = {addParameter(DateTime.Now.ToString("yyyy-MM-dd"), ownerQryNames, ownerQryValues)} WHERE EntryID = {addParameter(expTD["EntryID"].ToString(), ownerQryNames, ownerQryValues)}";
-                            massSumPumpQryLord.Add(updateExpenseSettle);
+                            ownerSettleQueries.Add(updateExpenseSettle);
                         }
 
-                        if (massSumPumpQryLord.Count > 0)
+                        if (ownerSettleQueries.Count > 0)
                         {
-                            DataAccess.updateData.update_with_Parameters(string.Join(";", massSumPumpQryLord.ToArray()), ownerQryNames, ownerQryValues, null, null);
+                            DataAccess.updateData.update_with_Parameters(string.Join(";", ownerSettleQueries.ToArray()), ownerQryNames, ownerQryValues, null, null);
                             settled = true;
                         }
                     }
@@ -2195,7 +2195,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     if (ELNEBEX.BusinessLogic.messages.showAlert.confirmActionWithResponseData("TRANSFER", "TRANSFER EXPENSE TO OWNER", "To transfer, please type 'TRANSFER' before you proceed",
                         "Please type the word 'TRANSFER' to proceed", "", "").answer_ == "Yes")
                     {
-                        List<string> massSumPumpQryLord = new List<string>();
+                        List<string> ownerSettleQueries = new List<string>();
                         List<string> ownerQryNames = new List<string>();
                         List<object> ownerQryValues = new List<object>();
 
@@ -2205,15 +2205,15 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 $"VALUES(NULL,{addParameter(expTD.expStartDate_toDB, ownerQryNames, ownerQryValues)},'0',{addParameter(expTD.ExpAmount.ToString(), ownerQryNames, ownerQryValues)},{addParameter(Helper.carrier.Item1, ownerQryNames, ownerQryValues)},{addParameter(expTD.ExpTitle + "_Truck(" + _truck + ")", ownerQryNames, ownerQryValues)},{addParameter(_owner, ownerQryNames, ownerQryValues)}, '1009',{addParameter(expTD.expKey_toDB, ownerQryNames, ownerQryValues)} ," +
                                 $"{(string.IsNullOrWhiteSpace(expTD.ExpCode_toDB) ? "NULL" : addParameter(expTD.ExpCode_toDB, ownerQryNames, ownerQryValues))},{addParameter(expTD.ExpVendor, ownerQryNames, ownerQryValues)},{addParameter(expTD.ExpVendorAddress, ownerQryNames, ownerQryValues)},{addParameter(time.getUserName(), ownerQryNames, ownerQryValues)},{addParameter(DateTime.Now.ToString(), ownerQryNames, ownerQryValues)})";
 
-                            massSumPumpQryLord.Add(settleExpense_ToOwnerQry);
+                            ownerSettleQueries.Add(settleExpense_ToOwnerQry);
 
                             string updateExpenseSettle = $"UPDATE tblExpenseForm SET SettleDocNameString = {addParameter("SettledToOwner_" + _owner, ownerQryNames, ownerQryValues)},SettleDate = {addParameter(DateTime.Now.ToString("yyyy-MM-dd"), ownerQryNames, ownerQryValues)} WHERE EntryID = {addParameter(expTD.expID_toDB.ToString(), ownerQryNames, ownerQryValues)}";
-                            massSumPumpQryLord.Add(updateExpenseSettle);
+                            ownerSettleQueries.Add(updateExpenseSettle);
                         }
 
-                        if (massSumPumpQryLord.Count > 0)
+                        if (ownerSettleQueries.Count > 0)
                         {
-                            DataAccess.updateData.update_with_Parameters(string.Join(";", massSumPumpQryLord.ToArray()), ownerQryNames, ownerQryValues, null, null);
+                            DataAccess.updateData.update_with_Parameters(string.Join(";", ownerSettleQueries.ToArray()), ownerQryNames, ownerQryValues, null, null);
                             settled = true;
                         }
                     }
@@ -2350,13 +2350,13 @@ namespace ELNEBEX.BusinessLogic.settlements
         {
             newSettleDriver settleDriver = new newSettleDriver();
 
-            DateTime serverTimeNow = DateTime.Now;
-            if (DateTime.TryParse(CurrentDateTime == null ? "" : CurrentDateTime.ToString(), out DateTime dtnw) && dtnw > new DateTime(2000, 1, 1))
+            DateTime timeNow = DateTime.Now;
+            if (DateTime.TryParse(CurrentDateTime == null ? "" : CurrentDateTime.ToString(), out DateTime givenDateTime) && givenDateTime > new DateTime(2000, 1, 1))
             {
-                serverTimeNow = dtnw;
+                timeNow = givenDateTime;
             }
 
-            int currentYear = serverTimeNow.Year;
+            int currentYear = timeNow.Year;
             var queryParameters = new { DriverNumber = driverNumber, MC_Number = MC_Number, CarrierMC = Helper.carrier.Item1, CurrentYear = currentYear };
 
             string YTD_gross = "SELECT ROUND(IFNULL(SUM(YTDAmount),0),2) AS YTD_Gross FROM tblYTD WHERE tblYTD.staffID = @DriverNumber AND tblYTD.MC_Number = @CarrierMC AND YEAR(dateAdjusted) = @CurrentYear AND NOT(SettleDocName) LIKE 'DELETE%' AND Dept = '1007'";
@@ -2418,7 +2418,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     {
                         // Sorted by the start date in Load_Dates. A value that does not parse
                         // sorts as the minimum date, first.
-                        return (DateTime.TryParse(x.Load_Dates.Split(' ')[0].Trim(), out DateTime parsA) ? parsA : new DateTime()).CompareTo(DateTime.TryParse(y.Load_Dates.Split(' ')[0].Trim(), out DateTime parsA1) ? parsA1 : new DateTime());
+                        return (DateTime.TryParse(x.Load_Dates.Split(' ')[0].Trim(), out DateTime xLoadDate) ? xLoadDate : new DateTime()).CompareTo(DateTime.TryParse(y.Load_Dates.Split(' ')[0].Trim(), out DateTime yLoadDate) ? yLoadDate : new DateTime());
                     }));
 
                     foreach (driverSettleLoads net in settleDriver.Loads)
