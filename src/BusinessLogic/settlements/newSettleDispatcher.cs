@@ -508,16 +508,16 @@ namespace ELNEBEX.BusinessLogic.settlements
                 #region set_processing_fee_if_exist
                 // The fee row is built even when the fee is zero; it is only added to the list
                 // when the amount is positive.
-                var data_cc = new dispatcherSettleExpenses();
+                var processingFeeExpense = new dispatcherSettleExpenses();
 
-                data_cc.Date = DateTime.Parse(dateThru).ToString("yyyy-MM-dd");
-                data_cc.Amount = Helper.pmtData.processingFeeAmount;
-                data_cc.Expense = Helper.pmtData.processingFeeName;
-                data_cc.Vendor_Name = "THIS COMPANY";
-                data_cc.Vendor_Location = Helper.carrier.Item4.compCityStateZip;
-                data_cc.Select = true;
+                processingFeeExpense.Date = DateTime.Parse(dateThru).ToString("yyyy-MM-dd");
+                processingFeeExpense.Amount = Helper.pmtData.processingFeeAmount;
+                processingFeeExpense.Expense = Helper.pmtData.processingFeeName;
+                processingFeeExpense.Vendor_Name = "THIS COMPANY";
+                processingFeeExpense.Vendor_Location = Helper.carrier.Item4.compCityStateZip;
+                processingFeeExpense.Select = true;
 
-                processingFeeData = data_cc;
+                processingFeeData = processingFeeExpense;
 
                 // theseExpenses is the same list object as settleDispatcher.Expenses, so the fee
                 // row also appears in the PDF table. Because it has no DispatcherAndOwnerSettleID,
@@ -577,7 +577,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 table.AddCell(cell);
                 doc.Add(table);
 
-                iTextSharp.text.Image jpg1 = null;
+                iTextSharp.text.Image logoImage = null;
 
 
                 // A logo that fails to load is deleted, so later statements skip it rather than
@@ -586,10 +586,10 @@ namespace ELNEBEX.BusinessLogic.settlements
                 {
                     try
                     {
-                        jpg1 = iTextSharp.text.Image.GetInstance(Helper.manageTrucksClientLogo);
-                        jpg1.ScaleToFit(120, 65f);
-                        jpg1.SetAbsolutePosition(20, (PageSize.LETTER.Height - 72));
-                        doc.Add(jpg1);
+                        logoImage = iTextSharp.text.Image.GetInstance(Helper.manageTrucksClientLogo);
+                        logoImage.ScaleToFit(120, 65f);
+                        logoImage.SetAbsolutePosition(20, (PageSize.LETTER.Height - 72));
+                        doc.Add(logoImage);
                     }
                     catch
                     {
@@ -941,7 +941,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         {
                             if (!loadSet.Select) { continue; }
 
-                            string lddsForSetLot = loadSet.Net_To_Dispatcher.ToString();
+                            string netToDispatcher = loadSet.Net_To_Dispatcher.ToString();
 
                             insertRows.Add(new
                             {
@@ -949,10 +949,10 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 SettleStatementAddress = tempName,
                                 IDNumber = driver_or_StaffID_number,
                                 DatePaid = settlementDate,
-                                Paid = lddsForSetLot,
+                                Paid = netToDispatcher,
                                 MC_Number = Helper.carrier.Item1,
                                 Department = settle_DepartmentNumber,
-                                _Key = Helper.carrier.Item1 + "_" + settle_DepartmentNumber + "_" + loadSet.Load_Number + "_" + lddsForSetLot,
+                                _Key = Helper.carrier.Item1 + "_" + settle_DepartmentNumber + "_" + loadSet.Load_Number + "_" + netToDispatcher,
                                 ChartOfAccNumber = Helper.getChartOfAccountNumber("", "", driverOP_CHART_ACC),
                                 submittedBy = ELNEBEX.BusinessLogic.time_settings.time.getUserName(),
                                 submissionTime = DateTime.Now.ToString()
@@ -973,7 +973,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         {
                             foreach (var additional in extraExpenses_LoadIDS)
                             {
-                                Expenses.expenses ef = new ELNEBEX.BusinessLogic.Expenses.expenses
+                                Expenses.expenses expenseToPost = new ELNEBEX.BusinessLogic.Expenses.expenses
                                 {
                                     ExpDate = additional.expenseDate,
                                     ExpAmount = additional.Amount,
@@ -994,20 +994,20 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 var queryForExpensesOrder = "@DispatcherAndOwnerSettleID,@Date,@Payable,@Deduction,@MC_Number,@LedgerAcc,@IDNumber,@_Key,@submissionTime,@Department,@ChartOfAccNumber,@Vendor_Name,@Vendor_Location,@Paid,@DatePaid,@SettleStatementAddress,@submittedBy".Split(',').ToList();
 
 
-                                List<object> queryForExpensesParam = new List<object> { { (string.IsNullOrWhiteSpace(ef.expID_toDB) ? null : ef.expID_toDB) },
-                            { ef.ExpDate.ToString("yyyy-MM-dd") },
-                            { ef.ExpRefundableAmount },
-                            { ef.ExpAmount },
+                                List<object> queryForExpensesParam = new List<object> { { (string.IsNullOrWhiteSpace(expenseToPost.expID_toDB) ? null : expenseToPost.expID_toDB) },
+                            { expenseToPost.ExpDate.ToString("yyyy-MM-dd") },
+                            { expenseToPost.ExpRefundableAmount },
+                            { expenseToPost.ExpAmount },
                             { Helper.carrier.Item1 },
-                            { ef.ExpTitle },
-                            { ef.ExpOwner },
-                            { ef.expKey_toDB },
+                            { expenseToPost.ExpTitle },
+                            { expenseToPost.ExpOwner },
+                            { expenseToPost.expKey_toDB },
                             { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") },
-                            { ef.ExpOwnerDepartmentNumber },
-                            { ef.ExpCode_toDB },
-                            { ef.ExpVendor },
-                            { ef.ExpVendorAddress },
-                            { ef.ExpAmount } ,
+                            { expenseToPost.ExpOwnerDepartmentNumber },
+                            { expenseToPost.ExpCode_toDB },
+                            { expenseToPost.ExpVendor },
+                            { expenseToPost.ExpVendorAddress },
+                            { expenseToPost.ExpAmount } ,
                             { settlementDate } ,
                             { tempName },
                             { ELNEBEX.BusinessLogic.time_settings.time.getUserName() }

@@ -497,7 +497,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             var checkNumber = owner.checkOrPmtNumber;
             var paymentMethod = owner.paymentMethod;
 
-            var ffd = new ownerSettleExpenses();
+            var processingFeeExpense = new ownerSettleExpenses();
 
             // The tick count makes the upload name unique for each run. This same name is written
             // to SettleStatementAddress on paid deductions and on new expenses.
@@ -538,7 +538,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     Vendor_Location = Helper.carrier.Item4.compCityStateZip,
                     Select = true
                 };
-                ffd = ownerExpense_to_add;
+                processingFeeExpense = ownerExpense_to_add;
                 // The fee row has no DispatcherAndOwnerSettleID, so on finalize it falls into
                 // settleExpense_new and is inserted as a new expense row. It is added only when
                 // the fee is greater than zero.
@@ -661,8 +661,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                 string[] ownerLoads_headers = new string[] { "Statement\nDate", "Settlement Detail", "Amount Payable" };
                 // The column spans 1, 8 and 1 fill the 10-column table. The alignments are left,
                 // left and right, using 0=Left and 2=Right.
-                var cs = new int[] { 1, 8, 1 };
-                var js = new int[] { 0, 0, 2 };
+                var colSpans = new int[] { 1, 8, 1 };
+                var alignments = new int[] { 0, 0, 2 };
                 foreach (var ld in ownerLoads_only_selected)
                 {
                     if (!ld.Select)
@@ -680,19 +680,19 @@ namespace ELNEBEX.BusinessLogic.settlements
                         for (int i = 0; i < rows_ownerLoads_headers; i++)
                         {
                             c = new PdfPCell(new Phrase(ownerLoads_headers[i], new Font(Font.FontFamily.HELVETICA, 9, Font.BOLD, BaseColor.BLACK)));
-                            c.Colspan = cs[i];
+                            c.Colspan = colSpans[i];
                             c.Border = 2;
                             c.BackgroundColor = BaseColor.LIGHT_GRAY;
-                            c.HorizontalAlignment = js[i];
+                            c.HorizontalAlignment = alignments[i];
                             dT.AddCell(c);
                         }
                     }
                     for (int i = 0; i < rows_ownerLoads_headers; i++)
                     {
                         c = new PdfPCell(new Phrase(driverSettle_headers[i], new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
-                        c.Colspan = cs[i];
+                        c.Colspan = colSpans[i];
                         c.Border = 2;
-                        c.HorizontalAlignment = js[i];
+                        c.HorizontalAlignment = alignments[i];
                         dT.AddCell(c);
                     }
                     // This holds only the last row's payable. The TOTAL row built from it is cut
@@ -711,11 +711,11 @@ namespace ELNEBEX.BusinessLogic.settlements
                 for (int i = 0; i < rows_ownerLoads_headers; i++)
                 {
                     c = new PdfPCell(new Phrase(driversettle_totals[i], new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
-                    c.Colspan = cs[i];
+                    c.Colspan = colSpans[i];
                     c.Border = 2;
                     c.BackgroundColor = BaseColor.LIGHT_GRAY;
-                    // i never reaches 3 here, so every cell uses js[i].
-                    c.HorizontalAlignment = i == 3 ? 2 : js[i];
+                    // i never reaches 3 here, so every cell uses alignments[i].
+                    c.HorizontalAlignment = i == 3 ? 2 : alignments[i];
                     dT.AddCell(c);
                 }
                 document.Add(dT);
@@ -765,22 +765,22 @@ namespace ELNEBEX.BusinessLogic.settlements
                 }
                 // This loop includes the fee row added above. A row whose Date fails to parse is
                 // skipped without being shown and is not added to the totals.
-                foreach (var fh in ownerExpenses_only_selected)
+                foreach (var selectedExpense in ownerExpenses_only_selected)
                 {
-                    if (!fh.Select)
+                    if (!selectedExpense.Select)
                     {
                         continue;
                     }
                     try
                     {
-                        var reportsDate = DateTime.Parse(fh.Date).ToString("MM/dd/yyyy");
-                        var reportsRefno = fh.Expense ?? "";
-                        var exp_amt = format.moneyFormat_to_display(fh.Amount.ToString());
-                        var exp_Claims = format.moneyFormat_to_display(fh.Claims.ToString());
-                        var expense_Number = fh.DispatcherAndOwnerSettleID;
+                        var reportsDate = DateTime.Parse(selectedExpense.Date).ToString("MM/dd/yyyy");
+                        var reportsRefno = selectedExpense.Expense ?? "";
+                        var exp_amt = format.moneyFormat_to_display(selectedExpense.Amount.ToString());
+                        var exp_Claims = format.moneyFormat_to_display(selectedExpense.Claims.ToString());
+                        var expense_Number = selectedExpense.DispatcherAndOwnerSettleID;
                         entries.Add(expense_Number);
-                        ownerExpenses_Charges = ownerExpenses_Charges + fh.Amount;
-                        ownerExpenses_Credits = ownerExpenses_Credits + fh.Claims;
+                        ownerExpenses_Charges = ownerExpenses_Charges + selectedExpense.Amount;
+                        ownerExpenses_Credits = ownerExpenses_Credits + selectedExpense.Claims;
                         string[] exp_ded_headers = new string[] { reportsDate, reportsRefno, exp_amt, exp_Claims };
                         for (int i = 0; i < 4; i++)
                         {
@@ -931,9 +931,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                         List<string> loads_concerned;
                         using (IDbConnection lc = new MySqlConnection(Helper.ConnectionString))
                         {
-                            loads_concerned = (from ddrr in lc.Query("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = @LoadThisCo AND (LoadDriver1SettleAddress IN @settleAddresses OR LoadDriver2SettleAddress IN @settleAddresses)",
+                            loads_concerned = (from loadRow in lc.Query("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = @LoadThisCo AND (LoadDriver1SettleAddress IN @settleAddresses OR LoadDriver2SettleAddress IN @settleAddresses)",
                                                    new { LoadThisCo = Helper.carrier.Item1, settleAddresses = ownerLoads_selected_docs.Count > 0 ? ownerLoads_selected_docs : new List<string> { "" } })
-                                               select Convert.ToString(((IDictionary<string, object>)ddrr)["LoadNumber"])).ToList();
+                                               select Convert.ToString(((IDictionary<string, object>)loadRow)["LoadNumber"])).ToList();
                         }
                         uploadFiles uploadFiles = new uploadFiles(docAdd, "", ownerNumber, check_Date, docAddName, "Settlement", dept, "", loads_concerned);
                         List<string> settlePayable_selected = (from lds in ownerLoads_only_selected.Cast<ownerSettleLoads>()
@@ -981,7 +981,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         {
                             foreach (ownerSettleExpenses nExpense in settleExpense_new)
                             {
-                                expenses ffExp = new expenses
+                                expenses expenseToPost = new expenses
                                 {
                                     ExpDate = nExpense.expenseDate,
                                     ExpAmount = nExpense.Amount,
@@ -998,20 +998,20 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     $"@Vendor_Name,@Vendor_Location,@Paid,@DatePaid,@SettleStatementAddress,@submittedBy)";
                                 List<string> expense_values = "@DispatcherAndOwnerSettleID,@Date,@Payable,@Deduction,@MC_Number,@LedgerAcc,@IDNumber,@_Key,@submissionTime,@Department,@ChartOfAccNumber,@Vendor_Name,@Vendor_Location,@Paid,@DatePaid,@SettleStatementAddress,@submittedBy".Split(',').ToList();
                                 List<object> expense_Parameters = new List<object> {
-                                    string.IsNullOrWhiteSpace(ffExp.expID_toDB) ? null : ffExp.expID_toDB,
-                                    ffExp.ExpDate.ToString("yyyy-MM-dd"),
-                                    ffExp.ExpRefundableAmount,
-                                    ffExp.ExpAmount,
+                                    string.IsNullOrWhiteSpace(expenseToPost.expID_toDB) ? null : expenseToPost.expID_toDB,
+                                    expenseToPost.ExpDate.ToString("yyyy-MM-dd"),
+                                    expenseToPost.ExpRefundableAmount,
+                                    expenseToPost.ExpAmount,
                                     Helper.carrier.Item1,
-                                    ffExp.ExpTitle,
-                                    ffExp.ExpOwner,
-                                    ffExp.expKey_toDB,
+                                    expenseToPost.ExpTitle,
+                                    expenseToPost.ExpOwner,
+                                    expenseToPost.expKey_toDB,
                                     DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
-                                    ffExp.ExpOwnerDepartmentNumber,
-                                    ffExp.ExpCode_toDB,
-                                    ffExp.ExpVendor,
-                                    ffExp.ExpVendorAddress,
-                                    ffExp.ExpAmount,
+                                    expenseToPost.ExpOwnerDepartmentNumber,
+                                    expenseToPost.ExpCode_toDB,
+                                    expenseToPost.ExpVendor,
+                                    expenseToPost.ExpVendorAddress,
+                                    expenseToPost.ExpAmount,
                                     check_Date,
                                     docAddName,
                                     time.getUserName()
