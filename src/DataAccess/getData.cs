@@ -1145,7 +1145,7 @@ namespace ELNEBEX.DataAccess
             var stops = $"SELECT * FROM tblStops WHERE MC_Number = '{_MC2}' AND Load_Number IN('{loadNumber}')";
 
             var sqlmultiple = selectSgl1 + ";" + selectSgl2 + ";" + selectSql3 + ";" + selectSql4 + ";" + selectSql5 + ";" + selectSql6 + ";" + stops; 
-            var colsss = "Loads,Docs,Accepts,Adjusts,Notes,IFTA,Stops".Split(',').ToList();
+            var tableNames = "Loads,Docs,Accepts,Adjusts,Notes,IFTA,Stops".Split(',').ToList();
             using (IDbConnection conn = new MySqlConnection(ConnectionString))
             {
 
@@ -1205,7 +1205,7 @@ namespace ELNEBEX.DataAccess
             var stops_only = $"SELECT * FROM tblStops WHERE MC_Number = '{_MC2}' AND Load_Number = '{loadNumber}'";
 
             var sqlmultiple = selectSgl1 + ";" + loadDocs + ";" + selectSql3 + ";" + selectSql4 + ";" + selectSql5 + ";" + selectSql6 + ";" + stops_only;
-            var colsss = "Loads,Docs,Accepts,Adjusts,Notes,IFTA,Stops".Split(',').ToList();
+            var tableNames = "Loads,Docs,Accepts,Adjusts,Notes,IFTA,Stops".Split(',').ToList();
             using (IDbConnection conn = new MySqlConnection(ConnectionString))
             {
 

@@ -52,9 +52,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                                 // documents are still attempted.
                                 request.DownloadFile(server, load_docs.doc_full_path);
                             }
-                            catch (Exception sss)
+                            catch (Exception ex)
                             {
-                                var x = sss.Message;
+                                var x = ex.Message;
                             }
                         }
                     }

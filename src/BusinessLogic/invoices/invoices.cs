@@ -239,10 +239,10 @@ namespace ELNEBEX.BusinessLogic.invoices
                 List<string> pages = new List<string>();
                 foreach (Match ma in re)
                 {
-                    string sss = "";
-                    string[] xxy = ma.Value.ToString().Split('-');
-                    int x = int.Parse(xxy[0]);
-                    int y = int.Parse(xxy[1]);
+                    string innerPages = "";
+                    string[] rangeEnds = ma.Value.ToString().Split('-');
+                    int x = int.Parse(rangeEnds[0]);
+                    int y = int.Parse(rangeEnds[1]);
                     int x1 = x + 1;
                     int x2 = x - 1;
                     int count = 0;
@@ -253,7 +253,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         for (int i = x1; i < y; i++)
                         {
-                            sss += string.Format("{0},", i);
+                            innerPages += string.Format("{0},", i);
                             count++;
                             if (count > max)
                             {
@@ -265,7 +265,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         for (int i = x2; i > y; i--)
                         {
-                            sss += string.Format("{0},", i);
+                            innerPages += string.Format("{0},", i);
                             count++;
                             if (count > max)
                             {
@@ -275,15 +275,15 @@ namespace ELNEBEX.BusinessLogic.invoices
                     }
                     // The entry is stored as "original|expanded". The original text is later
                     // replaced by the expanded list in the cleaned string.
-                    pages.Add(string.Format("{0}|{1},{2}{3}", ma.Value.ToString(), x, sss, y));
+                    pages.Add(string.Format("{0}|{1},{2}{3}", ma.Value.ToString(), x, innerPages, y));
                 }
                 toReturn = toReplace;
                 foreach (var page in pages)
                 {
-                    string pag = page.Split('|')[0];
-                    string pagg = page.Split('|')[1];
+                    string range = page.Split('|')[0];
+                    string expandedRange = page.Split('|')[1];
 
-                    toReturn = toReturn.Replace(pag, pagg);
+                    toReturn = toReturn.Replace(range, expandedRange);
                 }
 
                 toReplace = toReturn;
