@@ -282,7 +282,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                             testString = Regex.Replace(testString, @"[\s]{2,}", " "); // Replace multiple spaces with a single space
                             testString = Regex.Replace(testString, @"\b(ST )", "SAINT "); // Replace ST or st with SAINT
                             testString = Regex.Replace(testString, @"\b(FT )", "FORT "); // Replace FT or ft with FORT
-                            var tesss = tempColValue.ToUpper() == "Hutchins,TX".ToUpper();
+                            var isHutchinsTX = tempColValue.ToUpper() == "Hutchins,TX".ToUpper();
                             List<US_Addresses> returnUSStates = new List<US_Addresses>();
 
                             // A cell counts as CityState when it has more than one word, at least
@@ -684,95 +684,95 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // chosen column stay unset.
                 foreach (DataRow dr in table.AsEnumerable())
                 {
-                    FuelDataFromSpreadsheet susheet = new FuelDataFromSpreadsheet();
+                    FuelDataFromSpreadsheet sheetRow = new FuelDataFromSpreadsheet();
 
                     if (!string.IsNullOrWhiteSpace(cardNumberColumn))
                     {
-                        susheet.CARD_NUMBER_COLUMN = dr[cardNumberColumn].ToString(); ;
+                        sheetRow.CARD_NUMBER_COLUMN = dr[cardNumberColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(dateColumn))
                     {
-                        susheet.DATE_COLUMN = dr[dateColumn].ToString(); ;
+                        sheetRow.DATE_COLUMN = dr[dateColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(timeColumn))
                     {
-                        susheet.TIME_COLUMN = dr[timeColumn].ToString(); ;
+                        sheetRow.TIME_COLUMN = dr[timeColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(fuelQuantityColumn))
                     {
-                        susheet.FUEL_QTY_COLUMN = dr[fuelQuantityColumn].ToString(); ;
+                        sheetRow.FUEL_QTY_COLUMN = dr[fuelQuantityColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(fuelAmountColumn))
                     {
-                        susheet.FUEL_AMT_COLUMN = dr[fuelAmountColumn].ToString(); ;
+                        sheetRow.FUEL_AMT_COLUMN = dr[fuelAmountColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(reeferQuantityColumn))
                     {
-                        susheet.REEFER_QTY_COLUMN = dr[reeferQuantityColumn].ToString(); ;
+                        sheetRow.REEFER_QTY_COLUMN = dr[reeferQuantityColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(reeferAmountColumn))
                     {
-                        susheet.REEFER_AMT_COLUMN = dr[reeferAmountColumn].ToString(); ;
+                        sheetRow.REEFER_AMT_COLUMN = dr[reeferAmountColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(defQuantityColumn))
                     {
-                        susheet.DEF_QTY_COLUMN = dr[defQuantityColumn].ToString(); ;
+                        sheetRow.DEF_QTY_COLUMN = dr[defQuantityColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(defAmountColumn))
                     {
-                        susheet.DEF_AMT_COLUMN = dr[defAmountColumn].ToString(); ;
+                        sheetRow.DEF_AMT_COLUMN = dr[defAmountColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(oilQuantityColumn))
                     {
-                        susheet.OIL_QTY_COLUMN = dr[oilQuantityColumn].ToString(); ;
+                        sheetRow.OIL_QTY_COLUMN = dr[oilQuantityColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(oilAmountColumn))
                     {
-                        susheet.OIL_AMT_COLUMN = dr[oilAmountColumn].ToString(); ;
+                        sheetRow.OIL_AMT_COLUMN = dr[oilAmountColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(cashAdvanceColumn))
                     {
-                        susheet.CASH_ADVANCE_COLUMN = dr[cashAdvanceColumn].ToString(); ;
+                        sheetRow.CASH_ADVANCE_COLUMN = dr[cashAdvanceColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(transactionFeeColumn))
                     {
-                        susheet.TRANSACTION_FEE_COLUMN = dr[transactionFeeColumn].ToString(); ;
+                        sheetRow.TRANSACTION_FEE_COLUMN = dr[transactionFeeColumn].ToString(); ;
                     }
                     
                     if (!string.IsNullOrWhiteSpace(cityColumn))
                     {
-                        susheet.CITY_COLUMN = dr[cityColumn].ToString(); ;
+                        sheetRow.CITY_COLUMN = dr[cityColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(stateColumn))
                     {
-                        susheet.STATE_COLUMN = dr[stateColumn].ToString(); ;
+                        sheetRow.STATE_COLUMN = dr[stateColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(productColumn))
                     {
-                        susheet.PRODUCT_DESCRIPTION_COLUMN = dr[productColumn].ToString(); ;
+                        sheetRow.PRODUCT_DESCRIPTION_COLUMN = dr[productColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(driver2Column)) // Driver ID
                     {
-                        susheet.DRIVER_NUMBER_COLUMN = dr[driver2Column].ToString(); ;
+                        sheetRow.DRIVER_NUMBER_COLUMN = dr[driver2Column].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(DRIVER_NAME_COLUMN))
                     {
-                        susheet.DRIVER_NAME_COLUMN = dr[DRIVER_NAME_COLUMN].ToString(); ;
+                        sheetRow.DRIVER_NAME_COLUMN = dr[DRIVER_NAME_COLUMN].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(truckColumn))
                     {
-                        susheet.TRUCK_NUMBER_COLUMN = dr[truckColumn].ToString(); ;
+                        sheetRow.TRUCK_NUMBER_COLUMN = dr[truckColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(vendorColumn))
                     {
-                        susheet.VENDOR_NAME_COLUMN = dr[vendorColumn].ToString(); ;
+                        sheetRow.VENDOR_NAME_COLUMN = dr[vendorColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(miscColumn))
                     {
-                        susheet.MISCELLANEOUS_COLUMN = dr[miscColumn].ToString(); ;
+                        sheetRow.MISCELLANEOUS_COLUMN = dr[miscColumn].ToString(); ;
                     }
                     
-                    spreadsheetData.Add(susheet);
+                    spreadsheetData.Add(sheetRow);
 
                     // Every miscellaneous column after the first becomes its own record. The
                     // record copies the row's card, date, location, driver, truck and vendor, and
@@ -792,20 +792,20 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                     decimal.TryParse(Regex.Replace(miscTransValue, @"([^0-9\.])", ""), out offCol);
                                     if (offCol != 0)
                                     {
-                                        FuelDataFromSpreadsheet sss = new FuelDataFromSpreadsheet();
-                                        sss.MISCELLANEOUS_COLUMN = miscTransValue;
-                                        sss.CARD_NUMBER_COLUMN = susheet.CARD_NUMBER_COLUMN;
-                                        sss.DATE_COLUMN = susheet.DATE_COLUMN;
-                                        sss.TIME_COLUMN = susheet.TIME_COLUMN;
-                                        sss.CITY_COLUMN = susheet.CITY_COLUMN;
-                                        sss.STATE_COLUMN = susheet.STATE_COLUMN;
-                                        sss.DRIVER_NUMBER_COLUMN = susheet.DRIVER_NUMBER_COLUMN;
-                                        sss.DRIVER_NAME_COLUMN = susheet.DRIVER_NAME_COLUMN;
-                                        sss.TRUCK_NUMBER_COLUMN = susheet.TRUCK_NUMBER_COLUMN;
-                                        sss.VENDOR_NAME_COLUMN = susheet.VENDOR_NAME_COLUMN;
-                                        sss.FUEL_QTY_COLUMN = "0";
-                                        sss.FUEL_AMT_COLUMN = "0";
-                                        spreadsheetData.Add(sss);
+                                        FuelDataFromSpreadsheet miscTransaction = new FuelDataFromSpreadsheet();
+                                        miscTransaction.MISCELLANEOUS_COLUMN = miscTransValue;
+                                        miscTransaction.CARD_NUMBER_COLUMN = sheetRow.CARD_NUMBER_COLUMN;
+                                        miscTransaction.DATE_COLUMN = sheetRow.DATE_COLUMN;
+                                        miscTransaction.TIME_COLUMN = sheetRow.TIME_COLUMN;
+                                        miscTransaction.CITY_COLUMN = sheetRow.CITY_COLUMN;
+                                        miscTransaction.STATE_COLUMN = sheetRow.STATE_COLUMN;
+                                        miscTransaction.DRIVER_NUMBER_COLUMN = sheetRow.DRIVER_NUMBER_COLUMN;
+                                        miscTransaction.DRIVER_NAME_COLUMN = sheetRow.DRIVER_NAME_COLUMN;
+                                        miscTransaction.TRUCK_NUMBER_COLUMN = sheetRow.TRUCK_NUMBER_COLUMN;
+                                        miscTransaction.VENDOR_NAME_COLUMN = sheetRow.VENDOR_NAME_COLUMN;
+                                        miscTransaction.FUEL_QTY_COLUMN = "0";
+                                        miscTransaction.FUEL_AMT_COLUMN = "0";
+                                        spreadsheetData.Add(miscTransaction);
                                     }
                                 }
                             }
@@ -813,21 +813,21 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     }
                 }
 
-                foreach (var slic in spreadsheetData)
+                foreach (var fuelRow in spreadsheetData)
                 {
                     // Dates are normalized to MM/dd/yyyy. Text that does not parse becomes "".
-                    var parseDate = DateTime.TryParse(slic.DATE_COLUMN, out var refDate) ? refDate.ToString("MM/dd/yyyy") : "";
-                    var parseTime = DateTime.TryParse(slic.TIME_COLUMN.ToUpper(), out var refTime) ? refTime.ToString("HH:mm:ss") : DateTime.TryParse(slic.TIME_COLUMN.ToUpper().Split(' ').FirstOrDefault(), out var refTimeAlt) ? refTimeAlt.ToString("HH:mm:ss") : "";
+                    var parseDate = DateTime.TryParse(fuelRow.DATE_COLUMN, out var refDate) ? refDate.ToString("MM/dd/yyyy") : "";
+                    var parseTime = DateTime.TryParse(fuelRow.TIME_COLUMN.ToUpper(), out var refTime) ? refTime.ToString("HH:mm:ss") : DateTime.TryParse(fuelRow.TIME_COLUMN.ToUpper().Split(' ').FirstOrDefault(), out var refTimeAlt) ? refTimeAlt.ToString("HH:mm:ss") : "";
                     // The time kept is the first h:mm[:ss] [AM|PM] pattern in the text, in 24-hour
                     // form. For example, "01/05/2024 2:05 PM" gives "14:05:00". No match gives "".
-                    parseTime = DateTime.TryParse(Regex.Match(slic.TIME_COLUMN.ToUpper(), @"\d{1,2}\:\d{2}\s?(AM|PM)?\:?(\d{2})?\s?(AM|PM)?")?.Value?.ToString()?.Trim(), out var refTimeAltAlt) ? refTimeAltAlt.ToString("HH:mm:ss") : "";
+                    parseTime = DateTime.TryParse(Regex.Match(fuelRow.TIME_COLUMN.ToUpper(), @"\d{1,2}\:\d{2}\s?(AM|PM)?\:?(\d{2})?\s?(AM|PM)?")?.Value?.ToString()?.Trim(), out var refTimeAltAlt) ? refTimeAltAlt.ToString("HH:mm:ss") : "";
 
 
                     // Card numbers keep their last 5 alphanumerics and are left-padded with zeros.
                     // For example, "7083-0512-3456-7890" gives "67890" and "42" gives "00042".
                     // Blank stays blank.
                     var maxDigits = 5;
-                    var desiredNumber = Regex.Replace(slic.CARD_NUMBER_COLUMN.Trim(), "[^0-9A-Za-z]", "");
+                    var desiredNumber = Regex.Replace(fuelRow.CARD_NUMBER_COLUMN.Trim(), "[^0-9A-Za-z]", "");
 
                     if (!string.IsNullOrWhiteSpace(desiredNumber))
                     {
@@ -842,17 +842,17 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         }
                     }
 
-                    slic.DATE_COLUMN = parseDate;
-                    slic.TIME_COLUMN = parseTime;
-                    slic.CARD_NUMBER_COLUMN = desiredNumber;
+                    fuelRow.DATE_COLUMN = parseDate;
+                    fuelRow.TIME_COLUMN = parseTime;
+                    fuelRow.CARD_NUMBER_COLUMN = desiredNumber;
                     // Text fields are uppercased. Null fields stay null.
-                    slic.VENDOR_NAME_COLUMN = slic.VENDOR_NAME_COLUMN?.ToUpper();
-                    slic.CITY_COLUMN = slic.CITY_COLUMN?.ToUpper();
-                    slic.STATE_COLUMN = slic.STATE_COLUMN?.ToUpper();
-                    slic.PRODUCT_DESCRIPTION_COLUMN = slic.PRODUCT_DESCRIPTION_COLUMN?.ToUpper();
-                    slic.DRIVER_NUMBER_COLUMN = slic.DRIVER_NUMBER_COLUMN?.ToUpper();
-                    slic.DRIVER_NAME_COLUMN = slic.DRIVER_NAME_COLUMN?.ToUpper();
-                    slic.TRUCK_NUMBER_COLUMN = slic.TRUCK_NUMBER_COLUMN?.ToUpper();
+                    fuelRow.VENDOR_NAME_COLUMN = fuelRow.VENDOR_NAME_COLUMN?.ToUpper();
+                    fuelRow.CITY_COLUMN = fuelRow.CITY_COLUMN?.ToUpper();
+                    fuelRow.STATE_COLUMN = fuelRow.STATE_COLUMN?.ToUpper();
+                    fuelRow.PRODUCT_DESCRIPTION_COLUMN = fuelRow.PRODUCT_DESCRIPTION_COLUMN?.ToUpper();
+                    fuelRow.DRIVER_NUMBER_COLUMN = fuelRow.DRIVER_NUMBER_COLUMN?.ToUpper();
+                    fuelRow.DRIVER_NAME_COLUMN = fuelRow.DRIVER_NAME_COLUMN?.ToUpper();
+                    fuelRow.TRUCK_NUMBER_COLUMN = fuelRow.TRUCK_NUMBER_COLUMN?.ToUpper();
 
 
                 }
