@@ -116,7 +116,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
                 {
                     string thisDocName = new FileInfo(factoring_company.factorTemplate).Name;
 
-                    ftp_Download_Doc ddoc = new ftp_Download_Doc(thisDocName, "1029");
+                    ftp_Download_Doc templateDownload = new ftp_Download_Doc(thisDocName, "1029");
                     if (!File.Exists(Helper.factoring_company.factorTemplate))
                     {
                         missingFactoryTemplate = "\nFactoring Company Template\n";

@@ -246,8 +246,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 VendorCity = _VendorCity?.ToString();
                 VendorState = _VendorState?.ToString();
                 VendorCityState = _VendorCityState?.ToString();
-                var vcsp = VendorCity?.Split(',');
-                var vssp = VendorState?.Split(',');
+                var vendorCityParts = VendorCity?.Split(',');
+                var vendorStateParts = VendorState?.Split(',');
                 // When either city or state is blank, both are taken from the combined "City, ST"
                 // cell, and the state is upper-cased. If that cell has no comma, a blocking
                 // message box is shown for each such row, and city and state stay as they are.
@@ -265,15 +265,15 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         System.Windows.Forms.MessageBox.Show($"City and State need to be completed for Transaction dated: {Date}, Card Number: {CardNumber}");
                     }
                 }
-                else if(vcsp?.Length > 1 && vssp?.Length > 1 && VendorCity.Trim() == VendorState.Trim())
+                else if(vendorCityParts?.Length > 1 && vendorStateParts?.Length > 1 && VendorCity.Trim() == VendorState.Trim())
                 {
-                    VendorCity = vcsp[0].Trim();
-                    VendorState = vssp[1].Trim().ToUpper();
+                    VendorCity = vendorCityParts[0].Trim();
+                    VendorState = vendorStateParts[1].Trim().ToUpper();
                 }
-                else if (vcsp?.Length > 1)
+                else if (vendorCityParts?.Length > 1)
                 {
-                    VendorCity = vcsp[0].Trim();
-                    VendorState = vcsp[1].Trim().ToUpper();
+                    VendorCity = vendorCityParts[0].Trim();
+                    VendorState = vendorCityParts[1].Trim().ToUpper();
                 }
                 TransactionDescription = _TransactionDescription?.ToString();
 

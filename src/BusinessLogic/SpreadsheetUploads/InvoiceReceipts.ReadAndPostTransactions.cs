@@ -30,7 +30,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             {
                 file = GetDataFile(null);
             }
-            var peps = new List<ReceiptsFromFuel> { };
+            var fuelReceipts = new List<ReceiptsFromFuel> { };
             var _excelOrReferenceTable = new DataTable();
             // RawDataDataTable is reset before reading. A failed or skipped read leaves it empty
             // rather than holding the previous file's rows.
@@ -94,7 +94,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 {
                     NeedsSetup = true;
                     MessageBox.Show("The following spreadsheet columns require setup to match ELNEBEX fields.\n\n" + string.Join(" | ", _columnsInDataTable) + "\n\nPlease setup before you proceed.", "SPREADSHEET COLUMNS NOT SETUP");
-                    return peps;
+                    return fuelReceipts;
                 }
 
                 for (int i = 0; i < _excelOrReferenceTable.Rows.Count; i++)
@@ -126,7 +126,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         var other = ReturnSourceColumnNameAndValue("OtherExpense", _templateToUse, row);
                         var admin = ReturnSourceColumnNameAndValue("TransactionFee", _templateToUse, row);
                         var total = ReturnSourceColumnNameAndValue("Total", _templateToUse, row);
-                        ReceiptsFromFuel _pep = new ReceiptsFromFuel(date, //date
+                        ReceiptsFromFuel fuelReceipt = new ReceiptsFromFuel(date, //date
                                                     time, //time
                                                     theRef, // Authorization #
                                                     card, // Card #
@@ -153,9 +153,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         // Rows are kept only when the date parsed to something after 1 Jan 1900.
                         // This drops blank, summary or unparseable rows without failing the
                         // import.
-                        if (_pep.Date > new DateTime(1900, 1, 1))
+                        if (fuelReceipt.Date > new DateTime(1900, 1, 1))
                         {
-                            peps.Add(_pep);
+                            fuelReceipts.Add(fuelReceipt);
                         }
                     }
                 }
@@ -198,7 +198,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     string other = "0";
                     string admin = "1";
                     string total = "0";
-                    ReceiptsFromFuel _pep = new ReceiptsFromFuel(date, //date
+                    ReceiptsFromFuel fuelReceipt = new ReceiptsFromFuel(date, //date
                                                 time, //time
                                                 theRef, // Authorization #
                                                 card, // Card #
@@ -222,10 +222,10 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                                 total, //total
                                                 ""
                                                 );
-                    peps.Add(_pep);
+                    fuelReceipts.Add(fuelReceipt);
                 }
             }
-            return peps;
+            return fuelReceipts;
         }
 
 

@@ -40,16 +40,16 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                string bcsz = "";
+                string cityStateZip = "";
                 if (!string.IsNullOrWhiteSpace(brokerStreetAddress) && invBrokerAddr != "")
                 {
                     // Removes the street part and any leading or trailing commas, so "12 Main St,
                     // Dallas, TX 75001" leaves "Dallas, TX 75001". Every occurrence of the street
                     // text is removed, not only the first.
-                    bcsz = invBrokerAddr.Replace(brokerStreetAddress, "").Trim(',').Trim();
+                    cityStateZip = invBrokerAddr.Replace(brokerStreetAddress, "").Trim(',').Trim();
 
 
-                    string[] arrCityStateZip = bcsz.Split(',');
+                    string[] arrCityStateZip = cityStateZip.Split(',');
                     // Keeps only the first two comma parts, giving "City, State Zip". With fewer
                     // than two parts the street address is returned in place of a city line.
                     if (arrCityStateZip.Length > 1)
@@ -63,7 +63,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
                 else
                 {
-                    return bcsz;
+                    return cityStateZip;
                 }
             }
         }

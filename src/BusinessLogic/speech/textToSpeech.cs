@@ -137,18 +137,18 @@ namespace ELNEBEX.BusinessLogic.speech
                     string regulations = drFMCSA["Regulation"].ToString();
                     // Strips a numbered prefix such as "Question 12:" down to "Question:" so the
                     // number is not read aloud.
-                    string tdoText = Regex.Replace(drFMCSA["Question"].ToString(), @"(Question)+\s[0-9]{1,}\s?\:", "Question:");
+                    string questionText = Regex.Replace(drFMCSA["Question"].ToString(), @"(Question)+\s[0-9]{1,}\s?\:", "Question:");
                     string guidance = drFMCSA["Guidance"].ToString();
-                    var tdo = $"Today's tip from Regulation {regulations}.\n\n {tdoText}\n {guidance}";
+                    var tipText = $"Today's tip from Regulation {regulations}.\n\n {questionText}\n {guidance}";
 
 
 
-                    var gng = $"Good {(DateTime.Now.Hour < 12 ? "Morning" : DateTime.Now.Hour < 18 ? "Afternoon" : "Evening")}.";
-                    new textToSpeech(gng + ": " + speech_verbalOut + ".\n\n" + tdo);
+                    var greeting = $"Good {(DateTime.Now.Hour < 12 ? "Morning" : DateTime.Now.Hour < 18 ? "Afternoon" : "Evening")}.";
+                    new textToSpeech(greeting + ": " + speech_verbalOut + ".\n\n" + tipText);
 
                     // The tip comes first in the file, ahead of the notices. The file is then
                     // opened with whatever program the desktop has associated with .txt files.
-                    File.WriteAllText(reportText, tdo + "\n\n" + verbalOut);
+                    File.WriteAllText(reportText, tipText + "\n\n" + verbalOut);
                     Helper.openItem(reportText);
                 };
 
