@@ -1706,7 +1706,7 @@ namespace ELNEBEX
                                     Speed = speed_,
                                     TruckLocationAddress = trck?.vehicle?.current_location?.description?.ToUpper(),
                                     TruckLocationLonLat = trck?.vehicle?.current_location?.lon + "," + trck?.vehicle?.current_location?.lat,
-                                    TruckFuel = double.TryParse(trck?.vehicle?.current_location?.fuel ?? notFnd, out var tfnd) ? tfnd : 0 ,
+                                    TruckFuel = double.TryParse(trck?.vehicle?.current_location?.fuel ?? notFnd, out var fuelReading) ? fuelReading : 0 ,
                                     IsDriverConnected = locAt < utcNow.AddMinutes(-(mins_)) ? false : true,
                                     MessageLocation = $"{thisDrivr.first_name.ToUpper()} {thisDrivr.last_name.ToUpper()} has not been detected in the last {format.get_duration_from_seconds_2((int)(utcNow).Subtract(locAt).TotalSeconds, true)}"
                                 });

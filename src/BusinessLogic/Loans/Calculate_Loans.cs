@@ -160,7 +160,7 @@ namespace ELNEBEX.BusinessLogic.Loans
             double total_principal_paid = 0;
             double monthly_principal = 0;
             double monthly_interest = 0;
-            double tlpi = 0;
+            double totalLoanPlusInterest = 0;
 
             int periodsPerYear = 12; // payments per year (monthly = 12)
             int daysPerPeriod = 0; // days per Month,etc
@@ -381,12 +381,12 @@ namespace ELNEBEX.BusinessLogic.Loans
 
                 // Total of loan plus interest uses the original principal, not the principal paid
                 // so far.
-                tlpi = principal + total_interest_paid;
+                totalLoanPlusInterest = principal + total_interest_paid;
 
                 // Only the stored values are rounded. The running totals and balance stay
                 // unrounded, so each row's rounded columns may not add up exactly.
                 dt.Rows.Add(counter + 1, wDate, Math.Round(monthly_payment, 2), Math.Round(monthly_interest, 2), Math.Round(monthly_payment - monthly_interest, 2),
-                    Math.Round(remainingPrincipal, 2), Math.Round(total_interest_paid, 2), Math.Round(total_principal_paid, 2), Math.Round(tlpi, 2));
+                    Math.Round(remainingPrincipal, 2), Math.Round(total_interest_paid, 2), Math.Round(total_principal_paid, 2), Math.Round(totalLoanPlusInterest, 2));
                 if (remainingPrincipal == 0)
                 {
                     // Jumping the counter past the cap ends the loop after the row for the final
@@ -398,7 +398,7 @@ namespace ELNEBEX.BusinessLogic.Loans
             resultsCalc.amortTable = dt;
             resultsCalc._headers = "Principal :      \nTotal Interest : \nTotal Payments :";
             resultsCalc._values = formats.format.moneyFormat_to_display(principal.ToString()) + "\n" + formats.format.moneyFormat_to_display(total_interest_paid.ToString()) 
-                + "\n" + formats.format.moneyFormat_to_display(tlpi.ToString());
+                + "\n" + formats.format.moneyFormat_to_display(totalLoanPlusInterest.ToString());
 
             return resultsCalc;
 

@@ -483,46 +483,46 @@ namespace ELNEBEX.BusinessLogic.Reports
             {
                 get
                 {
-                    string paddy = this.Physical_Address;
+                    string physicalAddress = this.Physical_Address;
 
-                    if (!string.IsNullOrWhiteSpace(paddy))
+                    if (!string.IsNullOrWhiteSpace(physicalAddress))
                     {
-                        string[] thstoken = paddy.Split(',');
+                        string[] addressParts = physicalAddress.Split(',');
 
-                        if (thstoken.Length == 3)
+                        if (addressParts.Length == 3)
                         {
-                            if (Regex.IsMatch(thstoken[2], "[0-9]{5}"))
+                            if (Regex.IsMatch(addressParts[2], "[0-9]{5}"))
                             {
-                                paddy = this.Physical_Address + ", " + "USA";
+                                physicalAddress = this.Physical_Address + ", " + "USA";
                             }
-                            else if (!Regex.IsMatch(thstoken[2], "[0-9]{5}"))
+                            else if (!Regex.IsMatch(addressParts[2], "[0-9]{5}"))
                             {
-                                paddy = this.Physical_Address + ", " + "CAN";
+                                physicalAddress = this.Physical_Address + ", " + "CAN";
                             }
                         }
-                        else if (thstoken.Length == 4)
+                        else if (addressParts.Length == 4)
                         {
                             // Rebuilds "street part1 part2, city, ST zip". The state is the first
                             // two capitals followed by whitespace in the last token. The zip is
                             // whatever remains after removing that state.
-                            paddy = thstoken[0] + " " + thstoken[1] + ", " + thstoken[2] + ", " + Regex.Match(thstoken[3], "[A-Z]{2}\\s").Value.ToString().Trim() + " " + Regex.Replace(thstoken[3], "[A-Z]{2}\\s", "").Trim();
+                            physicalAddress = addressParts[0] + " " + addressParts[1] + ", " + addressParts[2] + ", " + Regex.Match(addressParts[3], "[A-Z]{2}\\s").Value.ToString().Trim() + " " + Regex.Replace(addressParts[3], "[A-Z]{2}\\s", "").Trim();
 
-                            if (Regex.IsMatch(thstoken[3], "[0-9]{5}"))
+                            if (Regex.IsMatch(addressParts[3], "[0-9]{5}"))
                             {
-                                paddy = paddy + ", " + "USA";
+                                physicalAddress = physicalAddress + ", " + "USA";
                             }
-                            else if (!Regex.IsMatch(thstoken[3], "[0-9]{5}"))
+                            else if (!Regex.IsMatch(addressParts[3], "[0-9]{5}"))
                             {
-                                paddy = paddy + ", " + "CAN";
+                                physicalAddress = physicalAddress + ", " + "CAN";
                             }
                         }
                         else
                         {
-                            paddy = "";
+                            physicalAddress = "";
                         }
                     }
 
-                    return paddy;
+                    return physicalAddress;
                 }
             }
 
@@ -533,43 +533,43 @@ namespace ELNEBEX.BusinessLogic.Reports
             {
                 get
                 {
-                    string maily = this.Mailing_Address;
+                    string mailingAddress = this.Mailing_Address;
 
-                    if (!string.IsNullOrWhiteSpace(maily))
+                    if (!string.IsNullOrWhiteSpace(mailingAddress))
                     {
-                        string[] thstoken = maily.Split(',');
+                        string[] addressParts = mailingAddress.Split(',');
 
-                        if (thstoken.Length == 3)
+                        if (addressParts.Length == 3)
                         {
-                            if (Regex.IsMatch(thstoken[2], "[0-9]{5}"))
+                            if (Regex.IsMatch(addressParts[2], "[0-9]{5}"))
                             {
-                                maily = this.Mailing_Address + ", " + "USA";
+                                mailingAddress = this.Mailing_Address + ", " + "USA";
                             }
-                            else if (!Regex.IsMatch(thstoken[2], "[0-9]{5}"))
+                            else if (!Regex.IsMatch(addressParts[2], "[0-9]{5}"))
                             {
-                                maily = this.Mailing_Address + ", " + "CAN";
+                                mailingAddress = this.Mailing_Address + ", " + "CAN";
                             }
                         }
-                        else if (thstoken.Length == 4)
+                        else if (addressParts.Length == 4)
                         {
-                            maily = thstoken[0] + " " + thstoken[1] + ", " + thstoken[2] + ", " + Regex.Match(thstoken[3], "[A-Z]{2}\\s").Value.ToString().Trim() + " " + Regex.Replace(thstoken[3], "[A-Z]{2}\\s", "").Trim();
+                            mailingAddress = addressParts[0] + " " + addressParts[1] + ", " + addressParts[2] + ", " + Regex.Match(addressParts[3], "[A-Z]{2}\\s").Value.ToString().Trim() + " " + Regex.Replace(addressParts[3], "[A-Z]{2}\\s", "").Trim();
 
-                            if (Regex.IsMatch(thstoken[3], "[0-9]{5}"))
+                            if (Regex.IsMatch(addressParts[3], "[0-9]{5}"))
                             {
-                                maily = maily + ", " + "USA";
+                                mailingAddress = mailingAddress + ", " + "USA";
                             }
-                            else if (!Regex.IsMatch(thstoken[3], "[0-9]{5}"))
+                            else if (!Regex.IsMatch(addressParts[3], "[0-9]{5}"))
                             {
-                                maily = maily + ", " + "CAN";
+                                mailingAddress = mailingAddress + ", " + "CAN";
                             }
                         }
                         else
                         {
-                            maily = "";
+                            mailingAddress = "";
                         }
                     }
 
-                    return maily;
+                    return mailingAddress;
                 }
             }
 

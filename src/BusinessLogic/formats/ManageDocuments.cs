@@ -937,9 +937,9 @@ namespace ELNEBEX.BusinessLogic.formats
             showAlert.getProcessingCounter("New Rate Con...", "Processing, please wait...", 1000);
             try
             {
-                readRateCon rrc = new readRateCon(fileToShow);
+                readRateCon rateCon = new readRateCon(fileToShow);
 
-                frmRateConReadMessage.SetPreloadedRateCon(fileToShow, rrc);
+                frmRateConReadMessage.SetPreloadedRateCon(fileToShow, rateCon);
             }
             finally
             {

@@ -458,15 +458,15 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             string input_text1 = inputs.msgPlaceHolderPlusInputValue1,
                     input_text2 = inputs.msgPlaceHolderPlusInputValue2;
-            bool valRva = false;
+            bool confirmed = false;
             if (InputBox(inputs, ref input_text1, ref input_text2, inputs.locationLeft, inputs.locationTop) == DialogResult.OK)
             {
                 if (inputs.ok_text.Equals(input_text1))
                 {
-                    valRva = true;
+                    confirmed = true;
                 }
             }
-            return (input_text1, input_text2, valRva);
+            return (input_text1, input_text2, confirmed);
         }
 
         /// <summary>

@@ -715,20 +715,20 @@ namespace ELNEBEX.BusinessLogic.signatures
                 };
 
                 var weblink = docFormWebLink;
-                foreach (var sov in signersAndViewersList)
+                foreach (var signerOrViewer in signersAndViewersList)
                 {
                     //driverName, docRole = "Driver"
-                    weblink = weblink + "&" + sov.docRole + "_UserName=" + sov.Name;
+                    weblink = weblink + "&" + signerOrViewer.docRole + "_UserName=" + signerOrViewer.Name;
                     // Signer values are appended unescaped, as in the method above.
-                    weblink = weblink + "&" + sov.docRole + "_Email=" + sov.Email;
+                    weblink = weblink + "&" + signerOrViewer.docRole + "_Email=" + signerOrViewer.Email;
                 }
 
                 //Dictionary
-                foreach (var ofv in fieldAndValue)
+                foreach (var fieldValue in fieldAndValue)
                 {
                     // Dictionary order sets parameter order; an "&" in a value splits the field,
                     // since EscapeUriString leaves it as is.
-                    weblink = weblink + "&" + Uri.EscapeUriString(ofv.Key + "=" + ofv.Value).Replace(" ", "%20");
+                    weblink = weblink + "&" + Uri.EscapeUriString(fieldValue.Key + "=" + fieldValue.Value).Replace(" ", "%20");
                 }
 
                 try
