@@ -152,7 +152,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
 
             string docNameSearchPattern = carrier.Item1 + "-" + dept + "-";
 
-            List<invoiceFactoringDocuments> ifd = new List<invoiceFactoringDocuments>();
+            List<invoiceFactoringDocuments> factoringDocuments = new List<invoiceFactoringDocuments>();
             invoiceFactoringDocuments thisinvoice = new invoiceFactoringDocuments();
             // Rows are ordered by LoadNumber, so each change of number ends the previous load's
             // record. This grouping depends on the ORDER BY above.
@@ -177,7 +177,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
                     if (!string.IsNullOrWhiteSpace(thisinvoice.LoadNumber))
                     {
                         thisinvoice.isForInvoicingPurposes = isForInvoicingPurposeEntered;
-                        ifd.Add(thisinvoice);
+                        factoringDocuments.Add(thisinvoice);
                     }
                     thisinvoice = new invoiceFactoringDocuments();
                 }
@@ -219,12 +219,12 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
             if (!string.IsNullOrWhiteSpace(thisinvoice.LoadNumber))
             {
                 thisinvoice.isForInvoicingPurposes = isForInvoicingPurposeEntered;
-                ifd.Add(thisinvoice);
+                factoringDocuments.Add(thisinvoice);
             }
             string missingDocsLineList = "";
             // A requested load with no document rows at all never gets a record, so it is not
             // reported as missing.
-            foreach (invoiceFactoringDocuments invDocz in ifd)
+            foreach (invoiceFactoringDocuments invDocz in factoringDocuments)
             {
                 if (!invDocz.hasDocs)
                 {

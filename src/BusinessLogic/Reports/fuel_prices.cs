@@ -48,15 +48,15 @@ namespace ELNEBEX.BusinessLogic.Reports
                                     && node.InnerText.Contains(FuelPeriod.YearAgoAverage)
                         )
                     {
-                        var thisnNode = node.InnerText.Split('\n');
-                        if (thisnNode.Length > 0)
+                        var nodeLines = node.InnerText.Split('\n');
+                        if (nodeLines.Length > 0)
                         {
                             List<string> nodeList = new List<string>();
-                            for (int i = 0; i < thisnNode.Length; i++)
+                            for (int i = 0; i < nodeLines.Length; i++)
                             {
-                                if (!string.IsNullOrWhiteSpace(thisnNode[i]))
+                                if (!string.IsNullOrWhiteSpace(nodeLines[i]))
                                 {
-                                    nodeList.Add(thisnNode[i].Trim());
+                                    nodeList.Add(nodeLines[i].Trim());
                                 }
                                 else
                                 {
@@ -118,15 +118,15 @@ namespace ELNEBEX.BusinessLogic.Reports
                                             && node.InnerText.Contains(FuelPeriod.YearAgoAverage)
                                 )
                             {
-                                var thisnNode = node.InnerText.Split('\n');
-                                if (thisnNode.Length > 0)
+                                var nodeLines = node.InnerText.Split('\n');
+                                if (nodeLines.Length > 0)
                                 {
                                     List<string> nodeList = new List<string>();
-                                    for (int i = 0; i < thisnNode.Length; i++)
+                                    for (int i = 0; i < nodeLines.Length; i++)
                                     {
-                                        if (!string.IsNullOrWhiteSpace(thisnNode[i]))
+                                        if (!string.IsNullOrWhiteSpace(nodeLines[i]))
                                         {
-                                            nodeList.Add(thisnNode[i].Trim());
+                                            nodeList.Add(nodeLines[i].Trim());
                                         }
                                         else
                                         {

@@ -472,11 +472,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // The worker runs on a background thread while this loop pumps messages, so the
                 // window repaints. Nothing after the loop may run until factorCompleted has fired,
                 // because the code below reads the results it stores.
-                var mnBw = new BackgroundWorker();
-                mnBw.DoWork += worker.doFactorWork;
-                mnBw.RunWorkerCompleted += worker.submission.factorCompleted;
-                mnBw.RunWorkerAsync();
-                while (mnBw.IsBusy)
+                var factorBackgroundWorker = new BackgroundWorker();
+                factorBackgroundWorker.DoWork += worker.doFactorWork;
+                factorBackgroundWorker.RunWorkerCompleted += worker.submission.factorCompleted;
+                factorBackgroundWorker.RunWorkerAsync();
+                while (factorBackgroundWorker.IsBusy)
                 {
                     Application.DoEvents();
                 }
@@ -492,11 +492,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
 
                 worker.submission.factor = new factor_direct_bill_inputs_and_results(worker.submission.mcNum, worker.DirectBillOrReDirectBill, worker.submission.toInv);
-                var mnBw_ = new BackgroundWorker();
-                mnBw_.DoWork += worker.doDirectBillWork;
-                mnBw_.RunWorkerCompleted += worker.submission.directBillCompleted;
-                mnBw_.RunWorkerAsync();
-                while (mnBw_.IsBusy)
+                var directBillWorker = new BackgroundWorker();
+                directBillWorker.DoWork += worker.doDirectBillWork;
+                directBillWorker.RunWorkerCompleted += worker.submission.directBillCompleted;
+                directBillWorker.RunWorkerAsync();
+                while (directBillWorker.IsBusy)
                 {
                     Application.DoEvents();
                 }
