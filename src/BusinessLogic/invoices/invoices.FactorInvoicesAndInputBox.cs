@@ -492,11 +492,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
 
                 worker.submission.factor = new factor_direct_bill_inputs_and_results(worker.submission.mcNum, worker.DirectBillOrReDirectBill, worker.submission.toInv);
-                var directBillWorker = new BackgroundWorker();
-                directBillWorker.DoWork += worker.doDirectBillWork;
-                directBillWorker.RunWorkerCompleted += worker.submission.directBillCompleted;
-                directBillWorker.RunWorkerAsync();
-                while (directBillWorker.IsBusy)
+                var directBillBackgroundWorker = new BackgroundWorker();
+                directBillBackgroundWorker.DoWork += worker.doDirectBillWork;
+                directBillBackgroundWorker.RunWorkerCompleted += worker.submission.directBillCompleted;
+                directBillBackgroundWorker.RunWorkerAsync();
+                while (directBillBackgroundWorker.IsBusy)
                 {
                     Application.DoEvents();
                 }
