@@ -279,12 +279,12 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 if (!string.IsNullOrWhiteSpace(rcpt.Time)) { timeErrors.Add(rcpt.Time); }
                 foreach (var vs in variableProps)
                 {
-                    var vsL = vs.Split('|').ToList();
+                    var propertyNames = vs.Split('|').ToList();
                     // A paired entry only produces a line when both gallons and dollars are above
                     // zero. Dollars with no gallons, or gallons with no dollars, are dropped.
-                    if (vsL.Count > 1)
+                    if (propertyNames.Count > 1)
                         //if there are two parts to the column name this means we are processing fuel and def Truck and Refr columns
-                        if (Convert.ToDouble(rcpt[vsL[0]].ToString()) > 0 && Convert.ToDouble(rcpt[vsL[1]].ToString()) > 0)
+                        if (Convert.ToDouble(rcpt[propertyNames[0]].ToString()) > 0 && Convert.ToDouble(rcpt[propertyNames[1]].ToString()) > 0)
                         {
                             // A fresh object is made per line. Reusing one would make every added
                             // line share the same values.
@@ -295,16 +295,16 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                 baseTransaction[pr] = rcpt[pr];
                             }
                             baseTransaction.MC_Number = mc_number;
-                            baseTransaction.Quantity = Convert.ToDouble(rcpt[vsL[0]].ToString());
-                            baseTransaction.Dollars = Convert.ToDouble(rcpt[vsL[1]].ToString());
+                            baseTransaction.Quantity = Convert.ToDouble(rcpt[propertyNames[0]].ToString());
+                            baseTransaction.Dollars = Convert.ToDouble(rcpt[propertyNames[1]].ToString());
                             if (string.IsNullOrWhiteSpace(baseTransaction.TransactionDescription))
                             {
-                                if (!string.IsNullOrWhiteSpace(vsL[0]))
+                                if (!string.IsNullOrWhiteSpace(propertyNames[0]))
                                 {
                                     // A blank description takes the gallons column name, such as
                                     // "Galons" or "DEFGalons", so the ledger lookup below has
                                     // something to match.
-                                    baseTransaction.TransactionDescription = vsL[0];
+                                    baseTransaction.TransactionDescription = propertyNames[0];
                                 }
                                 else
                                 {
@@ -373,9 +373,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // receipt.
                 foreach (var vs in variableProps)
                 {
-                    var vsL = vs.Split('|').ToList();
-                    if (vsL.Count == 1)
-                        if (Convert.ToDouble(rcpt[vsL[0]].ToString()) > 0)
+                    var propertyNames = vs.Split('|').ToList();
+                    if (propertyNames.Count == 1)
+                        if (Convert.ToDouble(rcpt[propertyNames[0]].ToString()) > 0)
                         {
                             baseTransaction = new FuelItemizedTransactions();
                             //fill these same were for truck, def and cash. it will be over writen after
@@ -386,12 +386,12 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                             baseTransaction.MC_Number = mc_number;
                             // Dollar-only lines carry no quantity.
                             baseTransaction.Quantity = 0;
-                            baseTransaction.Dollars = Convert.ToDouble(rcpt[vsL[0]].ToString());
+                            baseTransaction.Dollars = Convert.ToDouble(rcpt[propertyNames[0]].ToString());
 
                             // The description is always the column name here, such as
                             // "CashAdvance", overriding the receipt's own description so these
                             // lines map to their own ledger code.
-                            baseTransaction.TransactionDescription = vsL[0];
+                            baseTransaction.TransactionDescription = propertyNames[0];
 
                             var expenseChartNumber = new FuelCardParameters();
 
@@ -439,7 +439,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                 }
                             }
                             // add transactionif it is not software total
-                            if ((baseTransaction.Card_By.ToUpper() != "SOFTWARE TEMPLATE" || vsL.First().ToLower() != "total"))
+                            if ((baseTransaction.Card_By.ToUpper() != "SOFTWARE TEMPLATE" || propertyNames.First().ToLower() != "total"))
                             {
                                 ReceiptsFromFuelsItemized.Add(baseTransaction);
                             }

@@ -997,16 +997,16 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // Loads the driver numbers of the carrier in Helper.carrier.Item1. The value is
                 // escaped before being placed inside the quoted SQL literal.
                 DataTable findDrivers = DapperAccess.dt_getMySQL("SELECT DriverNumber FROM tblDrivers WHERE MC_Number = '" + MySqlHelper.EscapeString(Helper.carrier.Item1 + "") + "'", "");
-                foreach (var oo in formattedItemizedTransactions)
+                foreach (var itemizedTransaction in formattedItemizedTransactions)
                 {
                     // Single quotes are doubled because the number sits inside a DataView filter
                     // string literal.
-                    DataView oddDriver1 = new DataView(findDrivers, "DriverNumber = '" + oo.DriverNumber?.Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
+                    DataView oddDriver1 = new DataView(findDrivers, "DriverNumber = '" + itemizedTransaction.DriverNumber?.Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
                     if (oddDriver1.Count < 1)
                     {
                         // A driver number the carrier does not have is blanked, but the line
                         // itself is kept.
-                        oo.DriverNumber = "";
+                        itemizedTransaction.DriverNumber = "";
                     }
                 }
 

@@ -387,16 +387,16 @@ namespace ELNEBEX.BusinessLogic.address {
                 stateMiles.Rows.Add("Stop\nNumber", "Leg\nMiles", "Leg\nHours", "Total\nMiles", "Total\nHours", "ETA");
                 for (int i = 0; i < matchCollection5.Count; i++)
                 {
-                    var gg = string.Format("To Stop {0}|{1}|{2}|{3}|{4}", i + 1, Regex.Match(matchCollection7[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection5[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString(), Regex.Match(matchCollection8[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection6[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString());
+                    var legText = string.Format("To Stop {0}|{1}|{2}|{3}|{4}", i + 1, Regex.Match(matchCollection7[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection5[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString(), Regex.Match(matchCollection8[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection6[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString());
                     // THours and LHours are "h:mm" strings; "12:30" becomes 12*60+30 = 750
                     // minutes. A value without a colon makes the second Split index throw out of
                     // the constructor.
-                    double totalMinutes = double.Parse(gg.Split('|')[4].Split(':')[0]) * 60.0 + double.Parse(gg.Split('|')[4].Split(':')[1]);
-                    double legMinutes = double.Parse(gg.Split('|')[2].Split(':')[0]) * 60.0 + double.Parse(gg.Split('|')[2].Split(':')[1]);
+                    double totalMinutes = double.Parse(legText.Split('|')[4].Split(':')[0]) * 60.0 + double.Parse(legText.Split('|')[4].Split(':')[1]);
+                    double legMinutes = double.Parse(legText.Split('|')[2].Split(':')[0]) * 60.0 + double.Parse(legText.Split('|')[2].Split(':')[1]);
                     // ETA is the start time plus total hours so far, so it does not depend on the
                     // previous row.
                     string eta = startTime.AddMinutes(totalMinutes).ToString("yyyy-MM-dd HH:mm:ss") ?? "";
-                    string drivingTimesLine = gg + "|" + eta;
+                    string drivingTimesLine = legText + "|" + eta;
                     stateMiles.Rows.Add(drivingTimesLine.Split('|'));
                     // Stop dates are filled only for loaded runs. Each stop's date is the previous
                     // row's date plus this leg's hours, so row i-1 must already exist; a skipped

@@ -131,14 +131,14 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }                
 
                 shouldBePaid = couldBeFactored;
-                DateTime bR = new DateTime();
+                DateTime receiptDate = new DateTime();
                 if (!string.IsNullOrWhiteSpace(this.LoadBrokerAmountReceiptDate.ToString()))
                 {
-                    if (DateTime.TryParse(this.LoadBrokerAmountReceiptDate.ToString(), out bR))
+                    if (DateTime.TryParse(this.LoadBrokerAmountReceiptDate.ToString(), out receiptDate))
                     {
-                        if (bR > new DateTime(2010, 01, 01))
+                        if (receiptDate > new DateTime(2010, 01, 01))
                         {
-                            shouldBePaid = bR;
+                            shouldBePaid = receiptDate;
                         }
                     }
                 }

@@ -565,9 +565,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                     iTextSharp.text.Font font_p2 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
                     // The 1002 layout uses these column captions. Every other company uses the
                     // broker/load captions set below.
-                    string[] winds = new string[] { "DTR_NAME", "INVOICE#", "INV_DATE", "PO", "INVAMT" };
+                    string[] columnTitles = new string[] { "DTR_NAME", "INVOICE#", "INV_DATE", "PO", "INVAMT" };
 
-                    if (FNumberID != "1002") winds = new string[] { "BROKER NAME", "INVOICE#", "INV_DATE", "LOAD NUMBER", "AMOUNT" };
+                    if (FNumberID != "1002") columnTitles = new string[] { "BROKER NAME", "INVOICE#", "INV_DATE", "LOAD NUMBER", "AMOUNT" };
 
                     #region TABLE 1
                     for (int is1 = 0; is1 <= 4; is1++)
@@ -579,7 +579,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                             case 30:
                             case 50:
                                 {
-                                    cell = new PdfPCell(new iTextSharp.text.Phrase(winds[is1], font_p2));
+                                    cell = new PdfPCell(new iTextSharp.text.Phrase(columnTitles[is1], font_p2));
                                     cell.Border = 0;
                                     cell.BorderWidthBottom = 1;
                                     if (FNumberID != "1002") cell.HorizontalAlignment = 0;
@@ -588,7 +588,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                 }
                             default:
                                 {
-                                    cell = new PdfPCell(new iTextSharp.text.Phrase(winds[is1], font_p1));
+                                    cell = new PdfPCell(new iTextSharp.text.Phrase(columnTitles[is1], font_p1));
                                     cell.BackgroundColor = iTextSharp.text.BaseColor.LIGHT_GRAY;
 
                                     // https://stackoverflow.com/questions/15056905/how-to-change-the-style-for-table-cells-in-itextsharp // https://stackoverflow.com/questions/28716093/pdfpcell-itextsharp-horizontal-alignment
@@ -679,7 +679,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     // The 1002 layout names its company in full in the assignment text. Others use
                     // factoringCompName in both places.
-                    Phrase rfnt = new Phrase(String.Join("",
+                    Phrase assignmentText = new Phrase(String.Join("",
                         $"For valuable consideration, receipt of which is hereby acknowledged, the undersigned hereby SELLS, assigns, sets over and transfers to ",
                         $"{(FNumberID == "1002" ? @"Advance Business Capital LLC d/b/a Triumph Business Capital (""TRIUMPH"")" : factoringCompName)}",
                         $", its successors or assigns, all its rights, title and interest in and to the invoices listed above, including all monies due or to become due thereon, ", 
@@ -693,7 +693,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     footerCell.Border = 0;
                     scheduleTable.AddCell(footerCell);
 
-                    footerCell = new PdfPCell(rfnt);
+                    footerCell = new PdfPCell(assignmentText);
                     footerCell.Colspan = 5;
                     // The assignment text spans 5 rows so the signature block starts below it.
                     footerCell.Rowspan = 5;
@@ -862,9 +862,9 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     Font font_p1 = new Font(Font.FontFamily.HELVETICA, 9, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
                     Font font_p2 = new Font(Font.FontFamily.HELVETICA, 10, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                    string[] winds = new string[] { "DTR_NAME", "INVOICE#", "INV_DATE", "PO", "INVAMT" };
+                    string[] columnTitles = new string[] { "DTR_NAME", "INVOICE#", "INV_DATE", "PO", "INVAMT" };
 
-                    if (FNumberID != "1002") winds = new string[] { "BROKER NAME", "INVOICE#", "INV_DATE", "LOAD NUMBER", "AMOUNT" };
+                    if (FNumberID != "1002") columnTitles = new string[] { "BROKER NAME", "INVOICE#", "INV_DATE", "LOAD NUMBER", "AMOUNT" };
 
                     #region TABLE 1
                     for (int is1 = 0; is1 <= 4; is1++)
@@ -876,7 +876,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                             case 30:
                             case 50:
                                 {
-                                    cell = new PdfPCell(new Phrase(winds[is1], font_p2));
+                                    cell = new PdfPCell(new Phrase(columnTitles[is1], font_p2));
                                     cell.Border = 0;
                                     cell.BorderWidthBottom = 1;
                                     if (FNumberID != "1002") cell.HorizontalAlignment = 0;
@@ -885,7 +885,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                 }
                             default:
                                 {
-                                    cell = new PdfPCell(new Phrase(winds[is1], font_p1));
+                                    cell = new PdfPCell(new Phrase(columnTitles[is1], font_p1));
                                     cell.BackgroundColor = iTextSharp.text.BaseColor.LIGHT_GRAY;
 
                                     // https://stackoverflow.com/questions/15056905/how-to-change-the-style-for-table-cells-in-itextsharp // https://stackoverflow.com/questions/28716093/pdfpcell-itextsharp-horizontal-alignment
@@ -965,7 +965,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     footerCell.Colspan = 1;
                     scheduleTable.AddCell(footerCell);
 
-                    Phrase rfnt = new Phrase(String.Join("",
+                    Phrase assignmentText = new Phrase(String.Join("",
                         $"For valuable consideration, receipt of which is hereby acknowledged, the undersigned hereby SELLS, assigns, sets over and transfers to ",
                         $"{(FNumberID == "1002" ? @"Advance Business Capital LLC d/b/a Triumph Business Capital (""TRIUMPH"")" : factoringCompName)}",
                         $", its successors or assigns, all its rights, title and interest in and to the invoices listed above, including all monies due or to become due thereon, ",
@@ -979,7 +979,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     footerCell.Border = 0;
                     scheduleTable.AddCell(footerCell);
 
-                    footerCell = new PdfPCell(rfnt);
+                    footerCell = new PdfPCell(assignmentText);
                     footerCell.Colspan = 5;
                     footerCell.Rowspan = 5;
                     footerCell.Border = 0;
