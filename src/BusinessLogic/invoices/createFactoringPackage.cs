@@ -1115,12 +1115,12 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
 
                 List<string> emailFilePaths = new List<string>();
-                string[] fnd00 = Directory.GetFiles(factoringPackFolder + @"/", "*FactoringSchedule*.xls*");
-                string[] fnd01 = Directory.GetFiles(factoringPackFolder + @"/", "*DirectBillingSchedule*.xls*");
+                string[] factoringScheduleFiles = Directory.GetFiles(factoringPackFolder + @"/", "*FactoringSchedule*.xls*");
+                string[] directBillingScheduleFiles = Directory.GetFiles(factoringPackFolder + @"/", "*DirectBillingSchedule*.xls*");
                 // A factoring spreadsheet takes priority over a direct billing one. With neither
                 // present, the statement PDF is attached instead.
-                string ScheduleXLSPAth = fnd00.Length > 0 ? fnd00[0] :
-                    fnd01.Length > 0 ? fnd01[0] : "";
+                string ScheduleXLSPAth = factoringScheduleFiles.Length > 0 ? factoringScheduleFiles[0] :
+                    directBillingScheduleFiles.Length > 0 ? directBillingScheduleFiles[0] : "";
 
                 // FTP_Files holds the merged per-invoice PDFs that are attached to the email.
                 string[] fndHas_FTP_Files = Directory.GetFiles(factoringPackFolder + @"/FTP_Files/", "*.pdf");
@@ -1314,8 +1314,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 string fileExtension = "." + new FileInfo(ftpFile).Extension;
                                                 fileExtension = fileExtension.Replace("..", ".");
 
-                                                string file00 = new FileInfo(ftpFile).Name.Replace(fileExtension, ".tmp");
-                                                file00 = file00.Replace("..", ".");
+                                                string tempFileName = new FileInfo(ftpFile).Name.Replace(fileExtension, ".tmp");
+                                                tempFileName = tempFileName.Replace("..", ".");
 
                                                 // For the 1002 branch, files go to /TMS_Input/ under
                                                 // a .tmp name together with the extension they
@@ -1323,7 +1323,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 // names.
                                                 uploadFiles.sftpFiles sftpFilesClss = new uploadFiles.sftpFiles
                                                 {
-                                                    sftpFile = file00,
+                                                    sftpFile = tempFileName,
                                                     sftpFolder = @"/TMS_Input/",
                                                     sourceFile = ftpFile,
                                                     sftpTemporaryExtension = ".tmp",

@@ -288,13 +288,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                     // INVOICE heading.
                     case 10:
                     case 11:
-                        PdfPCell cel1011 = new PdfPCell(
+                        PdfPCell headingCell = new PdfPCell(
                     new Phrase(tmpData[cells], new Font(Font.FontFamily.HELVETICA, 18, Font.BOLD, BaseColor.DARK_GRAY)));
-                        cel1011.BackgroundColor = new BaseColor(255, 255, 255);//221,221,221
-                        cel1011.BorderColor = new BaseColor(255, 255, 255);
-                        cel1011.Colspan = 6; //not necessary, but no harm to have
-                        cel1011.HorizontalAlignment = 0;
-                        dataTable.AddCell(cel1011);
+                        headingCell.BackgroundColor = new BaseColor(255, 255, 255);//221,221,221
+                        headingCell.BorderColor = new BaseColor(255, 255, 255);
+                        headingCell.Colspan = 6; //not necessary, but no harm to have
+                        headingCell.HorizontalAlignment = 0;
+                        dataTable.AddCell(headingCell);
 
                         break;
                     // The last index draws the rest of the page: the spacer rows, the shipment

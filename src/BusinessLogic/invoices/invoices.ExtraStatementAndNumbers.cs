@@ -105,14 +105,14 @@ namespace ELNEBEX.BusinessLogic.invoices
                     pdfDoc.Add(new iTextSharp.text.Paragraph(new iTextSharp.text.Phrase("                                                                                                                 SCHEDULE OF ACCOUNTS", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK))));
 
                     PdfPTable aTable0 = new PdfPTable(5) { SpacingBefore = 14, TotalWidth = 500f, LockedWidth = true };
-                    PdfPCell aCell00 = new PdfPCell(new Phrase(string.Format("Page 1 of {0}", fNumber == "1002" ? 1 : statementPageCount), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
+                    PdfPCell pageNumberCell = new PdfPCell(new Phrase(string.Format("Page 1 of {0}", fNumber == "1002" ? 1 : statementPageCount), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
                     {
                         BackgroundColor = new BaseColor(255, 255, 255),
                         BorderColor = new BaseColor(255, 255, 255),
                         Colspan = 5,
                         HorizontalAlignment = PdfPCell.ALIGN_RIGHT
                     };
-                    aTable0.AddCell(aCell00);
+                    aTable0.AddCell(pageNumberCell);
 
                     //TO-FROM
                     if (fNumber != "1002")
@@ -123,14 +123,14 @@ namespace ELNEBEX.BusinessLogic.invoices
                             userCompany = invoice_source_broker;
                         }
 
-                        PdfPCell aCell01 = new PdfPCell(new Phrase("TO: " + userCompany + "           FROM:  " + cLast, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
+                        PdfPCell toFromCell = new PdfPCell(new Phrase("TO: " + userCompany + "           FROM:  " + cLast, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
                         {
                             BackgroundColor = new BaseColor(255, 255, 255),
                             BorderColor = new BaseColor(255, 255, 255),
                             Colspan = 5,
                             HorizontalAlignment = PdfPCell.ALIGN_LEFT
                         };
-                        aTable0.AddCell(aCell01);
+                        aTable0.AddCell(toFromCell);
                     }
                     pdfDoc.Add(aTable0);
 
