@@ -1678,7 +1678,7 @@ namespace ELNEBEX
                                 if (trck != null)
                                 {
                                     // A missing or unparseable speed reads as 0.
-                                    speed_ = double.TryParse(trck.vehicle?.current_location?.speed ?? "0", out var tsd) ? tsd : 0;
+                                    speed_ = double.TryParse(trck.vehicle?.current_location?.speed ?? "0", out var speedReading) ? speedReading : 0;
                                 }
                                 string notFnd = "Not Found";
                                 // IsDriverConnected uses the same 10-minute rule as the message

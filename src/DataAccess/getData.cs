@@ -702,7 +702,7 @@ namespace ELNEBEX.DataAccess
             {
                 MySqlConnection conn = new MySqlConnection(ConnectionString);
 
-                var stpp = "COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1)";
+                var lastStopColumn = "COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1)";
                 var selectSql = "select * from tblStaff WHERE MC_Number = '" + _MC + "' AND sStaffNumber = '" + dispatcherNumber + "'";
 
                 var selectSqlDocs = "select * from tblStaff WHERE MC_Number = '" + _MC + "' AND sStaffNumber = '" + dispatcherNumber + "' ORDER BY sFirstName ASC";
@@ -713,7 +713,7 @@ namespace ELNEBEX.DataAccess
 
                 expenses = "select * FROM tblDispatcherAndOwnerSettle WHERE IDNumber IN(" + selectSql.Replace("*", "sStaffNumber") + ") AND Department = '1015' AND MC_Number = '" + _MC + "' AND (DatePaid IS NULL OR LENGTH(DatePaid) < 4) ORDER BY Date ASC";
                 var loads = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDispatcher IN(" + selectSql.Replace("*", "sStaffNumber") + ") AND LoadDispatcherSettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND loadSubmissionTimes >= '" + limitDate + "' AND Cancelled IS NULL ORDER BY LoadDate ASC LIMIT 8000";
-                loads = "select LoadID,CONCAT_WS(' - ',LoadDate,LoadLastStopDate) AS Date,LoadNumber AS Load_Number,LoadBroker AS Broker_Name,Stop1 AS Pick_Up," + stpp + " AS Delivery,LoadDriver1 AS Driver,LoadMappedDeadHeadMileage AS Empty_Miles,(IFNULL(LoadAmount,0) + IFNULL(LoadAmount,0)) / 2 AS Load_Amount,IFNULL(LoadDetention,0) AS Load_Detention,IFNULL(LoadTONU,0) AS Load_TONU,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) AS Load_Total,LoadDispatchFee AS Dispatch_Perc,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) * (1 - LoadDispatchFee) AS Net_To_Dispatcher,LoadDispatcher from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDispatcher IN(" + selectSql.Replace("*", "sStaffNumber") + ") AND LoadDispatcherSettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND loadSubmissionTimes >= '" + limitDate + "' AND Cancelled IS NULL ORDER BY LoadDate ASC LIMIT 8000";
+                loads = "select LoadID,CONCAT_WS(' - ',LoadDate,LoadLastStopDate) AS Date,LoadNumber AS Load_Number,LoadBroker AS Broker_Name,Stop1 AS Pick_Up," + lastStopColumn + " AS Delivery,LoadDriver1 AS Driver,LoadMappedDeadHeadMileage AS Empty_Miles,(IFNULL(LoadAmount,0) + IFNULL(LoadAmount,0)) / 2 AS Load_Amount,IFNULL(LoadDetention,0) AS Load_Detention,IFNULL(LoadTONU,0) AS Load_TONU,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) AS Load_Total,LoadDispatchFee AS Dispatch_Perc,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) * (1 - LoadDispatchFee) AS Net_To_Dispatcher,LoadDispatcher from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDispatcher IN(" + selectSql.Replace("*", "sStaffNumber") + ") AND LoadDispatcherSettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND loadSubmissionTimes >= '" + limitDate + "' AND Cancelled IS NULL ORDER BY LoadDate ASC LIMIT 8000";
                 var notes = "select * from tblNotes WHERE MC_Number = '" + _MC + "' AND Other_ID IN(" + selectSql.Replace("*", "sStaffNumber") + ") AND Dept = '1015' ORDER BY dateSubmitted DESC";
 
                 MySqlDataAdapter da1 = new MySqlDataAdapter(selectSqlDocs, conn);

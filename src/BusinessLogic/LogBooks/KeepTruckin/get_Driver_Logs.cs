@@ -1924,9 +1924,9 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             }
                         }
 
-                        foreach (Tuple<long, string, KeepTruckingAPI.Events[], long> ctt in driverLogs)
+                        foreach (Tuple<long, string, KeepTruckingAPI.Events[], long> driverLog in driverLogs)
                         {
-                            foreach (KeepTruckingAPI.Events ev in ctt.Item3)
+                            foreach (KeepTruckingAPI.Events ev in driverLog.Item3)
                             {
                                 string duration_Word = "";
                                 string duration_Secs = "";
@@ -1939,7 +1939,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                 }
                                 duration_Secs = (endTime - startTime).TotalSeconds.ToString("#0");
                                 duration_Word = KeepTruckingAPI.get_duration_from_seconds(Int32.Parse(duration_Secs));
-                                dtEvents.Rows.Add(ctt.Item1, ctt.Item4, ev.eventt.id, ev.eventt.start_time, ev.eventt.end_time, ev.eventt.location, ev.eventt.notes, ev.eventt.type, ctt.Item2, eld_Time_Zone, duration_Word, Int32.Parse(duration_Secs));
+                                dtEvents.Rows.Add(driverLog.Item1, driverLog.Item4, ev.eventt.id, ev.eventt.start_time, ev.eventt.end_time, ev.eventt.location, ev.eventt.notes, ev.eventt.type, driverLog.Item2, eld_Time_Zone, duration_Word, Int32.Parse(duration_Secs));
                             }
                         }
                     }
