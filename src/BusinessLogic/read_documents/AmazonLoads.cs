@@ -125,13 +125,13 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 get { return _legStop_1; }
                 set {
                     if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
-                        var ddd_chk =
+                        var matchingCodes =
                             dtAmazonCodesClassList
                             .Where(a =>
                             a.Code.ToLower().Contains(value.ToLower())
                             ).ToList();
-                        if (ddd_chk.Count() > 0) {
-                            _legStop_1 = ddd_chk[0].City.ToString() + ", " + ddd_chk[0].State.ToString() + " " + ddd_chk[0].Zip.ToString();
+                        if (matchingCodes.Count() > 0) {
+                            _legStop_1 = matchingCodes[0].City.ToString() + ", " + matchingCodes[0].State.ToString() + " " + matchingCodes[0].Zip.ToString();
                         } else {
                             _stopCodesNoAddress.Add("Amazon code without an address:    Load ID ==> " + legID + "    Amazon Code ==> " + value);
                             _legStop_1 = value;
@@ -146,13 +146,13 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 get { return _legStop_2; }
                 set {
                     if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
-                        var ddd_chk =
+                        var matchingCodes =
                             dtAmazonCodesClassList
                             .Where(a =>
                             a.Code.ToLower().Contains(value.ToLower())
                             ).ToList();
-                        if (ddd_chk.Count() > 0) {
-                            _legStop_2 = ddd_chk[0].City.ToString() + ", " + ddd_chk[0].State.ToString() + " " + ddd_chk[0].Zip.ToString();
+                        if (matchingCodes.Count() > 0) {
+                            _legStop_2 = matchingCodes[0].City.ToString() + ", " + matchingCodes[0].State.ToString() + " " + matchingCodes[0].Zip.ToString();
                         } else {
                             _stopCodesNoAddress.Add("Amazon code without an address:    Load ID ==> " + legID + "    Amazon Code ==> " + value);
                             _legStop_2 = value;
@@ -167,13 +167,13 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 get { return _legStop_3; }
                 set {
                     if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
-                        var ddd_chk =
+                        var matchingCodes =
                             dtAmazonCodesClassList
                             .Where(a =>
                             a.Code.ToLower().Contains(value.ToLower())
                             ).ToList();
-                        if (ddd_chk.Count() > 0) {
-                            _legStop_3 = ddd_chk[0].City.ToString() + ", " + ddd_chk[0].State.ToString() + " " + ddd_chk[0].Zip.ToString();
+                        if (matchingCodes.Count() > 0) {
+                            _legStop_3 = matchingCodes[0].City.ToString() + ", " + matchingCodes[0].State.ToString() + " " + matchingCodes[0].Zip.ToString();
                         } else {
                             _stopCodesNoAddress.Add("Amazon code without an address:    Load ID ==> " + legID + "    Amazon Code ==> " + value);
                             _legStop_3 = value;
@@ -188,13 +188,13 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 get { return _legStop_4; }
                 set {
                     if ((!value.Contains(",") || value.Length < 9) && value != "None Found - Please Enter Manually") {
-                        var ddd_chk =
+                        var matchingCodes =
                             dtAmazonCodesClassList
                             .Where(a =>
                             a.Code.ToLower().Contains(value.ToLower())
                             ).ToList();
-                        if (ddd_chk.Count() > 0) {
-                            _legStop_4 = ddd_chk[0].City.ToString() + ", " + ddd_chk[0].State.ToString() + " " + ddd_chk[0].Zip.ToString();
+                        if (matchingCodes.Count() > 0) {
+                            _legStop_4 = matchingCodes[0].City.ToString() + ", " + matchingCodes[0].State.ToString() + " " + matchingCodes[0].Zip.ToString();
                         } else {
                             _stopCodesNoAddress.Add("Amazon code without an address:    Load ID ==> " + legID + "    Amazon Code ==> " + value);
                             _legStop_4 = value;
@@ -461,7 +461,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     try {
                         dc.DataType = typeof(string);
                     } catch (Exception ex) {
-                        string trrf = ex.Message;
+                        string typeError = ex.Message;
                     }
 
                 }
@@ -548,8 +548,8 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                             xStopQuantator = 0;
 
 
-                        } catch (Exception f) {
-                            string jjj = f.Message;
+                        } catch (Exception ex) {
+                            string errorMessage = ex.Message;
                         }
                     }
 
@@ -581,9 +581,9 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
 
 
-                List<string> aaa_ = new List<string>();
+                List<string> tripIds = new List<string>();
                 try {
-                    aaa_ = loadsDataSrc
+                    tripIds = loadsDataSrc
                                 .AsEnumerable()
                                 .Select(dt => {
                                     return new {
@@ -602,37 +602,37 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     return;
                 }
 
-                foreach (string ldrin in aaa_) {
+                foreach (string tripId in tripIds) {
                     try {
                         amazonLoadNumber tripInfo = new amazonLoadNumber();
-                        DataRow[] drld = loadsDataSrc.Select("[" + trip_id_column + "] = '" + ldrin + "'");
-                        if (drld.Count() > 0) {
+                        DataRow[] tripRows = loadsDataSrc.Select("[" + trip_id_column + "] = '" + tripId + "'");
+                        if (tripRows.Count() > 0) {
                             try {
-                                tripInfo.block_ID = drld[0][block_id_column].ToString();
+                                tripInfo.block_ID = tripRows[0][block_id_column].ToString();
                             } catch {
 
                             }
                             try {
 
-                                tripInfo.trip_ID = drld[0][trip_id_column].ToString();
+                                tripInfo.trip_ID = tripRows[0][trip_id_column].ToString();
                             } catch {
 
                             }
-                            tripInfo.Driver_Name = drld[0]["Driver Name"].ToString();
+                            tripInfo.Driver_Name = tripRows[0]["Driver Name"].ToString();
                             tripInfo.load_ID = new List<string>();
 
                             tripInfo.leg_Stops = new List<amazonStop_Leg>();
                             try {
-                                tripInfo.Truck_RegNumber = drld[0]["Tractor Vehicle ID"].ToString();
+                                tripInfo.Truck_RegNumber = tripRows[0]["Tractor Vehicle ID"].ToString();
                             } catch {
 
                             }
                             try {
-                                tripInfo.Trailer_RegNumber = drld[0]["Trailer ID"].ToString();
+                                tripInfo.Trailer_RegNumber = tripRows[0]["Trailer ID"].ToString();
                             } catch {
 
                             }
-                            foreach (DataRow stopsRow in drld) {
+                            foreach (DataRow stopsRow in tripRows) {
                                 try {
 
                                     double estDist = 0;
@@ -646,7 +646,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                     string zz_legStop2 = loadsDataSrc.Columns.Contains(stop_2_address) && !string.IsNullOrWhiteSpace(stopsRow[stop_2_address].ToString()) ? stopsRow[stop_2_address].ToString() : "None Found - Please Enter Manually";
                                     string zz_legStop3 = loadsDataSrc.Columns.Contains(stop_3_address) && !string.IsNullOrWhiteSpace(stopsRow[stop_3_address].ToString()) ? stopsRow[stop_3_address].ToString() : "None Found - Please Enter Manually";
                                     string zz_legStop4 = loadsDataSrc.Columns.Contains(stop_4_address) && !string.IsNullOrWhiteSpace(stopsRow[stop_4_address].ToString()) ? stopsRow[stop_4_address].ToString() : "None Found - Please Enter Manually";
-                                    string zzz = Stop_Number_Planned_Departure_Date.Replace("Number", "1");
+                                    string stop1DepartureDateColumn = Stop_Number_Planned_Departure_Date.Replace("Number", "1");
 
                                     DateTime zz_Stop_1_Date = new DateTime();
                                     DateTime.TryParse(stopsRow["Stop 1 Planned Departure Date"].ToString(), out zz_Stop_1_Date);
@@ -692,14 +692,14 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                         legEstimatedDistance = Math.Round(estDist, 2),
                                         legEstimatedAmount = Math.Round(estCost, 2)
                                     });
-                                } catch (Exception qqq) {
-                                    string ttt = qqq.Message;
+                                } catch (Exception ex) {
+                                    string errorMessage = ex.Message;
                                 }
                             }
                         }
                         AmzLoadObj.Add(tripInfo);
-                    } catch (Exception ggg) {
-                        string ahc = ggg.Message;
+                    } catch (Exception ex) {
+                        string errorMessage = ex.Message;
                     }
                 }
                 new_Load_Entries = AmzLoadObj;
@@ -739,14 +739,14 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         foreach (string cc in stopCodesNoAddress) {
                             try {
                                 string[] spltR = cc.Replace("Amazon code without an address:    Load ID ==>", "").Trim().Split(' ');
-                                string tOrA = spltR[spltR.Length - 1].Trim();
+                                string amazonCode = spltR[spltR.Length - 1].Trim();
                                 string lNum = spltR[0].Trim();
                                 amztLoad.WriteLine(cc);
-                                if (dt_codes_to_update.Select("Code = '" + tOrA.Replace("'", "''") + "'").Count() < 1) {
-                                    dt_codes_to_update.Rows.Add(lNum, tOrA.Replace("'", "''"));
+                                if (dt_codes_to_update.Select("Code = '" + amazonCode.Replace("'", "''") + "'").Count() < 1) {
+                                    dt_codes_to_update.Rows.Add(lNum, amazonCode.Replace("'", "''"));
                                 }
-                            } catch (Exception ggh) {
-                                string gghh = ggh.Message;
+                            } catch (Exception ex) {
+                                string errorMessage = ex.Message;
                             }
                         }
                     }
@@ -859,11 +859,11 @@ namespace ELNEBEX.BusinessLogic.read_documents {
         public AmazonLoads(string newLoadsOrNewPayments, DataTable paymentsDataSrc, DataTable amazonLoads) {
             string payDate_Begin = "paid,pending";
             if (paymentsDataSrc.Rows.Count > 0) {
-                var xx = payDate_Begin.Split(',').ToList();
+                var statusWords = payDate_Begin.Split(',').ToList();
                 DataRow dr = paymentsDataSrc.Rows[paymentsDataSrc.Rows.Count - 1];
 
                 foreach (DataColumn dc in paymentsDataSrc.Columns) {
-                    foreach (var x in xx) {
+                    foreach (var x in statusWords) {
                         string thisCell = dr[dc.ColumnName.ToString()].ToString().ToLower();
 
                         if (thisCell.Contains(x)) {
@@ -1269,7 +1269,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             List<string> catchIDswNoLoadNumbers = new List<string>();
             List<string> distinctloadnumber = new List<string>();
 
-            string updDDD = err;
+            string summaryLine = err;
             string pmtDate = err;
             _AmzPmtUpload_LocalTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             DataTable uploadedLoads = getData.get_dt("SELECT * FROM tblRateConData WHERE LoadMC = '" + Helper.carrier.Item1 + "' AND LoadBroker LIKE 'AMAZON%' AND (RawData LIKE '%|%' OR LENGTH(RawData) > 4)");
@@ -1310,7 +1310,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                             catchIDswNoLoadNumbers.Add(idKey);
                             loadnumber = "";
                             bpaid = 0;
-                            double xyzzPaid = a.paymentIn;
+                            double amountPaid = a.paymentIn;
 
                             DataRow[] dr = thoseLoads_DT.Select("LoadNumber = '" + idKey + "'");
 
@@ -1322,7 +1322,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                 string INVDATE = dr[0]["LoadInvoiceDate"].ToString();
                                 double db_Override;
                                 double.TryParse(dr[0]["LoadInvoiceAmount"].ToString(), out db_Override);
-                                var ps = xyzzPaid;
+                                var ps = amountPaid;
                                 fundingFromFactorCo t = new fundingFromFactorCo() {
                                     loadNum = idKey,
                                     broker = "AMAZON",
@@ -1332,18 +1332,18 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                     brokerPmtDate = DateTime.Parse(pmtDate).ToString("yyyy-MM-dd")
                                 };
 
-                                DateTime dtZZ = DateTime.Parse(pmtDate);
-                                string tryday = dtZZ.ToString("yyyy-MM-dd");
+                                DateTime paymentDay = DateTime.Parse(pmtDate);
+                                string tryday = paymentDay.ToString("yyyy-MM-dd");
                                 int trydaySpans = 3;
-                                string iyInStr = "(";
+                                string pmtKeyList = "(";
                                 for (int x = -(trydaySpans - 1); x < trydaySpans; x++) {
                                     if (x != trydaySpans - 1) {
-                                        iyInStr += "'" + t.pmtKey.Replace("_" + tryday + "_", "_" + dtZZ.AddDays(x).ToString("yyyy-MM-dd") + "_") + "',";
+                                        pmtKeyList += "'" + t.pmtKey.Replace("_" + tryday + "_", "_" + paymentDay.AddDays(x).ToString("yyyy-MM-dd") + "_") + "',";
                                     } else {
-                                        iyInStr += "'" + t.pmtKey.Replace("_" + tryday + "_", "_" + dtZZ.AddDays(x).ToString("yyyy-MM-dd") + "_") + "')";
+                                        pmtKeyList += "'" + t.pmtKey.Replace("_" + tryday + "_", "_" + paymentDay.AddDays(x).ToString("yyyy-MM-dd") + "_") + "')";
                                     }
                                 }
-                                DataRow[] bidDataforPmtsX = bfPmtsX.Select("pmtKey IN" + iyInStr);
+                                DataRow[] bidDataforPmtsX = bfPmtsX.Select("pmtKey IN" + pmtKeyList);
                                 if (bidDataforPmtsX.Count() < 1) {
                                     string UPD_QRY = "INSERT IGNORE INTO tblBrokerFactoringPmtsMain (BrokerFactoringPmtID,Date,brokerName,brokerNumber,pmtRefNumber,pmtAmount,Payer,LoadNumber,MC_Number,InvoiceNumber,InvoiceNumberFactoringCo,payingFor,pmtKey,submittedBy,submittedLocalTime) VALUES(@BrokerFactoringPmtID,@Date,@brokerName,@brokerNumber,@pmtRefNumber,@pmtAmount,@Payer,@LoadNumber,@MC_Number,@InvoiceNumber,@InvoiceNumberFactoringCo,@payingFor,@pmtKey,@submittedBy,@submittedLocalTime);";
                                     List<string> statement = "@BrokerFactoringPmtID,@Date,@brokerName,@brokerNumber,@pmtRefNumber,@pmtAmount,@Payer,@LoadNumber,@MC_Number,@InvoiceNumber,@InvoiceNumberFactoringCo,@payingFor,@pmtKey,@submittedBy,@submittedLocalTime".Split(',').ToList();
@@ -1370,17 +1370,17 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                     //set payment notes
                                     DateTime dtP;
                                     DateTime.TryParse(t.brokerPmtDate_forDB, out dtP);
-                                    enterNotes notes = new enterNotes(Helper.carrier.Item1, t.loadNum, "", "1022", "Broker paid " + xyzzPaid.ToString("$ #,##0.00") + " on " + dtP.ToString("MM/dd/yyyy"), time.getUserName(), "");
+                                    enterNotes notes = new enterNotes(Helper.carrier.Item1, t.loadNum, "", "1022", "Broker paid " + amountPaid.ToString("$ #,##0.00") + " on " + dtP.ToString("MM/dd/yyyy"), time.getUserName(), "");
 
-                                    updDDD = "Load Number: " + new spaceFormat(t.loadNum, 12).RetStringWithSpaces_PostStr + "  Load Amount Before Update: " + new spaceFormat(format.moneyFormat_to_display(loadnumber.ToString()), 12).RetStringWithSpaces + " : Paid Amount: " + new spaceFormat(format.moneyFormat_to_display(xyzzPaid.ToString()), 12).RetStringWithSpaces;
+                                    summaryLine = "Load Number: " + new spaceFormat(t.loadNum, 12).RetStringWithSpaces_PostStr + "  Load Amount Before Update: " + new spaceFormat(format.moneyFormat_to_display(loadnumber.ToString()), 12).RetStringWithSpaces + " : Paid Amount: " + new spaceFormat(format.moneyFormat_to_display(amountPaid.ToString()), 12).RetStringWithSpaces;
                                     distinctloadnumber.Add(idKey);
                                 } else {
                                     DateTime dtP;
                                     DateTime.TryParse(!string.IsNullOrWhiteSpace(bidDataforPmtsX[0]["submittedLocalTime"].ToString()) ? bidDataforPmtsX[0]["submittedLocalTime"].ToString() : bidDataforPmtsX[0]["submittedTime"].ToString(), out dtP);
-                                    updDDD = "Load Number: " + new spaceFormat(idKey, 12).RetStringWithSpaces_PostStr + "  PREVIOUSLY PROCESSED PAYMENT AMOUNT OF  " + new spaceFormat(format.moneyFormat_to_display(t.brokerPmtAmount_forDB), 12).RetStringWithSpaces + " ON " + dtP.ToString("MM/dd/yyyy") + "  IS EQUAL TO CURRENT PAYMENT OF  " + new spaceFormat(format.moneyFormat_to_display(xyzzPaid.ToString()), 12).RetStringWithSpaces;
+                                    summaryLine = "Load Number: " + new spaceFormat(idKey, 12).RetStringWithSpaces_PostStr + "  PREVIOUSLY PROCESSED PAYMENT AMOUNT OF  " + new spaceFormat(format.moneyFormat_to_display(t.brokerPmtAmount_forDB), 12).RetStringWithSpaces + " ON " + dtP.ToString("MM/dd/yyyy") + "  IS EQUAL TO CURRENT PAYMENT OF  " + new spaceFormat(format.moneyFormat_to_display(amountPaid.ToString()), 12).RetStringWithSpaces;
                                 }
                                 using (StreamWriter amztLoad = File.AppendText(pmtsSummary)) {
-                                    amztLoad.WriteLine(updDDD ?? "");
+                                    amztLoad.WriteLine(summaryLine ?? "");
                                 }
                             } else {
                                 err = a.notFound;
@@ -1388,8 +1388,8 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                     amztLoad.WriteLine(err ?? "");
                                 }
                             }
-                        } catch (Exception ee) {
-                            string zzLL = ee.Message;
+                        } catch (Exception ex) {
+                            string errorMessage = ex.Message;
                         }
                     }
                     if (updQRY.Count > 0) {
@@ -1404,9 +1404,9 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                  + string.Join("','", distinctloadnumber.Select(escapeSql))
                                  + "')";
                         var INV_ = DapperAccess.getDataSimpleMySQL<invoices.invoices, dynamic>(_INV_, new { }, "");
-                        foreach (var ldG in INV_) {
-                            ldG.Select = true;
-                            ldG.doNotFactor = "Yes";
+                        foreach (var invoice in INV_) {
+                            invoice.Select = true;
+                            invoice.doNotFactor = "Yes";
                         }
                         AMAZON_INVOICE_LIST = INV_;
                     }
@@ -1587,7 +1587,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         }
                     }
                     using (MySqlCommand cmdd = new MySqlCommand("INSERT IGNORE INTO tblRateConData (RateConDataID,LoadNumber,LoadMC,RawData,LoadBroker,dateTimeSubmitted,submittedByUser) VALUES(NULL,@LoadNumber,@LoadMC,@RawData,@LoadBroker,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',@submittedByUser)", con)) {
-                        string xbc = "|" + string.Join("|", loadSubNumber.ToArray()) + "|";
+                        string rawData = "|" + string.Join("|", loadSubNumber.ToArray()) + "|";
                         cmdd.Parameters.AddWithValue("@LoadNumber", LoadNumber == "" ? (object)null : LoadNumber);
                         cmdd.Parameters.AddWithValue("@LoadMC", Helper.carrier.Item1);
                         cmdd.Parameters.AddWithValue("@RawData", "|" + string.Join("|", loadSubNumber.ToArray()) + "|");
@@ -1597,8 +1597,8 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         insertID = cmdd.LastInsertedId;
                     }
                 }
-            } catch (Exception q) {
-                string errr = q.Message;
+            } catch (Exception ex) {
+                string errorMessage = ex.Message;
             }
         }
         public AmazonLoads(List<amazonLoadNumber> new_loads, DataTable _loads, DataTable _trucks, DataTable _drivers, bool addAmazonBOL = true, DataTable dt_AllLOads = null) {
@@ -1626,10 +1626,10 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             while (bg1.IsBusy) { Application.DoEvents(); }
 
             int realCtr = 0;
-            int realCtr00 = 0;
+            int lastLegIndex = 0;
             string iPercentage = "0.12";
-            List<string> updupd = new List<string>();
-            List<string> updupdDocs = new List<string>();
+            List<string> loadUpdates = new List<string>();
+            List<string> docInserts = new List<string>();
             List<amazonPlaceHolderDocs> docs_for_ftp = new List<amazonPlaceHolderDocs>();
             amazonPlaceHolderDocs pdfDoc = new amazonPlaceHolderDocs();
             amazonPlaceHolderDocs pdfDoc1 = new amazonPlaceHolderDocs();
@@ -1669,7 +1669,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     document.Add(table);
 
                     realCtr = 0;
-                    realCtr00 = n.leg_Stops.Count - 1;
+                    lastLegIndex = n.leg_Stops.Count - 1;
                     foreach (amazonStop_Leg a in n.leg_Stops) {
                         var pr = string.Format("Load ID: {4} : {0:MM/dd/yyyy} {1:hh:mm tt}:  {2} - {3}",
                                         a.Stop_1_Planned_Departure_Date,
@@ -1683,7 +1683,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         cell = new PdfPCell(new Phrase(pr, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK))) { HorizontalAlignment = Element.ALIGN_LEFT, BorderWidth = 0f };
                         table.AddCell(cell);
                         document.Add(table);
-                        if (realCtr == realCtr00) {
+                        if (realCtr == lastLegIndex) {
                             pr = string.Format("Load ID: {4} : {0:MM/dd/yyyy} {1:hh:mm tt}:  {2} - {3}",
                                         a.Stop_2_Planned_Departure_Date,
                                         a.Stop_2_Planned_Departure_Time,
@@ -1776,7 +1776,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                         stopps_UTC_Offset.Add(a.Stop_4_UTC_Offset);
                                     }
                                 } else {
-                                    if (realCtr == realCtr00) {
+                                    if (realCtr == lastLegIndex) {
                                         stopps_Addresses.Add(a.legStop2);
                                         stopps_Dates.Add(a.Stop_2_Planned_Departure_Date.ToString("MM-dd-yyyy"));
                                         stopps_Times.Add(a.Stop_2_Planned_Departure_Time.ToString("hh:mm tt"));
@@ -1808,79 +1808,79 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         _loads);
 
                     //add docs to the database
-                    string dtmBaae = "INSERT IGNORE INTO tblTestDocs (Doc_ID,Doc_Name,Doc_Size,Doc_Date,LoadNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,DocKey,dateSubmitted) VALUES(NULL,'" + escapeSql(pdfDoc.documentDB_Name) + "','" + "125" + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + escapeSql(pdfDoc.documentLoadNumber) + "','" + "1001" + "','" + Helper.carrier.Item1 + "','" + "Confirmation" + "','" + escapeSql(user_) + "','" + escapeSql(pdfDoc.documentDB_Name) + "_" + "125" + "_" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + escapeSql(pdfDoc.documentLoadNumber) + "_" + "1001" + "_" + Helper.carrier.Item1 + "_" + "Confirmation" + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
-                    string dtmBaaePOD = "INSERT IGNORE INTO tblTestDocs (Doc_ID,Doc_Name,Doc_Size,Doc_Date,LoadNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,DocKey,dateSubmitted) VALUES(NULL,'" + escapeSql(pdfDoc1.documentDB_Name) + "','" + "125" + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + escapeSql(pdfDoc1.documentLoadNumber) + "','" + "1001" + "','" + Helper.carrier.Item1 + "','" + "BOL" + "','" + escapeSql(user_) + "','" + escapeSql(pdfDoc1.documentDB_Name) + "_" + "125" + "_" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + escapeSql(pdfDoc1.documentLoadNumber) + "_" + "1001" + "_" + Helper.carrier.Item1 + "_" + "BOL" + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
-                    updupdDocs.Add(dtmBaae);
+                    string confirmationDocInsert = "INSERT IGNORE INTO tblTestDocs (Doc_ID,Doc_Name,Doc_Size,Doc_Date,LoadNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,DocKey,dateSubmitted) VALUES(NULL,'" + escapeSql(pdfDoc.documentDB_Name) + "','" + "125" + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + escapeSql(pdfDoc.documentLoadNumber) + "','" + "1001" + "','" + Helper.carrier.Item1 + "','" + "Confirmation" + "','" + escapeSql(user_) + "','" + escapeSql(pdfDoc.documentDB_Name) + "_" + "125" + "_" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + escapeSql(pdfDoc.documentLoadNumber) + "_" + "1001" + "_" + Helper.carrier.Item1 + "_" + "Confirmation" + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
+                    string podDocInsert = "INSERT IGNORE INTO tblTestDocs (Doc_ID,Doc_Name,Doc_Size,Doc_Date,LoadNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,DocKey,dateSubmitted) VALUES(NULL,'" + escapeSql(pdfDoc1.documentDB_Name) + "','" + "125" + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + escapeSql(pdfDoc1.documentLoadNumber) + "','" + "1001" + "','" + Helper.carrier.Item1 + "','" + "BOL" + "','" + escapeSql(user_) + "','" + escapeSql(pdfDoc1.documentDB_Name) + "_" + "125" + "_" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + escapeSql(pdfDoc1.documentLoadNumber) + "_" + "1001" + "_" + Helper.carrier.Item1 + "_" + "BOL" + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
+                    docInserts.Add(confirmationDocInsert);
                     if (addAmazonBOL) {
-                        updupdDocs.Add(dtmBaaePOD);
+                        docInserts.Add(podDocInsert);
 
                     }
                     string capturedTrkReg = n.Truck_RegNumber.Trim();
                     string capturedTrailReg = string.IsNullOrWhiteSpace(n.Trailer_RegNumber.Trim()) ? "HOOK-DROP" : n.Trailer_RegNumber.Trim() + "-HOOK";
-                    List<string> findTruck = _trucks.AsEnumerable().Where(ddd => ddd["TrRegistration"].ToString().Replace("-", "").Replace(" ", "").ToUpper().Trim() == capturedTrkReg.Replace(" ", "").Trim()).Select(ddd => ddd["TrNumber"].ToString()).ToList();
-                    string captureTrailerNum = "";
+                    List<string> findTruck = _trucks.AsEnumerable().Where(truckRow => truckRow["TrRegistration"].ToString().Replace("-", "").Replace(" ", "").ToUpper().Trim() == capturedTrkReg.Replace(" ", "").Trim()).Select(truckRow => truckRow["TrNumber"].ToString()).ToList();
+                    string matchDispatcher = "";
                     string matchDriver = "";
                     string matchFirst = "";
                     string matchLast = "";
-                    var xtz = n.Driver_Name.Replace(";", " ").Replace("  ", " ").Split(' ');
+                    var driverNameParts = n.Driver_Name.Replace(";", " ").Replace("  ", " ").Split(' ');
                     try {
-                        matchFirst = xtz[0].ToUpper().Trim();
+                        matchFirst = driverNameParts[0].ToUpper().Trim();
                     } catch {
 
                     }
                     try {
-                        matchLast = xtz[1].ToUpper().Trim();
+                        matchLast = driverNameParts[1].ToUpper().Trim();
                     } catch {
 
                     }
-                    DataRow[] sssL00 = _drivers.Select("FirstName LIKE '%" + matchFirst + "%'");
-                    if (sssL00.Count() == 1) {
-                        matchDriver = sssL00[0]["DriverNumber"].ToString();
-                    } else if (sssL00.Count() > 1) {
-                        DataRow[] ssss00 = _drivers.Select("FirstName LIKE '%" + matchFirst + "%' AND LastName LIKE '%" + matchLast + "%'");
-                        if (ssss00.Count() == 1) {
-                            matchDriver = ssss00[0]["DriverNumber"].ToString();
+                    DataRow[] firstNameMatches = _drivers.Select("FirstName LIKE '%" + matchFirst + "%'");
+                    if (firstNameMatches.Count() == 1) {
+                        matchDriver = firstNameMatches[0]["DriverNumber"].ToString();
+                    } else if (firstNameMatches.Count() > 1) {
+                        DataRow[] fullNameMatches = _drivers.Select("FirstName LIKE '%" + matchFirst + "%' AND LastName LIKE '%" + matchLast + "%'");
+                        if (fullNameMatches.Count() == 1) {
+                            matchDriver = fullNameMatches[0]["DriverNumber"].ToString();
                         }
                     } else {
-                        DataRow[] ssss00 = _drivers.Select("FullName LIKE '%" + matchFirst + "%' AND FullName LIKE '%" + matchLast + "%'");
-                        if (ssss00.Count() == 1) {
-                            matchDriver = ssss00[0]["DriverNumber"].ToString();
+                        DataRow[] fullNameMatches = _drivers.Select("FullName LIKE '%" + matchFirst + "%' AND FullName LIKE '%" + matchLast + "%'");
+                        if (fullNameMatches.Count() == 1) {
+                            matchDriver = fullNameMatches[0]["DriverNumber"].ToString();
                         }
                     }
-                    DataRow[] sss_oldLoadsCheck_ForPercentage = _loads.Select("LoadDispatchPercent > '0'", "LoadDate DESC");
-                    if (sss_oldLoadsCheck_ForPercentage.Count() > 0) {
-                        iPercentage = sss_oldLoadsCheck_ForPercentage[0]["LoadDispatchPercent"].ToString();
+                    DataRow[] loadsWithPercentage = _loads.Select("LoadDispatchPercent > '0'", "LoadDate DESC");
+                    if (loadsWithPercentage.Count() > 0) {
+                        iPercentage = loadsWithPercentage[0]["LoadDispatchPercent"].ToString();
                     }
 
                     //if no driver but there is a truck then find the driver
                     if (findTruck.Count > 0 && matchDriver == "") {
-                        string xqqx = findTruck[0];
-                        DataRow[] qqq = _loads.Select("LoadTruck = '" + xqqx + "'", "LoadDate DESC");
-                        if (qqq.Count() > 0) {
-                            matchDriver = qqq[0]["LoadDriver1"].ToString();
-                            iPercentage = qqq[0]["LoadDispatchPercent"].ToString();
+                        string truckNumber = findTruck[0];
+                        DataRow[] truckLoads = _loads.Select("LoadTruck = '" + truckNumber + "'", "LoadDate DESC");
+                        if (truckLoads.Count() > 0) {
+                            matchDriver = truckLoads[0]["LoadDriver1"].ToString();
+                            iPercentage = truckLoads[0]["LoadDispatchPercent"].ToString();
                         }
                     }
                     //match the driver to the dispatcher
-                    DataRow[] ddqd = _loads.Select("LoadDriver1 = '" + matchDriver + "'", "LoadDate DESC");
-                    if (ddqd.Count() > 0) {
-                        captureTrailerNum = ddqd[0]["LoadDispatcher"].ToString();
+                    DataRow[] driverLoads = _loads.Select("LoadDriver1 = '" + matchDriver + "'", "LoadDate DESC");
+                    if (driverLoads.Count() > 0) {
+                        matchDispatcher = driverLoads[0]["LoadDispatcher"].ToString();
                     }
 
-                    string findNotes1 = "UPDATE tblLoads1 SET LoadDriver1 = " + (!string.IsNullOrWhiteSpace(matchDriver) ? "'" + escapeSql(matchDriver) + "'" : "'UNASSIGNED'") + ",LoadTruck = " + (findTruck.Count > 0 ? "'" + escapeSql(findTruck[0]) + "'" : "'UNASSIGNED'") + ",LoadTrailer = '" + escapeSql(capturedTrailReg) + "',LoadDispatcher = " + (!string.IsNullOrWhiteSpace(captureTrailerNum) ? "'" + escapeSql(captureTrailerNum) + "'" : "'UNASSIGNED'") + ",RateConfirmation = 'Confirmation',BOL = " + (addAmazonBOL ? "'BOL'" : "NULL") + ",LoadDispatchPercent = '" + escapeSql(iPercentage) + "',doNotFactor = 'Yes',LoadMappedMileage = '" + n.Estimate_Distance + "',LoadBrokerInvoiceAddress = '" + instructions_blockID + "',is_new = 'Yes' WHERE LoadNumber = '" + escapeSql(n.trip_ID) + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'";
-                    updupd.Add(findNotes1);
+                    string loadAssignmentUpdate = "UPDATE tblLoads1 SET LoadDriver1 = " + (!string.IsNullOrWhiteSpace(matchDriver) ? "'" + escapeSql(matchDriver) + "'" : "'UNASSIGNED'") + ",LoadTruck = " + (findTruck.Count > 0 ? "'" + escapeSql(findTruck[0]) + "'" : "'UNASSIGNED'") + ",LoadTrailer = '" + escapeSql(capturedTrailReg) + "',LoadDispatcher = " + (!string.IsNullOrWhiteSpace(matchDispatcher) ? "'" + escapeSql(matchDispatcher) + "'" : "'UNASSIGNED'") + ",RateConfirmation = 'Confirmation',BOL = " + (addAmazonBOL ? "'BOL'" : "NULL") + ",LoadDispatchPercent = '" + escapeSql(iPercentage) + "',doNotFactor = 'Yes',LoadMappedMileage = '" + n.Estimate_Distance + "',LoadBrokerInvoiceAddress = '" + instructions_blockID + "',is_new = 'Yes' WHERE LoadNumber = '" + escapeSql(n.trip_ID) + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'";
+                    loadUpdates.Add(loadAssignmentUpdate);
 
                     string nteQuey = "INSERT IGNORE INTO tblNotes (NoteID,NoteText,LoadNumber,MC_Number,dateSubmitted,Other_ID,Dept,submittedBy) VALUES(NULL,@NoteText,@LoadNumber,'" + Helper.carrier.Item1 + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',@Other_ID,@Dept,@submittedBy)";
                     string LoadNumber = n.trip_ID;
                     string Other_ID = "";
                     string deptFinal = "";
                     string forMsg = "Truck Plate: " + capturedTrkReg + "   |   Trailer: " + capturedTrailReg + "\n\n";
-                    foreach (amazonStop_Leg xd in n.leg_Stops) {
-                        forMsg += "ID: " + xd.legID + "  :  " + xd.legStop1 + "  -  " + xd.legStop2 + "  Status:  " + xd.legExecutionStatus.ToUpper() + "\n";
+                    foreach (amazonStop_Leg leg in n.leg_Stops) {
+                        forMsg += "ID: " + leg.legID + "  :  " + leg.legStop1 + "  -  " + leg.legStop2 + "  Status:  " + leg.legExecutionStatus.ToUpper() + "\n";
                     }
                     forMsg += "\n\nIDs: " + string.Join(" :: ", allLoadIDsBlockIDs_Only) + "\n";
-                    List<string> paramgo = "@NoteText,@LoadNumber,@Other_ID,@Dept,@submittedBy".Split(',').ToList();
-                    List<object> paramsvls = new List<object>() {
+                    List<string> noteParamNames = "@NoteText,@LoadNumber,@Other_ID,@Dept,@submittedBy".Split(',').ToList();
+                    List<object> noteParamValues = new List<object>() {
                                 forMsg,//@NoteText
                                 LoadNumber == "" ? (object)null : LoadNumber,//@LoadNumber
                                 Other_ID == "" ? (object)null : Other_ID,//@Other_ID
@@ -1889,22 +1889,22 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     };
 
                     if (!_testing)
-                        updateData.update_with_Parameters(nteQuey, paramgo, paramsvls, new List<string>());
+                        updateData.update_with_Parameters(nteQuey, noteParamNames, noteParamValues, new List<string>());
 
-                } catch (Exception aa) {
-                    string ac = aa.Message;
+                } catch (Exception ex) {
+                    string errorMessage = ex.Message;
                 }
             }
             BackgroundWorker bg = new BackgroundWorker();
             bg.DoWork += (s, ee) => {
                 if (!_testing) {
-                    updateData.updateQRY(string.Join(";", updupd.ToArray()));
-                    updateData.updateQRY(string.Join(";", updupdDocs.ToArray()));
-                    int prcally = docs_for_ftp.Count;
+                    updateData.updateQRY(string.Join(";", loadUpdates.ToArray()));
+                    updateData.updateQRY(string.Join(";", docInserts.ToArray()));
+                    int docCount = docs_for_ftp.Count;
                     int prc = 0;
                     foreach (amazonPlaceHolderDocs x in docs_for_ftp) {
                         prc++;
-                        frmProcessCounter.processingStatement = string.Format("Processing {0} of {1}", prc, prcally);
+                        frmProcessCounter.processingStatement = string.Format("Processing {0} of {1}", prc, docCount);
                         DocumentStorageService.QueueDocument(x.documentFullPathSrc, x.documentDB_Name, x.documentLoadNumber, "", x.documentTitle, x.documentDept, Helper.carrier.Item1, Helper.doc_Destination);
 
                     }
