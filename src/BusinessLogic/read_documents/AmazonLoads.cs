@@ -1322,13 +1322,12 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                 string INVDATE = dr[0]["LoadInvoiceDate"].ToString();
                                 double db_Override;
                                 double.TryParse(dr[0]["LoadInvoiceAmount"].ToString(), out db_Override);
-                                var ps = amountPaid;
                                 fundingFromFactorCo t = new fundingFromFactorCo() {
                                     loadNum = idKey,
                                     broker = "AMAZON",
                                     invoiceDate = INVDATE != "" ? INVDATE : null,
                                     invoiceAmount = db_Override.ToString("#0.00"),
-                                    brokerPmtAmount = ps.ToString("#0.00"),
+                                    brokerPmtAmount = amountPaid.ToString("#0.00"),
                                     brokerPmtDate = DateTime.Parse(pmtDate).ToString("yyyy-MM-dd")
                                 };
 
