@@ -424,9 +424,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             // Full addresses must contain letters; the zip is the first run of five or more
             // digits.
-            var zips_found = details_found.info_found_new.Where(ddd => ddd._group == "By_Full_Address").Where(ddd => Regex.IsMatch(ddd._value, @"[A-Z]{1,}")).Select(ddd => new { ddd, ddd._value, stop_zip = Regex.Match(ddd._value, @"[0-9]{5,}").Value.ToString() }).ToList();
-            var cities_found = details_found.info_found_new.Where(ddd => ddd._group == "Zips").Select(ddd => new { ddd, ddd._value, stop_zip = Regex.Match(ddd._value, @"[0-9]{5,}").Value.ToString() }).ToList();
-            var dates_found = details_found.info_found_new.Where(ddd => ddd._group == "Dates").Select(ddd => new { ddd, ddd._value, stop_date = (DateTime.TryParse(ddd._value, out DateTime parsed_date) ? parsed_date : default(DateTime)).ToString("yyyy-MM-dd") }).ToList();
+            var zips_found = details_found.info_found_new.Where(found => found._group == "By_Full_Address").Where(found => Regex.IsMatch(found._value, @"[A-Z]{1,}")).Select(found => new { found, found._value, stop_zip = Regex.Match(found._value, @"[0-9]{5,}").Value.ToString() }).ToList();
+            var cities_found = details_found.info_found_new.Where(found => found._group == "Zips").Select(found => new { found, found._value, stop_zip = Regex.Match(found._value, @"[0-9]{5,}").Value.ToString() }).ToList();
+            var dates_found = details_found.info_found_new.Where(found => found._group == "Dates").Select(found => new { found, found._value, stop_date = (DateTime.TryParse(found._value, out DateTime parsed_date) ? parsed_date : default(DateTime)).ToString("yyyy-MM-dd") }).ToList();
 
 
             var stops_file = new List<string>();
@@ -442,29 +442,29 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // by address zips.
             if (zips_found.Count() > 1)
             {
-                foreach (var ddd in zips_found)
-                    if (!string.IsNullOrWhiteSpace(ddd.stop_zip))
+                foreach (var foundZip in zips_found)
+                    if (!string.IsNullOrWhiteSpace(foundZip.stop_zip))
                     {
                         // A load matches if any of Stop1 through Stop12 contains any found zip.
                         for (int ss = 1; ss < 13; ss++)
-                            stops_file.Add(string.Format("Stop{0} LIKE '%{1}%'", ss, ddd.stop_zip));
+                            stops_file.Add(string.Format("Stop{0} LIKE '%{1}%'", ss, foundZip.stop_zip));
                         // Stop1 candidates, tried one at a time below, pin the first stop to one
                         // found zip.
-                        stopname_dist.Add("Stop1 LIKE '%" + ddd.stop_zip + "%'");
+                        stopname_dist.Add("Stop1 LIKE '%" + foundZip.stop_zip + "%'");
                     }
             }
             if (cities_found.Count() > 1)
             {
                 // Stops after about 32 zip entries to keep the filter expression bounded.
                 var found_end = 30; var found_now = -1;
-                foreach (var ddd in cities_found)
+                foreach (var foundCity in cities_found)
                 {
                     found_now++;
-                    if (!string.IsNullOrWhiteSpace(ddd.stop_zip))
+                    if (!string.IsNullOrWhiteSpace(foundCity.stop_zip))
                     {
                         for (int ss = 1; ss < 13; ss++)
-                            stops_file_cities.Add(string.Format("Stop{0} LIKE '%{1}%'", ss, ddd.stop_zip));
-                        stopname_dist_cities.Add("Stop1 LIKE '%" + ddd.stop_zip + "%'");
+                            stops_file_cities.Add(string.Format("Stop{0} LIKE '%{1}%'", ss, foundCity.stop_zip));
+                        stopname_dist_cities.Add("Stop1 LIKE '%" + foundCity.stop_zip + "%'");
                     }
                     if (found_now > found_end)
                         break;

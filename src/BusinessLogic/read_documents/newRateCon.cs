@@ -827,37 +827,37 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     _value = str.Value.ToString(),
                     _index = str.Index
                 }).ToList();
-                List<matchesExtended> bbb = new List<matchesExtended> { };
+                List<matchesExtended> allMatches = new List<matchesExtended> { };
 
-                bbb.AddRange(matches);
-                bbb.AddRange(matchesAmount);
-                bbb.AddRange(pickUps);
-                bbb.AddRange(zipCodesOnly);
-                bbb.AddRange(statesOnly);
-                bbb.AddRange(statesAndZip);
-                bbb.AddRange(fullAddress);
-                bbb.AddRange(datesFoundExtended);
-                bbb.AddRange(timesFoundExtended);
+                allMatches.AddRange(matches);
+                allMatches.AddRange(matchesAmount);
+                allMatches.AddRange(pickUps);
+                allMatches.AddRange(zipCodesOnly);
+                allMatches.AddRange(statesOnly);
+                allMatches.AddRange(statesAndZip);
+                allMatches.AddRange(fullAddress);
+                allMatches.AddRange(datesFoundExtended);
+                allMatches.AddRange(timesFoundExtended);
 
                 //order by position in the text
-                bbb.Sort(delegate (matchesExtended x, matchesExtended y)
+                allMatches.Sort(delegate (matchesExtended x, matchesExtended y)
                 {
                     return x._index.CompareTo(y._index);
                 });
                 // A hit directly after a date whose text is contained in that date, such as a time
                 // match inside "12/30/2024", is marked for removal.
                 List<int> duplicate_dates = new List<int> { };
-                for (int i = 0; i < bbb.Count; i++)
+                for (int i = 0; i < allMatches.Count; i++)
                 {
-                    if (bbb[i]._group == "Dates")
+                    if (allMatches[i]._group == "Dates")
                     {
-                        string str_on = bbb[i]._value;
-                        if (i + 1 < bbb.Count)
+                        string str_on = allMatches[i]._value;
+                        if (i + 1 < allMatches.Count)
                         {
-                            string str_val_next = bbb[i + 1]._value.Trim();
+                            string str_val_next = allMatches[i + 1]._value.Trim();
                             if (str_on.Contains(str_val_next))
                             {
-                                duplicate_dates.Add(bbb[i + 1]._index);
+                                duplicate_dates.Add(allMatches[i + 1]._index);
                             }
                         }
                     }
@@ -865,15 +865,15 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
 
                 // Time hits that do not parse as a time are also marked for removal.
-                for (int i = 0; i < bbb.Count; i++)
+                for (int i = 0; i < allMatches.Count; i++)
                 {
-                    if (bbb[i]._group == "Times")
+                    if (allMatches[i]._group == "Times")
                     {
-                        if (time_formatted_from_raw(bbb[i]._value.Trim()) == false)
+                        if (time_formatted_from_raw(allMatches[i]._value.Trim()) == false)
                         {
-                            if (!duplicate_dates.Contains(bbb[i]._index))
+                            if (!duplicate_dates.Contains(allMatches[i]._index))
                             {
-                                duplicate_dates.Add(bbb[i]._index);
+                                duplicate_dates.Add(allMatches[i]._index);
                             }
                         }
                     }
@@ -883,14 +883,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 foreach (int id in duplicate_dates)
                 {
                     matchesExtended result =
-                    (from a in bbb
+                    (from a in allMatches
                      where a._index == id
                      select a).First();
-                    bbb.Remove(result);
+                    allMatches.Remove(result);
                 }
 
 
-                return bbb;
+                return allMatches;
             }
         }
 
@@ -1548,10 +1548,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // this view is that broker's oldest load.
                     minLoadNumberLength = Convert.ToInt32(alloadComp.Rows[alloadCount - 1]["LoadNumberLen"].ToString());
                     List<int> allloads_loadNumberLength = new List<int> { };
-                    int yi = -1;
+                    int rowIndex = -1;
                     foreach (DataRow dr in alloadComp.AsEnumerable())
                     {
-                        yi++;
+                        rowIndex++;
                         allloads_loadNumberLength.Add(Convert.ToInt32(dr["LoadNumberLen"].ToString()));
                     }
                     // The average of past load number lengths replaces the last-row value set just
@@ -1724,10 +1724,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
                 minLoadNumberLength = Convert.ToInt32(alloadComp.Rows[alloadCount - 1]["LoadNumberLen"].ToString());
                 List<int> allloads_loadNumberLength = new List<int> { };
-                int yi = -1;
+                int rowIndex = -1;
                 foreach (DataRow dr in alloadComp.AsEnumerable())
                 {
-                    yi++;
+                    rowIndex++;
                     allloads_loadNumberLength.Add(Convert.ToInt32(dr["LoadNumberLen"].ToString()));
                 }
                 minLoadNumberLength = (int)allloads_loadNumberLength.Average();
@@ -2047,9 +2047,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 // comes before that keyword, the cut-off moves back to that address. With no stops
                 // the cut-off is -1, which keeps everything.
                 int first_pick = all_stops.FirstOrDefault()?.Stop_Address?.data_index ?? -1;
-                int okayd = pick_ups[0]._index;
-                int index_to_use = okayd;
-                if (okayd > first_pick)
+                int pickUpKeywordIndex = pick_ups[0]._index;
+                int index_to_use = pickUpKeywordIndex;
+                if (pickUpKeywordIndex > first_pick)
                 {
                     index_to_use = first_pick;
                 }
@@ -2098,10 +2098,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // time are kept only while fewer than two stops are collected.
             for (int i = lsc.Count - 1; i > -1; i--)
             {
-                string aaaa = string.Join("|", full_States.ToArray());
+                string statesPattern = string.Join("|", full_States.ToArray());
                 if (!string.IsNullOrWhiteSpace(lsc[i].Date_To_Use))
                 {
-                    if (Regex.IsMatch(lsc[i].Address, "\\b(" + aaaa + ")+\\b") || Regex.IsMatch(lsc[i].Address, "\\b(" + aaaa + ")+\\b"))
+                    if (Regex.IsMatch(lsc[i].Address, "\\b(" + statesPattern + ")+\\b") || Regex.IsMatch(lsc[i].Address, "\\b(" + statesPattern + ")+\\b"))
                     {
                         load_stop ld_stop2 = new load_stop()
                         {
