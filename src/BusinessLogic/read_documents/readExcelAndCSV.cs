@@ -242,10 +242,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
             if (ifTCS)
             {
                 ifTCS = false;
-                List<string> forts = "Quantity|Amount|Discount|Fee|Total".Split('|').ToList();
+                List<string> numericColumns = "Quantity|Amount|Discount|Fee|Total".Split('|').ToList();
                 System.Data.DataTable tcs_fuel = new System.Data.DataTable();
 
-                foreach (string item in fuelCardHeadersFor_TCS_Formatted) { if (forts.Contains(item)) { tcs_fuel.Columns.Add(item, typeof(double)); } else { tcs_fuel.Columns.Add(item, typeof(string)); } }
+                foreach (string item in fuelCardHeadersFor_TCS_Formatted) { if (numericColumns.Contains(item)) { tcs_fuel.Columns.Add(item, typeof(double)); } else { tcs_fuel.Columns.Add(item, typeof(string)); } }
                 var dt_t = dt_fuel.Copy();
 
                 for (int i = 0; i < dt_t.Rows.Count - 1; i++)
@@ -432,7 +432,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     var unNamedHeaders = new List<string>();
                     if (headerIndex < 0)
                     {
-                        int undex = 1;
+                        int unnamedIndex = 1;
                         foreach (DataColumn dcTbl in tbl.Columns)
                         {
                             if (!string.IsNullOrWhiteSpace(dt_files.Rows[i][dcTbl.ColumnName].ToString()))
@@ -442,8 +442,8 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             }
                             else
                             {
-                                unNamedHeaders.Add($"UnNamedColumn{undex}");
-                                undex++;
+                                unNamedHeaders.Add($"UnNamedColumn{unnamedIndex}");
+                                unnamedIndex++;
                             }
                         }
 

@@ -648,14 +648,14 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
 
                                 if (test_order % 3 == 0) {
-                                    DataRow xxxrow = addresses_formatted.NewRow();
-                                    xxxrow["Stop"] = addresses_formatted.Rows.Count + 1;
+                                    DataRow addressRow = addresses_formatted.NewRow();
+                                    addressRow["Stop"] = addresses_formatted.Rows.Count + 1;
                                     // Each closed stop takes the first collected value of each
                                     // category. Stop numbers are 1-based, following the row count.
-                                    xxxrow["Stop_Address"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "address").Select(a => a.str.Split('|')[1]).ToList()[0];
-                                    xxxrow["Stop_Date"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "date").Select(a => a.str.Split('|')[1]).ToList()[0];
-                                    xxxrow["Stop_Time"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "time").Select(a => a.str.Split('|')[1]).ToList()[0];
-                                    addresses_formatted.Rows.Add(xxxrow);
+                                    addressRow["Stop_Address"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "address").Select(a => a.str.Split('|')[1]).ToList()[0];
+                                    addressRow["Stop_Date"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "date").Select(a => a.str.Split('|')[1]).ToList()[0];
+                                    addressRow["Stop_Time"] = outputCategory.Select(str => new LineAndCategory<string, string>(str, str.Split('|')[0])).Where(a => a._row == "time").Select(a => a.str.Split('|')[1]).ToList()[0];
+                                    addresses_formatted.Rows.Add(addressRow);
                                     usedCategory = new List<string>();
                                     outputCategory = new List<string>();
                                     test_order = 1;
@@ -912,7 +912,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                             // order wins.
                             var brokerFinder = fullText.ToUpper().Replace(",", "").Replace(".", "").Replace("\n", "").Replace(@"\", "").Replace(" ", "").Replace("CONFIRMATION", "");
                             brokerFinder = Identifier_Number_Formatted(brokerFinder);
-                            var broker = allBrokers.Cast<string>().Where(hhh => brokerFinder.IndexOf(hhh) > 0).ToList();
+                            var broker = allBrokers.Cast<string>().Where(brokerName => brokerFinder.IndexOf(brokerName) > 0).ToList();
                             selected_broker = broker[0];
                             var brokerData = brokerRegExs.Select("BrNameAlphaNumeric = '" + broker[0] + "'");
                             if (brokerData.Count() > 0) {

@@ -64,7 +64,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             string xtraFees2 = ",@LoadDispatchFee";
             string xtraFees3 = ",@LoadDispatchPercent";
 
-            List<object> lona_params = new List<object>();
+            List<object> paramValues = new List<object>();
             string placePart = "";
 
 
@@ -91,31 +91,31 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 placePart += xtraFees3;
             }
-            lona_params.Add(saveStop.LoadDriver1);
+            paramValues.Add(saveStop.LoadDriver1);
             // A blank second driver is stored as NULL rather than as an empty string.
-            lona_params.Add(string.IsNullOrWhiteSpace(saveStop.LoadDriver2) ? (object)null : saveStop.LoadDriver2);
-            lona_params.Add(saveStop.LoadDispatcher);
-            lona_params.Add(saveStop.LoadTruck);
-            lona_params.Add(saveStop.LoadTrailer);
-            lona_params.Add(saveStop.BrName);
-            lona_params.Add(saveStop.LoadAmount);
-            lona_params.Add(saveStop.LoadLumper);
-            lona_params.Add(saveStop.LoadDetention);
-            lona_params.Add(saveStop.LoadTONU);
+            paramValues.Add(string.IsNullOrWhiteSpace(saveStop.LoadDriver2) ? (object)null : saveStop.LoadDriver2);
+            paramValues.Add(saveStop.LoadDispatcher);
+            paramValues.Add(saveStop.LoadTruck);
+            paramValues.Add(saveStop.LoadTrailer);
+            paramValues.Add(saveStop.BrName);
+            paramValues.Add(saveStop.LoadAmount);
+            paramValues.Add(saveStop.LoadLumper);
+            paramValues.Add(saveStop.LoadDetention);
+            paramValues.Add(saveStop.LoadTONU);
             // Stop 1's date and time fill both the load's own date/time and the Stop1 columns,
             // which is why they are added twice.
-            lona_params.Add(saveStop.LoadStops[0].Stop_Date);
-            lona_params.Add(saveStop.LoadStops[0].Stop_Time);
-            lona_params.Add(saveStop.LoadStops[0].Stop_Date);
-            lona_params.Add(saveStop.LoadStops[0].Stop_Time);
-            lona_params.Add(saveStop.LoadStops[0].Stop_Address);
+            paramValues.Add(saveStop.LoadStops[0].Stop_Date);
+            paramValues.Add(saveStop.LoadStops[0].Stop_Time);
+            paramValues.Add(saveStop.LoadStops[0].Stop_Date);
+            paramValues.Add(saveStop.LoadStops[0].Stop_Time);
+            paramValues.Add(saveStop.LoadStops[0].Stop_Address);
             if (saveStop.LoadDispatchFee != null)
             {
-                lona_params.Add(saveStop.LoadDispatchFee);
+                paramValues.Add(saveStop.LoadDispatchFee);
             }
             if (saveStop.LoadDispatchPercent != null)
             {
-                lona_params.Add(saveStop.LoadDispatchPercent);
+                paramValues.Add(saveStop.LoadDispatchPercent);
             }
 
 
@@ -131,9 +131,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     stmt += string.Format(", Stop{0} = @Stop{1}", i + 1, i + 1);
 
                     placePart = placePart + string.Format(",@Stop{0}_Date", i + 1) + string.Format(",@Stop{0}_Time", i + 1) + string.Format(",@Stop{0}", i + 1);
-                    lona_params.Add(saveStop.LoadStops[i].Stop_Date);
-                    lona_params.Add(saveStop.LoadStops[i].Stop_Time);
-                    lona_params.Add(saveStop.LoadStops[i].Stop_Address);
+                    paramValues.Add(saveStop.LoadStops[i].Stop_Date);
+                    paramValues.Add(saveStop.LoadStops[i].Stop_Time);
+                    paramValues.Add(saveStop.LoadStops[i].Stop_Address);
 
                     // This is true only on the final supplied stop, so a single-stop load never
                     // sets LoadLastStopDate or LoadLastStopTime.
@@ -166,18 +166,18 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // undated stop does not blank out LoadLastStopDate. If every stop has a null date this
             // list is empty and the index below throws.
             doneStops = saveStop.LoadStops.Where(x => x.Stop_Date != null).ToList();
-            lona_params.Add(doneStops[doneStops.Count - 1].Stop_Date);
-            lona_params.Add(doneStops[doneStops.Count - 1].Stop_Time);
+            paramValues.Add(doneStops[doneStops.Count - 1].Stop_Date);
+            paramValues.Add(doneStops[doneStops.Count - 1].Stop_Time);
 
 
             placePart += ",@LoadID";
-            lona_params.Add(saveStop.LoadID);
+            paramValues.Add(saveStop.LoadID);
 
             // Each name in placePart must line up by position with the same-index entry in
-            // lona_params, so every conditional add to one is mirrored by an add to the other in
+            // paramValues, so every conditional add to one is mirrored by an add to the other in
             // the same order.
             str1_list = placePart.Split(new char[] { ',' }).ToList<string>();
-            updateData.update_with_Parameters(stmt, str1_list, lona_params, null, null);
+            updateData.update_with_Parameters(stmt, str1_list, paramValues, null, null);
 
 
             List<Stops> stops_all = new List<Stops>();
