@@ -174,7 +174,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                             }
                             catch (Exception ee1)
                             {
-                                string onm = ee1.Message;
+                                string errorMessage = ee1.Message;
                             }
                         }
                     }
@@ -192,7 +192,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                             }
                             catch (Exception ee2)
                             {
-                                string kk = ee2.Message;
+                                string errorMessage = ee2.Message;
                             }
                         }
                     }
@@ -202,9 +202,9 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     downloadStatus = "File Exists";
                 }
             }
-            catch(Exception eee)
+            catch(Exception ex)
             {
-                string f = eee.Message;
+                string errorMessage = ex.Message;
                 // If every source fails without throwing, downloadStatus stays null; "Failed" is
                 // set only by an exception here.
                 downloadStatus = "Failed";
@@ -268,7 +268,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                             }
                             catch (Exception ee1)
                             {
-                                string onm = ee1.Message;
+                                string errorMessage = ee1.Message;
                             }
                         }
                     }
@@ -285,7 +285,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                             }
                             catch (Exception ee2)
                             {
-                                string kk = ee2.Message;
+                                string errorMessage = ee2.Message;
                             }
                         }
                     }
@@ -295,9 +295,9 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     downloadStatus = "File Exists";
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                string f = eee.Message;
+                string errorMessage = ex.Message;
                 downloadStatus = "Failed";
             }
         }
@@ -357,7 +357,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                         }
                         catch (Exception ee)
                         {
-                            string bbc = ee.Message;
+                            string errorMessage = ee.Message;
                         }
                     }
 
@@ -368,9 +368,9 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     downloadStatus = "File Exists";
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                string f = eee.Message;
+                string errorMessage = ex.Message;
                 downloadStatus = "Failed";
             }
 
@@ -454,9 +454,9 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                                 
                                 
                             }
-                            catch (Exception pl)
+                            catch (Exception ex)
                             {
-                                string bat = pl.Message;
+                                string errorMessage = ex.Message;
                             }
                         }
 

@@ -278,14 +278,14 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                         // The starting listing is kept so the later count check measures only
                         // files added in this call.
                         var files = sftp.ListDirectory(path).ToList();
-                        int cCounttt = 0;
+                        int fileCounter = 0;
                         string successOrFailedUpload = "";
                         sftpFiles thisSFTP = new sftpFiles();
                         foreach (var file in fileNames)
                         {
                             // The counter shows the current file number, and the status is for the
                             // file before it.
-                            Helper.processingInvoice = $"Submitting {++cCounttt} of {fileNames.Count} (#{cCounttt - 1} {successOrFailedUpload})";
+                            Helper.processingInvoice = $"Submitting {++fileCounter} of {fileNames.Count} (#{fileCounter - 1} {successOrFailedUpload})";
                             thisSFTP = new sftpFiles();
                             var uploadfilename = "";
 
@@ -337,7 +337,7 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
 
                                 foreach (var file in fileNames)
                                 {
-                                    Helper.processingInvoice = $"Submitting {++cCounttt} of {fileNames.Count} (#{cCounttt - 1} {successOrFailedUpload})";
+                                    Helper.processingInvoice = $"Submitting {++fileCounter} of {fileNames.Count} (#{fileCounter - 1} {successOrFailedUpload})";
                                     thisSFTP = new sftpFiles();
                                     var uploadfilename = "";
 
@@ -384,9 +384,9 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                             }
                         }
                     }
-                    catch (Exception cxc)
+                    catch (Exception ex)
                     {
-                        var thiserrr = cxc.Message;
+                        var loginError = ex.Message;
                         Syncfusion.Windows.Forms.MessageBoxAdv.Show("Log in was not successful. \n\nPlease check the credentials with " +
                             "LOVE'S and make sure that they are correct, before you proceed", $"REMOTE SERVER LOGIN FAILURE - FILE{(fileNames.Count == 1 ? "" : "S")} NOT SENT");
                     }
@@ -446,12 +446,12 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
 
                             var filesPrev = sftp.ListDirectory(path);
 
-                            int cCounttt = 0;
+                            int fileCounter = 0;
                             string successOrFailedUpload = "";
 
                             foreach (var f in sftpFil)
                             {
-                                Helper.processingInvoice = $"Submitting {++cCounttt} of {sftpFil.Count} (#{cCounttt - 1} {successOrFailedUpload})";
+                                Helper.processingInvoice = $"Submitting {++fileCounter} of {sftpFil.Count} (#{fileCounter - 1} {successOrFailedUpload})";
                                 f.sftpFile.Replace(f.sftpTemporaryExtension, f.sftpPermanentExtension);
                                 // A file is skipped if it is already there under its temporary
                                 // name or its final name, so running again does not upload it
@@ -490,12 +490,12 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                             //check to see if two lists are not equal
                             if (sftpFil.Count != (filesNow.Count - filesPrev.ToList().Count))
                             {
-                                var doorKnocker = new BackgroundWorker();
-                                doorKnocker.DoWork += new DoWorkEventHandler((s, ee) => {
+                                var retryWorker = new BackgroundWorker();
+                                retryWorker.DoWork += new DoWorkEventHandler((s, ee) => {
                                     Thread.Sleep(15000);
                                     foreach (var f in sftpFil)
                                     {
-                                        Helper.processingInvoice = $"Submitting {++cCounttt} of {sftpFil.Count} (#{cCounttt - 1} {successOrFailedUpload})";
+                                        Helper.processingInvoice = $"Submitting {++fileCounter} of {sftpFil.Count} (#{fileCounter - 1} {successOrFailedUpload})";
                                         if (!sftp.Exists(f.sftpFile) && (!sftp.Exists(f.sftpFile.Replace(f.sftpTemporaryExtension, f.sftpPermanentExtension))))
                                             using (FileStream fs = File.OpenRead(f.sourceFile))
                                             {
@@ -520,18 +520,18 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                                         }
                                 });
 
-                                doorKnocker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) => { });
+                                retryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) => { });
 
-                                doorKnocker.RunWorkerAsync();
-                                while (doorKnocker.IsBusy)
+                                retryWorker.RunWorkerAsync();
+                                while (retryWorker.IsBusy)
                                 {
                                     Application.DoEvents();
                                 }
                             }
                         }
-                        catch (Exception cxc)
+                        catch (Exception ex)
                         {
-                            var thiserrr = cxc.Message;
+                            var loginError = ex.Message;
                             MessageBox.Show("Log in was not successful. \n\nPlease check the credentials with " +
                                 "TRIUMPH and make sure that they are correct, before you proceed", $"REMOTE SERVER LOGIN FAILURE - FILE{(sftpFil.Count == 1 ? "" : "S")} NOT SENT");
                         }
@@ -675,7 +675,7 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                 }
                 catch (Exception cx)
                 {
-                    var thiserrr = cx.Message;
+                    var loginError = cx.Message;
                     MessageBox.Show("Log in was not successful. \n\nPlease check the credentials with " +
                         "RTS and make sure that they are correct, before you proceed", $"REMOTE SERVER LOGIN FAILURE - FILE{(sftpFil.Count == 1 ? "" : "S")} NOT SENT");
                 }
