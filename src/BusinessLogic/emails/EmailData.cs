@@ -244,8 +244,8 @@ namespace ELNEBEX.BusinessLogic.emails
             var mailFolders = imapClient.ListMailboxes("", "*");
             // Takes the first mailbox whose name contains gmailFolder, case-insensitively. It
             // throws when none match.
-            string dres = mailFolders.Where(a => a.Name.ToLower().Contains(gmailFolder.ToLower())).FirstOrDefault().Name;
-            imapClient.SelectMailbox(dres);
+            string folderName = mailFolders.Where(a => a.Name.ToLower().Contains(gmailFolder.ToLower())).FirstOrDefault().Name;
+            imapClient.SelectMailbox(folderName);
             int imapFolderCount = imapClient.GetMessageCount();
 
 
@@ -259,11 +259,11 @@ namespace ELNEBEX.BusinessLogic.emails
             // Reads from the newest message back to maxEmailCount messages before it, or to index
             // 1 when the folder holds fewer. With 500 messages and a maximum of 250 it asks for
             // 499 down to 250.
-            AE.Net.Mail.MailMessage[] vvv = imapClient.GetMessages(imapFolderCount - 1 , imapFolderCount >= maxEmailCount ? imapFolderCount - maxEmailCount : 1, false, false);
+            AE.Net.Mail.MailMessage[] messages = imapClient.GetMessages(imapFolderCount - 1 , imapFolderCount >= maxEmailCount ? imapFolderCount - maxEmailCount : 1, false, false);
 
             // Drops messages whose MsgID is already stored and orders the rest newest first before
             // insert.
-            List<EmailData> emails = vvv.Where(a => !emailIDs.Contains(a.MessageID)).OrderByDescending(a => a.Date).Select(mg =>
+            List<EmailData> emails = messages.Where(a => !emailIDs.Contains(a.MessageID)).OrderByDescending(a => a.Date).Select(mg =>
             {
                 return new EmailData
                 {
@@ -288,7 +288,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 {
                     // Loops over every fetched message, but the MsgID check below keeps stored
                     // ones from being saved or recorded again.
-                    foreach (var mg in vvv)
+                    foreach (var mg in messages)
                     {
                         var attachments = mg.Attachments;
                         if (attachments != null && attachments.Count > 0)

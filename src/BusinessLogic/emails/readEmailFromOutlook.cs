@@ -343,7 +343,7 @@ namespace ELNEBEX.BusinessLogic.emails
 										frmProcessCounter.processingStatement = string.Format("Processing {0} of {1}", cInboxItemCount - getEmailCount - 1, cInboxItemCount);
 									}
 
-									DateTime dtn_ = oMsg.SentOn;
+									DateTime sentOn = oMsg.SentOn;
 
 									if (goNext && oMsg.ReceivedTime > begDt_)
 									{
@@ -1421,14 +1421,14 @@ Thank you.
 								{
 									foreach(Match ms in Regex.Matches(docs.emlSubject.ToLower(), @"(bol|pod|bill of|lump)+"))
 									{
-										string ms_ = ms.Value.ToString().ToUpper();
-										email_subject = email_subject.Replace(ms_, " " + ms_ + " ").Replace("  ", " ");
+										string titleWord = ms.Value.ToString().ToUpper();
+										email_subject = email_subject.Replace(titleWord, " " + titleWord + " ").Replace("  ", " ");
 
-										if (ms_.Contains("BOL") || ms_.Contains("POD") || ms_.Contains("BILL OF"))
+										if (titleWord.Contains("BOL") || titleWord.Contains("POD") || titleWord.Contains("BILL OF"))
 										{
 											checkThisDocTitle = "BOL";
 										}
-										else if (ms_.Contains("LUM"))
+										else if (titleWord.Contains("LUM"))
 										{
 											checkThisDocTitle = "Lumper";
 										}
@@ -1437,12 +1437,12 @@ Thank you.
 									matchCollection = Regex.Matches(email_subject, @"[A-Z0-9\-]{4,}");
 								}
 
-								DataRow[] drAO = null;
+								DataRow[] loadRows = null;
 
 								foreach (var m in matchCollection)
 								{
-									drAO = dtLoadsOTR.Select("LoadNumber = '" + m.ToString().Trim() + "'");
-									if (drAO.Count() > 0)
+									loadRows = dtLoadsOTR.Select("LoadNumber = '" + m.ToString().Trim() + "'");
+									if (loadRows.Count() > 0)
 									{
 										getLoadNumber = m.ToString().Trim();
 
@@ -1482,14 +1482,14 @@ Thank you.
 									{
 										foreach (Match ms in Regex.Matches(docs.emlSubject.ToLower(), @"(bol|pod|bill of|lump)+"))
 										{
-											string ms_ = ms.Value.ToString().ToUpper();
-											email_subject = email_subject.Replace(ms_, " " + ms_ ).Replace("  ", " ");
+											string titleWord = ms.Value.ToString().ToUpper();
+											email_subject = email_subject.Replace(titleWord, " " + titleWord ).Replace("  ", " ");
 
-											if(ms_.Contains("BOL") || ms_.Contains("POD") || ms_.Contains("BILL OF"))
+											if(titleWord.Contains("BOL") || titleWord.Contains("POD") || titleWord.Contains("BILL OF"))
 											{
 												checkThisDocTitle = "BOL";
 											}
-											else if (ms_.Contains("LUM"))
+											else if (titleWord.Contains("LUM"))
 											{
 												checkThisDocTitle = "Lumper";
 											}
@@ -1498,7 +1498,7 @@ Thank you.
 										matchCollection = Regex.Matches(email_subject, @"[0-9]{5}");
 									}
 
-									drAO = null;
+									loadRows = null;
 
 									foreach (var m in matchCollection)
 									{
