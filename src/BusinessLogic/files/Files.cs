@@ -1311,19 +1311,19 @@ namespace ELNEBEX.BusinessLogic.Files
 
             // Both readers are opened outside the try, so a missing or corrupt input throws to the
             // caller. The finally block only runs once both have opened.
-            PdfReader reader__ = new PdfReader(docToAddLetterHead);
-            PdfReader letterHeadReader__ = new PdfReader(letterHeadToAdd); 
+            PdfReader reader = new PdfReader(docToAddLetterHead);
+            PdfReader letterHeadReader = new PdfReader(letterHeadToAdd); 
 
             try
             {
-                using (PdfStamper pdfStamper = new PdfStamper(reader__, new FileStream(docSignedStamped, System.IO.FileMode.Create)))
+                using (PdfStamper pdfStamper = new PdfStamper(reader, new FileStream(docSignedStamped, System.IO.FileMode.Create)))
                 {
-                    var importPage = pdfStamper.GetImportedPage(letterHeadReader__, 1);
-                    var pagess__ = reader__.NumberOfPages;
+                    var importPage = pdfStamper.GetImportedPage(letterHeadReader, 1);
+                    var pageCount = reader.NumberOfPages;
 
                     if (pageNumberToStamp == 0)
                     {
-                        for (int i = 1; i <= pagess__; i++)
+                        for (int i = 1; i <= pageCount; i++)
                         {
                             PdfContentByte content = pdfStamper.GetOverContent(i);
                             content.AddTemplate(importPage, 0, 0);
@@ -1339,10 +1339,10 @@ namespace ELNEBEX.BusinessLogic.Files
             catch { }
             finally
             {
-                letterHeadReader__.Close();
-                letterHeadReader__.Dispose();
-                reader__.Close();
-                reader__.Dispose();
+                letterHeadReader.Close();
+                letterHeadReader.Dispose();
+                reader.Close();
+                reader.Dispose();
             }
 
             return adddedLetterHead;

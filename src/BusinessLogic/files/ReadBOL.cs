@@ -42,11 +42,11 @@ namespace ELNEBEX.BusinessLogic.Files
             {
                 // This accepts a month name, then the day, then a 2-to-4-digit year, with optional
                 // space, hyphen, comma or period between them. "JAN 5, 2023" matches this form.
-                var rpt_ = "(JANUARY|FEBRUARY|MARCH|APRIL|MAY|JUNE|JULY|AUGUST|SEPTEMBER|OCTOBER|NOVEMBER|DECEMBER|JAN|FEB|MAR|APR|MAY|JUN|JUL|AUG|SEP|OCT|NOV|DEC)+\\s?\\-?\\,?\\.?[0-9]{1,2}\\s?\\-?\\,?\\.?[0-9]{2,4}";
-                var rpt_2 = "[0-9]{1,2}\\s?\\-?\\,?\\.?(JANUARY|FEBRUARY|MARCH|APRIL|MAY|JUNE|JULY|AUGUST|SEPTEMBER|OCTOBER|NOVEMBER|DECEMBER|JAN|FEB|MAR|APR|MAY|JUN|JUL|AUG|SEP|OCT|NOV|DEC)+\\s?\\-?\\,?\\.?[0-9]{2,4}";
+                var monthFirstDate = "(JANUARY|FEBRUARY|MARCH|APRIL|MAY|JUNE|JULY|AUGUST|SEPTEMBER|OCTOBER|NOVEMBER|DECEMBER|JAN|FEB|MAR|APR|MAY|JUN|JUL|AUG|SEP|OCT|NOV|DEC)+\\s?\\-?\\,?\\.?[0-9]{1,2}\\s?\\-?\\,?\\.?[0-9]{2,4}";
+                var dayFirstDate = "[0-9]{1,2}\\s?\\-?\\,?\\.?(JANUARY|FEBRUARY|MARCH|APRIL|MAY|JUNE|JULY|AUGUST|SEPTEMBER|OCTOBER|NOVEMBER|DECEMBER|JAN|FEB|MAR|APR|MAY|JUN|JUL|AUG|SEP|OCT|NOV|DEC)+\\s?\\-?\\,?\\.?[0-9]{2,4}";
                 // Numeric forms are also accepted, such as 1/5/2023, 2023-01-05, 01 05 23 and
                 // 1/05. Which of these TryParse accepts depends on the current culture.
-                var rpt = "(" + rpt_ + "|" + rpt_2 + "|[0-9]{1,2}/[0-9]{1,2}(/[0-9]{2,4})|[0-9]{2,4}\\-[0-9]{2}\\-[0-9]{2}|[0-9]{2,4}\\s[0-9]{2}\\s[0-9]{2}|[0-9]{2}\\s[0-9]{2}\\s([0-9]{2,4})?|[0-9]{1,2}\\/[0-9]{2}|[0-9]{1,2}\\-[0-9]{2}\\-([0-9]{4})?)";
+                var rpt = "(" + monthFirstDate + "|" + dayFirstDate + "|[0-9]{1,2}/[0-9]{1,2}(/[0-9]{2,4})|[0-9]{2,4}\\-[0-9]{2}\\-[0-9]{2}|[0-9]{2,4}\\s[0-9]{2}\\s[0-9]{2}|[0-9]{2}\\s[0-9]{2}\\s([0-9]{2,4})?|[0-9]{1,2}\\/[0-9]{2}|[0-9]{1,2}\\-[0-9]{2}\\-([0-9]{4})?)";
                 return rpt;
             }
         }
@@ -87,7 +87,7 @@ namespace ELNEBEX.BusinessLogic.Files
             var read_words_ = BOL_Str.ToUpper().Split(new[] { "\r\n", "\t\n", " ", "\t", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
             string BOL_Str_String_ = string.Join(" ", read_words_);
             BOL_Str = BOL_Str_String_;
-            var sf = Regex.Matches(BOL_Str.ToUpper(), "(SHIP FROM|SHIP TO|FROM SHIPPER|SHIPPER|CONSIGNEE|ORIGIN|DESTINATION)");
+            var partyKeywords = Regex.Matches(BOL_Str.ToUpper(), "(SHIP FROM|SHIP TO|FROM SHIPPER|SHIPPER|CONSIGNEE|ORIGIN|DESTINATION)");
             var bol = Regex.Matches(BOL_Str.ToUpper(), "(BILL OF LADING|OF LADING|LADING|BILL)");
             var dates = Regex.Matches(BOL_Str.ToUpper(), date_regex);
             // Unlike the other patterns, this one runs on the text without upper-casing, so
@@ -96,20 +96,20 @@ namespace ELNEBEX.BusinessLogic.Files
             // Replacing " ," lets "DALLAS , TX 75201" match like "DALLAS, TX 75201". The pattern
             // needs a word of three or more letters, two or more capitals, then a five-digit zip.
             var address = Regex.Matches(BOL_Str.ToUpper().Replace(" ,", ","), "[A-Za-z]{3,}\\s?\\,?\\s?[A-Z]{2,}\\s?\\,?\\s?\\-?\\s?[0-9]{5}");
-            List<string> AddDate = new List<string>();
-            foreach (Match j in sf)
+            List<string> partyAddresses = new List<string>();
+            foreach (Match j in partyKeywords)
             {
                 int indx = j.Index;
                 // Each party keyword is paired with the first address that starts after it, for
                 // example "SHIPPER is DALLAS, TX 75201". Hyphens are removed from the address.
                 string str = address.Cast<Match>().Where(mat => mat.Index > indx).Select(mat => mat.Value.ToString().Replace("-", "")).FirstOrDefault();
                 if (str != null)
-                    AddDate.Add(j.Value.ToString() + " is " + str);
+                    partyAddresses.Add(j.Value.ToString() + " is " + str);
             }
 
             // Both a party keyword (shipper, consignee, origin and similar) and bill-of-lading
             // wording are required before any matching is attempted.
-            if (sf.Count > 0 && bol.Count > 0)
+            if (partyKeywords.Count > 0 && bol.Count > 0)
             {
 
                 // The bill-of-lading wording must start within the first 1000 characters of the

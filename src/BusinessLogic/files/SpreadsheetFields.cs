@@ -346,16 +346,16 @@ namespace ELNEBEX.BusinessLogic.Files
                 ," "
             });
             // Empty table with the right column types, used when the caller passes no source.
-            DataTable dtSourceZZZZZ = new DataTable();
-            dtSourceZZZZZ.Columns.Add("SpreadsheetFieldsID", typeof(long));
-            dtSourceZZZZZ.Columns.Add("FieldClass", typeof(string));
-            dtSourceZZZZZ.Columns.Add("FieldTitle", typeof(string));
-            dtSourceZZZZZ.Columns.Add("Dept", typeof(string));
-            dtSourceZZZZZ.Columns.Add("Source", typeof(string));
-            dtSourceZZZZZ.Columns.Add("DataType", typeof(string));
-            dtSourceZZZZZ.Columns.Add("SystemTime", typeof(DateTime));
+            DataTable emptySource = new DataTable();
+            emptySource.Columns.Add("SpreadsheetFieldsID", typeof(long));
+            emptySource.Columns.Add("FieldClass", typeof(string));
+            emptySource.Columns.Add("FieldTitle", typeof(string));
+            emptySource.Columns.Add("Dept", typeof(string));
+            emptySource.Columns.Add("Source", typeof(string));
+            emptySource.Columns.Add("DataType", typeof(string));
+            emptySource.Columns.Add("SystemTime", typeof(DateTime));
 
-            dgv.DataSource = dtSource != null ? dtSource : dtSourceZZZZZ;
+            dgv.DataSource = dtSource != null ? dtSource : emptySource;
 
             dgv.EnableHeadersVisualStyles = false;
             dgv.RowHeadersVisible = false;
