@@ -1639,11 +1639,11 @@ namespace ELNEBEX.BusinessLogic.files
 
                                     updateData.update_with_Parameters(eachPmtInsert, paymtParamToUse, null, valuesToUse, null);
                                     updateData.updateQRY(upLoadQry);
-                                    double val7b = 0;
-                                    double val7d = 0;
-                                    double.TryParse(pmt.fee_forDB, out val7b);
-                                    double.TryParse(pmt.FactoringNetAmount_forDB, out val7d);
-                                    justProcessed = justProcessed + "PAYMENT PROCESSED: Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + "  Invoice Number " + new spaceFormat(pmt.invoiceNum, 8).RetStringWithSpaces_PreStr + "  Factoring Fee " + new spaceFormat(val7b.ToString("$ #,##0.00"), 10).RetStringWithSpaces_PreStr + "  Factoring Payment " + new spaceFormat(val7d.ToString("$ #,##0.00"), 12).RetStringWithSpaces_PreStr + "\n";
+                                    double factoringFee = 0;
+                                    double factoringNetAmount = 0;
+                                    double.TryParse(pmt.fee_forDB, out factoringFee);
+                                    double.TryParse(pmt.FactoringNetAmount_forDB, out factoringNetAmount);
+                                    justProcessed = justProcessed + "PAYMENT PROCESSED: Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + "  Invoice Number " + new spaceFormat(pmt.invoiceNum, 8).RetStringWithSpaces_PreStr + "  Factoring Fee " + new spaceFormat(factoringFee.ToString("$ #,##0.00"), 10).RetStringWithSpaces_PreStr + "  Factoring Payment " + new spaceFormat(factoringNetAmount.ToString("$ #,##0.00"), 12).RetStringWithSpaces_PreStr + "\n";
                                 }
                                 else
                                 {
@@ -1656,11 +1656,11 @@ namespace ELNEBEX.BusinessLogic.files
                                 // the whole payment import through the catch.
                                 DateTime _submittedDateTimeDt = DateTime.Parse(paymentFound[0]["submittedLocalTime"].ToString());
                                 string _submittedDateTimeFormat = _submittedDateTimeDt.ToString("MM/dd/yyyy hh:mm tt");
-                                double val6b = 0;
-                                double val6d = 0;
-                                // Only val6b receives a value here; val6d stays 0.
-                                double.TryParse(pmt.FactoringNetAmount_forDB, out val6b);
-                                previouslyProcessed = previouslyProcessed + "Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + " payment of " + new spaceFormat((val6b > 0 ? val6b : val6d).ToString("$ #,##0.00"), 12).RetStringWithSpaces_PreStr + " was previously processed/uploaded" + (_submittedDateTimeFormat != "" ? " on " + _submittedDateTimeFormat : ".") + "\n";
+                                double netAmount = 0;
+                                double paymentAmount = 0;
+                                // Only netAmount receives a value here; paymentAmount stays 0.
+                                double.TryParse(pmt.FactoringNetAmount_forDB, out netAmount);
+                                previouslyProcessed = previouslyProcessed + "Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + " payment of " + new spaceFormat((netAmount > 0 ? netAmount : paymentAmount).ToString("$ #,##0.00"), 12).RetStringWithSpaces_PreStr + " was previously processed/uploaded" + (_submittedDateTimeFormat != "" ? " on " + _submittedDateTimeFormat : ".") + "\n";
                             }
                         }
 
@@ -1780,9 +1780,9 @@ namespace ELNEBEX.BusinessLogic.files
 
                                     updateData.update_with_Parameters(eachPmtBrokerInsert, paymtParamToUseBroker, null, valuesToUse, null);
                                     updateData.updateQRY(upLoadQry);
-                                    double val7b = 0;
-                                    double.TryParse(pmt.brokerPmtAmount_forDB, out val7b);
-                                    justProcessed = justProcessed + "PAYMENT PROCESSED: Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + "  Invoice Number " + new spaceFormat(pmt.invoiceNum, 8).RetStringWithSpaces_PreStr + "  Broker Payment " + new spaceFormat(val7b.ToString("$ #,##0.00"), 10).RetStringWithSpaces_PreStr + "\n";
+                                    double brokerPayment = 0;
+                                    double.TryParse(pmt.brokerPmtAmount_forDB, out brokerPayment);
+                                    justProcessed = justProcessed + "PAYMENT PROCESSED: Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + "  Invoice Number " + new spaceFormat(pmt.invoiceNum, 8).RetStringWithSpaces_PreStr + "  Broker Payment " + new spaceFormat(brokerPayment.ToString("$ #,##0.00"), 10).RetStringWithSpaces_PreStr + "\n";
                                 }
                                 else
                                 {
@@ -1793,12 +1793,12 @@ namespace ELNEBEX.BusinessLogic.files
                             {
                                 DateTime _submittedDateTimeDt = DateTime.Parse(paymentFound[0]["submittedLocalTime"].ToString());
                                 string _submittedDateTimeFormat = _submittedDateTimeDt.ToString("MM/dd/yyyy hh:mm tt");
-                                double val6b = 0;
-                                double val6d = 0;
-                                // Only val6d receives a value here; val6b stays 0, so the payment
+                                double netAmount = 0;
+                                double paymentAmount = 0;
+                                // Only paymentAmount receives a value here; netAmount stays 0, so the payment
                                 // amount is shown.
-                                double.TryParse(pmt.brokerPmtAmount_forDB, out val6d);
-                                previouslyProcessed = previouslyProcessed + "Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + " payment of " + new spaceFormat((val6b > 0 ? val6b : val6d).ToString("$ #,##0.00"), 12).RetStringWithSpaces_PreStr + " was previously processed/uploaded" + (_submittedDateTimeFormat != "" ? " on " + _submittedDateTimeFormat : ".") + "\n";
+                                double.TryParse(pmt.brokerPmtAmount_forDB, out paymentAmount);
+                                previouslyProcessed = previouslyProcessed + "Load Number " + new spaceFormat(pmt.loadNum, 18).RetStringWithSpaces_PostStr + " payment of " + new spaceFormat((netAmount > 0 ? netAmount : paymentAmount).ToString("$ #,##0.00"), 12).RetStringWithSpaces_PreStr + " was previously processed/uploaded" + (_submittedDateTimeFormat != "" ? " on " + _submittedDateTimeFormat : ".") + "\n";
                             }
                         }
 
