@@ -625,14 +625,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
                         if (emlsToFind.Count > 0)
                         {
-                            foreach (string em_ in emlsToFind)
+                            foreach (string emailToFind in emlsToFind)
                             {
                                 try
                                 {
-                                    string emls = em_.ToLower();
-                                    if (emls.Contains("@") && new1.source_data_formatted.ToLower().Contains(emls))
+                                    string lowerEmail = emailToFind.ToLower();
+                                    if (lowerEmail.Contains("@") && new1.source_data_formatted.ToLower().Contains(lowerEmail))
                                     {
-                                        email_for_broker = em_.ToLower();
+                                        email_for_broker = emailToFind.ToLower();
                                         break;
                                     }
                                 }

@@ -740,10 +740,10 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         // '^' and makes its last group optional.
                         string testString = rawData;
                         var _tempdt = get_dt(testString_query);
-                        string rx = _tempdt.Select("RegExTitle = 'LoadDate'")[0]["RegExValue"].ToString();
-                        string ry = _tempdt.Select("RegExTitle = 'LoadTime'")[0]["RegExValue"].ToString();
-                        string rz = _tempdt.Select("RegExTitle = 'LoadAddress'")[0]["RegExValue"].ToString().Replace("^", "").TrimEnd('+') + @"?";
-                        rz = rz.Replace(@"\b[A-Z]{2}\b", @"\b(" + string.Join("|", _states_US_CA.Split('|').ToList()) + "|" + string.Join("|", _states_US_CA_Full.Split('|').ToList()) + @")+\b");
+                        string dateRegex = _tempdt.Select("RegExTitle = 'LoadDate'")[0]["RegExValue"].ToString();
+                        string timeRegex = _tempdt.Select("RegExTitle = 'LoadTime'")[0]["RegExValue"].ToString();
+                        string addressRegex = _tempdt.Select("RegExTitle = 'LoadAddress'")[0]["RegExValue"].ToString().Replace("^", "").TrimEnd('+') + @"?";
+                        addressRegex = addressRegex.Replace(@"\b[A-Z]{2}\b", @"\b(" + string.Join("|", _states_US_CA.Split('|').ToList()) + "|" + string.Join("|", _states_US_CA_Full.Split('|').ToList()) + @")+\b");
                         string rgx = "";
                         string rtmsg = _tempdt.Select("RegExTitle = 'LoadAmount'")[0]["RegExValue"].ToString();
 
@@ -758,9 +758,9 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         fullText = fullText.Replace("  ", " ");
                         fullText = fullText.Replace("\n", " \n ");
                         fullText = fullText.Replace("  ", " ");
-                        MatchCollection dates = Regex.Matches(fullText, rx);
-                        MatchCollection times = Regex.Matches(fullText, ry);
-                        MatchCollection Addresses = Regex.Matches(fullText, rz);
+                        MatchCollection dates = Regex.Matches(fullText, dateRegex);
+                        MatchCollection times = Regex.Matches(fullText, timeRegex);
+                        MatchCollection Addresses = Regex.Matches(fullText, addressRegex);
 
                         // pick_index is the position of the first stop keyword. Dates and times
                         // are only paired with addresses when they sit after it. If the keyword

@@ -654,7 +654,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             int first_pick = 0;
             // The first "Pick_Up" or "By_Full_Address" entry in list order sets the earliest
             // address that is considered.
-            var get_pickup_index = stop_raw_data_ordered.Select(gg => gg).Where(gg => gg._group == "Pick_Up" || gg._group == "By_Full_Address").Select(gg => gg._index).ToList();
+            var get_pickup_index = stop_raw_data_ordered.Select(stopData => stopData).Where(stopData => stopData._group == "Pick_Up" || stopData._group == "By_Full_Address").Select(stopData => stopData._index).ToList();
             if (get_pickup_index != null && get_pickup_index.Count > 0)
             {
                 first_pick = get_pickup_index[0];
