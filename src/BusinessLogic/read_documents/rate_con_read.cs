@@ -410,7 +410,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 getAllLoads = getData.get_dt("SELECT LoadBroker,LoadBrokerInvoiceAddress,LoadBrokerInvoiceEmail,LoadBrokerEmail,LOWER(broker_emails_phones_from_rate_con) AS EmailsETC FROM tblLoads1 WHERE broker_emails_phones_from_rate_con IS NOT NULL");
             }
 
-            rate_con_read new1 = new rate_con_read();
+            rate_con_read rateConRead = new rate_con_read();
 
             string source_data = extractedText;
             newRateCon.load_just_read load_r = newRateCon.load_Just_Read(source_data);
@@ -419,41 +419,41 @@ namespace ELNEBEX.BusinessLogic.read_documents
             List<stop_address_date_time.date_based_time_address> addr_date_time_found_master;
             List <newRateCon.load_stop> stops = newRateCon.getStopData(source_data, out addr_date_time_found_master);
 
-            new1.source_data_read = source_data;
-            new1.source_data_formatted = source_data_f;
-            new1.rate_con_path = rateConPath;
-            new1.load = load_r;
-            new1.stops = stops;
-            new1.info_found = addr_date_time_found_master;
+            rateConRead.source_data_read = source_data;
+            rateConRead.source_data_formatted = source_data_f;
+            rateConRead.rate_con_path = rateConPath;
+            rateConRead.load = load_r;
+            rateConRead.stops = stops;
+            rateConRead.info_found = addr_date_time_found_master;
             // Reading isMissing before is_valid means its error list comes from before the
             // validation below runs. Both are read here only for their side effects: is_valid
             // fills load_to_save and errors_, which the broker matching further down needs.
-            var is_misssing = new1.isMissing;
-            var is_valid = new1.is_valid;
+            var is_misssing = rateConRead.isMissing;
+            var is_valid = rateConRead.is_valid;
 
             List<string> broker_invoice_email_keywords = new List<string> { "bill", "invoice", "doc", "ap" };
 
             // The invoice email is the first rate con email that contains "bill", "invoice", "doc"
             // or "ap". Because "ap" also matches inside other words, this test is loose. If
             // nothing matches, the value is null.
-            new1.broker_invoice_email =
-                new1?.load?.load_emails?.Where(email => broker_invoice_email_keywords.Where(a => email.ToLower().Contains(a)).ToList().Count > 0).FirstOrDefault();
+            rateConRead.broker_invoice_email =
+                rateConRead?.load?.load_emails?.Where(email => broker_invoice_email_keywords.Where(a => email.ToLower().Contains(a)).ToList().Count > 0).FirstOrDefault();
 
             // Keeps only the distinct "@domain" parts, so each broker domain is looked up just
             // once. An email with no '@' makes Substring throw here.
             List<string> emls_filtered_and_grouped =
-                new1?.load?.load_emails.Where(str => str != null).Select(str => new EmailAndDomain<string,string>(str, str.Substring(str.IndexOf('@')))).GroupBy(a => a._domain, a => a.str).Select(g => g.Key).ToList();
+                rateConRead?.load?.load_emails.Where(str => str != null).Select(str => new EmailAndDomain<string,string>(str, str.Substring(str.IndexOf('@')))).GroupBy(a => a._domain, a => a.str).Select(g => g.Key).ToList();
 
             // Keeps lines that look like a "CITY ST 12345" address, contain an h:mm time, or are
             // dates. It drops the raw "Times" group so the formatted times are used; if that
             // leaves no time at all, the raw times are added back in reading order.
-            List<stop_address_date_time.date_based_time_address> _date_time_address = new1.info_found.
+            List<stop_address_date_time.date_based_time_address> _date_time_address = rateConRead.info_found.
                         Where(st => Regex.IsMatch(st._value, @"[A-Z]{2,}\s[A-Z]{2,}\s[0-9]{5}") || Regex.IsMatch(st._value, @"[0-9]{1,2}\:[0-9]{1,2}") || st._group == "Dates").
                         Where(st => st._group != "Times").ToList();
 
             if (_date_time_address.Where(a => a._group.Contains("Times")).ToList().Count < 1)
             {
-                List<stop_address_date_time.date_based_time_address> tmpResult_time = new1.info_found.Where(st => st._group == "Times").ToList();
+                List<stop_address_date_time.date_based_time_address> tmpResult_time = rateConRead.info_found.Where(st => st._group == "Times").ToList();
                 _date_time_address.AddRange(tmpResult_time.ToArray());
                 _date_time_address = _date_time_address.OrderBy(a => a._index).ToList();
             }
@@ -593,7 +593,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                             // comma removed. An address whose third part has only
                                             // one word throws here, and that address is skipped.
                                             string comp = address_parts[1].Trim() + ", " + address_parts[2].Trim().Split(' ')[0].Trim() + " " + address_parts[2].Trim().Split(' ')[1].Trim();
-                                            if (new1.source_data_formatted.Contains(comp.Replace(",", "")))
+                                            if (rateConRead.source_data_formatted.Contains(comp.Replace(",", "")))
                                             {
                                                 address_find = add;
                                                 break;
@@ -630,7 +630,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                 try
                                 {
                                     string lowerEmail = emailToFind.ToLower();
-                                    if (lowerEmail.Contains("@") && new1.source_data_formatted.ToLower().Contains(lowerEmail))
+                                    if (lowerEmail.Contains("@") && rateConRead.source_data_formatted.ToLower().Contains(lowerEmail))
                                     {
                                         email_for_broker = emailToFind.ToLower();
                                         break;
@@ -657,15 +657,15 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 // load.load_stops are not null; otherwise load_to_save is still null and this line
                 // throws a NullReferenceException. The broker found from earlier loads overwrites
                 // whatever broker the rate con text gave.
-                new1.Load_To_Save.LoadBroker = findBroker;
+                rateConRead.Load_To_Save.LoadBroker = findBroker;
                 // The invoice address is taken only when it looks like ", ST 12345" (a two-letter
                 // state and then a code of at least three characters), so a stored address with no
                 // state or code keeps the current value.
                 if (Regex.IsMatch(address_find, @"\,\s[A-Z]{2}\s[A-Z0-9]{3,}"))
                 {
-                    new1.Load_To_Save.LoadBrokerInvoiceAddress = address_find;
+                    rateConRead.Load_To_Save.LoadBrokerInvoiceAddress = address_find;
                 }
-                new1.Load_To_Save.LoadBrokerInvoiceEmail = email_for_broker;
+                rateConRead.Load_To_Save.LoadBrokerInvoiceEmail = email_for_broker;
             }
 
 
@@ -733,18 +733,18 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     stopss = stopss.Where(a => !StopssDuplicates.Contains(a.stop_key + a.Address)).ToList();
                 }
                 
-                new1.stops = stopss;
+                rateConRead.stops = stopss;
 
             }
 
             // Stop numbers start at 1 and follow the final order, whether or not the stops were
             // rebuilt above.
-            for(int i = 0; i < new1.stops.Count; i++)
+            for(int i = 0; i < rateConRead.stops.Count; i++)
             {
-                new1.stops[i].StopNumber = (i + 1);
+                rateConRead.stops[i].StopNumber = (i + 1);
             }
 
-            return new1;
+            return rateConRead;
         }
     }
 }

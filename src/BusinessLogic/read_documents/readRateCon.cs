@@ -745,7 +745,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         string addressRegex = _tempdt.Select("RegExTitle = 'LoadAddress'")[0]["RegExValue"].ToString().Replace("^", "").TrimEnd('+') + @"?";
                         addressRegex = addressRegex.Replace(@"\b[A-Z]{2}\b", @"\b(" + string.Join("|", _states_US_CA.Split('|').ToList()) + "|" + string.Join("|", _states_US_CA_Full.Split('|').ToList()) + @")+\b");
                         string rgx = "";
-                        string rtmsg = _tempdt.Select("RegExTitle = 'LoadAmount'")[0]["RegExValue"].ToString();
+                        string amountRegex = _tempdt.Select("RegExTitle = 'LoadAmount'")[0]["RegExValue"].ToString();
 
                         fullText = System.Text.RegularExpressions.Regex.Replace(testString.ToUpper(), @",([A-Z]{1})", @", $1");
                         fullText = Regex.Replace(fullText, @"([A-Z]{1})\s\-\s([0-9]{1})", @"$1 $2");
@@ -884,7 +884,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         }
                         string minAmt = "";
                         string amount_display = "";
-                        MatchCollection LoadAmounts = Regex.Matches(fullText, rtmsg);
+                        MatchCollection LoadAmounts = Regex.Matches(fullText, amountRegex);
                         // Second-clue amounts must have at least two digits before the cents and
                         // must lie between 99 and 15000, both exclusive. The largest wins.
                         // Example: "$1,850.00" and "$50.00" give 1850. The fallback raw first
