@@ -966,11 +966,11 @@ namespace ELNEBEX.BusinessLogic.read_documents
         /// </summary>
         private static void AddBrokerOptions(newRateCon rc, IEnumerable<broker> brokers)
         {
-            foreach (broker rr in brokers)
+            foreach (broker candidate in brokers)
             {
-                if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == rr.brokerAlphaNumeric).Count() < 1)
+                if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == candidate.brokerAlphaNumeric).Count() < 1)
                 {
-                    rc.brokers_optionsList.Add(rr);
+                    rc.brokers_optionsList.Add(candidate);
                 }
             }
         }
@@ -1291,7 +1291,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             string brokerSelect = "SELECT BrName AS brokerName,BrokerNickName AS brokerNickName,BrokerNumber AS brokerNumber,BrDBA_Name AS brokerDBA ";
 
-            List<string> phones = rc.phonesFound.Select(stt => stt.Replace("-", "")).ToList();
+            List<string> phones = rc.phonesFound.Select(phone => phone.Replace("-", "")).ToList();
             DynamicParameters phoneParameters = new DynamicParameters();
             string phoneList = AddInParameters(phoneParameters, "phone", phones);
             // Telephone and fax are compared with dashes removed on both sides. The phones passed
@@ -1370,32 +1370,32 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // Each broker is added once, keyed by its name reduced to letters and digits.
                     // On this SQL path, matches by broker name are not added to the option list,
                     // while the cache path adds them.
-                    foreach (broker rr in rc.brokers_by_phone)
+                    foreach (broker candidate in rc.brokers_by_phone)
                     {
-                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == rr.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
+                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == candidate.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
                         {
-                            rc.brokers_optionsList.Add(rr);
+                            rc.brokers_optionsList.Add(candidate);
                         }
                     }
-                    foreach (broker rr in rc.brokers_by_email)
+                    foreach (broker candidate in rc.brokers_by_email)
                     {
-                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == rr.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
+                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == candidate.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
                         {
-                            rc.brokers_optionsList.Add(rr);
+                            rc.brokers_optionsList.Add(candidate);
                         }
                     }
-                    foreach (broker rr in rc.brokers_by_zip)
+                    foreach (broker candidate in rc.brokers_by_zip)
                     {
-                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == rr.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
+                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == candidate.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
                         {
-                            rc.brokers_optionsList.Add(rr);
+                            rc.brokers_optionsList.Add(candidate);
                         }
                     }
-                    foreach (broker rr in rc.brokers_from_loads)
+                    foreach (broker candidate in rc.brokers_from_loads)
                     {
-                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == rr.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
+                        if (rc.brokers_optionsList.Where(a => a.brokerAlphaNumeric == candidate.brokerAlphaNumeric).Select(a => a).ToList().Count() < 1)
                         {
-                            rc.brokers_optionsList.Add(rr);
+                            rc.brokers_optionsList.Add(candidate);
                         }
                     }
                     cnn.Close();
@@ -1955,21 +1955,21 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                     if (realRelevantEmails != null && realRelevantEmails.Count > 1)
                                     {
                                         List<EmailAttachments> newRelevantEmails = new List<EmailAttachments>();
-                                        foreach (EmailAttachments fre_ema in realRelevantEmails)
+                                        foreach (EmailAttachments relevantEmail in realRelevantEmails)
                                         {
-                                            foreach (emailClass fre_carr_emm in carr_emails)
+                                            foreach (emailClass carrierEmail in carr_emails)
                                             {
-                                                if (fre_ema.EmailFrom.ToLower().Trim().Contains(fre_carr_emm.email.ToLower().Trim()))
+                                                if (relevantEmail.EmailFrom.ToLower().Trim().Contains(carrierEmail.email.ToLower().Trim()))
                                                 {
-                                                    newRelevantEmails.Add(fre_ema);
+                                                    newRelevantEmails.Add(relevantEmail);
                                                 }
                                             }
                                         }
                                         foreach (var dr_eml in driver_emails_left_over)
                                         {
-                                            foreach (EmailAttachments emlux in newRelevantEmails)
+                                            foreach (EmailAttachments fromCarrierEmail in newRelevantEmails)
                                             {
-                                                if (!String.IsNullOrWhiteSpace(dr_eml.Email) && emlux.EmailTo.ToLower().Trim().Contains(dr_eml.Email.ToLower().Trim()))
+                                                if (!String.IsNullOrWhiteSpace(dr_eml.Email) && fromCarrierEmail.EmailTo.ToLower().Trim().Contains(dr_eml.Email.ToLower().Trim()))
                                                 {
                                                     DriverNumberString = dr_eml.DriverNumber;
                                                     break;
@@ -2065,10 +2065,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
 
             List < load_stop_calculator > lsc = new List<load_stop_calculator>();
-            foreach (var aa in all_stops_adjusted)
+            foreach (var adjustedStop in all_stops_adjusted)
             {
                 bool isGood = true;
-                string stop_address = aa.Stop_Address.data_value.Trim();
+                string stop_address = adjustedStop.Stop_Address.data_value.Trim();
                 // A five-character address of zeros, such as "00000", is treated as a placeholder
                 // rather than a real zip and skipped.
                 if (stop_address.Length == 5 && Regex.IsMatch(stop_address, @"(00000|0000)+")){
@@ -2079,15 +2079,15 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     lsc.Add(new load_stop_calculator()
                     {
                         Address = stop_address,
-                        Address_Index = aa.Stop_Address.data_index,
-                        Date_Before = aa.Stop_Date_Before.data_value,
-                        Date_Before_Index = aa.Stop_Date_Before.data_index,
-                        Date_After = aa.Stop_Date_After.data_value,
-                        Date_After_Index = aa.Stop_Date_After.data_index,
-                        Time_Before = aa.Stop_Time_Before.data_value,
-                        Time_Before_Index = aa.Stop_Time_Before.data_index,
-                        Time_After = aa.Stop_Time_After.data_value,
-                        Time_After_Index = aa.Stop_Time_After.data_index,
+                        Address_Index = adjustedStop.Stop_Address.data_index,
+                        Date_Before = adjustedStop.Stop_Date_Before.data_value,
+                        Date_Before_Index = adjustedStop.Stop_Date_Before.data_index,
+                        Date_After = adjustedStop.Stop_Date_After.data_value,
+                        Date_After_Index = adjustedStop.Stop_Date_After.data_index,
+                        Time_Before = adjustedStop.Stop_Time_Before.data_value,
+                        Time_Before_Index = adjustedStop.Stop_Time_Before.data_index,
+                        Time_After = adjustedStop.Stop_Time_After.data_value,
+                        Time_After_Index = adjustedStop.Stop_Time_After.data_index,
                     });
                 }
             }
@@ -2167,22 +2167,22 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 stop_keys.Add(lss[j].stop_key);
             }
 
-            foreach (newRateCon.load_stop ldld in lss_extended)
+            foreach (newRateCon.load_stop loadStop in lss_extended)
             {
-                List<load_stop_calculator> larr = (lsc.Select(a => a).Where(a => a.Date_To_Use == ldld.Date && a.Time_To_Use == ldld.Time).Select(a => a).ToList());
+                List<load_stop_calculator> sameTimeStops = (lsc.Select(a => a).Where(a => a.Date_To_Use == loadStop.Date && a.Time_To_Use == loadStop.Time).Select(a => a).ToList());
 
                 // When another calculated stop with the same date and time carries a five-digit
                 // zip and this one does not, its address is used instead.
-                if (larr.Count > 0 && Regex.IsMatch(larr[0].Address, "[0-9]{5}") && !Regex.IsMatch(ldld.Address, "[0-9]{5}"))
+                if (sameTimeStops.Count > 0 && Regex.IsMatch(sameTimeStops[0].Address, "[0-9]{5}") && !Regex.IsMatch(loadStop.Address, "[0-9]{5}"))
                 {
-                    ldld.Address = larr[0].Address;
+                    loadStop.Address = sameTimeStops[0].Address;
                 }
-                ldld.Time = Helper.get_time(ldld.Time, "Display", false);
+                loadStop.Time = Helper.get_time(loadStop.Time, "Display", false);
                 string original_addr = "";
-                string adrr = Helper.get_address(ldld.Address, out original_addr, true, false);
+                string formattedAddress = Helper.get_address(loadStop.Address, out original_addr, true, false);
                 // The normalised address is used only when it splits into exactly four
                 // comma-separated parts. Otherwise the raw text stays.
-                ldld.Address = adrr?.Split(',').Length == 4 ? adrr : ldld.Address;
+                loadStop.Address = formattedAddress?.Split(',').Length == 4 ? formattedAddress : loadStop.Address;
             }
             return lss_extended;
         }
