@@ -713,20 +713,20 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 using (StreamWriter amztLoad = File.AppendText(folderPath)) {
                     amztLoad.WriteLine("Date:  " + DateTime.Now.ToString("MM/dd/yyyy"));
                     amztLoad.WriteLine("Data Read: Success");
-                    foreach (amazonLoadNumber xyz in AmzLoadObj) {
+                    foreach (amazonLoadNumber load in AmzLoadObj) {
 
-                        double est_ = 0;
-                        if (xyz.Estimated_Cost > 0 && xyz.Estimate_Distance > 0) {
-                            est_ = Math.Round(xyz.Estimated_Cost / xyz.Estimate_Distance, 2);
+                        double loadRate = 0;
+                        if (load.Estimated_Cost > 0 && load.Estimate_Distance > 0) {
+                            loadRate = Math.Round(load.Estimated_Cost / load.Estimate_Distance, 2);
                         }
-                        string printStr = "LoadNumber: " + new spaceFormat(xyz.trip_ID, 12).RetStringWithSpaces_PostStr
-                            + ": Est. LoadAmount: " + new spaceFormat(xyz.Estimated_Cost.ToString("$ #,##0.00"), 12).RetStringWithSpaces
-                            + " : LoadRate: " + new spaceFormat(est_.ToString("$ #,##0.00"), 8).RetStringWithSpaces
-                            + " : Stop1: " + new spaceFormat(xyz.leg_Stops[0].legStop1, 25).RetStringWithSpaces_PostStr
-                            + " : LastStop: " + new spaceFormat(xyz.leg_Stops[xyz.leg_Stops.Count - 1].legStop2, 25).RetStringWithSpaces_PostStr
-                            + " : Stop1_Date: " + xyz.leg_Stops[0].Stop_1_Planned_Departure_Date.ToString("MM/dd/yyyy")
-                            + " : LastStop_Date: " + xyz.leg_Stops[xyz.leg_Stops.Count - 1].Stop_2_Planned_Departure_Date.ToString("MM/dd/yyyy")
-                            + ": Driver: " + xyz.Driver_Name;
+                        string printStr = "LoadNumber: " + new spaceFormat(load.trip_ID, 12).RetStringWithSpaces_PostStr
+                            + ": Est. LoadAmount: " + new spaceFormat(load.Estimated_Cost.ToString("$ #,##0.00"), 12).RetStringWithSpaces
+                            + " : LoadRate: " + new spaceFormat(loadRate.ToString("$ #,##0.00"), 8).RetStringWithSpaces
+                            + " : Stop1: " + new spaceFormat(load.leg_Stops[0].legStop1, 25).RetStringWithSpaces_PostStr
+                            + " : LastStop: " + new spaceFormat(load.leg_Stops[load.leg_Stops.Count - 1].legStop2, 25).RetStringWithSpaces_PostStr
+                            + " : Stop1_Date: " + load.leg_Stops[0].Stop_1_Planned_Departure_Date.ToString("MM/dd/yyyy")
+                            + " : LastStop_Date: " + load.leg_Stops[load.leg_Stops.Count - 1].Stop_2_Planned_Departure_Date.ToString("MM/dd/yyyy")
+                            + ": Driver: " + load.Driver_Name;
 
                         amztLoad.WriteLine(printStr);
                     }
@@ -768,10 +768,10 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
             try {
                 string INSERT_AmazonCodes_SQL = "INSERT IGNORE INTO tblBrokerCodes (BrokerCodesID,Code,BrokerName,City,State,Zip) VALUES (NULL,";
-                foreach (amazonCodeAndAddress caas in codeAndAddressesToUpdate) {
-                    if (!caas.amazonAddress.ToLower().Contains("is not a valid") && !string.IsNullOrWhiteSpace(caas.amazonCode)) {
-                        string amazonCode = caas.amazonCode.ToUpper().Trim();
-                        string amazonAddress = caas.amazonAddress;
+                foreach (amazonCodeAndAddress codeAndAddress in codeAndAddressesToUpdate) {
+                    if (!codeAndAddress.amazonAddress.ToLower().Contains("is not a valid") && !string.IsNullOrWhiteSpace(codeAndAddress.amazonCode)) {
+                        string amazonCode = codeAndAddress.amazonCode.ToUpper().Trim();
+                        string amazonAddress = codeAndAddress.amazonAddress;
 
                         DataRow[] codeExists = amazonCodes.Select("Code = '" + amazonCode.Replace("'", "''") + "'");
                         string addy = "";
@@ -792,7 +792,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                         }
                     } else {
-                        codesUnresolved.Add(caas.amazonCode);
+                        codesUnresolved.Add(codeAndAddress.amazonCode);
                     }
                 }
             } catch {
@@ -1201,14 +1201,14 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                 amztLoad.WriteLine("Payment Date: " + DateTime.Parse(_AmzPmtDate).ToString("MM/dd/yyyy"));
                 amztLoad.WriteLine(" ");
 
-                foreach (amazonLoadNumberPayment anld in new_Not_New_Load_Payments) {
-                    if (anld.grossPayTrip_ID != 0) {
-                        if (anld.notFound == "") {
+                foreach (amazonLoadNumberPayment payment in new_Not_New_Load_Payments) {
+                    if (payment.grossPayTrip_ID != 0) {
+                        if (payment.notFound == "") {
                             amztLoad.WriteLine(new spaceFormat("Load Number:", 12).RetStringWithSpaces_PostStr + " "
-                                    + new spaceFormat(anld.Load_Number, 12).RetStringWithSpaces_PostStr
-                                    + "   Payment Amount: " + new spaceFormat(anld.paymentIn.ToString("$ #,##0.00"), 11).RetStringWithSpaces + "  -  UPDATED!");
+                                    + new spaceFormat(payment.Load_Number, 12).RetStringWithSpaces_PostStr
+                                    + "   Payment Amount: " + new spaceFormat(payment.paymentIn.ToString("$ #,##0.00"), 11).RetStringWithSpaces + "  -  UPDATED!");
                         } else {
-                            amztLoad.WriteLine(anld.notFound.Replace("-  NOT FOUND", "******LOAD NOT FOUND IN THE DATABASE******"));
+                            amztLoad.WriteLine(payment.notFound.Replace("-  NOT FOUND", "******LOAD NOT FOUND IN THE DATABASE******"));
                         }
                     }
                 }
