@@ -1114,7 +1114,7 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.Truck_Diesel_Dollars);
-                                string amz = formats.format.moneyFormat_to_db(fuel.Truck_Diesel_Galons);
+                                string qty = formats.format.moneyFormat_to_db(fuel.Truck_Diesel_Galons);
                                 string col = "Fuel - Truck";
                                 string colCode = "401";
 
@@ -1134,9 +1134,9 @@ namespace ELNEBEX.BusinessLogic.files
                                     }
 
                                     string amts = "";
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1158,15 +1158,15 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.Trailer_Diesel_Dollars);
-                                string amz = formats.format.moneyFormat_to_db(fuel.Trailer_Diesel_Galons);
+                                string qty = formats.format.moneyFormat_to_db(fuel.Trailer_Diesel_Galons);
                                 string col = "Fuel - Trailer";
                                 string colCode = "501";
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1187,15 +1187,15 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.DEF_Dollars);
-                                string amz = formats.format.moneyFormat_to_db(fuel.DEF_Galons);
+                                string qty = formats.format.moneyFormat_to_db(fuel.DEF_Galons);
                                 string col = "DEF - Truck";
                                 string colCode = "414";
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1218,15 +1218,15 @@ namespace ELNEBEX.BusinessLogic.files
                                 string amt = formats.format.moneyFormat_to_db(fuel.Cash_Advance);
                                 // Cash advances, other expenses and fees have no quantity column,
                                 // so they are recorded as a quantity of 1.
-                                string amz = "1";
+                                string qty = "1";
                                 string col = "Cash Advance";
                                 string colCode = "311";
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1247,7 +1247,7 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.Oil_Dollars);
-                                string amz = formats.format.moneyFormat_to_db(fuel.Oil_Quantity);
+                                string qty = formats.format.moneyFormat_to_db(fuel.Oil_Quantity);
                                 string col = "Oil";
                                 // " Expense" is stripped before lookup, so chart entries are
                                 // matched by the shorter name (for example, "Truck
@@ -1256,9 +1256,9 @@ namespace ELNEBEX.BusinessLogic.files
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1279,15 +1279,15 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.Other_Expense);
-                                string amz = "1";
+                                string qty = "1";
                                 string col = "Truck Miscellaneous Expense";
                                 string colCode = getChartOfAccountNumber(col.Replace(" Expense", ""), "EXPENSES", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1308,15 +1308,15 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.Truck_Diesel_Dollars);
-                                string amz = formats.format.moneyFormat_to_db(fuel.Truck_Diesel_Galons);
+                                string qty = formats.format.moneyFormat_to_db(fuel.Truck_Diesel_Galons);
                                 string col = "Fuel - Truck";
                                 string colCode = getChartOfAccountNumber(col, "EXPENSES", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
@@ -1337,15 +1337,15 @@ namespace ELNEBEX.BusinessLogic.files
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
                                 string amt = formats.format.moneyFormat_to_db(fuel.Transaction_Fee);
-                                string amz = "1";
+                                string qty = "1";
                                 string col = "Transaction Fee";
                                 string colCode = getChartOfAccountNumber(col.Replace(" (Fuel Card)", ""), "", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
                                     string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, amz, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
 
-                                    fuelTransact.expQuantity = amz;
+                                    fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
                                     fuelTransact.expLedger_name = col;
                                     fuelTransact.expLedgerAccCode = colCode;
