@@ -178,30 +178,28 @@ namespace ELNEBEX.UI
             Font font2 = new Font(Helper.font_name, 10f, FontStyle.Regular);
             Font font = new Font(Helper.font_name, 10f, FontStyle.Regular);
 
-            DataGridView dgv27 = dgvFactorDates;
+            dgvFactorDates.DataSource = dtFactorTimes;
 
-            dgv27.DataSource = dtFactorTimes;
+            dgvFactorDates.EnableHeadersVisualStyles = false;
+            dgvFactorDates.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            if (dgvFactorDates.Columns.Contains("DocName")) dgvFactorDates.Columns["DocName"].Visible = false;
+            dgvFactorDates.ColumnHeadersDefaultCellStyle.Font = font2;
+            dgvFactorDates.ColumnHeadersDefaultCellStyle.BackColor = appColors.lightNavy2;
+            dgvFactorDates.ColumnHeadersDefaultCellStyle.ForeColor = appColors.lightLightGrayText;
+            dgvFactorDates.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dgvFactorDates.DefaultCellStyle.BackColor = appColors.inputs_BackColor;
+            dgvFactorDates.BackgroundColor = appColors.inputs_BackColor;
+            dgvFactorDates.GridColor = appColors.lightLightGrayText;
+            dgvFactorDates.DefaultCellStyle.Font = font;
 
-            dgv27.EnableHeadersVisualStyles = false;
-            dgv27.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            if (dgv27.Columns.Contains("DocName")) dgv27.Columns["DocName"].Visible = false;
-            dgv27.ColumnHeadersDefaultCellStyle.Font = font2;
-            dgv27.ColumnHeadersDefaultCellStyle.BackColor = appColors.lightNavy2;
-            dgv27.ColumnHeadersDefaultCellStyle.ForeColor = appColors.lightLightGrayText;
-            dgv27.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dgv27.DefaultCellStyle.BackColor = appColors.inputs_BackColor;
-            dgv27.BackgroundColor = appColors.inputs_BackColor;
-            dgv27.GridColor = appColors.lightLightGrayText;
-            dgv27.DefaultCellStyle.Font = font;
+            dgvFactorDates.RowHeadersVisible = false;
+            dgvFactorDates.AllowUserToAddRows = false;
 
-            dgv27.RowHeadersVisible = false;
-            dgv27.AllowUserToAddRows = false;
-
-            if (dgv27.Columns.Contains("DocName"))
+            if (dgvFactorDates.Columns.Contains("DocName"))
             {
-                dgv27.Columns["Date"].DefaultCellStyle.Format = "MM/dd/yyyy";
-                dgv27.Columns["Date"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dgv27.Columns["Date"].HeaderText = "Date Factored";
+                dgvFactorDates.Columns["Date"].DefaultCellStyle.Format = "MM/dd/yyyy";
+                dgvFactorDates.Columns["Date"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                dgvFactorDates.Columns["Date"].HeaderText = "Date Factored";
             }
 
             DataGridView dgv = dgvFactorAndBrokerPmtsFactoredInvoices;
@@ -686,9 +684,9 @@ namespace ELNEBEX.UI
                             // but hidden, because the document click handler needs it to locate
                             // the file.
                             DataRow[] drDocs = dtDoc.Select("LoadNumber = '" + load_number + "'", "Doc_Title ASC");
-                            foreach (DataRow dr34 in drDocs)
+                            foreach (DataRow docRow in drDocs)
                             {
-                                dtDocsAttached.Rows.Add(new object[] { dr34["Doc_Title"].ToString(), dr34["Doc_Date"].ToString(), dr34["Doc_Name"].ToString() });
+                                dtDocsAttached.Rows.Add(new object[] { docRow["Doc_Title"].ToString(), docRow["Doc_Date"].ToString(), docRow["Doc_Name"].ToString() });
                             }
 
                             string broker_name__ = loadOwnerNumber;
@@ -999,11 +997,11 @@ namespace ELNEBEX.UI
             try
             {
                 string load = "";
-                DataGridViewSelectedRowCollection dgvtt = dgvFactorAndBrokerPmtsFactoredInvoices.SelectedRows;
+                DataGridViewSelectedRowCollection selectedRows = dgvFactorAndBrokerPmtsFactoredInvoices.SelectedRows;
                 // A selected full row takes precedence. Otherwise the row of the first selected
                 // cell is used.
-                if (dgvtt.Count > 0)
-                    load = dgvtt[0].Cells["LoadNumber"].Value.ToString();
+                if (selectedRows.Count > 0)
+                    load = selectedRows[0].Cells["LoadNumber"].Value.ToString();
                 else if (dgvFactorAndBrokerPmtsFactoredInvoices.SelectedCells.Count > 0)
                 {
                     int rowInd = dgvFactorAndBrokerPmtsFactoredInvoices.SelectedCells[0].RowIndex;
@@ -1041,9 +1039,9 @@ namespace ELNEBEX.UI
             string str2Parse = "";
             if (mc.Count > 0)
             {
-                foreach (Match mz in mc)
+                foreach (Match match in mc)
                 {
-                    str2Parse = str2Parse + mz.Value.ToString() + ",";
+                    str2Parse = str2Parse + match.Value.ToString() + ",";
                 }
 
                 // Any run of commas and whitespace becomes a single comma, so "A1 ,\n B2" splits
