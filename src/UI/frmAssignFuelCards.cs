@@ -313,9 +313,9 @@ namespace ELNEBEX.UI
 
                 // Single quotes are doubled because DataTable.Select uses its own expression
                 // syntax.
-                DataRow[] rr = driverCardInfo.Select("UniqueID = '" + dOther9.Replace("'", "''") + "'");
+                DataRow[] cardInfoRows = driverCardInfo.Select("UniqueID = '" + dOther9.Replace("'", "''") + "'");
 
-                dr["Card_By"] = rr != null && rr.Count() > 0 ? rr[0]["Card_By"].ToString().ToUpper() : "";
+                dr["Card_By"] = cardInfoRows != null && cardInfoRows.Count() > 0 ? cardInfoRows[0]["Card_By"].ToString().ToUpper() : "";
             } //end of populating lastSixMonthsTransactions
 
             // Builds the card-to-driver list in priority order: each driver's first card, then
@@ -784,12 +784,12 @@ namespace ELNEBEX.UI
 
                 string[] uniqueIdsEscaped = UniqueIds_to_delete.Select(id => sqlEscape(id)).ToArray();
 
-                string q0000 = "DELETE FROM tblExpenseForm WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND dOther9 IN('" + string.Join("','", uniqueIdsEscaped) + "')";
-                string q1111 = "DELETE FROM tblExpensesMain WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND UniqueID IN('" + string.Join("','", uniqueIdsEscaped) + "')";
+                string deleteExpenseLinesSql = "DELETE FROM tblExpenseForm WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND dOther9 IN('" + string.Join("','", uniqueIdsEscaped) + "')";
+                string deleteExpensesMainSql = "DELETE FROM tblExpensesMain WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND UniqueID IN('" + string.Join("','", uniqueIdsEscaped) + "')";
 
                 // Both DELETE statements run in one call, expense lines first and main rows
                 // second.
-                DapperAccess.updateDataSQLMySQL(q0000 + ";" + q1111);
+                DapperAccess.updateDataSQLMySQL(deleteExpenseLinesSql + ";" + deleteExpensesMainSql);
 
                 getCardInfo();
                 // Forces a fresh fetch so the deleted rows are not still served from the cache.
