@@ -176,7 +176,7 @@ namespace ELNEBEX.UI
                             Stop_Address = props[4],
                             Stop_Date = props[5],
                             Stop_Time = props[6],
-                            submissionTime = (DateTime.TryParse(props[8], out DateTime dt8) ? dt8 : DateTime.MinValue)
+                            submissionTime = (DateTime.TryParse(props[8], out DateTime parsedTime) ? parsedTime : DateTime.MinValue)
                         });
                     }
                 }
@@ -456,15 +456,15 @@ namespace ELNEBEX.UI
                 // If a row's MCNumber is blank, the MC from the row above is carried forward. The
                 // first row falls back to the text box value.
                 MC = (dtLoadStops.Columns.Contains("MCNumber") && (!string.IsNullOrWhiteSpace(row["MCNumber"].ToString()))) ? row["MCNumber"].ToString() : MC;
-                string LDNM = row["LoadNumber"].ToString();
+                string rowLoadNumber = row["LoadNumber"].ToString();
                 // Reads stop pairs StopN_Date and StopN_Address for N from 1 to 50. A pair is
                 // skipped if either column is missing or either value is blank, so stop numbers
                 // can have gaps.
                 for (int s = 0; s < 50; s++)
                 {
-                    int sss = s + 1;
-                    string col_Date = $"Stop{sss}_Date";
-                    string col_Address = $"Stop{sss}_Address";
+                    int stopNumber = s + 1;
+                    string col_Date = $"Stop{stopNumber}_Date";
+                    string col_Address = $"Stop{stopNumber}_Address";
                     if (dtLoadStops.Columns.Contains(col_Date) && dtLoadStops.Columns.Contains(col_Address))
                     {
                         string date = row[col_Date].ToString();
@@ -474,9 +474,9 @@ namespace ELNEBEX.UI
                             lst.Add(new IFTAIndependent()
                             {
                                 MCNumber = MC,
-                                LoadNumber = LDNM,
+                                LoadNumber = rowLoadNumber,
                                 TruckNumber = row["TruckNumber"].ToString(),
-                                Stop = sss.ToString(),
+                                Stop = stopNumber.ToString(),
                                 Stop_Address = adrss,
                                 Stop_Date = date,
                                 Stop_Time = "11:59:00",
@@ -500,12 +500,12 @@ namespace ELNEBEX.UI
                 System.IO.File.Create(errorFile).Dispose();
             }
 
-            foreach (DataRow lod in dtLoadStops.AsEnumerable())
+            foreach (DataRow loadRow in dtLoadStops.AsEnumerable())
             {
                 // Stops are matched by load number only, not by MC. If two rows share a load
                 // number, their stops are merged into both rows. A row with no valid stop pairs
                 // leaves the list empty, and then stops[0] throws.
-                var stops = lst.Where(a => a.LoadNumber == lod["LoadNumber"].ToString()).ToList();
+                var stops = lst.Where(a => a.LoadNumber == loadRow["LoadNumber"].ToString()).ToList();
                 LoadDate = stops[0].StopDateTime;
                 string loadNumber = stops[0].LoadNumber.ToUpper();
                 string mcnumber = stops[0].MCNumber;
@@ -701,10 +701,10 @@ namespace ELNEBEX.UI
                         // bound but are hidden below.
                         var dt = ELNEBEX.Helper.CreateDataTable<IFTAIndependent>(sl.Where(a => a.LoadNumber == loadNumber && a.MCNumber == mcNumber).ToList());
                         this.dataGridViewAddStops.DataSource = dt;
-                        List<string> fieldsToDisplay_x = new List<string>() { "Stop", "Stop_Address", "Stop_Date", "Stop_Time" };
+                        List<string> fieldsToDisplay = new List<string>() { "Stop", "Stop_Address", "Stop_Date", "Stop_Time" };
                         foreach (DataGridViewColumn c in this.dataGridViewAddStops.Columns)
                         {
-                            if (fieldsToDisplay_x.Contains(c.Name))
+                            if (fieldsToDisplay.Contains(c.Name))
                             {
                                 c.Visible = true;
                             }
