@@ -327,13 +327,13 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 // A blank amount cell is treated as 0 so the double.Parse calls below do not
                 // throw.
                 if (string.IsNullOrWhiteSpace(driverAmount)) { driverAmount = "0"; }
-                string sssInfo = "";
+                string driverInfoText = "";
                 var driver1099 = Helper.master_DriverList.Where(a => a.DriverNumber == driverNum).FirstOrDefault();
                 if (driver1099 != null)
                 {
-                    sssInfo += $"Driver: {driverNum}\n1099 Amount: {double.Parse(driverAmount):$ #,##0.00}\nSSN: {driver1099.SSN}\nName: {driver1099.FullName}\nAddress: {driver1099.AddressSingleLine}\nEmail: {driver1099.EmailAddress}";
+                    driverInfoText += $"Driver: {driverNum}\n1099 Amount: {double.Parse(driverAmount):$ #,##0.00}\nSSN: {driver1099.SSN}\nName: {driver1099.FullName}\nAddress: {driver1099.AddressSingleLine}\nEmail: {driver1099.EmailAddress}";
                 }
-                    gradientLabel2.Text = sssInfo;
+                    gradientLabel2.Text = driverInfoText;
 
                 var drivExpList = new List<Create1099.AnnualExpense>();
                 if (master_Expenses1099 != null)
