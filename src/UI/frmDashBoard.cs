@@ -449,23 +449,22 @@ namespace ELNEBEX.UI
                 }
             }
 
-            var ddd = dataGridView13;
             // The source is cleared first so the grid rebuilds its columns from the new table
             // rather than keeping the old ones.
-            ddd.DataSource = null;
-            ddd.DataSource = dtPivot2;
+            dataGridView13.DataSource = null;
+            dataGridView13.DataSource = dtPivot2;
 
-            ddd.EnableHeadersVisualStyles = false;
-            ddd.RowHeadersVisible = false;
-            ddd.ColumnHeadersDefaultCellStyle.Font = new Font("Segoe UI Semibold", 12, FontStyle.Bold);
-            ddd.DefaultCellStyle.Font = new Font("Segoe UI Semibold", 10, FontStyle.Bold);
+            dataGridView13.EnableHeadersVisualStyles = false;
+            dataGridView13.RowHeadersVisible = false;
+            dataGridView13.ColumnHeadersDefaultCellStyle.Font = new Font("Segoe UI Semibold", 12, FontStyle.Bold);
+            dataGridView13.DefaultCellStyle.Font = new Font("Segoe UI Semibold", 10, FontStyle.Bold);
 
-            ddd.ColumnHeadersDefaultCellStyle.BackColor = Color.LightGray;
-            ddd.DefaultCellStyle.BackColor = Color.White;
-            ddd.AllowUserToAddRows = false;
-            ddd.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+            dataGridView13.ColumnHeadersDefaultCellStyle.BackColor = Color.LightGray;
+            dataGridView13.DefaultCellStyle.BackColor = Color.White;
+            dataGridView13.AllowUserToAddRows = false;
+            dataGridView13.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
-            foreach (DataGridViewColumn column in ddd.Columns)
+            foreach (DataGridViewColumn column in dataGridView13.Columns)
             {
                 if(column.Name != "Activity")
                 {
@@ -497,13 +496,13 @@ namespace ELNEBEX.UI
                 widthV = widthV + column.Width;
             }
 
-            ddd.Width = widthV;
+            dataGridView13.Width = widthV;
 
-            ddd.Columns["Activity"].DefaultCellStyle.BackColor = Color.LightGray;
-            ddd.BringToFront();
+            dataGridView13.Columns["Activity"].DefaultCellStyle.BackColor = Color.LightGray;
+            dataGridView13.BringToFront();
 
             cPrev = Color.LightGray;
-            foreach (DataGridViewRow row in ddd.Rows)
+            foreach (DataGridViewRow row in dataGridView13.Rows)
             {
                 if (row.IsNewRow || row.Index == 0) continue;
                 if (row.Index == 0)
@@ -527,16 +526,16 @@ namespace ELNEBEX.UI
                 }
             }
 
-            ddd.Enabled = true;
-            ddd.Width = widthV;
-            ddd.ScrollBars = ScrollBars.Vertical;
-            ddd.ShowEditingIcon = false;
-            ddd.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            ddd.ClearSelection();
+            dataGridView13.Enabled = true;
+            dataGridView13.Width = widthV;
+            dataGridView13.ScrollBars = ScrollBars.Vertical;
+            dataGridView13.ShowEditingIcon = false;
+            dataGridView13.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView13.ClearSelection();
             // The column is looked up by today's date text. Today is always one of the nine
             // generated dates, so the column exists as long as the formats match.
-            ddd.Columns[DateTime.Today.ToString("yyyy-MM-dd")].DefaultCellStyle.BackColor = Color.Yellow;
-            ddd.BorderStyle = BorderStyle.None;
+            dataGridView13.Columns[DateTime.Today.ToString("yyyy-MM-dd")].DefaultCellStyle.BackColor = Color.Yellow;
+            dataGridView13.BorderStyle = BorderStyle.None;
 
             panelManagementReports.Location = new Point(50, 70);
             panelManagementReports.BorderStyle = BorderStyle.Fixed3D;
