@@ -295,7 +295,7 @@ namespace ELNEBEX.UI {
 
 					settleEmployee.EmployeeClockInHours.clock_In = clocked_In;
 					settleEmployee.EmployeeClockInHours.clock_Out = clocked_Out;
-					settleEmployee.EmployeeClockInHours nu = new settleEmployee.EmployeeClockInHours();
+					settleEmployee.EmployeeClockInHours computedClockInHours = new settleEmployee.EmployeeClockInHours();
 					if (clocked_In != dtWildCard) {
 
 						dtDis.Rows.Add(new Object[]{
@@ -607,7 +607,7 @@ namespace ELNEBEX.UI {
 					settleEmployee.EmployeeHours.hours_					= payCycleHours;
 					settleEmployee.EmployeeHours.hourlyRate				= rRate;
 					settleEmployee.EmployeeHours.overTimeRate			= otRate;
-					settleEmployee.EmployeeHours ehx					= new settleEmployee.EmployeeHours();
+					settleEmployee.EmployeeHours computedEmployeeHours					= new settleEmployee.EmployeeHours();
 					content  = $"Staff ID:  " + staffID +
 						$"\nPay Period:  {FromDate.ToString("MM/dd/yyyy")} - {ToDate.ToString("MM/dd/yyyy")}" +
 						$"\n\nTotal Regular Hours:  {Math.Round(settleEmployee.EmployeeHours.RegularHours,3)}  ||" +
