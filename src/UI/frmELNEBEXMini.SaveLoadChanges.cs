@@ -60,17 +60,17 @@ namespace ELNEBEX.UI
             // save. The same rule applies to detention, lumper and TONU below.
             l_Amount = Double.TryParse(textBoxAmount.Text.Replace("$", "").Trim().Replace(",", ""), out parsedAmount) ? parsedAmount : 0;
 
-            double outdf;
+            double parsedDetention;
             double l_Detention;
-            l_Detention = Double.TryParse(textBoxDetention.Text.Replace("$", "").Trim().Replace(",", ""), out outdf) ? outdf : 0;
+            l_Detention = Double.TryParse(textBoxDetention.Text.Replace("$", "").Trim().Replace(",", ""), out parsedDetention) ? parsedDetention : 0;
 
-            double outgh;
+            double parsedLumper;
             double l_Lumper;
-            l_Lumper = Double.TryParse(textBoxLumper.Text.Replace("$", "").Trim().Replace(",", ""), out outgh) ? outgh : 0;
+            l_Lumper = Double.TryParse(textBoxLumper.Text.Replace("$", "").Trim().Replace(",", ""), out parsedLumper) ? parsedLumper : 0;
 
-            double outer;
+            double parsedTONU;
             double l_TONU;
-            l_TONU = Double.TryParse(textBoxTONU.Text.Replace("$", "").Trim().Replace(",", ""), out outer) ? outer : 0;
+            l_TONU = Double.TryParse(textBoxTONU.Text.Replace("$", "").Trim().Replace(",", ""), out parsedTONU) ? parsedTONU : 0;
 
 
             string l_Driver_1 = textBoxDriver1.Text;

@@ -47,7 +47,7 @@ namespace ELNEBEX.UI
             List<BusinessLogic.read_documents.newRateCon.load_stop> ValidStops = (sfDataGridStops.DataSource as List<BusinessLogic.read_documents.newRateCon.load_stop>)
               .Where(stpp => !string.IsNullOrWhiteSpace(stpp.Address) && !string.IsNullOrWhiteSpace(stpp.Date) && !string.IsNullOrWhiteSpace(stpp.Time)).ToList();
 
-            string userName3 = BusinessLogic.time_settings.time.getUserName();
+            string userName = BusinessLogic.time_settings.time.getUserName();
             List<string> brokerEmails = new List<string>();
             List<string> brokerPhones = new List<string>();
             brokerEmails = comboBox2.Items.Cast<string>().Select(str => str.ToString()).ToList();
@@ -222,7 +222,7 @@ namespace ELNEBEX.UI
             // and one phone give "e1|e2|p1". With no emails, the string starts with "|".
             dispatch.broker_emails_phones_from_rate_con = string.Join("|", brokerEmails.ToArray()) + "|" + string.Join("|", brokerPhones.ToArray());
             //-----------------                    lastly but most largely add the load to mysql                  ---------------------
-            addNewLoadFromDT(false, true, userName3, loadSubmissionTimesThis, dispatch, LoadMC);
+            addNewLoadFromDT(false, true, userName, loadSubmissionTimesThis, dispatch, LoadMC);
             #endregion
 
             #region Look at the RateCon and BOL and decide what to do afterward.
