@@ -1053,8 +1053,8 @@ namespace ELNEBEX.UI
                             DateTime theProperDate = StartDate.AddDays(i);
 
                             var dayWeek_N_ = theProperDate.DayOfWeek;
-                            string dayWeek3 = dayWeek_N_.ToString();
-                            if ((exp_recurr.expFrequency == "Weekly") && (dayWeek3 == exp_recurr.expWeeklyExpenseDay) && theProperDate > exp_recurr.expStartDate)
+                            string dayOfWeekName = dayWeek_N_.ToString();
+                            if ((exp_recurr.expFrequency == "Weekly") && (dayOfWeekName == exp_recurr.expWeeklyExpenseDay) && theProperDate > exp_recurr.expStartDate)
                             {
                                 recurStart = theProperDate;
                                 i = 120;
