@@ -742,10 +742,10 @@ namespace ELNEBEX.UI
                 // miles, gives an estimated 103200.
                 double odometer_calculated_from_loads = new formatMy(last_odometer, 2, 2).DoubleDouble;
 
-                foreach (var rrw_ in rows_DT_For_Miles_Left)
+                foreach (var milesRow in rows_DT_For_Miles_Left)
                 {
-                    odometer_calculated_from_loads += new formatMy(rrw_["LoadMappedMileage"].ToString(), 2, 2).DoubleDouble;
-                    odometer_calculated_from_loads += new formatMy(rrw_["LoadMappedDeadHeadMileage"].ToString(), 2, 2).DoubleDouble;
+                    odometer_calculated_from_loads += new formatMy(milesRow["LoadMappedMileage"].ToString(), 2, 2).DoubleDouble;
+                    odometer_calculated_from_loads += new formatMy(milesRow["LoadMappedDeadHeadMileage"].ToString(), 2, 2).DoubleDouble;
                 }
 
                 double DLDaysToExpiry = 0.0;
