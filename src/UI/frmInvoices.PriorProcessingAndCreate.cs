@@ -352,9 +352,9 @@ namespace ELNEBEX.UI
 
             // The separators are tab, newline, space and comma. Empty pieces are dropped, so
             // "1001, 1002" gives two entries.
-            List<string> arrlist5 = pageRangeSearchText.Split(new string[] { "\t\n", "\r\n", "\n", "\r", "\t", " ", "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> searchTerms = pageRangeSearchText.Split(new string[] { "\t\n", "\r\n", "\n", "\r", "\t", " ", "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
-            List<string> arrlist = arrlist5.Select(s => sqlEscape(s)).ToList();
+            List<string> arrlist = searchTerms.Select(s => sqlEscape(s)).ToList();
 
             string whrClause = " WHERE LoadThisCo = '" + sqlEscape(_MC) + "'";
 
