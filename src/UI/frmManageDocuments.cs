@@ -238,24 +238,24 @@ namespace ELNEBEX.UI
             string dept = this.lblDisplayDoc_Dept.Text;
             // Integer division gives whole megabytes, rounded down. A 5.9 MB file counts as 5, so
             // it passes a 5 MB limit, and Math.Round in the message has nothing left to round.
-            long num2 = (new FileInfo(fileFullPath).Length / 0x400L) / 0x400L;
-            if (num2 > Helper.maxFileSize)
+            long fileSizeMB = (new FileInfo(fileFullPath).Length / 0x400L) / 0x400L;
+            if (fileSizeMB > Helper.maxFileSize)
             {
-                showAlert.msg_Info($"File is too large ({Math.Round((double)num2, 2)} MB).{"\n"} Please reduce the size to below {Helper.maxFileSize} MB before saving", "FILE IS TOO LARGE - NOT SAVED");
+                showAlert.msg_Info($"File is too large ({Math.Round((double)fileSizeMB, 2)} MB).{"\n"} Please reduce the size to below {Helper.maxFileSize} MB before saving", "FILE IS TOO LARGE - NOT SAVED");
             }
             else
             {
-                double num3 = 0.0;
+                double titleMatches = 0.0;
                 // The title must exactly match a dropdown item, compared case-sensitively. Typed
                 // free text such as "bol" gives 0 matches and stops the save.
-                foreach (object obj2 in this.cmbDisplaySaveDocument.Items)
+                foreach (object item in this.cmbDisplaySaveDocument.Items)
                 {
-                    if (obj2.ToString().Equals(this.cmbDisplaySaveDocument.Text, StringComparison.Ordinal))
+                    if (item.ToString().Equals(this.cmbDisplaySaveDocument.Text, StringComparison.Ordinal))
                     {
-                        num3 += 1.0;
+                        titleMatches += 1.0;
                     }
                 }
-                if (num3 == 0.0)
+                if (titleMatches == 0.0)
                 {
                     showAlert.msg_Info("Please make a valid selection from the dropdown list before you proceed.", "VALID DOCUMENT TITLE REQUIRED");
                 }
@@ -278,10 +278,10 @@ namespace ELNEBEX.UI
                         // The load number from the BOL search combo takes priority, upper-cased
                         // and trimmed. The label is used only when the combo is blank, and null
                         // becomes "".
-                        string str5 = (!string.IsNullOrWhiteSpace(this.comboBoxBOLLoadNumber.Text) ? this.comboBoxBOLLoadNumber.Text?.ToUpper().Trim() : this.lblDisplaySaveDocumentLoadNumber.Text) ?? "";
+                        string loadNumber = (!string.IsNullOrWhiteSpace(this.comboBoxBOLLoadNumber.Text) ? this.comboBoxBOLLoadNumber.Text?.ToUpper().Trim() : this.lblDisplaySaveDocumentLoadNumber.Text) ?? "";
                         string loadID_OtherNumber = "";
                         // Ticks make the name unique per save. Example: "<ticks>-L123-BOL.pdf".
-                        string docname = now.Ticks.ToString() + "-" + str5 + "-" + doc_Title + ".pdf";
+                        string docname = now.Ticks.ToString() + "-" + loadNumber + "-" + doc_Title + ".pdf";
                         string sp_date_time_string = now.ToString("yyyy-MM-dd HH:mm:ss");
                         showAlert.getProcessingCounter("Saving " + doc_Title, "Please wait...", 50);
                         try
@@ -294,7 +294,7 @@ namespace ELNEBEX.UI
                             // so load flags are only updated for "1001".
                             if (dept == "1001")
                             {
-                                docname = DateTime.Now.Ticks.ToString() + "-" + str5 + "-" + doc_Title + ".pdf";
+                                docname = DateTime.Now.Ticks.ToString() + "-" + loadNumber + "-" + doc_Title + ".pdf";
                                 if (doc_Title == "Invoice")
                                 {
                                     // loadID_OtherNumber is still "" on this path, so an Invoice
@@ -304,20 +304,20 @@ namespace ELNEBEX.UI
                             }
                             else
                             {
-                                loadID_OtherNumber = str5;
-                                str5 = "";
+                                loadID_OtherNumber = loadNumber;
+                                loadNumber = "";
                             }
                             // Cloud queueing comes first. If it fails, no database row is written
                             // and the form stays open so the user can retry.
                             if (!DocumentStorageService.QueueDocument(
-                                    fileFullPath, docname, str5, loadID_OtherNumber, doc_Title, dept, Helper.carrier.Item1, Helper.doc_Destination))
+                                    fileFullPath, docname, loadNumber, loadID_OtherNumber, doc_Title, dept, Helper.carrier.Item1, Helper.doc_Destination))
                             {
                                 frmProcessCounter.processingStatement = "";
                                 showAlert.msg_Info("The following file could not be queued for cloud storage:" + "\n" + doc_Title + "\n\n" + "Please try to upload/save again.", "MISSING FILE ON FOLDER OR FILE NOT SAVED");
                             }
                             else
                             {
-                                long num4 = -1L;
+                                long insertedDocId = -1L;
                                 if (File.Exists(fileFullPath))
                                 {
                                     try
@@ -348,7 +348,7 @@ namespace ELNEBEX.UI
                                                 cmd.Parameters.AddWithValue("@Doc_Date", sp_date_time_string);
                                                 // Blank ids are sent as NULL rather than "", so
                                                 // unused id columns stay NULL.
-                                                cmd.Parameters.AddWithValue("@LoadNumber", string.IsNullOrWhiteSpace(str5) ? null : str5);
+                                                cmd.Parameters.AddWithValue("@LoadNumber", string.IsNullOrWhiteSpace(loadNumber) ? null : loadNumber);
                                                 cmd.Parameters.AddWithValue("@OtherIDNumber", string.IsNullOrWhiteSpace(loadID_OtherNumber) ? null : loadID_OtherNumber);
                                                 cmd.Parameters.AddWithValue("@Doc_Dept", dept);
                                                 cmd.Parameters.AddWithValue("@Doc_MC", mc);
@@ -361,7 +361,7 @@ namespace ELNEBEX.UI
                                                 cmd.ExecuteNonQuery();
                                                 // Holds the new Doc_ID. It stays -1 when nothing ran
                                                 // and is 0 when the insert was ignored.
-                                                num4 = cmd.LastInsertedId;
+                                                insertedDocId = cmd.LastInsertedId;
                                             }
                                 
                                         }
@@ -375,7 +375,7 @@ namespace ELNEBEX.UI
                                             {
                                                 // The values are escaped because they are written
                                                 // directly into the SQL text below.
-                                                string safeLoadNumber = MySqlHelper.EscapeString(str5 ?? "");
+                                                string safeLoadNumber = MySqlHelper.EscapeString(loadNumber ?? "");
                                                 string safeMc = MySqlHelper.EscapeString(mc ?? "");
                                                 // Runs after the flag update in the same batch, so
                                                 // ReadyToInvoice is based on the flag just set. It
@@ -770,14 +770,14 @@ namespace ELNEBEX.UI
             this.panelDocumentManagement.BackColor = appColors.lightNavy2;
             this.pdfViewer1.Location = new Point(0x1b, 0x27);
             // Splits the width evenly between the two viewers, with equal margins on both sides.
-            int num2 = base.Width - (this.pdfViewer1.Left * 2);
-            this.pdfViewer1.Width = num2 / 2;
-            this.pdfViewer2.Width = num2 / 2;
+            int viewersWidth = base.Width - (this.pdfViewer1.Left * 2);
+            this.pdfViewer1.Width = viewersWidth / 2;
+            this.pdfViewer2.Width = viewersWidth / 2;
             this.pdfViewer2.Left = (this.pdfViewer1.Left + this.pdfViewer1.Width) + 1;
             this.pdfViewer2.Top = this.pdfViewer1.Top;
             // Viewer height stops 5 px above the "use this" button.
-            int num3 = (this.btnManageDocumentsUseThisOne.Top - this.pdfViewer1.Top) - 5;
-            this.pdfViewer1.Height = this.pdfViewer2.Height = num3;
+            int viewerHeight = (this.btnManageDocumentsUseThisOne.Top - this.pdfViewer1.Top) - 5;
+            this.pdfViewer1.Height = this.pdfViewer2.Height = viewerHeight;
             this.label465.Left = this.pdfViewer2.Left;
             Label label = this.lblDisplaySaveDocumentLoadNumber;
             bool flag = this.lblDisplayDeptName.Visible = true;
