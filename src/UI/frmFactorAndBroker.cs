@@ -257,22 +257,20 @@ namespace ELNEBEX.UI
             dgv.AllowUserToAddRows = false;
             dgv.RowHeadersVisible = false;
 
-            DataGridView dgv3 = dgvFactoringSummary;
-
-            dgv3.EnableHeadersVisualStyles = false;
-            dgv3.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            dgv3.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name_semibold, 12f, FontStyle.Regular);
-            dgv3.ColumnHeadersDefaultCellStyle.BackColor = appColors.lightNavy2;
-            dgv3.ColumnHeadersDefaultCellStyle.ForeColor = appColors.lightLightGrayText;
-            dgv3.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dgv3.DefaultCellStyle.BackColor = Color.Orange;
-            dgv3.DefaultCellStyle.Font = new Font(Helper.font_name_semibold, 12f, FontStyle.Regular);
-            dgv3.RowHeadersVisible = false;
-            dgv3.AllowUserToAddRows = false;
-            dgv3.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dgvFactoringSummary.EnableHeadersVisualStyles = false;
+            dgvFactoringSummary.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            dgvFactoringSummary.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name_semibold, 12f, FontStyle.Regular);
+            dgvFactoringSummary.ColumnHeadersDefaultCellStyle.BackColor = appColors.lightNavy2;
+            dgvFactoringSummary.ColumnHeadersDefaultCellStyle.ForeColor = appColors.lightLightGrayText;
+            dgvFactoringSummary.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dgvFactoringSummary.DefaultCellStyle.BackColor = Color.Orange;
+            dgvFactoringSummary.DefaultCellStyle.Font = new Font(Helper.font_name_semibold, 12f, FontStyle.Regular);
+            dgvFactoringSummary.RowHeadersVisible = false;
+            dgvFactoringSummary.AllowUserToAddRows = false;
+            dgvFactoringSummary.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Every summary column except Count shows as currency.
-            foreach (DataGridViewColumn dg in dgv3.Columns)
+            foreach (DataGridViewColumn dg in dgvFactoringSummary.Columns)
                 if (dg.Name != "Count") dg.DefaultCellStyle.Format = "C2";
 
             // Both grids start at 80 so that they sit below the one-row summary grid.
@@ -347,16 +345,16 @@ namespace ELNEBEX.UI
                 }
             }
 
-            string[] str22 = Helper.invoiceAndfactorTexts.Split('|');
+            string[] invoiceAndFactorTextEntries = Helper.invoiceAndfactorTexts.Split('|');
             // A string without '|' is treated as having no custom texts, even if it holds one
             // valid entry.
-            if (str22.Length > 1)
+            if (invoiceAndFactorTextEntries.Length > 1)
             {
                 // Entries look like "Invoices: Create Invoices|Factoring: Send To Factor". Only
                 // entries with exactly one ':' count, and the first match for each department sets
                 // the button text.
-                List<string> invTexts = str22.Select(str => new { str, parts = str.Split(':') }).Select(a => new { a, dept = a.parts[0].Trim() }).Where(a => a.a.parts.Length == 2).Where(a => a.dept == "Invoices").Select(a => a.a.parts[1].Trim()).ToList();
-                List<string> facTexts = str22.Select(str => new { str, parts = str.Split(':') }).Select(a => new { a, dept = a.parts[0].Trim() }).Where(a => a.a.parts.Length == 2).Where(a => a.dept == "Factoring").Select(a => a.a.parts[1].Trim()).ToList();
+                List<string> invTexts = invoiceAndFactorTextEntries.Select(str => new { str, parts = str.Split(':') }).Select(a => new { a, dept = a.parts[0].Trim() }).Where(a => a.a.parts.Length == 2).Where(a => a.dept == "Invoices").Select(a => a.a.parts[1].Trim()).ToList();
+                List<string> facTexts = invoiceAndFactorTextEntries.Select(str => new { str, parts = str.Split(':') }).Select(a => new { a, dept = a.parts[0].Trim() }).Where(a => a.a.parts.Length == 2).Where(a => a.dept == "Factoring").Select(a => a.a.parts[1].Trim()).ToList();
                 if (invTexts.Count > 0) btnCreateNewInvoices.Text = invTexts[0];
                 if (facTexts.Count > 0) btnFactorNewInvoices.Text = facTexts[0];
             }
@@ -1073,11 +1071,11 @@ namespace ELNEBEX.UI
                     {
                         // In invoice mode, tabs, spaces and newlines become commas before
                         // PageRange expands the text, so the regex parse above is replaced.
-                        var str3 = ManageDocuments.PageRange(txtFactoringAndBrokerPmtsLoadNumber.Text.Replace("\t", ",").Replace(" ", ",").Replace("\n", ","));
+                        var invoiceRange = ManageDocuments.PageRange(txtFactoringAndBrokerPmtsLoadNumber.Text.Replace("\t", ",").Replace(" ", ",").Replace("\n", ","));
 
                         loadsOrInvoices = "Invoice";
                         labelLoadsOrInvoices.Text = "Enter the Invoice \nNumber(s) ==>>>";
-                        ds = str3.Split(',').ToList();
+                        ds = invoiceRange.Split(',').ToList();
                         getAndShowData("", null, ds);
                     }
 
