@@ -132,7 +132,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             foreach (TabPageAdv tp in tabControlAdv1.TabPages) { tp.BackColor = appColors.inputs_BackColor2; }
             // Keeps only YTD rows for this MC whose adjusted date falls in the tax year and whose
             // settlement document is filed under department 1007 in tblTestDocs.
-            var YTDInfo2 = DapperAccess.getDataSimpleMySQL<DriverYTD, dynamic>(@"SELECT * FROM tblYTD WHERE MC_Number = @MC AND YEAR(dateAdjusted) = @TaxYear AND SettleDocName IN(SELECT Doc_Name FROM tblTestDocs WHERE Doc_MC = MC_Number AND Doc_Dept = '1007')", new { MC, TaxYear = taxYear });
+            var ytdRows = DapperAccess.getDataSimpleMySQL<DriverYTD, dynamic>(@"SELECT * FROM tblYTD WHERE MC_Number = @MC AND YEAR(dateAdjusted) = @TaxYear AND SettleDocName IN(SELECT Doc_Name FROM tblTestDocs WHERE Doc_MC = MC_Number AND Doc_Dept = '1007')", new { MC, TaxYear = taxYear });
 
             // These three lists are matched by index. They must keep the same length and order, or
             // a column gets the wrong header or width.
@@ -140,7 +140,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             List<string> colList_Friendly = "Driver ID,Category,YTD Amount,YTD Net Payable,Settled Date".Split(',').ToList();
             List<int> colListWidths = new List<int>() { 90, 150, 110, 130, 110 };
 
-            sfDataGrid1.DataSource = YTDInfo2;
+            sfDataGrid1.DataSource = ytdRows;
             sfDataGrid1.AllowSorting = true;
             sfDataGrid1.AllowTriStateSorting = true;
             sfDataGrid1.ShowGroupDropArea = true;
@@ -221,8 +221,8 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             // driver click before then sees the empty initial list.
             Task.Factory.StartNew(() =>
             {
-                string queryDispEnt2 = @"SELECT EntryID,DriverID,dExpenseDate,TruckNumber,dSelectExpenseType,dExpenseFor,dExpenseAmount,dExpenseAmountRefundable,dExpenseLocation,SettleDocNameString,SettleDate,MC_Number,expKey,ChartOfAccNumber,(SELECT ListItem FROM tblListItems WHERE Category = 'ChartOfAccounts' AND ListItem LIKE CONCAT(ChartOfAccNumber,' - ','%') LIMIT 1) AS GLAcc FROM tblExpenseForm WHERE MC_Number = @MC AND YEAR(dExpenseDate) = @TaxYear AND SettleDocNameString IN(SELECT Doc_Name FROM tblTestDocs WHERE Doc_MC = MC_Number AND Doc_Dept = '1007')";
-                master_Expenses1099 = DapperAccess.getDataSimpleMySQL<ExpenseForm, dynamic>(queryDispEnt2, new { MC, TaxYear = taxYear });
+                string expensesQuery = @"SELECT EntryID,DriverID,dExpenseDate,TruckNumber,dSelectExpenseType,dExpenseFor,dExpenseAmount,dExpenseAmountRefundable,dExpenseLocation,SettleDocNameString,SettleDate,MC_Number,expKey,ChartOfAccNumber,(SELECT ListItem FROM tblListItems WHERE Category = 'ChartOfAccounts' AND ListItem LIKE CONCAT(ChartOfAccNumber,' - ','%') LIMIT 1) AS GLAcc FROM tblExpenseForm WHERE MC_Number = @MC AND YEAR(dExpenseDate) = @TaxYear AND SettleDocNameString IN(SELECT Doc_Name FROM tblTestDocs WHERE Doc_MC = MC_Number AND Doc_Dept = '1007')";
+                master_Expenses1099 = DapperAccess.getDataSimpleMySQL<ExpenseForm, dynamic>(expensesQuery, new { MC, TaxYear = taxYear });
             });
        
             #endregion
@@ -355,14 +355,14 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 string filterValue = "";
                 if (drivExpList.Count > 0 || drivExpList != null)
                 {
-                    int w1 = sfDataGrid3.Width;
+                    int gridWidth = sfDataGrid3.Width;
                     sfDataGrid3.Columns["GL_Code"].Visible = false;
                     sfDataGrid3.Columns["Charged"].Format = "C2";
                     sfDataGrid3.Columns["Refunded"].Format = "C2";
-                    sfDataGrid3.Columns["Ledger_Account"].Width = (double)w1 * 0.33;
-                    sfDataGrid3.Columns["Acc_Description"].Width = (double)w1 * 0.33;
-                    sfDataGrid3.Columns["Charged"].Width = (double)w1 * 0.15;
-                    sfDataGrid3.Columns["Refunded"].Width = (double)w1 * 0.15;
+                    sfDataGrid3.Columns["Ledger_Account"].Width = (double)gridWidth * 0.33;
+                    sfDataGrid3.Columns["Acc_Description"].Width = (double)gridWidth * 0.33;
+                    sfDataGrid3.Columns["Charged"].Width = (double)gridWidth * 0.15;
+                    sfDataGrid3.Columns["Refunded"].Width = (double)gridWidth * 0.15;
                     sfDataGrid3.Columns["Ledger_Account"].HeaderStyle.Interior =
                                         new Syncfusion.WinForms.Core.BrushInfo(
                                                                                 Syncfusion.WinForms.Core.Enums.GradientStyle.Horizontal,
@@ -661,31 +661,31 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     // reformatting.
                     if (checkBoxEdit1099Amount.Checked)
                     {
-                        string origVal10 = amount.ToString("$ #,##0.00");
-                        if (invoices.InputBox("1099 Adjusted Amount", "Enter Adjusted Amount", ref origVal10, 0) == DialogResult.OK)
+                        string inputValue = amount.ToString("$ #,##0.00");
+                        if (invoices.InputBox("1099 Adjusted Amount", "Enter Adjusted Amount", ref inputValue, 0) == DialogResult.OK)
                         {
                             // A typed amount that fails to parse keeps the rounded total.
-                            inputs1099.payeeDollars = double.TryParse(origVal10.Replace("$", "").Trim(), out double nm1) ? nm1 : amount;
+                            inputs1099.payeeDollars = double.TryParse(inputValue.Replace("$", "").Trim(), out double parsedDollars) ? parsedDollars : amount;
                         }
-                        origVal10 = inputs1099.payeeSSN_EIN;
-                        if (invoices.InputBox("1099 Social Security  Number", "Enter Social Security Number", ref origVal10, 0) == DialogResult.OK)
+                        inputValue = inputs1099.payeeSSN_EIN;
+                        if (invoices.InputBox("1099 Social Security  Number", "Enter Social Security Number", ref inputValue, 0) == DialogResult.OK)
                         {
-                            inputs1099.payeeSSN_EIN = formatMy.ssnFormat(origVal10);
+                            inputs1099.payeeSSN_EIN = formatMy.ssnFormat(inputValue);
                         }
-                        origVal10 = inputs1099.payeeAddress;
-                        if (invoices.InputBox("1099 Address", "Enter Full Address", ref origVal10, 0) == DialogResult.OK)
+                        inputValue = inputs1099.payeeAddress;
+                        if (invoices.InputBox("1099 Address", "Enter Full Address", ref inputValue, 0) == DialogResult.OK)
                         {
-                            string add2 = origVal10.ToUpper();
-                            if (origVal10.Split(",".ToCharArray()).Length != 4)
+                            string formattedAddress = inputValue.ToUpper();
+                            if (inputValue.Split(",".ToCharArray()).Length != 4)
                             {
-                                add2 = easy_address.address_find(origVal10).Item2;
+                                formattedAddress = easy_address.address_find(inputValue).Item2;
                             }
-                            inputs1099.payeeAddress = add2;
+                            inputs1099.payeeAddress = formattedAddress;
                         }
-                        origVal10 = inputs1099.payeeName;
-                        if (invoices.InputBox("1099 Full Name", "Enter Full Name", ref origVal10, 0) == DialogResult.OK)
+                        inputValue = inputs1099.payeeName;
+                        if (invoices.InputBox("1099 Full Name", "Enter Full Name", ref inputValue, 0) == DialogResult.OK)
                         {
-                            string fldN = origVal10.ToUpper();
+                            string fldN = inputValue.ToUpper();
                             inputs1099.payeeName = fldN;
                         }
                     }
@@ -730,10 +730,10 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     // result is the amount passed to Create1099.
                     if (checkBoxEdit1099Amount.Checked)
                     {
-                        string origVal20 = amount.ToString("$ #,##0.00");
-                        if (invoices.InputBox("1099 Adjusted Amount", "Enter Adjusted Amount", ref origVal20, 0) == DialogResult.OK)
+                        string inputValue = amount.ToString("$ #,##0.00");
+                        if (invoices.InputBox("1099 Adjusted Amount", "Enter Adjusted Amount", ref inputValue, 0) == DialogResult.OK)
                         {
-                            inputs1099.payeeDollars = double.TryParse(origVal20.Replace("$", "").Trim(), out double nm1) ? nm1 : amount;
+                            inputs1099.payeeDollars = double.TryParse(inputValue.Replace("$", "").Trim(), out double parsedDollars) ? parsedDollars : amount;
                         }
                     }
 
