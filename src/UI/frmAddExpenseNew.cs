@@ -1539,8 +1539,8 @@ namespace ELNEBEX.UI
                     }
                     else if (dtSourceFiltered != null && dtSourceFiltered.Rows.Count > 0 && txtBox.Text.Contains("["))
                     {
-                        var typedText2 = txtBox.Text.Split('[')[1].Trim();
-                        var IDcol = dtSourceFiltered.Select("Select LIKE '%" + typedText2 + "%'");
+                        var typedIndex = txtBox.Text.Split('[')[1].Trim();
+                        var IDcol = dtSourceFiltered.Select("Select LIKE '%" + typedIndex + "%'");
                         if (IDcol.Count() > 0)
                         {
                             var txtM = IDcol[0][columnString].ToString();
@@ -1585,12 +1585,12 @@ namespace ELNEBEX.UI
                     List<string> expendedAbbries = new List<string> { "eld", "ifta", "cdl", "def" };
                     foreach (string word in wordsList)
                     {
-                        string word2 = word.properFormat();
+                        string formattedWord = word.properFormat();
                         if (expendedAbbries.Contains(word.ToLower()))
                         {
-                            word2 = word.ToUpper();
+                            formattedWord = word.ToUpper();
                         }
-                        doneWords.Add(word2);
+                        doneWords.Add(formattedWord);
                     }
                     txtExpExpenseDescription.Text = String.Join(" ", doneWords);
                 }
@@ -1848,11 +1848,11 @@ namespace ELNEBEX.UI
             txtExpExpenseAccountingCode.Text = sl.GL;
             try
             {
-                var ps1 = dtPreviousExpenses.Select($"ChartOfAccNumber = '{sl.GLCode}'", "dExpenseDate DESC");
-                if (ps1 != null && ps1.Count() > 0)
+                var previousExpenseRows = dtPreviousExpenses.Select($"ChartOfAccNumber = '{sl.GLCode}'", "dExpenseDate DESC");
+                if (previousExpenseRows != null && previousExpenseRows.Count() > 0)
                 {
                     double dbl;
-                    double amount = double.TryParse(ps1[0]["dExpenseAmount"].ToString(), out dbl) ? dbl : 0d;
+                    double amount = double.TryParse(previousExpenseRows[0]["dExpenseAmount"].ToString(), out dbl) ? dbl : 0d;
                     txtExpExpenseAmount.Text = $"{amount:$ #,##0.00}";
                     txtExpExpenseRefundableAmount.Text = "$ 0.00";
                 }
