@@ -644,7 +644,7 @@ namespace ELNEBEX.UI {
 					{
 						empPay.Name = employeeName;
 					};;
-					string pay2 = $"Employee Name: {empPay.Name}" +
+					string payAndTaxes = $"Employee Name: {empPay.Name}" +
 						$"\n{settleEmployee.EmployeePay.SingleOrMarried}; " +
 						$"{settleEmployee.EmployeePay.w4Exemptions} Exemptions; {settleEmployee.EmployeePay.PayCycle} Pay" +
 						$"\n\nGross Pay: {settleEmployee.EmployeePay.TaxableIncome:C2}" +
@@ -653,7 +653,7 @@ namespace ELNEBEX.UI {
 						$"\nMed Tax: {settleEmployee.EmployeePay.Med_Tax:C2}" +
 						$"\nNet Pay: {settleEmployee.EmployeePay.Net_Income:C2}";
 
-					content += "\n\n" + pay2;
+					content += "\n\n" + payAndTaxes;
 
 
 					content += "\n    ---------------------------------------------------\n" +
