@@ -212,14 +212,14 @@ namespace ELNEBEX.UI
                 string commonCarrierCodePortion = Helper.carrier.Item1 + "-1001-";
                 // Stored names may carry the carrier code and "-1001-" as a prefix; it is stripped
                 // so the local file and the download use the bare name.
-                string documentFilePath2 = documentFilePath.StartsWith(commonCarrierCodePortion) ? documentFilePath.Substring(commonCarrierCodePortion.Length) : documentFilePath;
+                string bareFilePath = documentFilePath.StartsWith(commonCarrierCodePortion) ? documentFilePath.Substring(commonCarrierCodePortion.Length) : documentFilePath;
 
-                string destinationFileFullPath = Helper.doc_Destination+"/1001/" + documentFilePath2;
+                string destinationFileFullPath = Helper.doc_Destination+"/1001/" + bareFilePath;
                 if (!File.Exists(destinationFileFullPath))
                 {
                     // The download runs only when the file is not already cached locally; the
                     // second existence check then decides whether to open it.
-                    new ftp_Download_Doc(documentFilePath2, "1001");
+                    new ftp_Download_Doc(bareFilePath, "1001");
                 }
 
                 // Every load is added here even when no document was found or opened.
