@@ -272,7 +272,7 @@ namespace ELNEBEX.UI
 
             drLogs = KeepTruckingAPI.get_logDataETC(driverID, truckNumberPull, startDateStr, endDateStr);
             
-            List<string> testList2 = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getCurrentLocationAndHours(new ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.one_driver_location_inputs()
+            List<string> currentLocationAndHours = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getCurrentLocationAndHours(new ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.one_driver_location_inputs()
             {
                 driverNumber_ELNEBEX = driverNum
                 , truckNumber_ELNEBEX = truckNumberPull
@@ -287,10 +287,10 @@ namespace ELNEBEX.UI
             }, "");
             DataTable dt = new DataTable();
             dt.Columns.Add(new DataColumn("Entry", typeof(string)));
-            if (testList2 != null)
+            if (currentLocationAndHours != null)
             {
-                richTextBox1.Text = string.Join("\n", testList2.ToArray());
-                foreach (string testString in testList2)
+                richTextBox1.Text = string.Join("\n", currentLocationAndHours.ToArray());
+                foreach (string testString in currentLocationAndHours)
                 {
                     dt.Rows.Add(testString);
                 }
