@@ -292,11 +292,11 @@ namespace ELNEBEX.UI
                 return;
             }
 
-            string emailFound1 = cmbEmailAddress.Text.Trim().ToLower();
-            if (string.IsNullOrWhiteSpace(emailFound1)) { return; }
+            string typedEmail = cmbEmailAddress.Text.Trim().ToLower();
+            if (string.IsNullOrWhiteSpace(typedEmail)) { return; }
             label7.Text = "Saving...";
             var ogBackColor = this.BackColor;
-            string safeEmail = emailFound1.Replace("'", "''");
+            string safeEmail = typedEmail.Replace("'", "''");
             DataTable checkDB = getData.get_dt("SELECT *, LOWER(email) AS TestEmail FROM tblThisCoEmail WHERE MC_Number = '" + (Helper.carrier.Item1 + "").Replace("'", "''") + "' AND LOWER(email) = '" + safeEmail.ToLower() + "'");
 
             if (btn == buttonAddNewEmail)
@@ -305,9 +305,9 @@ namespace ELNEBEX.UI
                 label7.Text = "Saving Email Only...";
                 this.BackColor = Color.LightGreen;
 
-                if (!string.IsNullOrWhiteSpace(emailFound1) && emailFound1.Contains("@") && !emailFound1.Contains(" ") && checkDB.Select("email = '"+ safeEmail +"'").Count() < 1)
+                if (!string.IsNullOrWhiteSpace(typedEmail) && typedEmail.Contains("@") && !typedEmail.Contains(" ") && checkDB.Select("email = '"+ safeEmail +"'").Count() < 1)
                 {
-                    List<object> list = new List<object>() { null, emailFound1, Helper.carrier.Item1, time.getUserName() };
+                    List<object> list = new List<object>() { null, typedEmail, Helper.carrier.Item1, time.getUserName() };
 
                     updateData.insertUpdateSQL("ThisCoEmailID,email,MC_Number,submittedBy",
                         "tblThisCoEmail",
@@ -331,7 +331,7 @@ namespace ELNEBEX.UI
 
                 cmbEmailAddress.Items.Clear();
                 cmbEmailAddress.Items.AddRange(Helper.carrier.Item4.companyEmailList.Select(a => a.email).ToArray());
-                cmbEmailAddress.Text = emailFound1;
+                cmbEmailAddress.Text = typedEmail;
 
                 return;
             }
