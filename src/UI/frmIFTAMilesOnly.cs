@@ -202,11 +202,11 @@ namespace ELNEBEX.UI
                         {
                             output.Add(new IFTAMiles()
                             {
-                                LoadDate = (DateTime.TryParse(props[0], out DateTime dt0) ? dt0 : DateTime.MinValue),
+                                LoadDate = (DateTime.TryParse(props[0], out DateTime parsedLoadDate) ? parsedLoadDate : DateTime.MinValue),
                                 MCNumber = props[1],
                                 LoadNumber = props[2],
                                 State = props[3],
-                                Miles = (double.TryParse(props[4], out double val4) ? val4 : 0),
+                                Miles = (double.TryParse(props[4], out double parsedMiles) ? parsedMiles : 0),
 
                             });
 
