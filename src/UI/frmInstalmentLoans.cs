@@ -581,7 +581,7 @@ namespace ELNEBEX.UI
 
             foreach (DataRow dr in cmpPmts.AsEnumerable())
             {
-                string dueDate2 = format.dateFormat_to_db(dr["Due_Date"].ToString());
+                string dueDate = format.dateFormat_to_db(dr["Due_Date"].ToString());
 
                 string pmt_amt = format.moneyFormat_to_db(dr["Monthly_Pmt"].ToString());
 
