@@ -12,7 +12,7 @@ namespace ELNEBEX.UI
 {
     public partial class frmFuelPrices : Form
     {
-        private List<fuel_prices.periodic_prices> fl = new List<fuel_prices.periodic_prices>();
+        private List<fuel_prices.periodic_prices> dieselPrices = new List<fuel_prices.periodic_prices>();
 
         public frmFuelPrices()
         {
@@ -204,15 +204,15 @@ namespace ELNEBEX.UI
             {
                 // Runs off the UI thread, so it only replaces the field; all grid work waits for
                 // RunWorkerCompleted, which is raised back on the UI thread.
-                this.fl = ELNEBEX.BusinessLogic.Reports.fuel_prices.getDieselPriceList().priceList;
+                this.dieselPrices = ELNEBEX.BusinessLogic.Reports.fuel_prices.getDieselPriceList().priceList;
             };
             backgroundWorker1.RunWorkerCompleted += (s, ee) =>
             {
                 //refresh grid
                 DataGridView dg = this.dataGridView1;
-                // Binding a List gives a fixed set of rows; replacing fl later does not refresh
+                // Binding a List gives a fixed set of rows; replacing dieselPrices later does not refresh
                 // the grid unless DataSource is set again.
-                dg.DataSource = this.fl;
+                dg.DataSource = this.dieselPrices;
                 dg.EnableHeadersVisualStyles = false;
 
                 dg.DefaultCellStyle.Font = new Font(Helper.font_name, 10, System.Drawing.FontStyle.Bold);
