@@ -642,7 +642,7 @@ namespace ELNEBEX.UI
             var cnt = 0;
             if (quarterIFTA != null && quarterIFTA.Count > 0)
             {
-                sum = quarterIFTA.Sum(a => (double)a.Miles);
+                sum = quarterIFTA.Sum(a => a.Miles);
                 cnt = quarterIFTA.Count;
             }
             this.label7.Text = $"IFTA Miles: {Math.Round(sum, 1)}\nIFTA States: {cnt}";            
