@@ -10,12 +10,18 @@ namespace ELNEBEX.BusinessLogic.Diagnostics
         private static DateTime lastResponsiveUtc;
         private static string lastActiveForm = "";
         private static System.Threading.Timer timer;
+        private static System.Windows.Forms.Timer uiPulse;
         private static int alerted;
 
         public static void Start()
         {
             lastResponsiveUtc = DateTime.UtcNow;
             Application.Idle += OnApplicationIdle;
+
+            uiPulse = new System.Windows.Forms.Timer();
+            uiPulse.Interval = 5000;
+            uiPulse.Tick += OnApplicationIdle;
+            uiPulse.Start();
 
             timer = new System.Threading.Timer(
                 CheckHeartbeat,
