@@ -320,14 +320,13 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies.Funding
             get
             {
                 string returnFactAmt = "0";
-                // FactoringNetAmount_forDB calls back here through fee_forDB, but only when
-                // FactoringAmount is non-blank. In that case this branch is taken first, so the
-                // mutual calls do not recurse forever.
+                // FactoringNetAmount_forDB calls back here, so the fallback below reads the given
+                // net amount directly instead of FactoringNetAmount_forDB.
                 if (!string.IsNullOrWhiteSpace(this.FactoringAmount))
                 {
                     returnFactAmt = this.FactoringAmount;
                 }
-                else if (string.IsNullOrWhiteSpace(this.FactoringAmount) && double.Parse(this.FactoringNetAmount_forDB) > 0)
+                else if (string.IsNullOrWhiteSpace(this.FactoringAmount) && double.Parse(convertFromStrToDouble(this.FactoringNetAmount)) > 0)
                 {
                     returnFactAmt = this.invoiceAmount_forDB;
                 }
