@@ -197,7 +197,7 @@ namespace ELNEBEX.BusinessLogic
                         // the day. Rebuilding full date-times lets the loop keep only loads that
                         // started strictly before this one. Two loads with the same date and time
                         // do not count as previous.
-                        DateTime dateTime = DateTime.Parse(DateTime.Parse(load.LoadDate).ToString("yyyy-MM-dd") + " " + DateTime.Parse(load.LoadTime).ToString("HH:mm:ss"));
+                        DateTime dateTime = DateTime.Parse(DateTime.Parse(load.LoadDate).ToString("yyyy-MM-dd") + " " + (string.IsNullOrWhiteSpace(load.LoadTime) ? "00:00:00" : DateTime.Parse(load.LoadTime).ToString("HH:mm:ss")));
                         foreach (DataRow dataRow in dataRows)
                         {
                             // Rows arrive newest first, so the first row earlier than this load is
