@@ -268,7 +268,10 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                                         "TrRegistration = IF ( LENGTH ( '" + sqlSafe ( _e_plate ) + "' ) > 1, '" + sqlSafe ( _e_plate ) + "', NULL ), " +
                                                         "TrStateReg = IF ( LENGTH ( '" + sqlSafe ( _e_state ) + "' ) > 1, '" + sqlSafe ( _e_state ) + "', NULL ) " +
                                                 "WHERE UPPER ( TrVIN ) LIKE '%" + sqlSafe ( _e_vin.ToUpper ( ) ) + "%' AND TrVIN IS NOT NULL AND TrMC = '" + sqlSafe ( _MC ) + "'";
-                                _sql.Add ( _sqlStr );
+                                if ( !string.IsNullOrWhiteSpace ( _e_vin ) )
+                                {
+                                    _sql.Add ( _sqlStr );
+                                }
                             }
                         }                  
                     }
@@ -2195,7 +2198,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                             } 
                                                 into a
                                                 where ( a.logAddress.Trim ( ).Contains ( fuelAddress ) || fuelAddress.Contains ( a.logAddress.Trim ( ) ) )
-                                                && ( a.a.logEndTime > fuelDate.AddMinutes ( 100 ) || a.a.logEndTime > fuelDate.AddMinutes ( -160 ) )
+                                                && ( a.a.logEndTime < fuelDateTime.AddMinutes ( 100 ) && a.a.logEndTime > fuelDateTime.AddMinutes ( -160 ) )
                                             select a.a.logEndTime.ToString ( ) ).ToList ( );
                     
                         // Departure candidates use the period origin and start time with the same
@@ -2214,7 +2217,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                             } 
                                                 into a
                                                 where ( a.logAddress.Trim ( ).Contains ( fuelAddress ) || fuelAddress.Contains ( a.logAddress.Trim ( ) ) )
-                                                && ( a.a.logStartTime > fuelDate.AddMinutes ( 100 ) || a.a.logStartTime > fuelDate.AddMinutes ( -160 ) )
+                                                && ( a.a.logStartTime < fuelDateTime.AddMinutes ( 100 ) && a.a.logStartTime > fuelDateTime.AddMinutes ( -160 ) )
                                             select a.a.logStartTime.ToString ( ) ).ToList ( );
                 
                         var fuelArrivalTimeCalculated   = new arrivalDepartureTimes ( )
@@ -2222,8 +2225,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             stopNumber                  = "Fuel Stop",
                             stopAddress                 = fuelAddress,
                             stopDateTimeScheduled       = fuelDateTime.ToString ( ),
-                            stopDateTimeArrivalELD      = _depTime.Count > 0 ? _depTime.Max ( ) : "",
-                            stopDateTimeDepartELD       = _curTime.Count > 0 ? _curTime.Max ( ) : ""
+                            stopDateTimeArrivalELD      = _depTime.Count > 0 ? _depTime.OrderBy ( t => DateTime.Parse ( t ) ).Last ( ) : "",
+                            stopDateTimeDepartELD       = _curTime.Count > 0 ? _curTime.OrderBy ( t => DateTime.Parse ( t ) ).Last ( ) : ""
                         };
 
                         _fuelsLS.Add ( fuelArrivalTimeCalculated );
@@ -2329,7 +2332,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                            {
                                 // When nothing matches, thisStopArrivalTime keeps the value from
                                 // an earlier stop.
-                                thisStopArrivalTime      = DateTime.Parse ( stopTimes.Max ( ) );
+                                thisStopArrivalTime      = stopTimes.Max ( t => DateTime.Parse ( t ) );
                            }
 
                            // Departure must start after both the previous departure and this
@@ -2371,8 +2374,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                 stopNumber                      = string.Format("Stop {0}", i.ToString ( )),
                                 stopAddress                     = stopAdrr,
                                 stopDateTimeScheduled           = stopDate + ' ' + stopTime,
-                                stopDateTimeArrivalELD          = stopTimes.Max ( ),
-                                stopDateTimeDepartELD           = stopTimes2.Max ( )
+                                stopDateTimeArrivalELD          = stopTimes.OrderBy ( t => DateTime.Parse ( t ) ).LastOrDefault ( ),
+                                stopDateTimeDepartELD           = stopTimes2.OrderBy ( t => DateTime.Parse ( t ) ).LastOrDefault ( )
                             };
 
                             _stopsLS.Add ( stopTimeArrivalTimeCalculated );
@@ -2527,7 +2530,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             var     _dataR_vin          = _check_t_rows [ 0 ] [ "TrVIN" ].ToString ( ).ToUpper ( ).Trim ( );
                     
                             // First check to see if ELD truck number or vin matches settings             
-                            if ( ( _dataR_trckNum.Contains ( _trk_truckNum ) && _trk_truckNum != "" ) || ( _dataR_vin.Contains ( _trk_vin ) && _trk_vin != "" ) )
+                            if ( ( _dataR_trckNum == _trk_truckNum && _trk_truckNum != "" ) || ( _dataR_vin.Contains ( _trk_vin ) && _trk_vin != "" ) )
                             {
                                 _check_truck_id = _trk_deviceId.ToString ( );
                             }
