@@ -1298,8 +1298,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             thisDrvEmail = drivers_ELNEBEX[0]["EmailAddress"].ToString();
             driverNumber_ELNEBEX = drivers_ELNEBEX[0]["DriverNumber"].ToString();
 
-            DataTable loads_Prev = new DataView(loads, "LoadDriver1 = '" + filterText(driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(driverNumber_ELNEBEX) + "' AND LoadDate <= '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate DESC, LoadTime DESC", DataViewRowState.CurrentRows).ToTable();
-            DataTable loads_Next = new DataView(loads, "LoadDriver1 = '" + filterText(driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(driverNumber_ELNEBEX) + "' AND LoadDate > '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate ASC, LoadTime ASC", DataViewRowState.CurrentRows).ToTable();
+            DataTable loads_Prev = new DataView(loads, "(LoadDriver1 = '" + filterText(driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(driverNumber_ELNEBEX) + "') AND LoadDate <= '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate DESC, LoadTime DESC", DataViewRowState.CurrentRows).ToTable();
+            DataTable loads_Next = new DataView(loads, "(LoadDriver1 = '" + filterText(driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(driverNumber_ELNEBEX) + "') AND LoadDate > '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate ASC, LoadTime ASC", DataViewRowState.CurrentRows).ToTable();
 
             try
             {
@@ -1338,6 +1338,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             {
                 foreach (DataRow dr in loads_Next.AsEnumerable())
                 {
+                    // The upcoming stop of a load already under way stays the one to show.
+                    if (Driver_Active_Load != "") { break; }
                     var stopsLoadings = new List<int> { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 }
                         .Where(d => !string.IsNullOrWhiteSpace(dr[string.Format("Stop{0}", d)].ToString()))
                         .Select(d => new { d, stopDateTimeCalc = DateTime.Parse(DateTime.Parse(dr[string.Format("Stop{0}_Date", d)].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr[string.Format("Stop{0}_Time", d)].ToString()).ToString("HH:mm:ss")) })
@@ -1456,7 +1458,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string thisDrvCellPro = "";
             string thisDrvEmail = "";
 
-            eld_truckID = (inputs.drivers != null && inputs.drivers.users != null && inputs.drivers.users[0].user != null && inputs.drivers.users[0].user.current_vehicle != null) ? inputs.drivers.users[0].user.current_vehicle.id : "";
+            eld_truckID = (inputs.drivers != null && inputs.drivers.users != null) ? (inputs.drivers.users.Where(u => u.user != null && u.user.current_vehicle != null && (inputs.drivers.users.Count() == 1 || inputs.driversELNEBEX.Select("(DriverNumber = '" + filterText(inputs.driverNumber_ELNEBEX) + "' OR EmailAddress = '" + filterText(inputs.driverNumber_ELNEBEX) + "') AND ELD_DriverID_Number = '" + u.user.id + "'").Length > 0)).Select(u => u.user.current_vehicle.id).FirstOrDefault() ?? "") : "";
 
             List<string> logged_output = new List<string>();
             var drivers_ELNEBEX = inputs.driversELNEBEX.Select("DriverNumber = '" + filterText(inputs.driverNumber_ELNEBEX) + "' OR EmailAddress = '" + filterText(inputs.driverNumber_ELNEBEX) + "'");
@@ -1524,8 +1526,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             thisDrvCellPro = drivers_ELNEBEX[0]["CellPhoneProvider"].ToString();
             thisDrvEmail = drivers_ELNEBEX[0]["EmailAddress"].ToString();
 
-            DataTable loads_Prev = new DataView(inputs.loads, "LoadDriver1 = '" + filterText(inputs.driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(inputs.driverNumber_ELNEBEX) + "' AND LoadDate <= '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate DESC, LoadTime DESC", DataViewRowState.CurrentRows).ToTable();
-            DataTable loads_Next = new DataView(inputs.loads, "LoadDriver1 = '" + filterText(inputs.driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(inputs.driverNumber_ELNEBEX) + "' AND LoadDate > '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate ASC, LoadTime ASC", DataViewRowState.CurrentRows).ToTable();
+            DataTable loads_Prev = new DataView(inputs.loads, "(LoadDriver1 = '" + filterText(inputs.driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(inputs.driverNumber_ELNEBEX) + "') AND LoadDate <= '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate DESC, LoadTime DESC", DataViewRowState.CurrentRows).ToTable();
+            DataTable loads_Next = new DataView(inputs.loads, "(LoadDriver1 = '" + filterText(inputs.driverNumber_ELNEBEX) + "' OR LoadDriver2 = '" + filterText(inputs.driverNumber_ELNEBEX) + "') AND LoadDate > '" + todayLocalTime.ToString("yyyy-MM-dd") + "'", "LoadDate ASC, LoadTime ASC", DataViewRowState.CurrentRows).ToTable();
 
             try
             {
@@ -1564,6 +1566,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             {
                 foreach (DataRow dr in loads_Next.AsEnumerable())
                 {
+                    // The upcoming stop of a load already under way stays the one to show.
+                    if (Driver_Active_Load != "") { break; }
                     var stopsLoadings = new List<int> { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 }
                         .Where(d => !string.IsNullOrWhiteSpace(dr[string.Format("Stop{0}", d)].ToString()))
                         .Select(d => new { d, stopDateTimeCalc = DateTime.Parse(DateTime.Parse(dr[string.Format("Stop{0}_Date", d)].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr[string.Format("Stop{0}_Time", d)].ToString()).ToString("HH:mm:ss")) })
@@ -1638,14 +1642,14 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 stopsAndLoadingsActive.AddRange(event_Filtered.ToArray());
             }
 
-            if (Driver_Last_Stop != "" && vehicle_list_KT.vehicles[0].vehicle.current_location != null)
+            if (Driver_Last_Stop != "" && truckLocation.current_location != null)
             {
-                var lastLocMiles = addressDistanceTime.ALK_Miler(new List<string> { Driver_Last_Stop, vehicle_list_KT.vehicles[0].vehicle.current_location.lon + "," + vehicle_list_KT.vehicles[0].vehicle.current_location.lat }, "convertToLatLon");
+                var lastLocMiles = addressDistanceTime.ALK_Miler(new List<string> { Driver_Last_Stop, truckLocation.current_location.lon + "," + truckLocation.current_location.lat }, "convertToLatLon");
                 Driver_Location_1 = lastLocMiles.MileageReportLines[lastLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + lastLocMiles.MileageReportLines[lastLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) coming from " + Driver_Last_Stop.Replace("*,", "").Trim(',');
             }
-            if (Driver_Upcoming_Stop != "" && vehicle_list_KT.vehicles[0].vehicle.current_location != null)
+            if (Driver_Upcoming_Stop != "" && truckLocation.current_location != null)
             {
-                var nextLocMiles = addressDistanceTime.ALK_Miler(new List<string> { vehicle_list_KT.vehicles[0].vehicle.current_location.lon + "," + vehicle_list_KT.vehicles[0].vehicle.current_location.lat, Driver_Upcoming_Stop }, "convertToLatLon");
+                var nextLocMiles = addressDistanceTime.ALK_Miler(new List<string> { truckLocation.current_location.lon + "," + truckLocation.current_location.lat, Driver_Upcoming_Stop }, "convertToLatLon");
                 Driver_Location_2 = nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) going to " + Driver_Upcoming_Stop.Replace("*,", "").Trim(',');
             }
 
@@ -1909,7 +1913,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             for (int i = 2; i <= numberOfPagesRequired; i++)
                             {
                                 pageNoStr = i.ToString();
-                                logData = KeepTruckingAPI.getKT_Log("", "", API_Key, _MC, pageNoStr, "start_date=" + startDateFinal + "&end_date=" + endDateFinal);
+                                logData = KeepTruckingAPI.getKT_Log(driverELD_id ?? "", "", API_Key, _MC, pageNoStr, "start_date=" + startDateFinal + "&end_date=" + endDateFinal);
                                 var pageDriverLogs = (logData?.logs ?? new KeepTruckingAPI.Log[0])
                                     .Where(cc => logData != null && logData?.logs != null && cc.log.driver != null && cc.log.events != null)
                                     .Select(cc => new Tuple<long, string, KeepTruckingAPI.Events[], long>
