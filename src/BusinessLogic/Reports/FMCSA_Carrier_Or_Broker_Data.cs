@@ -326,9 +326,9 @@ namespace ELNEBEX.BusinessLogic.Reports
                 this.fmcsa_Data.Rating_Date = dd.Select("Title LIKE '%Rating Date:%'").Count() > 0 ? dd.Select("Title LIKE '%Rating Date:%'")[0][cName].ToString() : "";
                 this.fmcsa_Data.Review_Date = dd.Select("Title LIKE '%Review Date:%'").Count() > 0 ? dd.Select("Title LIKE '%Review Date:%'")[0][cName].ToString() : "";
                 this.fmcsa_Data.Rating = dd.Select("Title LIKE '%Rating:%'").Count() > 0 ? dd.Select("Title LIKE '%Rating:%'")[0][cName].ToString() : "";
-                // "Type:" also matches any earlier title that contains it, and the first such row
-                // is the one used.
-                this.fmcsa_Data.Type_Rating = dd.Select("Title LIKE '%Type:%'").Count() > 0 ? dd.Select("Title LIKE '%Type:%'")[0][cName].ToString() : "";
+                // "Type:" also matches other titles that contain it, so the Entity Type row is
+                // skipped and the first remaining row is the one used.
+                this.fmcsa_Data.Type_Rating = dd.Select("Title LIKE '%Type:%' AND Title NOT LIKE '%Entity Type:%'").Count() > 0 ? dd.Select("Title LIKE '%Type:%' AND Title NOT LIKE '%Entity Type:%'")[0][cName].ToString() : "";
             }
 
             //Inspections
@@ -681,8 +681,8 @@ namespace ELNEBEX.BusinessLogic.Reports
             }
 
             /// <summary>
-            /// Returns the lines of the monthly census text file. Only the first FMCSA_CENSUS1_*
-            /// folder is checked, and it must hold exactly one *FMCSA*.txt. The file is downloaded
+            /// Returns the lines of the monthly census text file. Only the most recently created
+            /// FMCSA_CENSUS1_* folder is checked, and it must hold exactly one *FMCSA*.txt. The file is downloaded
             /// again when it is missing or was created more than 29 days ago.
             /// </summary>
             public static string[] FMCSA_Census
@@ -696,7 +696,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     string carriersTextFile = "";
                     if (all_current_census_dirs.Length != 0)
                     {
-                        string[] searchCol = Directory.GetFiles(all_current_census_dirs[0], "*FMCSA*.txt");
+                        string[] searchCol = Directory.GetFiles(all_current_census_dirs.OrderByDescending(d => Directory.GetCreationTime(d)).First(), "*FMCSA*.txt");
                         if (searchCol.Length == 1)
                         {
                             carriersTextFile = searchCol[0];
@@ -794,7 +794,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     carriersTextFile = "";
                     if (all_current_census_dirs.Length != 0)
                     {
-                        string[] searchCol = Directory.GetFiles(all_current_census_dirs[0], "*FMCSA*.txt");
+                        string[] searchCol = Directory.GetFiles(all_current_census_dirs.OrderByDescending(d => Directory.GetCreationTime(d)).First(), "*FMCSA*.txt");
                         if (searchCol.Length == 1)
                         {
                             carriersTextFile = searchCol[0];
