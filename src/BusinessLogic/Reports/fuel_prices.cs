@@ -673,7 +673,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 if (stateVal.Trim().Length == 2)
                 {
 
-                    string IFTA_Table = $"{stateVal}{double.Parse(rateVal):0.0000}{quarterNow}";
+                    string IFTA_Table = $"{stateVal}{double.Parse(rateVal, System.Globalization.CultureInfo.InvariantCulture).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture)}{quarterNow}";
 
                     if (ifta_m_table.Select($"Keyy = '{IFTA_Table.Replace("'", "''")}'").Count() < 1)
                     {
@@ -683,7 +683,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         var insertRow = $"INSERT IGNORE INTO tblIFTA_Table (" +
                           $"IFTA_TableID," +
                           $"IFTA_State,IFTA_Rate,IFTA_Quarter,IFTA_Dates)" +
-                          $" VALUES(NULL,'{stateVal.Replace("'", "''")}',{double.Parse(rateVal).ToString(System.Globalization.CultureInfo.InvariantCulture)},'{quarterSql}','{ dateRangeString.Replace("'", "''") }');";
+                          $" VALUES(NULL,'{stateVal.Replace("'", "''")}',{double.Parse(rateVal, System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture)},'{quarterSql}','{ dateRangeString.Replace("'", "''") }');";
                         insertSQLHolder += insertRow;
                     }
 
