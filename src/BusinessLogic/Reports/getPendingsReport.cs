@@ -94,8 +94,8 @@ namespace ELNEBEX.BusinessLogic.Reports
                 amt += a.loadAmt;
             }
 
-            bols = new resultReport() { reportName = "Invoice", count = idt.Rows.Count, amount = amt };
-            pendingReport.Add(bols);
+            resultReport invoices = new resultReport() { reportName = "Invoice", count = idt.Rows.Count, amount = amt };
+            pendingReport.Add(invoices);
 
 
             //Fetch Factor
@@ -110,8 +110,8 @@ namespace ELNEBEX.BusinessLogic.Reports
                 amt += a.loadAmt;
             }
 
-            bols = new resultReport() { reportName = "Factor", count = fdt.Rows.Count, amount = amt };
-            pendingReport.Add(bols);
+            resultReport factors = new resultReport() { reportName = "Factor", count = fdt.Rows.Count, amount = amt };
+            pendingReport.Add(factors);
 
 
         }
