@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.Office.Interop.Excel;
 using static ELNEBEX.Helper;
 
@@ -513,10 +514,10 @@ namespace ELNEBEX.BusinessLogic.Reports
                 string endDate = "";
                 string quarter = "";
                 DateTime dateSet;
-                // TryParse reads the text with the current culture, so an M/d/yyyy string is taken
-                // month first only where that culture expects it. A string that fails to parse
+                // The text is read as M/d/yyyy first, month first in any culture, and only then
+                // by the current culture's own rules. A string that fails to parse
                 // silently gives today's quarter instead of an error.
-                DateTime myDate = DateTime.TryParse(dateEntered, out dateSet) ? dateSet : DateTime.Today;
+                DateTime myDate = DateTime.TryParseExact(dateEntered, "M/d/yyyy", CultureInfo.CurrentCulture, DateTimeStyles.None, out dateSet) || DateTime.TryParseExact(dateEntered, "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateSet) || DateTime.TryParse(dateEntered, out dateSet) ? dateSet : DateTime.Today;
                 // Every month from 1 to 12 has an entry, so this lookup always succeeds, and the
                 // empty defaults above are never returned.
                 if (months.TryGetValue(myDate.Month, out string mm))
