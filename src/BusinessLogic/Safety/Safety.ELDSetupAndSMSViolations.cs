@@ -130,12 +130,13 @@ namespace ELNEBEX.BusinessLogic.Safety
             if (newTrucks.Count > 0)
             {
                 DataAccess.updateData.updateQRY(cmdTextT, newTrucks);
-                // This UPDATE selects trucks by number and MC, not by the rows just inserted. Any
-                // truck already stored under one of these numbers is also reset. The statement
+                // This UPDATE selects trucks by number, VIN and MC. The VINs were not stored under
+                // this MC before the INSERT, so only the new rows are reset. The statement
                 // runs after the INSERT, so each new row gets these dates.
                 DataAccess.updateData.updateQRY("UPDATE tblTrucks SET TrExpDate = '" + expDate +
                     "',TrInsuredThru = '" + expDate + "',TrInsuredLiabilityThru = '" + expDate + "',TrInspectionDate = '" + inspectionDate +
-                    "',TrInspectionStateDate = '" + inspectionDate + "' WHERE TrNumber IN('" + string.Join("','", newTrucks.Select(a => MySqlHelper.EscapeString(a.TrNumber ?? "")).ToArray()) + "') AND TrMC = '" + safeMC + "'");
+                    "',TrInspectionStateDate = '" + inspectionDate + "' WHERE TrNumber IN('" + string.Join("','", newTrucks.Select(a => MySqlHelper.EscapeString(a.TrNumber ?? "")).ToArray()) + "') AND TrMC = '" + safeMC + "' AND TrVIN IN @TrVINs",
+                    new { TrVINs = newTrucks.Select(a => a.TrVIN).ToList() });
             }
 
             if (newDrivers.Count > 0)
