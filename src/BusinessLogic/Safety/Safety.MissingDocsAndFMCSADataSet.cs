@@ -305,7 +305,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                                 int numberIndex = headerRow.ToList().IndexOf(inspectionListHeaders[1]);
                                 inspectionDate = itm[dateIndex].ToString();
                                 inspectionNumber = itm[numberIndex].ToString();
-                                var inspectionLink = Regex.Match(doc.DocumentNode.OuterHtml.ToString().Substring(doc.DocumentNode.OuterHtml.ToString().IndexOf(inspectionNumber) - 100, 130), @"(/SMS/Event/Inspection/)+[0-9]{5,}(.aspx)+").Value.ToString();
+                                var profileHtml = doc.DocumentNode.OuterHtml.ToString();
+                                int linkStart = Math.Max(0, profileHtml.IndexOf(inspectionNumber) - 100);
+                                var inspectionLink = profileHtml.IndexOf(inspectionNumber) < 0 ? "" : Regex.Match(profileHtml.Substring(linkStart, Math.Min(130, profileHtml.Length - linkStart)), @"(/SMS/Event/Inspection/)+[0-9]{5,}(.aspx)+").Value.ToString();
                             }
                             else if (itm.Length == maxLenghtColumns)
                             {
@@ -336,11 +338,11 @@ namespace ELNEBEX.BusinessLogic.Safety
                                             // are always used.
                                             List<string> headers = "".Split('|').ToList();
                                             int columnCount = val.Split('|').ToList().Count + 1;
-                                            // Columns are created only once per violations table,
-                                            // sized one wider than the first row's field count.
-                                            if (violationsTable.Columns.Count < 2)
+                                            // Columns are added whenever a row needs more of them,
+                                            // sized one wider than that row's field count.
+                                            if (violationsTable.Columns.Count < columnCount)
                                             {
-                                                for (int cbx = 0; cbx < columnCount; cbx++)
+                                                for (int cbx = violationsTable.Columns.Count; cbx < columnCount; cbx++)
                                                 {
                                                     if (headers.Count == columnCount)
                                                     {
@@ -453,7 +455,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                     {
                         k = ds.Tables.Count;
                         ds.Tables.Add(violationsDataTable);
-                        ds.Tables[k].TableName = $"Violations";
+                        ds.Tables[k].TableName = ds.Tables.Contains("Violations") ? $"Violations {k}" : $"Violations";
                         violationsDataTable = new DataTable();
                     }
                 }
@@ -485,6 +487,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             // The schema is written with the data so ReadXml in GetDOT_DataSet can
                             // restore the columns.
                             dat.WriteXml(file_name, System.Data.XmlWriteMode.WriteSchema);
+                            File.SetCreationTime(file_name, DateTime.Now);
                         }
                         catch (Exception)
                         {
