@@ -308,7 +308,6 @@ namespace ELNEBEX.BusinessLogic.Safety
                         trailer.TrailStateReg = items.State?.ToUpper().Trim();
                         trailer.TrailTireSize = "295/75-R22.5";
                         trailer.TrailTireCount = "8";
-                        trailer.TrailType = "DRY VAN";
                         // These default dates are written as yyyy-MM-dd strings. The registration
                         // and insurance dates default to today.
                         trailer.TrailStartDate = DateTime.Today.ToString("yyyy-MM-dd");
