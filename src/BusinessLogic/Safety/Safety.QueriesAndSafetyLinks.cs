@@ -156,10 +156,10 @@ namespace ELNEBEX.BusinessLogic.Safety
                             response = get_ResponseHttp_KT($"{KT_QueryDepts.users}{qry.queryString}", qry.API_Key);
                             try
                             {
-                                // Later pages apply the "break" rename instead of the "event"
-                                // rename used on page 1. A failed parse leaves dr on the previous
+                                // Later pages apply the same "event" rename used on page 1.
+                                // A failed parse leaves dr on the previous
                                 // page, whose users are then added again.
-                                dr = JsonConvert.DeserializeObject<Users_Get>(response.Replace("break", "_break"));
+                                dr = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(stringValue1, stringValue2));
                             }
                             catch
                             { 
