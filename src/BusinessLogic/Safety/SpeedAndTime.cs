@@ -777,12 +777,12 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                         if (log_Data2.Count > 0)
                         {
-                            log_Data.AddRange(log_Data2);
+                            log_Data.AddRange(log_Data2.Where(l => !log_Data.Contains(l)).ToList());
                         }
 
                         if (log_Data3.Count > 0)
                         {
-                            log_Data.AddRange(log_Data3);
+                            log_Data.AddRange(log_Data3.Where(l => !log_Data.Contains(l)).ToList());
                         }
 
                         if (log_Data.Count > 0)
@@ -825,8 +825,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                         + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                        + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                        + new formats.spaceFormat(ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time)), 10).RetStringWithSpaces_PreStr + " | "
+                                                        + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt")), 22).RetStringWithSpaces_PreStr + " | "
+                                                        + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time))), 10).RetStringWithSpaces_PreStr + " | "
                                                         + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
