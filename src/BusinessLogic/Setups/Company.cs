@@ -39,6 +39,11 @@ namespace ELNEBEX.BusinessLogic.Setups
             get { return _state; }
             set
             {
+                if (value == null)
+                {
+                    _state = null;
+                    return;
+                }
                 if (!states.Contains(value.ToUpper()))
                 {
                     _state = "Please enter a valid 2-Letter State/Province";
@@ -67,6 +72,11 @@ namespace ELNEBEX.BusinessLogic.Setups
             get { return _state2; }
             set
             {
+                if (value == null)
+                {
+                    _state2 = null;
+                    return;
+                }
                 if (!states.Contains(value.ToUpper()))
                 {
                     _state2 = "Please enter a valid 2-Letter State/Province";
