@@ -304,7 +304,7 @@ namespace ELNEBEX.BusinessLogic.Setups
                         webBrowserCreateCred.Dispose();
                     }
                 }
-            return "Done Setup";
+            return PostUpdatePassword ? "Done Setup" : "Not Done";
         }
 
 
