@@ -233,13 +233,14 @@ namespace ELNEBEX.BusinessLogic.Setups
                 {
                     vehicleInfo.VIN = rows1.Where(a => a.ToUpper().StartsWith("VIN")).Select(a => a.Replace("VIN", "").Trim().ToUpper()).FirstOrDefault();
                 }
-                // Contains throws on a null argument, so a missing VIN or vehicle type here ends
-                // page parsing through the catch, and a null Make takes the same path.
-                var plateRow = rows1.Where(a => a.ToUpper().Contains(vehicleInfo.Make?.Split(' ')[0].Trim()) && a.ToUpper().Contains(vehicleInfo.VIN)
+                // A row is matched only when every value it is compared with is present, so a
+                // missing Make, VIN or vehicle type leaves the plate unset without ending parsing.
+                var plateRow = rows1.Where(a => vehicleInfo.Make != null && vehicleInfo.VIN != null && vehicleInfo.VehicleType != null
+                    && a.ToUpper().Contains(vehicleInfo.Make.Split(' ')[0].Trim()) && a.ToUpper().Contains(vehicleInfo.VIN)
                     && a.ToUpper().Contains(vehicleInfo.VehicleType)).FirstOrDefault();
                 if (plateRow == null)
                 {
-                    plateRow = rows1.Where(a => a.ToUpper().Contains(vehicleInfo.VIN) && a.ToUpper().Contains(vehicleInfo.VehicleType)).FirstOrDefault();
+                    plateRow = rows1.Where(a => vehicleInfo.VIN != null && vehicleInfo.VehicleType != null && a.ToUpper().Contains(vehicleInfo.VIN) && a.ToUpper().Contains(vehicleInfo.VehicleType)).FirstOrDefault();
 
                 }
                 if (plateRow != null)
