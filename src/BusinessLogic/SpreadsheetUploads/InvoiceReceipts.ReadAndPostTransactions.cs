@@ -44,7 +44,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             var fileInfo = new FileInfo(filePath);
             // CSV files are read again by hand and replace whatever ReadSpreadSheet produced. The
             // reader splits on every comma, so quoted fields that contain commas are split too.
-            if (fileInfo.Extension.ToLower().EndsWith("csv"))
+            if (file.Exists && fileInfo.Extension.ToLower().EndsWith("csv"))
             {
                 //to make up for csv file formatting peculiarities, build your own data table:
                 var tbl = new DataTable();
@@ -62,12 +62,12 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         var data = csvReader.ReadLine()
                             .Split(',');
                         var newRow = tbl.NewRow();
-                        // Each data line is expected to have at least as many comma-separated
-                        // fields as the header line. Extra fields past the header count are
+                        // Fields missing from a data line, compared with the header line, are
+                        // left blank. Extra fields past the header count are
                         // ignored.
                         for (var i = 0; i < headers.Length; i++)
                         {
-                            newRow[i] = data[i];
+                            newRow[i] = i < data.Length ? data[i] : "";
                         }
                         tbl.Rows.Add(newRow);
                     }
