@@ -197,7 +197,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // contain letters. pattern1 is tried first, so any token with a letter makes the
                 // card number be treated as alphanumeric.
                 var pattern0 = _CardNumber != null ? Regex.Matches(_CardNumber?.ToString(), @"\w+[0-9]{1,}\w+") : null;
-                var pattern1 = _CardNumber != null ? Regex.Matches(_CardNumber?.ToString(), @"\w+[a-zA-Z]{1,}\w+") : null;
+                var pattern1 = _CardNumber != null ? Regex.Matches(_CardNumber?.ToString(), @"\w+[a-zA-Z]{1,}\w+|[a-zA-Z]\w*[0-9]\w*|\w*[0-9]\w*[a-zA-Z]") : null;
                 const int correctLength = 5; // the number of characters the Card Number is padded or trimmed to.
                 string firstMatch0 = _CardNumber?.ToString();
                 long firstMatch0num = -1;
