@@ -82,10 +82,10 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             // The top score decides whether any template qualifies at all.
             var selectedTemplate = minCheck.OrderByDescending(a => a.Count).FirstOrDefault();
 
-            // The template actually loaded is the one with the fewest matches that still meets the
-            // minimum, not the top scorer. For example, with scores A=6, B=4 and a minimum of 4, B
+            // The template actually loaded is the one with the most matches that meets the
+            // minimum. For example, with scores A=6, B=4 and a minimum of 4, A
             // is returned.
-            var theMinimumMostOccurences = minCheck.Where(a => a.Count >= MinimumNumberOfColumns).OrderBy(a => a.Count).FirstOrDefault();
+            var theMinimumMostOccurences = minCheck.Where(a => a.Count >= MinimumNumberOfColumns).OrderByDescending(a => a.Count).FirstOrDefault();
 
             if (selectedTemplate != null && selectedTemplate.Count >= MinimumNumberOfColumns)
             {
@@ -422,7 +422,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         // Only closed invoices count as paid. Any other status yields 0, and that
                         // row is then dropped below. double.Parse throws if the amount or balance
                         // is empty or not numeric.
-                        if (InvoiceStatus.ToString() == "Closed")
+                        if (InvoiceStatus == "Closed")
                         {
                             // For example, an invoice amount of 1500 with a balance of 200 gives
                             // 1300 paid.
