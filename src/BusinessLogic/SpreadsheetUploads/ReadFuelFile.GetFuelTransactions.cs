@@ -342,7 +342,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     string strCol = splitColKey.FirstOrDefault();
                     var grp = dataFound.Where(a => a.Item5 == strColKey).ToList();
                     var typeFound = splitColKey.LastOrDefault();
-                    if (grp.Count == grp.Where(a => a.Item3 == columnTypes[5] || a.Item3 == "long").Count()) // LONG
+                    if (grp.Count == grp.Where(a => a.Item4 == columnTypes[5] || a.Item3 == "long").Count()) // LONG
                     {
                         extraDataColumns.Add(strCol + "|" + columnTypes[5]);
                     }
@@ -593,9 +593,10 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 TrailerFuel_Galons_SOURCE_COLUMNS = TrailerFuel_Galons_SOURCE_COLUMNS.Select(a => a + "|").ToList();
                 TrailerFuel_Amount_SOURCE_COLUMNS = TrailerFuel_Amount_SOURCE_COLUMNS.Select(a => a + "|").ToList();
 
-                // Reefer (trailer fuel) columns are used only when they were typed decimal.
-                var allTrailerGallCol = extraDataColumns.Where(a => TrailerFuel_Galons_SOURCE_COLUMNS.Contains(a.Split('|').FirstOrDefault() + "|") && a.ToLower().Contains("|decimal")).ToList();
-                var allTrailerDollCol = extraDataColumns.Where(a => TrailerFuel_Amount_SOURCE_COLUMNS.Contains(a.Split('|').FirstOrDefault() + "|") && a.ToLower().Contains("|decimal")).ToList();
+                // Reefer (trailer fuel) columns are used only when they were typed decimal, or long
+                // for whole numbers.
+                var allTrailerGallCol = extraDataColumns.Where(a => TrailerFuel_Galons_SOURCE_COLUMNS.Contains(a.Split('|').FirstOrDefault() + "|") && (a.ToLower().Contains("|decimal") || a.ToLower().Contains("|long"))).ToList();
+                var allTrailerDollCol = extraDataColumns.Where(a => TrailerFuel_Amount_SOURCE_COLUMNS.Contains(a.Split('|').FirstOrDefault() + "|") && (a.ToLower().Contains("|decimal") || a.ToLower().Contains("|long"))).ToList();
 
                 reeferQuantityColumn = allTrailerGallCol.FirstOrDefault()?.Split('|')?.FirstOrDefault();
                 reeferAmountColumn = allTrailerDollCol.FirstOrDefault()?.Split('|')?.FirstOrDefault();
