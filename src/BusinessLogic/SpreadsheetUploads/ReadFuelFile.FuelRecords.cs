@@ -435,9 +435,9 @@ State	VendorState
             System.Data.DataTable dt = new System.Data.DataTable();
 
             string fileExtension = System.IO.Path.GetExtension(xlsxFile);
-            // Contains(".xls") matches both .xls and .xlsx; the check is case-sensitive, so
-            // ".XLSX" skips Excel reading and goes straight to the text-driver fallback.
-            if (fileExtension.Contains(".xls"))
+            // Contains(".xls") matches both .xls and .xlsx; the extension is lower-cased first,
+            // so ".XLSX" is read as Excel too.
+            if (fileExtension.ToLowerInvariant().Contains(".xls"))
             {
                 // Registers the code-page encodings that ExcelDataReader needs to decode legacy
                 // .xls files; without them the reader fails on the older binary format.
