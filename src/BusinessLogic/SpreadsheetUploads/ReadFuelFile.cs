@@ -24,13 +24,14 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     fileToRead = Console.ReadLine();
                 }
                 // The readers are tried in order: the general reader, then comma-split, then
-                // tab-split. A reader's result is kept as soon as it has at least one row.
+                // tab-split. A reader's result is kept as soon as it has at least one row, unless
+                // it is a single column whose name still holds tabs.
                 dtFile = readExcelOrTextFile(fileToRead, "");
                 if (dtFile == null || dtFile.Rows.Count < 1)
                 {
                     dtFile = ImportCSV(fileToRead, new string[] { "," });
                 }
-                if (dtFile == null || dtFile.Rows.Count < 1)
+                if (dtFile == null || dtFile.Rows.Count < 1 || (dtFile.Columns.Count == 1 && dtFile.Columns[0].ColumnName.Contains("\t")))
                 {
                     dtFile = ImportTSV(fileToRead);
                 }
@@ -147,7 +148,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         dtFile.Columns.Add(header);
 
                     var headersCount = headers.Count();
-                    var rows = sr.ReadLine();
+                    var rows = sr.ReadLine()?.Replace("\"", "");
                     while (rows != null)
                     {
                         var rowsSplit = rows.Split(sepString, StringSplitOptions.None);
@@ -155,12 +156,17 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                         // A row with too few fields is treated as wrapped. Following lines are
                         // appended with no separator between them until the field count reaches
-                        // the header count.
+                        // the header count or the file ends.
                         if (rowsSplitCount < headersCount)
                         {
                             while (rowsSplitCount < headersCount)
                             {
-                                rows += sr.ReadLine().Replace("\"", "");
+                                var nextLine = sr.ReadLine();
+                                if (nextLine == null)
+                                {
+                                    break;
+                                }
+                                rows += nextLine.Replace("\"", "");
                                 rowsSplitCount = rows.Split(sepString, StringSplitOptions.None).Count();
 
                             }
@@ -193,8 +199,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             {
                 var err = ex.Message;
                 // Any read failure returns the rows gathered so far and sets this message,
-                // whatever the actual cause was.
-                errorReadingFile = "File may be open, please close it before you proceed...";
+                // followed by the reported cause.
+                errorReadingFile = "File may be open, please close it before you proceed... " + err;
             }
             return dtFile;
         }
