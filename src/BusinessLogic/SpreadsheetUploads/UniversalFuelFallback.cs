@@ -262,9 +262,11 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
         {
             double parsed;
             // Removes currency signs, thousands separators and spaces before parsing. "$1,234.50"
-            // becomes 1234.5. Parentheses used for negatives are removed too, so "(12.00)" reads
-            // as 12. A decimal comma is lost, so "1,5" reads as 15.
-            return double.TryParse(Regex.Replace(value ?? "", "[^0-9.\\-]", ""), NumberStyles.Any, CultureInfo.InvariantCulture, out parsed) ? parsed : 0D;
+            // becomes 1234.5. Parentheses mark a negative, so "(12.00)" reads
+            // as -12. A decimal comma is lost, so "1,5" reads as 15.
+            string trimmed = (value ?? "").Trim();
+            bool negative = trimmed.StartsWith("(") && trimmed.EndsWith(")");
+            return double.TryParse(Regex.Replace(value ?? "", "[^0-9.\\-]", ""), NumberStyles.Any, CultureInfo.InvariantCulture, out parsed) ? (negative ? -Math.Abs(parsed) : parsed) : 0D;
         }
 
         public static List<InvoiceReceipts.FuelItemizedTransactions> BuildTransactions(DataTable table, Dictionary<string, string> mapping, List<GlChoice> glMappings, Dictionary<string, GlChoice> selectedGl, string cardBy, string mc)
@@ -332,7 +334,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             // a fraction of a day, such as 0.25 for 06:00.
             if (double.TryParse(datePart, NumberStyles.Any, CultureInfo.InvariantCulture, out serialDate))
             {
-                timestamp = DateTime.FromOADate(serialDate);
+                try { timestamp = DateTime.FromOADate(serialDate); }
+                catch (ArgumentException) { timestamp = DateTime.MinValue; return false; }
                 TimeSpan timeSpan;
                 if (TimeSpan.TryParse(timePart, out timeSpan)) timestamp = timestamp.Date.Add(timeSpan);
                 else { double fraction; if (double.TryParse(timePart, NumberStyles.Any, CultureInfo.InvariantCulture, out fraction)) timestamp = timestamp.Date.AddDays(fraction); }
