@@ -185,7 +185,7 @@ namespace ELNEBEX.BusinessLogic.address
 
         #region Payload ALK_Addr
         /// <summary>
-        /// Same wrapping as for mileage; ALK_AddressFinder also strips the brackets and reads one
+        /// Same wrapping as for mileage; ALK_AddressFinder reads the array and keeps its first
         /// ALK_Addr.
         /// </summary>
         public class Rootobject
@@ -216,8 +216,8 @@ namespace ELNEBEX.BusinessLogic.address
         {
             addressDistanceTime.Google_Addr Addr_Check = new addressDistanceTime.Google_Addr();
 
-            // The address is appended without URL encoding, so spaces and symbols go in as given.
-            string urlAddress = System.Configuration.ConfigurationManager.ConnectionStrings["googlMaps_Url"].ConnectionString + Addr_Input + "&sensor=false&key=" + System.Configuration.ConfigurationManager.ConnectionStrings["googlMaps_API"].ConnectionString;
+            // The address is URL encoded before it is appended, so spaces and symbols stay in the address value.
+            string urlAddress = System.Configuration.ConfigurationManager.ConnectionStrings["googlMaps_Url"].ConnectionString + WebUtility.UrlEncode(Addr_Input) + "&sensor=false&key=" + System.Configuration.ConfigurationManager.ConnectionStrings["googlMaps_API"].ConnectionString;
 
             try
             {
@@ -245,9 +245,9 @@ namespace ELNEBEX.BusinessLogic.address
         {
             addressDistanceTime.ALK_Addr alkAddr = new addressDistanceTime.ALK_Addr();
 
-            // Takes the first run of five digits as the postal code, which can also match a
-            // five-digit house number.
-            string postal_code_to_Search = System.Text.RegularExpressions.Regex.Match(address_, @"\s*[0-9]{5}").ToString(); //Check if it has a postal code in it...
+            // Takes the last run of five digits as the postal code, so a five-digit house number
+            // before it is skipped.
+            string postal_code_to_Search = System.Text.RegularExpressions.Regex.Match(address_, @"\s*[0-9]{5}", RegexOptions.RightToLeft).ToString(); //Check if it has a postal code in it...
 
             string query_to_search = "postcode=" + postal_code_to_Search;
 
@@ -257,8 +257,8 @@ namespace ELNEBEX.BusinessLogic.address
                 query_to_search = "";
 
                 // Without a comma, a last word of two letters is taken as the state and a comma is
-                // put before it, e.g. "Dallas TX" becomes "Dallas, TX". Replace changes every
-                // match of those two letters, not only the last.
+                // put before it, e.g. "Dallas TX" becomes "Dallas, TX". Only the last word is
+                // changed.
                 if (!address_.Contains(","))
                 {
                     string[] address_parts = address_.Trim().Split(' ');
@@ -266,7 +266,7 @@ namespace ELNEBEX.BusinessLogic.address
 
                     if (address_parts.Length > 1 && last_part.Length == 2)
                     {
-                        address_trimmed = address_trimmed.Replace(last_part, ", " + last_part);
+                        address_trimmed = address_trimmed.Substring(0, address_trimmed.Length - last_part.Length) + ", " + last_part;
                     }
                 }
                 else
@@ -276,7 +276,7 @@ namespace ELNEBEX.BusinessLogic.address
                     string state_to_Search = System.Text.RegularExpressions.Regex.Match(address_trimmed, @"\b[A-Z]{2}\b").Value.ToString();
                     // When no state matches, the city stays empty and the query becomes
                     // "city=&state=".
-                    string city_to_Search = state_to_Search != "" ? address_trimmed.Substring(0, address_trimmed.IndexOf(state_to_Search)).Trim() : "";
+                    string city_to_Search = state_to_Search != "" ? address_trimmed.Substring(0, System.Text.RegularExpressions.Regex.Match(address_trimmed, @"\b[A-Z]{2}\b").Index).Trim() : "";
 
                     string[] city_to_Search_S = city_to_Search.Trim().Trim(',').Split(',');
                     string city_to_Search_ = city_to_Search_S[city_to_Search_S.Length - 1].Trim();
@@ -310,9 +310,12 @@ namespace ELNEBEX.BusinessLogic.address
                     responseRead = reader.ReadToEnd();
                 }
 
-                // Removing the brackets keeps only the first match, as long as the response holds
-                // a single object.
-                alkAddr = JsonConvert.DeserializeObject<addressDistanceTime.ALK_Addr>(responseRead.Trim('[').Trim(']'));
+                // The first match of the array is kept; with no match the empty object stays.
+                addressDistanceTime.ALK_Addr[] alkAddrs = JsonConvert.DeserializeObject<addressDistanceTime.ALK_Addr[]>(responseRead);
+                if (alkAddrs != null && alkAddrs.Length > 0)
+                {
+                    alkAddr = alkAddrs[0];
+                }
             }
             catch (Exception)
             {
