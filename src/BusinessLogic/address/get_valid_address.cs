@@ -42,7 +42,7 @@ namespace ELNEBEX.BusinessLogic.address
 							// brackets lets it deserialize as a single object. Only one result can
 							// be read this way.
 							var jsonToTest = reader.ReadToEnd ().Trim (new char[] { '[' }).Trim (new char[] { ']' });
-							location_ = JsonConvert.DeserializeObject<location> (jsonToTest);
+							location_ = JsonConvert.DeserializeObject<location> (jsonToTest) ?? new location ();
 						}
 					}
 				} catch (Exception )
@@ -51,7 +51,7 @@ namespace ELNEBEX.BusinessLogic.address
 				return location_;
 			}
 			location location = new location ();
-			var coords = longitude.Trim () + "," + latitude.Trim ();
+			var coords = (longitude ?? "").Trim () + "," + (latitude ?? "").Trim ();
 			var list = new List<string>() { coords};
 			// With a single coordinate pair the join adds nothing; the result is URL-encoded, e.g.
 			// "-87.6,41.8" becomes "-87.6%2C41.8".
