@@ -49,7 +49,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
         /// <summary>
         /// Carrier Details
         /// </summary>
-        private static string _compMgrName,
+        private string _compMgrName,
             _compEmail;
         private string _compThisName,
             _compMgrSigns,
@@ -212,6 +212,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
 
 
             _compMgrName = companyInfo.Rows[0]["OfficerName"].ToString().ToUpper().Trim();
+            compSafetyContactName = _compMgrName;
             _compMgrTitle = companyInfo.Rows[0]["OfficerTitle"].ToString().ToUpper().Trim();
             _compInvoiceNickName = companyInfo.Rows[0]["InvoiceNickName"].ToString().ToUpper().Trim();
 
@@ -337,9 +338,8 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                         catch { }
                     }
 
-                    // IFTA template paths are gathered even when the download failed, and
-                    // File.Copy then throws on a missing source.
-                    if (outputFile.Contains("International Fuel Tax Agreement Template"))
+                    // IFTA template paths are gathered only when the file is present locally.
+                    if (outputFile.Contains("International Fuel Tax Agreement Template") && File.Exists(outputFile))
                     {
                         copy_ifta_to_IFTA_Folder.Add(outputFile);
                     }
@@ -405,9 +405,8 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
         }
 
         /// <summary>
-        /// Initialized from the static manager name at construction time, before the constructor
-        /// body assigns it.
+        /// Set from the manager name by the constructor after that name is loaded.
         /// </summary>
-        public string compSafetyContactName { get; set; } = _compMgrName;
+        public string compSafetyContactName { get; set; }
     }
 }
