@@ -80,7 +80,7 @@ namespace ELNEBEX.BusinessLogic.delete
             string rateConQry = @"DELETE FROM tblRateConData WHERE LoadNumber IN('" + deleteNumbersInString + @"') AND LoadMC = '" + Helper.carrier.Item1 + @"'";
             string adjustmentQry = @"DELETE FROM tblIncomeAdjustments WHERE LoadNumber IN('" + deleteNumbersInString + @"') AND MC_Number = '" + Helper.carrier.Item1 + @"'";
 
-            updateData.updateQRY(loadQry + ";" + DocsQry + ";" + ExpenseQry + ";" + notesQry + ";" + settlementQry + ";" + IFTAQry + ";" + adjustmentQry);
+            updateData.updateQRY(loadQry + ";" + DocsQry + ";" + ExpenseQry + ";" + notesQry + ";" + settlementQry + ";" + IFTAQry + ";" + rateConQry + ";" + adjustmentQry);
             return deleteStatus;
         }
     }
