@@ -77,7 +77,7 @@ namespace ELNEBEX.BusinessLogic.dot_inspections
             foundDuplicateInfo.Columns.Add("Severity_Weight", typeof(int));
 
             foreach (string info in DuplicateInfo.Split('\n')) {
-                if (!string.IsNullOrWhiteSpace(info)) {
+                if (!string.IsNullOrWhiteSpace(info) && info.Contains("|")) {
                     foundDuplicateInfo.Rows.Add(info.Split('|').ToArray());
                 }
                 
