@@ -102,7 +102,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            updateData.updateQRY("UPDATE tblLoads1 SET LoadDriver1SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver1SettleDateAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            updateData.updateQRY("UPDATE tblLoads1 SET LoadDriver1SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver1SettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
 
 
             return "Complete";
@@ -121,7 +121,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            updateData.updateQRY("UPDATE tblLoads1 SET LoadDriver2SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver2SettleDateAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            updateData.updateQRY("UPDATE tblLoads1 SET LoadDriver2SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver2SettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
 
 
             return "Complete";
@@ -391,7 +391,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadInvoiceAmount = '0', LoadInvoiceDate = NULL, LoadInvoiceAddress = NULL, LoadInvoiceNumber = NULL, LoadFactoredAmount = '0', LoadFactoredDate = NULL, LoadFactoringStatementAddress = NULL, LoadFactoringCompany = NULL WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + loadNumber + "')";
 
-            invoices.invoices inv = invoicesAll[0];
+            invoices.invoices inv = invoicesAll != null && invoicesAll.Count > 0 ? invoicesAll[0] : new invoices.invoices();
 
             string loadsUpdate_qry_ReInvoiced = string.Format("UPDATE tblLoads1 SET LoadInvoiceAmount = '{0}'", inv.LoadInvoiceAmount) + string.Format(", LoadInvoiceDate = '{0:yyyy-MM-dd}'", inv.LoadInvoiceDate) + ", LoadInvoiceAddress = '" + inv.LoadInvoiceAddress + "', LoadInvoiceNumber = '" + inv.LoadInvoiceNumber + "' WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + loadNumber + "')";
 
@@ -752,7 +752,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
             DataTable dtCurrentDocs2 = getData.get_dt(qry2);
-            if (dtCurrentDocs2.Select(MC + " = '" + new_Number.ToUpper() + "'").Count() > 0)
+            if (dtCurrentDocs2.Select(dtCurrentDocs2.Columns[0].ColumnName + " = '" + new_Number.ToUpper() + "'").Count() > 0)
             {
                 messages.showAlert.msg_Info(dept + " Number " + new_Number.ToUpper() + " already exists in the system.\nPlease enter a unique " + dept.ToLower() + " number.", "Duplicate " + dept + " Number");
                 msg = "Duplicate " + dept + " Number";
@@ -773,7 +773,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             if (qry.Count > 0)
             {
-                updateData.updateQRY(tQry);
+                updateData.update_with_Parameters(tQry, new List<string> { "@TrNumber" }, new List<object> { new_Number });
             }
 
             return msg;
@@ -1366,6 +1366,9 @@ namespace ELNEBEX.BusinessLogic.edits
 
             foreach (string my_table in tablesList)
             {
+                // Licence and registration rows keep the MC they were issued for.
+                if (new[] { "tblAuthorizedMC", "tblRegCodes", "tblComputers" }.Contains(my_table)) { continue; }
+
                 DataTable dtCurrentDocs2 = getData.get_dt("SELECT * FROM " + my_table + " LIMIT 1");
 
                 numberOfTables++;
@@ -1400,36 +1403,41 @@ namespace ELNEBEX.BusinessLogic.edits
                         qry_List2.Add("UPDATE " + my_table + " SET " + i.fieldName + " = REPLACE(" + i.fieldName + ",'" + currentMC + "','" + newMC + "') WHERE " + i.fieldName + " LIKE '" + currentMC + "%' AND " + mcFieldName + " = '" + newMC + "'");
                     }
                 }
+            }
 
-                string lastFrom = "";
-                string lastTo = "";
-                List<filesToRename> fl = new List<filesToRename> { new filesToRename { flFrom = "From", flTo = "To" } };
+            if (qry_List.Count + qry_List2.Count > 0)
+            {
+                updateData.updateQRY(string.Join(";", qry_List.Concat(qry_List2)) + ";");
+            }
 
-                foreach (DataRow dr in dtMetaDataTable.AsEnumerable())
+            string lastFrom = "";
+            string lastTo = "";
+            List<filesToRename> fl = new List<filesToRename>();
+
+            foreach (DataRow dr in dtMetaDataTable.AsEnumerable())
+            {
+                string formerPrefix = dr["Doc_MC"].ToString() + "-" + dr["Doc_Dept"].ToString() + "-";
+                string newPrefix = newMC + "-" + dr["Doc_Dept"].ToString() + "-";
+
+                string docName = dr["Doc_Name"].ToString();
+
+                if (docName.StartsWith(formerPrefix))
                 {
-                    string formerPrefix = dr["Doc_MC"].ToString() + "-" + dr["Doc_Dept"].ToString() + "-";
-                    string newPrefix = newMC + "-" + dr["Doc_Dept"].ToString() + "-";
-
-                    string docName = dr["Doc_Name"].ToString();
-
-                    if (docName.StartsWith(formerPrefix))
-                    {
-                        lastFrom = docName;
-                        lastTo = newPrefix + docName.Substring(formerPrefix.Length);
-                    }
-                    else if (!string.IsNullOrWhiteSpace(docName))
-                    {
-                        lastFrom = formerPrefix + docName;
-                        lastTo = newPrefix + docName;
-                    }
-
-                    fl.Add(new filesToRename { flFrom = lastFrom, flTo = lastTo });
+                    lastFrom = docName;
+                    lastTo = newPrefix + docName.Substring(formerPrefix.Length);
+                }
+                else if (!string.IsNullOrWhiteSpace(docName))
+                {
+                    lastFrom = formerPrefix + docName;
+                    lastTo = newPrefix + docName;
                 }
 
-                foreach (filesToRename files_ in fl)
-                {
-                    Files.Files.renameFile(new Files.Files.file_info { doc_Name = files_.flFrom, doc_Name_New_Name = files_.flTo });
-                }
+                fl.Add(new filesToRename { flFrom = lastFrom, flTo = lastTo });
+            }
+
+            foreach (filesToRename files_ in fl)
+            {
+                Files.Files.renameFile(new Files.Files.file_info { doc_Name = files_.flFrom, doc_Name_New_Name = files_.flTo });
             }
 
             return msg;
