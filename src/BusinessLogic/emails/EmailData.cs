@@ -115,6 +115,7 @@ namespace ELNEBEX.BusinessLogic.emails
                     " WHERE EmailAttachmentID = @EmailAttachmentID";
 
 
+        [ThreadStatic]
         static AE.Net.Mail.ImapClient imapClient;
 
         public int EmailID { get; set; }
@@ -475,7 +476,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 }
                 catch
                 {
-
+                    throw;
                 }
             }
             catch(Exception ex)
