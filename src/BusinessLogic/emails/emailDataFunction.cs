@@ -367,7 +367,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
                     emailData.Add(email);
 
-                    totalFileSize += thisPDFdoc_Size;
+                    totalFileSize = thisPDFdoc_Size;
 
                     attachment_List = new List<string>() { checkFile };
                 }
@@ -390,6 +390,19 @@ namespace ELNEBEX.BusinessLogic.emails
                 }
                 else
                 {
+                    if (attachment_List.Count > 0)
+                    {
+                        emailDataFunction previous = new emailDataFunction();
+                        previous.email_FromAcc = emailFrom;
+                        previous.email_To = email_To;
+                        previous.email_CC = "";
+                        previous.email_Subject = "Factoring Statement";
+                        previous.email_BodyText = email_Body + "\n\nThank you\n" + thisCoName;
+                        previous.email_docsToAttach = attachment_List.ToArray();
+
+                        emailData.Add(previous);
+                    }
+
                     attachment_List = new List<string>() { checkFile };
 
                     emailDataFunction email = new emailDataFunction();
