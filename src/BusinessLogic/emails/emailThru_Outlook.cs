@@ -89,7 +89,7 @@ namespace ELNEBEX.BusinessLogic.emails
         /// </summary>
         public emailThru_Outlook(string emailSender, List<string> emailReceiver, List<string> emailCC, List<string> emailBCC, string emailSubject, string emailBody, bool isHTML_Body = false, List<string> emailAttachments = null, string emailPWord = "", string display_or_send = "")
         {
-            var isSetuped = isOutLookSetup(new List<string> { emailSender }).Item2;
+            var isSetuped = isOutLookSetup(new List<string> { emailSender?.ToLower() }).Item2;
             // Stops before touching Outlook when the sender has no set-up store, and records that
             // on the email form.
             if (!isSetuped) { UI.frmEmail.isEmailSenderSetup = false; return; }
