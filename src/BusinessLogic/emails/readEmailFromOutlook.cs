@@ -151,7 +151,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 					cInboxItemCount = items.Count;
 
-					for (; cInboxItemCount >= getEmailCount; getEmailCount++)
+					for (getEmailCount = 0; cInboxItemCount >= getEmailCount; getEmailCount++)
 					{
 						MailItem oMsg = null;
 						try
@@ -879,6 +879,14 @@ Thank you.
 									MailItem oMsg = m;
 
 									string senderEmailAddress = oMsg.To;
+									foreach (string recipient in oMsg.To.Split(';'))
+									{
+										if (allSentToDriverEmailsOutlook.Contains(recipient.Trim().ToLower()))
+										{
+											senderEmailAddress = recipient.Trim();
+											break;
+										}
+									}
 
 									if (allSentToDriverEmailsOutlook.Contains(senderEmailAddress.ToLower()) && oMsg.Attachments.Count > 0)
 									{
@@ -890,7 +898,7 @@ Thank you.
 											{
 												string driverNumber = "";
 
-												DataRow dr = dtDrivers2.AsEnumerable().Where(a => a["EmailAddress"].ToString().ToLower() == oMsg.To.ToLower()).FirstOrDefault();
+												DataRow dr = dtDrivers2.AsEnumerable().Where(a => a["EmailAddress"].ToString().ToLower() == senderEmailAddress.ToLower()).FirstOrDefault();
 												if (dr != null)
 												{
 													driverNumber = dr["DriverNumber"].ToString();
@@ -932,7 +940,7 @@ Thank you.
 															{
 																AttachmentFileName = document_data,
 																SavedFileName = attachmentPath,
-																EmailAddress = oMsg.To.ToLower(),
+																EmailAddress = senderEmailAddress.ToLower(),
 																FileSourceFrom = "RateConSentToDriver"
 															});
 
