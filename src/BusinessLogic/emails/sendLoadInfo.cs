@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Security.Cryptography;
 
 namespace ELNEBEX.BusinessLogic.emails
 {
@@ -44,7 +45,9 @@ namespace ELNEBEX.BusinessLogic.emails
                 var dt1 = thisCompanyNumber_padLeft_Zero.Substring(0, 3);
                 var dt2 = thisCompanyNumber_padLeft_Zero.Substring(3, 3);
                 var dt3 = thisCompanyNumber_padLeft_Zero.Substring(6, 2);
-                var keyString = "elnebex" + DateTime.Now.Ticks.ToString() + "_" + dt3 + "bg" + dt1 + "OnO" + dt2;
+                var keyBytes = new byte[8];
+                using (var rng = RandomNumberGenerator.Create()) rng.GetBytes(keyBytes);
+                var keyString = "elnebex" + (BitConverter.ToInt64(keyBytes, 0) & long.MaxValue).ToString() + "_" + dt3 + "bg" + dt1 + "OnO" + dt2;
                 #endregion
 
                 #region assign values for the email message array
