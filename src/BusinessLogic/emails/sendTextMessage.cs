@@ -206,13 +206,21 @@ namespace ELNEBEX.BusinessLogic.emails
                     {
                         try
                         {
-                            new emailDataFunction(emailSendFrom, selectedReciepients, emailCC, emailBCC, emailSubject, emailMessage, true, new List<string>(), displayOrSend ?? "", sendVia ?? "", emailPassword ?? "");
+                            emailDataFunction sent = new emailDataFunction(emailSendFrom, selectedReciepients, emailCC, emailBCC, emailSubject, emailMessage, true, new List<string>(), displayOrSend ?? "", sendVia ?? "", emailPassword ?? "");
+                            // Outlook and Gmail keep their errors and leave a note of the mail not
+                            // sent (Gmail also a "Failed" status); only a blank note means sent.
+                            ee.Result = sent.email_Not_Sent == "" && sent.Email_Status != "Failed";
                         }
                         catch { }
                     }
                 };
                 bgWorkerText.RunWorkerCompleted += (s, ee) =>
                 {
+                    if (ee.Error != null || !(ee.Result is bool && (bool)ee.Result))
+                    {
+                        return;
+                    }
+
                     if (textParameters.showMessageSentNotice)
                     {
                         showAlert.msg_Warning("Message sent!!", "MESSAGE STATUS");
