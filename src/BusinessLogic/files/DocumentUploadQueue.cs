@@ -149,12 +149,11 @@ namespace ELNEBEX.BusinessLogic.Files
 
         private static void RewriteQueueFile(string queuePath, PendingUpload upload)
         {
-            // The new content goes to a side file before the old entry is removed, so a crash
+            // The new content goes to a side file before it replaces the old entry, so a crash
             // mid-write leaves the previous JSON in place.
             string tempPath = queuePath + ".tmp";
             File.WriteAllText(tempPath, JsonConvert.SerializeObject(upload));
-            File.Delete(queuePath);
-            File.Move(tempPath, queuePath);
+            File.Replace(tempPath, queuePath, null);
         }
 
         internal sealed class PendingUpload
