@@ -975,10 +975,9 @@ namespace ELNEBEX.BusinessLogic.Files
                 {
                     string originalValue = replaceThis.Split('|')[0];
                     string newValue_ = replaceThis.Split('|')[1];
-                    // A plain string Replace can also hit a longer number that contains the match,
-                    // e.g. replacing "1-3" inside "11-3". The output depends on the order the
-                    // matches appear in.
-                    fileRangeAndSortOrder = fileRangeAndSortOrder.Replace(originalValue, newValue_);
+                    // The match must not touch another digit on either side, so replacing "1-3"
+                    // leaves "11-3" alone.
+                    fileRangeAndSortOrder = Regex.Replace(fileRangeAndSortOrder, @"(?<!\d)" + Regex.Escape(originalValue) + @"(?!\d)", newValue_);
                 }
 
                 fileRangeAndSortOrder_ = fileRangeAndSortOrder;
@@ -1005,11 +1004,11 @@ namespace ELNEBEX.BusinessLogic.Files
                 {
                     fileExt = Path.GetExtension(fileToProcess);
                     string fileName_ = Path.GetFileName(fileToProcess);
-                    // The extension check is case sensitive, so ".PDF" and ".JPG" files go through
-                    // the conversion path too.
-                    if (fileExt != ".pdf")
+                    // The extension check ignores case, so ".PDF" files are not converted and
+                    // ".JPG" files are not saved again.
+                    if (!fileExt.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                     {
-                        if (fileExt != ".jpg")
+                        if (!fileExt.Equals(".jpg", StringComparison.OrdinalIgnoreCase))
                         {
                             System.Drawing.Image sourceImage = System.Drawing.Image.FromFile(fileToProcess);
                             sourceImage.Save(fileToProcess.Replace(fileExt, ".jpg"), ImageFormat.Jpeg);
@@ -1108,9 +1107,9 @@ namespace ELNEBEX.BusinessLogic.Files
                 {
                     fileExt = Path.GetExtension(fileToProcess);
                     string fileName_ = Path.GetFileName(fileToProcess);
-                    if (fileExt != ".pdf")
+                    if (!fileExt.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                     {
-                        if (fileExt != ".jpg")
+                        if (!fileExt.Equals(".jpg", StringComparison.OrdinalIgnoreCase))
                         {
                             System.Drawing.Image sourceImage = System.Drawing.Image.FromFile(fileToProcess);
                             sourceImage.Save(fileToProcess.Replace(fileExt, ".jpg"), ImageFormat.Jpeg);
@@ -1252,9 +1251,9 @@ namespace ELNEBEX.BusinessLogic.Files
                     int pageCount = 0;
                     for (int pageNumber = 1; pageNumber <= reader.NumberOfPages; pageNumber++)
                     {
-                        // Only a lowercase ".pdf" gets the suffix. With any other casing the name
-                        // is not changed, and every page writes to the same path.
-                        string outputPdfPath = folder + new FileInfo(inputFile).Name.Replace(".pdf", timeStamp_ + "-Pg " + pageNumber.ToString() + ".pdf");
+                        // The extension, whatever its casing, is replaced by the time stamp, the
+                        // page number and ".pdf", so every page gets its own path.
+                        string outputPdfPath = folder + Path.GetFileNameWithoutExtension(inputFile) + timeStamp_ + "-Pg " + pageNumber.ToString() + ".pdf";
                         Document document = new Document();
                         PdfSmartCopy copy = new PdfSmartCopy(document, new FileStream(outputPdfPath, FileMode.Create));
                         document.Open();
@@ -1286,7 +1285,7 @@ namespace ELNEBEX.BusinessLogic.Files
             {
                 int pageToGet;
                 bool success = int.TryParse(fileName, out pageToGet);
-                if (success && pageToGet <= splitFilesList.Count)
+                if (success && pageToGet > 0 && pageToGet <= splitFilesList.Count)
                 {
                     newArray.Add(splitFilesList[pageToGet - 1]);
                 }
