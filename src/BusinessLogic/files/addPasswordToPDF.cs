@@ -17,9 +17,9 @@ namespace ELNEBEX.BusinessLogic.Files
             // Only an empty string triggers the default name; null is passed on unchanged.
             if (protectedFile == "")
             {
-                // Replaces every ".pdf" in the path, not only the extension, e.g. "a.pdf" gives
+                // Replaces only the file extension in the same folder, e.g. "a.pdf" gives
                 // "a_enc.pdf".
-                protectedPdf = unprotectedPdf.Replace(".pdf", "_enc.pdf");
+                protectedPdf = Path.Combine(Path.GetDirectoryName(unprotectedPdf), Path.GetFileNameWithoutExtension(unprotectedPdf) + "_enc.pdf");
             }
             try
             {
