@@ -397,8 +397,10 @@ namespace ELNEBEX.BusinessLogic.files_ftp
 
             try
             {
-                var response = (FtpWebResponse)request.GetResponse();
-                return true;
+                using (var response = (FtpWebResponse)request.GetResponse())
+                {
+                    return true;
+                }
             }
             catch (WebException)
             {
@@ -523,6 +525,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
 
                 // Any error goes to the catch and gives "Failed"; the status holds no detail.
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response.Close();
 
 
                
@@ -557,6 +560,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                 request.UsePassive = true;
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response.Close();
 
 
 
