@@ -115,8 +115,10 @@ namespace ELNEBEX.BusinessLogic.files_ftp
             {
                 // GetFileSize succeeds only for an existing file. Any WebException, including a
                 // bad login or an unreachable server, is reported as "does not exist".
-                FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse();
-                return true;
+                using (FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse())
+                {
+                    return true;
+                }
             }
             catch (WebException)
             {
@@ -140,8 +142,10 @@ namespace ELNEBEX.BusinessLogic.files_ftp
             ftpWebRequest.Method = WebRequestMethods.Ftp.GetFileSize;
             try
             {
-                FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse();
-                return true;
+                using (FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse())
+                {
+                    return true;
+                }
             }
             catch (WebException)
             {
@@ -170,8 +174,10 @@ namespace ELNEBEX.BusinessLogic.files_ftp
             ftpWebRequest.Method = WebRequestMethods.Ftp.GetFileSize;
             try
             {
-                FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse();
-                return true;
+                using (FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse())
+                {
+                    return true;
+                }
             }
             catch (WebException)
             {
@@ -547,10 +553,15 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     catch (Exception ex)
                     {
                         string error = ex.Message;
-                        // Any upload exception here sets "File Exists" rather than "Failed". That
-                        // status is excluded from retry queueing, and this constructor never
-                        // queues anything itself.
-                        saveStatus = "File Exists";
+                        // Any upload exception here sets "Failed", and the document is queued
+                        // for a later retry.
+                        saveStatus = "Failed";
+                        Helper.master_file_re_uploads.Add(new ftp_EnsureUpload
+                        {
+                            source_file = fullSourcePath,
+                            ftp_folder_file = ftp_folder_file,
+                            elnebex_folder_file = ""
+                        });
                     }
                 }
 
