@@ -409,7 +409,8 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                 if (!_host.StartsWith("file", StringComparison.OrdinalIgnoreCase))
                 {
                     int indexIs = _host.IndexOf("file", StringComparison.OrdinalIgnoreCase);
-                    _host = _host.Substring(indexIs);
+                    if (indexIs >= 0)
+                        _host = _host.Substring(indexIs);
                 }
 
                 ConnectionInfo con = new ConnectionInfo(_host, 22, _username, new PasswordAuthenticationMethod(_username, _password));
