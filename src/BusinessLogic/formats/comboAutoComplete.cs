@@ -118,7 +118,10 @@ namespace ELNEBEX.BusinessLogic.formats
 				DataSet ds_customer_info = new DataSet();
 				// Adding the table to a new DataSet throws if that table already belongs to
 				// another DataSet, e.g. a caller's table passed in twice.
-				ds_customer_info.Tables.Add(customer_info);
+				if (customer_info.DataSet == null)
+				{
+					ds_customer_info.Tables.Add(customer_info);
+				}
 
 				DataView dataview = new DataView(customer_info);
 				autoComplete.DataSource = dataview;
