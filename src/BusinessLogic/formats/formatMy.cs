@@ -402,7 +402,7 @@ namespace ELNEBEX.BusinessLogic.formats
                             }
 
                             //this checks for full military time... 
-                            if (System.Text.RegularExpressions.Regex.IsMatch(dt, @"\b\d{4}\b")
+                            if (System.Text.RegularExpressions.Regex.IsMatch(dt, @"^\s*\d{4}\s*$")
                                 && !dt.ToLower().Contains("p") && !dt.ToLower().Contains("a"))
                             {
                                 try
