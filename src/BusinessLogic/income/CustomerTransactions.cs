@@ -84,9 +84,9 @@ namespace ELNEBEX.BusinessLogic.income
         {
             List<CustomerTransactions> ctList = new List<CustomerTransactions>();
 
-            // The OR matches rows on either identifier. A default empty account number therefore
-            // also pulls every row whose Account_Number is empty.
-            string statement = "SELECT * FROM tblCustomerTransactions WHERE MC_Number = @mcNumber OR Account_Number = @acc_number ORDER BY Date DESC, CustomerTransactionsID DESC LIMIT 250";
+            // The OR matches rows on either identifier. An empty account number matches no rows
+            // by account.
+            string statement = "SELECT * FROM tblCustomerTransactions WHERE MC_Number = @mcNumber OR (@acc_number <> '' AND Account_Number = @acc_number) ORDER BY Date DESC, CustomerTransactionsID DESC LIMIT 250";
 
             using (IDbConnection dbConnection = new MySqlConnection(Helper.ConnectionString))
             {
@@ -136,7 +136,7 @@ namespace ELNEBEX.BusinessLogic.income
                     }
                     ctList = dbConnection.Query<CustomerTransactions>(statement, new { mcNumber, acc_number }, commandType: CommandType.Text).ToList();
                 }
-                catch (Exception ex) { }
+                catch (Exception ex) { throw; }
             }
             return ctList;
         }
@@ -278,8 +278,7 @@ namespace ELNEBEX.BusinessLogic.income
         private static DataTable get_dt_with_parameters(string statement, Dictionary<string, object> parameters)
         {
             DataTable dt = new DataTable();
-            // Errors are swallowed, so a failure returns an empty table. Callers that index
-            // Rows[0] then throw.
+            // Errors are passed on to the caller.
             using (MySqlConnection dbConnection = new MySqlConnection(Helper.ConnectionString))
             using (MySqlCommand command = new MySqlCommand(statement, dbConnection))
             {
@@ -294,7 +293,7 @@ namespace ELNEBEX.BusinessLogic.income
                         adapter.Fill(dt);
                     }
                 }
-                catch (Exception ex) { }
+                catch (Exception ex) { throw; }
             }
             return dt;
         }
