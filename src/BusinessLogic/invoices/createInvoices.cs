@@ -63,6 +63,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 if (loadNumbers == null && invoiceNumber == null)
                 {
                     // to get regular invoices
+                    invoiceToReCreate = null;
                     invoicesAvailable = $"SELECT LoadNumber, IFNULL(LoadAmount,0) AS ldAmount, IFNULL(LoadLumper,0) AS ldLumper, IFNULL(LoadDetention,0) AS ldDetention, IFNULL(LoadTONU,0) AS ldTONU, IFNULL(LoadOther1,0) AS ldOther,LoadOtherTitle1 AS ldOtherTitle,(IFNULL(LoadAmount,0) + IFNULL(LoadLumper,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0) + IFNULL(LoadOther1,0)) AS ldInvTotal,LoadBroker AS Broker,CASE WHEN LoadBrokerInvoiceAddress IS NULL OR LENGTH(LoadBrokerInvoiceAddress) < 3 THEN (SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) ELSE LoadBrokerInvoiceAddress END AS BrokerAddress,LoadTruck,LoadTrailer,Stop1 AS firstStop, COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2) AS lastStop ,LoadDate,doNotFactor,doNotInvoice FROM tblLoads1 {readyToInvoiceWhereStr}";
                 }
                 else if (invoiceToReCreate != null)
@@ -153,7 +154,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 foreach (DataRow row in dt.AsEnumerable())
                 {
                     // DateTime.Parse and double.Parse throw on bad row data; the outer catch then
-                    // ends the run silently with an empty return.
+                    // ends the run and returns the error text.
                     invoice iv_normal = new invoice
                     {
                         loadDate = DateTime.Parse(row["LoadDate"].ToString()),
@@ -232,9 +233,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // and then update the invoice database records
                 updateData.upLoadInvoices(iList_normal, factory);
             }
-            catch
+            catch (Exception ex)
             {
-
+                returnStr = $"Invoicing failed: {ex.Message}";
             }
             finally
             {
