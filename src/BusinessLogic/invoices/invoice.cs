@@ -28,9 +28,8 @@ namespace ELNEBEX.BusinessLogic.invoices
         public string factoringStatementFullPath { get; set; }
         public string brokerStreetAddress { get { 
                 string bsa = "";
-                // A null address passes this check and Split then throws; only the empty string is
-                // skipped.
-                if (invBrokerAddr != "")
+                // A null or empty address is skipped.
+                if (!string.IsNullOrEmpty(invBrokerAddr))
                 {
                     bsa = invBrokerAddr.Split(',')[0].Trim();
                 }
@@ -51,14 +50,15 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     string[] arrCityStateZip = cityStateZip.Split(',');
                     // Keeps only the first two comma parts, giving "City, State Zip". With fewer
-                    // than two parts the street address is returned in place of a city line.
+                    // than two parts the remaining text is returned, or the street address if
+                    // nothing remains.
                     if (arrCityStateZip.Length > 1)
                     {
                         return arrCityStateZip[0].Trim() + ", " + arrCityStateZip[1].Trim();
                     }
                     else
                     {
-                        return brokerStreetAddress;
+                        return string.IsNullOrWhiteSpace(cityStateZip) ? brokerStreetAddress : cityStateZip;
                     }
                 }
                 else
