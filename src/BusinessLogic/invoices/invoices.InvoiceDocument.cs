@@ -49,7 +49,10 @@ namespace ELNEBEX.BusinessLogic.invoices
             // US Letter page with margins of left 40, right 40, top 60 and bottom 35 points. The
             // two absolutely placed tables further down ignore these margins.
             iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER, 40, 40, 60, 35);
-            iTextSharp.text.pdf.PdfWriter instance = PdfWriter.GetInstance(doc, new System.IO.FileStream(thisInvoiceFileDocument, System.IO.FileMode.Create));
+            System.IO.FileStream fileStream = new System.IO.FileStream(thisInvoiceFileDocument, System.IO.FileMode.Create);
+            try
+            {
+            iTextSharp.text.pdf.PdfWriter instance = PdfWriter.GetInstance(doc, fileStream);
 
             // open the document for writing
             doc.Open();
@@ -729,6 +732,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             //close the document
             doc.Close();
+            }
+            finally
+            {
+                fileStream.Dispose();
+            }
             // Returns the same path stored in Invoice.full_invoice_path.
             return thisInvoiceFileDocument;
         }
