@@ -179,8 +179,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                         totalPageCount += reader.NumberOfPages;
                                                     }
                                                 }
-                                                catch (Exception)
+                                                catch (Exception ex)
                                                 {
+                                                    error = error + "  " + s + ": " + ex.Message + "\n";
                                                 }
                                             }
                                             // Closing the document writes the end of the PDF. The
@@ -192,15 +193,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             }
                                             try
                                             {
-                                                // File.Copy without overwrite throws when the
-                                                // destination already exists. That exception is
-                                                // caught here, so any earlier upload copy is left as
-                                                // it is.
-                                                System.IO.File.Copy(combinedLoadDocumentPath, destination);
+                                                // File.Copy with overwrite replaces any earlier
+                                                // upload copy with the rebuilt package.
+                                                System.IO.File.Copy(combinedLoadDocumentPath, destination, true);
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
-
+                                                error = error + "  " + ex.Message + "\n";
                                             }
                                         }
                                         catch (Exception e)
@@ -232,6 +231,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                     errorList.Add("LoadNumber: " + invoices.LoadNumber + "   InvoiceNumber: " + invoices.LoadInvoiceNumber + "\n" + "  " + error);
                 }
 
+            }
+            // Packaging errors go to InvoiceErrorMessages, which the caller shows after the run.
+            if (errorList.Count > 0)
+            {
+                InvoiceErrorMessages = InvoiceErrorMessages + "\nPackage errors\n\n" + string.Join("\n", errorList);
             }
         }
 
