@@ -63,12 +63,12 @@ namespace ELNEBEX.BusinessLogic.invoices
             miscInv.submitter = time.getUserName();
             miscInv.submitTime = FactorSubmittedTime.ToString("yyyy-MM-dd HH:mm:ss");
 
-            // If either query finds no row, comp or factCo is null, and the lines after the block
-            // fail with a NullReferenceException.
+            // If either query finds no row, an empty company or factoring company is used in its
+            // place.
             using (MySqlConnection conn = new MySqlConnection(Helper.ConnectionString))
             {
-                miscInv.comp = conn.Query<company>(SQLgetComp, new { mc = mc_number }).FirstOrDefault();
-                miscInv.factCo = conn.Query<factoringCompany>(FactCoSQL, new { mc = mc_number }).FirstOrDefault();
+                miscInv.comp = conn.Query<company>(SQLgetComp, new { mc = mc_number }).FirstOrDefault() ?? new company();
+                miscInv.factCo = conn.Query<factoringCompany>(FactCoSQL, new { mc = mc_number }).FirstOrDefault() ?? new factoringCompany();
                 // This publishes the factoring company for the invoices form to read, before any
                 // loads are filtered.
                 UI.frmInvoices.InvoiceFactoringCompany = miscInv.factCo;
