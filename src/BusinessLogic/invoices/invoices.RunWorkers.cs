@@ -311,8 +311,8 @@ namespace ELNEBEX.BusinessLogic.invoices
             /// </summary>
             internal void copyWorkbookToStatements(object s, RunWorkerCompletedEventArgs ee)
             {
-                File.Copy(workBookWithThisReport, xlFile);
-                File.Copy(workBookWithThisReport, Path.ChangeExtension(invoices_only, extension).Replace("InvoicesOnly", "FactoringSchedule"));
+                File.Copy(workBookWithThisReport, xlFile, true);
+                File.Copy(workBookWithThisReport, Path.ChangeExtension(invoices_only, extension).Replace("InvoicesOnly", "FactoringSchedule"), true);
             }
         }
 
