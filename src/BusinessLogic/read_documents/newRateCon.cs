@@ -1402,8 +1402,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    PipelineDiagnostics.Error("RateCon.BrokerQuery", ex);
+                    rc.brokers_by_phone = rc.brokers_by_phone ?? new List<broker> { };
+                    rc.brokers_by_email = rc.brokers_by_email ?? new List<broker> { };
+                    rc.brokers_by_zip = rc.brokers_by_zip ?? new List<broker> { };
+                    rc.brokers_from_loads = rc.brokers_from_loads ?? new List<broker> { };
+                    rc.brokers_from_brokerAlphaNum = rc.brokers_from_brokerAlphaNum ?? new List<broker> { };
                 }
             }
 
@@ -1716,6 +1722,11 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             List<string> load_numbers = rate_con.loadNumbersFoundExtended.Where(am => Regex.IsMatch(am.string_before_during_after_value, "(" + Load_Number_Regex + ")+")).Select(am => am._value).ToList();
 
+            if (all_loads_comparer == null || all_loads_comparer.Columns.Count < 3)
+            {
+                all_loads_comparer = new DataTable();
+                all_loads_comparer = getData.get_dt("SELECT LoadBroker,LoadNumber,LENGTH(LoadNumber) AS LoadNumberLen FROM tblLoads1 ORDER BY LoadBroker ASC, LoadDate DESC");
+            }
             DataTable alloadComp = new DataView(all_loads_comparer, "LoadBroker = '" + ar_read.load_broker.Replace("'", "''") + "'", "", DataViewRowState.CurrentRows).ToTable();
             int minLoadNumberLength = -1;
             int alloadCount = alloadComp.Rows.Count;
