@@ -285,12 +285,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             if (stops[0].LatLon != null || stops[0].StopAddress != null)
                             {
                                 addressDistanceTime.ALK_Miles ALK_calcs = null;
-                                if (stops[0].LatLon != null)
+                                if (stops.All(a => a.LatLon != null))
                                 {
-                                    // Stop coordinates are used only when the first stop has
-                                    // LatLon. Every stop's LatLon is then dereferenced, so one
-                                    // null LatLon throws and the catch below drops all loaded
-                                    // miles.
+                                    // Stop coordinates are used only when every stop has
+                                    // LatLon; otherwise the stop addresses are used.
                                     ALK_calcs = addressDistanceTime.ALK_Miler(stops.Select(a => a.LatLon.ToString()).ToList());
                                 }
                                 else
@@ -476,8 +474,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
         }
 
         /// <summary>
-        /// Passes the raw DispatchPercent, not DispatchPercentFraction, so a value stored as 12
-        /// makes the profit figures treat it as 1200%.
+        /// Passes DispatchPercentFraction, so a value stored as 12 is treated as 12%.
         /// </summary>
         public load_Profitability Load_Profitability
         {
@@ -485,7 +482,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 load_Profitability newVal = new load_Profitability { load_number = this.LoadNumber, load_amount = this.LoadAmount, load_detention = this.LoadDetention
                     , load_TONU = this.LoadTONU, load_other = this.LoadOtherDollars, load_otherTitle = this.LoadOtherTitle
-                    , load_dispatchPerc = this.DispatchPercent
+                    , load_dispatchPerc = this.DispatchPercentFraction
                     , load_dispatcherPerc = this.DispatcherPay, load_miles_empty = this.Empty_Miles, load_miles_loaded = this.Loaded_Miles
                     , miles_per_galon = this.averageMilesPerGalon, dollars_per_galon = this.averageFuelPrice
                 };
@@ -518,7 +515,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 // The driver's share is what is left after the dispatch percent, taken as a
                 // fraction. For example, 2000 × (1 − 0.12) = 1760.
-                return (this.LoadAmount + this.LoadDetention + this.LoadTONU) * (1d - this.DispatchPercent);
+                return (this.LoadAmount + this.LoadDetention + this.LoadTONU) * (1d - this.DispatchPercentFraction);
             }
 
 
