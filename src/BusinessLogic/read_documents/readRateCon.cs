@@ -795,9 +795,9 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         // Each category prefers its better-shaped matches: addresses with a comma
                         // and dates with a slash, when any exist. Colon times are preferred only
                         // when there are at least two of them.
-                        var stops_addresses = address_with_commas.Count() > 0 ? address_with_commas.CopyToDataTable() : address_without_commas.CopyToDataTable();
-                        var stops_dates = date_with_slashs.Count() > 0 ? date_with_slashs.CopyToDataTable() : date_without_slashs.CopyToDataTable();
-                        var stops_times = time_with_colons.Count() > 1 ? time_with_colons.CopyToDataTable() : time_without_colons.CopyToDataTable();
+                        var stops_addresses = address_with_commas.Count() > 0 ? address_with_commas.CopyToDataTable() : (address_without_commas.Count() > 0 ? address_without_commas.CopyToDataTable() : final_stops.Clone());
+                        var stops_dates = date_with_slashs.Count() > 0 ? date_with_slashs.CopyToDataTable() : (date_without_slashs.Count() > 0 ? date_without_slashs.CopyToDataTable() : final_stops.Clone());
+                        var stops_times = time_with_colons.Count() > 1 ? time_with_colons.CopyToDataTable() : (time_without_colons.Count() > 0 ? time_without_colons.CopyToDataTable() : final_stops.Clone());
                         foreach (DataRow timeToUpdate in stops_times.AsEnumerable()) {
                             string timeValue = timeToUpdate["Value"].ToString();
                             // Four-digit times are reformatted through a number, so "1430" gives
