@@ -278,8 +278,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             ELNEBEX.BusinessLogic.Diagnostics.PipelineDiagnostics.Error("SingleLoad.DatabaseRetryInsert", retryException, ld.LoadNumber);
                             // The first attempt may have reached the server even though its reply
                             // was lost. The lookup by loadKey on an unpooled connection finds such
-                            // a row. The save only fails when no row is found.
-                            lastID = FindExistingLoadIdOnFreshConnection(loadKey, ld.LoadNumber);
+                            // a row. For an INSERT the save only fails when no row is found. An
+                            // UPDATE always fails here, because the row existed before.
+                            lastID = insertOrUpdate == "INSERT" ? FindExistingLoadIdOnFreshConnection(loadKey, ld.LoadNumber) : 0;
                             if (lastID <= 0)
                             {
                                 throw new InvalidOperationException("Unable to save load " + ld.LoadNumber + " to the database after retrying.", retryException);
@@ -313,8 +314,8 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 // FIND_IN_SET stops a month being added twice. CONCAT_WS skips a NULL list, so the
                 // first entry has no leading comma: NULL becomes "202403", then "202403,202404".
                 string updSQlSQL = "UPDATE tblTrucks SET MonthsActive = CASE WHEN FIND_IN_SET(EXTRACT(YEAR_MONTH FROM CURDATE()),MonthsActive) > 0 THEN MonthsActive ELSE CONCAT_WS(',',MonthsActive,EXTRACT(YEAR_MONTH FROM CURDATE())) END WHERE TrMC = '" + EscapeSql(ld.MC_Number) + "' AND TrEndDate IS NULL;" +
-                string.Format("UPDATE tblTrucks SET MonthsActive = CASE WHEN FIND_IN_SET(EXTRACT(YEAR_MONTH FROM LoadDate),MonthsActive) > 0 THEN MonthsActive ELSE CONCAT_WS(',',MonthsActive,EXTRACT(YEAR_MONTH FROM '{0:yyyy-MM-dd}')) END WHERE TrMC = '{1}' AND TrNumber = '{2}';", ld.Stop1_Date, EscapeSql(ld.MC_Number), EscapeSql(ld.LoadTruck)) +
-                string.Format("UPDATE tblDrivers SET MonthsActive = CASE WHEN FIND_IN_SET(EXTRACT(YEAR_MONTH FROM LoadDate),MonthsActive) > 0 THEN MonthsActive ELSE CONCAT_WS(',',MonthsActive,EXTRACT(YEAR_MONTH FROM '{0:yyyy-MM-dd}')) END WHERE MC_Number = '{1}' AND DriverNumber IN('{2}', '{3}');", ld.Stop1_Date, EscapeSql(ld.MC_Number), EscapeSql(ld.LoadDriver1), EscapeSql(ld.LoadDriver2)) +
+                string.Format("UPDATE tblTrucks SET MonthsActive = CASE WHEN FIND_IN_SET(EXTRACT(YEAR_MONTH FROM '{0:yyyy-MM-dd}'),MonthsActive) > 0 THEN MonthsActive ELSE CONCAT_WS(',',MonthsActive,EXTRACT(YEAR_MONTH FROM '{0:yyyy-MM-dd}')) END WHERE TrMC = '{1}' AND TrNumber = '{2}';", ld.Stop1_Date, EscapeSql(ld.MC_Number), EscapeSql(ld.LoadTruck)) +
+                string.Format("UPDATE tblDrivers SET MonthsActive = CASE WHEN FIND_IN_SET(EXTRACT(YEAR_MONTH FROM '{0:yyyy-MM-dd}'),MonthsActive) > 0 THEN MonthsActive ELSE CONCAT_WS(',',MonthsActive,EXTRACT(YEAR_MONTH FROM '{0:yyyy-MM-dd}')) END WHERE MC_Number = '{1}' AND DriverNumber IN('{2}', '{3}');", ld.Stop1_Date, EscapeSql(ld.MC_Number), EscapeSql(ld.LoadDriver1), EscapeSql(ld.LoadDriver2)) +
                 "UPDATE tblDrivers SET MonthsActive = CASE WHEN FIND_IN_SET(EXTRACT(YEAR_MONTH FROM CURDATE()),MonthsActive) > 0 THEN MonthsActive ELSE CONCAT_WS(',',MonthsActive,EXTRACT(YEAR_MONTH FROM CURDATE())) END WHERE MC_Number = '" + EscapeSql(ld.MC_Number) + "' AND EndDate IS NULL;";
 
                 // move broker options, update active months of trucks and drivers
@@ -1083,6 +1084,8 @@ namespace ELNEBEX.BusinessLogic.read_documents
         public static void update_stops_and_IFTA(string mc_number, string load_number, List<Stops> load_stops, string load_driver = "", string insert_Or_Update = "")
         {
             (saveLoad.stops_and_miles info, string this_mc_number) = get_stop_data_stats(mc_number, load_number, load_driver, load_stops);
+
+            if (info.load_stops == null || info.load_stops.Count < 1) { return; }
 
             save_unlimited_stops(info.load_stops, insert_Or_Update);
 
