@@ -115,9 +115,9 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                 if (value.Contains("%") && inNum != 0)
                 {
-                    // A percent is stored as a fraction rounded to two places. Example: "12.5%"
-                    // gives 0.125, which is stored as "0.13" because of the #0.00 format.
-                    payPlanRateInput = (inNum / 100).ToString("#0.00");
+                    // A percent is stored as a fraction without rounding. Example: "12.5%"
+                    // gives 0.125, which is stored as "0.125".
+                    payPlanRateInput = (inNum / 100).ToString();
                 }
                 else if (value.Contains("$") && inNum != 0)
                 {
@@ -132,8 +132,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                     payPlanRateInput = "0";
                 }
 
-                // The rate is always read back from the rounded text, so PayPlanRate never carries
-                // more than two decimals from this setter.
+                // The rate is always read back from the stored text, so PayPlanRate carries no more
+                // than two decimals from this setter, except for a percent.
                 payPlanRate = double.Parse(payPlanRateInput);
             }
         }
@@ -153,7 +153,7 @@ namespace ELNEBEX.BusinessLogic.settlements
         /// <summary>
         /// For a Percent plan a number above 1 is taken as a whole percent and divided by 100.
         /// Example: "15" gives 0.15, while "0.15" is kept as it is. The check compares to "Percent"
-        /// exactly, so a lowercase plan type skips the division.
+        /// ignoring case, so any casing of the plan type gets the division.
         /// </summary>
         public double PayPlanRateBonusOrOvertime1
         {
@@ -162,7 +162,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             {
                 double inNum;
 
-                if (double.TryParse(value.ToString().Replace("$", "").Replace("%", "").Trim(), out inNum) && PayPlanType == "Percent" && inNum > 1)
+                if (double.TryParse(value.ToString().Replace("$", "").Replace("%", "").Trim(), out inNum) && string.Equals(PayPlanType, "Percent", StringComparison.OrdinalIgnoreCase) && inNum > 1)
                 {
                     payPlanRateBonusOrOvertime1 = inNum / 100;
                 }
@@ -183,7 +183,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             {
                 double inNum;
 
-                if (double.TryParse(value.ToString().Replace("$", "").Replace("%", "").Trim(), out inNum) && PayPlanType == "Percent" && inNum > 1)
+                if (double.TryParse(value.ToString().Replace("$", "").Replace("%", "").Trim(), out inNum) && string.Equals(PayPlanType, "Percent", StringComparison.OrdinalIgnoreCase) && inNum > 1)
                 {
                     payPlanRateBonusOrOvertime2 = inNum / 100;
                 }
