@@ -830,11 +830,12 @@ namespace ELNEBEX.BusinessLogic.settlements
                         continue;
                     }
 
-                    // A row whose Date cannot be parsed is skipped silently. Its amounts are left
-                    // out of totalA and totalB, and so out of Net Payable.
+                    // A row whose Date cannot be parsed is shown with its Date text as stored. Its
+                    // amounts still count toward totalA and totalB, and so toward Net Payable.
                     try
                     {
-                        string temp = DateTime.Parse(row.Date).ToString("MM/dd/yyyy");
+                        DateTime parsedRowDate;
+                        string temp = DateTime.TryParse(row.Date, out parsedRowDate) ? parsedRowDate.ToString("MM/dd/yyyy") : (row.Date ?? "");
                         var rowA = temp;
                         var rowB = row.Expense != null ? row.Expense : "";
                         var rowC = formats.format.moneyFormat_to_display(row.Amount.ToString());
@@ -1025,7 +1026,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         // entry has no leading separator.
                         string set_SQL = "UPDATE tblLoads1 SET LoadDispatcherSettleDate = @settlementDate,LoadDispatcherSettleAddress = @tempName  ,LoadDispatcherSettleAmounts = CONCAT_WS('|',LoadDispatcherSettleAmounts," + additionalLoadSettlementData + ") WHERE LoadThisCo = @MC_Number AND LoadID IN @loadIDs";
                         // The load update and the settle-row inserts use separate connections and
-                        // separate swallowed catches. One can be applied without the other.
+                        // separate catches. One can be applied without the other.
                         try
                         {
                             if (load_LoadIDS.Count > 0)
@@ -1037,7 +1038,10 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 }
                             }
                         }
-                        catch { }
+                        catch (Exception loadUpdateException)
+                        {
+                            ELNEBEX.BusinessLogic.messages.showAlert.msg_Info("The payment was recorded, but the loads could not be marked as settled: " + loadUpdateException.Message, "Dispatcher Settle");
+                        }
 
                         try
                         {
