@@ -1477,8 +1477,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                         if (!string.IsNullOrWhiteSpace(ownerID) && !string.IsNullOrWhiteSpace(ownerID2) && ownerID != ownerID2)
                         {
                             // With a single owner the first record gets the full share. When the
-                            // second owner ID is set but equals the first, the second insert below
-                            // still uses 0.5.
+                            // second owner ID is set but equals the first, no second record is
+                            // added.
                             ownerShareSplit = 0.5;
                         }
 
@@ -1510,7 +1510,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                         string dispatcherOwnerSettlement2 = "";
 
-                        if (!string.IsNullOrWhiteSpace(ownerID2))
+                        if (!string.IsNullOrWhiteSpace(ownerID2) && ownerID2 != ownerID)
                         {
                             dispatcherOwnerSettlement2 = "INSERT IGNORE INTO tblDispatcherAndOwnerSettle (DispatcherAndOwnerSettleID,Date,Earned,Payable,SettleStatementAddress,MC_Number,LedgerAcc,IDNumber,Department,_Key,submissionTime,ChartOfAccNumber,submittedBy) " +
                                 "VALUES(NULL,@Date2,@Earned2,@Payable2,@SettleStatementAddress2,@MC_Number,@LedgerAcc2,@IDNumber2,@Department2,@_Key2,@submissionTime,@ChartOfAccNumber,@submittedBy)";
@@ -1587,8 +1587,11 @@ namespace ELNEBEX.BusinessLogic.settlements
                     if (online.State == ConnectionState.Closed) { online.Open(); };
                     fleetSettlement.recurring_expenses = online.Query<recurringExpense>(driver_exp, new { MC_Number = Helper.carrier.Item1, NextPostingDate = dateToPost }).ToList();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // A failed query is logged and nothing is posted.
+                    DataAccess.getData.reportError(driver_exp, ex.Message);
+                    return ex.Message;
                 }
             }
 
@@ -2425,7 +2428,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     {
                         // Loads since the last settlement are preselected. Rows that are not
                         // delivered are always preselected whatever their date.
-                        if (net.LoadDate >= settleDriver.Last_Settlement_Date || net.Status.ToLower() != "delivered") { net.Select = true; }
+                        if (net.LoadDate >= settleDriver.Last_Settlement_Date || net.Status?.ToLower() != "delivered") { net.Select = true; }
                     }
 
                     foreach (driverSettleExpenses ex in settleDriver.Expenses)
@@ -2436,6 +2439,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 }
                 catch (Exception)
                 {
+                    settleDriver.driver = null;
                 }
             }
 
