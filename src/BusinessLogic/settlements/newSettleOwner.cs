@@ -55,8 +55,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                             // The driver number is the text between the first and the last '-' of
                             // the address, and the first '-' is kept. If the address has only one
                             // '-', the length is zero and the result is empty. If it has none, idx
-                            // is -1 and Substring throws.
-                            var driverNumber = SettleStatementAddress.Substring(idx, last_idx - idx);
+                            // is -1 and the driver number is left empty.
+                            var driverNumber = idx >= 0 ? SettleStatementAddress.Substring(idx, last_idx - idx) : "";
                             // driver_name is never filled, so the middle part of the label is
                             // always empty. The label is built only when the shared load table has
                             // more than one column and at least one row, otherwise the property
@@ -764,7 +764,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     dT.AddCell(c);
                 }
                 // This loop includes the fee row added above. A row whose Date fails to parse is
-                // skipped without being shown and is not added to the totals.
+                // shown with its Date text as stored and still counts toward the totals.
                 foreach (var selectedExpense in ownerExpenses_only_selected)
                 {
                     if (!selectedExpense.Select)
@@ -773,7 +773,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                     }
                     try
                     {
-                        var reportsDate = DateTime.Parse(selectedExpense.Date).ToString("MM/dd/yyyy");
+                        DateTime parsedExpenseDate;
+                        var reportsDate = DateTime.TryParse(selectedExpense.Date, out parsedExpenseDate) ? parsedExpenseDate.ToString("MM/dd/yyyy") : (selectedExpense.Date ?? "");
                         var reportsRefno = selectedExpense.Expense ?? "";
                         var exp_amt = format.moneyFormat_to_display(selectedExpense.Amount.ToString());
                         var exp_Claims = format.moneyFormat_to_display(selectedExpense.Claims.ToString());
