@@ -252,9 +252,10 @@ namespace ELNEBEX.BusinessLogic.settlements
             public EmployeePay()
             {
                 //If Taable income is not pliced on an df get the gross income
-                if (FedTaxableIncome == 0) { FedTaxableIncome = TaxableIncome; }
-                if (SSNTaxableIncome == 0) { SSNTaxableIncome = TaxableIncome; }
-                if (MedTaxableIncome == 0) { MedTaxableIncome = TaxableIncome; }
+                error_Msg = "";
+                double fedTaxable = (FedTaxableIncome == 0) ? TaxableIncome : FedTaxableIncome;
+                double ssnTaxable = (SSNTaxableIncome == 0) ? TaxableIncome : SSNTaxableIncome;
+                double medTaxable = (MedTaxableIncome == 0) ? TaxableIncome : MedTaxableIncome;
 
 
                 // vaidation
@@ -269,7 +270,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 double fedExemptionAmount = double.Parse(FedTaxExemptionTable.Select("Authority = 'Federal' AND PayrollPeriod = '" + PayCycle + "'")[0]["ExemptionAmount"].ToString());
 
                 // then subtract the total amount from the taxable income
-                double totalAfterExemptions = Math.Round((FedTaxableIncome - (w4Exemptions * fedExemptionAmount)), 2);
+                double totalAfterExemptions = Math.Round((fedTaxable - (w4Exemptions * fedExemptionAmount)), 2);
 
                 // When exemptions are larger than the income, the income is set to 0 so the
                 // bracket lookup never sees a negative amount.
@@ -300,7 +301,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 {
                     ssn_Tax = 0;
                 }
-                else if ((YTD_SSNTaxableIncome + SSNTaxableIncome) > ssn_Tax_Max_Income)
+                else if ((YTD_SSNTaxableIncome + ssnTaxable) > ssn_Tax_Max_Income)
                 {
                     // Only the part below the cap is taxed. Example: with 130000 YTD and 5000 this
                     // period, (132900-130000)*0.062 = 179.80.
@@ -308,28 +309,28 @@ namespace ELNEBEX.BusinessLogic.settlements
                 }
                 else
                 {
-                    ssn_Tax = Math.Round((SSNTaxableIncome * ssn_Tax_Rate), 2);
+                    ssn_Tax = Math.Round((ssnTaxable * ssn_Tax_Rate), 2);
                 }
 
                 // Calculating Medicare Tax
                 if (YTD_MedTaxableIncome > med_Tax_Max_Income1)
                 {
-                    med_Tax = Math.Round((MedTaxableIncome * med_Tax_RateHigher), 2);
+                    med_Tax = Math.Round((medTaxable * med_Tax_RateHigher), 2);
                 }
-                else if ((YTD_MedTaxableIncome + MedTaxableIncome) > med_Tax_Max_Income1)
+                else if ((YTD_MedTaxableIncome + medTaxable) > med_Tax_Max_Income1)
                 {
 
                     // When this period crosses the 200000 threshold, the amount up to it is taxed
                     // at 1.45% and the rest at 2.35%. Example: with 198000 YTD and 5000 this
                     // period, 29.00 + 70.50 = 99.50.
                     double base_medTax = ((med_Tax_Max_Income1 - YTD_MedTaxableIncome) * med_Tax_RateBase);
-                    double higher_medTax = (((YTD_MedTaxableIncome + MedTaxableIncome) - med_Tax_Max_Income1) * med_Tax_RateHigher);
+                    double higher_medTax = (((YTD_MedTaxableIncome + medTaxable) - med_Tax_Max_Income1) * med_Tax_RateHigher);
 
                     med_Tax = Math.Round((base_medTax + higher_medTax), 2);
                 }
                 else
                 {
-                    med_Tax = Math.Round((MedTaxableIncome * med_Tax_RateBase), 2);
+                    med_Tax = Math.Round((medTaxable * med_Tax_RateBase), 2);
                 }
 
                 // Calculating the net income
