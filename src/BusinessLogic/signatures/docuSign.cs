@@ -173,10 +173,10 @@ namespace ELNEBEX.BusinessLogic.signatures
 
                     #region "defining url"
 
-                    // A driver without an email is skipped with no entry in emailsNotSent, yet
-                    // still counts as sent in the log summary.
+                    // A driver without an email is skipped and recorded in emailsNotSent.
                     if (string.IsNullOrWhiteSpace(thisDriverEmail))
                     {
+                        emailsNotSent.Add(templateSelected + " for " + thisDriverName + " to emali: " + thisDriverEmail);
                         continue;
                     }
 
@@ -221,15 +221,15 @@ namespace ELNEBEX.BusinessLogic.signatures
                         "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_CERT_VIOLATIONS&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
 
-                    weblinkCDV = weblinkCDV + "&Driver_UserName=" + thisDriverFullname;
+                    weblinkCDV = weblinkCDV + "&Driver_UserName=" + Uri.EscapeDataString(thisDriverFullname);
                     weblinkCDV = weblinkCDV + "&Driver_Email=" + thisDriverEmailAddress;
-                    weblinkCDV = weblinkCDV + "&Safety_Dept_UserName=" + safetyDeptName;
+                    weblinkCDV = weblinkCDV + "&Safety_Dept_UserName=" + Uri.EscapeDataString(safetyDeptName);
                     weblinkCDV = weblinkCDV + "&Safety_Dept_Email=" + safetydeptEmail;
 
 
 
 
-                    weblinkCDV = weblinkCDV + "&Safety_UserName=" + safetyDeptName;
+                    weblinkCDV = weblinkCDV + "&Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
                     weblinkCDV = weblinkCDV + "&Safety_Email=" + safetydeptEmail;
 
 
@@ -240,8 +240,8 @@ namespace ELNEBEX.BusinessLogic.signatures
                     // Reads as "Last, First " with a trailing space because the middle name is
                     // always empty.
                     weblinkCDV = weblinkCDV + "&" +
-                                 Uri.EscapeUriString("DriverName=" + thisDriverLastName1 + ", " + thisDriverFirstName +
-                                                     " " + thisDriverMiddleName).Replace(" ", "%20");
+                                 "DriverName=" + Uri.EscapeDataString(thisDriverLastName1 + ", " + thisDriverFirstName +
+                                                     " " + thisDriverMiddleName);
                     weblinkCDV = weblinkCDV + "&" +
                                  Uri.EscapeUriString("DriverTerminal=" + thisDriverTerminal).Replace(" ", "%20");
 
@@ -498,10 +498,10 @@ namespace ELNEBEX.BusinessLogic.signatures
 
                         #region "driver info from drivermaster"
 
-                        // Name is set to the email address, not the name; when an owner row is
-                        // found the whole object is replaced below anyway.
+                        // Name is set to the driver's name; when an owner row is found the
+                        // whole object is replaced below anyway.
                         thisDrivAddr.Email = thisDriverEmail;
-                        thisDrivAddr.Name = thisDriverEmail;
+                        thisDrivAddr.Name = thisDriverName;
                         #endregion
                         
                         // With an owner found, the lease signer becomes the truck owner instead of
@@ -629,8 +629,8 @@ namespace ELNEBEX.BusinessLogic.signatures
 
                 sb.WriteLine(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt"));
 
-                // Sent count is total minus failures, so skipped drivers without email and
-                // browser-only templates 2 and 7 count as sent.
+                // Sent count is total minus failures, so browser-only templates 2 and 7
+                // count as sent.
                 sb.WriteLine(string.Format("{0} of {1} emails sent", (emailsToSend.Count - emailsNotSent.Count),
                         emailsToSend.Count));
 
