@@ -289,6 +289,10 @@ namespace ELNEBEX.BusinessLogic.time_settings
                 {
                     time_24Hr = _time.Replace(".", ":").Replace("a", "am").Replace("p", "pm"); /// this is a "1h dot 30m"
                 }
+                else
+                {
+                    time_24Hr = _time;
+                }
             }
             catch { time_24Hr = "00:00"; }
 
@@ -302,7 +306,7 @@ namespace ELNEBEX.BusinessLogic.time_settings
             {
                 DateTime.TryParse(dateTimeUTC, out DateTime _dateTimeUTC);
                 if (Helper.timeZones.Rows.Count < 1) { Helper.timeZones = getData.get_dt("SELECT * FROM tblListItems WHERE Category = 'TimeZones'"); }
-                double.TryParse(Helper.timeZones.Select("ListItem = '" + timeZone.ToUpper() + "'")[0]["Amount"].ToString(), out double timeZoneHrs);
+                double.TryParse(Helper.timeZones.Select("ListItem = '" + timeZone.ToUpper().Replace("'", "''") + "'").FirstOrDefault()?["Amount"].ToString(), out double timeZoneHrs);
                 rVal = _dateTimeUTC.AddHours(timeZoneHrs);
             }
             return rVal;
@@ -315,7 +319,7 @@ namespace ELNEBEX.BusinessLogic.time_settings
             {
                 DateTime.TryParse(dateTimeLocal, out DateTime _dateTimeLocal);
                 if (Helper.timeZones.Rows.Count < 1) { Helper.timeZones = getData.get_dt("SELECT * FROM tblListItems WHERE Category = 'TimeZones'"); }
-                double.TryParse(Helper.timeZones.Select("ListItem = '" + timeZone.ToUpper() + "'")[0]["Amount"].ToString(), out double timeZoneHrs);
+                double.TryParse(Helper.timeZones.Select("ListItem = '" + timeZone.ToUpper().Replace("'", "''") + "'").FirstOrDefault()?["Amount"].ToString(), out double timeZoneHrs);
                 rVal = _dateTimeLocal.AddHours(timeZoneHrs * -1);
             }
             return rVal;
