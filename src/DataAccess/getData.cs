@@ -406,7 +406,7 @@ namespace ELNEBEX.DataAccess
                 var loadDocs2 = $"select Doc_ID,Doc_Name,Doc_Size,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,LoadNumber,OtherIDNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,Other1,Other2,Other3,DocKey,dateSubmitted,System_Time from tblTestDocs WHERE Doc_MC = '" + _MC + "' AND OtherIDNumber IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND Doc_Dept = '1007' ORDER BY Doc_Date DESC;";
 
                 var expenses = "select EntryID,DriverID,dExpenseDate,LoadNumber,TruckNumber,dSelectExpenseType,dExpenseFor,dExpenseAmount,dExpenseAmountRefundable,dExpenseLocation,SettleDocNameString,MC_Number,expKey,submittedBy,ChartOfAccNumber from tblExpenseForm WHERE MC_Number = '" + _MC + "' AND DriverID IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND SettleDocNameString IS NULL AND dExpenseDate BETWEEN '2020-01-01' AND '" + DateTime.Today.ToString("yyyy-MM-dd") + "' ORDER BY dExpenseDate ASC, dSelectExpenseType ASC;";
-                var loads = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDriver1 IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND LoadDriver1SettleDate IS NULL AND RateConfirmation = 'Confirmation' = BOL = 'BOL' AND LoadDate > '2019-11-01' AND Cancelled IS NULL ORDER BY LoadDate ASC;";
+                var loads = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDriver1 IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND LoadDriver1SettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND LoadDate > '2019-11-01' AND Cancelled IS NULL ORDER BY LoadDate ASC;";
                 var notes = "select * from tblNotes WHERE MC_Number = '" + _MC + "' AND Other_ID IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND Dept = '1007' ORDER BY dateSubmitted DESC;";
 
                 var adjust = "select * from tblIncomeAdjustments WHERE MC_Number = '" + _MC + "' AND StaffID IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND SettleAddress IS NULL AND NOT(Amount) = 0;";
@@ -494,7 +494,7 @@ namespace ELNEBEX.DataAccess
                 var loadDocs2 = $"select Doc_ID,Doc_Name,Doc_Size,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,LoadNumber,OtherIDNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,Other1,Other2,Other3,DocKey,dateSubmitted,System_Time from tblTestDocs WHERE Doc_MC = '" + _MC + "' AND OtherIDNumber IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND Doc_Dept = '1007' ORDER BY Doc_Date DESC,Doc_ID DESC;";
 
                 var expenses = "select EntryID,DriverID,dExpenseDate,LoadNumber,TruckNumber,dSelectExpenseType,dExpenseFor,dExpenseAmount,dExpenseAmountRefundable,dExpenseLocation,SettleDocNameString,MC_Number,expKey,submittedBy,ChartOfAccNumber from tblExpenseForm WHERE MC_Number = '" + _MC + "' AND DriverID IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND SettleDocNameString IS NULL AND dExpenseDate BETWEEN '2020-01-01' AND '" + DateTime.Today.ToString("yyyy-MM-dd") + "' ORDER BY dExpenseDate ASC, dSelectExpenseType ASC;";
-                var loads = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDriver1 IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND LoadDriver1SettleDate IS NULL AND RateConfirmation = 'Confirmation' = BOL = 'BOL' AND LoadDate > '2019-11-01' AND Cancelled IS NULL ORDER BY LoadDate ASC;";
+                var loads = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDriver1 IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND LoadDriver1SettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND LoadDate > '2019-11-01' AND Cancelled IS NULL ORDER BY LoadDate ASC;";
                 var notes = "select * from tblNotes WHERE MC_Number = '" + _MC + "' AND Other_ID IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND Dept = '1007' ORDER BY dateSubmitted DESC;";
 
                 var adjust = "select * from tblIncomeAdjustments WHERE MC_Number = '" + _MC + "' AND StaffID IN(" + selectSqlDocs.Replace("*", "DriverNumber") + ") AND SettleAddress IS NULL AND NOT(Amount) = 0;";
@@ -790,7 +790,7 @@ namespace ELNEBEX.DataAccess
                 MySqlDataAdapter da4 = new MySqlDataAdapter(loads, conn);
                 da4.Fill(ds, "Loads");
                 DataRelation relation2 = new DataRelation("OwnerLoads", ds.Tables["Owners"].Columns["sStaffNumber"], ds.Tables["Loads"].Columns["IDNumber"]);
-                ds.Relations.Add(relation2);
+                try { ds.Relations.Add(relation2); } catch { try { ds.Relations.Remove(relation2); } catch { }; relation2 = new DataRelation("OwnerLoads", ds.Tables["Owners"].Columns["sStaffNumber"], ds.Tables["Loads"].Columns["IDNumber"], false); ds.Relations.Add(relation2); }
                 MySqlDataAdapter da5 = new MySqlDataAdapter(notes, conn);
                 da5.Fill(ds, "Notes");
                 DataRelation relation3 = new DataRelation("OwnerNotes", ds.Tables["Owners"].Columns["sStaffNumber"], ds.Tables["Notes"].Columns["Other_ID"]);
@@ -1385,7 +1385,7 @@ namespace ELNEBEX.DataAccess
                 dict.Add("Missing_BOL", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 " + Helper.bolPendingWhereStr + " ORDER BY LoadDate DESC");
                 dict.Add("Missing_Confirmation", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 " + Helper.confirmationPendingWhereStr + " ORDER BY LoadDate DESC");
                 dict.Add("Missing_Lumper", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadLumper > 0 AND LumperDoc IS NULL ORDER BY LoadDate DESC");
-                dict.Add("Missing_Driver", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND (LoadDriver1 IS NULL AND LoadDriver2 IS NULL AND NOT(LoadDriver1) = 'UNASSIGNED' AND NOT(LoadTruck) = 'UNASSIGNED' AND NOT(LoadDispatcher) = 'UNASSIGNED' ORDER BY LoadDate DESC");
+                dict.Add("Missing_Driver", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND (LoadDriver1 IS NULL AND LoadDriver2 IS NULL AND NOT(LoadTruck) = 'UNASSIGNED' AND NOT(LoadDispatcher) = 'UNASSIGNED') ORDER BY LoadDate DESC");
                 dict.Add("Missing_Dispatcher", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadDispatcher IS NULL ORDER BY LoadDate DESC");
 
                 dict.Add("NEW_LOAD", "SELECT " + masterSelectLoadFields + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND is_new IS NOT NULL AND Cancelled IS NULL ORDER BY LoadDate DESC");
@@ -1434,7 +1434,7 @@ namespace ELNEBEX.DataAccess
 
             dt = masterLoads;
             // return totals by master table loaded
-            var sum = masterLoads.AsEnumerable().Sum(a => Convert.ToDouble(a["LoadAmount"].ToString()));
+            var sum = masterLoads.AsEnumerable().Sum(a => string.IsNullOrWhiteSpace(a["LoadAmount"].ToString()) ? 0 : Convert.ToDouble(a["LoadAmount"].ToString()));
             var count = masterLoads.Rows.Count;
 
             var result2 = sum.ToString("$ #,##0.00") + " (" + count + ")";
@@ -1683,9 +1683,9 @@ namespace ELNEBEX.DataAccess
                 }
                 if (expr2.Count() > 0)
                 {
-                    currRow["Load_Amount"] = expr2[0]["Load_Amount"].ToString();
-                    currRow["Empty_Miles"] = expr2[0]["Empty_Miles"].ToString();
-                    currRow["Loaded_Miles"] = expr2[0]["Loaded_Miles"].ToString();
+                    currRow["Load_Amount"] = expr2[0]["Load_Amount"];
+                    currRow["Empty_Miles"] = expr2[0]["Empty_Miles"];
+                    currRow["Loaded_Miles"] = expr2[0]["Loaded_Miles"];
                 }
             }
             #endregion
