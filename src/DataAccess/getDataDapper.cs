@@ -20,6 +20,7 @@ namespace ELNEBEX.DataAccess
                 }
                 catch 
                 {
+                    throw;
                 }
                 return returnList;
             }
