@@ -211,14 +211,23 @@ namespace ELNEBEX
             // The null first value stands for the ID column named in the call, leaving the key to
             // the insert instead of supplying one.
             var values = new List<object>() { null, brID, addressSingleLine, addressSingleLine, emailAddress, BusinessLogic.time_settings.time.getUserName(), DateTime.Now };
-            // Set before the insert so the grid update below shows the new address even if the
-            // save throws, since any failure is swallowed.
-            Helper.current_broker_address = addressSingleLine;
             try
             {
-                updateData.insertUpdateSQL(sql, "tblBrokersAddress", "BrokersAddressID", values);
+                // A failed insert is reported by a negative id rather than thrown.
+                if (updateData.insertUpdateSQL(sql, "tblBrokersAddress", "BrokersAddressID", values) < 0)
+                {
+                    MessageBoxAdv.Show("The new address could not be saved.", "ADDRESS NOT SAVED");
+                    return;
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBoxAdv.Show("The new address could not be saved:\n" + ex.Message, "ADDRESS NOT SAVED");
+                return;
+            }
+            // Set after the insert so the grid update below shows the new address only once it
+            // has been saved.
+            Helper.current_broker_address = addressSingleLine;
             panelAddressUpdater.Visible = false;
             // Reloads the broker list so the address just saved is there for the next broker
             // lookup.
