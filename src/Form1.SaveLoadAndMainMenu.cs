@@ -48,6 +48,7 @@ namespace ELNEBEX
             bool doNotInvoice = false;
             bool doNotFactor = false;
             bool cancelled = false;
+            bool saved = false;
 
             try
             {
@@ -298,6 +299,7 @@ namespace ELNEBEX
 
                         if (errors_.Count < 1)
                         {
+                            saved = true;
                             table_starter();
                         }
                     }
@@ -310,6 +312,11 @@ namespace ELNEBEX
             }
             catch (Exception ex)
             {
+                otherErrors.Add(new errorMessageLoadSave
+                {
+                    header = $"LOAD NOT SAVED",
+                    message = $"Load # {this.txtLoadInfoLoadNumber.Text} was not saved. Please try again\n\n{ex.Message}"
+                });
                 return;
             }
             finally
@@ -330,9 +337,9 @@ namespace ELNEBEX
                     Helper.updateLoadsNow = "Yes";
                 }
 
-                // Runs in finally, so it is reached even after an early return, a failed
-                // validation or a failed save; a previous amount of zero or less never prompts.
-                if (((invoicedAmount != invoiceableAmount) && (invoicedAmount > 0)) || ((factoredAmount != factoreableAmount) && (factoredAmount > 0)) || ((directBilledAmount != directBillableAmount) && (directBilledAmount > 0)))
+                // Runs in finally, but only prompts after a successful save; a previous amount of
+                // zero or less never prompts.
+                if (saved && (((invoicedAmount != invoiceableAmount) && (invoicedAmount > 0)) || ((factoredAmount != factoreableAmount) && (factoredAmount > 0)) || ((directBilledAmount != directBillableAmount) && (directBilledAmount > 0))))
                 {
                     if (!cancelled && BusinessLogic.validate.validateActions.confirmAction("UPDATE", "UPDATE THE INVOICE", "Type 'UPDATE' in caps to proceed", "Type 'UPDATE' here") == "Yes")
                     {
