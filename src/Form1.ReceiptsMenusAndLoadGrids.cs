@@ -26,6 +26,11 @@ namespace ELNEBEX
                 };
                 worker.RunWorkerCompleted += (s, ee) =>
                 {
+                    if (ee.Error != null)
+                    {
+                        System.Windows.Forms.MessageBox.Show(ee.Error.Message, "AMAZON LOAD PAYMENTS");
+                        return;
+                    }
                     // Stops still need updating, so the codes form is shown and the handler
                     // returns before any file is asked for.
                     if (dtAmazonForUpdate != null && dtAmazonForUpdate.Rows.Count > 0)
@@ -104,6 +109,7 @@ namespace ELNEBEX
                         return;
                     }
                     ELNEBEX.BusinessLogic.messages.showAlert.showNotifyIcon(notifyIconMain, "AMAZON LOAD PAYMENTS", "Updating AMAZON load payments", "AMAZON LOAD PAYMENTS", ToolTipIcon.Info, 3000);
+                    System.Exception paymentError = null;
                     System.ComponentModel.BackgroundWorker paymentWorker = new System.ComponentModel.BackgroundWorker();
                     paymentWorker.DoWork += (s, ee) =>
                     {
@@ -114,6 +120,8 @@ namespace ELNEBEX
                     };
                     paymentWorker.RunWorkerCompleted += (s, ee) =>
                     {
+                        paymentError = ee.Error;
+                        if (paymentError != null) return;
                         // Runs on the UI thread after the worker finishes; the invoice list is the
                         // static one the AmazonLoads constructor filled, and
                         // PREPARE_AMAZON_INVOICES is sent to the thread pool without being
@@ -133,6 +141,12 @@ namespace ELNEBEX
                     {
                         Application.DoEvents();
                     }
+                    if (paymentError != null)
+                    {
+                        Opacity = 1.0;
+                        System.Windows.Forms.MessageBox.Show(paymentError.Message, "AMAZON LOAD PAYMENTS");
+                        return;
+                    }
                     // For each Date group of this carrier's factoring payments, copies one
                     // submittedLocalTime onto every row with that date. The extra derived table is
                     // needed because MySQL won't let an UPDATE select from its own target table
@@ -140,6 +154,7 @@ namespace ELNEBEX
                     ELNEBEX.DataAccess.updateData.updateQRY("UPDATE tblBrokerFactoringPmtsMain SET submittedLocalTime = (SELECT submittedLocalTime FROM (SELECT Date, submittedLocalTime,BrokerFactoringPmtID  FROM tblBrokerFactoringPmtsMain WHERE MC_Number = '" + escapeSqlValue(Helper.carrier.Item1) + "' GROUP BY Date) AS tbl WHERE tbl.Date = tblBrokerFactoringPmtsMain.Date) WHERE MC_Number = '" + escapeSqlValue(Helper.carrier.Item1) + "'");
                     Helper.updateLoadsOnly();
                     Opacity = 1.0;
+                    ELNEBEX.BusinessLogic.messages.showAlert.showNotifyIcon(notifyIconMain, "AMAZON LOAD PAYMENTS", "AMAZON load payments, updated", "AMAZON LOAD PAYMENTS", ToolTipIcon.Info, 3000);
                 };
                 worker.RunWorkerAsync();
                 // Same wait pattern as for the payment worker; the outer worker's completed
@@ -149,12 +164,10 @@ namespace ELNEBEX
                     Application.DoEvents();
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
-            }
-            finally
-            {
-                ELNEBEX.BusinessLogic.messages.showAlert.showNotifyIcon(notifyIconMain, "AMAZON LOAD PAYMENTS", "AMAZON load payments, updated", "AMAZON LOAD PAYMENTS", ToolTipIcon.Info, 3000);
+                Opacity = 1.0;
+                System.Windows.Forms.MessageBox.Show(ex.Message, "AMAZON LOAD PAYMENTS");
             }
         }
         /// <summary>
