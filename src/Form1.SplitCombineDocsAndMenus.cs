@@ -58,13 +58,13 @@ namespace ELNEBEX
 				while (enumerator.MoveNext())
 				{
 					string source = (string)enumerator.Current;
-					// The extension test is case-sensitive, so ".PDF" and ".JPG" files are treated
-					// as images and run through conversion.
+					// The extension test ignores case, so ".PDF" and ".JPG" files are handled
+					// like ".pdf" and ".jpg".
 					this.extOfFile = Path.GetExtension(source);
 					Path.GetFileName(source);
-					if (this.extOfFile != ".pdf")
+					if (!string.Equals(this.extOfFile, ".pdf", StringComparison.OrdinalIgnoreCase))
 					{
-						if (this.extOfFile != ".jpg")
+						if (!string.Equals(this.extOfFile, ".jpg", StringComparison.OrdinalIgnoreCase))
 						{
 							// Non-JPEG images are re-saved as JPEG beside the source. Replace
 							// swaps every occurrence of the extension text in the path, not only
@@ -79,7 +79,7 @@ namespace ELNEBEX
 						// Reads the .jpg beside the source, which was written above or was the
 						// source itself. This stream is never closed here, so the file stays open
 						// for the life of the process.
-						iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(new FileStream(Path.ChangeExtension(source, ".jpg"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+						iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(new FileStream(string.Equals(this.extOfFile, ".jpg", StringComparison.OrdinalIgnoreCase) ? source : Path.ChangeExtension(source, ".jpg"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 						// Scales the image to fit in 680 x 840 points, which is close to the full
 						// A4 page (595 x 842 points) with zero margins.
 						instance.ScaleToFit(680f, 840f);
@@ -128,9 +128,9 @@ namespace ELNEBEX
 						string listedFile = (string)enumerator.Current;
 						try
 						{
-							// Every list item is combined through its .pdf sibling, which for
-							// images is the file made in the first loop.
-							string pdfPath = Path.ChangeExtension(listedFile, ".pdf");
+							// A PDF item, in any case, is combined as it is; an image through its
+							// .pdf sibling, the file made in the first loop.
+							string pdfPath = string.Equals(Path.GetExtension(listedFile), ".pdf", StringComparison.OrdinalIgnoreCase) ? listedFile : Path.ChangeExtension(listedFile, ".pdf");
 							pdfCopy.AddDocument(new PdfReader(pdfPath));
 							// A second PdfReader is opened only to count pages. If AddDocument
 							// succeeds but this throws, the file's pages are already copied but
@@ -143,8 +143,8 @@ namespace ELNEBEX
 						}
 					}
 					// The document is always closed here so PdfCopy can finish the file before the
-					// folder is opened. If no page was added, Close throws, the empty catch hides
-					// it, and no message is shown.
+					// folder is opened. If no page was added, Close throws and the catch below
+					// shows its message.
 					if (document != null)
 					{
 						document.Close();
@@ -156,6 +156,7 @@ namespace ELNEBEX
 			}
 			catch (Exception ex2)
 			{
+				MessageBox.Show(ex2.Message, "Combine Files");
 
 			}
 
@@ -209,10 +210,9 @@ namespace ELNEBEX
 					for (int p = 1; p <= pdfReader.NumberOfPages; p++)
 					{
 						Document document = new Document();
-						// Each page goes to "<name>-Pg N.pdf", numbered from 1. The name is built
-						// with Replace(".pdf"), so a name with an upper-case ".PDF" gets no page
-						// suffix and every page overwrites the same file.
-						PdfSmartCopy pdfCopyProvider = new PdfSmartCopy(document, new FileStream(file_path + new FileInfo(fileToSplit).Name.Replace(".pdf", "-Pg " + p.ToString() + ".pdf"), FileMode.Create));
+						// Each page goes to "<name>-Pg N.pdf", numbered from 1, where <name> is
+						// the file name without its extension.
+						PdfSmartCopy pdfCopyProvider = new PdfSmartCopy(document, new FileStream(file_path + Path.GetFileNameWithoutExtension(fileToSplit) + "-Pg " + p.ToString() + ".pdf", FileMode.Create));
 						document.Open();
 						pdfCopyProvider.AddPage(pdfCopyProvider.GetImportedPage(pdfReader, p));
 						document.Close();
@@ -403,7 +403,7 @@ namespace ELNEBEX
 			if (e.RowIndex < 0 || e.ColumnIndex < 0 || dgvSearchBroker.Rows[e.RowIndex].IsNewRow)
 				return;
 
-			DataRow selectedRow = (dgvSearchBroker.DataSource as DataTable).Rows[e.RowIndex];
+			DataRow selectedRow = (dgvSearchBroker.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
 
 			if (Helper.txtAffectedByEdit == txtLoadInfoBrokerName)
 			{
@@ -591,6 +591,12 @@ namespace ELNEBEX
 							bw.RunWorkerCompleted += (s, ee) =>
 							{
 								Opacity = 1;
+
+								if (ee.Error != null)
+								{
+									MessageBox.Show(ee.Error.Message, "Amazon Loads");
+									return;
+								}
 
 								if (AmazonLoads.dtAmazonCodesToUpdate != null)
 								{
