@@ -86,11 +86,8 @@ namespace ELNEBEX
                             Back_Color = a.a.IsDateWithin30Days ? Color.Orange : Color.Red,
                             Fore_Color = a.a.IsDateWithin30Days ? Color.Black : Color.White
                         }).ToList();
-            messages.ForEach(a => MessagesToScroll_.Add(a));
             TrucksDrivers.AddRange(messages);
-            messagesMed.ForEach(a => MessagesToScroll_.Add(a));
             TrucksDrivers.AddRange(messagesMed);
-            messagesPlates.ForEach(a => MessagesToScroll_.Add(a));
             TrucksDrivers.AddRange(messagesPlates);
 
             // The ordering groups by Caption first, so messages sharing a caption stay together
