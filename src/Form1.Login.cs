@@ -477,7 +477,7 @@ namespace ELNEBEX
 					updatePendingLabelsAndButtons();
 				};
 				bgPending.RunWorkerAsync();
-				while (bgPending.IsBusy) Application.DoEvents();
+				while (bgPending.IsBusy) await Task.Delay(50);
 			}
 
 			if (Helper.DisplayGasPrice)
