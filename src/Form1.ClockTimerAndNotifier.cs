@@ -60,9 +60,9 @@ namespace ELNEBEX
             if (dateNow.Hour > 6 && dateNow.Hour < 19 && dateNow.Minute == atMinSec && checkForSoftwareUpdate == true)
             {
                 checkForSoftwareUpdate = false;
-                // The download runs off the UI thread, and updateNoticeStarted is only set once it
-                // returns. Until then, the thirty-second close test below uses the previous start
-                // time.
+                // The download runs off the UI thread. updateNoticeStarted is set when the check
+                // starts and again once the download returns.
+                updateNoticeStarted = dateNow;
                 Task.Factory.StartNew(() => 
                 {
                     DataAccess.elnebex_update.CheckForUpdates_Downloads();
@@ -71,10 +71,9 @@ namespace ELNEBEX
             }
             else
             {
-                // The check is re-armed only when the clock is off the trigger minute and the last
-                // notice did not start on that minute. This keeps a single trigger minute from
-                // launching several downloads.
-                if(dateNow.Minute != atMinSec && updateNoticeStarted.Minute != atMinSec) { checkForSoftwareUpdate = true; }
+                // The check is re-armed only when the clock is off the trigger minute. This keeps a
+                // single trigger minute from launching several downloads.
+                if(dateNow.Minute != atMinSec) { checkForSoftwareUpdate = true; }
 
                 // IF WE DOWNLOADED THE FILES WE NEED TO GET THE VERSION FROM THE FILE RATHER THAN HELPER
                 DataAccess.elnebex_update.updates_folder = @"C:/TalneVik/Carrier/Setup/Updates/Updates";
@@ -355,15 +354,15 @@ namespace ELNEBEX
                 : trucksText != "" ? " You currently have " + trucksText
                 : "We could not find records of your Drivers and Trucks";
 
-            // The count column decides whether there are open loads. The sum column is then parsed
-            // without a null check, so a count above zero needs a non-null sum.
+            // The count column decides whether there are open loads. A null sum column is then
+            // read as zero.
             bool noOpenLoads = openLoads == null || openLoads.Rows.Count <= 0 || double.Parse(openLoads.Rows[0][0].ToString() ?? "0") == 0;
 
             if (changeCarrier)
             {
                 string podText = noOpenLoads ? ""
                     : string.Format("We notice that you have {0} loads totalling {1:$ #,##0.00}, and older than 3 days that still do not have a P O D.",
-                        openLoads.Rows[0][0].ToString(), double.Parse(openLoads.Rows[0][1].ToString()));
+                        openLoads.Rows[0][0].ToString(), openLoads.Rows[0][1] == DBNull.Value ? 0 : double.Parse(openLoads.Rows[0][1].ToString()));
 
                 new ELNEBEX.BusinessLogic.speech.textToSpeech(" " + podText + " " + fleetText + ". " + notice + "  -  Thank you, and have a good day.");
             }
@@ -371,7 +370,7 @@ namespace ELNEBEX
             {
                 string podText = noOpenLoads ? ""
                     : string.Format("We notice that you have {0} loads totalling {1:$ #,##0.00} and older than 3 days that still do not have a P O D.",
-                        openLoads.Rows[0][0].ToString(), double.Parse(openLoads.Rows[0][1].ToString()));
+                        openLoads.Rows[0][0].ToString(), openLoads.Rows[0][1] == DBNull.Value ? 0 : double.Parse(openLoads.Rows[0][1].ToString()));
 
                 new ELNEBEX.BusinessLogic.speech.textToSpeech(
                     "Good " + partOfDay + ". Welcome to TalneVik software (ELNEBEX). At ELNEBEX, we appreciate your business. Please wait while the software system starts up.  "
