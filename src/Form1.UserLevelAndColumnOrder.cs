@@ -559,7 +559,8 @@ namespace ELNEBEX
                         dgvLoadsAll.Columns[newheaderText].DisplayIndex = parsed;
                     }
 
-                    newText += "\n" + dgvLoadsAll.Columns[newheaderText].DisplayIndex + "|" + dgvLoadsAll.Columns[newheaderText].HeaderText;
+                    if (dgvLoadsAll.Columns.Contains(newheaderText))
+                        newText += "\n" + dgvLoadsAll.Columns[newheaderText].DisplayIndex + "|" + dgvLoadsAll.Columns[newheaderText].HeaderText;
 
                 }
             }
