@@ -241,7 +241,7 @@ namespace ELNEBEX
 				}
 
 				//add extra row to get the multi selection
-				if (!string.IsNullOrWhiteSpace(ld_stops[ld_stops.Count - 1].Stop_Address))
+				if (ld_stops.Count == 0 || !string.IsNullOrWhiteSpace(ld_stops[ld_stops.Count - 1].Stop_Address))
 				{
 					ld_stops.Add(new Load.Stop());
 				}
@@ -389,9 +389,9 @@ namespace ELNEBEX
 
 				//load info ...
 				var cntStops = ld_stops.Where(a => !string.IsNullOrWhiteSpace(a.Stop_Address)).ToList();
-				// cntStops[0] throws when no stop has an address. With 3 stops this shows "Stops:
+				// When no stop has an address the dates are left blank. With 3 stops this shows "Stops:
 				// 3 : first date - last date"; with one stop the "s" is dropped.
-				lblLoadInfoLoadDates.Text = string.Format("Stop{0}: {1} : {2} - {3}", cntStops.Count == 1 ? "" : "s", cntStops.Count, cntStops[0].Stop_Date, cntStops[cntStops.Count - 1].Stop_Date);
+				lblLoadInfoLoadDates.Text = string.Format("Stop{0}: {1} : {2} - {3}", cntStops.Count == 1 ? "" : "s", cntStops.Count, cntStops.FirstOrDefault()?.Stop_Date, cntStops.LastOrDefault()?.Stop_Date);
 
 				lblLoadEnteredBy.Text = ld.dispatcher_Capture;
 
