@@ -347,10 +347,6 @@ namespace ELNEBEX
                     // An empty address is stored as null so the cell shows blank.
                     dgvLoadAdditionalInfo["Additional Broker Info", rows[0].Index].Value = (BrokerAddress == "" ? null : BrokerAddress);
                 }
-                else
-                {
-                    dgvLoadAdditionalInfo["Additional Broker Info", rows[0].Index].Value = null;
-                }
             }
             else if (txtbox == txtLoadInfoDriver1)
             {
@@ -543,17 +539,13 @@ namespace ELNEBEX
                 // Change Broker Address Box Value
                 string BrAddress = args.ItemArray[2].ToString();
                 BrokerAddress = BrAddress;
-                // This row search does not skip the new row, so a grid with a new-row placeholder
-                // may reach it here.
+                // This row search skips the new row, as the Leave handler does.
                 List<DataGridViewRow> rows = dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>()
+                                     .Where(row => !row.IsNewRow)
                                      .Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice address")).ToList();
                 if (rows.Count > 0)
                 {
                     dgvLoadAdditionalInfo["Additional Broker Info", rows[0].Index].Value = (BrAddress == "" ? null : BrAddress);
-                }
-                else
-                {
-                    dgvLoadAdditionalInfo["Additional Broker Info", rows[0].Index].Value = null;
                 }
             }
         }
@@ -568,14 +560,11 @@ namespace ELNEBEX
                 string BrAddress = args.ItemArray[2].ToString();
                 BrokerAddress = BrAddress;
                 List<DataGridViewRow> rows = dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>()
+                                     .Where(row => !row.IsNewRow)
                                      .Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice address")).ToList();
                 if (rows.Count > 0)
                 {
                     dgvLoadAdditionalInfo["Additional Broker Info", rows[0].Index].Value = (BrAddress == "" ? null : BrAddress);
-                }
-                else
-                {
-                    dgvLoadAdditionalInfo["Additional Broker Info", rows[0].Index].Value = null;
                 }
             }
         }
