@@ -345,7 +345,7 @@ namespace ELNEBEX
 
             // An empty or unknown MC puts both combos back on the active carrier and ends without
             // switching, so the current carrier stays loaded.
-            if (string.IsNullOrWhiteSpace(mc) || Table.Select("MC_Number = '" + mc + "'").Count() < 1)
+            if (string.IsNullOrWhiteSpace(mc) || Table.Select("MC_Number = '" + mc.Replace("'", "''") + "'").Count() < 1)
             {
                 carrierMC.SelectedValue = Helper.carrier.Item1;
                 comboBoxCarrierData.SelectedValue = Helper.carrier.Item1;
