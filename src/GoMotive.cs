@@ -164,7 +164,7 @@ namespace ELNEBEX
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/users?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
-                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.Replace("break", "_break")); } catch { }
+                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.Replace("break", "_break")); } catch { GA = null; }
                     if (GA != null && GA.users != null)
                     {
                         returnData.AddRange(GA.users);
@@ -968,7 +968,7 @@ namespace ELNEBEX
                     // false first; otherwise the throw is swallowed and the page is lost. "break"
                     // is renamed to "_break" so it binds to Available_Time._break, since break is
                     // a C# keyword.
-                    GA = Newtonsoft.Json.JsonConvert.DeserializeObject<available_times>(resString.Replace("break", "_break")
+                    GA = Newtonsoft.Json.JsonConvert.DeserializeObject<available_times>(resString
                         .Replace("\"cycle\":null", "\"cycle\":0")
                         .Replace("\"shift\":null", "\"shift\":0")
                         .Replace("\"drive\":null", "\"drive\":0")
@@ -978,7 +978,7 @@ namespace ELNEBEX
                         .Replace("\"split_cycle\":null", "\"split_cycle\":0")
                         .Replace("\"split_break\":null", "\"split_break\":0")
                         .Replace("\"split_drive\":null", "\"split_drive\":0")
-                        .Replace("\"seconds_available\":null", "\"seconds_available\":0").Replace("\"seconds_tomorrow\":null", "\"seconds_tomorrow\":0"));
+                        .Replace("\"seconds_available\":null", "\"seconds_available\":0").Replace("\"seconds_tomorrow\":null", "\"seconds_tomorrow\":0").Replace("\"break\":", "\"_break\":"));
                 }
                 catch { }
                 var returnData_available_times = GA;
@@ -1003,7 +1003,7 @@ namespace ELNEBEX
 
                     try
                     {
-                        GA = Newtonsoft.Json.JsonConvert.DeserializeObject<available_times>(resString.Replace("break", "_break")
+                        GA = Newtonsoft.Json.JsonConvert.DeserializeObject<available_times>(resString
                             .Replace("\"cycle\":null", "\"cycle\":0")
                             .Replace("\"shift\":null", "\"shift\":0")
                             .Replace("\"drive\":null", "\"drive\":0")
@@ -1013,7 +1013,7 @@ namespace ELNEBEX
                             .Replace("\"split_cycle\":null", "\"split_cycle\":0")
                             .Replace("\"split_break\":null", "\"split_break\":0")
                             .Replace("\"split_drive\":null", "\"split_drive\":0")
-                            .Replace("\"seconds_available\":null", "\"seconds_available\":0").Replace("\"seconds_tomorrow\":null", "\"seconds_tomorrow\":0"));
+                            .Replace("\"seconds_available\":null", "\"seconds_available\":0").Replace("\"seconds_tomorrow\":null", "\"seconds_tomorrow\":0").Replace("\"break\":", "\"_break\":"));
                     }
                     catch { }
                     if (GA != null && GA.users != null)
@@ -1636,7 +1636,7 @@ namespace ELNEBEX
                         {
                             // Drivers are matched to available-time entries by id compared as
                             // text. A driver with no entry gets no message and no status row.
-                            var Drivr = availableTimes_Get.users.Where(a => a != null && a?.user != null && a?.user.id != null && !string.IsNullOrWhiteSpace(a?.user.id.ToString()) && !string.IsNullOrWhiteSpace(thisDrivr.id.ToString()) && a?.user.id.ToString() == thisDrivr.id.ToString()).FirstOrDefault();
+                            var Drivr = availableTimes_Get?.users?.Where(a => a != null && a?.user != null && a?.user.id != null && !string.IsNullOrWhiteSpace(a?.user.id.ToString()) && !string.IsNullOrWhiteSpace(thisDrivr.id.ToString()) && a?.user.id.ToString() == thisDrivr.id.ToString()).FirstOrDefault();
 
                             if (Drivr != null && Drivr?.user != null && Drivr?.user.id > 0)
                             {
@@ -1673,7 +1673,7 @@ namespace ELNEBEX
                                 // vehicle-location ids. No vehicle means no match, and the truck
                                 // fields then fall back to "Not Found" or empty.
                                 var truck_id = thisDrivr.current_vehicle?.id ?? "";
-                                var trck = vehicleLocation_Get.vehicles.Where(a => !string.IsNullOrWhiteSpace(truck_id) && a?.vehicle?.id.ToString() == truck_id).FirstOrDefault();
+                                var trck = vehicleLocation_Get?.vehicles?.Where(a => !string.IsNullOrWhiteSpace(truck_id) && a?.vehicle?.id.ToString() == truck_id).FirstOrDefault();
                                 double speed_ = 0;
                                 if (trck != null)
                                 {
@@ -1757,9 +1757,9 @@ namespace ELNEBEX
                             // Driver, co-driver and truck labels are upper-cased and prefixed with
                             // "#". Co-drivers and trucks are listed one per line.
                             var driver = ("#" + fl.driver_company_id + " " + fl.driver_first_name + " " + fl.driver_last_name).ToUpper();
-                            string codrivers = string.Join("\n", fl.co_drivers.Where(coDriv => coDriv != null)
+                            string codrivers = string.Join("\n", (fl.co_drivers ?? new Co_Drivers[0]).Where(coDriv => coDriv != null)
                                 .Select(coDriv => ("#" + coDriv.co_driver?.driver_company_id + " " + coDriv.co_driver?.first_name + " " + coDriv.co_driver?.last_name).ToUpper()).ToList());
-                            string trucks_ = string.Join("\n", fl.vehicles.Where(coTruck => coTruck != null)
+                            string trucks_ = string.Join("\n", (fl.vehicles ?? new Vehicle1[0]).Where(coTruck => coTruck != null)
                                 .Select(coTruck => ("#" + coTruck.vehicle?.number + " VIN# " + coTruck.vehicle?.vin + " " + coTruck.vehicle?.year + " " + coTruck.vehicle?.make + " " + coTruck.vehicle?.model).ToUpper()).ToList());
                             // Everything from here on, including all note and address messages, is
                             // filled only when the log has an events array. Without one, only the
@@ -1768,10 +1768,9 @@ namespace ELNEBEX
                             {
                                 var evnts = fl.events.Where(a => !string.IsNullOrWhiteSpace(a.eventt?.notes)).Select(a => a.eventt?.notes).ToList();
                                 // Times that do not parse become DateTime.MinValue. An event with
-                                // a start but no end time gets a large negative duration, which
-                                // pulls down every sum built from these events. An event with
-                                // neither time gets zero.
-                                var eventsList = fl.events.Select(nt => new { nt, start_time = DateTime.TryParse(nt?.eventt?.start_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, end_time = DateTime.TryParse(a.nt?.eventt?.end_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, durationInMinutes_ = a.end_time.Subtract(a.a.start_time).TotalMinutes })
+                                // no end time, such as one still in progress, gets zero, as does
+                                // an event with neither time.
+                                var eventsList = fl.events.Select(nt => new { nt, start_time = DateTime.TryParse(nt?.eventt?.start_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, end_time = DateTime.TryParse(a.nt?.eventt?.end_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, durationInMinutes_ = a.end_time == DateTime.MinValue ? 0 : a.end_time.Subtract(a.a.start_time).TotalMinutes })
                                     .Select(a => new AnalyzeLogBook.LogBookEvent
                                     {
                                         logBookID = lg.log?.id ?? 0,
