@@ -260,9 +260,8 @@ namespace ELNEBEX
             if (dt.Rows.Count > 0)
             {
                 logoPath = doc_Destination + "/1018/" + dt.Rows[0]["Doc_Name"].ToString();
-                // The download decision checks the previously cached logo path, not the newly
-                // built logoPath.
-                if (File.Exists(Helper.manageTrucksClientLogo) == false)
+                // The download decision checks the newly built logoPath.
+                if (File.Exists(logoPath) == false)
                 {
                     new BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(logoPath).Name, "1018");
                     // If the download did not produce the file, the path is cleared so callers get
@@ -315,9 +314,9 @@ namespace ELNEBEX
             foreach (string aFile in iftaFiles)
             {
                 // Template copies go to ifta_path only when absent, so an edited local copy is
-                // never overwritten. A failed download leaves no source file, and File.Copy would
-                // then throw.
-                if (!File.Exists(Helper.ifta_path + new FileInfo(aFile).Name)) { File.Copy(aFile, Helper.ifta_path + new FileInfo(aFile).Name); }
+                // never overwritten. A failed download leaves no source file, and that template is
+                // then skipped.
+                if (File.Exists(aFile) && !File.Exists(Helper.ifta_path + new FileInfo(aFile).Name)) { File.Copy(aFile, Helper.ifta_path + new FileInfo(aFile).Name); }
             }
 
             // Setup logo
