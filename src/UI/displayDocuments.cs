@@ -965,8 +965,10 @@ namespace ELNEBEX.UI
                             // update, have run without throwing.
                             this.Close();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            frmProcessCounter.processingStatement = "";
+                            showAlert.msg_Info("The following file was uploaded but its record could not be saved:\n" + serverTitle + "\n\n" + ex.Message + "\n\nPlease try to save again.", "DOCUMENT RECORD NOT SAVED");
                             
                         }
                     }
@@ -1053,9 +1055,10 @@ namespace ELNEBEX.UI
                     return;
                 }
                 frmProcessCounter.processingStatement = "";
-                // The row is matched on carrier, old name, department and OtherIDNumber equal to
-                // the shown id, so all four must match the stored row for the title to change.
-                updateData.updateQRY($@"UPDATE tblTestDocs SET Doc_Name = '{sqlSafe(docNameToUse)}', Doc_Title = '{sqlSafe(typedTitle)}' WHERE Doc_MC = '{sqlSafe(Helper.carrier.Item1)}' AND Doc_Name = '{sqlSafe(docName)}' AND Doc_Dept = '{sqlSafe(docDept)}' AND OtherIDNumber = '{sqlSafe(idKey)}'");
+                // The row is matched on carrier, old name, department and the shown id, held in
+                // LoadNumber for department 1001 and in OtherIDNumber otherwise, so all four must
+                // match the stored row for the title to change.
+                updateData.updateQRY($@"UPDATE tblTestDocs SET Doc_Name = '{sqlSafe(docNameToUse)}', Doc_Title = '{sqlSafe(typedTitle)}' WHERE Doc_MC = '{sqlSafe(Helper.carrier.Item1)}' AND Doc_Name = '{sqlSafe(docName)}' AND Doc_Dept = '{sqlSafe(docDept)}' AND {(docDept == "1001" ? "LoadNumber" : "OtherIDNumber")} = '{sqlSafe(idKey)}'");
 
                 BackgroundWorker dispatcher = new BackgroundWorker();
                 dispatcher.DoWork += (s, ee) =>
