@@ -36,8 +36,8 @@ namespace ELNEBEX.UI
         {
             DataAccess.getData.get_listItems();
 
-            var date1 = "2022-01-01";
-            var date2 = "2022-08-03";
+            var date1 = new DateTime(DateTime.Now.Year, 1, 1).ToString("yyyy-MM-dd");
+            var date2 = DateTime.Now.ToString("yyyy-MM-dd");
             ds = DriverYearEndReport.getDriverYTD(date1, date2, false, false);
         }
         /// <summary>
