@@ -891,7 +891,10 @@ namespace ELNEBEX.UI
                 while (bw.IsBusy) { System.Windows.Forms.Application.DoEvents(); }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                showAlert.msg_Warning("The expense could not be saved.\n\n" + ex.Message, "EXPENSE NOT SAVED");
+            }
             finally
             {
                 isSavingOrDeleting = false;
@@ -989,8 +992,9 @@ namespace ELNEBEX.UI
                 // drivers.
                 List<string> drivers = new List<string>() { exp.ExpOwner };
                 if (exp.isExpenseForAllDrivers) { drivers = exp.allDrivers; }
-                if (exp.isExpenseForAllDrivers && drivers.Count > 0)
+                if (exp.isExpenseForAllDrivers && drivers.Count > 0 && (expenses_recurr_dates.Count > 0 || exp.updateOrInsert.ToLower() == "insert"))
                 {
+                    if (expenses_recurr_dates.Count == 0) { expenses_recurr_dates.Add(exp.expStartDate.ToString("yyyy-MM-dd")); }
                     foreach (var expenses_recurr_date in expenses_recurr_dates)
                     {
                         exp.expStartDate = DateTime.Parse(expenses_recurr_date);
