@@ -390,9 +390,8 @@ namespace ELNEBEX.UI
             // The summary list holds a single row per driver, which is replaced on each selection.
             listView1.Items.Clear();
             // The total is a double sum formatted as "$ #,##0.00", so 1234.5 shows as "$
-            // 1,234.50". A LoadAmount that is DBNull gives an empty string, and double.Parse
-            // throws on it.
-            listView1.Items.Add(new ListViewItem(new string[6] { strDriverName, loadsTable.AsEnumerable().Sum(a => {  return double.Parse(a["LoadAmount"] != null ? a["LoadAmount"].ToString() : "0");}).ToString("$ #,##0.00"),
+            // 1,234.50". A LoadAmount that is DBNull counts as 0.
+            listView1.Items.Add(new ListViewItem(new string[6] { strDriverName, loadsTable.AsEnumerable().Sum(a => {  return double.Parse(!a.IsNull("LoadAmount") ? a["LoadAmount"].ToString() : "0");}).ToString("$ #,##0.00"),
                 loadsTable.Rows.Count.ToString(), strDriverFirstLoadDate, strDriverLastLoadDate, strDriverPhone }));
             listView1.BackColor = Color.FromName("Info");
             listView1.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -596,13 +595,14 @@ namespace ELNEBEX.UI
                             // loads for the current carrier.
                             string qry = "UPDATE tblLoads1 SET  LoadDriver1SettleAddress = '" + escapeSql(strStatus) + "', LoadDriver1SettleDate = '" + strSettleDate + "', driver1_Capture = CONCAT_WS('|-|', 'SETTLED - " + escapeSql(settledBy) + "',driver1_Capture) WHERE LoadThisCo = '"
                                 + escapeSql(strCarrierName) + "'  AND LoadNumber IN ('" + loadNumsToDelete + "')  AND LoadDriver1 = '" + escapeSql(strDriver2_Num) + "'";
-                            try
+                            // updateQRY does not throw; a failed update comes back as "Error: ..."
+                            // text, which is shown, and the form stays open.
+                            var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                            if (updateResult.StartsWith("Error"))
                             {
-                                // A failed update is swallowed, so the form still closes with no
-                                // message.
-                                ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                                ELNEBEX.BusinessLogic.messages.showAlert.msg_Info("The update failed.\n\n" + updateResult, "UPDATE FAILED");
+                                return;
                             }
-                            catch { }
 
                             // Keeps an open driver settlement screen in step with the change just
                             // written.
@@ -647,11 +647,12 @@ namespace ELNEBEX.UI
                             // document name.
                             string qry = "UPDATE tblExpenseForm SET  SettleDocNameString = '" + escapeSql(strStatus) + "', SettleDate = '" + strSettleDate + "', dNotes = CONCAT_WS('|-|', 'SETTLED - " + escapeSql(settledBy) + "',dNotes) WHERE MC_Number = '"
                                 + escapeSql(strCarrierName) + "' AND EntryID IN ('" + EntryIDsToDelete + "')  AND DriverID = '" + escapeSql(strDriver2_Num) + "'";
-                            try
+                            var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                            if (updateResult.StartsWith("Error"))
                             {
-                                ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                                ELNEBEX.BusinessLogic.messages.showAlert.msg_Info("The update failed.\n\n" + updateResult, "UPDATE FAILED");
+                                return;
                             }
-                            catch { }
 
                             if(frmSettlementsNew.isDriverSettlement)
                             {
@@ -717,11 +718,12 @@ namespace ELNEBEX.UI
                         {
                             string qry = "UPDATE tblLoads1 SET  LoadDriver1SettleAddress = NULL, LoadDriver1SettleDate = NULL, driver1_Capture = CONCAT_WS('|-|', 'REVERSED - " + escapeSql(settledBy) + "',driver1_Capture) WHERE LoadThisCo = '"
                                 + escapeSql(strCarrierName) + "'  AND LoadNumber IN ('" + loadNumsToDelete + "')  AND LoadDriver1 = '" + escapeSql(strDriver2_Num) + "'";
-                            try
+                            var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                            if (updateResult.StartsWith("Error"))
                             {
-                                ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                                ELNEBEX.BusinessLogic.messages.showAlert.msg_Info("The update failed.\n\n" + updateResult, "UPDATE FAILED");
+                                return;
                             }
-                            catch { }
 
                             if (frmSettlementsNew.isDriverSettlement)
                             {
@@ -759,11 +761,12 @@ namespace ELNEBEX.UI
                         {
                             string qry = "UPDATE tblExpenseForm SET  SettleDocNameString = NULL, SettleDate = NULL, dNotes = CONCAT_WS('|-|', 'REVERSED - " + escapeSql(settledBy) + "',dNotes) WHERE MC_Number = '"
                                 + escapeSql(strCarrierName) + "' AND EntryID IN ('" + EntryIDsToReverse + "')  AND DriverID = '" + escapeSql(strDriver2_Num) + "'";
-                            try
+                            var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                            if (updateResult.StartsWith("Error"))
                             {
-                                ELNEBEX.DataAccess.updateData.updateQRY(qry);
+                                ELNEBEX.BusinessLogic.messages.showAlert.msg_Info("The update failed.\n\n" + updateResult, "UPDATE FAILED");
+                                return;
                             }
-                            catch { }
 
                             if (frmSettlementsNew.isDriverSettlement)
                             {
