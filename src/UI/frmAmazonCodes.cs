@@ -32,9 +32,9 @@ namespace ELNEBEX.UI
             {   // update date last used
                 dateTimePickerCodesSince.Value = EvaluateCodesSinceDate.Date;
             }
-            // After this step the window never starts earlier than 14 days ago. A 2-month default,
-            // about 60 days back, becomes exactly 14 days back.
-            if (dateTimePickerCodesSince.Value < DateTime.Today.AddDays(-14))
+            // After this step the window never starts later than 14 days ago, the same limit the
+            // date picker handler applies. A 2-month default, about 60 days back, is kept.
+            if (dateTimePickerCodesSince.Value > DateTime.Today.AddDays(-14))
             {
                 dateTimePickerCodesSince.Value = DateTime.Today.AddDays(-14);
                 EvaluateCodesSinceDate = DateTime.Today.AddDays(-14);
@@ -338,8 +338,9 @@ namespace ELNEBEX.UI
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "The Amazon codes could not be updated: " + ex.Message, "Update Amazon Codes", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
