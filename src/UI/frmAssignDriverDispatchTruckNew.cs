@@ -240,14 +240,13 @@ namespace ELNEBEX.UI
                     dispatcherAssigned = get_id_only(r.Cells["Dispatcher_Assigned"].Value.ToString());
                 }
 
-                // This looks up existing assignment rows by the truck value, not the driver, so
-                // db_id is the first row for that truck in AssignDateFrom DESC order. When
-                // truckAssigned is null no row's Truck string equals it, the list is empty and
-                // db_id stays -1.
-                List<ulong> dtDispatchersList_ = dtAssignedTrucks.AsEnumerable().Cast<DataRow>().Where(dr => (dr["Truck"].ToString() == truckAssigned && !string.IsNullOrWhiteSpace(dr["AssignDriversTrucksID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDriversTrucksID"].ToString())).ToList();
-                // Same lookup for dispatchers, keyed on the dispatcher value. An empty or
+                // This looks up existing assignment rows by the driver, so db_id is the first row
+                // for that driver in AssignDateFrom DESC order. When the driver has no row the
+                // list is empty and db_id stays -1.
+                List<ulong> dtDispatchersList_ = dtAssignedTrucks.AsEnumerable().Cast<DataRow>().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDriversTrucksID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDriversTrucksID"].ToString())).ToList();
+                // Same lookup for dispatchers, keyed on the driver. An empty or
                 // whitespace ID is skipped so that Convert.ToUInt64 never sees a blank string.
-                List<ulong> dtDriversList_ = dtAssignedDispatchers.AsEnumerable().Cast<DataRow>().Where(dr => (dr["Dispatcher"].ToString() == dispatcherAssigned && !string.IsNullOrWhiteSpace(dr["AssignDispatchersDriversID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDispatchersDriversID"].ToString())).ToList();
+                List<ulong> dtDriversList_ = dtAssignedDispatchers.AsEnumerable().Cast<DataRow>().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDispatchersDriversID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDispatchersDriversID"].ToString())).ToList();
 
                 driverPlusMatch driverTruck = new driverPlusMatch() { driver_number = driver_, match_number = truckAssigned, match_dept = "1003", db_id = -1, };
                 if (dtDispatchersList_.Count > 0)
@@ -642,10 +641,9 @@ namespace ELNEBEX.UI
             try
             {
                 string userName_ = time.getUserName();
-                // closingMatches holds one entry per edit, so a driver edited twice in one session
-                // is written twice. Later entries overwrite earlier ones through the same db_id,
-                // but on the insert path each entry adds another row.
-                foreach (driverPlusMatch dv in this.closingMatches)
+                // closingMatches holds one entry per edit, so only the last edit per driver and
+                // department is written.
+                foreach (driverPlusMatch dv in this.closingMatches.GroupBy(a => a.driver_number + "_" + a.match_dept).Select(g => g.Last()).ToList())
                 {
                     if (dv.match_dept == "1003")
                     {
@@ -701,6 +699,7 @@ namespace ELNEBEX.UI
                         }
                     }
                 }
+                frmAssignDriverDispatchTruckNew_Load(this, EventArgs.Empty);
             }
             catch
             {
