@@ -286,7 +286,7 @@ namespace ELNEBEX.UI
             // One row per distinct card, provider and driver combination, so a card used by
             // several drivers appears more than once. The ordering puts the newest transaction
             // first within each card and provider, which the de-duplication below depends on.
-            DataTable fuelCards = DataAccess.getData.get_dt("SELECT DISTINCT TRIM(Card_Number) AS Card_Number,UPPER(TRIM(Card_By)) AS Card_By,TRIM(Driver_Number) AS Driver_Number FROM tblExpensesMain WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' ORDER BY CONVERT(Card_Number, UNSIGNED) ASC, Card_By ASC,Date DESC,Time DESC");
+            DataTable fuelCards = DataAccess.getData.get_dt("SELECT TRIM(Card_Number) AS Card_Number,UPPER(TRIM(Card_By)) AS Card_By,TRIM(Driver_Number) AS Driver_Number FROM tblExpensesMain WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' GROUP BY TRIM(Card_Number),UPPER(TRIM(Card_By)),TRIM(Driver_Number) ORDER BY CONVERT(TRIM(Card_Number), UNSIGNED) ASC, UPPER(TRIM(Card_By)) ASC,MAX(Date) DESC,MAX(CONCAT(Date,' ',Time)) DESC");
             // Only assignments not yet removed count. A Removed_By shorter than two characters is
             // treated as not removed.
             DataTable cardsAssigned = DataAccess.getData.get_dt("SELECT UPPER(TRIM(Card_By)) AS Card_By,DriverNumber,Card_Number FROM tblFuelCardsAssigned WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND (Removed_By IS NULL OR LENGTH(Removed_By) < 2) ORDER BY CONVERT(Card_Number, UNSIGNED) ASC, Card_By ASC");
@@ -685,17 +685,17 @@ namespace ELNEBEX.UI
             }
 
 
-            // Each action is carried out by the assignOrRemoveCard constructor. Any exception is
-            // swallowed, so one failed action does not stop the rest and the user is not told.
+            // Each action is carried out by the assignOrRemoveCard constructor. An exception is
+            // reported, and one failed action does not stop the rest.
             foreach (cardAssignments ca in assignmentsSQL)
             {
                 try
                 {
                     assignOrRemoveCard Card = new assignOrRemoveCard(ca.addRemoveTransfer, ca.driverNumber, ca.cardNumber, ca.cardProvider, false, ca.driverNumberReceivingTransfer);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show("Card " + ca.cardNumber + " (" + ca.cardProvider + ") was not saved: " + ex.Message, "CARD ASSIGNMENT NOT SAVED");
                 }
             }
 
@@ -715,7 +715,7 @@ namespace ELNEBEX.UI
         {
             // Main transactions are excluded when their UniqueID appears as dOther9 on an expense
             // line that has a settlement document name.
-            string q = "SELECT ExpenseMainID,Date,Time,Card_Number,Driver_Number,TruckOrTrailer_Number,Vendor_Name,Truck_Diesel_Galons,UniqueID,OtherExp1,OtherExp2,OtherExp3,OtherExp4,expKey,Card_By,submittedDateTime,ChartOfAcc,MC_Number FROM tblExpensesMain WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND NOT(UniqueID) IN(SELECT dOther9 FROM tblExpenseForm WHERE tblExpenseForm.MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND (SettleDocNameString IS NOT NULL OR LENGTH(SettleDocNameString) > 4) AND dOther9 IS NOT NULL) ORDER BY Date DESC, Time DESC, ExpenseMainID DESC";
+            string q = "SELECT ExpenseMainID,Date,Time,Card_Number,Driver_Number,TruckOrTrailer_Number,Vendor_Name,Truck_Diesel_Galons,UniqueID,OtherExp1,OtherExp2,OtherExp3,OtherExp4,expKey,Card_By,submittedDateTime,ChartOfAcc,MC_Number FROM tblExpensesMain WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND NOT(UniqueID) IN(SELECT dOther9 FROM tblExpenseForm WHERE tblExpenseForm.MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND (SettleDocNameString IS NOT NULL AND LENGTH(SettleDocNameString) > 4) AND dOther9 IS NOT NULL) ORDER BY Date DESC, Time DESC, ExpenseMainID DESC";
             if (masterFuelTransactions.Rows.Count < 1 || Helper.carrier.Item1 != masterFuelTransactions.Rows[0]["MC_Number"].ToString() || getNewTable)
             {
                 masterFuelTransactions = DapperAccess.dt_getMySQL(q);
