@@ -72,8 +72,8 @@ namespace ELNEBEX.UI
                     else
                     {
                         // Reuses the newest stored key, since the query sorts by
-                        // EmailAppDataLinkID descending. The URL below is read from
-                        // email_URL_Link, so this assignment does not change the page that opens.
+                        // EmailAppDataLinkID descending. email_URL_Link and emailBody are built
+                        // from load_web_key, so the URL and body below carry this stored key.
                         message.load_web_key = linkRows.Rows[0]["webKey"].ToString();
                     }
 
