@@ -441,10 +441,11 @@ namespace ELNEBEX.UI
                 }
                 else
                 {
-                    // The first truck in the combined list becomes the default filter, and the
-                    // totals are computed for that truck only. The order comes from the UNION
-                    // query.
-                    string selectedTruck = nonNullTrucks[0].Trim();
+                    // The requested truck becomes the default filter, or the first truck in the
+                    // combined list when none was passed in, and the totals are computed for that
+                    // truck only. The list order comes from the UNION query.
+                    string selectedTruck = (string.IsNullOrWhiteSpace(truck_number) ?
+                        nonNullTrucks[0] : truck_number).Trim();
                     double.TryParse(dt.AsEnumerable()
                         .Where(a => a["Activity"].ToString() == "Adjust" ||
                             a["SettleDocName"].ToString() != "")
@@ -614,7 +615,7 @@ namespace ELNEBEX.UI
             }
 
             var cmd = string.Empty;
-            cmd = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID," +
+            cmd = "INSERT INTO tblExpenseForm (EntryID, DriverID," +
                 "dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,dOther1) " +
                 "VALUES(@EntryID, @DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@dOther1)";
             if (!string.IsNullOrWhiteSpace(expenseFormPkID))
@@ -674,8 +675,8 @@ namespace ELNEBEX.UI
                             catch (System.Exception)
                             {
                                 // On a failed insert, one retry is made with a random four-digit
-                                // suffix on the key. A second failure is ignored, which leaves the
-                                // deposit row without an expense row.
+                                // suffix on the key. A second failure is reported, and the
+                                // deposit row stays without an expense row.
                                 int random_number_ = new Random().Next(1000, 9999);
                                 cmdC.Parameters.RemoveAt("@expKey");
                                 cmdC.Parameters.AddWithValue("@expKey", string.Format("{0}_{1}_{2}_{3}_{4}_{5}",
@@ -685,8 +686,11 @@ namespace ELNEBEX.UI
                                 {
                                     cmdC.ExecuteNonQuery();
                                 }
-                                catch (System.Exception)
+                                catch (System.Exception ex)
                                 {
+                                    BusinessLogic.messages.showAlert.msg_Info(
+                                        "The deposit was saved, but its expense entry could not be saved.\n\n" + ex.Message,
+                                        "EXPENSE ENTRY NOT SAVED");
                                 }
                             }
                         }
@@ -702,7 +706,12 @@ namespace ELNEBEX.UI
                     cbx.Checked = false;
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                BusinessLogic.messages.showAlert.msg_Info(
+                    "The deposit could not be saved or refreshed.\n\n" + ex.Message,
+                    "DEPOSIT SAVE ERROR");
+            }
             #endregion
 
 
