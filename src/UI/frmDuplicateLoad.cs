@@ -110,7 +110,7 @@ namespace ELNEBEX.UI
                 // supplied, so Selected and NotDuplicate start as DBNull, which matches neither
                 // 'True' filter later.
                 DT.Rows.Add(format.dateFormat_to_display(drow["LoadDate"].ToString()), drow["LoadNumber"].ToString(), drow["LoadBroker"].ToString(),
-                    drow["LoadDispatcher"].ToString(), drow["LoadDriver1"].ToString(), drow["LoadAmount"].ToString(),
+                    drow["LoadDispatcher"].ToString(), drow["LoadDriver1"].ToString(), string.IsNullOrEmpty(drow["LoadAmount"].ToString()) ? (object)DBNull.Value : drow["LoadAmount"].ToString(),
                     drow["Stop1"].ToString(), enteredBy,
                     format.dateFormat_to_display(drow["LoadInvoiceDate"].ToString()), format.dateFormat_to_display(drow["LoadFactoredDate"].ToString()),
                     format.dateFormat_to_display(drow["LoadDriver1SettleDate"].ToString()), format.dateFormat_to_display(drow["LoadDispatcherSettleDate"].ToString()));
@@ -271,10 +271,18 @@ namespace ELNEBEX.UI
                         // Cancelled holds the timestamp and the user name in one text value, for
                         // example "2024-01-05  14:30:00 jdoe", with two spaces between date and
                         // time.
-                        updateData.updateQRY("UPDATE tblLoads1 SET Cancelled = CONCAT('" + DateTime.Now.ToString("yyyy-MM-dd  HH:mm:ss") + " ','" + time.getUserName() + "') " +
+                        string result = updateData.updateQRY("UPDATE tblLoads1 SET Cancelled = CONCAT('" + DateTime.Now.ToString("yyyy-MM-dd  HH:mm:ss") + " ','" + time.getUserName() + "') " +
                             "WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + sqlEscape(selectedforCancelation) + "'");
 
-                        Helper.updateLoadsNow = "Yes";
+                        // updateQRY does not throw; a failed update comes back as "Error: ...".
+                        if (result.StartsWith("Error"))
+                        {
+                            showAlert.msg_Warning("The load could not be cancelled. " + result, "Cancel Duplicate Load");
+                        }
+                        else
+                        {
+                            Helper.updateLoadsNow = "Yes";
+                        }
                     }
 
 
@@ -312,10 +320,17 @@ namespace ELNEBEX.UI
                         markedAsNotDuplicate = selectedRow[0]["LoadNumber"].ToString();
                         // Same timestamp-and-user format as the cancel path, written to
                         // is_duplicate instead of Cancelled.
-                        updateData.updateQRY("UPDATE tblLoads1 SET is_duplicate = CONCAT('" + DateTime.Now.ToString("yyyy-MM-dd  HH:mm:ss") + " ','" + time.getUserName() + "') " +
+                        string result = updateData.updateQRY("UPDATE tblLoads1 SET is_duplicate = CONCAT('" + DateTime.Now.ToString("yyyy-MM-dd  HH:mm:ss") + " ','" + time.getUserName() + "') " +
                             "WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + sqlEscape(markedAsNotDuplicate) + "'");
 
-                        Helper.updateLoadsNow = "Yes";
+                        if (result.StartsWith("Error"))
+                        {
+                            showAlert.msg_Warning("The load could not be marked as not duplicate. " + result, "Marking Load As Not Duplicate");
+                        }
+                        else
+                        {
+                            Helper.updateLoadsNow = "Yes";
+                        }
                     }
 
 
