@@ -430,22 +430,25 @@ namespace ELNEBEX.UI
             pdfViewerControl2.ZoomMode = Syncfusion.Windows.Forms.PdfViewer.ZoomMode.FitWidth;
             sfDataGridStops.AutoSizeColumnsMode = Syncfusion.WinForms.DataGrid.Enums.AutoSizeColumnsMode.Fill;
 
-            sfDataGridStops.Columns["Address"].AutoSizeColumnsMode = Syncfusion.WinForms.DataGrid.Enums.AutoSizeColumnsMode.Fill;
-            sfDataGridStops.Columns["StopNumber"].Width = 30;
-            sfDataGridStops.Columns["StopNumber"].HeaderText = "";
-            sfDataGridStops.Columns["StopNumber"].HeaderText = "";
-            // hide extra work columns
-            sfDataGridStops.Columns["stop_key"].Visible = false;
-            sfDataGridStops.Columns["DateTime"].Visible = false;
-            // set up correct colors
-            sfDataGridStops.BackColor = appColors.inputs_BackColor;
+            if (sfDataGridStops.Columns.Any(a => a.MappingName == "Address"))
+            {
+                sfDataGridStops.Columns["Address"].AutoSizeColumnsMode = Syncfusion.WinForms.DataGrid.Enums.AutoSizeColumnsMode.Fill;
+                sfDataGridStops.Columns["StopNumber"].Width = 30;
+                sfDataGridStops.Columns["StopNumber"].HeaderText = "";
+                sfDataGridStops.Columns["StopNumber"].HeaderText = "";
+                // hide extra work columns
+                sfDataGridStops.Columns["stop_key"].Visible = false;
+                sfDataGridStops.Columns["DateTime"].Visible = false;
+                // set up correct colors
+                sfDataGridStops.BackColor = appColors.inputs_BackColor;
 
-            // set column widths
-            sfDataGridStops.Columns["Address"].Width = sfDataGridStops.Width - 2 - 330;
-            sfDataGridStops.Columns["Date"].Width = 80;
-            sfDataGridStops.Columns["Time"].Width = 70;
-            sfDataGridStops.Columns["Add_New"].Width = 80;
-            sfDataGridStops.Columns["Delete"].Width = 70;
+                // set column widths
+                sfDataGridStops.Columns["Address"].Width = sfDataGridStops.Width - 2 - 330;
+                sfDataGridStops.Columns["Date"].Width = 80;
+                sfDataGridStops.Columns["Time"].Width = 70;
+                sfDataGridStops.Columns["Add_New"].Width = 80;
+                sfDataGridStops.Columns["Delete"].Width = 70;
+            }
             // position and show panel
             gradientPanelExtDocDisplay.Height = tabControlAdv1.Height;
             gradientPanelExtDocDisplay.Left = tabControlAdv1.Left + gradientPanelExt1.Width + 10;
