@@ -232,6 +232,8 @@ namespace ELNEBEX.UI
                 if (count_found_email_DataRow > counterBroker)
                 {
                     brokerr = found_email_DataRow[0]["LoadBroker"].ToString();
+                    exact_broker_address = "";
+                    exact_broker_email = "";
                     var invoiceAddress_broker = (from DataRow str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceAddress"].ToString())) select str["LoadBrokerInvoiceAddress"].ToString()).GroupBy(a => a.ToString(), a => a.ToString(), (key, g) => key).ToList();
                     if (invoiceAddress_broker.Count > 0)
                     {
