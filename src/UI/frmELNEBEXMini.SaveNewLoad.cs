@@ -80,14 +80,14 @@ namespace ELNEBEX.UI
             BusinessLogic.address.addressValidater.ALK_Miles alkmiles = ELNEBEX.BusinessLogic.address.addressValidater.ALK_Miler(AddressesOnly, "Yes");
             // Lines whose description starts with "subtotal" are skipped, so only stop lines
             // remain. These become the source for time zone, lat/lon and address.
-            var FindZones = alkmiles?.MileageReportLines.Where(line => !line.Description.ToLower().StartsWith("subtotal"))
+            var FindZones = alkmiles?.MileageReportLines?.Where(line => !line.Description.ToLower().StartsWith("subtotal"))
                  .Select(line => new kv<string, string, string>
                  {
                      kv1 = line.Time,
                      kv2 = line.LatLon,
                      kv3 = line.Address
                  })
-                .ToList();
+                .ToList() ?? ValidStops.Select(s => new kv<string, string, string> { kv1 = null, kv2 = null, kv3 = s.Address }).ToList();
 
 
 
@@ -103,19 +103,19 @@ namespace ELNEBEX.UI
 
             // The "All" row holds the trip total. If the row is missing or there is no report,
             // this becomes "0" and the mapped mileage is saved as 0.
-            string LoadLastDeliveryAlk = alkmiles?.StateReportLines.Where(stt => stt.State == "All")
+            string LoadLastDeliveryAlk = alkmiles?.StateReportLines?.Where(stt => stt.State == "All")
                 .Select(stt => stt.Total).FirstOrDefault() ?? "0";
 
 
             //-----------------                      Allocated miles from alk broken into states (e.g. "State": "OH")                     ---------------------
             var allState = alkmiles?.StateReportLines
-                .Where(stt => stt.State != null && stt.State != "" && stt.State != "All" && stt.State != "TOLL")
+                ?.Where(stt => stt.State != null && stt.State != "" && stt.State != "All" && stt.State != "TOLL")
                 .Select(stt => new kw<string, string>
                 {
                     kv1 = stt.Total,
                     kv2 = stt.State
                 })
-                .ToList();
+                .ToList() ?? new List<kw<string, string>>();
             //----------------------------------------------------------------
 
             #endregion
