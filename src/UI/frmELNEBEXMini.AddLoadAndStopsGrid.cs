@@ -162,6 +162,7 @@ namespace ELNEBEX.UI
             if (sfDataGridStops.Columns.Cast<Syncfusion.WinForms.DataGrid.GridColumn>().Where(gc => gc.MappingName == "Add_New").Count() > 0)
             {
                 var sourceList = (sfDataGridStops.DataSource as List<load_stop>);
+                if (e.DataRow.RowIndex < 1) return;
 
                 if (sfDataGridStops.Columns[e.DataColumn.Index].MappingName == "Add_New")
                 {
