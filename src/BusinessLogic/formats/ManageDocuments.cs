@@ -254,9 +254,9 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     var from = str2.Split(new char[] { '|' })[0];
                     var to = str2.Split(new char[] { '|' })[1];
-                    // The replacement is plain text. A range whose text also appears inside a
-                    // longer range (such as "1-2" within "11-2") is replaced there too.
-                    rtnSrt = rtnSrt.Replace(from, to);
+                    // The match must not touch another digit on either side, so replacing "1-2"
+                    // leaves "11-2" alone.
+                    rtnSrt = Regex.Replace(rtnSrt, @"(?<!\d)" + Regex.Escape(from) + @"(?!\d)", to);
                 }
 
                 forNoSelectiveSortingMeaning = rtnSrt;
@@ -285,9 +285,9 @@ namespace ELNEBEX.BusinessLogic.formats
                     // Images are turned into a one-page A4 PDF with the same base name, next to
                     // the source file. Anything that is not already .jpg is first saved as a JPEG
                     // copy.
-                    if (extention != ".pdf")
+                    if (!extention.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                     {
-                        if (extention != ".jpg")
+                        if (!extention.Equals(".jpg", StringComparison.OrdinalIgnoreCase))
                         {
                             // Read image file and create jpg file
                             System.Drawing.Image myImage = System.Drawing.Image.FromFile(eachFile);
@@ -420,9 +420,9 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     extention = Path.GetExtension(eachFile);
                     var fileName = Path.GetFileName(eachFile);
-                    if (extention != ".pdf")
+                    if (!extention.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                     {
-                        if (extention != ".jpg")
+                        if (!extention.Equals(".jpg", StringComparison.OrdinalIgnoreCase))
                         {
                             // Read image file and create jpg file
                             System.Drawing.Image myImage = System.Drawing.Image.FromFile(eachFile);
@@ -611,10 +611,10 @@ namespace ELNEBEX.BusinessLogic.formats
 
                         for (int i = 1; i <= reader.NumberOfPages; i++)
                         {
-                            // The output name is the source name with ".pdf" replaced by
-                            // "<ticks>-Pg <n>.pdf". Pages are numbered from 1, matching what
-                            // PageRange produces.
-                            string outputPdfPath = folder + (new FileInfo(inputFile)).Name.Replace(".pdf", indexed + "-" + "Pg " + i.ToString() + ".pdf");
+                            // The output name is the source name with its extension, whatever its
+                            // casing, replaced by "<ticks>-Pg <n>.pdf". Pages are numbered from 1,
+                            // matching what PageRange produces.
+                            string outputPdfPath = folder + Path.GetFileNameWithoutExtension(inputFile) + indexed + "-" + "Pg " + i.ToString() + ".pdf";
 
                             Document document = new Document();
                             PdfSmartCopy copy = new PdfSmartCopy(document, new FileStream(outputPdfPath, FileMode.Create));
