@@ -283,7 +283,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                     string range = page.Split('|')[0];
                     string expandedRange = page.Split('|')[1];
 
-                    toReturn = toReturn.Replace(range, expandedRange);
+                    // The match must not touch another digit on either side, so replacing "1-2"
+                    // leaves "11-2" alone.
+                    toReturn = Regex.Replace(toReturn, @"(?<!\d)" + Regex.Escape(range) + @"(?!\d)", expandedRange);
                 }
 
                 toReplace = toReturn;
