@@ -251,7 +251,7 @@ namespace ELNEBEX.UI
                         // Within the date range, a load is selected when it belongs to the clicked
                         // truck from the start date on, or when its status does not yet contain
                         // "deliver". Loads that are still open are therefore always kept in.
-                        if (loadsTable.Select("LoadNumber = '" + load.Load_Number + "'").Count() > 0 || !load.Status.ToLower().Contains("deliver"))
+                        if (loadsTable.Select("LoadNumber = '" + load.Load_Number + "'").Count() > 0 || load.Status?.ToLower().Contains("deliver") != true)
                         {
                             load.Select = true;
                         }

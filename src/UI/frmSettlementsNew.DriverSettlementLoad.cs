@@ -136,7 +136,7 @@ namespace ELNEBEX.UI
                 {
                     // Only delivered loads count toward the trucks involved. The status comparison
                     // ignores case.
-                    List<string> uniqueLoadsTrucks = driver.Loads.Where(load => load.Status.ToLower() == "delivered").Select(load => load.Load_Number).ToList();
+                    List<string> uniqueLoadsTrucks = driver.Loads.Where(load => load.Status?.ToLower() == "delivered").Select(load => load.Load_Number).ToList();
 
                     // Delivered loads are grouped by truck, so each truck number appears only
                     // once. Only tr_number is set here, so any owner columns stay empty unless the
@@ -231,7 +231,7 @@ namespace ELNEBEX.UI
                     // carrier and driver in the database.
                     if (string.IsNullOrWhiteSpace(truckInfo))
                     {
-                        List<string> loadNumbers = driver.Loads.Where(a => a.Status.ToLower().Contains("deliver")).Select(a => a.Load_Number).ToList();
+                        List<string> loadNumbers = driver.Loads.Where(a => a.Status?.ToLower().Contains("deliver") == true).Select(a => a.Load_Number).ToList();
 
                         // The load numbers are joined into an IN list, for example IN('L1','L2').
                         // An empty list produces IN(''), which matches no rows.

@@ -436,7 +436,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
             // Only delivered loads give the trailer. The first one found is used, and the load
             // list is sorted by load date ascending when it is built.
-            List<driverSettleLoads> lastLoads = driverLoads.Where(dd => dd.Status.ToLower().Contains("delivered")).ToList();
+            List<driverSettleLoads> lastLoads = driverLoads.Where(dd => dd.Status?.ToLower().Contains("delivered") == true).ToList();
 
             if (lastLoads.Count > 0)
                 TrailerInfo_Name = lastLoads[0].LoadTrailer;
