@@ -118,7 +118,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
                     headerCount = headers.Count();
 
-                    line = reader.ReadLine();
+                    line = reader.ReadLine()?.Replace("\"", "");
 
                     while ( line != null )
                     {
@@ -129,7 +129,12 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         {
                             while (recordCount < headerCount)
                             {
-                                line += reader.ReadLine().Replace("\"", "");
+                                var nextLine = reader.ReadLine();
+                                if (nextLine == null)
+                                {
+                                    break;
+                                }
+                                line += nextLine.Replace("\"", "");
                                 recordCount = line.Split(sepString, StringSplitOptions.None).Count();
                             }
                             //in case we had to append the following lines from the source...
@@ -163,7 +168,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 string error = exc.Message;
 
-                Helper.errorReadingFile = "File may be open, please close it before you proceed...";
+                Helper.errorReadingFile = "File may be open, please close it before you proceed... " + error;
             }
 
             return dt_files;
@@ -190,7 +195,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 string error = exc.Message;
 
-                Helper.errorReadingFile = "File may be open, please close it before you proceed...";
+                Helper.errorReadingFile = "File may be open, please close it before you proceed... " + error;
             }
 
             return dt_files;
