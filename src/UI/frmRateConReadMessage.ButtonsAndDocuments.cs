@@ -548,9 +548,8 @@ namespace ELNEBEX.UI
 
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || dgvSearchBroker.Rows[e.RowIndex].IsNewRow) return;
 
-            // The clicked grid row index is used on the underlying DataTable. This only matches
-            // while the grid is not sorted or filtered.
-            DataRow row = (dgvSearchBroker.DataSource as DataTable).Rows[e.RowIndex];
+            // The clicked grid row gives its own data row, so a sorted grid picks the right one.
+            DataRow row = (dgvSearchBroker.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
 
             if (Helper.txtAffectedByEdit == this.txtNewLoadLoadBroker)
             {
