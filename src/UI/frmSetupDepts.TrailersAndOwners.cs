@@ -302,9 +302,6 @@ namespace ELNEBEX.UI
                 _trailer.TrailStateReg = trailerVehicle.State.ToUpper().Trim();
                 _trailer.TrailTireSize = "295/75-R22.5";
                 _trailer.TrailTireCount = "8";
-                // This overwrites the body type set from TrailerBodyType above, so every
-                // bulk-added trailer is saved as DRY VAN.
-                _trailer.TrailType = "DRY VAN";
                 _trailer.TrailStartDate = DateTime.Today.ToString("MM/dd/yyyy");
 
                 _trailer.TrailRegExpDate = DateTime.Today.ToString("yyyy-MM-dd");
