@@ -43,7 +43,7 @@ namespace ELNEBEX.BusinessLogic.address {
         public static string addressFinderGoog_Simple(string Addr_Input) {
             try {
                 string message = "";
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(ConfigurationManager.ConnectionStrings["googlMaps_Url"].ConnectionString + Addr_Input + "&sensor=false&key=" + ConfigurationManager.ConnectionStrings["googlMaps_API"].ConnectionString);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(ConfigurationManager.ConnectionStrings["googlMaps_Url"].ConnectionString + WebUtility.UrlEncode(Addr_Input) + "&sensor=false&key=" + ConfigurationManager.ConnectionStrings["googlMaps_API"].ConnectionString);
                 httpWebRequest.Timeout = my_Http_Timeout_In_MilliSeconds;
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 XmlDocument xmlDocument = new XmlDocument();
@@ -434,20 +434,20 @@ namespace ELNEBEX.BusinessLogic.address {
             }
 
             ALK_Addr aLK_Addr = new ALK_Addr();
-            // Any five digits win, so a street number like 12345 is taken as the postcode before
-            // the city/state path is tried.
-            string value = Regex.Match(address_, "\\s*[0-9]{5}").ToString();
+            // The last five digits are taken as the postcode, so a street number like 12345
+            // before it is skipped.
+            string value = Regex.Match(address_, "\\s*[0-9]{5}", RegexOptions.RightToLeft).ToString();
             string query = "postcode=" + value;
             if (string.IsNullOrWhiteSpace(value)) {
                 string cityState = address_.Trim();
                 // Without a comma, a trailing two-letter word is treated as the state: "Dallas TX"
-                // becomes "Dallas , TX" so the state regex below can find it. Replace changes
-                // every occurrence of those two letters, not only the last.
+                // becomes "Dallas , TX" so the state regex below can find it. Only the last word is
+                // changed.
                 if (!address_.Contains(",")) {
                     string[] words = address_.Trim().Split(' ');
                     string lastWord = words[words.Length - 1];
                     if (words.Length > 1 && lastWord.Length == 2) {
-                        cityState = cityState.Replace(lastWord, ", " + lastWord);
+                        cityState = cityState.Substring(0, cityState.Length - lastWord.Length) + ", " + lastWord;
                     }
                 }
                 // City is the first run of three or more letters; state is the first two letters
@@ -468,7 +468,11 @@ namespace ELNEBEX.BusinessLogic.address {
                         response = streamReader.ReadToEnd();
                     }
                 }
-                aLK_Addr = JsonConvert.DeserializeObject<ALK_Addr>(response.Trim('[').Trim(']'));
+                // The first match of the array is kept; with no match the empty object stays.
+                ALK_Addr[] aLK_Addrs = JsonConvert.DeserializeObject<ALK_Addr[]>(response);
+                if (aLK_Addrs != null && aLK_Addrs.Length > 0) {
+                    aLK_Addr = aLK_Addrs[0];
+                }
             } catch (Exception e) {
             }
             // Only when the first lookup yields no address is a second city/state query sent,
@@ -487,7 +491,11 @@ namespace ELNEBEX.BusinessLogic.address {
                             response = streamReader2.ReadToEnd();
                         }
                     }
-                    aLK_Addr = JsonConvert.DeserializeObject<ALK_Addr>(response.Trim('[').Trim(']'));
+                    // The first match of the array is kept; with no match the empty object stays.
+                    ALK_Addr[] aLK_Addrs = JsonConvert.DeserializeObject<ALK_Addr[]>(response);
+                    if (aLK_Addrs != null && aLK_Addrs.Length > 0) {
+                        aLK_Addr = aLK_Addrs[0];
+                    }
                 } catch (Exception ex) {
                 }
             }
