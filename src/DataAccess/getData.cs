@@ -848,7 +848,7 @@ namespace ELNEBEX.DataAccess
                 MySqlDataAdapter da4 = new MySqlDataAdapter(loads, conn);
                 da4.Fill(ds, "Loads");
                 DataRelation relation2 = new DataRelation("OwnerLoads", ds.Tables["Owners"].Columns["sStaffNumber"], ds.Tables["Loads"].Columns["IDNumber"]);
-                ds.Relations.Add(relation2);
+                try { ds.Relations.Add(relation2); } catch { try { ds.Relations.Remove(relation2); } catch { }; relation2 = new DataRelation("OwnerLoads", ds.Tables["Owners"].Columns["sStaffNumber"], ds.Tables["Loads"].Columns["IDNumber"], false); ds.Relations.Add(relation2); }
                 MySqlDataAdapter da5 = new MySqlDataAdapter(notes, conn);
                 da5.Fill(ds, "Notes");
                 DataRelation relation3 = new DataRelation("OwnerNotes", ds.Tables["Owners"].Columns["sStaffNumber"], ds.Tables["Notes"].Columns["Other_ID"]);
