@@ -202,8 +202,8 @@ namespace ELNEBEX.BusinessLogic
                         {
                             // Rows arrive newest first, so the first row earlier than this load is
                             // the nearest previous one, and the loop stops there. Every candidate
-                            // row needs a parseable LoadDate and LoadTime.
-                            if (DateTime.Parse(DateTime.Parse(dataRow["LoadDate"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dataRow["LoadTime"].ToString()).ToString("HH:mm:ss")) < dateTime)
+                            // row needs a parseable LoadDate; a blank LoadTime counts as midnight.
+                            if (DateTime.Parse(DateTime.Parse(dataRow["LoadDate"].ToString()).ToString("yyyy-MM-dd") + " " + (string.IsNullOrWhiteSpace(dataRow["LoadTime"].ToString()) ? "00:00:00" : DateTime.Parse(dataRow["LoadTime"].ToString()).ToString("HH:mm:ss"))) < dateTime)
                             {
                                 str = dataRow["LoadNumber"].ToString();
                                 break;
