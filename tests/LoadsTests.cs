@@ -8,7 +8,7 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Loads on the main screen: the Missing BOLs list, opening a load and the broker update panel that a
+    /// Loads on the main screen: the Missing BOLs and Missing Driver lists, opening a load and the broker update panel that a
     /// double-click on a load's Status cell opens.
     /// </summary>
     [Collection("program")]
@@ -75,6 +75,25 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.DataSource != all) && (shown = app.OnUi(() => Shown(grid))).Contains("LDM1"), 30), "the late delivery is not listed");
             Assert.DoesNotContain("LDM2", shown);
             Assert.DoesNotContain("LDM3", shown);
+        }
+
+        [Fact]
+        public void Missing_Driver_lists_a_load_given_a_truck_and_dispatcher_but_no_driver_yet()
+        {
+            LogIn(app);
+            Load("LDN1", DateTime.Today.AddDays(2).AddHours(8));
+            Load("LDN2", DateTime.Today.AddDays(2).AddHours(9));
+            ProgramFixture.Sql("UPDATE tblLoads1 SET LoadDriver1 = NULL, LoadTruck = 'LDT1', LoadDispatcher = 'LDS1' WHERE LoadThisCo = @mc AND LoadNumber = 'LDN1'", ("@mc", MC));
+
+            var grid = app.Field<DataGridView>("dgvLoadsAll");
+            var all = app.OnUi(() => grid.DataSource);
+            var category = app.Field<ComboBox>("cmbShowFilteredLoadsCategory");
+            app.OnUi(() => category.Text = "Missing Driver");
+            app.Click(app.Main, "btnShowFilteredLoadsGetData");
+
+            string[] shown = null;
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.DataSource != all) && (shown = app.OnUi(() => Shown(grid))).Contains("LDN1"), 30), "the load without a driver is not listed");
+            Assert.DoesNotContain("LDN2", shown);
         }
 
         [Fact]
