@@ -214,7 +214,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     double d;
                     if (
                                 dieselPrice != null &&
-                                double.TryParse(dieselPrice.Replace("$", "").Trim(), out d) &&
+                                double.TryParse(dieselPrice.Replace("$", "").Trim(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out d) &&
                                 dieselPriceState.Length > 1 &&
                                 !stateInfo.Contains(dieselPriceState))
                     {
