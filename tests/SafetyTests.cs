@@ -27,6 +27,8 @@ namespace ELNEBEX.Tests
             return safety;
         }
 
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Controls(k)));
+
         static string[] Cells(string workbook)
         {
             using (var wb = new XLWorkbook(workbook))
@@ -136,6 +138,35 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTestDocs WHERE Doc_MC = @mc", ("@mc", mc)).Rows.Count > 0, 30), "the document is not saved");
             var doc = ProgramFixture.Rows("SELECT Doc_Title, Doc_Dept, OtherIDNumber FROM tblTestDocs WHERE Doc_MC = @mc", ("@mc", mc)).Rows[0];
             Assert.Equal(("State ID", "1002", "T1D501"), ((string)doc["Doc_Title"], (string)doc["Doc_Dept"], (string)doc["OtherIDNumber"]));
+            app.CloseForms();
+        }
+
+        [Fact]
+        public void Trucks_imported_from_the_Motive_sheet_leave_a_stored_truck_with_the_same_number_as_it_was()
+        {
+            const string mc = "727151";
+            ProgramFixture.Carrier(mc, "Fleet Import Co", ProgramFixture.User, "Admin");
+            ProgramFixture.Sql("INSERT INTO tblTrucks (TrMC, TrKey, TrNumber, TrVIN, TrExpDate, TrInsuredThru, TrInspectionDate) VALUES (@mc, CONCAT(@mc, '_T1T511'), 'T1T511', '1FUJHHDR0MLM00511', '2031-05-05', '2031-05-05', '2025-05-05')", ("@mc", mc));
+            string sheet = Path.Combine(Path.GetTempPath(), "t1t511-" + Guid.NewGuid().ToString("N"), "vehicles.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(sheet));
+            File.WriteAllText(sheet, "Vehicle,VIN,Year,Make,Model,Fuel,License Number,License State,Group,Vehicle Gateway SN,WIFI Password,Current Driver Name,Current Driver ID,Dashcam,Last Drive Time,Odometer (mi),Engine Hours,Last Location\n" +
+                "T1T511,3AKJHHDR5NSNE0512,2022,FREIGHTLINER,CASCADIA,Diesel,TX511,TX,,GW511,,,,,,,,\n");
+            app.LogIn(mc);
+            var safety = OpenSafety("tabPageAdvDriversAndTrucks");
+            var import = app.OnUi(() => app.Field<TabPage>(safety, "tabPageAdvDriversAndTrucks").Controls.OfType<Button>().Single(b => b.Text == "Get Drivers And Trucks From Motive Spreadsheets"));
+
+            app.Post(() => import.PerformClick());
+            Assert.NotNull(app.Press("Cancel")); // no driver sheet, and the vehicle sheet below
+            var open = app.Window("Select Vehicle Detail File");
+            app.OnUi(() => Controls(open).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sheet);
+            Assert.NotNull(app.Press("Open"));
+            Assert.NotNull(app.Press("Close"));
+            Assert.Contains("No 'Drivers Detail' spreadsheet was found", app.Press("OK"));
+            app.Window("UPDATE STATUS", 60);
+            var truck = ProgramFixture.Rows("SELECT TrVIN, TrExpDate, TrInsuredThru, TrInspectionDate FROM tblTrucks WHERE TrMC = @mc", ("@mc", mc)).Rows;
+            Assert.Equal(1, truck.Count);
+            Assert.Equal(("1FUJHHDR0MLM00511", new DateTime(2031, 5, 5), new DateTime(2031, 5, 5), new DateTime(2025, 5, 5)),
+                ((string)truck[0]["TrVIN"], (DateTime)truck[0]["TrExpDate"], (DateTime)truck[0]["TrInsuredThru"], (DateTime)truck[0]["TrInspectionDate"]));
             app.CloseForms();
         }
 
