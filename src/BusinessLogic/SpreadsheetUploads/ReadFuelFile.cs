@@ -229,7 +229,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             catch (Exception ex)
             {
                 var err = ex.Message;
-                errorReadingFile = "File may be open, please close it before you proceed...";
+                errorReadingFile = "File may be open, please close it before you proceed... " + err;
             }
             return dtFile;
         }
