@@ -478,7 +478,7 @@ State	VendorState
                 {
                     string error = ex.Message;
                     resultt = "Fail";
-                    errorReadingFile = "File may be open, please close it before you proceed...";
+                    errorReadingFile = "File may be open, please close it before you proceed... " + error;
                 }
 
             }
