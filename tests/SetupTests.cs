@@ -98,5 +98,43 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => Helper.carrier.Item4.companyEmailList.Any(a => a.email == "dispatch@t3haul.test" && a.emailCredentials == "app-pass-55" && a.emailOutgoingSMTP == "smtp.t3haul.test"), 10));
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_dispatcher_changed_for_one_driver_leaves_the_other_drivers_of_that_dispatcher_as_they_were()
+        {
+            app.LogIn(MC);
+            // two drivers share one dispatcher, the second assigned later
+            var v = new[] { ("@mc", (object)MC) };
+            ProgramFixture.Sql("DELETE FROM tblStaff WHERE MC_Number = @mc AND sStaffNumber IN ('T3S61', 'T3S62')", v);
+            ProgramFixture.Sql("INSERT INTO tblStaff (MC_Number, sStaffNumber, sFirstName, sLastName) VALUES (@mc, 'T3S61', 'Sam', 'Send'), (@mc, 'T3S62', 'Rae', 'Route')", v);
+            ProgramFixture.Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber IN ('T3D61', 'T3D62')", v);
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) VALUES (@mc, 'T3D61', 'Ada Axle'), (@mc, 'T3D62', 'Ben Brake')", v);
+            ProgramFixture.Sql("DELETE FROM tblAssignDispatchersDrivers WHERE MC_Number = @mc AND Driver IN ('T3D61', 'T3D62')", v);
+            ProgramFixture.Sql("INSERT INTO tblAssignDispatchersDrivers (MC_Number, Driver, Dispatcher, AssignDateFrom) VALUES (@mc, 'T3D61', 'T3S61', CURDATE() - INTERVAL 10 DAY), (@mc, 'T3D62', 'T3S61', CURDATE() - INTERVAL 5 DAY)", v);
+
+            app.Click(app.Main, "setupToolStripMenuItem");
+            var setup = app.Window("frmQuickSetup");
+            app.Click(setup, "btnGetFullSetupScreen");
+            var tabs = app.Field<TabControl>(setup, "tabControlFullSetup");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => tabs.Visible), 10), "no full setup screen");
+            app.OnUi(() => tabs.SelectedTab = app.Field<TabPage>(setup, "tabPageDispatchers"));
+            app.Click(setup, "btnAssignDispatcherToDriver");
+            var form = app.Window("frmAssignDriverDispatchTruckNew");
+            var grid = app.Field<DataGridView>(form, "dgvAssignDispatcherAndOrTruck");
+            // the user gives the first driver the other dispatcher and saves
+            app.OnUi(() =>
+            {
+                int row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["DriverNumberOne"].Value.ToString().StartsWith("T3D61 ")).Index;
+                grid["Dispatcher_To_Assign", row].Value = "T3S62";
+                ProgramFixture.Handler(form, "dgvAssignDispatcherAndOrTruck_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["Dispatcher_To_Assign"].Index, row));
+                return 0;
+            });
+            app.Click(form, "btnSaveAssignments");
+
+            string Assigned() => string.Join(" ", ProgramFixture.Rows("SELECT CONCAT(Driver, ':', Dispatcher) FROM tblAssignDispatchersDrivers WHERE MC_Number = @mc AND Driver IN ('T3D61', 'T3D62') ORDER BY Driver, Dispatcher", v).Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.True(ProgramFixture.Until(() => Assigned().Contains("T3D61:T3S62"), 30), "the new dispatcher was not saved");
+            Assert.Equal("T3D61:T3S62 T3D62:T3S61", Assigned());
+            app.CloseForms();
+        }
     }
 }
