@@ -162,9 +162,12 @@ namespace ELNEBEX.Tests
             Load("IV3501", 1500, "35001", doNotFactor: "Yes");
             Load("IV3502", 900, "35002", doNotFactor: "Yes");
             Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber LIKE 'IV35%'", ("@mc", MC));
-            Sql("DELETE FROM tblSpreadsheetKnownFields WHERE Template = 'Broker_IV35'");
+            Sql("DELETE FROM tblSpreadsheetKnownFields WHERE Template IN ('Broker_IV35', 'Broker_IV35_Short')");
             foreach (var (field, column) in new[] { ("LoadNumber", "IV Reference"), ("Broker", "IV Customer"), ("DatePaid", "IV Check Date"), ("AmountPaid", "IV Check Amount"), ("ReferenceNumber", "IV Check No") })
                 Sql("INSERT INTO tblSpreadsheetKnownFields (Template, TemplateField, SourceField, Dept, submissionTime) VALUES ('Broker_IV35', @f, @c, 'Broker', NOW())", ("@f", field), ("@c", column));
+            // a second saved layout knows only three of the sheet's columns: the one that knows all five is used
+            foreach (var (field, column) in new[] { ("LoadNumber", "IV Reference"), ("Broker", "IV Customer"), ("DatePaid", "IV Check Date") })
+                Sql("INSERT INTO tblSpreadsheetKnownFields (Template, TemplateField, SourceField, Dept, submissionTime) VALUES ('Broker_IV35_Short', @f, @c, 'Broker', NOW())", ("@f", field), ("@c", column));
             string paid = DateTime.Today.AddDays(-2).ToString("MM/dd/yyyy");
             var file = Xlsx("/tmp/iv35.xlsx", new[] { "IV Reference", "IV Customer", "IV Check Date", "IV Check Amount", "IV Check No" },
                 new object[] { "IV3501", Broker, paid, 1500, "CK-771" }, new object[] { "IV3502", Broker, paid, 600, "CK-772" });
