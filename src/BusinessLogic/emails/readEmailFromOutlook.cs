@@ -823,7 +823,7 @@ Thank you.
 					{
 						try
 						{
-							if (outlookEmailAddresses.Contains(item.DisplayName.ToLower()))
+							if (outlookEmailAddresses.Select(a => a?.ToLower()).Contains(item.DisplayName.ToLower()))
 							{
 								j++;
 
@@ -1087,7 +1087,7 @@ Thank you.
 					{
 						try
 						{
-							if (outlookEmailAddresses.Contains(item.DisplayName.ToLower()))
+							if (outlookEmailAddresses.Select(a => a?.ToLower()).Contains(item.DisplayName.ToLower()))
 							{
 								j++;
 
