@@ -309,6 +309,29 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void A_factoring_package_past_the_size_limit_is_e_mailed_in_parts_that_hold_every_file()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            const string from = "package@ivcarrier.test";
+            string drafts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["OutlookMailFolder"], from, "Drafts");
+            if (Directory.Exists(drafts)) Directory.Delete(drafts, true);
+            Directory.CreateDirectory(drafts);
+            string folder = Path.Combine(Path.GetTempPath(), "ivpack-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // two scans of 6 and 5 MB, more than one e-mail of 10 MB holds
+            var files = new[] { "31501.pdf", "31502.pdf" }.Select(f => Path.Combine(folder, f)).ToList();
+            File.WriteAllBytes(files[0], new byte[6 << 20]);
+            File.WriteAllBytes(files[1], new byte[5 << 20]);
+
+            typeof(Helper).Assembly.GetType("ELNEBEX.BusinessLogic.emails.emailDataFunction").GetMethod("sendEmailsWithDocumentSizeConsideration")
+                .Invoke(null, new object[] { files, from, "schedules@ivfactor.test", "Our schedule is attached." });
+            var attached = Directory.GetFiles(drafts, "*.eml").SelectMany(f => MimeKit.MimeMessage.Load(f).Attachments.Select(a => a.ContentDisposition.FileName));
+            Assert.Equal(new[] { "31501.pdf", "31502.pdf" }, attached.OrderBy(n => n));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void Direct_billing_writes_its_schedule_and_marks_the_loads_direct_billed()
         {
             app.CloseForms();
