@@ -183,11 +183,11 @@ namespace ELNEBEX.BusinessLogic.signatures
                     var weblink = "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_VIOLATION_NOTICE&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
 
-                    // These four values are appended unescaped, unlike the fields below; spaces
-                    // are only turned into %20 when the link is launched.
-                    weblink = weblink + "&Driver_UserName=" + D_fullname;
+                    // Names are escaped, so an apostrophe, "&" or "#" in them stays inside its
+                    // own field.
+                    weblink = weblink + "&Driver_UserName=" + Uri.EscapeDataString(D_fullname);
                     weblink = weblink + "&Driver_Email=" + thisDriverEmailAddress;
-                    weblink = weblink + "&Safety_UserName=" + safetyDeptName;
+                    weblink = weblink + "&Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
                     weblink = weblink + "&Safety_Email=" + safetydeptEmail;
 
                     // EscapeUriString leaves spaces handled, but the Replace keeps the output as
@@ -199,11 +199,11 @@ namespace ELNEBEX.BusinessLogic.signatures
                     weblink = weblink + "&" + Uri.EscapeUriString("CompanyPhone=" + C_Phone).Replace(" ", "%20");
                     weblink = weblink + "&" + Uri.EscapeUriString("NoticeDate=" + Notice_Date).Replace(" ", "%20");
 
-                    weblink = weblink + "&" + Uri.EscapeUriString("DriverFirstName=" + thisDriverFirstName).Replace(" ", "%20");
+                    weblink = weblink + "&" + "DriverFirstName=" + Uri.EscapeDataString(thisDriverFirstName);
 
                     weblink = weblink + "&" + Uri.EscapeUriString("DriverViolation=" + Violation).Replace(" ", "%20");
                     weblink = weblink + "&" + Uri.EscapeUriString("DriverDisciplinaryAction=" + Action).Replace(" ", "%20");
-                    weblink = weblink + "&" + Uri.EscapeUriString("DriverFullName=" + D_fullname).Replace(" ", "%20");
+                    weblink = weblink + "&" + "DriverFullName=" + Uri.EscapeDataString(D_fullname);
 
 
 
@@ -323,11 +323,11 @@ namespace ELNEBEX.BusinessLogic.signatures
                             "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_ACCIDENT_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
                         wl = wl + "&" +
-                             Uri.EscapeUriString("Driver_UserName=" + D_fullname).Replace(" ", "%20");
+                             "Driver_UserName=" + Uri.EscapeDataString(D_fullname);
                         wl = wl + "&" +
                              Uri.EscapeUriString("Driver_Email=" + thisDriverEmailAddress).Replace(" ", "%20");
                         wl = wl + "&" +
-                             Uri.EscapeUriString("Safety_UserName=" + safetyDeptName).Replace(" ", "%20");
+                             "Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
                         wl = wl + "&" +
                              Uri.EscapeUriString("Safety_Email=" + safetydeptEmail).Replace(" ", "%20");
 
@@ -367,11 +367,11 @@ namespace ELNEBEX.BusinessLogic.signatures
                         var wl =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_DEFENSIVE_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
                         wl = wl + "&" +
-                             Uri.EscapeUriString("Driver_UserName=" + D_fullname).Replace(" ", "%20");
+                             "Driver_UserName=" + Uri.EscapeDataString(D_fullname);
                         wl = wl + "&" +
                              Uri.EscapeUriString("Driver_Email=" + thisDriverEmailAddress).Replace(" ", "%20");
                         wl = wl + "&" +
-                             Uri.EscapeUriString("Safety_UserName=" + safetyDeptName).Replace(" ", "%20");
+                             "Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
                         wl = wl + "&" +
                              Uri.EscapeUriString("Safety_Email=" + safetydeptEmail).Replace(" ", "%20");
 
@@ -409,11 +409,11 @@ namespace ELNEBEX.BusinessLogic.signatures
                         var wl =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_HOS_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
                         wl = wl + "&" +
-                             Uri.EscapeUriString("Driver_UserName=" + D_fullname).Replace(" ", "%20");
+                             "Driver_UserName=" + Uri.EscapeDataString(D_fullname);
                         wl = wl + "&" +
                              Uri.EscapeUriString("Driver_Email=" + thisDriverEmailAddress).Replace(" ", "%20");
                         wl = wl + "&" +
-                             Uri.EscapeUriString("Safety_UserName=" + safetyDeptName).Replace(" ", "%20");
+                             "Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
                         wl = wl + "&" +
                              Uri.EscapeUriString("Safety_Email=" + safetydeptEmail).Replace(" ", "%20");
 
@@ -536,9 +536,9 @@ namespace ELNEBEX.BusinessLogic.signatures
                         // Uses env=na3 alone, unlike the other forms which use na3-eu1.
                         weblink =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_LEASE_CONTRACT&env=na3&acct=DOCUSIGN_ACCOUNT_ID";
 
-                        weblink = weblink + "&Driver_UserName=" + thisDrivAddr.Name;
+                        weblink = weblink + "&Driver_UserName=" + Uri.EscapeDataString(thisDrivAddr.Name);
                         weblink = weblink + "&Driver_Email=" + thisDrivAddr.Email;
-                        weblink = weblink + "&HR_UserName=" + safetyDeptName;
+                        weblink = weblink + "&HR_UserName=" + Uri.EscapeDataString(safetyDeptName);
                         weblink = weblink + "&HR_Email=" + safetydeptEmail;
 
 
@@ -547,7 +547,7 @@ namespace ELNEBEX.BusinessLogic.signatures
                         weblink = weblink + "&" + Uri.EscapeUriString("Day_Only ff5039fe-9976-4931-831f-af4a7fc4ac73=" + thisDriverCorp).Replace(" ", "%20");
                         weblink = weblink + "&" + Uri.EscapeUriString("Day_Only 71df26e5-0bc1-4474-8278-cdcabaac2cdd=" + C_Add).Replace(" ", "%20");
                         
-                        weblink = weblink + "&" + Uri.EscapeUriString("Text fa0b1c76-80b1-4416-97e9-f9d7e05cb8bf=" + thisDrivAddr.Name).Replace(" ", "%20");
+                        weblink = weblink + "&" + "Text%20fa0b1c76-80b1-4416-97e9-f9d7e05cb8bf=" + Uri.EscapeDataString(thisDrivAddr.Name);
                         weblink = weblink + "&" + Uri.EscapeUriString("Text a9e9043d-b115-480b-9dc8-4cd02cacde0d=" + thisDrivAddr.addressFull).Replace(" ", "%20");
 
                         // The same ordinal day fills both Day_Only and a TrailerModel field.
