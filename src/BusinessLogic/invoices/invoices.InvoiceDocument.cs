@@ -160,8 +160,8 @@ namespace ELNEBEX.BusinessLogic.invoices
             var _BillTo = Invoice.LoadBroker;
             // Each address string is split on commas, and a part is used only when there are
             // exactly four parts. For bill-to, part 0 is the street and parts 1 and 2 form the
-            // city line. Any other count leaves the field empty.
-            var _BillToAddress = Invoice.LoadBrokerInvoiceAddress.Split(',').ToList<string>();
+            // city line. Any other count leaves the field empty, as does a null address.
+            var _BillToAddress = (Invoice.LoadBrokerInvoiceAddress ?? "").Split(',').ToList<string>();
             var _Origin = Invoice.Stop1.Split(',').ToList<string>();
             var _Destination = Invoice.LoadLastDelivery.Split(',').ToList<string>();
 
