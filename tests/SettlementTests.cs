@@ -168,6 +168,22 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void A_truck_whose_second_owner_is_its_first_books_the_owner_share_once()
+        {
+            app.CloseForms();
+            Driver("ST44", 0.75);
+            ProgramFixture.Sql("UPDATE tblTrucks SET OwnerID2 = OwnerID WHERE TrMC = @mc AND TrNumber = 'ST44T'", ("@mc", MC));
+            Load("ST44-1", "ST44", 2000);
+            var f = Settle("ST44");
+            app.Click(f, "btnDriverSettlementFinalize");
+            PayByACH("Sam ST44");
+            Emailed("driver");
+            var booked = ProgramFixture.Rows("SELECT Payable FROM tblDispatcherAndOwnerSettle WHERE MC_Number = @mc AND IDNumber = 'ST44O' AND Department = '1009'", ("@mc", MC));
+            Assert.Equal(new[] { 450m }, booked.Rows.Cast<DataRow>().Select(r => (decimal)r[0]));
+            app.CloseForms();
+        }
+
+        [Fact]
         public void All_loads_and_expenses_marks_a_load_settled_and_back_and_saves_the_loads_as_Excel()
         {
             app.CloseForms();
