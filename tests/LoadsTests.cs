@@ -113,6 +113,11 @@ namespace ELNEBEX.Tests
             Assert.Equal(0.0, Convert.ToDouble(more["Invoice Amount"]));
             Assert.Equal(0, app.OnUi(() => app.Field<DataGridView>("dgvLoadDocuments").Rows.Count));
             Assert.Equal("Not Invoiced", app.OnUi(() => app.Field<Label>("lblLoadInfoLoadStatus").Text));
+
+            // a load saved without stops opens too
+            Load("LDO3", DateTime.Today.AddDays(-2));
+            ProgramFixture.Sql("UPDATE tblLoads1 SET Stop1 = NULL, Stop2 = NULL WHERE LoadThisCo = @mc AND LoadNumber = 'LDO3'", ("@mc", MC));
+            Open(app, "LDO3");
         }
 
         [Fact]

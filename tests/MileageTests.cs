@@ -135,6 +135,9 @@ namespace ELNEBEX.Tests
         {
             Seed("ALK10T1");
             app.LogIn();
+            // an active driver of the carrier, whose month the save records
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) SELECT @mc, 'ALKD1', 'Lee Hauler' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'ALKD1')", ("@mc", ProgramFixture.MC));
+            ProgramFixture.Sql("UPDATE tblDrivers SET MonthsActive = NULL WHERE MC_Number = @mc AND DriverNumber = 'ALKD1'", ("@mc", ProgramFixture.MC));
             Drop(RateCon("ALK10T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2));
             var form = app.Window<frmRateConReadMessage>(60);
             Assert.Equal("ALK10T1", app.OnUi(() => app.Field<TextBox>(form, "txtNewLoadLoadNumber").Text));
@@ -154,6 +157,7 @@ namespace ELNEBEX.Tests
             Assert.Equal(Miles(Dallas, Chicago), Convert.ToDouble(load["LoadMappedMileage"]), 1);
             Near(Miles(Dallas, Chicago), StateLines("ALK10T1").Sum(l => l.miles));
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTestDocs WHERE LoadNumber = 'ALK10T1' AND Doc_Title = 'Confirmation'").Rows.Count > 0, 30), "rate con not filed");
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'ALKD1' AND FIND_IN_SET(@ym, MonthsActive) > 0", ("@mc", ProgramFixture.MC), ("@ym", DateTime.Today.ToString("yyyyMM"))).Rows.Count > 0, 30), "the driver's month is not recorded");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => !form.Visible), 30), "the new load window stays");
             app.CloseForms();
         }
