@@ -189,6 +189,8 @@ namespace ELNEBEX.Tests
             app.CloseForms();
             Driver("ST38");
             Load("ST38-1", "ST38", 1500);
+            Load("ST38-2", "ST38", 0);
+            ProgramFixture.Sql("UPDATE tblLoads1 SET LoadAmount = NULL WHERE LoadThisCo = @mc AND LoadNumber = 'ST38-2'", ("@mc", MC));
             var f = Settle("ST38");
             Form Open()
             {
@@ -207,6 +209,8 @@ namespace ELNEBEX.Tests
             string Settled() => ProgramFixture.Rows("SELECT LoadDriver1SettleAddress FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'ST38-1'", ("@mc", MC)).Rows[0][0].ToString();
 
             var window = Open();
+            // a load without an amount counts as 0 in the driver's total
+            Assert.Equal("$ 1,500.00", app.OnUi(() => app.Field<ListView>(window, "listView1").Items[0].SubItems[1].Text));
             app.Click(window, "btnDriverExpenseMarkAsSettled");
             Confirm("REMOVE");
             Assert.True(ProgramFixture.Until(() => Settled().StartsWith("NOT RECORDED by "), 30), "the load is not marked settled");
