@@ -385,5 +385,38 @@ namespace ELNEBEX.Tests
             Assert.Equal("TRAILER RENT", Assert.Single(recurring).dSelectExpenseType);
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_one_time_expense_set_for_every_driver_is_saved_for_each_driver()
+        {
+            const string mc = "716002";
+            foreach (var d in new[] { "SD1", "SD2" })
+                ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, StartDate) VALUES (@mc, @d, 'Sam', @d, CONCAT('Sam ', @d), '2024-01-01')", ("@mc", mc), ("@d", d));
+            app.LogIn(mc);
+            app.Click(app.Main, "driverExpenseToolStripMenuItem");
+            var expense = app.Window<frmAddExpenseNew>();
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Enabled), 30), "the form is not loaded");
+            app.OnUi(() =>
+            {
+                app.Field<ComboBox>(expense, "cmbExpenseIDNumber").Text = "SD1";
+                app.Field<Control>(expense, "txtExpExpenseDescription").Text = "SAFETY VEST";
+                app.Field<Control>(expense, "txtExpExpenseAccountingCode").Text = "5100";
+                app.Field<Control>(expense, "txtExpExpenseAmount").Text = "20.00";
+                app.Field<Control>(expense, "txtExpExpenseRefundableAmount").Text = "0.00";
+                app.Field<Control>(expense, "txtExpExpenseVendorName").Text = "YARD SUPPLY";
+                app.Field<Control>(expense, "txtExpExpenseVendorAddress").Text = "DALLAS, TX 75201";
+                return 0;
+            });
+            app.Post(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Text = "Yes");
+            var confirm = app.Window<frmInputCommands>();
+            var typed = app.Field<TextBox>(confirm, "textBox3");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => typed.Text) != "", 30));
+            app.OnUi(() => typed.Text = "ALL DRIVERS");
+            app.Click(confirm, "btnOK");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !confirm.Visible), 30));
+            app.Click(expense, "btnExpExpenseSave");
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT DriverID FROM tblExpenseForm WHERE MC_Number = @mc AND dSelectExpenseType = 'SAFETY VEST'", ("@mc", mc)).Rows.Count == 2, 30), "not saved for each driver");
+            app.CloseForms();
+        }
     }
 }
