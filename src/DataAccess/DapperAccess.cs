@@ -12,7 +12,7 @@ namespace ELNEBEX.DataAccess
     /// <summary>
     /// Dapper over the program's MySQL database (Helper.ConnectionString), as getDataDapper does.
     /// The trailing string of each call names the caller's data set and is not used for the query.
-    /// A failed query gives an empty result (or 0 rows changed), as in getDataDapper.
+    /// A failed read throws, as in getDataDapper; a failed table read or change gives an empty table (or 0 rows changed).
     /// </summary>
     public class DapperAccess
     {
@@ -31,14 +31,7 @@ namespace ELNEBEX.DataAccess
         {
             using (IDbConnection connection = new MySqlConnection(Helper.ConnectionString))
             {
-                try
-                {
-                    return connection.Query<T>(sql, parameters).ToList();
-                }
-                catch
-                {
-                    return new List<T>();
-                }
+                return connection.Query<T>(sql, parameters).ToList();
             }
         }
 
