@@ -872,8 +872,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                         + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                        + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                        + new formats.spaceFormat(ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time)), 10).RetStringWithSpaces_PreStr + " | "
+                                                        + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt")), 22).RetStringWithSpaces_PreStr + " | "
+                                                        + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time))), 10).RetStringWithSpaces_PreStr + " | "
                                                         + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
@@ -978,8 +978,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                     + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                    + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                    + new formats.spaceFormat(ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time)), 10).RetStringWithSpaces_PreStr + " | "
+                                                    + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt")), 22).RetStringWithSpaces_PreStr + " | "
+                                                    + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time))), 10).RetStringWithSpaces_PreStr + " | "
                                                     + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
@@ -1026,8 +1026,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                     + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                    + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                                    + new formats.spaceFormat(ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time)), 10).RetStringWithSpaces_PreStr + " | "
+                                                    + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : DateTime.Parse(eventsStuff.eventt.end_time).ToString("MM/dd/yyyy hh:mm tt")), 22).RetStringWithSpaces_PreStr + " | "
+                                                    + new formats.spaceFormat((string.IsNullOrWhiteSpace(eventsStuff.eventt.end_time) ? "" : ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(eventsStuff.eventt.start_time), DateTime.Parse(eventsStuff.eventt.end_time))), 10).RetStringWithSpaces_PreStr + " | "
                                                     + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
