@@ -346,7 +346,7 @@ namespace ELNEBEX
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/vehicles?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
-                    try { returnData = Newtonsoft.Json.JsonConvert.DeserializeObject<Vehicles_Get>(resString.Replace("break", "_break")); } catch { }
+                    try { returnData = Newtonsoft.Json.JsonConvert.DeserializeObject<Vehicles_Get>(resString.Replace("break", "_break")); } catch { returnData = null; }
                     if (returnData != null && returnData.vehicles != null)
                     {
                         vehicles.AddRange(returnData.vehicles);
@@ -495,7 +495,7 @@ namespace ELNEBEX
                 {
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/vehicle_locations?" + qry.queryString, qry.API_Key, "", "", "").Result;
-                    try { VLG = Newtonsoft.Json.JsonConvert.DeserializeObject<VehicleLocation_Get>(resString.Replace(ev, evt)); } catch { }
+                    try { VLG = Newtonsoft.Json.JsonConvert.DeserializeObject<VehicleLocation_Get>(resString.Replace(ev, evt)); } catch { VLG = null; }
                     if (VLG != null && VLG.vehicles != null)
                     {
                         returnData.AddRange(VLG.vehicles);
@@ -633,7 +633,7 @@ namespace ELNEBEX
                 {
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/driver_locations?" + qry.queryString, qry.API_Key, "", "", "").Result;
-                    try { DLG = Newtonsoft.Json.JsonConvert.DeserializeObject<DriverLocation_Get>(resString.Replace(ev, evt)); } catch { }
+                    try { DLG = Newtonsoft.Json.JsonConvert.DeserializeObject<DriverLocation_Get>(resString.Replace(ev, evt)); } catch { DLG = null; }
                     if (DLG != null && DLG.users != null)
                     {
                         returnData.AddRange(DLG.users);
@@ -795,7 +795,7 @@ namespace ELNEBEX
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/driving_periods?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
-                    try { returnData = Newtonsoft.Json.JsonConvert.DeserializeObject<get_Driving_Periods>(resString.Replace("break", "_break")); } catch { }
+                    try { returnData = Newtonsoft.Json.JsonConvert.DeserializeObject<get_Driving_Periods>(resString.Replace("break", "_break")); } catch { returnData = null; }
                     if (returnData != null && returnData.driving_periods != null)
                     {
                         drvPeriods.AddRange(returnData.driving_periods);
@@ -1015,7 +1015,7 @@ namespace ELNEBEX
                             .Replace("\"split_drive\":null", "\"split_drive\":0")
                             .Replace("\"seconds_available\":null", "\"seconds_available\":0").Replace("\"seconds_tomorrow\":null", "\"seconds_tomorrow\":0").Replace("\"break\":", "\"_break\":"));
                     }
-                    catch { }
+                    catch { GA = null; }
                     if (GA != null && GA.users != null)
                     {
                         returnData.AddRange(GA.users);
@@ -1211,7 +1211,7 @@ namespace ELNEBEX
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/logs?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
-                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<LogBooks_Get>(resString.Replace(ev, evt)); } catch { }
+                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<LogBooks_Get>(resString.Replace(ev, evt)); } catch { GA = null; }
                     if (GA != null && GA.logs != null)
                     {
                         returnData.AddRange(GA.logs);
