@@ -2291,7 +2291,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                                                     
                                 if ( _stopLoadTimeOrigin.Count > 0 )
                                 {
-                                    lastStopDepartureTime    = DateTime.Parse ( _stopLoadTimeOrigin.Min ( ) ).AddMinutes ( -60 );
+                                    lastStopDepartureTime    = _stopLoadTimeOrigin.Min ( t => DateTime.Parse ( t ) ).AddMinutes ( -60 );
                                 }
                            }
 
@@ -2501,7 +2501,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             var     _dataR_fullName     = _check_d_rows [ 0 ] [ "FullName" ].ToString ( ).ToUpper ( ).Trim ( );
 
                         // Check to see if ELD driver number, name or email matches settings
-                            if ( ( _dataR_drNumber.Contains ( _drvr_driverNumber ) && _drvr_driverNumber != "" ) || ( ( _dataR_fullName.Contains ( _drvr_frstName ) && _dataR_fullName.Contains ( _drvr_lastName ) ) || ( _dataR_email.Contains ( _drvr_email ) && _drvr_email != "" ) ) )
+                            if ( ( _dataR_drNumber == _drvr_driverNumber && _drvr_driverNumber != "" ) || ( ( _dataR_fullName.Contains ( _drvr_frstName ) && _dataR_fullName.Contains ( _drvr_lastName ) ) || ( _dataR_email.Contains ( _drvr_email ) && _drvr_email != "" ) ) )
                             {
                                 _check_driver_id    = _drvr_driver_id.ToString ( );
                             }
