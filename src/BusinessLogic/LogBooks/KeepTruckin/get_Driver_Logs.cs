@@ -1488,7 +1488,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         string elnebexDriverNumber = drivers_ELNEBEX[0]["DriverNumber"].ToString().ToUpper().Trim();
                         string elnebexEmail = drivers_ELNEBEX[0]["EmailAddress"].ToString().ToLower().Trim();
                         string elnebexFullName = drivers_ELNEBEX[0]["FullName"].ToString().ToUpper().Trim();
-                        if ((elnebexDriverNumber.Contains(eldCompanyID) && eldCompanyID != "") || (elnebexFullName.Contains(eldFirstName) && elnebexFullName.Contains(eldLastName)) || (elnebexEmail.Contains(eldEmail) && eldEmail != ""))
+                        if ((elnebexDriverNumber == eldCompanyID && eldCompanyID != "") || (elnebexFullName.Contains(eldFirstName) && elnebexFullName.Contains(eldLastName)) || (elnebexEmail.Contains(eldEmail) && eldEmail != ""))
                         {
                             eld_driverID = eldDriverNumber.ToString();
                         }
@@ -1508,7 +1508,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         string eldTruckNumber = eldVehicle.vehicle.number.ToUpper().Trim();
                         string elnebexTruckNumber = trucks__ELNEBEX[0]["TrNumber"].ToString().ToUpper().Trim();
                         string elnebexVIN = trucks__ELNEBEX[0]["TrVIN"].ToString().ToUpper().Trim();
-                        if ((elnebexTruckNumber.Contains(eldTruckNumber) && eldTruckNumber != "") || (elnebexVIN.Contains(eldVIN) && eldVIN != ""))
+                        if ((elnebexTruckNumber == eldTruckNumber && eldTruckNumber != "") || (elnebexVIN.Contains(eldVIN) && eldVIN != ""))
                         {
                             eld_truckID = eldVehicleNumber.ToString();
                         }
