@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -116,6 +118,26 @@ namespace ELNEBEX.Tests
             const string points = "const coordinates = [{\"lon\":\"-96.7970\",\"lat\":\"32.7767\",\"name\":\"MOT1 Driver: MO1\"},{\"lon\":\"-95.3698\",\"lat\":\"29.7604\",\"name\":\"MOT2 Driver: MO2\"}];";
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Main.webView2LogBooks.Html ?? "").Contains(points), 30),
                 "the map page has no such points: " + app.OnUi(() => app.Main.webView2LogBooks.Html));
+        }
+
+        [Fact]
+        public void The_log_book_checks_after_login_count_a_break_still_under_way_as_no_time_yet()
+        {
+            app.CloseForms();
+            LogInWithMotive();
+            string ago(int minutes) => DateTime.UtcNow.AddMinutes(-minutes).ToString("yyyy-MM-ddTHH:mm:ssZ");
+            // today's log: over 8 hours driving, a finished 30-minute break and a second break under way, with no end time yet
+            Write("logs", "[{'log':{'id':9101,'date':'" + Day(0) + "','total_miles':'450','driver_first_name':'Mia','driver_last_name':'Road','driving_duration':30000,'driver':{'id':5001,'first_name':'Mia','last_name':'Road'},'vehicles':[],'co_drivers':[],"
+                + "'events':[{'event':{'id':91011,'type':'on_duty','notes':'30 min break','start_time':'" + ago(120) + "','end_time':'" + ago(90) + "'}},{'event':{'id':91012,'type':'off_duty','notes':'break','start_time':'" + ago(10) + "'}}]}}]");
+            Write("users", "[{'user':{'id':5001,'first_name':'Mia','last_name':'Road','role':'driver','status':'active'}}]");
+            Write("vehicles", "[{'vehicle':{'id':7001,'number':'MOT1','status':'active'}}]");
+
+            // what the login gathers for the messages panel
+            var gathering = app.OnUi(() => (Task)ProgramFixture.Handler(app.Main, "GetNewMessages"));
+            Assert.True(ProgramFixture.Until(() => gathering.IsCompleted, 60), "the messages are not gathered");
+            var messages = Form1.MessagesToScroll.Select(m => m.Message).ToList();
+            Assert.Contains(messages, m => m.StartsWith("MIA ROAD: Pre-Trip Inspection note is required"));
+            Assert.DoesNotContain(messages, m => m.StartsWith("MIA ROAD: Break should be at least 30 minutes"));
         }
     }
 }
