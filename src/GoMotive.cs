@@ -164,7 +164,7 @@ namespace ELNEBEX
                     qry.page_no = x.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/users?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
-                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.Replace("break", "_break")); } catch { GA = null; }
+                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.ToString().Replace(ev, evt)); } catch { GA = null; }
                     if (GA != null && GA.users != null)
                     {
                         returnData.AddRange(GA.users);
