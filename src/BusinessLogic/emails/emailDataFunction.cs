@@ -310,6 +310,16 @@ namespace ELNEBEX.BusinessLogic.emails
 
             List<emailThru> Email_List = new List<emailThru>();
 
+            // One "Factoring Statement" email with the files gathered so far.
+            emailDataFunction factoringStatement() => new emailDataFunction
+            {
+                email_FromAcc = emailFrom,
+                email_To = email_To,
+                email_CC = "",
+                email_Subject = "Factoring Statement",
+                email_BodyText = email_Body + "\n\nThank you\n" + thisCoName,
+                email_docsToAttach = attachment_List.ToArray()
+            };
 
             foreach (string checkFile in emailPackageFinal)
             {
@@ -357,15 +367,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 }
                 else if (flag < emailPackageFinal.Count)
                 {
-                    emailDataFunction email = new emailDataFunction();
-                    email.email_FromAcc = emailFrom;
-                    email.email_To = email_To;
-                    email.email_CC = "";
-                    email.email_Subject = "Factoring Statement";
-                    email.email_BodyText = email_Body + "\n\nThank you\n" + thisCoName;
-                    email.email_docsToAttach = attachment_List.ToArray();
-
-                    emailData.Add(email);
+                    emailData.Add(factoringStatement());
 
                     totalFileSize = thisPDFdoc_Size;
 
@@ -375,15 +377,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 {
                     attachment_List.Add(checkFile);
 
-                    emailDataFunction email = new emailDataFunction();
-                    email.email_FromAcc = emailFrom;
-                    email.email_To = email_To;
-                    email.email_CC = "";
-                    email.email_Subject = "Factoring Statement";
-                    email.email_BodyText = email_Body + "\n\nThank you\n" + thisCoName;
-                    email.email_docsToAttach = attachment_List.ToArray();
-
-                    emailData.Add(email);
+                    emailData.Add(factoringStatement());
 
                     totalFileSize += thisPDFdoc_Size;
 
@@ -392,28 +386,12 @@ namespace ELNEBEX.BusinessLogic.emails
                 {
                     if (attachment_List.Count > 0)
                     {
-                        emailDataFunction previous = new emailDataFunction();
-                        previous.email_FromAcc = emailFrom;
-                        previous.email_To = email_To;
-                        previous.email_CC = "";
-                        previous.email_Subject = "Factoring Statement";
-                        previous.email_BodyText = email_Body + "\n\nThank you\n" + thisCoName;
-                        previous.email_docsToAttach = attachment_List.ToArray();
-
-                        emailData.Add(previous);
+                        emailData.Add(factoringStatement());
                     }
 
                     attachment_List = new List<string>() { checkFile };
 
-                    emailDataFunction email = new emailDataFunction();
-                    email.email_FromAcc = emailFrom;
-                    email.email_To = email_To;
-                    email.email_CC = "";
-                    email.email_Subject = "Factoring Statement";
-                    email.email_BodyText = email_Body + "\n\nThank you\n" + thisCoName;
-                    email.email_docsToAttach = attachment_List.ToArray();
-
-                    emailData.Add(email);                    
+                    emailData.Add(factoringStatement());
 
                     totalFileSize += thisPDFdoc_Size;
 
