@@ -407,8 +407,8 @@ namespace ELNEBEX.UI
                     }
                 }
 
-                lblAdjustmentsNotice.Text = loadObject.Adjustments_All != null && loadObject.Adjustments_All.Count > 0 ? string.Format("Adjustments: {0}", loadObject.Adjustments_All.Count) : "";
-                lblNotesNotice.Text = loadObject.Notes_All != null && loadObject.Notes_All.Count > 0 ? string.Format("Notes: {0}", loadObject.Notes_All.Count) : "";
+                lblAdjustmentsNotice.Text = loadObject != null && loadObject.Adjustments_All != null && loadObject.Adjustments_All.Count > 0 ? string.Format("Adjustments: {0}", loadObject.Adjustments_All.Count) : "";
+                lblNotesNotice.Text = loadObject != null && loadObject.Notes_All != null && loadObject.Notes_All.Count > 0 ? string.Format("Notes: {0}", loadObject.Notes_All.Count) : "";
 
                 lblActiveStatus.Visible = true;
                 lblActiveStatus.Font = new Font(Helper.font_name_black, 16, System.Drawing.FontStyle.Regular);
@@ -642,14 +642,15 @@ namespace ELNEBEX.UI
                 lblEditLoadID.Visible = lblLocationUpdatedTime.Visible = lblDocumentToDelete.Visible = lblInvoiceToDelete.Visible = false;
                 #endregion
 
-                if (loadObject != null && loadObject.loadFound)
+                DateTime loadDate;
+                if (loadObject != null && loadObject.loadFound && DateTime.TryParse(loadObject.Load_All[0].LoadDate, out loadDate))
                 {
                     Load_Data.Load load_row = loadObject.Load_All[0];
 
                     // A load counts as a duplicate when another uncancelled row of this carrier
                     // has the same date, first two stops, amount and first driver. The load itself
                     // always matches, so only a count above one means a real duplicate.
-                    DataTable dt = DataAccess.getData.get_dt("SELECT * FROM tblLoads1 WHERE LoadThisCo = '" + sqlSafe(Helper.carrier.Item1) + "' AND LoadDate = '" + DateTime.Parse(load_row.LoadDate).ToString("yyyy-MM-dd") + "' AND Stop1 = '" + sqlSafe(load_row.Stop1) + "' AND Stop2 = '" + sqlSafe(load_row.Stop2) + "' AND LoadAmount = '" + sqlSafe(load_row.LoadAmount) + "' AND LoadDriver1 = '" + sqlSafe(load_row.LoadDriver1) + "' AND Cancelled IS NULL");
+                    DataTable dt = DataAccess.getData.get_dt("SELECT * FROM tblLoads1 WHERE LoadThisCo = '" + sqlSafe(Helper.carrier.Item1) + "' AND LoadDate = '" + loadDate.ToString("yyyy-MM-dd") + "' AND Stop1 = '" + sqlSafe(load_row.Stop1) + "' AND Stop2 = '" + sqlSafe(load_row.Stop2) + "' AND LoadAmount = '" + sqlSafe(load_row.LoadAmount) + "' AND LoadDriver1 = '" + sqlSafe(load_row.LoadDriver1) + "' AND Cancelled IS NULL");
 
                     // The duplicate window gets every matching load plus all confirmation
                     // documents for the carrier, newest first. Both are handed over through static
