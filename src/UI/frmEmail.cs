@@ -1338,6 +1338,9 @@ namespace ELNEBEX.UI
                     emailDataFunction eta = new emailDataFunction(emailSendFrom, _provider.Split(',').ToList(), emailCC, emailBCC, emailSubject, emailMessage, true, new List<string>(), displayOrSend,
 
                     sendVia, emailPassword);
+                    // Outlook and Gmail keep their errors and leave a note of the mail not sent
+                    // (Gmail also a "Failed" status); only a blank note means sent.
+                    ee.Result = eta.email_Not_Sent == "" && eta.Email_Status != "Failed";
 
                 };
 
@@ -1348,6 +1351,10 @@ namespace ELNEBEX.UI
                     if (sendVia == "Outlook")
                     {
                         outlookMessage = "Message sent to Outlook.\nPlease make sure that the process is complete on Outlook";
+                    }
+                    if (ee.Error != null || !(ee.Result is bool && (bool)ee.Result))
+                    {
+                        outlookMessage = "Message was not sent.";
                     }
                     lblSentViaOutlookText.Text = outlookMessage;
                     lblSentViaOutlookText.Visible = true;
@@ -1422,8 +1429,8 @@ namespace ELNEBEX.UI
                 }
                 else
                 {
-                    // When focus is on the tab strip itself, the email tab is forced.
-                    if (tabControl3.SelectedTab != tpgSendEmail)
+                    // When focus is on the tab strip itself and no tab is selected, the email tab is forced.
+                    if (tabControl3.SelectedTab == null)
                     {
                         tabControl3.SelectedTab = tpgSendEmail;
                     }
