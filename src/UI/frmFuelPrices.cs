@@ -281,8 +281,10 @@ namespace ELNEBEX.UI
                     // as its items, e.g. "2Q2022".
                     var iftaData = fuel_prices.getAndSaveIFTA_Rates(ifta_value);
                     // Only Item2 of the returned tuple is shown. dataGridView2 is created hidden
-                    // in the designer and nothing here makes it visible.
+                    // in the designer and is made visible once bound.
                     this.dataGridView2.DataSource = iftaData.Item2;
+                    this.dataGridView2.Visible = true;
+                    this.dataGridView2.BringToFront();
                 }
 
             }
