@@ -487,6 +487,7 @@ namespace ELNEBEX.UI
             // The PDF rows come from the schedule shown in the grid. That means a schedule must
             // already be displayed by Calculate or by selecting an existing loan.
             DataTable cmpPmts = (DataTable)dgvLoanCalcView.DataSource;
+            if (cmpPmts == null) { return; }
 
             iTextSharp.text.pdf.PdfPTable header_table = new iTextSharp.text.pdf.PdfPTable(1);
             header_table.TotalWidth = 540f;
@@ -761,11 +762,11 @@ namespace ELNEBEX.UI
             {
                 // Quotes are doubled so that a driver number containing an apostrophe does not
                 // break the DataTable.Select filter. When there is no match, indexing [0] throws,
-                // the exception is caught, and the name label keeps its previous text.
+                // the exception is caught, and the name label is cleared.
                 driverName = master_Drivers.Select("DriverNumber = '" + driverNumber.Replace("'", "''") + "'")[0]["FullName"].ToString();
                 lblCalculateLoanDriverNumber.Text = driverName;
             }
-            catch { }
+            catch { lblCalculateLoanDriverNumber.Text = driverName; }
         }
 
         /// <summary>
@@ -909,7 +910,7 @@ namespace ELNEBEX.UI
                     // %. Text the regex rejects, or text that fails to parse, clears the field.
                     if (Regex.IsMatch(txtLoanCalcInterest.Text, "\\b[0-9\\.]{1,}\\b"))
                     {
-                        txtLoanCalcInterest.Text = string.Format("{0:P2}", double.Parse(txtLoanCalcInterest.Text) / 100);
+                        txtLoanCalcInterest.Text = string.Format("{0:P2}", double.Parse(txtLoanCalcInterest.Text.Replace("%", "").Trim()) / 100);
                     }
                     else
                     {
