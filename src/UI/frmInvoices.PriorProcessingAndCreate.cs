@@ -236,11 +236,13 @@ namespace ELNEBEX.UI
                 // so UniqueWords[0] is the first broker alphabetically.
                 List<string> UniqueWords = invoiceList.OrderBy(dr => dr["LoadBroker"].ToString()).GroupBy(dr => dr["LoadBroker"].ToString()).Select(g => g.Key).ToList();
 
-                // && binds tighter than ||. The list is rebuilt when the combo is empty, or when
-                // the number of current brokers already in the combo differs from the item count.
+                // && binds tighter than ||. The list is rebuilt when the combo is empty, when the
+                // number of current brokers already in the combo differs from the item count, or
+                // when the number of current brokers itself differs from it, as when a new broker
+                // joins all the old ones.
                 // For example, items {A,B} with brokers {A,C} gives 1 != 2, so the list is
                 // rebuilt.
-                if (UniqueWords.Where(a => cmbSelectBroker.Items.Contains(a)).Count() != cmbSelectBroker.Items.Count && cmbSelectBroker.Items.Count > 0 || cmbSelectBroker.Items.Count == 0)
+                if (UniqueWords.Where(a => cmbSelectBroker.Items.Contains(a)).Count() != cmbSelectBroker.Items.Count && cmbSelectBroker.Items.Count > 0 || cmbSelectBroker.Items.Count == 0 || UniqueWords.Count != cmbSelectBroker.Items.Count)
                 {
                     cmbSelectBroker.Items.Clear();
                     cmbSelectBroker.Items.AddRange(UniqueWords.ToArray());
@@ -254,6 +256,10 @@ namespace ELNEBEX.UI
                     {
                         selectedBroker = UniqueWords[0]; //set to first broker
                         cmbSelectBroker.Text = selectedBroker;
+                    }
+                    else if (selectedBroker == "")
+                    {
+                        selectedBroker = cmbSelectBroker.Text;
                     }
 
                     invoiceList.ForEach(a =>
@@ -499,6 +505,7 @@ namespace ELNEBEX.UI
             finally
             {
                 TopMost = true;
+                btnCloseInvoicing.Enabled = true;
                 // The next invoice number is recalculated after every attempt, whether it
                 // succeeded, returned early or failed.
                 long nextInvNo = invoices.next_invoice_number_calculate();
