@@ -174,8 +174,12 @@ namespace ELNEBEX.UI
 
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                btnFactorInvoices.Enabled = btnReFactor.Enabled = true;
+                panelValidater.Visible = false;
+                btnCloseInvoicing.Enabled = true;
+                Syncfusion.Windows.Forms.MessageBoxAdv.Show(ex.Message, "PROCESSING ERROR");
                 return;
             }
             finally
@@ -461,9 +465,9 @@ namespace ELNEBEX.UI
                     this.textBoxLoadNumber.Text = loadInfo.Rows[0]["LoadNumber"].ToString();
                     this.textBoxInvoiceNumber.Text = invoice_number;
                     string invoiceDateFromLoad = (DateTime.TryParse(loadInfo.Rows[0]["LoadInvoiceDate"].ToString(), out var d) ? d : new DateTime(2000, 1, 1)).ToString("MM/dd/yyyy").Replace("01/01/2000", "");
-                    // This assigns the parsed date directly, so a failed parse sets the picker to
-                    // DateTime.MinValue, not to a blank.
-                    this.dateTimePickerInvoiceDate.Value = d;
+                    // This sets the picker text the same way as the load-number lookup, so a
+                    // failed parse leaves it blank.
+                    this.dateTimePickerInvoiceDate.Text = invoiceDateFromLoad;
                     this.labelOriginalInvoiceDate.Text = "Original Invoice Date: " + invoiceDateFromLoad;
                     if (this.checkBoxChangeInvoiceNumber.Checked)
                     {
