@@ -117,6 +117,7 @@ namespace ELNEBEX.UI
             // here.
             string officeNumber = "1007";
             string chartOfAccNumber = "266";
+            btnSaveLumper.Enabled = false;
 
             try
             {
@@ -262,8 +263,9 @@ namespace ELNEBEX.UI
                 lblLoadInfo.Text = "";
 
             }
-            catch
+            catch (Exception ex)
             {
+                BusinessLogic.messages.showAlert.msg_Info("The lumper entry could not be saved.\n\n" + ex.Message, "LUMPER NOT SAVED");
             }
             finally
             {
