@@ -392,12 +392,14 @@ namespace ELNEBEX.UI
                                             }
                                         }
                                         // The form closes only after the database step completes
-                                        // without throwing. A failure leaves it open with no
+                                        // without throwing. A failure leaves it open and shows a
                                         // message.
                                         this.Close();
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        frmProcessCounter.processingStatement = "";
+                                        showAlert.msg_Info("The following file was queued for cloud storage but could not be recorded:" + "\n" + doc_Title + "\n\n" + ex.Message + "\n\n" + "Please try to upload/save again.", "DOCUMENT NOT RECORDED");
                                     }
                                 }
                             }
