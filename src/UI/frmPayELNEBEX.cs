@@ -236,7 +236,7 @@ namespace ELNEBEX.UI
                 dgvFeeBasis.BackgroundColor = appColors.lightNavy2; dgvFeeBasis.DefaultCellStyle.Font = new System.Drawing.Font(Helper.font_name_semibold, 9, FontStyle.Regular);
             }
             {
-                if (fee_based_on_trucks_or_drivers == "Drivers")
+                if (fee_based_on_trucks_or_drivers == "Drivers" && dtBase.Rows.Count > 0)
                 {
                     if (Convert.ToInt32(dtBase.Rows[0]["Drivers_With_Loads"].ToString()) > Convert.ToInt32(dtBase.Rows[0]["Drivers_Setup_Active"].ToString()))
                     {
@@ -249,7 +249,7 @@ namespace ELNEBEX.UI
                         dgvFeeBasis.Columns["Drivers_Setup_Active"].DefaultCellStyle.BackColor = Color.LightGreen;
                     }
                 }
-                else if (fee_based_on_trucks_or_drivers == "Trucks")
+                else if (fee_based_on_trucks_or_drivers == "Trucks" && dtBase.Rows.Count > 0)
                 {
                     if (Convert.ToInt32(dtBase.Rows[0]["Trucks_With_Loads"].ToString()) > Convert.ToInt32(dtBase.Rows[0]["Trucks_Setup_Active"].ToString()))
                     {
