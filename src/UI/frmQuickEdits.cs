@@ -395,6 +395,7 @@ namespace ELNEBEX.UI
                             stTimeZone = a.stopFields[3]
                         }).ToList();
 
+                    if (availableStops.Count == 0) return;
                     comboBoxSelectStop.DataSource = availableStops;
                     comboBoxSelectStop.DisplayMember = "stAddress";
                     // The time zone code is used as the value, so SelectedValueChanged sees the
