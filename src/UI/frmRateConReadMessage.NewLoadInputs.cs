@@ -225,8 +225,11 @@ namespace ELNEBEX.UI
 				// first word of the message.
 				string splitterOut = txtNewLoadDriver1.Text.Substring(txtNewLoadDriver1.Text.IndexOf('[')) ?? "";
 				int idx = words.IndexOf(splitterOut + (splitterOut.Contains("]") ? "" : "]"));
-				id = words[idx + 1].Trim().ToUpper();
-				txtNewLoadDriver1.Text = id.ToUpper();
+				if (idx + 1 < words.Count)
+				{
+					id = words[idx + 1].Trim().ToUpper();
+					txtNewLoadDriver1.Text = id.ToUpper();
+				}
 			}
 			else if (drivers.Select("DriverNumber = '" + txtNewLoadDriver1.Text + "'").Count() < 1 && !string.IsNullOrWhiteSpace(txtNewLoadDriver1.Text))
 			{
@@ -295,7 +298,7 @@ namespace ELNEBEX.UI
 					try
 					{
 						//look for a dispatcher made Dispatch fee
-						txtNewLoadDispatcherPercent.Text = matchingLoads.Count() < 1 ? matchingDrivers[0]["DispatchPercent"].ToString() : matchingLoads[0]["LoadDispatchFee"].ToString();
+						if (matchingLoads.Count() < 1) txtNewLoadDispatchFee.Text = matchingDrivers[0]["DispatchPercent"].ToString(); else txtNewLoadDispatcherPercent.Text = matchingLoads[0]["LoadDispatchFee"].ToString();
 					}
 					catch { }
 				}
@@ -446,10 +449,11 @@ namespace ELNEBEX.UI
 		{
 			double decPerc = 0.0;
 			double.TryParse(txtNewLoadDispatchFee.Text.Replace("%", "").Trim(), out double textVal);
-			// A value above 1 is read as a whole percent and divided by 100, so "2.5" becomes
-			// 0.025 and shows as 2.50%; a value of 1 or less is taken as already a fraction, so
-			// "0.5" shows as 50.00%. Unparsable text falls back to 0 and shows as 0.00%.
-			if (textVal * 100 > 100) { decPerc = textVal / 100; }  //handle user entering in 2.5% versus 0.025%
+			// A value above 1, or any value with a % sign, is read as a whole percent and divided
+			// by 100, so "2.5" becomes 0.025 and shows as 2.50%, and "0.50%" stays 0.50%; a value
+			// of 1 or less without a % sign is taken as already a fraction, so "0.5" shows as
+			// 50.00%. Unparsable text falls back to 0 and shows as 0.00%.
+			if (textVal * 100 > 100 || txtNewLoadDispatchFee.Text.Contains("%")) { decPerc = textVal / 100; }  //handle user entering in 2.5% versus 0.025%
 			else { decPerc = textVal; }
 			txtNewLoadDispatchFee.Text = decPerc.ToString("P2");
 			isLoadValid(false);
