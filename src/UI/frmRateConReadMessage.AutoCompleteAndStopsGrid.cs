@@ -228,7 +228,7 @@ namespace ELNEBEX.UI
                 if (LoadTextBox != txtNewLoadLoadNumber)
                 {
                     autoCompleteLoad.Columns[2].Visible = true;
-                    autoCompleteLoad.Columns[3].Visible = true;
+                    autoCompleteLoad.Columns[1].Visible = true;
                 }
                 // Widths are set only when the query returned more than two columns.
                 if (autoCompleteLoad.Columns.Count > 2)
