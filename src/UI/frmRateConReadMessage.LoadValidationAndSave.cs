@@ -444,26 +444,41 @@ namespace ELNEBEX.UI
                 // still in the grid, so a cell being edited is not overwritten.
                 if (dt_stops != null && !dgvNewLoadStops.ContainsFocus)
                 {
+                    var pending = dt_stops.AsEnumerable()
+                        .Where(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached)
+                        .Select(r => new { row = r, address = r[stopAddrColumnName].ToString() })
+                        .Where(p => p.address.Split(',').Length != 4)
+                        .ToList();
+                    string[] resolvedAddrs = new string[pending.Count];
+                    Exception[] failures = new Exception[pending.Count];
                     BackgroundWorker bw = new BackgroundWorker();
                     bw.DoWork += (s, ee) =>
                     {
-                        foreach (DataRow row_stop in dt_stops.AsEnumerable())
+                        for (int i = 0; i < pending.Count; i++)
                         {
                             try
                             {
-                                string address = row_stop[stopAddrColumnName].ToString();
-                                if (address.Split(',').Length != 4)
-                                {
-                                    string output;
-                                    string addr = Helper.get_address(address, out output, true, true);
-                                    row_stop[stopAddrColumnName] = addr;
-                                }
+                                string output;
+                                resolvedAddrs[i] = Helper.get_address(pending[i].address, out output, true, true);
                             }
-                            catch { }
+                            catch (Exception ex) { failures[i] = ex; }
                         }
                     };
                     bw.RunWorkerCompleted += (s, ee) =>
                     {
+                        for (int i = 0; i < pending.Count; i++)
+                        {
+                            if (failures[i] != null)
+                            {
+                                ELNEBEX.BusinessLogic.Diagnostics.PipelineDiagnostics.Error("SingleLoad.StopAddress", failures[i], pending[i].address);
+                                continue;
+                            }
+                            var row_stop = pending[i].row;
+                            if (resolvedAddrs[i] == null || row_stop.RowState == DataRowState.Deleted || row_stop.RowState == DataRowState.Detached)
+                                continue;
+                            if (row_stop[stopAddrColumnName].ToString() == pending[i].address)
+                                row_stop[stopAddrColumnName] = resolvedAddrs[i];
+                        }
                     };
                     bw.RunWorkerAsync();
                     // Waits for the worker while pumping messages, so the form stays responsive
