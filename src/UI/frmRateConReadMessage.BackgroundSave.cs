@@ -79,9 +79,9 @@ namespace ELNEBEX.UI
             {
                 if (!string.IsNullOrWhiteSpace(bol_to_upload) && File.Exists(bol_to_upload))
                 {
-                    // This upload files the BOL under ld.LoadNumber, while the confirmation uses
-                    // load_number_for_docs.
-                    new uploadFiles(bol_to_upload, ld.LoadNumber, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BOLJustRead_Name, "BOL", "1001", "", null, null, null, null);
+                    // This upload files the BOL under load_number_for_docs, as the confirmation
+                    // does.
+                    new uploadFiles(bol_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BOLJustRead_Name, "BOL", "1001", "", null, null, null, null);
                 }
             });
 
