@@ -45,6 +45,8 @@ namespace ELNEBEX.UI
 
                 foreach (var rl in valid_rate_cons)
                 {
+                    try
+                    {
                     // Invalid or duplicate confirmations are not saved. They are added to
                     // loads_omitted and reported once the batch finishes.
                     if (rl.is_valid && !rl.is_duplicate_load)
@@ -66,7 +68,7 @@ namespace ELNEBEX.UI
 
                         var sch_load_number = load_to_save_to_db.LoadNumber;
                         // This needs at least one stop. An empty stop list throws here, and the
-                        // outer catch then ends the rest of the batch.
+                        // catch at the end of the loop reports this load as not saved.
                         var sch_loadFirstPickDateTime = rl.stops[0].DateTime.ToString("yyyy-MM-dd HH:mm:ss");
 
 
@@ -91,11 +93,12 @@ namespace ELNEBEX.UI
                         }
 
                         //Filter out any empty stop addresses
-                        var loadstop_list = rl.stops.Where(stp =>
+                        var loadstop_objs = rl.stops.Where(stp =>
                         {
                             return !String.IsNullOrWhiteSpace(stp.Address) &&
                             !String.IsNullOrWhiteSpace(stp.Address) && !String.IsNullOrWhiteSpace(stp.Address);
-                        }).Select(stp => stp.Address).ToList();
+                        }).ToList();
+                        var loadstop_list = loadstop_objs.Select(stp => stp.Address).ToList();
 
                         // Empty miles are only routed when both the deadhead start and the first
                         // stop address exist, which makes two points.
@@ -120,13 +123,13 @@ namespace ELNEBEX.UI
                             //Fetch + set Stop-Specific Timezone values
                             List<addressValidater> stops_ext_obj = load_loaded_ext_obj.thisLocExtended.ToList();
 
-                            // Stop i (1-based) reads stops_ext_obj[i - 1] and rl.stops[i - 1].
+                            // Stop i (1-based) reads stops_ext_obj[i - 1] and loadstop_objs[i - 1].
                             // Only stops 1 to 12 get the flat StopN fields. Every stop still goes
                             // into loaded_stops.
                             for (int i = 1; i <= stops_ext_obj.Count; i++)
                             {
                                 //Stop-Specific Timezone values
-                                switch (i)
+                                switch (stops_ext_obj[i - 1].thisLoc != null && stops_ext_obj[i - 1].thisLoc.lat_long != null ? i : 0)
                                 {
                                     case 1:
                                         load_to_save_to_db.Stop1_TimeZone = stops_ext_obj[i - 1].thisLoc._timeZone;
@@ -180,21 +183,20 @@ namespace ELNEBEX.UI
                                         break;
                                 }
                                 DateTime stp_dt;
-                                // If parsing fails, stp_dt stays DateTime.MinValue and is written
-                                // as "0001-01-01". That is 10 characters, so it passes the date
-                                // length check below.
-                                DateTime.TryParse(rl.stops[i - 1].Date, out stp_dt);
+                                // If parsing fails, the stop date or time is written as "", so the
+                                // length checks below report it.
+                                bool stp_dt_ok = DateTime.TryParse(loadstop_objs[i - 1].Date, out stp_dt);
                                 DateTime stp_time;
-                                DateTime.TryParse(rl.stops[i - 1].Time, out stp_time);
+                                bool stp_time_ok = DateTime.TryParse(loadstop_objs[i - 1].Time, out stp_time);
 
                                 // Time zone and lat/lon fall back to "" when the lookup returned
                                 // no location.
                                 Stops loaded_stop = new Stops()
                                 {
                                     Stop_Number = i,
-                                    Stop_Address = rl.stops[i - 1].Address.ToUpper(),
-                                    Stop_Date = stp_dt.ToString("yyyy-MM-dd"),
-                                    Stop_Time = stp_time.ToString("HH:mm:ss"),
+                                    Stop_Address = loadstop_objs[i - 1].Address.ToUpper(),
+                                    Stop_Date = stp_dt_ok ? stp_dt.ToString("yyyy-MM-dd") : "",
+                                    Stop_Time = stp_time_ok ? stp_time.ToString("HH:mm:ss") : "",
                                     Time_Zone = stops_ext_obj[i - 1].thisLoc != null && stops_ext_obj[i - 1].thisLoc._timeZone != null ? stops_ext_obj[i - 1].thisLoc._timeZone : "",
                                     LatLon = stops_ext_obj[i - 1].thisLoc != null && stops_ext_obj[i - 1].thisLoc.lat_long != null ? string.Format("{0},{1}", stops_ext_obj[i - 1].thisLoc.lat_long[0], stops_ext_obj[i - 1].thisLoc.lat_long[1]) : "",
                                     Load_Number = load_to_save_to_db.LoadNumber,
@@ -206,15 +208,26 @@ namespace ELNEBEX.UI
 
                         //Only save stop addresses in the form "City,State,Zip,Country" = 4 comma-separated parts
                         var stops_incomplete_cosatals = loaded_stops.Where(a => a.Stop_Address.Split(',').Length != 4).Select(a => a).ToList();
-                        // The "yyyy-MM-dd" format always gives 10 characters, and "HH:mm:ss"
-                        // always gives 8.
+                        // The "yyyy-MM-dd" format gives 10 characters and "HH:mm:ss" gives 8; a
+                        // date or time that did not parse is "" and is caught here.
                         var stops_incomplete_dates = loaded_stops.Where(a => a.Stop_Date.Length < 8).Select(a => a).ToList();
                         var stops_incomplete_times = loaded_stops.Where(a => a.Stop_Time.Length < 5).Select(a => a).ToList();
 
                         // Any incomplete stop skips the whole load. A message line is added for
-                        // each failing stop, so one stop can appear under several headings.
-                        if (stops_incomplete_cosatals.Count > 0 || stops_incomplete_dates.Count > 0 || stops_incomplete_times.Count > 0)
+                        // each failing stop, so one stop can appear under several headings. A stop
+                        // that the mileage service cannot place is left out of thisLocExtended, so
+                        // loaded_stops is then shorter than loadstop_list and the load is skipped too.
+                        if (loaded_stops.Count == 0 || loaded_stops.Count < loadstop_list.Count || stops_incomplete_cosatals.Count > 0 || stops_incomplete_dates.Count > 0 || stops_incomplete_times.Count > 0)
                         {
+                            if (loaded_stops.Count == 0)
+                            {
+                                extra_error_msg += string.Format("\n\nLoad Number {0}: Fewer than two Stop Addresses", sch_load_number);
+                            }
+                            else if (loaded_stops.Count < loadstop_list.Count)
+                            {
+                                extra_error_msg += string.Format("\n\nLoad Number {0}: Incomplete Stop Address", sch_load_number);
+                            }
+
                             if (stops_incomplete_cosatals.Count > 0)
                             {
                                 for (int i = 0; i < stops_incomplete_cosatals.Count; i++)
@@ -328,6 +341,12 @@ namespace ELNEBEX.UI
                     else
                     {
                         loads_omitted.Add(rl.Load_To_Save);
+                    }
+                    }
+                    catch (Exception load_error)
+                    {
+                        loads_omitted.Add(rl.Load_To_Save);
+                        extra_error_msg += string.Format("\n\nLoad Number {0}: {1}", rl.Load_To_Save?.LoadNumber, load_error.Message);
                     }
 
                 }
