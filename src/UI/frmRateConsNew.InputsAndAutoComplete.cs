@@ -497,8 +497,8 @@ namespace ELNEBEX.UI
                 // the extra columns.
                 if (LoadTextBox != textBoxLoadNumber)
                 {
+                    autoCompleteLoad.Columns[1].Visible = true;
                     autoCompleteLoad.Columns[2].Visible = true;
-                    autoCompleteLoad.Columns[3].Visible = true;
                 }
                 // Widths for columns 1 and 2 are set only when at least three columns came back
                 // from the query.
