@@ -75,22 +75,26 @@ namespace ELNEBEX.UI
                     driver_email = load_driver_matched.EmailAddress?.ToLower();
                 }
                 int stops_Count = 0;
-                // Counts non-blank columns from Stop1 through Stop12. The count is then used as
-                // the index of the last stop, so this assumes stops are filled from Stop1 upward
-                // without gaps.
+                int last_Stop = 0;
+                // Counts non-blank columns from Stop1 through Stop12 and records the index of the
+                // last non-blank one.
                 for (int i = 0; i < 12; i++)
                 {
                     var col_name = $"Stop{i + 1}"; //receiving name
                     if (!string.IsNullOrWhiteSpace($"{rowsFound[0][col_name]}"))
                     {
                         stops_Count += 1;
+                        last_Stop = i + 1;
                     }
                 }
                 // Replaces the Stop2 delivery with the last filled stop. For example, with Stop1
-                // to Stop4 filled, stops_Count is 4 and Stop4 is shown. If every stop is blank,
-                // stops_Count stays 0 and the column "Stop0" is requested.
-                LOAD_Delivery = $"{rowsFound[0][$"Stop{stops_Count}"]}";
-                LOAD_Delivery_date = $"{rowsFound[0][$"Stop{stops_Count}_Date"]}".Split(' ')[0] + " " + $"{rowsFound[0][$"Stop{stops_Count}_Time"]}";
+                // to Stop4 filled, last_Stop is 4 and Stop4 is shown. If every stop is blank,
+                // the Stop2 delivery is kept.
+                if (last_Stop > 0)
+                {
+                    LOAD_Delivery = $"{rowsFound[0][$"Stop{last_Stop}"]}";
+                    LOAD_Delivery_date = $"{rowsFound[0][$"Stop{last_Stop}_Date"]}".Split(' ')[0] + " " + $"{rowsFound[0][$"Stop{last_Stop}_Time"]}";
+                }
 
                 string has_Conf = "";
                 if ($"{rowsFound[0]["RateConfirmation"]}" == "Confirmation")
