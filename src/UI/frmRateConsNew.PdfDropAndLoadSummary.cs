@@ -59,7 +59,7 @@ namespace ELNEBEX.UI
                             List<rate_con_read> all_read_rate_cons = this.rate_cons;
                             // Take the grid's current loads before processing; afterwards the grid
                             // is read again to get the new loads, and the two lists are merged.
-                            List<load_just_read> existing_loads_the_saved = this.sfDataGridLoadDocuments.DataSource as List<load_just_read>;
+                            List<load_just_read> existing_loads_the_saved = this.sfDataGridLoadDocuments.DataSource as List<load_just_read> ?? new List<load_just_read>();
                             await this.processNewRateCons("Yes", true, these_files_dragged);
                             {
                                 List<load_just_read> the_new_loads = this.sfDataGridLoadDocuments.DataSource as List<load_just_read>;
@@ -107,7 +107,7 @@ namespace ELNEBEX.UI
                             await Task.Delay(100);
                             // Take the grid's current rows before processing, so they can be
                             // merged with the rows it produces.
-                            List<get_load_number_and_pod_title> pods_the_saved = this.sfDataGridLoadDocuments.DataSource as List<get_load_number_and_pod_title>;
+                            List<get_load_number_and_pod_title> pods_the_saved = this.sfDataGridLoadDocuments.DataSource as List<get_load_number_and_pod_title> ?? new List<get_load_number_and_pod_title>();
                             this.processNewBOLs(these_files_dragged, true);
                             List<get_load_number_and_pod_title> the_pods = this.sfDataGridLoadDocuments.DataSource as List<get_load_number_and_pod_title>;
                             // Only the viewer path is looked up, so with a multi-file drag the
