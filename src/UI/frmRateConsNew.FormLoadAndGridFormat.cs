@@ -168,9 +168,9 @@ namespace ELNEBEX.UI
                 {
                 }
                 //END SETUP BOL AND LOAD RATE CON SPECIFIC DATAGRIDVIEW(S)
-                List<string> allHeaders = "load_number,load_broker,load_amount,load_lumper,load_detention".Split(',').ToList();
-                List<string> allRealHeaders = "Load Number,Broker,Amount,Lumper,Detention".Split(',').ToList();
-                List<int> columnSizes = new List<int>() { 24, 60, 17, 17, 19 };
+                List<string> allHeaders = "load_number,load_broker,load_amount,load_lumper,load_detention,Exclude".Split(',').ToList();
+                List<string> allRealHeaders = "Load Number,Broker,Amount,Lumper,Detention,Exclude".Split(',').ToList();
+                List<int> columnSizes = new List<int>() { 24, 60, 17, 17, 19, 15 };
                 List<string> money_columns = "load_amount,load_lumper,load_detention".Split(',').ToList();
 
                 foreach (DataGridViewColumn Dcol in dgvLoadsData2.Columns)
