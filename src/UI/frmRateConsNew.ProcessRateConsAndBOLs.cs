@@ -174,6 +174,11 @@ namespace ELNEBEX.UI
                     string load_not_found = $"NOT_FOUND_{loadRCounter}";
                     
 
+                    if (rcRead?.load == null)
+                    {
+                        continue;
+                    }
+
                     if (String.IsNullOrWhiteSpace(rcRead.load.load_number))
                     {
                         rcRead.load.load_number = load_not_found;
@@ -327,43 +332,37 @@ namespace ELNEBEX.UI
                 var local_loads = Last_BOLs;
                 if (local_loads.Count > 0)
                 {
-                    try
+                    local_loads.ForEach(a =>
                     {
-                        local_loads.ForEach(a =>
+                        if (a.okay_to_upload && a.load_Matched && !String.IsNullOrWhiteSpace(a.doc_Title) &&
+                        !String.IsNullOrWhiteSpace(a.load_Number) && !a.Exclude)
                         {
-                            if (a.okay_to_upload && a.load_Matched && !String.IsNullOrWhiteSpace(a.doc_Title) &&
-                            !String.IsNullOrWhiteSpace(a.load_Number) && !a.Exclude)
-                            {
-                                new BusinessLogic.files_ftp.uploadFiles(
-                                    a.doc_source_Path, a.load_Number, (!String.IsNullOrWhiteSpace(a.invoice_Number)) ? a.invoice_Number : null, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), a.doc_DB_Name, a.doc_Title,
-                                    a.doc_Dept, "");
-                            }
-                        });
-                        var firstdoc = local_loads.FirstOrDefault();
-                        if (firstdoc != null)
-                        {
-                            // Only the first document's folder is searched, so files in other
-                            // folders keep the _ELNEBEX_Done suffix.
-                            var files = IO.Directory.GetFiles(new IO.FileInfo(firstdoc.doc_source_Path).DirectoryName, "*_ELNEBEX_Done.pdf");
-                            foreach (var f in files)
-                            {
-                                try
-                                {
-                                    // A rename that fails, for example because the target exists
-                                    // or the file is locked, is skipped so the other files are
-                                    // still renamed.
-                                    IO.File.Move(f, f.Replace("_ELNEBEX_Done.pdf", ".pdf"));
-                                }
-                                catch { }
-                            }
+                            new BusinessLogic.files_ftp.uploadFiles(
+                                a.doc_source_Path, a.load_Number, (!String.IsNullOrWhiteSpace(a.invoice_Number)) ? a.invoice_Number : null, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), a.doc_DB_Name, a.doc_Title,
+                                a.doc_Dept, "");
                         }
-                        // Loads are reloaded so later matching sees the uploads. Any exception
-                        // above skips this reload without a message.
-                        Helper.get_loads();
-                    }
-                    catch (Exception)
+                    });
+                    var firstdoc = local_loads.FirstOrDefault();
+                    if (firstdoc != null)
                     {
+                        // Only the first document's folder is searched, so files in other
+                        // folders keep the _ELNEBEX_Done suffix.
+                        var files = IO.Directory.GetFiles(new IO.FileInfo(firstdoc.doc_source_Path).DirectoryName, "*_ELNEBEX_Done.pdf");
+                        foreach (var f in files)
+                        {
+                            try
+                            {
+                                // A rename that fails, for example because the target exists
+                                // or the file is locked, is skipped so the other files are
+                                // still renamed.
+                                IO.File.Move(f, f.Replace("_ELNEBEX_Done.pdf", ".pdf"));
+                            }
+                            catch { }
+                        }
                     }
+                    // Loads are reloaded so later matching sees the uploads. Any exception
+                    // above skips this reload and goes to the caller, which reports it.
+                    Helper.get_loads();
                 }
             }
 
