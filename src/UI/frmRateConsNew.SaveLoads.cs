@@ -35,6 +35,8 @@ namespace ELNEBEX.UI
 
                 foreach (rate_con_read rcs in valid_loads)
                 {
+                    try
+                    {
                     if (rcs.is_valid && !rcs.is_duplicate_load && !rcs.Exclude)
                     {
                         Load load = rcs.Load_To_Save;
@@ -90,6 +92,7 @@ namespace ELNEBEX.UI
                             addressValidater api = new addressValidater(stops, start_date_time, "Loaded");
                             dh_stopsMiles = api.stopsMiles;
                             List<addressValidater> thisLoc_extended = api.thisLocExtended.ToList();
+                            var addressed_stops = rcs.stops.Where(stp => !string.IsNullOrWhiteSpace(stp.Address)).ToList();
 
                             // Stop numbers run from 1 while the lists are indexed from 0, so every
                             // lookup uses i - 1. Only stops 1 to 12 get their own time-zone and
@@ -150,17 +153,16 @@ namespace ELNEBEX.UI
                                         break;
                                 }
 
-                                // A date or time that fails to parse stays at DateTime.MinValue,
-                                // so the stop still gets a formatted string rather than an empty
-                                // one.
-                                DateTime.TryParse(rcs.stops[i - 1].Date, out DateTime _date);
-                                DateTime.TryParse(rcs.stops[i - 1].Time, out DateTime _time);
+                                // A date or time that fails to parse gives an empty string, so
+                                // the checks below report it as incomplete.
+                                bool _dateOk = DateTime.TryParse(addressed_stops[i - 1].Date, out DateTime _date);
+                                bool _timeOk = DateTime.TryParse(addressed_stops[i - 1].Time, out DateTime _time);
                                 Stops stops_INFO = new Stops()
                                 {
                                     Stop_Number = i,
-                                    Stop_Address = rcs.stops[i - 1].Address.ToUpper(),
-                                    Stop_Date = $"{_date:yyyy-MM-dd}",
-                                    Stop_Time = $"{_time:HH:mm:ss}",
+                                    Stop_Address = addressed_stops[i - 1].Address.ToUpper(),
+                                    Stop_Date = _dateOk ? $"{_date:yyyy-MM-dd}" : "",
+                                    Stop_Time = _timeOk ? $"{_time:HH:mm:ss}" : "",
                                     Time_Zone = thisLoc_extended[i - 1].thisLoc != null && thisLoc_extended[i - 1].thisLoc._timeZone != null ? $"{thisLoc_extended[i - 1].thisLoc._timeZone}" : "",
                                     LatLon = thisLoc_extended[i - 1].thisLoc != null && thisLoc_extended[i - 1].thisLoc.lat_long != null ? $"{thisLoc_extended[i - 1].thisLoc.lat_long[0]},{thisLoc_extended[i - 1].thisLoc.lat_long[1]}" : "",
                                     Load_Number = load.LoadNumber,
@@ -181,9 +183,14 @@ namespace ELNEBEX.UI
                         List<Stops> _stops_3 = big_stops.Where(a => a.Stop_Time.Length < 5).Select(a => a).ToList();
 
                         // Each failing stop adds its own line to the message, and the load is
-                        // added to the omitted list only once.
-                        if (_stops_1.Count > 0 || _stops_2.Count > 0 || _stops_3.Count > 0)
+                        // added to the omitted list only once. A stop that the mileage service
+                        // cannot place is left out of thisLoc_extended, so big_stops is then
+                        // shorter than the addressed stops and the load is omitted too.
+                        if (big_stops.Count < stops.Count || _stops_1.Count > 0 || _stops_2.Count > 0 || _stops_3.Count > 0)
                         {
+                            if (big_stops.Count < stops.Count)
+                                extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Address";
+
                             if (_stops_1.Count > 0)
                                 for (int k = 0; k < _stops_1.Count; k++)
                                     extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Address for Stop # {_stops_1[k].Stop_Number}";
@@ -201,9 +208,7 @@ namespace ELNEBEX.UI
                         else
                         {
                             load.stops_unlimited = big_stops;
-                            // This assumes big_stops is not empty. With one or no addressed stops
-                            // the list stays empty, none of the checks above add anything, and
-                            // this index throws. The outer catch then ends the whole batch.
+                            // big_stops holds every addressed stop here, since a shorter list is omitted above.
                             Stops laststop = big_stops[big_stops.Count - 1];
                             load.LoadLastDelivery = laststop.Stop_Address;
                             load.LoadLastStopDate = laststop.Stop_Date;
@@ -268,13 +273,18 @@ namespace ELNEBEX.UI
                     {
                         loads_omitted.Add(rcs.Load_To_Save);
                     }
+                    }
+                    catch (Exception)
+                    {
+                        loads_omitted.Add(rcs.Load_To_Save);
+                    }
                 }
             }
             catch (Exception ex)
             {
-                // Any exception stops the loop at the load being handled. Loads saved before it
-                // stay saved, and the finally block still refreshes the loads and reports the
-                // omitted ones.
+                // An exception outside the handling of a single load stops the loop. Loads saved
+                // before it stay saved, and the finally block still refreshes the loads and
+                // reports the omitted ones.
                 string errorMessage = ex.Message;
             }
             finally
