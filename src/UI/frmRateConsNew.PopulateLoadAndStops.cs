@@ -200,9 +200,9 @@ namespace ELNEBEX.UI
                         // fields.
                         var bolFiles = selectedRows.Select(a => new { fname = a, info_ = a.Split('|') }).Select(a => new { entry = a, indxx = int.TryParse(a.info_[2], out var parsedIndex) ? parsedIndex : 0 }).Select(a => new { Title = a.entry.info_[0], doc_path = a.entry.info_[1], row_index = a.indxx }).ToList();
 
-                        cmbSelectedBOLs.DataSource = bolFiles;
                         cmbSelectedBOLs.ValueMember = "doc_path";
                         cmbSelectedBOLs.DisplayMember = "Title";
+                        cmbSelectedBOLs.DataSource = bolFiles;
 
                         file_bol_pod = bolFiles[0].doc_path;
                         cmbSelectedBOLs.SelectedValue = file_bol_pod;
@@ -216,6 +216,7 @@ namespace ELNEBEX.UI
                     }
                     else
                     {
+                        file_bol_pod = "";
                         cmbSelectedBOLs.DataSource = null;
                         cmbSelectedBOLs.Text = "";
                     }
@@ -523,20 +524,26 @@ namespace ELNEBEX.UI
 
                 // Only an edit to the first stop's address refreshes the fuel prices for all
                 // stops.
-                if (e.RowIndex == 0)
+                if (e.RowIndex == 0 && Helper.DisplayGasPrice)
                 {
-                    var dts = dgv.DataSource as DataTable;
-                    if (dts == null)
+                    try
                     {
-                        dts = Helper.CreateDataTable(dgv.DataSource as List<load_stop>);
+                        var dts = dgv.DataSource as DataTable;
+                        if (dts == null)
+                        {
+                            dts = Helper.CreateDataTable(dgv.DataSource as List<load_stop>);
+                        }
+
+                        List<string> addresses = dts.AsEnumerable().Select(a => a["Address"].ToString()).ToList();
+
+                        var gasPricesResults = fuel_prices.displayDieselPriceForTheState(addresses);
+
+                        richTextBoxFuelPrices.Text = gasPricesResults.Item1;
+                        richTextBoxFuelPrices.Font = gasPricesResults.Item3;
                     }
-
-                    List<string> addresses = dts.AsEnumerable().Select(a => a["Address"].ToString()).ToList();
-
-                    var gasPricesResults = fuel_prices.displayDieselPriceForTheState(addresses);
-
-                    richTextBoxFuelPrices.Text = gasPricesResults.Item1;
-                    richTextBoxFuelPrices.Font = gasPricesResults.Item3;
+                    catch
+                    {
+                    }
                 }
             }
             else if (dgv.Columns[e.ColumnIndex].Name == "Date")
@@ -633,6 +640,8 @@ namespace ELNEBEX.UI
 
             foreach (DataGridViewRow row in dgvBOLs.Rows)
             {
+                if (row.IsNewRow)
+                    continue;
                 // The load number is upper-cased so that it matches the upper-case load numbers
                 // used when BOLs are linked to loads.
                 string LoadNumber_ = row.Cells["load_Number"].Value.ToString().ToUpper();
