@@ -25,9 +25,9 @@ namespace ELNEBEX.UI
                 if (data.HasLogMatch == true)
                 {
                     // Log exists → GREEN
-                    e.Column.CellStyle.BackColor = Color.LightGreen;
-                    e.Column.CellStyle.TextColor = Color.Black;
-                    e.Column.CellStyle.Font.Bold = false;
+                    e.Style.BackColor = Color.LightGreen;
+                    e.Style.TextColor = Color.Black;
+                    e.Style.Font.Bold = false;
                 }
                 else
                 {
@@ -35,9 +35,9 @@ namespace ELNEBEX.UI
                     // state-level match never overrides green.
                     if (data.HasLogMatchState == true)
                     {
-                        e.Column.CellStyle.BackColor = Color.LightYellow;
-                        e.Column.CellStyle.TextColor = Color.Black;
-                        e.Column.CellStyle.Font.Bold = true;
+                        e.Style.BackColor = Color.LightYellow;
+                        e.Style.TextColor = Color.Black;
+                        e.Style.Font.Bold = true;
                     }
                 }
 
@@ -46,9 +46,9 @@ namespace ELNEBEX.UI
                 // the default in place.
                 if (data.HasLogMatch == false && data.HasLogMatchState == false)
                 {
-                    e.Column.CellStyle.BackColor = Color.DarkRed;
-                    e.Column.CellStyle.TextColor = Color.White;
-                    e.Column.CellStyle.Font.Bold = true;
+                    e.Style.BackColor = Color.DarkRed;
+                    e.Style.TextColor = Color.White;
+                    e.Style.Font.Bold = true;
                 }
             }
         }
