@@ -425,7 +425,7 @@ namespace ELNEBEX.UI
 
             var fullValue = Regex.Match(body, "(" + orMatches + ")");
 
-            if (txtBrokerContactName.Text != "")
+            if (txtBrokerContactName.Text == "")
             {
                 txtBrokerContactName.Text = fullValue.Value.ToString();
             }
