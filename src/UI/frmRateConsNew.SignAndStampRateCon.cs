@@ -184,9 +184,6 @@ namespace ELNEBEX.UI
                 }
 
                 sfDataGridLoadDocuments.Refresh();
-
-                //forw debugging! just match...
-                return;
             }
         }
 
@@ -315,6 +312,8 @@ namespace ELNEBEX.UI
                 // Errors are only shown, not rethrown. Callers go on and test whether the output
                 // file exists.
                 MessageBox.Show(ex.Message, "Stamping The Rate Con");
+
+                try { if (File.Exists(outPDF)) File.Delete(outPDF); } catch { }
             }
         }
 
@@ -412,14 +411,14 @@ namespace ELNEBEX.UI
                 //sign and set the Rate Con path
                 string srcFile = load.rate_con_path;
                 // The signed copy sits beside the source, for example load.pdf becomes
-                // load_signed.pdf. The load's path is then switched to it.
-                string outPDF = load.rate_con_path.Replace(".pdf", "_signed.pdf");
+                // load_signed.pdf. The load's path is then switched to it when stamping produced it.
+                string outPDF = Path.Combine(Path.GetDirectoryName(srcFile), Path.GetFileNameWithoutExtension(srcFile) + "_signed" + Path.GetExtension(srcFile));
 
                 //stamp it with the correct positions, i.e. JUST Sign stamp
                 justAddImage(srcFile, stampSignatureItself, outPDF, "6");
 
                 //show the signed Rate Con documents here
-                load.rate_con_path = outPDF;
+                if (File.Exists(outPDF)) load.rate_con_path = outPDF;
 
                 //show the created documents here...
                 if (File.Exists(load.rate_con_path))
