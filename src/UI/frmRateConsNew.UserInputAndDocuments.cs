@@ -461,6 +461,7 @@ namespace ELNEBEX.UI
         private async void buttonSaveDocuments_Click(object sender, EventArgs e)
         {
             String selectedDocText = comboBoxDocumentDept.Text;
+            bool saveFailed = false;
 
             Color backColorFRM = BackColor;
             this.BackColor = Color.Orange;
@@ -511,7 +512,13 @@ namespace ELNEBEX.UI
                 };
                 bw.RunWorkerCompleted += (s, ee) =>
                 {
-                    label53.Text = $"Rate Confirmation{(rate_cons.Count == 1 ? "" : "s")} Saved\n{DateTime.Now}";
+                    if (ee.Error != null)
+                    {
+                        saveFailed = true;
+                        label53.Text = $"Error saving Rate Confirmation{(rate_cons.Count == 1 ? "" : "s")}:\n{ee.Error.Message}";
+                    }
+                    else
+                        label53.Text = $"Rate Confirmation{(rate_cons.Count == 1 ? "" : "s")} Saved\n{DateTime.Now}";
                     Helper.updateLoadsNow = "Yes";
                     update_load_numbers();
                 };
@@ -551,7 +558,13 @@ namespace ELNEBEX.UI
                     };
                     bw.RunWorkerCompleted += (s, ee) =>
                     {
-                        label53.Text = $"BOL{(Last_BOLs.Count == 1 ? "" : "s")} Saved\n{DateTime.Now}";
+                        if (ee.Error != null)
+                        {
+                            saveFailed = true;
+                            label53.Text = $"Error saving BOL{(Last_BOLs.Count == 1 ? "" : "s")}:\n{ee.Error.Message}";
+                        }
+                        else
+                            label53.Text = $"BOL{(Last_BOLs.Count == 1 ? "" : "s")} Saved\n{DateTime.Now}";
                         Helper.updateLoadsNow = "Yes";
                     };
                     bw.RunWorkerAsync();
@@ -560,9 +573,10 @@ namespace ELNEBEX.UI
                         Application.DoEvents();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    saveFailed = true;
+                    label53.Text = $"Error saving BOLs:\n{ex.Message}";
                 }
 
                 labelNewPODs.Text = "New PODs/BOLs";
@@ -578,8 +592,8 @@ namespace ELNEBEX.UI
             splitContainerNewLoadsNewBOLs.Panel1.BackColor = regularBackColorP1;
             splitContainerNewLoadsNewBOLs.Panel2.BackColor = regularBackColorP2;
 
-            this.Text = "SAVED!!!";
-            this.BackColor = Color.LightGreen;
+            this.Text = saveFailed ? "SAVE FAILED!!!" : "SAVED!!!";
+            this.BackColor = saveFailed ? Color.LightCoral : Color.LightGreen;
             await Task.Delay(5000);
             this.BackColor = backColorFRM;
             this.Text = origText;
