@@ -27,6 +27,7 @@ namespace ELNEBEX.UI
         /// Starts false; this file never sets it.
         /// </summary>
         bool form_completely_started = false;
+        bool rate_con_tick_running = false;
         List<TextBox> affected_text_boxes_for_user_input = new List<TextBox>();
         public DataTable all_load_numbers = new DataTable();
         Button buttonCloseDocViewer1 = new Button();
@@ -517,7 +518,7 @@ namespace ELNEBEX.UI
             // least one queued rate confirmation file exists.
             List<string> newRateConListToUse = Helper.newRateConFilesToProcess != null && Helper.newRateConFilesToProcess.Count > 0 ? Helper.newRateConFilesToProcess : null;
 
-            if (null != newRateConListToUse)
+            if (null != newRateConListToUse && !rate_con_tick_running)
             {
                 // The worker only sleeps for 10 ms. What matters is its completed handler: a
                 // BackgroundWorker started from the UI thread raises RunWorkerCompleted back on
@@ -546,12 +547,20 @@ namespace ELNEBEX.UI
                         this.dgvLoadNumberFinder.Visible = false;
                     }
                 };
-                w.RunWorkerAsync();
-                // Pumps the message loop until the worker is done. This lets the posted completed
-                // handler run before this tick returns, instead of the UI thread blocking while it
-                // waits for it.
-                while (w.IsBusy)
-                    Application.DoEvents();
+                rate_con_tick_running = true;
+                try
+                {
+                    w.RunWorkerAsync();
+                    // Pumps the message loop until the worker is done. This lets the posted completed
+                    // handler run before this tick returns, instead of the UI thread blocking while it
+                    // waits for it.
+                    while (w.IsBusy)
+                        Application.DoEvents();
+                }
+                finally
+                {
+                    rate_con_tick_running = false;
+                }
             }
         }
 
