@@ -118,9 +118,13 @@ namespace ELNEBEX.UI
             if (!valid)
             {
                 invalidCells[cell] = true;
-                // A failed value is replaced with the text "Not Valid" rather than rejected. The
-                // DriverID and AllDrivers checks treat that text the same as an empty driver.
-                e.NewValue = "Not Valid";
+                // A failed amount or date is rejected; any other failed value is replaced with the
+                // text "Not Valid". The DriverID and AllDrivers checks treat that text the same as
+                // an empty driver.
+                if (columnMappingName == "dExpenseAmount" || columnMappingName == "dExpenseDate")
+                    e.IsValid = false;
+                else
+                    e.NewValue = "Not Valid";
 
                 MessageBox.Show(errorMessage, "Validation Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -168,6 +172,8 @@ namespace ELNEBEX.UI
             // collapses rows that share submit time, type, amount, submitter and GL code into one
             // grid row.
             var recurringExpenses = DapperAccess.getDataSimpleMySQL<recurringExpense, dynamic>("SELECT * FROM tblRecurringExpenses WHERE MC_Number = @MC_Number AND EndDate >= CURDATE() GROUP BY CONCAT_WS('_',submittedDateTime,dSelectExpenseType,dExpenseAmount,submittedBy,ChartOfAccNumber)", new { MC_Number = Helper.carrier.Item1 });
+
+            invalidCells.Clear();
 
             sfDataGridRecurringExpenses.DataSource = recurringExpenses;
 
@@ -228,9 +234,9 @@ namespace ELNEBEX.UI
                     // A charge is ended by moving its EndDate to the current time; the row is kept
                     // in the table.
                     clickedRowData.EndDate = DateTime.Now;
-                    // MC_Number in the WHERE clause limits the change to the current carrier's row
-                    // with this EntryID.
-                    DapperAccess.updateDataWithParamsMySQL<recurringExpense>("UPDATE tblRecurringExpenses SET EndDate = @EndDate WHERE EntryID = @EntryID AND MC_Number = @MC_Number", clickedRowData);
+                    // MC_Number in the WHERE clause limits the change to the current carrier's rows
+                    // that the grid row with this EntryID represents.
+                    DapperAccess.updateDataWithParamsMySQL<recurringExpense>("UPDATE tblRecurringExpenses t JOIN (SELECT CONCAT_WS('_',submittedDateTime,dSelectExpenseType,dExpenseAmount,submittedBy,ChartOfAccNumber) AS GroupKey FROM tblRecurringExpenses WHERE EntryID = @EntryID AND MC_Number = @MC_Number) g ON CONCAT_WS('_',t.submittedDateTime,t.dSelectExpenseType,t.dExpenseAmount,t.submittedBy,t.ChartOfAccNumber) = g.GroupKey SET t.EndDate = @EndDate WHERE t.MC_Number = @MC_Number AND t.EndDate >= CURDATE()", clickedRowData);
                     UpdateAndRefreshSFDG();
                     return;
                 }
@@ -238,17 +244,18 @@ namespace ELNEBEX.UI
                 {
                     // Only the listed columns are written. Changes made in the grid to other
                     // fields, such as DriverID, are not saved by this statement.
-                    DapperAccess.updateDataWithParamsMySQL<recurringExpense>(@"UPDATE tblRecurringExpenses SET 
-StartDate = @StartDate,
-EndDate = @EndDate, 
-AllDrivers = @AllDrivers,
-dExpenseAmount = @dExpenseAmount,
-dExpenseAmountRefundable = @dExpenseAmountRefundable,
-DueDate = @DueDate,
-TruckNumber = @TruckNumber,
-dExpenseFor = @dExpenseFor,
-dExpenseLocation = @dExpenseLocation
-WHERE EntryID = @EntryID AND MC_Number = @MC_Number", clickedRowData);
+                    DapperAccess.updateDataWithParamsMySQL<recurringExpense>(@"UPDATE tblRecurringExpenses t JOIN (SELECT CONCAT_WS('_',submittedDateTime,dSelectExpenseType,dExpenseAmount,submittedBy,ChartOfAccNumber) AS GroupKey FROM tblRecurringExpenses WHERE EntryID = @EntryID AND MC_Number = @MC_Number) g
+ON CONCAT_WS('_',t.submittedDateTime,t.dSelectExpenseType,t.dExpenseAmount,t.submittedBy,t.ChartOfAccNumber) = g.GroupKey SET 
+t.StartDate = @StartDate,
+t.EndDate = @EndDate, 
+t.AllDrivers = @AllDrivers,
+t.dExpenseAmount = @dExpenseAmount,
+t.dExpenseAmountRefundable = @dExpenseAmountRefundable,
+t.DueDate = @DueDate,
+t.TruckNumber = @TruckNumber,
+t.dExpenseFor = @dExpenseFor,
+t.dExpenseLocation = @dExpenseLocation
+WHERE t.MC_Number = @MC_Number AND t.EndDate >= CURDATE()", clickedRowData);
                     // Reloading rebinds the grid from the database, so edited values that were not
                     // saved are dropped.
                     UpdateAndRefreshSFDG();
