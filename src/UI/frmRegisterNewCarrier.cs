@@ -100,7 +100,9 @@ namespace ELNEBEX.UI
             url_MC = url_url + mc_number;
 
             var doc = new HtmlAgilityPack.HtmlWeb();
-            var document = doc.Load(url_MC);
+            HtmlAgilityPack.HtmlDocument document;
+            try { document = doc.Load(url_MC); }
+            catch (Exception) { return; }
             var tables = document.DocumentNode.SelectNodes("//table");
             if(tables == null)
             {
@@ -306,8 +308,10 @@ namespace ELNEBEX.UI
                 }
                 await Task.Run(()=> Task.Delay(3000));
             }
-            catch
-            {}
+            catch (Exception ex)
+            {
+                BusinessLogic.messages.showAlert.msg_Info("The new carrier could not be saved.\n\n" + ex.Message, "SAVE FAILED");
+            }
             finally
             {
                 btnSaveNewELNEBEXClient.Enabled = true;
