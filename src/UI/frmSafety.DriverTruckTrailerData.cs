@@ -188,14 +188,17 @@ namespace ELNEBEX.UI
 								{
 									// Blank cells are skipped, so the first three non-blank values
 									// fill Type, OOS and National Average. A row with fewer than
-									// three non-blank values throws.
+									// three non-blank values is left out.
 									string value = row[column.ColumnName].ToString();
 									if (!string.IsNullOrWhiteSpace(value))
 									{
 										rowValues.Add(value);
 									}
 								}
-								inspectionRows.Add(new { Type = rowValues[0].ToString(), OOS = rowValues[1].ToString(), National_Average = rowValues[2].ToString() });
+								if (rowValues.Count >= 3)
+								{
+									inspectionRows.Add(new { Type = rowValues[0].ToString(), OOS = rowValues[1].ToString(), National_Average = rowValues[2].ToString() });
+								}
 								rowValues = new List<object>();
 							}
 						}
@@ -234,13 +237,13 @@ namespace ELNEBEX.UI
 						List<Safety.SMSViolations> violations = Safety.GetSMSViolations(DriversAndTrucksActiveFromELD.Item2, dtSet_FMCSA);
 						ViolationsData = violations;
 						// This query is deferred and runs only when the grid enumerates it. The
-						// digit test keeps header or summary rows out, but "# Violations" is
-						// parsed without a check and an empty OOS cell still passes All.
+						// digit and parse tests keep header, summary and blank rows out, so only
+						// rows whose two counts are whole numbers are parsed.
 						var allViolations = from dt in dtSet_FMCSA.Tables.Cast<DataTable>()
 							where dt.Rows.Count > 0 && dt.Columns.Contains("Violations") && dt.Columns.Contains("Description") && dt.Columns.Contains("# Violations") && dt.Columns.Contains("# OOS Violations")
 							let dtViol = dt
 							from row in dtViol.Rows.Cast<DataRow>()
-							where row["# OOS Violations"].ToString().Trim().All(char.IsDigit)
+							where row["# OOS Violations"].ToString().Trim().All(char.IsDigit) && int.TryParse(row["# OOS Violations"].ToString(), out _) && int.TryParse(row["# Violations"].ToString(), out _)
 							select new
 							{
 								Violations = row["Violations"].ToString(),
