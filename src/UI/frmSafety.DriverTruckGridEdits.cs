@@ -249,8 +249,8 @@ namespace ELNEBEX.UI
             else if (updater.ColumnName == "TrVIN" || updater.ColumnName == "TrailVIN")
             {
                 // The value must be 17 characters after trimming and contain at least one run of 3
-                // digits and one capital letter. A null VIN throws on Trim.
-                if (updater.NewValue.Trim().Length == 17 && Regex.IsMatch(updater.NewValue, "[0-9]{3,}") && Regex.IsMatch(updater.NewValue, "[A-Z]{1,}"))
+                // digits and one capital letter. A null VIN is reported as not valid.
+                if (updater.NewValue?.Trim().Length == 17 && Regex.IsMatch(updater.NewValue, "[0-9]{3,}") && Regex.IsMatch(updater.NewValue, "[A-Z]{1,}"))
                 {
                     updateOK = true;
                 }
@@ -331,11 +331,12 @@ namespace ELNEBEX.UI
             {
                 if (UpdaterSQL.Count > 0)
                 {
+                    List<SingleCellUpdater> failedRows = new List<SingleCellUpdater>();
                     try
                     {
                         BackgroundWorker backgroundWorker = new BackgroundWorker();
-                        // A failing row is skipped without any message, so the rows after it are
-                        // still tried. "UPDATE Complete" is shown even when some rows failed.
+                        // A failing row is kept for a later save and the rows after it are
+                        // still tried. The user is told when some rows failed.
                         backgroundWorker.DoWork += (s, ee) =>
                         {
                             foreach (SingleCellUpdater row in UpdaterSQL)
@@ -350,14 +351,14 @@ namespace ELNEBEX.UI
                                 }
                                 catch
                                 {
-
+                                    failedRows.Add(row);
                                 }
                             }
                         };
                         backgroundWorker.RunWorkerCompleted += (s, ee) =>
                         {
-                            UpdaterSQL = new List<SingleCellUpdater>();
-                            groupBoxUpdatesHolder.Visible = false;
+                            UpdaterSQL = failedRows;
+                            groupBoxUpdatesHolder.Visible = failedRows.Count > 0;
                         };
 
                         backgroundWorker.RunWorkerAsync();
@@ -372,11 +373,12 @@ namespace ELNEBEX.UI
                     }
                     finally
                     {
-                        // The queue is cleared and the panel hidden even if starting the worker
-                        // throws. Unselected rows are dropped too, not kept for a later save.
-                        UpdaterSQL = new List<SingleCellUpdater>();
-                        groupBoxUpdatesHolder.Visible = false;
-                        MessageBox.Show("UPDATE Complete");
+                        // The queue keeps only failed rows and the panel is hidden when none failed,
+                        // even if starting the worker throws. Unselected rows are dropped, not kept for a later save.
+                        UpdaterSQL = failedRows;
+                        groupBoxUpdatesHolder.Visible = failedRows.Count > 0;
+                        sfDataGridUpdatesHolder.DataSource = UpdaterSQL;
+                        MessageBox.Show(failedRows.Count > 0 ? "UPDATE failed for " + failedRows.Count + " row(s). They are kept for a later save." : "UPDATE Complete");
                     }
 
 
