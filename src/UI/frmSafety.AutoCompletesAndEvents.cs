@@ -289,10 +289,13 @@ namespace ELNEBEX.UI
             {
                 ManageDocuments.saveExcelToPdf_Audit_Loads(dt, startDate, endDate, driverFullName, driverNumber);
             }
-            catch { }
-            // The audit summary sheet always goes first in the combined file. Because a failure
-            // while saving it is swallowed, this entry may be whatever document path was saved
-            // before.
+            catch (Exception ex)
+            {
+                ShowMessageForm("The audit summary could not be saved: " + ex.Message, "Audit Summary", 400, 300);
+                return;
+            }
+            // The audit summary sheet always goes first in the combined file. If saving it fails,
+            // no combined file is made.
             List<string> docsToCombine = new List<string>() { ManageDocuments.SavedExcelOrPDFDocument };
             foreach (string loadNumber in loadNumbers)
             {
