@@ -463,7 +463,7 @@ namespace ELNEBEX.UI
                     }
                 }
                 // One match alone is not enough to fill the holder. With zero or one match, the
-                // text already in the holder stays as it is and is reused below.
+                // holder is cleared, so the default page is shown below.
                 if (theOne.Count > 1)
                 {
                     // The split pieces keep source order, so the first match is passed over and
@@ -477,9 +477,13 @@ namespace ELNEBEX.UI
                     }
                     richTextBoxSafetyRegulationHolder.Text = theRegulationFound;
                 }
+                else
+                {
+                    richTextBoxSafetyRegulationHolder.Text = "";
+                }
                 string getRegulation_Restrictive = "<!DOCTYPE html><html><head><title> Page Title </title> </head> <body> <br><br><h1 style='color: blue; text-align:center; font-size:300%;'> No additional information at this time. </h1> </body> </html> ";
                 // The holder's text wins over the default page whenever it has any non-blank
-                // content, including text left from an earlier search.
+                // content.
                 if (!string.IsNullOrWhiteSpace(richTextBoxSafetyRegulationHolder.Text))
                 {
                     getRegulation_Restrictive = richTextBoxSafetyRegulationHolder.Text;
