@@ -117,7 +117,7 @@ namespace ELNEBEX.UI
         }
         private void cmbSafetyViolationWarningViolation_Leave(object sender, EventArgs e)
         {
-            rtxtSafetyViolationWarningViolationInfo.Text = cmbSafetyViolationWarningViolation.SelectedValue.ToString();
+            rtxtSafetyViolationWarningViolationInfo.Text = Convert.ToString(cmbSafetyViolationWarningViolation.SelectedValue);
         }
         private void cmbSafetyViolationWarningAction_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -125,7 +125,7 @@ namespace ELNEBEX.UI
         }
         private void cmbSafetyViolationWarningAction_Leave(object sender, EventArgs e)
         {
-            rtxtSafetyViolationWarningActionInfo.Text = cmbSafetyViolationWarningAction.SelectedValue.ToString();
+            rtxtSafetyViolationWarningActionInfo.Text = Convert.ToString(cmbSafetyViolationWarningAction.SelectedValue);
         }
         /// <summary>
         /// Sends the chosen document to one driver, or to every active driver, through
@@ -417,17 +417,6 @@ namespace ELNEBEX.UI
 
                 // Labels keep "&&" so the caller can assign them straight to a Label.
                 sLabelGuidance = "Questions && Guidance:  Section " + sectionMain + ((sectionPart != "") ? "." + sectionPart : "");
-                if (string.IsNullOrWhiteSpace(strFMCSAurl) == false)
-                {
-                    HtmlDocument document1 = new HtmlDocument();
-                    HtmlWeb web1 = new HtmlWeb();
-
-                    // The guidance value is filled from the eCFR URL, not strFMCSAurl, and holds
-                    // document1.ToString() rather than markup.
-                    document1 = web1.LoadFromWebAsync(strECFRurl).Result;
-
-                    htmlGuide = document1.ToString();
-                }
 
                 sLabelREgul = "Regulation:  Section " + sectionMain + ((sectionPart != "") ? "." + sectionPart : "");
 
@@ -455,6 +444,18 @@ namespace ELNEBEX.UI
                                     " </body>" +
                                 " </html> ";
                     htmlRegul = emptyHTMLPage;
+                }
+
+                if (string.IsNullOrWhiteSpace(strFMCSAurl) == false)
+                {
+                    HtmlDocument document1 = new HtmlDocument();
+                    HtmlWeb web1 = new HtmlWeb();
+
+                    // The guidance value is filled from strFMCSAurl and holds the page markup. It is
+                    // fetched after the regulation, so a failing guidance site leaves htmlRegul set.
+                    document1 = web1.LoadFromWebAsync(strFMCSAurl).Result;
+
+                    htmlGuide = document1.DocumentNode.OuterHtml;
                 }
             }
             catch { }
