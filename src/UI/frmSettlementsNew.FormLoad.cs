@@ -275,8 +275,8 @@ namespace ELNEBEX.UI
 
             // Hide settlement controls if not applicable
             if (!frmSettlementsNew.isDriverSettlement) { showOrHideControlsDriverSettle(false); }
-            if (!frmSettlementsNew.isDispatcherSettlement) { showOrHideControlsOwnerSettle(false); }
-            if (!frmSettlementsNew.isOwnerSettlement) { showOrHideControlsDispatcherSettle(false); }
+            if (!frmSettlementsNew.isDispatcherSettlement) { showOrHideControlsDispatcherSettle(false); }
+            if (!frmSettlementsNew.isOwnerSettlement) { showOrHideControlsOwnerSettle(false); }
 
             // Set text for delete buttons
             btnDriverSettleDelete2.Text = "Delete Selected Statement";
