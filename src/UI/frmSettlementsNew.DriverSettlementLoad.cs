@@ -743,8 +743,9 @@ namespace ELNEBEX.UI
                 dgvTrucksInvolved.Width = driverSettleStatements.Width;
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("The driver settlement could not be loaded:\n" + ex.Message, "Driver Settlement", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
