@@ -642,7 +642,7 @@ namespace ELNEBEX.UI
                 try
                 {
                     // If the cell cannot be read, the previously stored load number is kept.
-                    frmAdjustmentsNew.load_number_adjust = driverSettleLoads["LoadNumber", row].Value.ToString();
+                    frmAdjustmentsNew.load_number_adjust = driverSettleLoads["Load_Number", row].Value.ToString();
                 }
                 catch
                 {
