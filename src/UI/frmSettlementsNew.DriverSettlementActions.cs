@@ -45,9 +45,8 @@ namespace ELNEBEX.UI
 					// to be ticked again on every use.
 					checkBoxUpdateSelectedLoadsOnly.Checked = false;
 					List<string> loadSelect = new List<string>();
-					// If this is on but no rows are ticked, loadSelect stays empty, the LoadNumber
-					// filter is left out, and every open load for the driver gets the new
-					// percentage.
+					// If this is on but no rows are ticked, loadSelect stays empty and nothing is
+					// updated.
 					if (updateSelectedLoadsOnly)
 					{
 						loadSelect = (from dr in (from DataGridViewRow dr in driverSettleLoads.Rows
@@ -59,6 +58,10 @@ namespace ELNEBEX.UI
 								return dr.Cells["Select"].Value.ToString() == "True";
 							})
 							select dr.Cells["Load_Number"].Value.ToString()).ToList();
+						if (loadSelect.Count == 0)
+						{
+							return;
+						}
 					}
 					// The cached driver table is loaded on first use, so the single-match check
 					// below is run against real data.
