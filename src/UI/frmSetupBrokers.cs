@@ -187,12 +187,12 @@ namespace ELNEBEX.UI
 								driversOut = drivers.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Drivers:", "")?.Trim(),
 								entityType = EntityType.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Entity Type:", "").Trim();
 
-						List<string> split_address = PhysicalAddr.Split(',').ToList().Count > 2 ? PhysicalAddr.Split(',').ToList() : new List<string>();
+						List<string> split_address = (PhysicalAddr ?? "").Split(',').ToList().Count > 2 ? PhysicalAddr.Split(',').ToList() : new List<string>();
 						
 						carrier_broker.carrierMC = MCnumber;
 						carrier_broker.carrierDOT = DOTnumber;
-						carrier_broker.carrierName = legalName.Replace("&nbsp", "");
-						carrier_broker.DBA_Name = dbaName.Replace("&nbsp", "");
+						carrier_broker.carrierName = (legalName ?? "").Replace("&nbsp", "");
+						carrier_broker.DBA_Name = (dbaName ?? "").Replace("&nbsp", "");
 						carrier_broker.addressPhysical = PhysicalAddr;
 						carrier_broker.addressMailing = MailingAdd;
 						carrier_broker.phone = phoneOut;
@@ -359,7 +359,7 @@ namespace ELNEBEX.UI
 			}
 
 			string carrierMC = "062837";
-			string carrierDOT = dataGridViewSearchResults["carrierDOT", e.RowIndex].Value.ToString();
+			string carrierDOT = dataGridViewSearchResults["carrierDOT", e.RowIndex].Value?.ToString() ?? "";
 			string carrierNAME = textBoxAgilitySearchName.Text.ToUpper().Replace(" ", "%20").Replace("&", "%26");
 			string url_url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
 			string url_url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
@@ -371,7 +371,7 @@ namespace ELNEBEX.UI
 			dataGridViewSearchDrillDown.DataSource = drillDown;
 			dataGridViewSearchDrillDown.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
-			if (drillDown[0].BrokerOrCarrier.ToLower() == "broker")
+			if (drillDown[0].BrokerOrCarrier?.ToLower() == "broker")
 			{
 				this.BackColor = panelBrokerSearchAndSetup.BackColor = Color.LightGreen;
 			}
@@ -422,7 +422,7 @@ namespace ELNEBEX.UI
 					eP = addrFound.Length == 4 ? addrFound[3].Trim().ToUpper() : "";
 					if (!textBoxNewAddress.Text.StartsWith("PO BOX "))
 					{
-						textBoxNewAddress.Text = addrFound.Length == 4 ? addrFound[0].Trim().ToUpper() : "";
+						textBoxNewAddress.Text = addrFound.Length == 4 ? addrFound[0].Trim().ToUpper() : textBoxNewAddress.Text;
 					}
 					else
                     {
