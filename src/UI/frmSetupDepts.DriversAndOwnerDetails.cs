@@ -263,8 +263,8 @@ namespace ELNEBEX.UI
                 staff.DriverPayPercent = string.IsNullOrWhiteSpace(txtDriverPercent.Text) ? "1" : (double.TryParse(txtDriverPercent.Text.Replace("%", "").Trim(), out double drpayPer) ? drpayPer / 100 : 1).ToString();
                 // The mileage rates default to 0.55 loaded and 0.25 empty, and 50 empty miles are
                 // free.
-                staff.HiredMileageRate = string.IsNullOrWhiteSpace(txtDriverLoadedRate.Text) ? "0.55" : (double.TryParse(txtDriverLoadedRate.Text.Trim(), out double drmilRate) ? drmilRate : 0.55).ToString();
-                staff.DeadHeadMileageRate = string.IsNullOrWhiteSpace(txtDriverEmptyRate.Text) ? "0.25" : (double.TryParse(txtDriverEmptyRate.Text.Trim(), out double drdhmilRate) ? drdhmilRate : 0.25).ToString();
+                staff.HiredMileageRate = string.IsNullOrWhiteSpace(txtDriverLoadedRate.Text) ? "0.55" : (double.TryParse(txtDriverLoadedRate.Text.Replace("$", "").Trim(), out double drmilRate) ? drmilRate : 0.55).ToString();
+                staff.DeadHeadMileageRate = string.IsNullOrWhiteSpace(txtDriverEmptyRate.Text) ? "0.25" : (double.TryParse(txtDriverEmptyRate.Text.Replace("$", "").Trim(), out double drdhmilRate) ? drdhmilRate : 0.25).ToString();
                 staff.FreeDeadHeadMiles = string.IsNullOrWhiteSpace(txtDriverFreeEmptyMiles.Text) ? "50" : (double.TryParse(txtDriverFreeEmptyMiles.Text.Trim(), out double drdhfreemil) ? drdhfreemil : 50).ToString();
                 staff.CurrentPayPlan = cmbDriverPayPlan.Text.Trim();
                 staff.FullName = staff.FirstName + " " + staff.LastName;
@@ -454,12 +454,12 @@ namespace ELNEBEX.UI
                 ELNEBEX.BusinessLogic.Setups.getAndSetDriverCredentialsUser.GetDriverAppSetup(driver.DriverNumber, driver.EmailAddress, driver.MC_Number);
                 // Clears the form after a successful save.
                 doDriver(new Drivers());
+                mtxtDriverStart.Text = "";
             }
             else
             {
                 MessageBox.Show("Please make sure to complete all of the missing info\n\n" + driver.isMissing, "MISSING REQUIRED DATA");
             }
-            mtxtDriverStart.Text = "";
         }
 
         #endregion DRIVERS
@@ -494,8 +494,8 @@ namespace ELNEBEX.UI
                     sStaffWorkEmail = txtDispatcherEmail2.Text.ToLower().Trim(),
                     sStaffPayPercent = txtDispatcherPercent.Text.ToUpper(),
                     sStaffPayPlan = cmbDispatcherPayPlan.Text.Trim(),
-                    sStaffSalary = double.TryParse(txtDispatcherSalary.Text.Trim(), out double salary) ? salary : 0,
-                    sStaffHourlyRate = double.TryParse(txtDispatcherHourlyRate.Text.Trim(), out double hourlyRate) ? hourlyRate : 0,
+                    sStaffSalary = double.TryParse(txtDispatcherSalary.Text.Replace("$", "").Trim(), out double salary) ? salary : 0,
+                    sStaffHourlyRate = double.TryParse(txtDispatcherHourlyRate.Text.Replace("$", "").Trim(), out double hourlyRate) ? hourlyRate : 0,
                     MC_Number = _MC
                 };
                 staff.unik_Field_Added = _MC + "_" + staff.sStaffNumber;
