@@ -55,11 +55,11 @@ namespace ELNEBEX.UI
                     }
                     if (staff_ == null)
                     {
-                        staff_ = theDispatchers?.Where(a => a.sFirstName.Contains(idNumb)).FirstOrDefault() ?? null;
+                        staff_ = theDispatchers?.Where(a => a.sFirstName.ToUpper().Contains(idNumb)).FirstOrDefault() ?? null;
                     }
                     if (staff_ == null)
                     {
-                        staff_ = theDispatchers?.Where(a => a.sLastName.Contains(idNumb)).FirstOrDefault() ?? null;
+                        staff_ = theDispatchers?.Where(a => a.sLastName.ToUpper().Contains(idNumb)).FirstOrDefault() ?? null;
                     }
                     if (staff_ == null)
                     {
@@ -226,7 +226,7 @@ namespace ELNEBEX.UI
 
         void Truck_Leave(object sender, EventArgs e)
         {
-            string txtTruckVINText = txtTruckVIN.Text.Trim();
+            string txtTruckVINText = txtTruckVIN.Text.Trim().ToUpper();
             if ((sender as TextBox) == txtTruckVIN && !String.IsNullOrWhiteSpace(txtTruckVINText) && Regex.Replace(txtTruckVINText, "[^A-Z0-9]", "").Length == 17)
             {
                 Setups.VehicleInfo vehicle_ = Setups.VehicleInfo.checkForVIN(txtTruckVINText);
@@ -352,6 +352,10 @@ namespace ELNEBEX.UI
             string Update_tblTrucks = "UPDATE tblTrucks SET TrVIN = @TrVIN,TrMake = @TrMake,TrModel = @TrModel,TrRegistration = @TrRegistration,TrYear = @TrYear,TrNumber = @TrNumber,OwnerID = @OwnerID,TrMC = @TrMC,TrKey = @TrKey,TrStartDate = @TrStartDate,TrEndDate = @TrEndDate,TrTireSize = @TrTireSize,TrTireCount = @TrTireCount,TrStateReg = @TrStateReg WHERE TruckID = @TruckID";
             string Insert_tblTrucks = "INSERT INTO tblTrucks (TruckID,TrVIN,TrMake,TrModel,TrRegistration,TrYear,TrNumber,OwnerID,TrMC,TrKey,TrStartDate,TrEndDate,TrTireSize,TrTireCount,TrStateReg,TrExpDate,TrInsuredThru,TrInsuredLiabilityThru,TrInspectionDate,TrInspectionStateDate,TrServiceIntervals) VALUES(NULL,@TrVIN,@TrMake,@TrModel,@TrRegistration,@TrYear,@TrNumber,@OwnerID,@TrMC,@TrKey,@TrStartDate,@TrEndDate,@TrTireSize,@TrTireCount,@TrStateReg,@TrExpDate,@TrInsuredThru,@TrInsuredLiabilityThru,@TrInspectionDate,@TrInspectionStateDate,@TrServiceIntervals)";
             Trucks thisTruck = doTruck();
+            if (this.thisTruck != null && this.thisTruck.TrNumber == thisTruck.TrNumber)
+            {
+                thisTruck.TruckID = this.thisTruck.TruckID;
+            }
             if (thisTruck.isMissing == "")
             {
                 string strSQLForDispatcher = (thisTruck.TruckID > -1 ? Update_tblTrucks : Insert_tblTrucks);
