@@ -38,7 +38,7 @@ namespace ELNEBEX.UI
                 // A 17-character VIN fills the year from the VIN. Any other non-empty length
                 // clears both the VIN and the year. An empty VIN leaves the year as typed.
                 if (TrailerUpload.TrailVIN.Length == 17) { txtTrailerYear.Text = VINyear(TrailerUpload.TrailVIN); }
-                else { if (TrailerUpload.TrailVIN.Length > 0) { txtTrailerYear.Text = ""; txtTrailerVIN.Text = ""; } }
+                else { if (TrailerUpload.TrailVIN.Length > 0) { txtTrailerYear.Text = ""; txtTrailerVIN.Text = ""; TrailerUpload.TrailVIN = ""; } }
                 TrailerUpload.TrailRegNumber = txtTrailerPlate.Text.ToUpper().Trim();
                 TrailerUpload.TrailNumber = Identifier_Number_Formatted(txtTrailerNumber.Text.ToUpper().Trim());
                 TrailerUpload.OwnerID = string.IsNullOrWhiteSpace(cmbTrailerOwner.Text) ? null : cmbTrailerOwner.SelectedValue?.ToString() ?? null;
