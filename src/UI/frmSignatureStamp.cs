@@ -49,9 +49,9 @@ namespace ELNEBEX.UI
             string chooseStamp = string.Format("{0:yyyy-MM-dd}", DateTime.Now);
             string thefilePDF = rateCon_Path;
             string theStampPath = @"C:/TalneVik/AcceptanceStamp0010015215.jpg";
-            // Only the lowercase ".pdf" is matched, and every occurrence in the path is replaced,
-            // not just the extension.
-            string fileResult = thefilePDF.Replace(".pdf", "-Signed.pdf");
+            // The extension is dropped whatever its case, and "-Signed.pdf" is appended to the
+            // remaining path.
+            string fileResult = Path.ChangeExtension(thefilePDF, null) + "-Signed.pdf";
             string stampPos_str = "6";
             try
             {
