@@ -750,14 +750,13 @@ namespace ELNEBEX.UI
 
 
                         lblTextMessagesNotice.Text = "Message Sent.";
-                        // The notice stays for three seconds, and this handler does not return
-                        // until they pass.
-                        System.Threading.Tasks.Task.Factory.StartNew(() =>
+                        // The notice stays for three seconds, and is then cleared on the UI
+                        // thread while the window stays responsive.
+                        System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
                         {
-                            System.Threading.Thread.Sleep(3000);
-                        }).Wait();
-                        lblTextMessagesNotice.Text = "";
-                        btnTextMessagesSend.Enabled = true;
+                            lblTextMessagesNotice.Text = "";
+                            btnTextMessagesSend.Enabled = true;
+                        }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
                         return;
                     }
                 }
