@@ -227,9 +227,9 @@ namespace ELNEBEX.UI
             {
                 dataToUse = coordinateExamples;
             }
-            // Close is called from the constructor; only the static dataToUse is set here, and
-            // InitializeComponent and InitializeWebView are not called.
-            this.Close();
+            // Build the form, then the web view that shows the map built from dataToUse.
+            InitializeComponent();
+            InitializeWebView();
         }
 
         private async void InitializeWebView()
