@@ -399,7 +399,7 @@ public partial class frmUploadSpreadsheet : Form
         // The department is fixed for the life of the form. Only the provider can change, and only
         // for fuel.
         cmbSpreadsheetDepartment.Enabled = false;
-        if (department == "Fuel Transactions")
+        if (acceptableDepartments == "Fuel Transactions")
         {
             cmbSpreadsheetProvider.Enabled = true;
             this.Size = new Size(1540, 811);
@@ -994,17 +994,17 @@ public partial class frmUploadSpreadsheet : Form
         #region notes
         var missingColumns = "";
 
-        // Splitting on ',' leaves each '|' joined list as a single entry. The Contains checks
+        // Each joined list is split into its separate required column names. The Contains checks
         // below use these lists exactly as built.
-        var columnsFactorImport = new List<string>("LoadNumber|InvoiceNumber|Date|BrokerName|FactoringAmount|ReserveAmount|FactoringFeeAmount|FactoringNetAmount".Split(new char[] { ',' }));
-        var columnsBrokerImport = new List<string>("Date|BrokerName|pmtRefNumber|pmtAmount|LoadNumber|InvoiceNumber".Split(new char[] { ',' }));
+        var columnsFactorImport = new List<string>("LoadNumber|InvoiceNumber|Date|BrokerName|FactoringAmount|ReserveAmount|FactoringFeeAmount|FactoringNetAmount".Split(new char[] { '|' }));
+        var columnsBrokerImport = new List<string>("Date|BrokerName|pmtRefNumber|pmtAmount|LoadNumber|InvoiceNumber".Split(new char[] { '|' }));
         var columnsFuelImport = new List<string>("Date,Time,Card_Number,Vendor_Name,Vendor_City,Vendor_State,Truck_Diesel_Galons,Truck_Diesel_Dollars".Split(new char[] { ',' }));
 
 
         var columns = new List<string>();
         // Readiness follows the static department set before the form opened, not the department
         // combo.
-        if (department.Contains("Fuel"))
+        if (department == "" || department.Contains("Fuel"))
         {
             columns = columnsFuelImport;
         }
@@ -1122,7 +1122,7 @@ public partial class frmUploadSpreadsheet : Form
                         }
                         var a = dgvHeaderMatchingVertical[fieldName, e.RowIndex].Value.ToString();
 
-                        if (!string.IsNullOrWhiteSpace(a))
+                        if (!string.IsNullOrWhiteSpace(a) && a != matchVerbiage_Spreadsheet)
                         {
                             if (a != matchVerbiage_Spreadsheet)
                             {
@@ -1381,7 +1381,7 @@ public partial class frmUploadSpreadsheet : Form
                                 catch { }
                                 try
                                 {
-                                    if (findLoad == null)
+                                    if (findLoad == null && !string.IsNullOrWhiteSpace(drr["Load_Number"].ToString()))
                                         findLoad = allDBLoads
                                         .AsEnumerable()
                                         .Where(a => a["LoadNumber"].ToString().ToUpper().EndsWith(drr["Load_Number"].ToString().ToUpper()) )
@@ -1897,8 +1897,10 @@ public partial class frmUploadSpreadsheet : Form
                 Application.DoEvents();
             }
         }
-        catch
+        catch (Exception ex)
         {
+            labelSavingNotice.Visible = false;
+            MessageBox.Show(ex.Message, "Error Uploading");
         }
         finally
         {
