@@ -20,20 +20,26 @@ namespace ELNEBEX
         {
             public static List<string> columnNames1;
             public static List<int> columnWidths1;
+            private readonly List<string> ownColumnNames;
+            private readonly List<int> ownColumnWidths;
             public CustomGridColumnSizer(SfDataGrid sfDataGrid, List<string> columnNames, List<int> columnWidths) : base(sfDataGrid)
             {
-                // The lists are stored in static fields, so every instance shares the names and
-                // weights of whichever sizer was built last.
+                // The static fields hold the lists of whichever sizer was built last; each
+                // instance sizes with its own copy.
                 columnNames1 = columnNames;
                 columnWidths1 = columnWidths;
+                ownColumnNames = columnNames;
+                ownColumnWidths = columnWidths;
 
             }
 
 
             protected override void SetFillWidth(double remainingColumnWidth, IEnumerable<GridColumn> remainingColumns)
             {
+                List<string> columnNames1 = ownColumnNames;
+                List<int> columnWidths1 = ownColumnWidths;
                 List<GridColumn> columnsThatCannotBeWidened = new List<GridColumn>();
-                List<GridColumn> remainingColumnsList = remainingColumns.ToList();
+                List<GridColumn> remainingColumnsList = remainingColumns.Where(a => columnNames1.Contains(a.MappingName)).ToList();
                 double currentRemainingColumnWidth = remainingColumnWidth;
                 double totalWidthDeducted = 0;
 
@@ -48,8 +54,8 @@ namespace ELNEBEX
 
                         totalWidthDeducted = 0;
                         int columnsCount = 0;
-                        // Sum of the weights of the columns still being sized. A column missing
-                        // from columnNames1 gives IndexOf -1, so indexing the weights throws.
+                        // Sum of the weights of the columns still being sized. Only columns
+                        // listed in columnNames1 are in the list.
                         remainingColumnsList.ForEach(col => { columnsCount+= columnWidths1[ columnNames1.IndexOf(col.MappingName) ]; } );
                         
                         //keep in mind , this applies to remaining columns , 
