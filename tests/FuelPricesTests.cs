@@ -45,6 +45,7 @@ namespace ELNEBEX.Tests
             app.Press("OK");
             var grid = app.Field<DataGridView>(form, "dataGridView2");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.DataSource != null), 60), "no rates");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Visible), 30), "the rates are not shown");
             var rates = app.OnUi(() => ((List<fuel_prices.IFTA_Table>)grid.DataSource).Where(r => r.State.Length == 2).ToDictionary(r => r.State, r => r.DieselRate));
             var stored = ProgramFixture.Rows("SELECT IFTA_State, IFTA_Rate, IFTA_Dates FROM tblIFTA_Table WHERE IFTA_Quarter = 'Q2_2022'").Rows.Cast<DataRow>()
                 .ToDictionary(r => r["IFTA_State"].ToString(), r => Convert.ToDecimal(r["IFTA_Rate"]));
