@@ -100,6 +100,11 @@ namespace ELNEBEX.Tests
             var form = app.Window("frmEmail");
             var tabs = app.Field<TabControl>(form, "tabControl3");
 
+            // the Send Text tab stays chosen while the focus rests on the tab strip, as after a click on its header
+            app.OnUi(() => { tabs.SelectedTab = app.Field<TabPage>(form, "tpgSendText"); return tabs.Focus(); });
+            System.Threading.Thread.Sleep(500);
+            Assert.Equal("tpgSendText", app.OnUi(() => tabs.SelectedTab.Name));
+
             // the driver's text gateway, set up on the Send Text tab from the shipped providers
             app.OnUi(() =>
             {
