@@ -264,6 +264,10 @@ namespace ELNEBEX.Tests
             Type(loan, "cmbCalculateLoanPurpose", "Tires");
             Type(loan, "txtLoanCalcPrincipal", "6000");
             Type(loan, "txtLoanCalcInterest", "12");
+            // passing through the rate again keeps it as shown
+            string rate = app.OnUi(() => app.Field<TextBox>(loan, "txtLoanCalcInterest").Text);
+            Type(loan, "txtLoanCalcInterest", rate);
+            Assert.Equal(rate, app.OnUi(() => app.Field<TextBox>(loan, "txtLoanCalcInterest").Text));
             Type(loan, "txtLoanCalcMonths", "12");
             app.Click(loan, "btnCalculateAmort");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<DataGridView>(loan, "dgvLoanCalcView").Rows.Count) == 12, 10), "not 12 payments");
