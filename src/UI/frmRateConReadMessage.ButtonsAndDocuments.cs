@@ -41,10 +41,11 @@ namespace ELNEBEX.UI
 
                     // Each row must have both Stop 1 and Stop 2 filled and both planned arrival
                     // dates parse to a date after 2010-01-01. A blank or unparsable date becomes
-                    // DateTime.MinValue and fails the check.
+                    // DateTime.MinValue and fails the check. A sheet lacking one of these columns
+                    // counts -1 and is refused as well.
                     DataTable dtAmzLoads = read_documents.readExcelAndCSV.readDataToTable(file, "", false, "Select Data Source File");
 
-                    int countLoads = dtAmzLoads.AsEnumerable().Where(a =>
+                    int countLoads = !new[] { "Stop 1", "Stop 2", "Stop 1 Planned Arrival Date", "Stop 2 Planned Arrival Date" }.All(dtAmzLoads.Columns.Contains) ? -1 : dtAmzLoads.AsEnumerable().Where(a =>
                     !string.IsNullOrWhiteSpace(a["Stop 1"].ToString()) && !string.IsNullOrWhiteSpace(a["Stop 2"].ToString()) && //Required to run
                     (DateTime.TryParse(a["Stop 1 Planned Arrival Date"].ToString(), out DateTime dt1) ? dt1 : default(DateTime)) > new DateTime(2010, 01, 01) //Required to run
                     && (DateTime.TryParse(a["Stop 2 Planned Arrival Date"].ToString(), out DateTime dt2) ? dt2 : default(DateTime)) > new DateTime(2010, 01, 01) //Required to run
@@ -99,6 +100,9 @@ namespace ELNEBEX.UI
 
                             bw.RunWorkerCompleted += (s, ee) =>
                             {
+                                if (ee.Error != null)
+                                    BusinessLogic.messages.showAlert.msg_Info("The Amazon loads could not all be entered:\n\n" + ee.Error.Message, "AMAZON LOADS NOT ENTERED");
+
                                 btnLoadInfoAmazonLoads.Text = "Enter Amazon Loads";
 
                                 btnLoadInfoAmazonLoads.Enabled = true;
