@@ -162,8 +162,11 @@ namespace ELNEBEX.UI
 				// right after it. When the token is absent IndexOf gives -1 and the id becomes the
 				// first word of the message.
 				int idx = words.IndexOf(splitterOut + (splitterOut.Contains("]") ? "" : "]"));
-				id = words[idx + 1].Trim().ToUpper();
-				txtNewLoadDriver2.Text = id;
+				if (idx + 1 < words.Count)
+				{
+					id = words[idx + 1].Trim().ToUpper();
+					txtNewLoadDriver2.Text = id;
+				}
 			}
 			else if (drivers.Select("DriverNumber = '" + txtNewLoadDriver2.Text + "'").Count() < 1 && !string.IsNullOrWhiteSpace(txtNewLoadDriver2.Text))
 			{
@@ -368,8 +371,11 @@ namespace ELNEBEX.UI
 				{
 					string splitterOut = txtNewLoadTruck.Text.Substring(txtNewLoadTruck.Text.IndexOf('[')) ?? "";
 					int idx = words.IndexOf(splitterOut + (splitterOut.Contains("]") ? "" : "]"));
-					id = words[idx + 1].Trim();
-					txtNewLoadTruck.Text = id.ToUpper();
+					if (idx + 1 < words.Count)
+					{
+						id = words[idx + 1].Trim();
+						txtNewLoadTruck.Text = id.ToUpper();
+					}
 				}
 				else if (trucks.Select("TrNumber = '" + txtNewLoadTruck.Text + "'").Count() < 1 && !string.IsNullOrWhiteSpace(txtNewLoadTruck.Text))
 				{
@@ -409,8 +415,11 @@ namespace ELNEBEX.UI
 				{
 					string splitterOut = txtNewLoadTrailer.Text.Substring(txtNewLoadTrailer.Text.IndexOf('[')) ?? "";
 					int idx = words.IndexOf(splitterOut + (splitterOut.Contains("]") ? "" : "]"));
-					id = words[idx + 1].Trim();
-					txtNewLoadTrailer.Text = id.ToUpper();
+					if (idx + 1 < words.Count)
+					{
+						id = words[idx + 1].Trim();
+						txtNewLoadTrailer.Text = id.ToUpper();
+					}
 				}
 				else if (txtNewLoadTrailer.Text.ToLower().Contains("hook"))
 				{
