@@ -36,6 +36,11 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Control>(form, "integerTextBox1").Text) == "1001", 30));
             // the window first flashes its instructions for about 6 s in a message loop of its own
             ProgramFixture.Until(() => DateTime.Now > opened.AddSeconds(8), 10);
+            // an invoice number of too few digits is refused, and the window can still be closed
+            app.OnUi(() => app.Field<Control>(form, "integerTextBox1").Text = "12");
+            app.Click(form, "btnCreateInvoices");
+            Assert.Contains("INVOICE NUMBER REQUIRED", app.Press("OK"));
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Control>(form, "integerTextBox1").Text == "1001" && app.Field<Button>(form, "btnCloseInvoicing").Enabled), 10), "the window cannot be closed");
             app.Click(form, "btnCreateInvoices");
 
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<Control>(form, "integerTextBox1").Text) == "1003", 60), "the next invoice number did not advance");
