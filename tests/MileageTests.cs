@@ -145,6 +145,12 @@ namespace ELNEBEX.Tests
             // the dispatcher leaves the stops and the amount, which works out the miles and checks the load
             Call(form, "dgvNewLoadStops_Leave");
             Call(form, "txtNewLoadLoadAmount_Leave");
+            // a fee under 1% keeps its value when its box is left a second time
+            var fee = app.Field<TextBox>(form, "txtNewLoadDispatchFee");
+            app.OnUi(() => fee.Text = "0.005");
+            Call(form, "txtNewLoadDispatchFee_Leave");
+            Call(form, "txtNewLoadDispatchFee_Leave");
+            Assert.Equal(0.005.ToString("P2"), app.OnUi(() => fee.Text));
             Assert.Equal("Ready!!!", app.OnUi(() => app.Field<Label>(form, "labelLoadReady").Text));
             app.Post(() => ProgramFixture.Handler(form, "btnNewLoadSave_Click", form, EventArgs.Empty));
 
