@@ -212,17 +212,22 @@ namespace ELNEBEX.UI
                     // Counts the non-blank stops among Stop1 to Stop12. For example, if Stop1 to
                     // Stop3 are filled, the count is 3.
                     int stop_num = 0;
+                    int last_stop_num = 0;
                     for (int s = 0; s < 12; s++)
                     {
                         if (!(string.IsNullOrWhiteSpace(tempData[0][$"Stop{s + 1}"].ToString())))
                         {
                             stop_num++;
+                            last_stop_num = s + 1;
                         }
                     }
-                    // The last stop is taken as Stop{count}, which holds only when the filled
-                    // stops come first without gaps. With Stop1 to Stop3 filled, this reads Stop3.
-                    _load_rate_last_loc = tempData[0][$"Stop{stop_num}"].ToString();
-                    _load_rate_last_loc_date = tempData[0][$"Stop{stop_num}_Date"].ToString().Split(' ')[0] + " " + tempData[0][$"Stop{stop_num}_Time"].ToString();
+                    // The last stop is the last non-blank one. With Stop1 to Stop3 filled, this
+                    // reads Stop3. If every stop is blank, the Stop2 delivery is kept.
+                    if (last_stop_num > 0)
+                    {
+                        _load_rate_last_loc = tempData[0][$"Stop{last_stop_num}"].ToString();
+                        _load_rate_last_loc_date = tempData[0][$"Stop{last_stop_num}_Date"].ToString().Split(' ')[0] + " " + tempData[0][$"Stop{last_stop_num}_Time"].ToString();
+                    }
                     // Document flags are joined with six spaces, and a flag is added only when its
                     // column holds exactly the expected word.
                     string ck = "";
