@@ -189,5 +189,31 @@ namespace ELNEBEX.Tests
             Near(Miles(Chicago, OklahomaCity), StateLines("ALK11T2").Sum(l => l.miles));
             app.CloseForms();
         }
+
+        [Fact]
+        public void Save_Loads_leaves_out_a_blank_stop_between_filled_ones()
+        {
+            Seed("ALK12T1", "ALK12T2");
+            app.LogIn();
+            Drop(RateCon("ALK12T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2),
+                RateCon("ALK12T2", "$2400.00", "233 S Wacker Dr, Chicago, IL 60606", "100 N Broadway Ave, Oklahoma City, OK 73102", 4));
+            var form = app.Window<frmRateConsNew>(60);
+            var loads = app.Field<DataGridView>(form, "dgvLoadsData2");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => loads.Rows.Count == 2), 90), "rate cons not read");
+            Call(form, "dgvLoadsData2_CellContentClick", new DataGridViewCellEventArgs(0, 0));
+
+            // the dispatcher adds two stops after the consignee and fills in only the second
+            Call(form, "lblAddLastStop_Click");
+            Call(form, "lblAddLastStop_Click");
+            var stops = app.Field<DataGridView>(form, "dgvLoadStops2");
+            var day = DateTime.Today.AddDays(4);
+            app.OnUi(() => { stops["Address", 3].Value = "*, OKLAHOMA CITY, OK 73102, USA"; stops["Date", 3].Value = day.ToString("MM/dd/yyyy"); return stops["Time", 3].Value = "10:00"; });
+            app.Post(() => ProgramFixture.Handler(form, "btnSaveLoadData_Click", form, EventArgs.Empty));
+
+            var load = Load("ALK12T1");
+            Assert.Equal(("*, OKLAHOMA CITY, OK 73102, USA", day.ToString("yyyy-MM-dd")), ((string)load["LoadLastDelivery"], Convert.ToDateTime(load["LoadLastStopDate"]).ToString("yyyy-MM-dd")));
+            Near(Miles(Dallas, Chicago) + Miles(Chicago, OklahomaCity), Convert.ToDouble(load["LoadMappedMileage"]));
+            app.CloseForms();
+        }
     }
 }
