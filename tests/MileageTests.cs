@@ -44,7 +44,7 @@ namespace ELNEBEX.Tests
                 ProgramFixture.Sql("DELETE FROM tblIFTA WHERE LoadNumber = @n", ("@n", n));
             }
             ProgramFixture.Sql("INSERT INTO tblBrokers (BrName, BrNameAlphaNumeric, BrokerLineAddressInvoice, BrInvoiceEmailAddress, BrTelephone) SELECT @b, 'ALKTESTLOGISTICSLLC', '*, CHICAGO, IL 60601, USA', 'ap@alktest.test', '312-555-0147' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = @b)", ("@b", Broker));
-            foreach (var (city, st, state, zip) in new[] { ("Dallas", "TX", "Texas", "75201"), ("Chicago", "IL", "Illinois", "60606"), ("Oklahoma City", "OK", "Oklahoma", "73102") })
+            foreach (var (city, st, state, zip) in new[] { ("Dallas", "TX", "Texas", "75201"), ("Chicago", "IL", "Illinois", "60606"), ("Oklahoma City", "OK", "Oklahoma", "73102"), ("Prairie Point", "TX", "Texas", "75999") })
                 ProgramFixture.Sql("INSERT INTO tblZipCodeAndCities (City, State, State_Full, Zip_Code) SELECT @c, @s, @f, @z FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblZipCodeAndCities WHERE Zip_Code = @z)", ("@c", city), ("@s", st), ("@f", state), ("@z", zip));
             Helper.get_zip_code_data_all();
             Helper.get_brokers();
@@ -171,13 +171,17 @@ namespace ELNEBEX.Tests
         [Fact]
         public void Save_Rate_Cons_saves_each_load_of_the_batch_with_its_miles()
         {
-            Seed("ALK11T1", "ALK11T2");
+            Seed("ALK11T1", "ALK11T2", "ALK11T3", "ALK11T4");
             app.LogIn();
-            Drop(RateCon("ALK11T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2),
-                RateCon("ALK11T2", "$2400.00", "233 S Wacker Dr, Chicago, IL 60606", "100 N Broadway Ave, Oklahoma City, OK 73102", 4));
+            // Prairie Point's zip is on the zip list but not yet known to the mileage service: ALK11T3, first in the batch,
+            // has no stop that the service places, and ALK11T4 one of its two
+            Drop(RateCon("ALK11T3", "$900.00", "100 Main St, Prairie Point, TX 75999", "200 Elm St, Prairie Point, TX 75999", 1),
+                RateCon("ALK11T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2),
+                RateCon("ALK11T2", "$2400.00", "233 S Wacker Dr, Chicago, IL 60606", "100 N Broadway Ave, Oklahoma City, OK 73102", 4),
+                RateCon("ALK11T4", "$1000.00", "1500 Commerce St, Dallas, TX 75201", "200 Elm St, Prairie Point, TX 75999", 6));
             var form = app.Window<frmRateConsNew>(60);
             var grid = app.Field<object>(form, "sfDataGridLoadDocuments");
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.GetType().GetProperty("DataSource").GetValue(grid) is IList l && l.Count == 2), 90), "rate cons not read");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.GetType().GetProperty("DataSource").GetValue(grid) is IList l && l.Count == 4), 90), "rate cons not read");
             app.Click(form, "buttonSaveDocuments");
 
             var first = Load("ALK11T1");
@@ -187,6 +191,13 @@ namespace ELNEBEX.Tests
             Assert.Equal(2400.0, Convert.ToDouble(second["LoadAmount"]));
             Assert.Contains("IL", StateLines("ALK11T2").Select(l => l.state));
             Near(Miles(Chicago, OklahomaCity), StateLines("ALK11T2").Sum(l => l.miles));
+            // the two others are not saved, and the user is told
+            var box = app.Window<frmMyMessageBox>(60);
+            var told = app.OnUi(() => app.Field<TextBox>(box, "txtMessage").Text);
+            app.Press("OK");
+            Assert.Contains("ALK11T3", told);
+            Assert.Contains("ALK11T4", told);
+            Assert.Equal(0, ProgramFixture.Rows("SELECT 1 FROM tblLoads1 WHERE LoadNumber IN (@a, @b)", ("@a", "ALK11T3"), ("@b", "ALK11T4")).Rows.Count);
             app.CloseForms();
         }
 
