@@ -218,9 +218,9 @@ namespace ELNEBEX.UI
                     var cmb_Items = get_paths_Found_as_list
                         .Select(a => new { title = a.item.info_[0], doc_path = a.item.info_[1], indi = a.indxx }).ToList();
 
-                    cmbSelectedBOLs.DataSource = cmb_Items;
                     cmbSelectedBOLs.ValueMember = "doc_path";
                     cmbSelectedBOLs.DisplayMember = "Title";
+                    cmbSelectedBOLs.DataSource = cmb_Items;
                     file_bol_pod = cmb_Items[0].doc_path;
                 }
 
