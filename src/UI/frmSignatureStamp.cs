@@ -104,10 +104,12 @@ namespace ELNEBEX.UI
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message, "Stamping The Rate Con");
+
+                        try { if (File.Exists(fileResult)) File.Delete(fileResult); } catch { }
                     }
-                    // This runs only when the source PDF exists. Later steps then work on the
-                    // "-Signed" file instead of the original.
-                    Helper.theRateCon = fileResult;
+                    // This runs only when the source PDF exists and stamping produced the "-Signed"
+                    // file. Later steps then work on it instead of the original.
+                    if (File.Exists(fileResult)) Helper.theRateCon = fileResult;
                 }
             }
             catch (Exception)
