@@ -422,5 +422,39 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT DriverID FROM tblExpenseForm WHERE MC_Number = @mc AND dSelectExpenseType = 'SAFETY VEST'", ("@mc", mc)).Rows.Count == 2, 30), "not saved for each driver");
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_recurring_deduction_keeps_its_amount_when_a_negative_one_is_typed_and_Delete_ends_every_row_of_its_line()
+        {
+            const string mc = "716003";
+            // one deduction saved for two drivers at once: the Recurring Expenses screen shows it as one line
+            foreach (var d in new[] { "SR1", "SR2" })
+                ProgramFixture.Sql("INSERT INTO tblRecurringExpenses (DriverID, dExpenseDate, dSelectExpenseType, dExpenseAmount, dExpenseAmountRefundable, dExpenseFor, dExpenseLocation, MC_Number, submittedDateTime, submittedBy, ChartOfAccNumber, DueDate, StartDate, EndDate, ExpenseFrequency, ExpenseWeekDay, LastPostingUpdate, NextPostingDate) " +
+                    "VALUES (@d, @start, 'Trailer Rent', 65, 0, 'YARD RENTALS', 'DALLAS, TX', @mc, '2026-01-05 09:00:00', 'admin1', '420', 1, @start, @end, 'Weekly', 'Monday', @start, @start)",
+                    ("@d", d), ("@mc", mc), ("@start", Day(9)), ("@end", DateTime.Today.AddMonths(6).ToString("yyyy-MM-dd")));
+            app.LogIn(mc);
+            app.Click(app.Main, "settlementsAllToolStripMenuItem");
+            app.Click(app.Window<frmSettlementsNew>(), "recurringExpensesToolStripMenuItem");
+            var grid = app.Field<Syncfusion.WinForms.DataGrid.SfDataGrid>(app.Window<frmRecurringExpensesNew>(), "sfDataGridRecurringExpenses");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.TableControl.Rows.Count) == 1, 30), "the deduction is not listed as one line");
+            int Column(string name) => app.OnUi(() => grid.Columns.IndexOf(grid.Columns[name]));
+            int amount = Column("dExpenseAmount"), delete = Column("Delete");
+
+            app.Post(() =>
+            {
+                var t = grid.TableControl;
+                t.CurrentCell = t[amount, 0];
+                t.BeginEdit(true);
+                t.EditingControl.Text = "-5";
+                t.EndEdit();
+            });
+            Assert.Contains("Expense Amount must be a positive number", app.Press("OK"));
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !grid.TableControl.IsCurrentCellInEditMode), 10));
+            Assert.Equal(65, app.OnUi(() => ((List<newSettleDriver.recurringExpense>)grid.DataSource)[0].dExpenseAmount));
+
+            app.Post(() => ProgramFixture.Handler(grid.TableControl, "OnCellClick", new DataGridViewCellEventArgs(delete, 0)));
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblRecurringExpenses WHERE MC_Number = @mc AND EndDate > CURDATE()", ("@mc", mc)).Rows.Count == 0, 30), "a row of the deleted line stays active");
+            app.CloseForms();
+        }
     }
 }
