@@ -346,13 +346,13 @@ namespace ELNEBEX.UI
                         driverDetail = matchingDrivers?.Where(a => a.DriverNumber.Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = matchingDrivers?.Where(a => a.FullName.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.FullName.ToUpper().Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = matchingDrivers?.Where(a => a.FirstName.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.FirstName.ToUpper().Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
-                        driverDetail = matchingDrivers?.Where(a => a.LastName.Contains(idNumb))?.FirstOrDefault() ?? null;
+                        driverDetail = matchingDrivers?.Where(a => a.LastName.ToUpper().Contains(idNumb))?.FirstOrDefault() ?? null;
 
                     if (driverDetail == null)
                         driverDetail = matchingDrivers?.Where(a => a.CellPhone.Contains(phoneFormat(idNumb)))?.FirstOrDefault() ?? null;
