@@ -422,8 +422,8 @@ namespace ELNEBEX.UI
                 if (!string.IsNullOrWhiteSpace(idNumb))
                 {
                     if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sStaffNumber.Contains(idNumb))?.FirstOrDefault(); }
-                    if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sFirstName.Contains(idNumb))?.FirstOrDefault(); }
-                    if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sLastName.Contains(idNumb))?.FirstOrDefault(); }
+                    if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sFirstName.ToUpper().Contains(idNumb))?.FirstOrDefault(); }
+                    if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sLastName.ToUpper().Contains(idNumb))?.FirstOrDefault(); }
                     if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sPhone.Contains(phoneFormat(idNumb)))?.FirstOrDefault(); }
                     if (foundOwner == null) { foundOwner = foundData?.Where(a => a.sPhone.Contains(phoneFormat(idNumb).Replace("-", "").Replace("(", "").Replace(")", "").Replace(" ", "")))?.FirstOrDefault(); }
                 }
