@@ -98,10 +98,9 @@ namespace ELNEBEX.UI
         private void Trailer_Leave(object sender, EventArgs e)
         {
             #region VarsFor Trailer VIN
-            string vin = txtTrailerVIN.Text.Trim();
-            // The lookup runs only when the VIN has exactly 17 uppercase letters or digits once
-            // other characters are removed. Lowercase letters are removed too, so a lowercase VIN
-            // does not count toward the 17.
+            string vin = txtTrailerVIN.Text.Trim().ToUpper();
+            // The lookup runs only when the VIN has exactly 17 letters or digits once other
+            // characters are removed; a VIN typed in lower case counts as upper case.
             bool doVinLookup = !string.IsNullOrWhiteSpace(vin) && Regex.Replace(vin, "[^A-Z0-9]", "").Length == 17;
             #endregion
 
