@@ -170,6 +170,7 @@ namespace ELNEBEX.UI
                 {
                     txtTruckYear.Text = "";
                     txtTruckVIN.Text = "";
+                    thisTruck.TrVIN = "";
                 }
                 thisTruck.TrMake = txtTruckMake.Text.ToUpper().Trim();
                 thisTruck.TrModel = txtTruckModel.Text.ToUpper().Trim();
