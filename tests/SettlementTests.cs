@@ -184,6 +184,31 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void A_percentage_change_for_selected_loads_only_with_no_load_ticked_changes_no_load()
+        {
+            app.CloseForms();
+            Driver("ST45");
+            Load("ST45-1", "ST45", 1500);
+            Load("ST45-2", "ST45", 1200);
+            var f = Settle("ST45");
+            app.Click(f, "btnEditDriverPercentage");
+            var panel = app.Field<GroupBox>(f, "groupBoxEditDriverPercentage");
+            app.OnUi(() =>
+            {
+                foreach (DataGridViewRow r in app.Field<DataGridView>(f, "driverSettleLoads").Rows) if (!r.IsNewRow) r.Cells["Select"].Value = false;
+                app.Field<CheckBox>(f, "checkBoxUpdateSelectedLoadsOnly").Checked = true;
+                return 0;
+            });
+            app.Click(f, "btnUpdatePercentages");
+            bool Asked() => Application.OpenForms.OfType<frmInputCommands>().Any(p => p.Visible);
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => Asked() || !panel.Visible), 30), "the change is neither asked nor ended");
+            if (app.OnUi(() => Asked())) Confirm("CHANGE");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !panel.Visible), 30), "the change does not end");
+            Assert.Equal(new[] { 0.10, 0.10 }, ProgramFixture.Rows("SELECT LoadDispatchPercent FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadDriver1 = 'ST45'", ("@mc", MC)).Rows.Cast<DataRow>().Select(r => (double)r[0]));
+            app.CloseForms();
+        }
+
+        [Fact]
         public void All_loads_and_expenses_marks_a_load_settled_and_back_and_saves_the_loads_as_Excel()
         {
             app.CloseForms();
