@@ -80,8 +80,9 @@ namespace ELNEBEX.Tests
 
             setup = SaveInSetup("driverToolStripMenuItem", "btnDriverSaveData", ("txtDriverFirstName", "Mona"), ("txtDriverLastName", "Road"),
                 ("txtDriverAddress", "5 Elm St"), ("txtDriverCity", "Tyler"), ("txtDriverState", "TX"), ("txtDriverZip", "75701"),
-                ("txtDriverCellPhone1", "9035550152"), ("txtDriverEmail1", "mona.road@example.test"), ("txtDriverNumber", "MN522"), ("cmbDriverPayPlan", "Percent"));
-            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MN522' AND FullName = 'MONA ROAD' AND AppPassword IS NULL", ("@mc", ProgramFixture.MC)) == 1, 30), "no driver row");
+                ("txtDriverCellPhone1", "9035550152"), ("txtDriverEmail1", "mona.road@example.test"), ("txtDriverNumber", "MN522"), ("cmbDriverPayPlan", "Percent"), ("txtDriverLoadedRate", "$ 0.60"));
+            // the loaded rate as the form shows it once a box is left
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MN522' AND FullName = 'MONA ROAD' AND AppPassword IS NULL AND HiredMileageRate = 0.6", ("@mc", ProgramFixture.MC)) == 1, 30), "no driver row with its loaded rate");
             Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(setup, "txtDriverNumber").Text == ""), 40), "the driver form is not cleared");
             app.CloseForms();
         }
