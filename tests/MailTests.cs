@@ -169,6 +169,15 @@ namespace ELNEBEX.Tests
             Assert.Equal("+19725550163", (string)kept["request"]["To"]);
             Assert.Equal("+12145550199", (string)kept["request"]["From"]);
             Assert.StartsWith("Load Number: ML63   " + body, (string)kept["request"]["Body"]);
+
+            // a voice call to the same driver: "Message Sent." shows for three seconds while the window goes on working
+            var notice = app.Field<Label>(form, "lblTextMessagesNotice");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => notice.Text == "" && app.Field<Button>(form, "btnTextMessagesSend").Enabled), 30), "the text's notice stays");
+            app.Click(form, "btnTextMessagesCall");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => notice.Text == "Message Sent."), 10), "the call's notice is not shown");
+            string calls = Path.Combine(Path.GetDirectoryName(folder), "Calls");
+            Assert.True(ProgramFixture.Until(() => Directory.Exists(calls) && Directory.GetFiles(calls).Any(f => File.ReadAllText(f).Contains("+19725550163")), 30), "no call kept");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => notice.Text == ""), 10), "the call's notice stays");
             app.CloseForms();
         }
     }
