@@ -103,6 +103,28 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void A_rate_con_whose_name_ends_in_upper_case_PDF_is_signed_into_a_stamped_copy_and_left_as_it_was()
+        {
+            LoadsTests.LogIn(app);
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, FullName, CellPhone) SELECT @mc, 'LDS1', 'Sam', 'Sam Signer', '214-555-0178' FROM DUAL "
+                + "WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'LDS1')", ("@mc", MC));
+            app.OnUi(() => { Helper.get_all_master_tables_updated(); return 0; });
+            string rateCon = ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N"), "LDS1-Confirmation.PDF"), "LDS1 rate confirmation");
+            byte[] original = File.ReadAllBytes(rateCon);
+
+            // as the document viewer's Sign Rate Con does for the rate con it shows
+            UI.frmSignatureStamp.loadNumberForSignature = "LDS1";
+            app.Post(() => BusinessLogic.read_documents.readRateCon.signRateConfirmation(rateCon, "LDS1", "LT1", "LTR1"));
+
+            string accepted = Helper.doc_Destination + "/SignedRateCon/MC_" + MC + "_Load_LDS1_Accepted_RateCon.pdf";
+            Assert.True(ProgramFixture.Until(() => Helper.theRateCon == accepted, 30), "not signed: " + Helper.theRateCon);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(rateCon), "LDS1-Confirmation-Signed.pdf")), File.ReadAllBytes(accepted));
+            Assert.Equal(original, File.ReadAllBytes(rateCon));
+            Assert.True(new PdfReader(accepted).GetPageContent(1).Length > new PdfReader(rateCon).GetPageContent(1).Length, "no stamp on the page");
+            app.CloseForms();
+        }
+
+        [Fact]
         public void The_split_and_combine_panel_combines_two_PDFs_into_one_on_every_use()
         {
             LoadsTests.LogIn(app);
