@@ -57,11 +57,13 @@ namespace Syncfusion.WinForms.DataGrid.Events
         public DataColumnBase DataColumn { get; }
     }
 
-    /// <summary>NewValue is the edited text; a handler may replace it, and the replacement is committed.</summary>
+    /// <summary>NewValue is the edited text; a handler may replace it, and the replacement is committed.
+    /// IsValid = false refuses the edit: the cell goes back to its value before the edit.</summary>
     public class CurrentCellValidatingEventArgs : EventArgs
     {
         internal CurrentCellValidatingEventArgs(object newValue, GridColumn column, object rowData) { NewValue = newValue; Column = column; RowData = rowData; }
         public object NewValue { get; set; }
+        public bool IsValid { get; set; } = true;
         public GridColumn Column { get; }
         public object RowData { get; }
     }

@@ -463,6 +463,7 @@ namespace Syncfusion.WinForms.DataGrid
             if (CurrentCellValidating == null || !t.IsCurrentCellInEditMode || e.ColumnIndex < 0) return;
             var a = new CurrentCellValidatingEventArgs(e.FormattedValue, Columns[e.ColumnIndex], RowData(e.RowIndex));
             CurrentCellValidating(this, a);
+            if (!a.IsValid) { e.Cancel = true; t.CancelEdit(); t.EndEdit(); return; }
             if (!Equals(a.NewValue, e.FormattedValue)) { newValue = a.NewValue; hasNewValue = true; }
         }
     }
