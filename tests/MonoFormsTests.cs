@@ -109,6 +109,8 @@ namespace ELNEBEX.Tests
             string text = app.OnUi(() => button.Visible && button.Enabled ? button.Text : null);
             app.Click(clock, "btnClockInClockInOrOut");
             Assert.Contains("Confirmation", app.Press("OK"));
+            // the time clock closes itself once the confirmation is answered
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => clock.IsDisposed), 10), "the time clock stays open");
             return text;
         }
 
