@@ -81,6 +81,39 @@ namespace ELNEBEX.Tests
         }
 
         /// <summary>The end of a finalize: the statement offered for e-mail (once the notice that Outlook is not set up is read).</summary>
+        /// <summary>Drivers PREFIX1 and PREFIX2 of the carrier; the expense screen filled in for the first (more adds to
+        /// it), set for every driver as its confirmation asks, and saved.</summary>
+        void ExpenseForEveryDriver(string mc, string prefix, string description, string amount, string vendor, Action<Form> more = null)
+        {
+            foreach (var d in new[] { prefix + "1", prefix + "2" })
+                ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, StartDate) VALUES (@mc, @d, 'Sam', @d, CONCAT('Sam ', @d), '2024-01-01')", ("@mc", mc), ("@d", d));
+            app.LogIn(mc);
+            Assert.True(ProgramFixture.Until(() => Helper.master_Drivers.Select("DriverNumber = '" + prefix + "2'").Length > 0, 30), "the drivers are not loaded");
+            app.Click(app.Main, "driverExpenseToolStripMenuItem");
+            var expense = app.Window<frmAddExpenseNew>();
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Enabled), 30), "the form is not loaded");
+            app.OnUi(() =>
+            {
+                app.Field<ComboBox>(expense, "cmbExpenseIDNumber").Text = prefix + "1";
+                app.Field<Control>(expense, "txtExpExpenseDescription").Text = description;
+                app.Field<Control>(expense, "txtExpExpenseAccountingCode").Text = "5100";
+                app.Field<Control>(expense, "txtExpExpenseAmount").Text = amount;
+                app.Field<Control>(expense, "txtExpExpenseRefundableAmount").Text = "0.00";
+                app.Field<Control>(expense, "txtExpExpenseVendorName").Text = vendor;
+                app.Field<Control>(expense, "txtExpExpenseVendorAddress").Text = "DALLAS, TX 75201";
+                more?.Invoke(expense);
+                return 0;
+            });
+            app.Post(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Text = "Yes");
+            var confirm = app.Window<frmInputCommands>();
+            var typed = app.Field<TextBox>(confirm, "textBox3");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => typed.Text) != "", 30));
+            app.OnUi(() => typed.Text = "ALL DRIVERS");
+            app.Click(confirm, "btnOK");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !confirm.Visible), 30));
+            app.Click(expense, "btnExpExpenseSave");
+        }
+
         void Emailed(string who) =>
             Assert.True(ProgramFixture.Until(() => app.OnUi(() =>
             {
@@ -364,37 +397,14 @@ namespace ELNEBEX.Tests
         public void A_weekly_deduction_set_for_every_driver_on_the_expense_screen_shows_on_a_drivers_settlement()
         {
             const string mc = "716001";
-            foreach (var d in new[] { "SC1", "SC2" })
-                ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, StartDate) VALUES (@mc, @d, 'Sam', @d, CONCAT('Sam ', @d), '2024-01-01')", ("@mc", mc), ("@d", d));
-            app.LogIn(mc);
-            Assert.True(ProgramFixture.Until(() => Helper.master_Drivers.Select("DriverNumber = 'SC2'").Length > 0, 30), "the drivers are not loaded");
-
-            app.Click(app.Main, "driverExpenseToolStripMenuItem");
-            var expense = app.Window<frmAddExpenseNew>();
-            app.OnUi(() =>
+            ExpenseForEveryDriver(mc, "SC", "TRAILER RENT", "75.00", "YARD RENTALS", expense =>
             {
-                app.Field<ComboBox>(expense, "cmbExpenseIDNumber").Text = "SC1";
-                app.Field<Control>(expense, "txtExpExpenseDescription").Text = "TRAILER RENT";
-                app.Field<Control>(expense, "txtExpExpenseAccountingCode").Text = "5100";
-                app.Field<Control>(expense, "txtExpExpenseAmount").Text = "75.00";
-                app.Field<Control>(expense, "txtExpExpenseRefundableAmount").Text = "0.00";
-                app.Field<Control>(expense, "txtExpExpenseVendorName").Text = "YARD RENTALS";
-                app.Field<Control>(expense, "txtExpExpenseVendorAddress").Text = "DALLAS, TX 75201";
                 app.Field<DateTimePicker>(expense, "dtpExpExpenseDate").Value = DateTime.Today.AddDays(-7);
                 app.Field<CheckBox>(expense, "checkBoxRecurringExpenses").Checked = true;
                 app.Field<DateTimePicker>(expense, "dtpExpExpenseRecurringUntilDate").Value = DateTime.Today.AddMonths(3);
                 app.Field<ComboBox>(expense, "cmbExpExpensePaymentFrequency").Text = "Weekly";
                 app.Field<ComboBox>(expense, "cmbExpExpensePaymentWeeklyWeekDay").Text = "Wednesday";
-                return 0;
             });
-            app.Post(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Text = "Yes");
-            var confirm = app.Window<frmInputCommands>();
-            var typed = app.Field<TextBox>(confirm, "textBox3");
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => typed.Text) != "", 30));
-            app.OnUi(() => typed.Text = "ALL DRIVERS");
-            app.Click(confirm, "btnOK");
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !confirm.Visible), 30));
-            app.Click(expense, "btnExpExpenseSave");
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT DueDate FROM tblRecurringExpenses WHERE MC_Number = @mc AND AllDrivers = 'Yes' AND ExpenseFrequency = 'Weekly'", ("@mc", mc)).Rows.Count == 1, 30));
 
             app.CloseForms();
@@ -419,31 +429,7 @@ namespace ELNEBEX.Tests
         public void A_one_time_expense_set_for_every_driver_is_saved_for_each_driver()
         {
             const string mc = "716002";
-            foreach (var d in new[] { "SD1", "SD2" })
-                ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, StartDate) VALUES (@mc, @d, 'Sam', @d, CONCAT('Sam ', @d), '2024-01-01')", ("@mc", mc), ("@d", d));
-            app.LogIn(mc);
-            app.Click(app.Main, "driverExpenseToolStripMenuItem");
-            var expense = app.Window<frmAddExpenseNew>();
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Enabled), 30), "the form is not loaded");
-            app.OnUi(() =>
-            {
-                app.Field<ComboBox>(expense, "cmbExpenseIDNumber").Text = "SD1";
-                app.Field<Control>(expense, "txtExpExpenseDescription").Text = "SAFETY VEST";
-                app.Field<Control>(expense, "txtExpExpenseAccountingCode").Text = "5100";
-                app.Field<Control>(expense, "txtExpExpenseAmount").Text = "20.00";
-                app.Field<Control>(expense, "txtExpExpenseRefundableAmount").Text = "0.00";
-                app.Field<Control>(expense, "txtExpExpenseVendorName").Text = "YARD SUPPLY";
-                app.Field<Control>(expense, "txtExpExpenseVendorAddress").Text = "DALLAS, TX 75201";
-                return 0;
-            });
-            app.Post(() => app.Field<ComboBox>(expense, "cmbExpExpenseIsForEveryDriver").Text = "Yes");
-            var confirm = app.Window<frmInputCommands>();
-            var typed = app.Field<TextBox>(confirm, "textBox3");
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => typed.Text) != "", 30));
-            app.OnUi(() => typed.Text = "ALL DRIVERS");
-            app.Click(confirm, "btnOK");
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !confirm.Visible), 30));
-            app.Click(expense, "btnExpExpenseSave");
+            ExpenseForEveryDriver(mc, "SD", "SAFETY VEST", "20.00", "YARD SUPPLY");
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT DriverID FROM tblExpenseForm WHERE MC_Number = @mc AND dSelectExpenseType = 'SAFETY VEST'", ("@mc", mc)).Rows.Count == 2, 30), "not saved for each driver");
             app.CloseForms();
         }
