@@ -90,9 +90,19 @@ namespace ELNEBEX.Tests
         /// <summary>Starts a on the UI thread without waiting for it (handlers that open modal windows).</summary>
         public void Post(Action a) => Main.BeginInvoke(a);
 
-        /// <summary>The first open window of this type, once it is shown.</summary>
+        /// <summary>The first open window of this type, once it is shown and its Load is over.</summary>
         public T Window<T>(int seconds = 30) where T : Form =>
-            WaitFor(() => OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), seconds);
+            Loaded(WaitFor(() => OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), seconds), seconds);
+
+        // Mono makes a window Visible before its Load runs, and a Load that pumps messages (DoEvents) would run the tests'
+        // calls in the middle of it; Mono's Form sets shown_raised once Load has returned.
+        static readonly FieldInfo shownRaised = typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        static T Loaded<T>(T f, int seconds) where T : Form
+        {
+            Assert.True(Until(() => (bool)shownRaised.GetValue(f), seconds), f.GetType().Name + " is still loading");
+            return f;
+        }
 
         /// <summary>A private field (control) of any window or object, e.g. a dialog's button.</summary>
         public T Field<T>(object owner, string name) => OnUi(() =>
@@ -137,8 +147,8 @@ namespace ELNEBEX.Tests
 
         /// <summary>The first shown window, other than the main one, whose type name or caption is given.</summary>
         public Form Window(string typeOrCaption, int seconds = 30) =>
-            WaitFor(() => OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Main && f.Visible
-                && (f.GetType().Name == typeOrCaption || (f.Text ?? "").Contains(typeOrCaption)))), seconds);
+            Loaded(WaitFor(() => OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Main && f.Visible
+                && (f.GetType().Name == typeOrCaption || (f.Text ?? "").Contains(typeOrCaption)))), seconds), seconds);
 
         /// <summary>
         /// Presses the button with this text in the first window that has one (message boxes, prompts) and tells what
