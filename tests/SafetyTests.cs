@@ -52,6 +52,7 @@ namespace ELNEBEX.Tests
             app.Click(safety, "btnGetAuditLists");
             string[] Written(string list) => Directory.Exists(desktop) ? Directory.GetFiles(desktop, list + "Report_*.xlsx", SearchOption.AllDirectories).Where(f => File.GetLastWriteTime(f) > since).ToArray() : new string[0];
             Assert.True(ProgramFixture.Until(() => Written("Drivers List").Length == 1 && Written("Vehicle List").Length == 1, 60), "the audit lists were not written");
+            app.OnUi(() => 0); // the click has returned: both workbooks are written and closed
             var drivers = Cells(Written("Drivers List")[0]);
             Assert.Contains("Drivers List Report", drivers);
             Assert.Contains("License_Number", drivers);
