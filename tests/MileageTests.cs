@@ -83,9 +83,15 @@ namespace ELNEBEX.Tests
         /// <summary>The load's loaded state lines, once written: the miles reset to 0 and the states' rows are separate statements.</summary>
         static (string state, double miles)[] StateLines(string loadNumber)
         {
-            (string state, double miles)[] lines = null;
-            ProgramFixture.Until(() => (lines = ProgramFixture.Rows("SELECT State, Miles_Total FROM tblIFTA WHERE LoadNumber = @n AND ifta_Key NOT LIKE '%_Empty'", ("@n", loadNumber))
-                .Rows.Cast<DataRow>().Select(r => (r["State"].ToString(), Convert.ToDouble(r["Miles_Total"]))).ToArray()).Sum(l => l.miles) > 0, 30);
+            (string state, double miles)[] lines = null, before = null;
+            // written once the miles are in and two reads in a row agree
+            ProgramFixture.Until(() =>
+            {
+                before = lines;
+                lines = ProgramFixture.Rows("SELECT State, Miles_Total FROM tblIFTA WHERE LoadNumber = @n AND ifta_Key NOT LIKE '%_Empty' ORDER BY State", ("@n", loadNumber))
+                    .Rows.Cast<DataRow>().Select(r => (r["State"].ToString(), Convert.ToDouble(r["Miles_Total"]))).ToArray();
+                return lines.Sum(l => l.miles) > 0 && before != null && lines.SequenceEqual(before);
+            }, 30);
             return lines;
         }
 
