@@ -96,7 +96,7 @@ namespace ELNEBEX.Tests
             {
                 app.Click(safety, "btnSafetyViolationWarningSendLetter");
                 app.Press("Yes");
-                Assert.True(ProgramFixture.Until(() => File.Exists(log), 30), "the notice was not logged");
+                Assert.True(ProgramFixture.Until(() => File.Exists(log) && File.ReadAllLines(log).Length > 1, 30), "the notice was not logged");
                 Assert.Equal("1 of 1 emails sent", File.ReadAllLines(log)[1]);
                 // the signing form for the notice, filled in for the driver
                 Assert.True(ProgramFixture.Until(() => opener.Opened.Any(a => a.Contains("docusign")), 10), "the notice's signing form was not opened");
