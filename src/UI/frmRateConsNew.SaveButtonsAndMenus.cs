@@ -41,9 +41,9 @@ namespace ELNEBEX.UI
 
                 // This list holds every read rate confirmation, valid or not. Validity and
                 // duplicates are checked per item in the loop below.
-                List<rate_con_read> valid_rate_cons = rate_cons.Select(dd => new { dd, dd.is_valid }).Select(a => a.dd).ToList();
+                List<rate_con_read> checked_rate_cons = rate_cons.Select(dd => new { dd, dd.is_valid }).Select(a => a.dd).ToList();
 
-                foreach (var rl in valid_rate_cons)
+                foreach (var rl in checked_rate_cons)
                 {
                     try
                     {
@@ -207,7 +207,7 @@ namespace ELNEBEX.UI
                         }
 
                         //Only save stop addresses in the form "City,State,Zip,Country" = 4 comma-separated parts
-                        var stops_incomplete_cosatals = loaded_stops.Where(a => a.Stop_Address.Split(',').Length != 4).Select(a => a).ToList();
+                        var stops_incomplete_addresses = loaded_stops.Where(a => a.Stop_Address.Split(',').Length != 4).Select(a => a).ToList();
                         // The "yyyy-MM-dd" format gives 10 characters and "HH:mm:ss" gives 8; a
                         // date or time that did not parse is "" and is caught here.
                         var stops_incomplete_dates = loaded_stops.Where(a => a.Stop_Date.Length < 8).Select(a => a).ToList();
@@ -217,7 +217,7 @@ namespace ELNEBEX.UI
                         // each failing stop, so one stop can appear under several headings. A stop
                         // that the mileage service cannot place is left out of thisLocExtended, so
                         // loaded_stops is then shorter than loadstop_list and the load is skipped too.
-                        if (loaded_stops.Count == 0 || loaded_stops.Count < loadstop_list.Count || stops_incomplete_cosatals.Count > 0 || stops_incomplete_dates.Count > 0 || stops_incomplete_times.Count > 0)
+                        if (loaded_stops.Count == 0 || loaded_stops.Count < loadstop_list.Count || stops_incomplete_addresses.Count > 0 || stops_incomplete_dates.Count > 0 || stops_incomplete_times.Count > 0)
                         {
                             if (loaded_stops.Count == 0)
                             {
@@ -228,11 +228,11 @@ namespace ELNEBEX.UI
                                 extra_error_msg += string.Format("\n\nLoad Number {0}: Incomplete Stop Address", sch_load_number);
                             }
 
-                            if (stops_incomplete_cosatals.Count > 0)
+                            if (stops_incomplete_addresses.Count > 0)
                             {
-                                for (int i = 0; i < stops_incomplete_cosatals.Count; i++)
+                                for (int i = 0; i < stops_incomplete_addresses.Count; i++)
                                 {
-                                    extra_error_msg += string.Format("\n\nLoad Number {0}: Incomplete Stop Address for Stop # {1}", sch_load_number, stops_incomplete_cosatals[i].Stop_Number);
+                                    extra_error_msg += string.Format("\n\nLoad Number {0}: Incomplete Stop Address for Stop # {1}", sch_load_number, stops_incomplete_addresses[i].Stop_Number);
                                 }
                             }
 
@@ -412,7 +412,7 @@ namespace ELNEBEX.UI
                     // All omitted loads and the collected stop errors are combined into one
                     // message.
                     var omittedReport = show_extra_msg(loads_omitted, ref extra_error_msg);
-                    showAlert.msg_Info(omittedReport.extra_msg_caption, omittedReport.extra_msg);
+                    showAlert.msg_Info(omittedReport.details, omittedReport.heading);
                 }
                 label53.Text = "";
             }

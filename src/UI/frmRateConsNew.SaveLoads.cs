@@ -30,10 +30,10 @@ namespace ELNEBEX.UI
             {
                 // Every rate con in the form is walked. Only valid entries that are neither
                 // duplicates nor excluded are saved; all others are reported as omitted.
-                List<rate_con_read> valid_loads = rate_cons.Select(dd => (rate_con_read)dd).ToList();
-                List<bool> isValids = valid_loads.Select(validLoad => validLoad.is_valid).ToList();
+                List<rate_con_read> checked_rate_cons = rate_cons.Select(dd => (rate_con_read)dd).ToList();
+                List<bool> isValids = checked_rate_cons.Select(rateCon => rateCon.is_valid).ToList();
 
-                foreach (rate_con_read rcs in valid_loads)
+                foreach (rate_con_read rcs in checked_rate_cons)
                 {
                     try
                     {
@@ -56,8 +56,8 @@ namespace ELNEBEX.UI
 
                         List<double> miles = new List<double>() { 0 };
                         List<double> dh_miles = new List<double>() { 0 };
-                        DataTable stopsMiles = new DataTable();
-                        DataTable dh_stopsMiles = new DataTable();
+                        DataTable empty_stopsMiles = new DataTable();
+                        DataTable loaded_stopsMiles = new DataTable();
 
                         List<string> dh_stops = new List<string>();
                         if (!string.IsNullOrWhiteSpace(load.deadHeadStartStop))
@@ -73,24 +73,24 @@ namespace ELNEBEX.UI
 
                         // Empty miles need both the previous load's end address and this load's
                         // first stop. With fewer than two points no route is asked for, and
-                        // stopsMiles stays an empty table.
+                        // empty_stopsMiles stays an empty table.
                         if (dh_stops.Count > 1)
                         {
-                            // The table from the "Empty" request is kept in stopsMiles. Later it
+                            // The table from the "Empty" request is kept in empty_stopsMiles. Later it
                             // is tagged "Empty" for fuel-tax miles, and its "TO" rows are summed
                             // into the deadhead mileage.
                             addressValidater api = new addressValidater(dh_stops, start_date_time, "Empty");
-                            stopsMiles = api.stopsMiles;
+                            empty_stopsMiles = api.stopsMiles;
                         }
 
                         List<Stops> big_stops = new List<Stops>();
                         if (stops.Count > 1)
                         {
-                            // The table from the "Loaded" request is kept in dh_stopsMiles. Its
+                            // The table from the "Loaded" request is kept in loaded_stopsMiles. Its
                             // "TO" rows become the loaded mileage, and its state rows are tagged
                             // "Loaded".
                             addressValidater api = new addressValidater(stops, start_date_time, "Loaded");
-                            dh_stopsMiles = api.stopsMiles;
+                            loaded_stopsMiles = api.stopsMiles;
                             List<addressValidater> thisLoc_extended = api.thisLocExtended.ToList();
                             var addressed_stops = rcs.stops.Where(stp => !string.IsNullOrWhiteSpace(stp.Address)).ToList();
 
@@ -175,33 +175,33 @@ namespace ELNEBEX.UI
                         // A stop address is taken as complete only when it splits into exactly
                         // four comma-separated parts. A stop that fails this, or has a short date
                         // or time, keeps the whole load out of the save.
-                        List<Stops> _stops_1 = big_stops.Where(a => !(a.Stop_Address.Split(',').Length == 4)).Select(a => a).ToList();
+                        List<Stops> stops_incomplete_addresses = big_stops.Where(a => !(a.Stop_Address.Split(',').Length == 4)).Select(a => a).ToList();
                         // A date under 8 characters or a time under 5 cannot be a full
                         // "yyyy-MM-dd" or "HH:mm". For example, "2024-5-1" has 8 characters and
                         // passes.
-                        List<Stops> _stops_2 = big_stops.Where(a => a.Stop_Date.Length < 8).Select(a => a).ToList();
-                        List<Stops> _stops_3 = big_stops.Where(a => a.Stop_Time.Length < 5).Select(a => a).ToList();
+                        List<Stops> stops_incomplete_dates = big_stops.Where(a => a.Stop_Date.Length < 8).Select(a => a).ToList();
+                        List<Stops> stops_incomplete_times = big_stops.Where(a => a.Stop_Time.Length < 5).Select(a => a).ToList();
 
                         // Each failing stop adds its own line to the message, and the load is
                         // added to the omitted list only once. A stop that the mileage service
                         // cannot place is left out of thisLoc_extended, so big_stops is then
                         // shorter than the addressed stops and the load is omitted too.
-                        if (big_stops.Count < stops.Count || _stops_1.Count > 0 || _stops_2.Count > 0 || _stops_3.Count > 0)
+                        if (big_stops.Count < stops.Count || stops_incomplete_addresses.Count > 0 || stops_incomplete_dates.Count > 0 || stops_incomplete_times.Count > 0)
                         {
                             if (big_stops.Count < stops.Count)
                                 extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Address";
 
-                            if (_stops_1.Count > 0)
-                                for (int k = 0; k < _stops_1.Count; k++)
-                                    extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Address for Stop # {_stops_1[k].Stop_Number}";
+                            if (stops_incomplete_addresses.Count > 0)
+                                for (int k = 0; k < stops_incomplete_addresses.Count; k++)
+                                    extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Address for Stop # {stops_incomplete_addresses[k].Stop_Number}";
 
-                            if (_stops_2.Count > 0)
-                                for (int k = 0; k < _stops_2.Count; k++)
-                                    extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Date for Stop # {_stops_2[k].Stop_Number}";
+                            if (stops_incomplete_dates.Count > 0)
+                                for (int k = 0; k < stops_incomplete_dates.Count; k++)
+                                    extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Date for Stop # {stops_incomplete_dates[k].Stop_Number}";
 
-                            if (_stops_3.Count > 0)
-                                for (int k = 0; k < _stops_3.Count; k++)
-                                    extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Time for Stop # {_stops_3[k].Stop_Number}";
+                            if (stops_incomplete_times.Count > 0)
+                                for (int k = 0; k < stops_incomplete_times.Count; k++)
+                                    extra_error_msg += $"\n\nLoad Number {_loadNumb}: Incomplete Stop Time for Stop # {stops_incomplete_times[k].Stop_Number}";
 
                             loads_omitted.Add(rcs.Load_To_Save);
                         }
@@ -219,7 +219,7 @@ namespace ELNEBEX.UI
                                 // Only rows whose State is "TO" are summed, as the total per leg.
                                 // If a value does not convert, the catch leaves the list holding
                                 // its starting single 0, so the mileage is saved as 0.
-                                dh_miles = stopsMiles.AsEnumerable()
+                                dh_miles = empty_stopsMiles.AsEnumerable()
                                     .Where(drr => drr["State"].ToString() == "TO")
                                     .Select(drr => Convert.ToDouble(drr["Miles"].ToString())).ToList();
                             }
@@ -227,7 +227,7 @@ namespace ELNEBEX.UI
 
                             try
                             {
-                                miles = dh_stopsMiles.AsEnumerable()
+                                miles = loaded_stopsMiles.AsEnumerable()
                                     .Where(drr => drr["State"].ToString() == "TO")
                                     .Select(drr => Convert.ToDouble(drr["Miles"].ToString())).ToList();
                             }
@@ -245,14 +245,14 @@ namespace ELNEBEX.UI
                             // Only US and Canadian state codes with non-null miles become fuel-tax
                             // rows. The filter is a DataTable expression built by joining the
                             // codes with "','".
-                            if (stopsMiles.Rows.Count > 0 && stopsMiles.Columns.Count > 0)
+                            if (empty_stopsMiles.Rows.Count > 0 && empty_stopsMiles.Columns.Count > 0)
                             {
-                                foreach (var dd in stopsMiles.Select("State IN('" + usCA_states_joined + "') AND NOT Miles IS NULL"))
+                                foreach (var dd in empty_stopsMiles.Select("State IN('" + usCA_states_joined + "') AND NOT Miles IS NULL"))
                                     _ifta.Add(new iftaMiles() { state = $"{dd["State"]}", miles = double.Parse($"{dd["Miles"]}"), LoadNumber = _loadNumb, emptyOrLoaded = "Empty" });
                             }
-                            if (dh_stopsMiles.Rows.Count > 0 && dh_stopsMiles.Columns.Count > 0)
+                            if (loaded_stopsMiles.Rows.Count > 0 && loaded_stopsMiles.Columns.Count > 0)
                             {
-                                foreach (var dd in dh_stopsMiles.Select("State IN('" + usCA_states_joined + "') AND NOT Miles IS NULL"))
+                                foreach (var dd in loaded_stopsMiles.Select("State IN('" + usCA_states_joined + "') AND NOT Miles IS NULL"))
                                     _ifta.Add(new iftaMiles() { state = $"{dd["State"]}", miles = double.Parse($"{dd["Miles"]}"), LoadNumber = _loadNumb, emptyOrLoaded = "Loaded" });
                             }
 

@@ -36,7 +36,7 @@ namespace ELNEBEX.UI
         public static List<string> SelectedDocumentsDragged = new List<string>();
 
         private static (string details, string heading) BuildLoadStopDetails_DiskFallback(
-            List<Load> loads, ref main_execution_checks_pde a)
+            List<Load> loads, ref main_execution_checks_pde checks)
         {
             // Each unsaved load becomes one line. An empty is_duplicate means the load was
             // incomplete; any other value means it was a duplicate.
@@ -48,8 +48,8 @@ namespace ELNEBEX.UI
                 ).ToList()
             );
             // An extra error message, if present, is appended as its own last line.
-            if (a.extra_error_msg != "")
-                details = $"{details}\n{a.extra_error_msg}";
+            if (checks.extra_error_msg != "")
+                details = $"{details}\n{checks.extra_error_msg}";
 
             // The heading is singular for exactly one load and plural otherwise, including zero.
             var heading = $"LOAD{(loads.Count == 1 ? "" : "S")} NOT SAVED";
@@ -57,7 +57,7 @@ namespace ELNEBEX.UI
         }
 
         private static (string details, string heading) BuildLoadStopDetails(
-            List<Load> loads, ref main_execution_checks a)
+            List<Load> loads, ref main_execution_checks checks)
         {
             // This builds the same text as the disk-fallback version, but reads the extra message
             // from the other checks type.
@@ -68,8 +68,8 @@ namespace ELNEBEX.UI
                     " : Load# " + d.LoadNumber + " : Broker " + d.LoadBroker
                 ).ToList()
             );
-            if (a.extra_error_msg != "")
-                details = $"{details}\n{a.extra_error_msg}";
+            if (checks.extra_error_msg != "")
+                details = $"{details}\n{checks.extra_error_msg}";
 
             var heading = $"LOAD{(loads.Count == 1 ? "" : "S")} NOT SAVED";
             return (details, heading);
@@ -79,7 +79,7 @@ namespace ELNEBEX.UI
             Load load,
             out Int64 last_inserted_id_number,
             List<ELNEBEX.BusinessLogic.read_documents.one_Load.iftaMiles> allIFTA,
-            ref main_execution_checks_pde a)
+            ref main_execution_checks_pde checks)
         {
             Int64 last_inserted_id_number1 = -1;
             // The load number is captured before the rates and insert run, and it is used as the
@@ -94,29 +94,29 @@ namespace ELNEBEX.UI
             // Loads are matched on LoadDriver1 against the DriverNumber column as well, so both
             // lookups use the same quote-escaped driver value. The load lookup is sorted newest
             // first, so [0] is the driver's most recent load.
-            var drivs = Helper.master_Loads.Select("LoadDriver1 = '" + driver_filter + "'", "LoadDate DESC");
-            var all_Drivrs = Helper.master_Drivers.Select("DriverNumber = '" + driver_filter + "'");
+            var driverLoads = Helper.master_Loads.Select("LoadDriver1 = '" + driver_filter + "'", "LoadDate DESC");
+            var driverRecords = Helper.master_Drivers.Select("DriverNumber = '" + driver_filter + "'");
             // If the driver has neither an earlier load nor a driver record, neither branch runs.
             // The load then keeps whatever dispatch fee and percent it already carried.
-            if (drivs != null && drivs.Count() > 0)
+            if (driverLoads != null && driverLoads.Count() > 0)
             {
                 // The driver's last saved load wins over the driver record. A blank or unparsable
                 // value falls back to 0.12, so a driver whose last load had no percent is saved at
                 // 12% rather than failing.
-                double dispatch_Percnt = double.TryParse(drivs[0]["LoadDispatchPercent"].ToString(), out double DispatchPercentTemp) ? DispatchPercentTemp : 0.12;
+                double dispatch_Percnt = double.TryParse(driverLoads[0]["LoadDispatchPercent"].ToString(), out double DispatchPercentTemp) ? DispatchPercentTemp : 0.12;
                 // An unparsable fee falls back to 0.03, the same default the driver-record branch
                 // uses.
-                double dispatch_Fee = double.TryParse(drivs[0]["LoadDispatchFee"].ToString(), out double DispatchFeeTemp) ? DispatchFeeTemp : 0.03;
+                double dispatch_Fee = double.TryParse(driverLoads[0]["LoadDispatchFee"].ToString(), out double DispatchFeeTemp) ? DispatchFeeTemp : 0.03;
                 // Rates are stored as strings in whatever form double.ToString gives under the
                 // current culture. For example, 0.12 is saved as "0.12".
                 load.LoadDispatchPercent = dispatch_Percnt.ToString();
                 load.LoadDispatchFee = dispatch_Fee.ToString();
             }
-            else if (all_Drivrs != null && all_Drivrs.Count() > 0)
+            else if (driverRecords != null && driverRecords.Count() > 0)
             {
                 // The driver record carries only a percent. The fee is fixed at 0.03 here because
                 // this branch has no fee to read.
-                double dispatch_Percnt = double.TryParse(all_Drivrs[0]["DispatchPercent"].ToString(), out double pct) ? pct : 0.12;
+                double dispatch_Percnt = double.TryParse(driverRecords[0]["DispatchPercent"].ToString(), out double pct) ? pct : 0.12;
                 double dispatch_Fee = 0.03;
                 load.LoadDispatchPercent = dispatch_Percnt.ToString();
                 load.LoadDispatchFee = dispatch_Fee.ToString();
@@ -273,8 +273,8 @@ namespace ELNEBEX.UI
                         {
                             string _state_ = iftaEntry.state;
                             string _miles_rep_ = iftaEntry.miles.ToString();
-                            string _softwareMilesEstimate_ = "0";
-                            string _tollDiscrepancy_ = "0";
+                            string tollMiles = "0";
+                            string nonTollMiles = "0";
                             // The key is the MC number, load number and state, with "_Empty" added
                             // for empty miles. This lets the same state appear twice for one load,
                             // once loaded and once empty. For example, "123_L55_TX" and
@@ -297,8 +297,8 @@ namespace ELNEBEX.UI
                             // row only if the key is new, and the update then writes the miles
                             // either way, which gives insert-or-update on ifta_Key.
                             string query_insert_IFTA_data_one = "INSERT IGNORE INTO tblIFTA (IFTAID,MC_Number,LoadNumber,State,Miles_NonToll,Miles_Toll,Miles_Total,AddressChange,submittedAt,ifta_Key,LoadStartDate)" +
-                                                                $" VALUES(NULL,@ifta_mc,@ifta_load,@state{ifta_suffix},'{_tollDiscrepancy_}','{_softwareMilesEstimate_}',@miles{ifta_suffix},NULL,@now{ifta_suffix},@key{ifta_suffix},@start{ifta_suffix});";
-                            string query_insert_IFTA_data_second = $"UPDATE tblIFTA SET Miles_NonToll = '{_tollDiscrepancy_}',Miles_Toll = '{_softwareMilesEstimate_}',Miles_Total = @miles{ifta_suffix},AddressChange = @change{ifta_suffix}, LoadStartDate = @start{ifta_suffix} WHERE ifta_Key = @key{ifta_suffix};";
+                                                                $" VALUES(NULL,@ifta_mc,@ifta_load,@state{ifta_suffix},'{nonTollMiles}','{tollMiles}',@miles{ifta_suffix},NULL,@now{ifta_suffix},@key{ifta_suffix},@start{ifta_suffix});";
+                            string query_insert_IFTA_data_second = $"UPDATE tblIFTA SET Miles_NonToll = '{nonTollMiles}',Miles_Toll = '{tollMiles}',Miles_Total = @miles{ifta_suffix},AddressChange = @change{ifta_suffix}, LoadStartDate = @start{ifta_suffix} WHERE ifta_Key = @key{ifta_suffix};";
                             query_insert_IFTA_data +=
                             query_insert_IFTA_data_one + // Insert IF NOT EXISTS
                             query_insert_IFTA_data_second; // OR If it Exists Update
@@ -359,7 +359,7 @@ namespace ELNEBEX.UI
             // Only a load that never got an id is listed as omitted. IFTA or stop failures do not
             // put it on the list.
             if (last_inserted_id_number1 < 0)
-                a.loads_omitted.Add(load);
+                checks.loads_omitted.Add(load);
         }
 
         private (DataGridViewCell CellInfo, EmailData.EmailAttachments Data) handleDeleteButtonExisting(DataGridViewCell cell)

@@ -27,10 +27,10 @@ namespace ELNEBEX.UI
         }
 
         /// <summary>
-        /// The report of the loads not saved: extra_msg_caption is the list shown in the message
-        /// and extra_msg its heading, in the order msg_Info takes them.
+        /// The report of the loads not saved: details is the list shown in the message and
+        /// heading its title, in the order msg_Info takes them.
         /// </summary>
-        private (string extra_msg_caption, string extra_msg) show_extra_msg(List<Load> loads_omitted, ref string extra_error_msg)
+        private (string details, string heading) show_extra_msg(List<Load> loads_omitted, ref string extra_error_msg)
         {
             var checks = new main_execution_checks { extra_error_msg = extra_error_msg, loads_omitted = loads_omitted };
             var (details, heading) = BuildLoadStopDetails(loads_omitted, ref checks);
