@@ -55,8 +55,8 @@ namespace ELNEBEX.UI
             // Declare and initialize several string variables.
             var from_address = string.Empty;
             var to_address = string.Empty;
-            var from_zip = string.Empty;
-            var to_zip = string.Empty;
+            var from_address_message = string.Empty;
+            var to_address_message = string.Empty;
             var delivery_date = string.Empty;
             string doc_dept = "1001"; // Document Department Number default 1001
             var driver = string.Empty;
@@ -185,8 +185,8 @@ namespace ELNEBEX.UI
                     sfDataGridDriverSummary.DataSource = null;
                 }
 
-                from_address = Helper.get_address(string.IsNullOrWhiteSpace(textBoxAddressFrom.Text) ? "" : textBoxAddressFrom.Text, out from_zip, true, true);
-                to_address = Helper.get_address(string.IsNullOrWhiteSpace(textBoxAddressTo.Text) ? "" : textBoxAddressTo.Text, out to_zip, true, true);
+                from_address = Helper.get_address(string.IsNullOrWhiteSpace(textBoxAddressFrom.Text) ? "" : textBoxAddressFrom.Text, out from_address_message, true, true);
+                to_address = Helper.get_address(string.IsNullOrWhiteSpace(textBoxAddressTo.Text) ? "" : textBoxAddressTo.Text, out to_address_message, true, true);
                 delivery_date = textBoxDeliveryDate.Text;
                 driver = textBoxDriver.Text;
                 textBoxDocLoadNumber.Text = "";

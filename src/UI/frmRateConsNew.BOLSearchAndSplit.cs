@@ -46,15 +46,15 @@ namespace ELNEBEX.UI
                 var load_num_new = rowsFound[0]["LoadNumber"].ToString();
                 double loadAmount = double.TryParse($"{rowsFound[0]["LoadAmount"]}", out double parsedAmount) ? parsedAmount : 0.0;
                 string loadBillTo = $"{rowsFound[0]["LoadBroker"]}";
-                string load_PObox = $"{rowsFound[0]["LoadBrokerInvoiceAddress"]}";
+                string broker_invoice_address = $"{rowsFound[0]["LoadBrokerInvoiceAddress"]}";
                 // The street is the text before the first comma. City, state and zip are the
                 // remainder with that street text removed and the leading comma trimmed. For
                 // example, "PO Box 5, Austin, TX 78701" gives "PO Box 5" and "Austin, TX 78701".
-                string load_TruckStreet = load_PObox.Split(',')[0];
-                string load_TruckCityAState = string.IsNullOrWhiteSpace(load_TruckStreet) ? "NO CITY STATE AND ZIP" : load_PObox.Replace(load_TruckStreet, "").Trim().Trim(',').Trim();
-                if (string.IsNullOrWhiteSpace(load_TruckStreet))
+                string broker_street = broker_invoice_address.Split(',')[0];
+                string broker_city_state_zip = string.IsNullOrWhiteSpace(broker_street) ? "NO CITY STATE AND ZIP" : broker_invoice_address.Replace(broker_street, "").Trim().Trim(',').Trim();
+                if (string.IsNullOrWhiteSpace(broker_street))
                 {
-                    load_TruckStreet = "NO STREET OR PO BOX ADDRESS";
+                    broker_street = "NO STREET OR PO BOX ADDRESS";
                 }
                 string Load_Truck = $"{rowsFound[0]["LoadTruck"]}";
                 string LOAD_Driver = $"{rowsFound[0]["LoadDriver1"]}";
@@ -114,8 +114,8 @@ namespace ELNEBEX.UI
                 // stay in step.
                 var theprint = $@"{(!string.IsNullOrWhiteSpace($"{rowsFound[0]["Cancelled"]}") ? "Cancelled Load\n" : "")}Load Number: {load_num_new}    Load Rate: {loadAmount:$ #,##0.00}
 Load Broker: {loadBillTo}
-                        {load_TruckStreet}
-                        {load_TruckCityAState}
+                        {broker_street}
+                        {broker_city_state_zip}
 Driver: {LOAD_Driver} - {driver_full_name} | {driver_cell} | {driver_email}
 Truck: {Load_Truck}
 Stops:  {stops_Count}

@@ -61,17 +61,17 @@ namespace ELNEBEX.UI
             string stop_fromx = "";
             string stop_tox = "";
 
-            string cty = "";
-            string sty = "";
+            string from_address_message = "";
+            string to_address_message = "";
 
             if (dgvLoadNumberFinder["stop_from", e.RowIndex].Value != null)
             {
-                stop_fromx = Helper.get_address(dgvLoadNumberFinder["stop_from", e.RowIndex].Value == null ? "" : dgvLoadNumberFinder["stop_from", e.RowIndex].Value.ToString(), out cty, true, true);
+                stop_fromx = Helper.get_address(dgvLoadNumberFinder["stop_from", e.RowIndex].Value == null ? "" : dgvLoadNumberFinder["stop_from", e.RowIndex].Value.ToString(), out from_address_message, true, true);
             }
 
             if (dgvLoadNumberFinder["stop_to", e.RowIndex].Value != null)
             {
-                stop_tox = Helper.get_address(dgvLoadNumberFinder["stop_to", e.RowIndex].Value == null ? "" : dgvLoadNumberFinder["stop_to", e.RowIndex].Value.ToString(), out sty, true, true);
+                stop_tox = Helper.get_address(dgvLoadNumberFinder["stop_to", e.RowIndex].Value == null ? "" : dgvLoadNumberFinder["stop_to", e.RowIndex].Value.ToString(), out to_address_message, true, true);
             }
 
             string doc_dept = "1001";

@@ -157,9 +157,9 @@ namespace ELNEBEX.UI
                     // The broker name is upper-cased before the lookup, so the match against
                     // BrName depends on the master broker names being stored in upper case. Quotes
                     // are doubled for the same reason as in the duplicate check.
-                    DataRow[] corroutingBrokerInfo = Helper.master_Brokers.Select("BrName = '" + matchingRateCons[0].load.load_broker.ToUpper().Replace("'", "''") + "'");
+                    DataRow[] brokerRows = Helper.master_Brokers.Select("BrName = '" + matchingRateCons[0].load.load_broker.ToUpper().Replace("'", "''") + "'");
 
-                    lblBrokerAddress.Text = corroutingBrokerInfo.Count() > 0 ? corroutingBrokerInfo[0]["BrokerLineAddressInvoice"].ToString() : "";
+                    lblBrokerAddress.Text = brokerRows.Count() > 0 ? brokerRows[0]["BrokerLineAddressInvoice"].ToString() : "";
                     // The invoice address read from the rate confirmation is overwritten here by
                     // the master broker record, or cleared when the broker is not found.
                     txtBrokerInvoiceAddress.Text = lblBrokerAddress.Text;
@@ -349,10 +349,10 @@ namespace ELNEBEX.UI
                     cmbSelectedBOLs.Text = "";
 
                     {
-                        var loadsHere = dgvLoadStops2.Rows.Count;
+                        var stopCount = dgvLoadStops2.Rows.Count;
                         // The header shows the row count with a plural suffix. For example, 1 row
                         // gives "1 Stop" and 3 rows give "3 Stops".
-                        dgvLoadStops2.Columns["Address"].HeaderText = string.Format("Address     {0} Stop{1}", loadsHere, loadsHere == 1 ? "" : "s");
+                        dgvLoadStops2.Columns["Address"].HeaderText = string.Format("Address     {0} Stop{1}", stopCount, stopCount == 1 ? "" : "s");
                     }
                 }
             }
@@ -389,7 +389,7 @@ namespace ELNEBEX.UI
         }
         private void cmbExistingLoadFiles_SelectedValueChanged(object sender, EventArgs e)
         {
-            string file_name = "1001";
+            string doc_dept = "1001";
 
             if (cmbExistingLoadFiles.SelectedValue != null)
             {
@@ -400,7 +400,7 @@ namespace ELNEBEX.UI
                     {
                         // When the selected file is missing locally, it is downloaded by name over
                         // FTP. A failed download is ignored and the viewer is simply not opened.
-                        new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(filename).Name, file_name);
+                        new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(filename).Name, doc_dept);
                     }
                     catch { };
                 }
@@ -442,8 +442,8 @@ namespace ELNEBEX.UI
             // changed stop list.
             textBoxLoadNumber_Leave(textBoxLoadNumber, null);
 
-            var loadsHere = dgvLoadStops2.Rows.Count;
-            dgvLoadStops2.Columns["Address"].HeaderText = string.Format("Address     {0} Stop{1}", loadsHere, loadsHere == 1 ? "" : "s");
+            var stopCount = dgvLoadStops2.Rows.Count;
+            dgvLoadStops2.Columns["Address"].HeaderText = string.Format("Address     {0} Stop{1}", stopCount, stopCount == 1 ? "" : "s");
         }
 
         private void dgvLoadStops2_DataSourceChanged(object sender, EventArgs e)
@@ -454,8 +454,8 @@ namespace ELNEBEX.UI
             richTextBoxFuelPrices.Location = new Point(330, 476);
 
             {
-                var loadsHere = dgvLoadStops2.Rows.Count;
-                dgvLoadStops2.Columns["Address"].HeaderText = string.Format("Address     {0} Stop{1}", loadsHere, loadsHere == 1 ? "" : "s");
+                var stopCount = dgvLoadStops2.Rows.Count;
+                dgvLoadStops2.Columns["Address"].HeaderText = string.Format("Address     {0} Stop{1}", stopCount, stopCount == 1 ? "" : "s");
             }
 
             // The pickup date picker follows the Date of the first stop. It falls back to today

@@ -105,21 +105,21 @@ namespace ELNEBEX.UI
                         //show the combined documents here
 
                         //add the new documents file we've just combined and add the label/docTitle we entered that represents it.
-                        List<get_load_number_and_pod_title> customers = (List<get_load_number_and_pod_title>)dgvBOLs.DataSource;
+                        List<get_load_number_and_pod_title> loadDocuments = (List<get_load_number_and_pod_title>)dgvBOLs.DataSource;
                         // This cast assumes dgvBOLs is bound to a List of
                         // get_load_number_and_pod_title. Any other DataSource throws here. The
                         // finally block still runs the matching.
-                        customers.Add(new get_load_number_and_pod_title(copyDestFile, Helper.master_Loads) { load_Number = loadNumber, doc_Title = docCategory });
+                        loadDocuments.Add(new get_load_number_and_pod_title(copyDestFile, Helper.master_Loads) { load_Number = loadNumber, doc_Title = docCategory });
 
                         //refresh the load combobox data together and reset also...
                         //for effects 
                         dgvBOLs.DataSource = new List<get_load_number_and_pod_title>();
                         // Binding an empty list first makes the grid rebind. Reassigning the same
                         // list reference would not show the added row.
-                        dgvBOLs.DataSource = customers;
+                        dgvBOLs.DataSource = loadDocuments;
                         // Both grids now share one list instance, so a change through either grid
                         // is seen by the other.
-                        sfDataGridLoadDocuments.DataSource = customers;
+                        sfDataGridLoadDocuments.DataSource = loadDocuments;
                     }
                 }
             }
@@ -265,7 +265,7 @@ namespace ELNEBEX.UI
                     {
                         // Each page gets a rotation between 0 and 14 degrees, so repeated stamps
                         // do not look identical.
-                        int random_position = new Random().Next(0, 15);
+                        int random_rotation = new Random().Next(0, 15);
 
                         // A pageToStamp of zero or less stamps every page. Otherwise only that
                         // page is stamped, counting from 1 as iText pages do.
@@ -276,7 +276,7 @@ namespace ELNEBEX.UI
                             //set absolute position of the stamp...
                             image.SetAbsolutePosition(float.Parse(stampPositions[stampPosition].Split(',')[0]), float.Parse(stampPositions[stampPosition].Split(',')[1]));
 
-                            image.RotationDegrees = random_position;
+                            image.RotationDegrees = random_rotation;
                             // ScaleToFit keeps the image's aspect ratio inside a 250 by 300 point
                             // box. SetAbsolutePosition gives the lower-left corner, measured in
                             // points from the page's bottom-left.

@@ -240,56 +240,56 @@ namespace ELNEBEX.UI
                     richTextBox1.Text = "Minimum required information has been entered.";
                     labelLoadReady.Text = "Ready!!!";
 
-                    string makeUpAnAddress = "";
+                    string missingContacts = "";
 
 
                     if (string.IsNullOrWhiteSpace(rate_con.broker_contact_name))
                     {
-                        makeUpAnAddress = "Contact Name,";
+                        missingContacts = "Contact Name,";
                     }
 
                     if (string.IsNullOrWhiteSpace(rate_con.broker_contact_email))
                     {
-                        makeUpAnAddress += "Contact Email,";
+                        missingContacts += "Contact Email,";
                     }
 
                     if (string.IsNullOrWhiteSpace(rate_con.broker_contact_phone))
                     {
-                        makeUpAnAddress += "Contact Phone,";
+                        missingContacts += "Contact Phone,";
                     }
 
                     if (string.IsNullOrWhiteSpace(rate_con.broker_invoice_email))
                     {
-                        makeUpAnAddress += "Invoice Email,";
+                        missingContacts += "Invoice Email,";
                     }
 
-                    string makeUpDispAnAddress = "";
+                    string stillUnassigned = "";
                     if (!string.IsNullOrWhiteSpace(rate_con.driver_number) && rate_con.driver_number == "UNASSIGNED")
                     {
-                        makeUpDispAnAddress += " Driver is not yet ASSIGNED,";
+                        stillUnassigned += " Driver is not yet ASSIGNED,";
                     }
                     if (!string.IsNullOrWhiteSpace(rate_con.dispatcher_number) && rate_con.dispatcher_number == "UNASSIGNED")
                     {
-                        makeUpDispAnAddress += "Dispatcher is not yet ASSIGNED,";
+                        stillUnassigned += "Dispatcher is not yet ASSIGNED,";
                     }
                     if (!string.IsNullOrWhiteSpace(rate_con.truck_number) && rate_con.truck_number == "UNASSIGNED")
                     {
-                        makeUpDispAnAddress += "Truck is not yet ASSIGNED,";
+                        stillUnassigned += "Truck is not yet ASSIGNED,";
                     }
                     if (!string.IsNullOrWhiteSpace(rate_con.trailer_number) && rate_con.trailer_number == "UNASSIGNED")
                     {
-                        makeUpDispAnAddress += "Trailer is not yet ASSIGNED,";
+                        stillUnassigned += "Trailer is not yet ASSIGNED,";
                     }
 
-                    if (!string.IsNullOrWhiteSpace(makeUpAnAddress))
+                    if (!string.IsNullOrWhiteSpace(missingContacts))
                     {
-                        richTextBox1.Text += "\n\n We recommend that you also complete the Broker Contact Info:\n\n " + makeUpAnAddress.Trim(',').
+                        richTextBox1.Text += "\n\n We recommend that you also complete the Broker Contact Info:\n\n " + missingContacts.Trim(',').
                             Replace(",", "\n  ");
                     }
 
-                    if (!string.IsNullOrWhiteSpace(makeUpDispAnAddress))
+                    if (!string.IsNullOrWhiteSpace(stillUnassigned))
                     {
-                        richTextBox1.Text += "\n\n We recommend that you also assign the following:\n\n " + makeUpDispAnAddress.Trim(',').
+                        richTextBox1.Text += "\n\n We recommend that you also assign the following:\n\n " + stillUnassigned.Trim(',').
                             Replace(",", "\n  ");
                     }
                 }
