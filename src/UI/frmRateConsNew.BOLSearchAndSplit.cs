@@ -348,7 +348,7 @@ Stops:  {stops_Count}
                 load_id_number = loadNumber,
                 title = "BOL",
                 dept = "1001",
-                fileTitleList = this.cmbDisplaySaveDocument.Items.Cast<string>().Select(str => str.ToString()).ToList(),
+                fileTitleList = this.cmbDisplaySaveDocument.Items.Cast<string>().ToList(),
             };
             var manageDocumentsForm = new frmManageDocuments();
             manageDocumentsForm.Show();

@@ -304,7 +304,6 @@ namespace ELNEBEX.UI
         {
             // Rows are sorted by name before binding, so suggestions appear alphabetically.
             var dataforAC = Helper.master_Brokers.AsEnumerable()
-            .Cast<System.Data.DataRow>()
             .OrderBy(row => row["BrName"].ToString())
             .Select(row => new
             {
@@ -346,7 +345,6 @@ namespace ELNEBEX.UI
         {
             // The list is sorted by full name, but matching is on column 0, the driver number.
             var dataforAC = Helper.master_Drivers.AsEnumerable()
-            .Cast<System.Data.DataRow>()
             .OrderBy(row => row["FullName"].ToString())
             .Select(row => new
             {
@@ -380,7 +378,6 @@ namespace ELNEBEX.UI
         private void SetupTruckAutoComplete(TextBox TruckTextBox, Syncfusion.Windows.Forms.Tools.AutoComplete autoCompleteTruck)
         {
             var dataforAC = Helper.master_Trucks.AsEnumerable()
-            .Cast<System.Data.DataRow>()
             .OrderBy(row => row["TrNumber"].ToString())
             .Select(row => new
             {
@@ -410,7 +407,6 @@ namespace ELNEBEX.UI
         private void SetupTrailerAutoComplete(TextBox TrailerTextBox, Syncfusion.Windows.Forms.Tools.AutoComplete autoCompleteTrailer)
         {
             var dataforAC = Helper.master_Trailers.AsEnumerable()
-            .Cast<System.Data.DataRow>()
             .OrderBy(row => row["TrailNumber"].ToString())
             .Select(row => new
             {
@@ -440,7 +436,6 @@ namespace ELNEBEX.UI
         private void SetupDispatcherAutoComplete(TextBox DispatcherTextBox, Syncfusion.Windows.Forms.Tools.AutoComplete autoCompleteDispatcher)
         {
             var dataforAC = Helper.master_Dispatchers.AsEnumerable()
-            .Cast<System.Data.DataRow>()
             .OrderBy(row => row["sFirstName"].ToString())
             .Select(row => new
             {

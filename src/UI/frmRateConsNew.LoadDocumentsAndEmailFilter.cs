@@ -87,7 +87,7 @@ namespace ELNEBEX.UI
                 // otherwise end the literal.
                 var so_far_sent = Helper.master_Loads.AsEnumerable().Where(ROW => !string.IsNullOrWhiteSpace(ROW["LoadDriver1"].ToString()))
                     .GroupBy(ROW => ROW["LoadDriver1"].ToString(), ROW => ROW["LoadDriver1"].ToString())
-                    .Select(g => g.Key.ToString()).ToList()
+                    .Select(g => g.Key).ToList()
                     .Select(str => new { str, dataRows = Helper.master_Loads.Select("LoadDriver1 = '" + str.Replace("'", "''") + "'", "LoadDate DESC") })
                     .Select(a => new { a, driver_info = Helper.master_Drivers.Select("DriverNumber = '" + a.str.Replace("'", "''") + "'") })
                     .Select(a =>

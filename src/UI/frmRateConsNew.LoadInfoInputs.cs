@@ -417,17 +417,17 @@ namespace ELNEBEX.UI
             if (match.Count > 0)
             {
                 List<string> matchVals = (from Match m in match
-                                          select new { m, val = (m.Value.ToString()) }
+                                          select new { m, val = m.Value }
                          into a
                                           orderby a.val.Length descending, a.m.Index
-                                          select a.m.Value.ToString()).ToList();
+                                          select a.m.Value).ToList();
             }
 
             var fullValue = Regex.Match(body, "(" + orMatches + ")");
 
             if (txtBrokerContactName.Text == "")
             {
-                txtBrokerContactName.Text = fullValue.Value.ToString();
+                txtBrokerContactName.Text = fullValue.Value;
             }
         }
 

@@ -30,7 +30,7 @@ namespace ELNEBEX.UI
             {
                 // Every rate con in the form is walked. Only valid entries that are neither
                 // duplicates nor excluded are saved; all others are reported as omitted.
-                List<rate_con_read> checked_rate_cons = rate_cons.Select(dd => (rate_con_read)dd).ToList();
+                List<rate_con_read> checked_rate_cons = rate_cons.ToList();
                 List<bool> isValids = checked_rate_cons.Select(rateCon => rateCon.is_valid).ToList();
 
                 foreach (rate_con_read rcs in checked_rate_cons)

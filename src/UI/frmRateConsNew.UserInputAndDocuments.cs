@@ -346,7 +346,7 @@ namespace ELNEBEX.UI
         private void CLOSE_CONTROLS_Click(object sender, EventArgs e)
         {
             Button buttonClicked = sender as Button;
-            if ((sender as Button) == buttonCloseSummary)
+            if (buttonClicked == buttonCloseSummary)
             {
                 groupBoxDriverLoadSummary.Visible = false;
             }
