@@ -316,8 +316,7 @@ Stops:  {stops_Count}
 
         private void comboBoxBOLLoadNumber_Leave(object sender, EventArgs e)
         {
-            var load_number_set = comboBoxBOLLoadNumber.Text;
-            ShowExistingLoadBOLSearch(load_number_set);
+            ShowExistingLoadBOLSearch(comboBoxBOLLoadNumber.Text);
         }
 
         private void CreateNewControls()
@@ -358,9 +357,7 @@ Stops:  {stops_Count}
         private void ButtonSplitDocument_Click(object sender, EventArgs e)
         {
 
-            var fullFilePath = labelBOLDocumentPath.Text;
-            var loadName = comboBoxBOLLoadNumber.Text;
-            SplitThisDocument(fullFilePath, loadName);
+            SplitThisDocument(labelBOLDocumentPath.Text, comboBoxBOLLoadNumber.Text);
         }
 
         #region Windows Form Designer generated code

@@ -454,8 +454,7 @@ namespace ELNEBEX.UI
                 List<int> InnerColumnSizes = new List<int>();
                 for (int b = 0; b < columnSizes.Count; b++)
                 {
-                    int c = ((columnSizes[b] * totalSize) / sum);
-                    InnerColumnSizes.Add(c);
+                    InnerColumnSizes.Add((columnSizes[b] * totalSize) / sum);
                 }
 
 
@@ -518,8 +517,7 @@ namespace ELNEBEX.UI
                 List<int> InnerColumnSizes = new List<int>();
                 for (int b = 0; b < columnSizes.Count; b++)
                 {
-                    int c = ((columnSizes[b] * totalSize) / sum);
-                    InnerColumnSizes.Add(c);
+                    InnerColumnSizes.Add((columnSizes[b] * totalSize) / sum);
                 }
 
 

@@ -143,8 +143,7 @@ namespace ELNEBEX.UI
             if (fetchEmailsAgain)
             {
                 DAccess.getDataSimple<EmailData, object>("SELECT * FROM tblEmail WHERE MC_Number = @MC_Number ORDER BY Sent DESC", new { MC_Number = MC });
-                var tempAttach = DAccess.getDataSimple<EmailData.EmailAttachments, object>("SELECT * FROM tblEmailAttachment WHERE MC_Number = @MC_Number ORDER BY EmailDate DESC", new { MC_Number = MC });
-                ATTACHMENTS = tempAttach;
+                ATTACHMENTS = DAccess.getDataSimple<EmailData.EmailAttachments, object>("SELECT * FROM tblEmailAttachment WHERE MC_Number = @MC_Number ORDER BY EmailDate DESC", new { MC_Number = MC });
             }
 
             string selected_item = comboBoxDocumentDept.Text;

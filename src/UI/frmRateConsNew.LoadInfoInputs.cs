@@ -36,9 +36,7 @@ namespace ELNEBEX.UI
                 DateTime e = DateTime.Parse(EndDate.ToString());
 
 
-                string driver_number = driverx.ELD_DriverID_Number;
-
-                dt = BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getLogEventsForDateRange(s.ToString(), e.ToString(), driver_number);
+                dt = BusinessLogic.LogBooks.KeepTruckin.get_Driver_Logs.getLogEventsForDateRange(s.ToString(), e.ToString(), driverx.ELD_DriverID_Number);
 
                 Form1.MasterLogEvents = dt;
             }

@@ -559,10 +559,7 @@ namespace ELNEBEX.UI
 
                 // The date picker always follows stop 1, whichever row was edited. It falls back
                 // to today when stop 1 has no date that parses.
-                DateTime dtm = dgv["Date", 0]?.Value?.ToString() is string dateText && DateTime.TryParse(dateText, out var parsedDate) ? parsedDate : DateTime.Today;
-
-
-                dateTimePicker1.Value = dtm;
+                dateTimePicker1.Value = dgv["Date", 0]?.Value?.ToString() is string dateText && DateTime.TryParse(dateText, out var parsedDate) ? parsedDate : DateTime.Today;
             }
             else if (dgv.Columns[e.ColumnIndex].Name == "Time")
             {
@@ -644,8 +641,7 @@ namespace ELNEBEX.UI
                     continue;
                 // The load number is upper-cased so that it matches the upper-case load numbers
                 // used when BOLs are linked to loads.
-                string LoadNumber_ = row.Cells["load_Number"].Value.ToString().ToUpper();
-                row.Cells["load_Number"].Value = LoadNumber_;
+                row.Cells["load_Number"].Value = row.Cells["load_Number"].Value.ToString().ToUpper();
 
                 var typedTitle = row.Cells["doc_Title"].Value.ToString().ToLower();
                 // Titles are normalised to the four known document kinds, matched without regard

@@ -235,8 +235,7 @@ namespace ELNEBEX.UI
                     if (matchingBroker != null)
                     {
                         broker = matchingBroker["BrName"].ToString();
-                        string brokerAddress = matchingBroker["BrokerLineAddressInvoice"].ToString();
-                        rcRead.broker_address = brokerAddress;
+                        rcRead.broker_address = matchingBroker["BrokerLineAddressInvoice"].ToString();
                         rcRead.load.load_broker = broker;
                     }
                 }

@@ -310,7 +310,7 @@ namespace ELNEBEX.UI
                                     cmd.Parameters.AddWithValue(prm.Key, prm.Value);
                                 // A failure on one state's statements is swallowed so the
                                 // remaining states are still attempted.
-                                try { cmd.ExecuteNonQuery(); long last_inserted_id_numberIFTA = cmd.LastInsertedId; } catch { }
+                                try { cmd.ExecuteNonQuery(); } catch { }
                             }
                         }
 
