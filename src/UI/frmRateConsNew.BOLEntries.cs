@@ -58,7 +58,7 @@ namespace ELNEBEX.UI
             var from_address_message = string.Empty;
             var to_address_message = string.Empty;
             var delivery_date = string.Empty;
-            string doc_dept = "1001"; // Document Department Number default 1001
+            string doc_dept = Dept.LOAD_DOCUMENTS; // Document Department Number default 1001
             var driver = string.Empty;
             var dispLoadNumber = string.Empty; // string value used for a quick record.
 

@@ -221,7 +221,7 @@ Stops:  {stops_Count}
             {
 
                 var load_number_new = comboBoxBOLLoadNumber.Text;
-                var dept_new = "1001";
+                var dept_new = Dept.LOAD_DOCUMENTS;
                 var load_number_filter = EscapeFilterValue(load_number_new);
                 var rows_found_confirm = Helper.master_LoadDocuments.Select($"Doc_Title = 'Confirmation' AND LoadNumber = '{load_number_filter}'", "Doc_Date DESC");
                 var rows_found_all = Helper.master_LoadDocuments.Select($"LoadNumber = '{load_number_filter}' AND Doc_Dept = '{dept_new}'", "Doc_Date DESC");
@@ -346,7 +346,7 @@ Stops:  {stops_Count}
                 dept_name = "Load Documents",
                 load_id_number = loadNumber,
                 title = "BOL",
-                dept = "1001",
+                dept = Dept.LOAD_DOCUMENTS,
                 fileTitleList = this.cmbDisplaySaveDocument.Items.Cast<string>().ToList(),
             };
             var manageDocumentsForm = new frmManageDocuments();

@@ -42,12 +42,12 @@ namespace ELNEBEX.UI
                 if (path_file != null)
                 {
                     string file = path_file[docName].ToString();
-                    var source = Path.Combine(Helper.doc_Destination, "1001", file);
+                    var source = Path.Combine(Helper.doc_Destination, Dept.LOAD_DOCUMENTS, file);
                     // Downloads only when the file is not already on disk. Any download error is
                     // swallowed, so the next check decides whether anything is shown.
                     if (!File.Exists(source))
                     {
-                        try { new ftp_Download_Doc(file, "1001", Helper.carrier.Item1, Helper.doc_Destination, "yes", ""); } catch { }
+                        try { new ftp_Download_Doc(file, Dept.LOAD_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination, "yes", ""); } catch { }
                     }
                     // Checks again because the download may have failed or produced no file.
                     if (File.Exists(source))

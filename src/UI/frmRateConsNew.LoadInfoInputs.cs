@@ -72,7 +72,7 @@ namespace ELNEBEX.UI
                 stop_tox = Helper.get_address(dgvLoadNumberFinder["stop_to", e.RowIndex].Value == null ? "" : dgvLoadNumberFinder["stop_to", e.RowIndex].Value.ToString(), out to_address_message, true, true);
             }
 
-            string doc_dept = "1001";
+            string doc_dept = Dept.LOAD_DOCUMENTS;
 
             #region call bol pod load number finder
 

@@ -389,7 +389,7 @@ namespace ELNEBEX.UI
         }
         private void cmbExistingLoadFiles_SelectedValueChanged(object sender, EventArgs e)
         {
-            string doc_dept = "1001";
+            string doc_dept = Dept.LOAD_DOCUMENTS;
 
             if (cmbExistingLoadFiles.SelectedValue != null)
             {

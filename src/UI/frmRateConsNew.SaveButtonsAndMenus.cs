@@ -334,7 +334,7 @@ namespace ELNEBEX.UI
                             if (loadIdentity > 0)
                             {
                                 //Save Confirmation
-                                new uploadFiles(rl.rate_con_path, load_to_save_to_db.LoadNumber, null, DateTime.Now.ToString(), rl.rate_con_db_name, "Confirmation", "1001");
+                                new uploadFiles(rl.rate_con_path, load_to_save_to_db.LoadNumber, null, DateTime.Now.ToString(), rl.rate_con_db_name, "Confirmation", Dept.LOAD_DOCUMENTS);
                             }
                         }
                     }

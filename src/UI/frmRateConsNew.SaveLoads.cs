@@ -265,7 +265,7 @@ namespace ELNEBEX.UI
                                 new uploadFiles(
                                     rcs.rate_con_path, load.LoadNumber,
                                     null, $"{DateTime.Now}", rcs.rate_con_db_name,
-                                    "Confirmation", "1001", "", null, null, null, null);
+                                    "Confirmation", Dept.LOAD_DOCUMENTS, "", null, null, null, null);
                             }
                         }
                     }
