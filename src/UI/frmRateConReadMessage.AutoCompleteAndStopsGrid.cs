@@ -269,12 +269,12 @@ namespace ELNEBEX.UI
                     string addressCheck = "Stop Address";
                     string dateCheck = "Stop Date";
                     string timeCheck = "Stop Time";
-                    string zipRightCheck = "";
+                    string addressMessage = "";
                     if ((CurrentGrid.Columns[e.ColumnIndex].Name == addressCheck))
                     {
                         // Address, date and time are normalised by the helpers as soon as a cell
                         // is left.
-                        string newValue = Helper.get_address(CurrentGrid[addressCheck, e.RowIndex].Value.ToString(), out zipRightCheck);
+                        string newValue = Helper.get_address(CurrentGrid[addressCheck, e.RowIndex].Value.ToString(), out addressMessage);
                         CurrentGrid[addressCheck, e.RowIndex].Value = newValue;
                     }
                     else if ((CurrentGrid.Columns[e.ColumnIndex].Name == dateCheck))
@@ -409,7 +409,7 @@ namespace ELNEBEX.UI
                 // The grid must be bound to a DataTable. Any other source throws, and the catch
                 // ends the recalculation.
                 DataTable dt = (DataTable)dgvNewLoadStops.DataSource;
-                List<BusinessLogic.read_documents.readRateCon.stopData_RateCon> _charges = new();
+                List<BusinessLogic.read_documents.readRateCon.stopData_RateCon> parsedStops = new();
                 foreach (DataRow row in dt.AsEnumerable())
                 {
                     try
@@ -417,11 +417,11 @@ namespace ELNEBEX.UI
                         // A row whose stop number, date or time fails to parse is dropped without
                         // a message, so load_stops can be shorter than the grid. Dates and times
                         // are normalised here so they compare as text in SQL.
-                        _charges.Add(new() { stop_number = int.Parse(row["Stop"].ToString()), stop_address = row["Stop Address"].ToString().ToUpper(), stop_date = DateTime.Parse(row["Stop Date"].ToString()).ToString("yyyy-MM-dd"), stop_time = DateTime.Parse(row["Stop Time"].ToString()).ToString("HH:mm:ss") });
+                        parsedStops.Add(new() { stop_number = int.Parse(row["Stop"].ToString()), stop_address = row["Stop Address"].ToString().ToUpper(), stop_date = DateTime.Parse(row["Stop Date"].ToString()).ToString("yyyy-MM-dd"), stop_time = DateTime.Parse(row["Stop Time"].ToString()).ToString("HH:mm:ss") });
                     }
                     catch { }
                 }
-                tRateConHere.This_RateCon.load_stops = _charges;
+                tRateConHere.This_RateCon.load_stops = parsedStops;
                 string lastDate = "";
                 try
                 {

@@ -35,11 +35,11 @@ namespace ELNEBEX.UI
 
             // The load number is upper-cased here, so a duplicate check against stored numbers has
             // to compare in the same case.
-            string l = txtNewLoadLoadNumber.Text.Trim().ToUpper();
+            string loadNumber = txtNewLoadLoadNumber.Text.Trim().ToUpper();
 
             ld.MC_Number = Helper.carrier.Item1;
             ld.LoadID = null;
-            ld.LoadNumber = l;
+            ld.LoadNumber = loadNumber;
             ld.BrokerName = txtNewLoadLoadBroker.Text.Trim().ToUpper();
             ld.LoadAmount = amount;
             ld.Dispatcher = txtNewLoadDispatcher.Text.Trim().ToUpper();

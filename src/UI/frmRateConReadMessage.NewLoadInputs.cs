@@ -653,9 +653,9 @@ namespace ELNEBEX.UI
 			else if (txtInput == txtNewLoadDispatcher)
 			{
 				textboxDepartment = "Dispatchers";
-				DataRow[] matchingDrivers = Helper.master_Dispatchers.Select("sStaffNumber = '" + input + "'");
+				DataRow[] matchingDispatchers = Helper.master_Dispatchers.Select("sStaffNumber = '" + input + "'");
 
-				if (matchingDrivers.Count() < 1)
+				if (matchingDispatchers.Count() < 1)
 				{
 					clear = false;
 				}
@@ -663,9 +663,9 @@ namespace ELNEBEX.UI
 			else if (txtInput == txtNewLoadTruck)
 			{
 				textboxDepartment = "Trucks";
-				DataRow[] matchingDrivers = Helper.master_Trucks.Select("TrNumber = '" + input + "'");
+				DataRow[] matchingTrucks = Helper.master_Trucks.Select("TrNumber = '" + input + "'");
 
-				if (matchingDrivers.Count() < 1)
+				if (matchingTrucks.Count() < 1)
 				{
 					clear = false;
 				}
@@ -673,9 +673,9 @@ namespace ELNEBEX.UI
 			else if (txtInput == txtNewLoadTrailer)
 			{
 				textboxDepartment = "Trailers";
-				DataRow[] matchingDrivers = Helper.master_Trailers.Select("TrailNumber = '" + input + "'");
+				DataRow[] matchingTrailers = Helper.master_Trailers.Select("TrailNumber = '" + input + "'");
 
-				if (matchingDrivers.Count() < 1)
+				if (matchingTrailers.Count() < 1)
 				{
 					clear = false;
 				}

@@ -454,10 +454,10 @@ namespace ELNEBEX.UI
             // Dollar signs and spaces are stripped before parsing. Text that does not parse leaves
             // 0.
             double.TryParse(String.IsNullOrWhiteSpace(miles) ? "0" : miles.Replace("$", "").Trim(), out miles_double);
-            double rateConLoadRateConLoadAMountDouble = 0;
+            double loadAmountDouble = 0;
             {
                 if (tRateConHere.This_RateCon.load_amount != null)
-                    double.TryParse(tRateConHere.This_RateCon.load_amount.Replace("$", "").Trim(), out rateConLoadRateConLoadAMountDouble);
+                    double.TryParse(tRateConHere.This_RateCon.load_amount.Replace("$", "").Trim(), out loadAmountDouble);
             }
             lblNewLoadsRateLoaded.ForeColor = lblNewLoadsEmptyFromAddress.ForeColor = lblNewLoadsEmptyFromMiles.ForeColor = lblNewLoadsRateTotal.ForeColor = lblNewLoadEntryLoadMiles.ForeColor = lblNewLoadsRateLoaded.ForeColor = Color.DarkRed;
 
@@ -466,7 +466,7 @@ namespace ELNEBEX.UI
             // The loaded rate per mile is the amount divided by the miles, for example 2500 / 1000
             // = $ 2.50/mi. It shows 0 unless both values are positive, which also avoids dividing
             // by zero.
-            lblNewLoadsRateLoaded.Text = "Loaded: " + ((rateConLoadRateConLoadAMountDouble > 0 && miles_double > 0) ? (rateConLoadRateConLoadAMountDouble / miles_double) : 0).ToString("$ #,##0.00") + "/mi";
+            lblNewLoadsRateLoaded.Text = "Loaded: " + ((loadAmountDouble > 0 && miles_double > 0) ? (loadAmountDouble / miles_double) : 0).ToString("$ #,##0.00") + "/mi";
 
             DataTable dtNewLoadMiles = new DataTable();
             dtNewLoadMiles.Columns.AddRange(new DataColumn[] { new DataColumn("State", typeof(string)),
