@@ -274,18 +274,15 @@ namespace ELNEBEX.UI
                     {
                         // Address, date and time are normalised by the helpers as soon as a cell
                         // is left.
-                        string newValue = Helper.get_address(CurrentGrid[addressCheck, e.RowIndex].Value.ToString(), out addressMessage);
-                        CurrentGrid[addressCheck, e.RowIndex].Value = newValue;
+                        CurrentGrid[addressCheck, e.RowIndex].Value = Helper.get_address(CurrentGrid[addressCheck, e.RowIndex].Value.ToString(), out addressMessage);
                     }
                     else if ((CurrentGrid.Columns[e.ColumnIndex].Name == dateCheck))
                     {
-                        string newValue = Helper.get_date(CurrentGrid[dateCheck, e.RowIndex].Value.ToString());
-                        CurrentGrid[dateCheck, e.RowIndex].Value = newValue;
+                        CurrentGrid[dateCheck, e.RowIndex].Value = Helper.get_date(CurrentGrid[dateCheck, e.RowIndex].Value.ToString());
                     }
                     else if ((CurrentGrid.Columns[e.ColumnIndex].Name == timeCheck))
                     {
-                        string newValue = Helper.get_time(CurrentGrid[timeCheck, e.RowIndex].Value.ToString());
-                        CurrentGrid[timeCheck, e.RowIndex].Value = newValue;
+                        CurrentGrid[timeCheck, e.RowIndex].Value = Helper.get_time(CurrentGrid[timeCheck, e.RowIndex].Value.ToString());
                     }
                     // Stop numbers always follow the row order, 1-based, so editing any cell
                     // renumbers that row.

@@ -380,10 +380,9 @@ namespace ELNEBEX.UI
 
             if (Helper.master_Brokers is null || Helper.master_Brokers.Rows.Count < 1) Helper.get_brokers();
             labelBrokerInvoiceAddress.Text = "Broker Invoice Address:";
-            var brokersFromStatementDrivers = Helper.master_Brokers;
             // Quotes in the broker name are doubled for the DataTable filter. The fixed name is
             // used only when the rate confirmation has no broker.
-            var matchingBroker = brokersFromStatementDrivers?.Select($"BrName = '{tRateConHere?.This_RateCon?.load_broker?.Replace("'","''") ?? "AKULA LAPHA"}'").ToList();
+            var matchingBroker = Helper.master_Brokers?.Select($"BrName = '{tRateConHere?.This_RateCon?.load_broker?.Replace("'","''") ?? "AKULA LAPHA"}'").ToList();
             // Only the first matching broker row supplies the invoice address. With no match, the
             // label keeps its bare caption.
             if (matchingBroker.Count > 0) { labelBrokerInvoiceAddress.Text = "Broker Invoice Address:  " + matchingBroker[0]["BrokerLineAddressInvoice"].ToString(); }
