@@ -70,7 +70,7 @@ namespace ELNEBEX.UI
 
             Task uploadRateCon = Task.Factory.StartNew(() =>
             {
-                new uploadFiles(rateCon_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), rateConJustRead_Name, "Confirmation", "1001", "", null, null, null, null);
+                new uploadFiles(rateCon_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), rateConJustRead_Name, "Confirmation", Dept.LOAD_DOCUMENTS, "", null, null, null, null);
             });
 
             // The BOL is optional: a blank path or a missing file skips its upload, while the
@@ -81,7 +81,7 @@ namespace ELNEBEX.UI
                 {
                     // This upload files the BOL under load_number_for_docs, as the confirmation
                     // does.
-                    new uploadFiles(bol_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BOLJustRead_Name, "BOL", "1001", "", null, null, null, null);
+                    new uploadFiles(bol_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BOLJustRead_Name, "BOL", Dept.LOAD_DOCUMENTS, "", null, null, null, null);
                 }
             });
 
@@ -93,7 +93,7 @@ namespace ELNEBEX.UI
         private void uploadBOLForLoad(string load_number_for_docs, string bol_to_upload)
         {
             string BOLJustRead_Name = DateTime.Now.Ticks.ToString() + "-" + load_number_for_docs + "-BOL.pdf";
-            new uploadFiles(bol_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BOLJustRead_Name, "BOL", "1001", "", null, null, null, null);
+            new uploadFiles(bol_to_upload, load_number_for_docs, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BOLJustRead_Name, "BOL", Dept.LOAD_DOCUMENTS, "", null, null, null, null);
             // Setting this signals that the load list needs refreshing.
             Helper.updateLoadsNow = "Yes";
         }
