@@ -102,12 +102,12 @@ namespace ELNEBEX.UI
         }
         private void SetupCarrierAutoComplete(TextBox CarrierTextBox, AutoComplete autoCompleteCarrier)
         {
-            DataTable dtBrokers = getData.get_dt(@"SELECT MC_Number,MC_CompanyName,MC_Status FROM tblAuthorizedMC WHERE MC_Number IN('" + string.Join("','", MCs.Select(m => SqlText(m)).ToArray()) + "') ORDER BY MC_CompanyName");
+            DataTable dtCarriers = getData.get_dt(@"SELECT MC_Number,MC_CompanyName,MC_Status FROM tblAuthorizedMC WHERE MC_Number IN('" + string.Join("','", MCs.Select(m => SqlText(m)).ToArray()) + "') ORDER BY MC_CompanyName");
             DataSet ds = new DataSet();
-            ds.Tables.Add(dtBrokers);
+            ds.Tables.Add(dtCarriers);
 
-            DataView dv_dtAllBrokers = new DataView(dtBrokers);
-            autoCompleteCarrier.DataSource = dv_dtAllBrokers;
+            DataView dv_dtAllCarriers = new DataView(dtCarriers);
+            autoCompleteCarrier.DataSource = dv_dtAllCarriers;
 
             autoCompleteCarrier.SetAutoComplete(CarrierTextBox, AutoCompleteModes.AutoSuggest);
             autoCompleteCarrier.RefreshColumns();
@@ -128,34 +128,34 @@ namespace ELNEBEX.UI
 
         }
 
-        private void SetupDoNotAndCancelledAutoComplete(TextBox DispatcherTextBox, AutoComplete autoCompleteDispatcher)
+        private void SetupDoNotAndCancelledAutoComplete(TextBox AnswerTextBox, AutoComplete autoCompleteAnswer)
         {
-            DataTable dtStaffEmails = new DataTable();
-            dtStaffEmails.Columns.Add("Answer", typeof(string));
-            dtStaffEmails.Columns.Add("Description", typeof(string));
-            dtStaffEmails.Rows.Add("Yes", "Will mark the load as per your selection");
-            dtStaffEmails.Rows.Add("No", "Will mark the load as the reverse of your selection");
+            DataTable dtAnswers = new DataTable();
+            dtAnswers.Columns.Add("Answer", typeof(string));
+            dtAnswers.Columns.Add("Description", typeof(string));
+            dtAnswers.Rows.Add("Yes", "Will mark the load as per your selection");
+            dtAnswers.Rows.Add("No", "Will mark the load as the reverse of your selection");
             DataSet ds = new DataSet();
-            ds.Tables.Add(dtStaffEmails);
+            ds.Tables.Add(dtAnswers);
 
-            DataView dv_dtAllStaffEmails = new DataView(dtStaffEmails);
+            DataView dv_dtAnswers = new DataView(dtAnswers);
 
-            autoCompleteDispatcher.EnableDuplicateValues = true;
-            autoCompleteDispatcher.DataSource = dv_dtAllStaffEmails;
+            autoCompleteAnswer.EnableDuplicateValues = true;
+            autoCompleteAnswer.DataSource = dv_dtAnswers;
 
 
-            autoCompleteDispatcher.SetAutoComplete(DispatcherTextBox, AutoCompleteModes.AutoSuggest);
-            autoCompleteDispatcher.RefreshColumns();
-            if (autoCompleteDispatcher.Columns.Count > 0)
+            autoCompleteAnswer.SetAutoComplete(AnswerTextBox, AutoCompleteModes.AutoSuggest);
+            autoCompleteAnswer.RefreshColumns();
+            if (autoCompleteAnswer.Columns.Count > 0)
             {
-                autoCompleteDispatcher.Columns[0].MatchingColumn = true;
-                autoCompleteDispatcher.ShowColumnHeader = true;
-                autoCompleteDispatcher.HeaderFont = new System.Drawing.Font("Segoe UI Semibold", (float)9.25);
-                autoCompleteDispatcher.ItemFont = new System.Drawing.Font("Segoe UI", (float)8.25);
-                autoCompleteDispatcher.PreferredWidth = 500;
-                autoCompleteDispatcher.Columns[1].MinColumnWidth = 400;
+                autoCompleteAnswer.Columns[0].MatchingColumn = true;
+                autoCompleteAnswer.ShowColumnHeader = true;
+                autoCompleteAnswer.HeaderFont = new System.Drawing.Font("Segoe UI Semibold", (float)9.25);
+                autoCompleteAnswer.ItemFont = new System.Drawing.Font("Segoe UI", (float)8.25);
+                autoCompleteAnswer.PreferredWidth = 500;
+                autoCompleteAnswer.Columns[1].MinColumnWidth = 400;
             }
-            autoCompleteDispatcher.Style = AutoCompleteStyle.Office2010;
+            autoCompleteAnswer.Style = AutoCompleteStyle.Office2010;
         }
 
         private void dataGrid_AddNewRowInitiating(object sender, Syncfusion.WinForms.DataGrid.Events.AddNewRowInitiatingEventArgs args)

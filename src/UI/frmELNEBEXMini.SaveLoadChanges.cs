@@ -30,16 +30,16 @@ namespace ELNEBEX.UI
 
             var mileageReport = addressValidater.ALK_Miler(l_stop_Addresses, "Yes");
 
-            var by_my_kv_Mileages = mileageReport?.MileageReportLines.Where(a => a != null).ToList();
+            var mileageReportLines = mileageReport?.MileageReportLines.Where(a => a != null).ToList();
 
-            var loadTimeZOne_codes = by_my_kv_Mileages.Where(stt => stt != null).Select(a => a.ToTimeZone).ToList();
-            var l_LatLon_codes = by_my_kv_Mileages.Where(stt => stt != null).Select(a => a.MapLatLong_To).ToList();
+            var loadTimeZOne_codes = mileageReportLines.Where(stt => stt != null).Select(a => a.ToTimeZone).ToList();
+            var l_LatLon_codes = mileageReportLines.Where(stt => stt != null).Select(a => a.MapLatLong_To).ToList();
 
             // The stop addresses are replaced by the ToAddress of each mileage report line. From
             // here on, the loop below pairs report line i with date i and time i of
             // non_Empty_Stops, so it relies on the report having one line per kept stop, in the
             // same order.
-            l_stop_Addresses = by_my_kv_Mileages.Where(stt => stt != null).Select(a => a.ToAddress).ToList();
+            l_stop_Addresses = mileageReportLines.Where(stt => stt != null).Select(a => a.ToAddress).ToList();
             addressValidater.Mileagereportline lastReportLine;
             lastReportLine = mileageReport?.MileageReportLines.LastOrDefault();
 
@@ -170,7 +170,7 @@ namespace ELNEBEX.UI
             }
 
             // The table has fixed columns for 12 stops. Stops beyond the twelfth are not written.
-            string qureyString = "UPDATE tblLoads1 SET " +
+            string queryString = "UPDATE tblLoads1 SET " +
                 "LoadBroker = @LoadBroker," +
                 "LoadDispatcher = @LoadDispatcher," +
                 "LoadAmount = @LoadAmount," +
@@ -260,7 +260,7 @@ namespace ELNEBEX.UI
                 // block even if ExecuteNonQuery throws.
                 conn.Open();
 
-                using (MySqlCommand comm = new MySqlCommand(qureyString, conn))
+                using (MySqlCommand comm = new MySqlCommand(queryString, conn))
                 {
                     comm.Parameters.AddWithValue("@LoadNumber", load.LoadNumber);
                     // The update is limited to rows of this MC number. A null MC number is sent as

@@ -103,7 +103,7 @@ namespace ELNEBEX.UI
 
             // The "All" row holds the trip total. If the row is missing or there is no report,
             // this becomes "0" and the mapped mileage is saved as 0.
-            string LoadLastDeliveryAlk = alkmiles?.StateReportLines?.Where(stt => stt.State == "All")
+            string totalMilesAlk = alkmiles?.StateReportLines?.Where(stt => stt.State == "All")
                 .Select(stt => stt.Total).FirstOrDefault() ?? "0";
 
 
@@ -163,7 +163,7 @@ namespace ELNEBEX.UI
             dispatch.RateConfirmation = hasRateCon ? "Confirmation" : null;
             dispatch.BOL = hasBOL ? "BOL" : null;
             dispatch.doNotFactor = doNotFactor;
-            dispatch.LoadMappedMileage = double.TryParse(LoadLastDeliveryAlk, out double LoadLastDeliveryAlkDub) ? LoadLastDeliveryAlkDub : 0;
+            dispatch.LoadMappedMileage = double.TryParse(totalMilesAlk, out double totalMilesAlkDub) ? totalMilesAlkDub : 0;
 
             // while it is it's own class ... this logic in saveNew... is for filling in data needed in the wrapper class for saving to the tables
             if (true)
@@ -192,7 +192,7 @@ namespace ELNEBEX.UI
             for (int i = 0; i < AddressesOnly.Count; i++)
             {
 
-                var stops = new BusinessLogic.read_documents.one_Load.load_stop
+                var load_stop = new BusinessLogic.read_documents.one_Load.load_stop
                 {
                     StopNumber = (load_Stops.Count + 1),
                     StopAddress = AddressesOnly[i],
@@ -204,10 +204,10 @@ namespace ELNEBEX.UI
                 // A stop is added only if it is the first, or if both its address and its time
                 // differ from the previous kept stop. A repeat of the previous stop is dropped.
                 if ((load_Stops.Count < 1)
-                    || (load_Stops[load_Stops.Count - 1].StopAddress != stops.StopAddress
-                    && load_Stops[load_Stops.Count - 1].StopTime != stops.StopTime))
+                    || (load_Stops[load_Stops.Count - 1].StopAddress != load_stop.StopAddress
+                    && load_Stops[load_Stops.Count - 1].StopTime != load_stop.StopTime))
                 {
-                    load_Stops.Add(stops);
+                    load_Stops.Add(load_stop);
                 }
             }
 

@@ -131,13 +131,13 @@ namespace ELNEBEX.UI
             richTextBox1.Text = "";
             richTextBox1.Visible = false;
 
-            List<GradientPanelExt> list1 = new List<GradientPanelExt>();
-            list1.Add(gradientPanelExt1);
-            list1.Add(gradientPanelExtSettleDrivers);
-            list1.Add(gradientPanelExtSettleDispatchers);
-            list1.Add(gradientPanelExtDocDisplay);
+            List<GradientPanelExt> gradientPanels = new List<GradientPanelExt>();
+            gradientPanels.Add(gradientPanelExt1);
+            gradientPanels.Add(gradientPanelExtSettleDrivers);
+            gradientPanels.Add(gradientPanelExtSettleDispatchers);
+            gradientPanels.Add(gradientPanelExtDocDisplay);
 
-            foreach (GradientPanelExt pane in list1)
+            foreach (GradientPanelExt pane in gradientPanels)
             {
                 pane.BackColor = Color.Transparent;
                 // Only labels directly inside each panel are recoloured. Labels in nested
