@@ -145,7 +145,7 @@ namespace ELNEBEX.UI
         {
             // The Add_New column exists only while the grid is editing a new load. Its presence
             // chooses between inserting a load and saving changes to an existing one.
-            if (sfDataGridStops.Columns.Cast<Syncfusion.WinForms.DataGrid.GridColumn>().Where(gc => gc.MappingName == "Add_New").Count() > 0)
+            if (sfDataGridStops.Columns.Where(gc => gc.MappingName == "Add_New").Count() > 0)
             {
                 SaveNewLoad(true, false);
             }
@@ -159,7 +159,7 @@ namespace ELNEBEX.UI
         {
             // Stop editing is handled only in new-load mode, which is marked by the Add_New
             // column.
-            if (sfDataGridStops.Columns.Cast<Syncfusion.WinForms.DataGrid.GridColumn>().Where(gc => gc.MappingName == "Add_New").Count() > 0)
+            if (sfDataGridStops.Columns.Where(gc => gc.MappingName == "Add_New").Count() > 0)
             {
                 var sourceList = (sfDataGridStops.DataSource as List<load_stop>);
                 if (e.DataRow.RowIndex < 1) return;
@@ -212,7 +212,7 @@ namespace ELNEBEX.UI
 
         private void sfDataGridStops_CurrentCellEndEdit(object sender, CurrentCellEndEditEventArgs e)
         {
-            if (sfDataGridStops.Columns.Cast<Syncfusion.WinForms.DataGrid.GridColumn>().Where(gc => gc.MappingName == "Add_New").Count() > 0)
+            if (sfDataGridStops.Columns.Where(gc => gc.MappingName == "Add_New").Count() > 0)
             {
                 // Cleans up an edited Address, Date or Time cell so it matches the display format.
                 string currentValue = sfDataGridHelper.GetCellValue(sfDataGridStops, e.DataRow.Index, e.DataColumn.Index);
@@ -265,13 +265,13 @@ namespace ELNEBEX.UI
         {
             // The value comes from whichever editor is visible. The currency editor wins over the
             // percent editor, and the text box is the default.
-            var visibleEditor = textBoxExt1 as Control;
+            Control visibleEditor = textBoxExt1;
 
             if (percentTextBox1.Visible)
-                visibleEditor = percentTextBox1 as Control;
+                visibleEditor = percentTextBox1;
 
             if (this.currencyEdit1.Visible)
-                visibleEditor = this.currencyEdit1 as Control;
+                visibleEditor = this.currencyEdit1;
 
             // Each shown load is paired with the value. The update runs once per pair, binding the
             // pair's fields as @LoadID and @ValueInput.

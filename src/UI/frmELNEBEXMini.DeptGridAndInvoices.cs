@@ -283,7 +283,7 @@ namespace ELNEBEX.UI {
                 // Keeps the text up to "Total Load Amount:" and rebuilds the rest from the
                 // filtered rows; this depends on the label always containing that phrase.
                 labelDept.Text = labelDept.Text.Substring(0, labelDept.Text.IndexOf("Total Load Amount:")) + "Total Load Amount: ";
-                labelDept.Text += string.Format("{0:$ #,##0.00}  Load Count: {1}", listamt.AsEnumerable().Sum(aa => Convert.ToDouble(aa.ToString())), listamt?.Count ?? 0);
+                labelDept.Text += string.Format("{0:$ #,##0.00}  Load Count: {1}", listamt.AsEnumerable().Sum(aa => Convert.ToDouble(aa)), listamt?.Count ?? 0);
                 gradientLabelDept.Text = labelDept.Text;
                 gradientLabelDept.Size = labelDept.Size;
             }
@@ -326,7 +326,7 @@ namespace ELNEBEX.UI {
             // The mode is set on a static field before construction, so the new screen reads it
             // when it starts.
             frmInvoices.InvoiceOrFactorOrDirectBill = dept;
-            Control invoicer = (Control)new frmInvoices();
+            Control invoicer = new frmInvoices();
             invoicer.Show();
             invoiceHandle = invoicer.Handle; Opacity = 1;
         }

@@ -197,7 +197,7 @@ namespace ELNEBEX.UI
             // joined group sequence. Because the sequence items are joined by "-", "A-B-C-A-B-C"
             // gives two separate matches for "A-B-C", so StopCount roughly tracks how many stops
             // follow that order.
-            var Possible_Orders = (from _order in possible_orders.Cast<string>()
+            var Possible_Orders = (from _order in possible_orders
                                    select new { _order = _order, regexExp = Regex.Escape(_order) }
                                    into a select new { a = a, _match = Regex.Matches(_orders_used, "(" + a.regexExp + ")+") }
             into a
@@ -234,7 +234,7 @@ namespace ELNEBEX.UI
                     brokerr = found_email_DataRow[0]["LoadBroker"].ToString();
                     exact_broker_address = "";
                     exact_broker_email = "";
-                    var invoiceAddress_broker = (from DataRow str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceAddress"].ToString())) select str["LoadBrokerInvoiceAddress"].ToString()).GroupBy(a => a.ToString(), a => a.ToString(), (key, g) => key).ToList();
+                    var invoiceAddress_broker = (from str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceAddress"].ToString())) select str["LoadBrokerInvoiceAddress"].ToString()).GroupBy(a => a, a => a, (key, g) => key).ToList();
                     if (invoiceAddress_broker.Count > 0)
                     {
                         try
@@ -278,7 +278,7 @@ namespace ELNEBEX.UI
                         }
                     }
 
-                    var invoiceEmail_broker = (from DataRow str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceEmail"].ToString())) select str["LoadBrokerInvoiceEmail"].ToString()).GroupBy(a => a.ToString(), a => a.ToString(), (key, g) => key).ToList();
+                    var invoiceEmail_broker = (from str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceEmail"].ToString())) select str["LoadBrokerInvoiceEmail"].ToString()).GroupBy(a => a, a => a, (key, g) => key).ToList();
                     if (invoiceEmail_broker.Count > 0)
                     {
 

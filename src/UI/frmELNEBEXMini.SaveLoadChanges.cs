@@ -21,7 +21,7 @@ namespace ELNEBEX.UI
             List<BusinessLogic.Load.Stop> non_Empty_Stops = (sfDataGridStops.DataSource as List<BusinessLogic.Load.Stop>).Where(stpp => !String.IsNullOrWhiteSpace(stpp.Stop_Address) && !string.IsNullOrWhiteSpace((stpp.Stop_Date)) && !string.IsNullOrWhiteSpace((stpp.Stop_Time))).ToList();
 
             var l_stop_Addresses = non_Empty_Stops.Select(a => a.Stop_Address).ToList();
-            var l_stopDates = non_Empty_Stops.Select(a => a.Stop_Date.ToString()).ToList();
+            var l_stopDates = non_Empty_Stops.Select(a => a.Stop_Date).ToList();
 
 
             var l_stopTimes = non_Empty_Stops.Select(a => a.Stop_Time).ToList();

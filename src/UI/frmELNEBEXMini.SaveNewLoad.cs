@@ -50,8 +50,8 @@ namespace ELNEBEX.UI
             string userName = BusinessLogic.time_settings.time.getUserName();
             List<string> brokerEmails = new List<string>();
             List<string> brokerPhones = new List<string>();
-            brokerEmails = comboBox2.Items.Cast<string>().Select(str => str.ToString()).ToList();
-            brokerPhones = comboBox3.Items.Cast<string>().Select(str => str.ToString()).ToList();
+            brokerEmails = comboBox2.Items.Cast<string>().ToList();
+            brokerPhones = comboBox3.Items.Cast<string>().ToList();
 
 
             #region Load Values from Textboxes on frmELNEBEX into Variables
@@ -73,8 +73,8 @@ namespace ELNEBEX.UI
 
             //-----------------                      Geocode check for valid address's using LINQ                     ---------------------
             var AddressesOnly = ValidStops.Select(a => a.Address).ToList();
-            var DatesOnly = ValidStops.Select(a => a.Date.ToString()).ToList();
-            var TimesOnly = ValidStops.Select(a => a.Time.ToString()).ToList();
+            var DatesOnly = ValidStops.Select(a => a.Date).ToList();
+            var TimesOnly = ValidStops.Select(a => a.Time).ToList();
 
 
             BusinessLogic.address.addressValidater.ALK_Miles alkmiles = ELNEBEX.BusinessLogic.address.addressValidater.ALK_Miler(AddressesOnly, "Yes");
