@@ -30,14 +30,12 @@ namespace ELNEBEX.UI
                 // appended from lines 21 and 22 must also line up one for one.
                 cqIgnore = "INSERT IGNORE INTO tblLoads1 (LoadID,LoadNumber,LoadBroker,LoadDispatcher,LoadDispatchPercent,LoadAmount,LoadLumper,LoadDetention,LoadLabor,LoadTONU,LoadOtherTitle1,LoadOther1,LoadDriver1,LoadDriver2,LoadTruck,LoadTrailer,Stop1,Stop1_Date,Stop1_Time,Stop2,Stop2_Date,Stop2_Time,Stop3,Stop3_Date,Stop3_Time,Stop4,Stop4_Date,Stop4_Time,Stop5,Stop5_Date,Stop5_Time,Stop6,Stop6_Date,Stop6_Time,Stop7,Stop7_Date,Stop7_Time,Stop8,Stop8_Date,Stop8_Time,Stop9,Stop9_Date,Stop9_Time,Stop10,Stop10_Date,Stop10_Time,Stop11,Stop11_Date,Stop11_Time,Stop12,Stop12_Date,Stop12_Time,LoadThisCo,LoadMappedMileage,LoadMappedDeadHeadMileage,loadKey,LoadDate,LoadTime,LoadLastStopDate,LoadLastStopTime,LoadLastDelivery,deadHeadStartStop,LoadBrokerContact,LoadBrokerPhone,LoadBrokerEmail,LoadBrokerInvoiceEmail,LoadShipper,LoadShipperContact,LoadShipperPhone,LoadFreight,LoadWeight,dispatcher_Capture,is_new,LoadPickUpNumber" + additionalDBColumnNamesAndValuesCombined + ") VALUES(" + "NULL" + ",@LoadNumber,@LoadBroker,@LoadDispatcher,@LoadDispatchPercent,@LoadAmount,@LoadLumper,@LoadDetention,@LoadLabor,@LoadTONU,@LoadOtherTitle1,@LoadOther1,@LoadDriver1,@LoadDriver2,@LoadTruck,@LoadTrailer,@Stop1,@Stop1_Date,@Stop1_Time,@Stop2,@Stop2_Date,@Stop2_Time,@Stop3,@Stop3_Date,@Stop3_Time,@Stop4,@Stop4_Date,@Stop4_Time,@Stop5,@Stop5_Date,@Stop5_Time,@Stop6,@Stop6_Date,@Stop6_Time,@Stop7,@Stop7_Date,@Stop7_Time,@Stop8,@Stop8_Date,@Stop8_Time,@Stop9,@Stop9_Date,@Stop9_Time,@Stop10,@Stop10_Date,@Stop10_Time,@Stop11,@Stop11_Date,@Stop11_Time,@Stop12,@Stop12_Date,@Stop12_Time,@LoadThisCo,@LoadMappedMileage,@LoadMappedDeadHeadMileage,@loadKey,@LoadDate,@LoadTime,@LoadLastStopDate,@LoadLastStopTime,@LoadLastDelivery,@deadHeadStartStop,@LoadBrokerContact,@LoadBrokerPhone,@LoadBrokerEmail,@LoadBrokerInvoiceEmail,@LoadShipper,@LoadShipperContact,@LoadShipperPhone,@LoadFreight,@LoadWeight,@dispatcher_Capture,@is_new,@LoadPickUpNumber" + additionalValuesCombined + ")";
 
-                string loadListReplacePrev = cqIgnore;
-
                 string goodLoadInsert = "Yes";
 
                 using (var connection = new MySql.Data.MySqlClient.MySqlConnection(ELNEBEX.Helper.ConnectionString))
                 {
                     connection.Open();
-                    using (MySql.Data.MySqlClient.MySqlCommand command = new MySql.Data.MySqlClient.MySqlCommand(loadListReplacePrev, connection))
+                    using (MySql.Data.MySqlClient.MySqlCommand command = new MySql.Data.MySqlClient.MySqlCommand(cqIgnore, connection))
                     {
                         if (goodLoadInsert == "Yes") command.Parameters.AddWithValue("@LoadID", ld.LoadID);
                         command.Parameters.AddWithValue("@LoadNumber", ld.LoadNumber);
@@ -70,8 +68,7 @@ namespace ELNEBEX.UI
                             {
                                 if (i <= ld.stops.Count())
                                 {
-                                    string stopAddress = ld.stops[i - 1].StopAddress;
-                                    command.Parameters.AddWithValue(stopParam, stopAddress);
+                                    command.Parameters.AddWithValue(stopParam, ld.stops[i - 1].StopAddress);
                                     // The date and time are sent as text in MySQL-friendly
                                     // formats. A stop at 2:05 PM on March 9 becomes
                                     // "yyyy-03-09" and "14:05:00".
@@ -223,24 +220,21 @@ namespace ELNEBEX.UI
                     // Main St, Dallas, TX, 75201", is left as typed. Anything else is reformatted.
                     if (currentValue != null && currentValue.Split(',').Length != 4)
                     {
-                        var addrs_temp = ELNEBEX.BusinessLogic.address.addressValidater.getFormattedAddress(currentValue);
-                        sfDataGridHelper.SetCellValue(sfDataGridStops, addrs_temp, e.DataRow.Index, "Address");
+                        sfDataGridHelper.SetCellValue(sfDataGridStops, ELNEBEX.BusinessLogic.address.addressValidater.getFormattedAddress(currentValue), e.DataRow.Index, "Address");
                     }
                 }
                 else if (sfDataGridStops.Columns[e.DataColumn.Index].MappingName == "Date")
                 {
                     if (currentValue != null)
                     {
-                        var formatted_date_temp = ELNEBEX.Helper.get_date(currentValue, "Display");
-                        sfDataGridHelper.SetCellValue(sfDataGridStops, formatted_date_temp, e.DataRow.Index, "Date");
+                        sfDataGridHelper.SetCellValue(sfDataGridStops, ELNEBEX.Helper.get_date(currentValue, "Display"), e.DataRow.Index, "Date");
                     }
                 }
                 else if (sfDataGridStops.Columns[e.DataColumn.Index].MappingName == "Time")
                 {
                     if (currentValue != null)
                     {
-                        var formatted_time_temp = ELNEBEX.Helper.get_time(currentValue, "Display", false);
-                        sfDataGridHelper.SetCellValue(sfDataGridStops, formatted_time_temp, e.DataRow.Index, "Time");
+                        sfDataGridHelper.SetCellValue(sfDataGridStops, ELNEBEX.Helper.get_time(currentValue, "Display", false), e.DataRow.Index, "Time");
                     }
                 }
             }

@@ -212,8 +212,7 @@ namespace ELNEBEX.UI
                 }
                 else if (dataGrid.Columns[e.DataColumn.ColumnIndex].MappingName == "Stop_Time")
                 {
-                    string time = Helper.get_time(value, "Display");
-                    dataGrid.SetCellValue(time, e.DataRow.RowIndex, "Stop_Time");
+                    dataGrid.SetCellValue(Helper.get_time(value, "Display"), e.DataRow.RowIndex, "Stop_Time");
                 }
                 long stopsID = long.TryParse(dataGrid.GetCellValue(e.DataRow.RowIndex, "StopsID") ?? "-1", out long parsedStopsID) ? parsedStopsID : -1;
                 dataGrid.SetCellValue(stopsID, e.DataRow.RowIndex, "StopsID");

@@ -292,8 +292,7 @@ namespace ELNEBEX.UI
                         {
                             if (i <= load.stops.Count)
                             {
-                                string address_formated = load.stops[i - 1].StopAddress;
-                                comm.Parameters.AddWithValue(stopField, address_formated);
+                                comm.Parameters.AddWithValue(stopField, load.stops[i - 1].StopAddress);
                                 // Dates are sent as yyyy-MM-dd and times as HH:mm:ss, independent
                                 // of the machine's culture settings.
                                 comm.Parameters.AddWithValue(stopDateField, load.stops[i - 1].StopDate.ToString("yyyy-MM-dd"));
