@@ -51,7 +51,7 @@ namespace ELNEBEX.UI {
             MCStartUp = false;
             // The file upload check runs in the background and its result is not awaited.
             Task.Factory.StartNew(() => {
-                Files.EnsureFileUpload(MCNumber, "1001");
+                Files.EnsureFileUpload(MCNumber, Dept.LOAD_DOCUMENTS);
             });
         }
 

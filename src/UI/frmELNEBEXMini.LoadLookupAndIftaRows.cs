@@ -105,7 +105,7 @@ namespace ELNEBEX.UI
         private void SaveLoadDocument(string docTitle, string sourcePath)
         {
             string loadNumber = textBoxLoad.Text.Trim();
-            new uploadFiles(sourcePath, loadNumber, null, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), $"{DateTime.Now.Ticks}-{loadNumber}-{docTitle}.pdf", docTitle, "1001");
+            new uploadFiles(sourcePath, loadNumber, null, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), $"{DateTime.Now.Ticks}-{loadNumber}-{docTitle}.pdf", docTitle, Dept.LOAD_DOCUMENTS);
         }
 
         /// <summary>
