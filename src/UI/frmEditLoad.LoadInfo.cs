@@ -41,7 +41,7 @@ namespace ELNEBEX.UI
             {
                 if (String.IsNullOrWhiteSpace(load_number)) { return; }
 
-                string dispatch_number = "", driver1_number = "", driver2_number = "", broker_number = "", truck_number = "", trailer_number = "",
+                string dispatch_number = "", driver1_number = "", driver2_number = "", broker_name = "", truck_number = "", trailer_number = "",
                     owner_number = "", truck_data = "", truck_vin = "", truck_plate = "", trailer_data = "", trailer_vin = "",
                     trailer_plate = "", dispatcher_name = "", dispatcher_phone = "", dispatch_email = "";
                 DataTable dtStops = new DataTable();
@@ -279,7 +279,7 @@ namespace ELNEBEX.UI
                         dispatch_number = loadRow["LoadDispatcher"].ToString();
                         driver1_number = loadRow["LoadDriver1"].ToString();
                         driver2_number = loadRow["LoadDriver2"].ToString();
-                        broker_number = loadRow["LoadBroker"].ToString();
+                        broker_name = loadRow["LoadBroker"].ToString();
                         truck_number = loadRow["LoadTruck"].ToString();
                         trailer_number = loadRow["LoadTrailer"].ToString();
                         // The owner number comes from the truck row found below, so it stays empty
@@ -393,12 +393,12 @@ namespace ELNEBEX.UI
                         }
                         #endregion
 
-                        lblFactorSelectedBrokerName.Text = broker_number != null ? broker_number : "";
+                        lblFactorSelectedBrokerName.Text = broker_name != null ? broker_name : "";
 
                         if (String.IsNullOrWhiteSpace(loadRow["Cancelled"].ToString())) { btn_LoadsCancel.Text = "Cancel Load"; btn_LoadsCancel.BackColor = Color.Orange; }
                         else { btn_LoadsCancel.Text = "Restore Load"; btn_LoadsCancel.BackColor = Color.LightGreen; }
 
-                        cmbEditLoadBroker.Text = broker_number;
+                        cmbEditLoadBroker.Text = broker_name;
                         cmbEditLoadInvoice.Text = loadRow["LoadInvoiceNumber"].ToString();
                         lblEditLoadID.Text = loadRow["LoadID"].ToString();
                         // The mileage shows dead-head miles as "Empty" and mapped miles as

@@ -108,23 +108,23 @@ namespace ELNEBEX.UI
 
                 if (comboText == "Driver")
                 {
-                    double driverPercentage;
-                    // Despite the variable name, the Driver choice reads LoadDispatchPercent. If
-                    // parsing fails, the value is 0.
-                    double.TryParse(currLoad.Load_All[0].LoadDispatchPercent, out driverPercentage);
-                    originalValue = driverPercentage.ToString().percentFormat_from_db();
+                    double percentage;
+                    // The Driver choice reads LoadDispatchPercent. If parsing fails, the value is
+                    // 0.
+                    double.TryParse(currLoad.Load_All[0].LoadDispatchPercent, out percentage);
+                    originalValue = percentage.ToString().percentFormat_from_db();
                     // The proposed value is the current fraction plus one point, e.g. 0.25 becomes
                     // 0.26. After the from_db format it shows as about 26 %, assuming that helper
                     // scales a fraction to a percent.
-                    newValue = (driverPercentage + 0.01).ToString().percentFormat_from_db();
+                    newValue = (percentage + 0.01).ToString().percentFormat_from_db();
                     driverPerson = currLoad.Load_All[0].LoadDriver1;
                 }
                 else if (comboText == "Dispatcher")
                 {
-                    double driverPercentage;
-                    double.TryParse(currLoad.Load_All[0].LoadDispatchFee, out driverPercentage);
-                    originalValue = driverPercentage.ToString().percentFormat_from_db();
-                    newValue = (driverPercentage + 0.01).ToString().percentFormat_from_db();
+                    double percentage;
+                    double.TryParse(currLoad.Load_All[0].LoadDispatchFee, out percentage);
+                    originalValue = percentage.ToString().percentFormat_from_db();
+                    newValue = (percentage + 0.01).ToString().percentFormat_from_db();
                     driverPerson = currLoad.Load_All[0].LoadDispatcher;
                 }
 

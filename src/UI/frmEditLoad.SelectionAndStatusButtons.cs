@@ -529,22 +529,22 @@ namespace ELNEBEX.UI
 
             if (Helper.msgPlaceHolder.Equals("CHANGE") && Helper.msgPlaceHolderNewValue != "")
             {
-                string sDriverVehicle1 = Helper.msgPlaceHolderNewValue.ToUpper();
+                string newLoadNumber = Helper.msgPlaceHolderNewValue.ToUpper();
                 // The new number is formatted before the duplicate check, so the check compares
                 // the same form that change_load_number will store.
-                sDriverVehicle1 = ELNEBEX.BusinessLogic.formats.format.Identifier_Number_Formatted.Invoke(sDriverVehicle1);
+                newLoadNumber = ELNEBEX.BusinessLogic.formats.format.Identifier_Number_Formatted.Invoke(newLoadNumber);
 
-                DataTable dt = DataAccess.getData.get_dt("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + sqlEscape(sDriverVehicle1) + "'");
+                DataTable dt = DataAccess.getData.get_dt("SELECT LoadNumber FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + sqlEscape(newLoadNumber) + "'");
 
                 // The query already limits rows to this carrier and number. Any returned row means
                 // the number is taken.
-                if (dt.Select("LoadNumber = '" + filterEscape(sDriverVehicle1.ToUpper()) + "'").Count() > 0)
+                if (dt.Select("LoadNumber = '" + filterEscape(newLoadNumber.ToUpper()) + "'").Count() > 0)
                 {
-                    showAlert.msg_Info("Load Number " + sDriverVehicle1.ToUpper() + " already exists in the system.\nPlease enter a unique load number.", "Duplicate Load Number");
+                    showAlert.msg_Info("Load Number " + newLoadNumber.ToUpper() + " already exists in the system.\nPlease enter a unique load number.", "Duplicate Load Number");
                     return;
                 }
 
-                ELNEBEX.BusinessLogic.edits.makeEdits.change_load_number(loadNumber, sDriverVehicle1);
+                ELNEBEX.BusinessLogic.edits.makeEdits.change_load_number(loadNumber, newLoadNumber);
             }
             Helper.msgPlaceHolderNewValue = "";
             Helper.msgPlaceHolderNewHeader = "";

@@ -265,7 +265,7 @@ namespace ELNEBEX.UI
             // "PD" with an underlined D.
             TextRenderer.DrawText(e.Graphics, tabPage.Text.Replace("&", "&&"), new Font(Helper.font_name_black, 9.0f, FontStyle.Regular), bounds, appColors.lightLightGrayText);
         }
-        private void setComboBoxDriverNumbers()
+        private void setComboBoxLoadNumbers()
         {
             // Fills the load-number list from the shared table of all loads. With no table or no
             // rows it returns before touching the combo box, so whatever list and text it already
