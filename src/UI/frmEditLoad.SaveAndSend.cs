@@ -173,7 +173,7 @@ namespace ELNEBEX.UI
             // The driver table is queried first, even for a dispatcher. In that case the
             // dispatcher branch replaces the result before the count check. Quotes are doubled so
             // a number containing an apostrophe still forms a valid filter.
-            var pers = (from DataRow dr in masterDrivers.Select($"DriverNumber = '{txtLoadInfoChangeCarrierPercentDriverNumber.Text.Replace("'", "''")}'")
+            var pers = (from dr in masterDrivers.Select($"DriverNumber = '{txtLoadInfoChangeCarrierPercentDriverNumber.Text.Replace("'", "''")}'")
                         select new
                         {
                             driver_number = dr["DriverNumber"].ToString()
@@ -185,7 +185,7 @@ namespace ELNEBEX.UI
                     Helper.get_dispatchers();
                     masterDispatchers = Helper.master_Dispatchers;
                 }
-                pers = (from DataRow dr in masterDispatchers.Select($"sStaffNumber = '{txtLoadInfoChangeCarrierPercentDriverNumber.Text.Replace("'", "''")}'")
+                pers = (from dr in masterDispatchers.Select($"sStaffNumber = '{txtLoadInfoChangeCarrierPercentDriverNumber.Text.Replace("'", "''")}'")
                         select new
                         {
                             driver_number = dr["sStaffNumber"].ToString()
@@ -397,7 +397,7 @@ namespace ELNEBEX.UI
             the_load.LoadLumper = dgvFactorAmounts["Amount", 1].Value.ToString().moneyFormat_to_db();
             the_load.LoadDetention = dgvFactorAmounts["Amount", 2].Value.ToString().moneyFormat_to_db();
             the_load.LoadTONU = dgvFactorAmounts["Amount", 3].Value.ToString().moneyFormat_to_db();
-            the_load.LoadStops = (from DataRow dr in ((DataTable)dgvFactorStops.DataSource).AsEnumerable().Cast<DataRow>()
+            the_load.LoadStops = (from dr in ((DataTable)dgvFactorStops.DataSource).AsEnumerable()
                                   select new StopMini
                                   {
                                       Stop_Address = dr["Stop_Address"].ToString().ToUpper(),
