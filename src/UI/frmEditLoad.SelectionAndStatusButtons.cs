@@ -44,12 +44,12 @@ namespace ELNEBEX.UI
         private void btnSettleNotes_Click(object sender, EventArgs e)
         {
             // 1001 is the load department code, used for notes and for the document folder.
-            enterNotes.displayNotesStatic("1001", cmbEditLoadNumber.Text.Trim(), currLoad.Notes_All.CreateDataTable<Load_Data.Notes>()); 
+            enterNotes.displayNotesStatic(Dept.LOAD_DOCUMENTS, cmbEditLoadNumber.Text.Trim(), currLoad.Notes_All.CreateDataTable<Load_Data.Notes>()); 
         }
         private void btnSettleNotesViewAll_Click(object sender, EventArgs e)
         {
             // The extra "Yes" argument asks for all notes rather than the default view.
-            enterNotes.displayNotesStatic("1001", cmbEditLoadNumber.Text.Trim(), currLoad.Notes_All.CreateDataTable<Load_Data.Notes>(), "Yes"); 
+            enterNotes.displayNotesStatic(Dept.LOAD_DOCUMENTS, cmbEditLoadNumber.Text.Trim(), currLoad.Notes_All.CreateDataTable<Load_Data.Notes>(), "Yes"); 
         }
 
         private void frmEditLoad_Load(object sender, EventArgs e)
