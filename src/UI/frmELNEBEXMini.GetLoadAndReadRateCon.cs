@@ -234,7 +234,7 @@ namespace ELNEBEX.UI
                     brokerr = found_email_DataRow[0]["LoadBroker"].ToString();
                     exact_broker_address = "";
                     exact_broker_email = "";
-                    var invoiceAddress_broker = (from str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceAddress"].ToString())) select str["LoadBrokerInvoiceAddress"].ToString()).GroupBy(a => a, a => a, (key, g) => key).ToList();
+                    var invoiceAddress_broker = (from row in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceAddress"].ToString())) select row["LoadBrokerInvoiceAddress"].ToString()).GroupBy(a => a, a => a, (key, g) => key).ToList();
                     if (invoiceAddress_broker.Count > 0)
                     {
                         try
@@ -278,7 +278,7 @@ namespace ELNEBEX.UI
                         }
                     }
 
-                    var invoiceEmail_broker = (from str in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceEmail"].ToString())) select str["LoadBrokerInvoiceEmail"].ToString()).GroupBy(a => a, a => a, (key, g) => key).ToList();
+                    var invoiceEmail_broker = (from row in getAllLoads.AsEnumerable().Where(a => a["EmailsETC"].ToString().Contains(eml) && !string.IsNullOrWhiteSpace(a["LoadBrokerInvoiceEmail"].ToString())) select row["LoadBrokerInvoiceEmail"].ToString()).GroupBy(a => a, a => a, (key, g) => key).ToList();
                     if (invoiceEmail_broker.Count > 0)
                     {
 
