@@ -246,10 +246,10 @@ namespace ELNEBEX.UI
                 // Takes the first "part.section" number in the text. For example, "392.80(a)"
                 // gives "392.80". When there is no dot, the first run of up to three digits is
                 // used instead.
-                string sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}\\.[0-9]{1,3}").Value.ToString();
+                string sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}\\.[0-9]{1,3}").Value;
                 if (sectionWholeSource == "")
                 {
-                    sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}").Value.ToString();
+                    sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}").Value;
                 }
 
                 // Assumes a three-digit part. "392.80" gives sectionMain "392" and sectionPart
@@ -319,10 +319,10 @@ namespace ELNEBEX.UI
             try
             {
                 // For example, "395.8" gives sectionMain "395" and sectionPart "8".
-                string sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}\\.[0-9]{1,3}").Value.ToString();
+                string sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}\\.[0-9]{1,3}").Value;
                 if (sectionWholeSource == "")
                 {
-                    sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}").Value.ToString();
+                    sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}").Value;
                 }
 
                 sectionMain = sectionWholeSource.Substring(0, 3);
@@ -398,10 +398,10 @@ namespace ELNEBEX.UI
 
             try
             {
-                string sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}\\.[0-9]{1,3}").Value.ToString();
+                string sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}\\.[0-9]{1,3}").Value;
                 if (sectionWholeSource == "")
                 {
-                    sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}").Value.ToString();
+                    sectionWholeSource = Regex.Match(sectionNumberSource, "[0-9]{1,3}").Value;
                 }
 
                 // These are locals, unlike the instance overloads, so this static method can run

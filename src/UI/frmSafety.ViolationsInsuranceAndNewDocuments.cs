@@ -201,7 +201,7 @@ namespace ELNEBEX.UI
             // Only the first run of letters, digits, whitespace and , . - ( ) is kept, so the text
             // stops at the first other character. This keeps quotes and LIKE wildcards out of the
             // filter string below.
-            searchSelectedViolation = Regex.Match(searchSelectedViolation, @"[A-Za-z0-9\s\,\.\-\(\)]+").Value.ToString();
+            searchSelectedViolation = Regex.Match(searchSelectedViolation, @"[A-Za-z0-9\s\,\.\-\(\)]+").Value;
 
             try
             {

@@ -303,7 +303,7 @@ namespace ELNEBEX.UI
             if (!string.IsNullOrWhiteSpace(toConvertToDollars))
             {
                 // A run like "1.2.3" fails TryParse and leaves returnVal at 0.
-                string numbersOnly = Regex.Match(toConvertToDollars.Replace("$", "").Replace(",", "").Replace(" ", "").Trim(), @"[0-9\.\-]{1,}").Value.ToString();
+                string numbersOnly = Regex.Match(toConvertToDollars.Replace("$", "").Replace(",", "").Replace(" ", "").Trim(), @"[0-9\.\-]{1,}").Value;
                 double.TryParse(string.IsNullOrWhiteSpace(numbersOnly) ? "0" : numbersOnly, out returnVal);
             }
             return returnVal.ToString();
@@ -317,7 +317,7 @@ namespace ELNEBEX.UI
             double returnVal = 0;
             if (!string.IsNullOrWhiteSpace(toConvertToDollars))
             {
-                string numbersOnly = Regex.Match(toConvertToDollars.Replace("$", "").Replace(",", "").Replace(" ", "").Trim(), @"[0-9\.\-]{1,}").Value.ToString();
+                string numbersOnly = Regex.Match(toConvertToDollars.Replace("$", "").Replace(",", "").Replace(" ", "").Trim(), @"[0-9\.\-]{1,}").Value;
                 double.TryParse(string.IsNullOrWhiteSpace(numbersOnly) ? "0" : numbersOnly, out returnVal);
             }
             return returnVal.ToString("$ #,##0.00");
