@@ -50,11 +50,11 @@ namespace ELNEBEX.UI
                 var processingDateTime = DateTime.Now;
 
                 var _invoices_ = dgvProcessInvoices.DataSource as List<invoices>;
-                System.Windows.Forms.Button buttonName = sender as System.Windows.Forms.Button;
+                System.Windows.Forms.Button clickedButton = sender as System.Windows.Forms.Button;
 
                 // This button is matched by reference, not by text. Only this path takes the
                 // processing date from dateTimePicker1; every other path stamps DateTime.Now.
-                if (buttonName == buttonFactorButDoNotSend)
+                if (clickedButton == buttonFactorButDoNotSend)
                 {
                     MarkAsFactoredOnly = true;
                     processingDateTime = dateTimePicker1.Value;
@@ -62,12 +62,12 @@ namespace ELNEBEX.UI
                     FactoredWording = "FACTORING";
                     Invoice_Activity = "Factor But Do Not Send";
                 }
-                else if (buttonName.Text.ToLower().Contains("direct"))
+                else if (clickedButton.Text.ToLower().Contains("direct"))
                 {
 
                     Invoice_Activity = "Direct Bill";
                     FactoredWording = "DIRECT BILLING";
-                    if (buttonName.Name == "btnReFactor")
+                    if (clickedButton.Name == "btnReFactor")
                     {
                         Invoice_Activity = "ReDirect Bill";
                         FactoredWording = "RE-DIRECT BILLING";
@@ -119,7 +119,7 @@ namespace ELNEBEX.UI
                 {
                     Invoice_Activity = "Factor";
                     FactoredWording = "FACTORING";
-                    if (buttonName.Name == "btnReFactor")
+                    if (clickedButton.Name == "btnReFactor")
                     {
                         Invoice_Activity = "ReFactor";
                         FactoredWording = "RE-FACTORING";
@@ -260,7 +260,7 @@ namespace ELNEBEX.UI
                     // and invoiced takes this path and is never counted in the invoiced-only
                     // message.
                     var loadsAlreadyFactored = _invoices_.Where(a => a.Select && (a.LoadFactoredAmount > 0 || a.LoadFactoredAmountReceipt > 0)).ToList();
-                    var loadsALreadyInvoiced = _invoices_.Where(a => a.Select && a.LoadInvoiceAmount > 0).ToList();
+                    var loadsAlreadyInvoiced = _invoices_.Where(a => a.Select && a.LoadInvoiceAmount > 0).ToList();
                     var count = loadsAlreadyFactored.Count;
                     string description = "";
 
@@ -284,9 +284,9 @@ namespace ELNEBEX.UI
                             }
                         }
                     }
-                    else if (loadsALreadyInvoiced.Count > 0)
+                    else if (loadsAlreadyInvoiced.Count > 0)
                     {
-                        count = loadsALreadyInvoiced.Count;
+                        count = loadsAlreadyInvoiced.Count;
                         if (showAlert.confirmActionWithResponseData("DONOT", "DO NOT FACTOR", (count == 1 ? "1 invoice has" : $"{count} invoices have") + " already been Invoiced.", "Type 'DONOT' to proceed, regardless", "", "").answer_ == "Yes")
                         {
                             makeEdits.doNotFactor(loads, "");
@@ -363,10 +363,10 @@ namespace ELNEBEX.UI
 
                     // This filter does not check Select. Every invoiced load in the grid is
                     // redone, not only those selected.
-                    var loadsALreadyInvoiced = _invoices_.Where(a => a.LoadInvoiceAmount > 0).ToList();
-                    if (loadsALreadyInvoiced.Count > 0)
+                    var loadsAlreadyInvoiced = _invoices_.Where(a => a.LoadInvoiceAmount > 0).ToList();
+                    if (loadsAlreadyInvoiced.Count > 0)
                     {
-                        makeEdits.doNotFactorReDoInvoice(loadsALreadyInvoiced, true); //ReDo Invoice
+                        makeEdits.doNotFactorReDoInvoice(loadsAlreadyInvoiced, true); //ReDo Invoice
                     }
                 
                 
@@ -421,9 +421,9 @@ namespace ELNEBEX.UI
         /// number is kept. It returns false, with an orange panel, when the change-number box is
         /// checked or nothing was found.
         /// </summary>
-        private bool termsAndCond(string load_number, string invoice_number = "")
+        private bool lookUpInvoiceToReCreate(string load_number, string invoice_number = "")
         {
-            bool bValue = false;
+            bool keepsInvoiceNumber = false;
             var mc = Helper.carrier.Item1;
             var loads_dt = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{sqlText(mc)}' AND LoadNumber = '{sqlText(load_number)}'");
             // Invoice numbers are stored as text and are compared as unsigned numbers. For
@@ -448,14 +448,14 @@ namespace ELNEBEX.UI
                 this.labelOriginalInvoiceDate.Text = "Original Invoice Date: " + invoiceDateFromLoad;
                 if (this.checkBoxChangeInvoiceNumber.Checked)
                 {
-                    bValue = false;
+                    keepsInvoiceNumber = false;
                 }
                 else
                 {
-                    bValue = true;
+                    keepsInvoiceNumber = true;
                 }
                 // The invoice number can only be edited when the user has chosen to change it.
-                this.textBoxInvoiceNumber.Enabled = !bValue;
+                this.textBoxInvoiceNumber.Enabled = !keepsInvoiceNumber;
             }
             else if (!string.IsNullOrWhiteSpace(invoice_number))
             {
@@ -471,13 +471,13 @@ namespace ELNEBEX.UI
                     this.labelOriginalInvoiceDate.Text = "Original Invoice Date: " + invoiceDateFromLoad;
                     if (this.checkBoxChangeInvoiceNumber.Checked)
                     {
-                        bValue = false;
+                        keepsInvoiceNumber = false;
                     }
                     else
                     {
-                        bValue = true;
+                        keepsInvoiceNumber = true;
                     }
-                    this.textBoxInvoiceNumber.Enabled = !bValue;
+                    this.textBoxInvoiceNumber.Enabled = !keepsInvoiceNumber;
                 }
             }
             else
@@ -506,7 +506,7 @@ namespace ELNEBEX.UI
                     Application.DoEvents();
                 }
             }
-            if (bValue)
+            if (keepsInvoiceNumber)
             {
                 this.panelRecreateInvoices.BackColor = System.Drawing.Color.LightGreen;
             }
@@ -514,7 +514,7 @@ namespace ELNEBEX.UI
             {
                 this.panelRecreateInvoices.BackColor = System.Drawing.Color.Orange;
             }
-            return bValue;
+            return keepsInvoiceNumber;
         }
         private void buttonReeCreateInvoice2_Click(object sender, EventArgs e)
         {
@@ -530,13 +530,13 @@ namespace ELNEBEX.UI
             // The load number is written back after the reset because the reset clears the text
             // box.
             this.textBoxLoadNumber.Text = load_number;
-            this.termsAndCond(this.textBoxLoadNumber.Text.Trim().ToUpper());
+            this.lookUpInvoiceToReCreate(this.textBoxLoadNumber.Text.Trim().ToUpper());
             RunCheckChangeEventHandler = true;
         }
         private void textBoxInvoiceNumber_Leave(object sender, EventArgs e)
         {
             RunCheckChangeEventHandler = false;
-            this.termsAndCond("", this.textBoxInvoiceNumber.Text.Trim());
+            this.lookUpInvoiceToReCreate("", this.textBoxInvoiceNumber.Text.Trim());
             RunCheckChangeEventHandler = true;
         }
         private void dateTimePickerInvoiceDate_Leave(object sender, EventArgs e)
@@ -547,7 +547,7 @@ namespace ELNEBEX.UI
             // Turning the checkbox on or off repeats the lookup so the panel colour follows the
             // choice. The lookup disables the number box when it is unchecked, and this line
             // enables it again when checked.
-            if (RunCheckChangeEventHandler) { this.termsAndCond("", this.textBoxInvoiceNumber.Text.Trim()); }
+            if (RunCheckChangeEventHandler) { this.lookUpInvoiceToReCreate("", this.textBoxInvoiceNumber.Text.Trim()); }
             if (this.checkBoxChangeInvoiceNumber.Checked)
             {
                 this.textBoxInvoiceNumber.Enabled = true;

@@ -378,7 +378,7 @@ namespace ELNEBEX.UI
 
             //Kickoff Prior Invoice Processing Function Doc Loads With Title PimaryInfo
             //====================
-            Task.Factory.StartNew(() => open_invoiec_docs_for_priorprocssing(true, false));
+            Task.Factory.StartNew(() => fetch_invoice_docs_for_priorprocessing(true, false));
             //====================
 
             //Hide Prior Processing

@@ -51,7 +51,7 @@ namespace ELNEBEX.UI
         /// Fetches to this computer the statements and/or invoices of the last 30 days of runs, so
         /// the prior-processing lists open their documents without waiting for downloads.
         /// </summary>
-        private void open_invoiec_docs_for_priorprocssing(bool statements, bool invoiceDocs)
+        private void fetch_invoice_docs_for_priorprocessing(bool statements, bool invoiceDocs)
         {
             string mc = _MC ?? Helper.carrier.Item1;
             var titles = new List<string>();

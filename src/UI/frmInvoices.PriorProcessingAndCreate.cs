@@ -233,8 +233,8 @@ namespace ELNEBEX.UI
             {
                 List<invoices> invoiceList = dgvProcessInvoices.DataSource as List<invoices>;
                 // Sorting before grouping leaves the distinct broker names in alphabetical order,
-                // so UniqueWords[0] is the first broker alphabetically.
-                List<string> UniqueWords = invoiceList.OrderBy(dr => dr["LoadBroker"].ToString()).GroupBy(dr => dr["LoadBroker"].ToString()).Select(g => g.Key).ToList();
+                // so uniqueBrokers[0] is the first broker alphabetically.
+                List<string> uniqueBrokers = invoiceList.OrderBy(dr => dr["LoadBroker"].ToString()).GroupBy(dr => dr["LoadBroker"].ToString()).Select(g => g.Key).ToList();
 
                 // && binds tighter than ||. The list is rebuilt when the combo is empty, when the
                 // number of current brokers already in the combo differs from the item count, or
@@ -242,19 +242,19 @@ namespace ELNEBEX.UI
                 // joins all the old ones.
                 // For example, items {A,B} with brokers {A,C} gives 1 != 2, so the list is
                 // rebuilt.
-                if (UniqueWords.Where(a => cmbSelectBroker.Items.Contains(a)).Count() != cmbSelectBroker.Items.Count && cmbSelectBroker.Items.Count > 0 || cmbSelectBroker.Items.Count == 0 || UniqueWords.Count != cmbSelectBroker.Items.Count)
+                if (uniqueBrokers.Where(a => cmbSelectBroker.Items.Contains(a)).Count() != cmbSelectBroker.Items.Count && cmbSelectBroker.Items.Count > 0 || cmbSelectBroker.Items.Count == 0 || uniqueBrokers.Count != cmbSelectBroker.Items.Count)
                 {
                     cmbSelectBroker.Items.Clear();
-                    cmbSelectBroker.Items.AddRange(UniqueWords.ToArray());
+                    cmbSelectBroker.Items.AddRange(uniqueBrokers.ToArray());
                 }
 
-                // UniqueWords[0] below is only safe because the list is known to be non-empty
+                // uniqueBrokers[0] below is only safe because the list is known to be non-empty
                 // here.
                 if (invoiceList.Count > 0)
                 {
                     if (cmbSelectBroker.Text == "" && selectedBroker == "")
                     {
-                        selectedBroker = UniqueWords[0]; //set to first broker
+                        selectedBroker = uniqueBrokers[0]; //set to first broker
                         cmbSelectBroker.Text = selectedBroker;
                     }
                     else if (selectedBroker == "")
@@ -360,7 +360,7 @@ namespace ELNEBEX.UI
             // "1001, 1002" gives two entries.
             List<string> searchTerms = pageRangeSearchText.Split(new string[] { "\t\n", "\r\n", "\n", "\r", "\t", " ", "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
-            List<string> arrlist = searchTerms.Select(s => sqlEscape(s)).ToList();
+            List<string> escapedTerms = searchTerms.Select(s => sqlEscape(s)).ToList();
 
             string whrClause = " WHERE LoadThisCo = '" + sqlEscape(_MC) + "'";
 
@@ -369,13 +369,13 @@ namespace ELNEBEX.UI
             if (searchDept == "Invoice Number(s)")
             {
                 whrClause +=
-                    " AND LoadInvoiceNumber IN('" + string.Join("','", arrlist.ToArray()) + "') ORDER BY LoadDate DESC";
+                    " AND LoadInvoiceNumber IN('" + string.Join("','", escapedTerms.ToArray()) + "') ORDER BY LoadDate DESC";
             }
 
             else if (searchDept == "Load Number(s)")
             {
                 whrClause +=
-                    " AND LoadNumber IN('" + string.Join("','", arrlist.ToArray()) + "') ORDER BY LoadDate DESC";
+                    " AND LoadNumber IN('" + string.Join("','", escapedTerms.ToArray()) + "') ORDER BY LoadDate DESC";
             }
 
             else if (searchDept == "Broker(s)")
@@ -460,10 +460,10 @@ namespace ELNEBEX.UI
 
                         List<string> loadIDs = new List<string>();
 
-                        foreach (invoices intf in invoiceList)
+                        foreach (invoices invoice in invoiceList)
                         {
-                            loadIDs.Add("'" + intf.LoadID + "'");
-                            intf.doNotFactor = "Yes";
+                            loadIDs.Add("'" + invoice.LoadID + "'");
+                            invoice.doNotFactor = "Yes";
                         }
 
                         string updateLoadTable = $"LoadFactoredDate = NULL," + //reset the factoring date to null

@@ -454,23 +454,23 @@ namespace ELNEBEX.UI
                 // forced visible when the loop ends.
                 for (int i = 1; i <= 12; i++)
                 {
-                    BackgroundWorker loadProForms = new BackgroundWorker();
-                    loadProForms.DoWork += (s, ee) =>
+                    BackgroundWorker flashDelay = new BackgroundWorker();
+                    flashDelay.DoWork += (s, ee) =>
                     {
                         System.Threading.Thread.Sleep(500);
                     };
-                    loadProForms.RunWorkerCompleted += (s, ee) =>
+                    flashDelay.RunWorkerCompleted += (s, ee) =>
                     {
                         if (lblInstructions.Visible == true)
                             lblInstructions.Visible = false;
                         else
                             lblInstructions.Visible = true;
                     };
-                    loadProForms.RunWorkerAsync();
+                    flashDelay.RunWorkerAsync();
 
                     // Pumping messages while waiting lets the completion handler toggle the label,
                     // and keeps the form repainting, during the 500 ms sleep on the worker thread.
-                    while (loadProForms.IsBusy)
+                    while (flashDelay.IsBusy)
                     {
                         Application.DoEvents();
                     }
@@ -510,7 +510,7 @@ namespace ELNEBEX.UI
                 radioButtonInvoice.Checked = true;
             }
 
-            string head = InvoiceOrFactorOrDirectBill;
+            string department = InvoiceOrFactorOrDirectBill;
             // Clearing the static value means a later opening of the form defaults to Invoice
             // unless the caller sets it again.
             InvoiceOrFactorOrDirectBill = "";
@@ -543,7 +543,7 @@ namespace ELNEBEX.UI
 
 
 
-            showAlert.showNotifyIcon(notifyIconInvoices, "ELNEBEX_Invoices", "Ready", $"Department: {head}");
+            showAlert.showNotifyIcon(notifyIconInvoices, "ELNEBEX_Invoices", "Ready", $"Department: {department}");
 
             checkBoxDoNotFactorNewInvoices.Left = dgvProcessInvoices.Left;
             // The checkbox is placed just below the process grid and anchored bottom-left, so it
