@@ -303,9 +303,7 @@ namespace ELNEBEX.UI
             }
 
 
-            var invoiceSummary = APP.invoices.get_summary(invss);
-
-            dgvInvoicesSummary.DataSource = invoiceSummary;
+            dgvInvoicesSummary.DataSource = APP.invoices.get_summary(invss);
 
             dgvInvoicesSummary.EnableHeadersVisualStyles = false;
             dgvInvoicesSummary.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name, 8, FontStyle.Bold);

@@ -508,8 +508,7 @@ namespace ELNEBEX.UI
                 btnCloseInvoicing.Enabled = true;
                 // The next invoice number is recalculated after every attempt, whether it
                 // succeeded, returned early or failed.
-                long nextInvNo = invoices.next_invoice_number_calculate();
-                this.integerTextBox1.Text = nextInvNo.ToString();
+                this.integerTextBox1.Text = invoices.next_invoice_number_calculate().ToString();
             }
 
         }

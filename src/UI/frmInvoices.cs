@@ -526,8 +526,7 @@ namespace ELNEBEX.UI
             // A starting value is placed in the box before the next number is calculated, and the
             // calculated value then replaces it.
             integerTextBox1.Text = "1001";
-            long nextInvoiceNumber = invoices.next_invoice_number_calculate();
-            integerTextBox1.Text = nextInvoiceNumber.ToString();
+            integerTextBox1.Text = invoices.next_invoice_number_calculate().ToString();
 
             noticeFlasher = "Yes";
 
