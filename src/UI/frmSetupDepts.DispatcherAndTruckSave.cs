@@ -268,11 +268,11 @@ namespace ELNEBEX.UI
             TextBox txtTruckNumber2 = txtTruckNumber;
             Button btnTruckSaveData2 = btnTruckSaveData;
             Panel panelTrucks2 = panelTrucks;
-            string NewDispatcherText = "New Truck";
-            string ExistDispatcherText = "Existing Truck";
+            string NewTruckText = "New Truck";
+            string ExistTruckText = "Existing Truck";
 
             Control snd = (Control)sender;
-            Trucks staff_ = null;
+            Trucks truck_ = null;
             string idNumb = txtTruckNumber2.Text.ToUpper().Trim();
             string btnText = "Save Truck Data";
             string btnExistText = "Truck Exists Already";
@@ -281,8 +281,8 @@ namespace ELNEBEX.UI
             {
                 btnText = "Save Staff Data";
                 btnExistText = "Staff Exists Already";
-                NewDispatcherText = "New Staff";
-                ExistDispatcherText = "Existing Staff";
+                NewTruckText = "New Staff";
+                ExistTruckText = "Existing Staff";
             }
             doTruck(thisTruck);
 
@@ -293,54 +293,54 @@ namespace ELNEBEX.UI
                 ("SELECT * FROM tblTrucks WHERE TrMC = @TrMC AND (TrNumber LIKE CONCAT('%',@TrNumber,'%') OR TrVIN LIKE CONCAT('%',@TrNumber,'%') OR TrRegistration LIKE CONCAT('%',@TrNumber,'%'))",
                 new { TrNumber = idNumb, TrMC = _MC });
 
-                staff_ = theTrucks?.Where(a => a.TrNumber == idNumb).FirstOrDefault() ?? null;
-                if (staff_ == null && !String.IsNullOrWhiteSpace(txtTruckVINText))
+                truck_ = theTrucks?.Where(a => a.TrNumber == idNumb).FirstOrDefault() ?? null;
+                if (truck_ == null && !String.IsNullOrWhiteSpace(txtTruckVINText))
                 {
                     return;
                 }
-                if (staff_ != null)
+                if (truck_ != null)
                 {
-                    staff_.TrEndDate = (DateTime.TryParse(staff_.TrEndDate ?? "", out DateTime trEnd) && trEnd >= new DateTime(2000, 1, 1) ? trEnd.ToString("MM/dd/yyyy") : null);
-                    staff_.TrStartDate = (DateTime.TryParse(staff_.TrStartDate ?? "", out DateTime trStart) && trStart >= new DateTime(2000, 1, 1) ? trStart.ToString("MM/dd/yyyy") : null);
+                    truck_.TrEndDate = (DateTime.TryParse(truck_.TrEndDate ?? "", out DateTime trEnd) && trEnd >= new DateTime(2000, 1, 1) ? trEnd.ToString("MM/dd/yyyy") : null);
+                    truck_.TrStartDate = (DateTime.TryParse(truck_.TrStartDate ?? "", out DateTime trStart) && trStart >= new DateTime(2000, 1, 1) ? trStart.ToString("MM/dd/yyyy") : null);
                 }
                 if (!String.IsNullOrWhiteSpace(idNumb))
                 {
-                    if (staff_ == null)
+                    if (truck_ == null)
                     {
-                        staff_ = theTrucks?.Where(a => a.TrNumber.Contains(idNumb)).FirstOrDefault() ?? null;
+                        truck_ = theTrucks?.Where(a => a.TrNumber.Contains(idNumb)).FirstOrDefault() ?? null;
                     }
-                    if (staff_ == null)
+                    if (truck_ == null)
                     {
-                        staff_ = theTrucks?.Where(a => a.TrVIN.Contains(idNumb)).FirstOrDefault() ?? null;
+                        truck_ = theTrucks?.Where(a => a.TrVIN.Contains(idNumb)).FirstOrDefault() ?? null;
                     }
-                    if (staff_ == null)
+                    if (truck_ == null)
                     {
-                        staff_ = theTrucks?.Where(a => a.TrRegistration.Contains(idNumb)).FirstOrDefault() ?? null;
+                        truck_ = theTrucks?.Where(a => a.TrRegistration.Contains(idNumb)).FirstOrDefault() ?? null;
                     }
                 }
-                thisTruck = staff_;
+                thisTruck = truck_;
                 doTruck(new Trucks() { TrNumber = idNumb, TrStartDate = DateTime.Now.ToString("MM/dd/yyyy") });
 
                 labelTruckOwnerIDGet.Text = "";
-                if (staff_ != null)
+                if (truck_ != null)
                 {
-                    labelTruckOwnerIDGet.Text = staff_.OwnerID ?? "";
+                    labelTruckOwnerIDGet.Text = truck_.OwnerID ?? "";
                 }
                 getOwnerDetails(lblTruckOwner, labelTruckOwnerIDGet.Text, Helper.master_Owners);
             }
-            Trucks theActualTruck = doTruck(staff_);
+            Trucks theActualTruck = doTruck(truck_);
             idNumb = txtTruckNumber2.Text.ToUpper().Trim();
             if (thisTruck?.TrNumber == idNumb && !String.IsNullOrWhiteSpace(idNumb))
             {
                 btnTruckSaveData2.Enabled = false;
                 btnTruckSaveData2.Text = btnExistText;
-                lblTruckNewNotice2.Text = ExistDispatcherText;
+                lblTruckNewNotice2.Text = ExistTruckText;
             }
             else
             {
                 btnTruckSaveData2.Enabled = true;
                 btnTruckSaveData2.Text = btnText;
-                lblTruckNewNotice2.Text = NewDispatcherText;
+                lblTruckNewNotice2.Text = NewTruckText;
             }
             string lblText = ((DateTime.TryParse(theActualTruck.TrEndDate, out DateTime ectd) ? ectd : DateTime.Today.AddDays(7)) <= DateTime.Today ? "InActive" : "Active");
             lblTruckActiveInActive2.Text = lblText;
@@ -359,8 +359,8 @@ namespace ELNEBEX.UI
             }
             if (thisTruck.isMissing == "")
             {
-                string strSQLForDispatcher = (thisTruck.TruckID > -1 ? Update_tblTrucks : Insert_tblTrucks);
-                if (strSQLForDispatcher == Update_tblTrucks)
+                string strSQLForTruck = (thisTruck.TruckID > -1 ? Update_tblTrucks : Insert_tblTrucks);
+                if (strSQLForTruck == Update_tblTrucks)
                 {
                     if (MessageBox.Show("Click 'Yes' to confirm the update of Truck " + thisTruck.TrNumber + " data",
                         "UPDATING TRUCK DATA", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation) != DialogResult.Yes)
@@ -399,7 +399,7 @@ namespace ELNEBEX.UI
                 {
                     thisTruck.TrServiceIntervals = "12000";
                 }
-                DapperAccess.updateDataWithParamsMySQL(strSQLForDispatcher, thisTruck);
+                DapperAccess.updateDataWithParamsMySQL(strSQLForTruck, thisTruck);
                 Helper.updateDateFields("Trucks");
                 Helper.get_trucks();
                 doTruck(new Trucks());

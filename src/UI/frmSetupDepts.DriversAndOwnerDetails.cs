@@ -236,80 +236,80 @@ namespace ELNEBEX.UI
         /// a driver given, loads it instead. In both cases it writes the result back into the
         /// controls and returns it.
         /// </summary>
-        Drivers doDriver(Drivers driverss = null)
+        Drivers doDriver(Drivers driver = null)
         {
-            Drivers staff = new Drivers();
-            if (driverss == null)
+            Drivers thisDriver = new Drivers();
+            if (driver == null)
             {
                 // DriverID -1 marks a record that has not been saved yet. The save handler picks
                 // INSERT rather than UPDATE because of it.
-                staff.DriverID = -1;
-                staff.FirstName = txtDriverFirstName.Text.ToUpper().Trim();
-                staff.LastName = txtDriverLastName.Text.ToUpper().Trim();
-                staff.Address = txtDriverAddress.Text.ToUpper().Trim();
-                staff.City = txtDriverCity.Text.ToUpper().Trim();
-                staff.State = txtDriverState.Text.ToUpper().Trim();
-                staff.Zip = txtDriverZip.Text.ToUpper().Trim();
-                staff.CellPhone = phoneFormat(txtDriverCellPhone1.Text.ToUpper().Trim());
-                staff.HomePhone = phoneFormat(txtDriverCellPhone2.Text.ToUpper().Trim());
-                staff.EmailAddress = txtDriverEmail1.Text.ToLower().Replace(" ", "").Trim();
-                staff.DriverNumber = Identifier_Number_Formatted(txtDriverNumber.Text.ToUpper().Trim());
-                staff.StartDate = mtxtDriverStart.Text.ToUpper().Trim();
-                staff.EndDate = mtxtDriverLast.Text.ToUpper().Trim();
+                thisDriver.DriverID = -1;
+                thisDriver.FirstName = txtDriverFirstName.Text.ToUpper().Trim();
+                thisDriver.LastName = txtDriverLastName.Text.ToUpper().Trim();
+                thisDriver.Address = txtDriverAddress.Text.ToUpper().Trim();
+                thisDriver.City = txtDriverCity.Text.ToUpper().Trim();
+                thisDriver.State = txtDriverState.Text.ToUpper().Trim();
+                thisDriver.Zip = txtDriverZip.Text.ToUpper().Trim();
+                thisDriver.CellPhone = phoneFormat(txtDriverCellPhone1.Text.ToUpper().Trim());
+                thisDriver.HomePhone = phoneFormat(txtDriverCellPhone2.Text.ToUpper().Trim());
+                thisDriver.EmailAddress = txtDriverEmail1.Text.ToLower().Replace(" ", "").Trim();
+                thisDriver.DriverNumber = Identifier_Number_Formatted(txtDriverNumber.Text.ToUpper().Trim());
+                thisDriver.StartDate = mtxtDriverStart.Text.ToUpper().Trim();
+                thisDriver.EndDate = mtxtDriverLast.Text.ToUpper().Trim();
                 // The screen shows percentages, and the database stores fractions. An entry of
                 // "12%" is stored as "0.12". An empty or unparsable entry defaults to 12% for
                 // dispatch and 100% for driver pay.
-                staff.DispatchPercent = string.IsNullOrWhiteSpace(txtDriverDispatchPercent.Text) ? "0.12" : (double.TryParse(txtDriverDispatchPercent.Text.Replace("%", "").Trim(), out double dispBsePer) ? dispBsePer / 100 : 0.12).ToString();
-                staff.DriverPayPercent = string.IsNullOrWhiteSpace(txtDriverPercent.Text) ? "1" : (double.TryParse(txtDriverPercent.Text.Replace("%", "").Trim(), out double drpayPer) ? drpayPer / 100 : 1).ToString();
+                thisDriver.DispatchPercent = string.IsNullOrWhiteSpace(txtDriverDispatchPercent.Text) ? "0.12" : (double.TryParse(txtDriverDispatchPercent.Text.Replace("%", "").Trim(), out double dispBsePer) ? dispBsePer / 100 : 0.12).ToString();
+                thisDriver.DriverPayPercent = string.IsNullOrWhiteSpace(txtDriverPercent.Text) ? "1" : (double.TryParse(txtDriverPercent.Text.Replace("%", "").Trim(), out double drpayPer) ? drpayPer / 100 : 1).ToString();
                 // The mileage rates default to 0.55 loaded and 0.25 empty, and 50 empty miles are
                 // free.
-                staff.HiredMileageRate = string.IsNullOrWhiteSpace(txtDriverLoadedRate.Text) ? "0.55" : (double.TryParse(txtDriverLoadedRate.Text.Replace("$", "").Trim(), out double drmilRate) ? drmilRate : 0.55).ToString();
-                staff.DeadHeadMileageRate = string.IsNullOrWhiteSpace(txtDriverEmptyRate.Text) ? "0.25" : (double.TryParse(txtDriverEmptyRate.Text.Replace("$", "").Trim(), out double drdhmilRate) ? drdhmilRate : 0.25).ToString();
-                staff.FreeDeadHeadMiles = string.IsNullOrWhiteSpace(txtDriverFreeEmptyMiles.Text) ? "50" : (double.TryParse(txtDriverFreeEmptyMiles.Text.Trim(), out double drdhfreemil) ? drdhfreemil : 50).ToString();
-                staff.CurrentPayPlan = cmbDriverPayPlan.Text.Trim();
-                staff.FullName = staff.FirstName + " " + staff.LastName;
-                staff.AddressSingleLine = staff.Address + ", " + staff.City + ", " + staff.State + " " + staff.Zip;
-                staff.MC_Number = _MC;
+                thisDriver.HiredMileageRate = string.IsNullOrWhiteSpace(txtDriverLoadedRate.Text) ? "0.55" : (double.TryParse(txtDriverLoadedRate.Text.Replace("$", "").Trim(), out double drmilRate) ? drmilRate : 0.55).ToString();
+                thisDriver.DeadHeadMileageRate = string.IsNullOrWhiteSpace(txtDriverEmptyRate.Text) ? "0.25" : (double.TryParse(txtDriverEmptyRate.Text.Replace("$", "").Trim(), out double drdhmilRate) ? drdhmilRate : 0.25).ToString();
+                thisDriver.FreeDeadHeadMiles = string.IsNullOrWhiteSpace(txtDriverFreeEmptyMiles.Text) ? "50" : (double.TryParse(txtDriverFreeEmptyMiles.Text.Trim(), out double drdhfreemil) ? drdhfreemil : 50).ToString();
+                thisDriver.CurrentPayPlan = cmbDriverPayPlan.Text.Trim();
+                thisDriver.FullName = thisDriver.FirstName + " " + thisDriver.LastName;
+                thisDriver.AddressSingleLine = thisDriver.Address + ", " + thisDriver.City + ", " + thisDriver.State + " " + thisDriver.Zip;
+                thisDriver.MC_Number = _MC;
                 // Combines the MC number and the driver number into a key that should be unique
                 // per carrier, for example "123_D01".
-                staff.unik_Field_Added = staff.MC_Number + '_' + staff.DriverNumber;
+                thisDriver.unik_Field_Added = thisDriver.MC_Number + '_' + thisDriver.DriverNumber;
                 // Removing "/" catches a masked box that holds only separators. In that case the
                 // start date becomes today.
-                if (string.IsNullOrWhiteSpace(staff.StartDate?.Replace("/", "")))
+                if (string.IsNullOrWhiteSpace(thisDriver.StartDate?.Replace("/", "")))
                 {
-                    staff.StartDate = DateTime.Today.ToString("MM/dd/yyyy");
+                    thisDriver.StartDate = DateTime.Today.ToString("MM/dd/yyyy");
                 }
             }
             else
             {
-                staff = driverss;
+                thisDriver = driver;
                 // Shows the database ID of the loaded driver.
-                lblDriverID.Text = driverss.DriverID.ToString();
+                lblDriverID.Text = driver.DriverID.ToString();
             }
-            txtDriverFirstName.Text = staff.FirstName;
-            txtDriverLastName.Text = staff.LastName;
-            txtDriverAddress.Text = staff.Address;
-            txtDriverCity.Text = staff.City;
-            txtDriverState.Text = staff.State;
-            txtDriverZip.Text = staff.Zip;
-            txtDriverCellPhone1.Text = staff.CellPhone;
-            txtDriverCellPhone2.Text = staff.HomePhone;
-            txtDriverEmail1.Text = staff.EmailAddress;
-            txtDriverNumber.Text = staff.DriverNumber;
-            mtxtDriverStart.Text = ELNEBEX.BusinessLogic.formats.format.dateFormat_to_display(staff.StartDate);
+            txtDriverFirstName.Text = thisDriver.FirstName;
+            txtDriverLastName.Text = thisDriver.LastName;
+            txtDriverAddress.Text = thisDriver.Address;
+            txtDriverCity.Text = thisDriver.City;
+            txtDriverState.Text = thisDriver.State;
+            txtDriverZip.Text = thisDriver.Zip;
+            txtDriverCellPhone1.Text = thisDriver.CellPhone;
+            txtDriverCellPhone2.Text = thisDriver.HomePhone;
+            txtDriverEmail1.Text = thisDriver.EmailAddress;
+            txtDriverNumber.Text = thisDriver.DriverNumber;
+            mtxtDriverStart.Text = ELNEBEX.BusinessLogic.formats.format.dateFormat_to_display(thisDriver.StartDate);
             // Clears the default MinValue date so that an empty end date displays blank.
-            mtxtDriverLast.Text = ELNEBEX.BusinessLogic.formats.format.dateFormat_to_display(staff.EndDate).Replace("01/01/0001", "");
-            txtDriverDispatchPercent.Text = percentFormat(staff.DispatchPercent ?? "0");
-            txtDriverPercent.Text = percentFormat(staff.DriverPayPercent ?? "1");
+            mtxtDriverLast.Text = ELNEBEX.BusinessLogic.formats.format.dateFormat_to_display(thisDriver.EndDate).Replace("01/01/0001", "");
+            txtDriverDispatchPercent.Text = percentFormat(thisDriver.DispatchPercent ?? "0");
+            txtDriverPercent.Text = percentFormat(thisDriver.DriverPayPercent ?? "1");
             // double.Parse throws if a loaded driver has a rate that is not numeric.
-            txtDriverLoadedRate.Text = (double.Parse(staff.HiredMileageRate ?? "0.55")).ToString("$ #,##0.00");
-            txtDriverEmptyRate.Text = (double.Parse(staff.DeadHeadMileageRate ?? "0.25")).ToString("$ #,##0.00");
-            txtDriverFreeEmptyMiles.Text = staff.FreeDeadHeadMiles ?? "50";
-            cmbDriverPayPlan.Text = staff.CurrentPayPlan ?? "Percent";
-            lblDriverFullName.Text = staff.FirstName + " " + staff.LastName;
-            lblDriverFullAddress.Text = staff.Address + "\n" + staff.City + ", " + staff.State + " " + staff.Zip;
+            txtDriverLoadedRate.Text = (double.Parse(thisDriver.HiredMileageRate ?? "0.55")).ToString("$ #,##0.00");
+            txtDriverEmptyRate.Text = (double.Parse(thisDriver.DeadHeadMileageRate ?? "0.25")).ToString("$ #,##0.00");
+            txtDriverFreeEmptyMiles.Text = thisDriver.FreeDeadHeadMiles ?? "50";
+            cmbDriverPayPlan.Text = thisDriver.CurrentPayPlan ?? "Percent";
+            lblDriverFullName.Text = thisDriver.FirstName + " " + thisDriver.LastName;
+            lblDriverFullAddress.Text = thisDriver.Address + "\n" + thisDriver.City + ", " + thisDriver.State + " " + thisDriver.Zip;
 
-            return staff;
+            return thisDriver;
         }
 
         #endregion HELPERS
