@@ -22,11 +22,12 @@ namespace ELNEBEX.UI
         public static Func<string, string> phoneFormat = (z) =>
         {
             string formattedPhone = "";
-            // x counts the digits kept so far (1 to 10), and it also decides where the dashes go.
-            int x = 0;
-            // y counts completed three-digit groups. It stops the dash after the third group, so
-            // the ninth digit gets none.
-            int y = 0;
+            // digitCount counts the digits kept so far (1 to 10), and it also decides where the
+            // dashes go.
+            int digitCount = 0;
+            // groupCount counts completed three-digit groups. It stops the dash after the third
+            // group, so the ninth digit gets none.
+            int groupCount = 0;
             if (!string.IsNullOrWhiteSpace(z))
             {
                 //check that the phone has digits and save it
@@ -36,27 +37,27 @@ namespace ELNEBEX.UI
                     if (char.IsDigit(cg))
                     {
                         string g = cg.ToString();
-                        x++;
+                        digitCount++;
                         // A 1 is dropped whenever it would be the first kept digit. After the
-                        // reset, x is 0 again, so "11555..." loses both ones. A 1 in any later
-                        // position is kept.
-                        if (g == "1" && x == 1)
+                        // reset, digitCount is 0 again, so "11555..." loses both ones. A 1 in any
+                        // later position is kept.
+                        if (g == "1" && digitCount == 1)
                         {
                             // Undoes the increment above, so the skipped 1 does not use up a
                             // position.
-                            x = 0;
+                            digitCount = 0;
                         }
-                        else if (x < 11)
+                        else if (digitCount < 11)
                         {
-                            // Positions 3, 6 and 9 end a group. y goes to 1, 2, then 3.
-                            if (x % 3 == 0)
+                            // Positions 3, 6 and 9 end a group. groupCount goes to 1, 2, then 3.
+                            if (digitCount % 3 == 0)
                             {
-                                y++;
+                                groupCount++;
                             }
                             // A dash is added only after positions 3 and 6, because at position 9
-                            // y is already 3. Example: digits 5551234567 give "555-" then "123-"
-                            // then "4567".
-                            formattedPhone += g + (x % 3 == 0 && y < 3 ? "-" : "");
+                            // groupCount is already 3. Example: digits 5551234567 give "555-" then
+                            // "123-" then "4567".
+                            formattedPhone += g + (digitCount % 3 == 0 && groupCount < 3 ? "-" : "");
                         }
                     }
                 }
@@ -616,12 +617,12 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = false;
+                    var active = false;
                     if (string.IsNullOrWhiteSpace(EndDate))
                     {
-                        y = true;
+                        active = true;
                     }
-                    return y;
+                    return active;
                 }
             }
 
@@ -635,79 +636,79 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = "";
+                    var missing = "";
                     if (string.IsNullOrWhiteSpace(DriverNumber))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("DriverNumber");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("DriverNumber");
                     }
                     if (string.IsNullOrWhiteSpace(FirstName))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FirstName");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FirstName");
                     }
                     if (string.IsNullOrWhiteSpace(LastName))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("LastName");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("LastName");
                     }
                     if (string.IsNullOrWhiteSpace(Address))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Address");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Address");
                     }
                     if (string.IsNullOrWhiteSpace(City))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("City");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("City");
                     }
                     if (string.IsNullOrWhiteSpace(State))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("State");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("State");
                     }
                     if (string.IsNullOrWhiteSpace(Zip))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Zip");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Zip");
                     }
                     if (string.IsNullOrWhiteSpace(CellPhone))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("CellPhone");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("CellPhone");
                     }
 
                     if (string.IsNullOrWhiteSpace(EmailAddress))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("EmailAddress");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("EmailAddress");
                     }
                     // StartDate must also parse as a date, not just be non-blank.
                     // DateTime.TryParse follows the current culture, so the same text can pass on
                     // one machine and fail on another.
                     if (string.IsNullOrWhiteSpace(StartDate) || !DateTime.TryParse(StartDate, out _))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StartDate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StartDate");
                     }
                     if (string.IsNullOrWhiteSpace(DispatchPercent))
                     {
                         // The label shown here is CarrierDispatchPercent, although the property
                         // checked is DispatchPercent. Keep that in mind when matching messages
                         // back to fields.
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("CarrierDispatchPercent");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("CarrierDispatchPercent");
                     }
                     if (string.IsNullOrWhiteSpace(DriverPayPercent))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("DriverPayPercent");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("DriverPayPercent");
                     }
                     if (string.IsNullOrWhiteSpace(HiredMileageRate))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("HiredMileageRate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("HiredMileageRate");
                     }
                     if (string.IsNullOrWhiteSpace(DeadHeadMileageRate))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("DeadHeadMileageRate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("DeadHeadMileageRate");
                     }
                     if (string.IsNullOrWhiteSpace(FreeDeadHeadMiles))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FreeDeadHeadMiles");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FreeDeadHeadMiles");
                     }
                     if (string.IsNullOrWhiteSpace(CurrentPayPlan))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("CurrentPayPlan");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("CurrentPayPlan");
                     }
-                    return y;
+                    return missing;
                 }
             }
 
@@ -823,12 +824,12 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = false;
+                    var active = false;
                     if (string.IsNullOrWhiteSpace(sEndDate))
                     {
-                        y = true;
+                        active = true;
                     }
-                    return y;
+                    return active;
                 }
             }
 
@@ -840,60 +841,60 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = "";
+                    var missing = "";
                     if (string.IsNullOrWhiteSpace(sFirstName))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FirstName");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FirstName");
                     }
                     if (string.IsNullOrWhiteSpace(sLastName))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("LastName");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("LastName");
                     }
                     if (string.IsNullOrWhiteSpace(sAddress))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Address");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Address");
                     }
                     if (string.IsNullOrWhiteSpace(sCity))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("City");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("City");
                     }
                     if (string.IsNullOrWhiteSpace(sState))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("State");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("State");
                     }
                     if (string.IsNullOrWhiteSpace(sZip))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Zip");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Zip");
                     }
                     if (string.IsNullOrWhiteSpace(sPhone))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Phone");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Phone");
                     }
                     // The length test counts every character in the string, not just
                     // alphanumerics. Whitespace alone is caught earlier by IsNullOrWhiteSpace, but
                     // a value such as "A " has length 2 and passes.
                     if (string.IsNullOrWhiteSpace(sStaffNumber) || sStaffNumber.Length < 2)
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StaffNumber") + " : At least 2 alphanumeric characters";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StaffNumber") + " : At least 2 alphanumeric characters";
                     }
 
                     if (string.IsNullOrWhiteSpace(sEmailAddress) || !System.Text.RegularExpressions.Regex.IsMatch(sEmailAddress.ToLower(), @"[a-z0-9\.\-\+]{2,}\@[a-z0-9\.\-]{2,}\.[a-z0-9]{2,}"))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("EmailAddress") + " : Valid email address required";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("EmailAddress") + " : Valid email address required";
                     }
 
                     // Must be a date the current culture can parse.
                     if (string.IsNullOrWhiteSpace(sStartDate) || !DateTime.TryParse(sStartDate, out _))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StartDate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StartDate");
                     }
 
                     if (string.IsNullOrWhiteSpace(sStaffPayPlan))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StaffPayPlan");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StaffPayPlan");
                     }
 
-                    return y;
+                    return missing;
                 }
             }
 
@@ -1132,12 +1133,12 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = false;
+                    var active = false;
                     if (string.IsNullOrWhiteSpace(TrEndDate))
                     {
-                        y = true;
+                        active = true;
                     }
-                    return y;
+                    return active;
                 }
             }
 
@@ -1149,53 +1150,53 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = "";
+                    var missing = "";
                     if (string.IsNullOrWhiteSpace(TrYear))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckYear");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckYear");
                     }
 
                     // The VIN must be exactly 17 characters by string length. The characters
                     // themselves are not checked, so spaces or symbols still count toward the 17.
                     if (string.IsNullOrWhiteSpace(TrVIN) || TrVIN.Length != 17)
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckVIN") + " : 17 alphanumeric characters";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckVIN") + " : 17 alphanumeric characters";
                     }
                     if (string.IsNullOrWhiteSpace(TrMake))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckMake");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckMake");
                     }
                     if (string.IsNullOrWhiteSpace(TrModel))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckModel");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckModel");
                     }
                     // Counts all characters, so at least two characters of any kind pass.
                     if (string.IsNullOrWhiteSpace(TrNumber) || TrNumber.Length < 2)
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckNumber") + " : At least 2 alphanumeric characters";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckNumber") + " : At least 2 alphanumeric characters";
                     }
                     if (string.IsNullOrWhiteSpace(TrStartDate) || !DateTime.TryParse(TrStartDate, out _))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckStartDate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckStartDate");
                     }
                     if (string.IsNullOrWhiteSpace(TrTireSize))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckTireSize");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckTireSize");
                     }
 
                     if (string.IsNullOrWhiteSpace(TrTireCount))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckTireCount");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckTireCount");
                     }
                     if (string.IsNullOrWhiteSpace(TrRegistration))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckPlateNumber");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckPlateNumber");
                     }
                     if (string.IsNullOrWhiteSpace(TrStateReg))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckPlateState");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TruckPlateState");
                     }
-                    return y;
+                    return missing;
                 }
             }
 
@@ -1402,12 +1403,12 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = false;
+                    var active = false;
                     if (string.IsNullOrWhiteSpace(TrailEndDate))
                     {
-                        y = true;
+                        active = true;
                     }
-                    return y;
+                    return active;
                 }
             }
 
@@ -1415,57 +1416,57 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = "";
+                    var missing = "";
                     // This test rejects only a blank VIN. The 17-character text is added to the
                     // message, but the length is not checked here.
                     if (string.IsNullOrWhiteSpace(TrailVIN))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerVIN") + " : 17 alphanumeric characters";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerVIN") + " : 17 alphanumeric characters";
                     }
                     if (string.IsNullOrWhiteSpace(TrailRegNumber))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerPlateNumber");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerPlateNumber");
                     }
                     if (string.IsNullOrWhiteSpace(TrailStateReg))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerPlateState");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerPlateState");
                     }
                     if (string.IsNullOrWhiteSpace(TrailNumber) || TrailNumber.Length < 2)
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerNumber") + " : At least 2 alphanumeric characters";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerNumber") + " : At least 2 alphanumeric characters";
                     }
                     if (string.IsNullOrWhiteSpace(TrailMake))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerMake");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerMake");
                     }
                     if (string.IsNullOrWhiteSpace(TrailModel))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerModel");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerModel");
                     }
                     if (string.IsNullOrWhiteSpace(TrailYear))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerYear");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerYear");
                     }
                     if (string.IsNullOrWhiteSpace(TrailType))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerType");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerType");
                     }
                     // The trailer start date must parse as a date under the current culture.
                     if (string.IsNullOrWhiteSpace(TrailStartDate) || !DateTime.TryParse(TrailStartDate, out _))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerStartDate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerStartDate");
                     }
                     if (string.IsNullOrWhiteSpace(TrailTireSize))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerTireSize");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerTireSize");
                     }
 
                     if (string.IsNullOrWhiteSpace(TrailTireCount))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerTireCount");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("TrailerTireCount");
                     }
 
-                    return y;
+                    return missing;
                 }
             }
 
@@ -1577,12 +1578,12 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = false;
+                    var active = false;
                     if (string.IsNullOrWhiteSpace(sEndDate))
                     {
-                        y = true;
+                        active = true;
                     }
-                    return y;
+                    return active;
                 }
             }
 
@@ -1593,54 +1594,54 @@ namespace ELNEBEX.UI
             {
                 get
                 {
-                    var y = "";
+                    var missing = "";
                     if (string.IsNullOrWhiteSpace(sFirstName))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FirstName");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("FirstName");
                     }
                     if (string.IsNullOrWhiteSpace(sLastName))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("LastName");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("LastName");
                     }
                     if (string.IsNullOrWhiteSpace(sAddress))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Address");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Address");
                     }
                     if (string.IsNullOrWhiteSpace(sCity))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("City");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("City");
                     }
                     if (string.IsNullOrWhiteSpace(sState))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("State");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("State");
                     }
                     if (string.IsNullOrWhiteSpace(sZip))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Zip");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Zip");
                     }
                     if (string.IsNullOrWhiteSpace(sPhone))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Phone");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("Phone");
                     }
                     // The length counts every character, as in the staff check.
                     if (string.IsNullOrWhiteSpace(sStaffNumber) || sStaffNumber.Length < 2)
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StaffNumber") + " : At least 2 alphanumeric characters";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StaffNumber") + " : At least 2 alphanumeric characters";
                     }
 
                     // This is the same unanchored, lowercased pattern used for staff, so a
                     // valid-looking address anywhere in the text passes.
                     if (string.IsNullOrWhiteSpace(sEmailAddress) || !System.Text.RegularExpressions.Regex.IsMatch(sEmailAddress.ToLower(), @"[a-z0-9\.\-\+]{2,}\@[a-z0-9\.\-]{2,}\.[a-z0-9]{2,}"))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("EmailAddress") + " : Valid email address required";
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("EmailAddress") + " : Valid email address required";
                     }
 
                     if (string.IsNullOrWhiteSpace(sStartDate) || !DateTime.TryParse(sStartDate, out _))
                     {
-                        y = y + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StartDate");
+                        missing = missing + "\n" + format.ReplaceCamelCaseUnderScoreWithSpace("StartDate");
                     }
 
-                    return y;
+                    return missing;
                 }
             }
 
