@@ -32,8 +32,7 @@ namespace ELNEBEX.UI {
 				Helper.get_owners();
 				// Passing a blank Owners back to doOwner clears the form after the save, so the
 				// next entry starts empty.
-				var ownerBoxes = new Owners();
-				doOwner(ownerBoxes);
+				doOwner(new Owners());
 				populateOwnerComboBoxList();
 			} else
 			{

@@ -88,8 +88,7 @@ namespace ELNEBEX.UI
                     // survive. Removing these checks would also strip dashes and dots.
                     if (cg == '-' || char.IsLetterOrDigit(cg) || cg == '.')
                     {
-                        string currentCharacter = cg.ToString();
-                        formattedInput += currentCharacter;
+                        formattedInput += cg.ToString();
                     }
                 }
             }
