@@ -123,58 +123,58 @@ namespace ELNEBEX.UI
                 var lblDisplay = lblDriverLoadsMessage;
                 lblDisplay.ForeColor = Color.Yellow;
                 lblDisplay.BringToFront();
-                var tempTabPage = tabPageDriverSettlement;
+                var tabPage = tabPageDriverSettlement;
 
                 // The default position is taken from the dispatcher loads grid, even on the driver
                 // tab. The focused grid below replaces it.
-                int tempTop = dispatcherSettleLoads.Top + 4;
-                int tempLeft = dispatcherSettleLoads.Left + 100;
+                int labelTop = dispatcherSettleLoads.Top + 4;
+                int labelLeft = dispatcherSettleLoads.Left + 100;
                 int rows = dgvTrucksInvolved.Rows.Count;
 
-                var message1 = "Loads available for settlement are displayed below";
+                var message = "Loads available for settlement are displayed below";
                 if (driverSettleExpenses.ContainsFocus)
                 {
-                    message1 = "Expenses available for settlement are displayed below";
-                    tempTop = driverSettleExpenses.Top + 4;
-                    tempLeft = driverSettleExpenses.Left + 100;
+                    message = "Expenses available for settlement are displayed below";
+                    labelTop = driverSettleExpenses.Top + 4;
+                    labelLeft = driverSettleExpenses.Left + 100;
                 }
                 else if (driverSettleRecurringExpenses.ContainsFocus)
                 {
-                    message1 = "Recurring expenses are displayed below";
-                    tempTop = driverSettleRecurringExpenses.Top + 4;
-                    tempLeft = driverSettleRecurringExpenses.Left + 50;
+                    message = "Recurring expenses are displayed below";
+                    labelTop = driverSettleRecurringExpenses.Top + 4;
+                    labelLeft = driverSettleRecurringExpenses.Left + 50;
                 }
                 else if (driverSettleNotes.ContainsFocus)
                 {
-                    message1 = "Settlement notes are displayed below";
-                    tempTop = driverSettleNotes.Top + 4;
-                    tempLeft = driverSettleNotes.Left + 50;
+                    message = "Settlement notes are displayed below";
+                    labelTop = driverSettleNotes.Top + 4;
+                    labelLeft = driverSettleNotes.Left + 50;
 
                 }
                 else if (driverSettleFuelCards.ContainsFocus)
                 {
-                    message1 = "Driver Fuel Cards";
-                    tempTop = driverSettleFuelCards.Top + 4;
-                    tempLeft = driverSettleFuelCards.Left + 5;
+                    message = "Driver Fuel Cards";
+                    labelTop = driverSettleFuelCards.Top + 4;
+                    labelLeft = driverSettleFuelCards.Left + 5;
                 }
                 else if (driverSettleStatements.ContainsFocus)
                 {
-                    message1 = "Prior Settlements";
-                    tempTop = driverSettleStatements.Top + 4;
-                    tempLeft = driverSettleStatements.Left + 5;
+                    message = "Prior Settlements";
+                    labelTop = driverSettleStatements.Top + 4;
+                    labelLeft = driverSettleStatements.Left + 5;
                 }
                 else if (dgvDriverSettleSummary.ContainsFocus)
                 {
-                    message1 = "Income/Expense Summary";
-                    tempTop = dgvDriverSettleSummary.Top + 4;
-                    tempLeft = dgvDriverSettleSummary.Left + 5;
+                    message = "Income/Expense Summary";
+                    labelTop = dgvDriverSettleSummary.Top + 4;
+                    labelLeft = dgvDriverSettleSummary.Left + 5;
                 }
                 else if (dgvTrucksInvolved.ContainsFocus)
                 {
                     // "Truck" or "Trucks", depending on the row count of the trucks grid.
-                    message1 = "Truck" + (rows == 1 ? "" : "s") + " Driven By Driver";
-                    tempTop = dgvTrucksInvolved.Top+4;
-                    tempLeft = dgvTrucksInvolved.Left +5;
+                    message = "Truck" + (rows == 1 ? "" : "s") + " Driven By Driver";
+                    labelTop = dgvTrucksInvolved.Top+4;
+                    labelLeft = dgvTrucksInvolved.Left +5;
                 }
 
                 lblDisplay.BackColor = driverSettleLoads.ColumnHeadersDefaultCellStyle.BackColor;
@@ -182,7 +182,7 @@ namespace ELNEBEX.UI
                 // "Loads av" and the loads message, the first 8 characters match, so typing goes
                 // on. Any mismatch means focus moved to another grid, so typing restarts from an
                 // empty label.
-                if (message1.Substring(0, (lblDisplay.Text.Length > message1.Length ? message1.Length : lblDisplay.Text.Length)) != lblDisplay.Text)
+                if (message.Substring(0, (lblDisplay.Text.Length > message.Length ? message.Length : lblDisplay.Text.Length)) != lblDisplay.Text)
                 {
                     DriverLoadsMessageCounter = 0;
                     lblDisplay.Text = "";
@@ -191,7 +191,7 @@ namespace ELNEBEX.UI
                 // The whole message has been typed. Hold it for 1.5 s on a worker thread, then
                 // hide the label. Pumping messages while waiting keeps the form responsive, but
                 // this tick handler does not return until the pause ends.
-                if(message1 == lblDisplay.Text && lblDisplay.Visible == true)
+                if(message == lblDisplay.Text && lblDisplay.Visible == true)
                 {
                     var bw = new System.ComponentModel.BackgroundWorker();
                     bw.DoWork += (s, ee)=> 
@@ -208,15 +208,15 @@ namespace ELNEBEX.UI
                         Application.DoEvents();
                     }
                 }
-                lblDisplay.Top = tempTop;
-                lblDisplay.Left = tempLeft;
+                lblDisplay.Top = labelTop;
+                lblDisplay.Left = labelLeft;
                 // Each tick adds one more character. The counter is passed in and written back
                 // through the same variable, so the typing position survives between ticks.
-                lblDisplay.Text = type_letters_out(out DriverLoadsMessageCounter, message1, DriverLoadsMessageCounter, false);
+                lblDisplay.Text = type_letters_out(out DriverLoadsMessageCounter, message, DriverLoadsMessageCounter, false);
 
                 // Only the grid that has focus keeps a visible selection. All other grids on the
                 // tab are cleared.
-                foreach(var control in tempTabPage.Controls.OfType<DataGridView>())
+                foreach(var control in tabPage.Controls.OfType<DataGridView>())
                 {
                     if (!control.ContainsFocus) { control.ClearSelection(); }
                 }
@@ -229,28 +229,28 @@ namespace ELNEBEX.UI
                 lblDisplay.ForeColor = Color.Yellow;
                 lblDisplay.BringToFront();
 
-                int tempTop = dispatcherSettleLoads.Top + 4;
-                int tempLeft = dispatcherSettleLoads.Left + 100;
+                int labelTop = dispatcherSettleLoads.Top + 4;
+                int labelLeft = dispatcherSettleLoads.Left + 100;
 
-                var message1 = "Loads available for settlement are displayed below";
+                var message = "Loads available for settlement are displayed below";
                 if (dispatcherSettleExpenses.ContainsFocus)
                 {
-                    message1 = "Expenses available for settlement are displayed below";
-                    tempTop = dispatcherSettleExpenses.Top + 4;
-                    tempLeft = dispatcherSettleExpenses.Left + 100;
+                    message = "Expenses available for settlement are displayed below";
+                    labelTop = dispatcherSettleExpenses.Top + 4;
+                    labelLeft = dispatcherSettleExpenses.Left + 100;
                 }
                 else if (dispatcherSettleStatements.ContainsFocus)
                 {
-                    message1 = "Prior Settlements";
-                    tempTop = dispatcherSettleStatements.Top + 4;
-                    tempLeft = dispatcherSettleStatements.Left + 5;
+                    message = "Prior Settlements";
+                    labelTop = dispatcherSettleStatements.Top + 4;
+                    labelLeft = dispatcherSettleStatements.Left + 5;
                 }
 
 
                 lblDisplay.BackColor = dispatcherSettleLoads.ColumnHeadersDefaultCellStyle.BackColor;
 
 
-                if (message1.Substring(0, (lblDisplay.Text.Length > message1.Length ? message1.Length : lblDisplay.Text.Length)) != lblDisplay.Text)
+                if (message.Substring(0, (lblDisplay.Text.Length > message.Length ? message.Length : lblDisplay.Text.Length)) != lblDisplay.Text)
                 {
                     // All three tabs share DriverLoadsMessageCounter. Only one tab is selected at
                     // a time, so a single typing position is enough.
@@ -259,7 +259,7 @@ namespace ELNEBEX.UI
                     lblDisplay.Visible = true;
                 }
 
-                if (message1 == lblDisplay.Text && lblDisplay.Visible == true)
+                if (message == lblDisplay.Text && lblDisplay.Visible == true)
                 {
                     System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
                     bw.DoWork += (s, ee) =>
@@ -277,10 +277,10 @@ namespace ELNEBEX.UI
                     }
                 }
 
-                lblDisplay.Top = tempTop;
-                lblDisplay.Left = tempLeft;
+                lblDisplay.Top = labelTop;
+                lblDisplay.Left = labelLeft;
 
-                lblDisplay.Text = type_letters_out(out DriverLoadsMessageCounter, message1, DriverLoadsMessageCounter, false);
+                lblDisplay.Text = type_letters_out(out DriverLoadsMessageCounter, message, DriverLoadsMessageCounter, false);
 
                 foreach (var control in tabPageDispatcherSettlement.Controls.OfType<DataGridView>())
                 {
@@ -302,34 +302,34 @@ namespace ELNEBEX.UI
                 var lblDisplay = lblOwnerLoadsMessage;
                 lblDisplay.ForeColor = Color.Yellow;
                 lblDisplay.BringToFront();
-                var tempTabPage = tabPageOwnerSettlement;
-                int tempTop = ownerSettleLoads.Top + 4;
-                int tempLeft = ownerSettleLoads.Left + 100;
+                var tabPage = tabPageOwnerSettlement;
+                int labelTop = ownerSettleLoads.Top + 4;
+                int labelLeft = ownerSettleLoads.Left + 100;
 
-                var message1 = "Loads available for settlement are displayed below";
+                var message = "Loads available for settlement are displayed below";
                 if (ownerSettleExpenses.ContainsFocus)
                 {
-                    message1 = "Expenses available for settlement are displayed below";
-                    tempTop = ownerSettleExpenses.Top + 4;
-                    tempLeft = ownerSettleExpenses.Left + 100;
+                    message = "Expenses available for settlement are displayed below";
+                    labelTop = ownerSettleExpenses.Top + 4;
+                    labelLeft = ownerSettleExpenses.Left + 100;
                 }
                 else if (ownerSettleStatements.ContainsFocus)
                 {
-                    message1 = "Prior Settlements";
-                    tempTop = ownerSettleStatements.Top + 4;
-                    tempLeft = ownerSettleStatements.Left + 5;
+                    message = "Prior Settlements";
+                    labelTop = ownerSettleStatements.Top + 4;
+                    labelLeft = ownerSettleStatements.Left + 5;
                 }
 
                 lblDisplay.BackColor = ownerSettleLoads.ColumnHeadersDefaultCellStyle.BackColor;
 
-                if(message1.Substring(0, (lblDisplay.Text.Length > message1.Length ? message1.Length : lblDisplay.Text.Length)) != lblDisplay.Text)
+                if(message.Substring(0, (lblDisplay.Text.Length > message.Length ? message.Length : lblDisplay.Text.Length)) != lblDisplay.Text)
                 {
                     DriverLoadsMessageCounter = 0;
                     lblDisplay.Text = "";
                     lblDisplay.Visible = true;
                 }
 
-                if (message1 == lblDisplay.Text && lblDisplay.Visible == true)
+                if (message == lblDisplay.Text && lblDisplay.Visible == true)
                 {
                     System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
                     bw.DoWork += (s, ee) =>
@@ -348,11 +348,11 @@ namespace ELNEBEX.UI
                 }
 
 
-                lblDisplay.Top = tempTop;
-                lblDisplay.Left = tempLeft;
+                lblDisplay.Top = labelTop;
+                lblDisplay.Left = labelLeft;
 
-                lblDisplay.Text = type_letters_out(out DriverLoadsMessageCounter, message1, DriverLoadsMessageCounter, false);
-                foreach (var control in tempTabPage.Controls.OfType<DataGridView>())
+                lblDisplay.Text = type_letters_out(out DriverLoadsMessageCounter, message, DriverLoadsMessageCounter, false);
+                foreach (var control in tabPage.Controls.OfType<DataGridView>())
                 {
                     if (!control.ContainsFocus) { control.ClearSelection(); }
                 }
@@ -545,11 +545,11 @@ namespace ELNEBEX.UI
                     // Loads are sorted newest first, so the first row gives the truck the driver
                     // used most recently. Unassigned loads are skipped. With no loads, truckNumber
                     // stays empty.
-                    var temp3dayAgo = Helper.loadsLoc.Select("LoadDriver1 = '" + driverNumber + "' AND NOT LoadTruck = 'UNASSIGNED'", "LoadDate DESC"); //newer loads first
+                    var driverLoads = Helper.loadsLoc.Select("LoadDriver1 = '" + driverNumber + "' AND NOT LoadTruck = 'UNASSIGNED'", "LoadDate DESC"); //newer loads first
 
-                    if(temp3dayAgo.Count() > 0)
+                    if(driverLoads.Count() > 0)
                     {
-                        truckNumber = temp3dayAgo[0]["LoadTruck"].ToString();
+                        truckNumber = driverLoads[0]["LoadTruck"].ToString();
                     }
 
 
@@ -692,25 +692,25 @@ namespace ELNEBEX.UI
                 try
                 {
                     var loadnumber = driverSettleLoads["Load_Number", e.RowIndex].Value.ToString();
-                    var load1 = dt.Select("Load_Number = '" + loadnumber + "'");
+                    var loadRows = dt.Select("Load_Number = '" + loadnumber + "'");
 
-                    if (load1.Count()>0)
+                    if (loadRows.Count()>0)
                     {
                         double factoredAmount, factoredReceipt, directBilled, brokerPaid;
 
                         // Missing or non-numeric amounts count as 0 in the checks below.
-                        factoredAmount = double.TryParse(load1[0]["FactoredAmount"].ToString(), out  factoredAmount) ? factoredAmount : 0;
-                        factoredReceipt = double.TryParse(load1[0]["FactoredReceipt"].ToString(), out  factoredReceipt) ? factoredReceipt : 0;
-                        directBilled = double.TryParse(load1[0]["DirectBilled"].ToString(), out  directBilled) ? directBilled : 0;
-                        brokerPaid = double.TryParse(load1[0]["BrokerPaid"].ToString(), out  brokerPaid) ? brokerPaid : 0;
-                        var donotfactor = load1[0]["doNotFactor"].ToString();
+                        factoredAmount = double.TryParse(loadRows[0]["FactoredAmount"].ToString(), out  factoredAmount) ? factoredAmount : 0;
+                        factoredReceipt = double.TryParse(loadRows[0]["FactoredReceipt"].ToString(), out  factoredReceipt) ? factoredReceipt : 0;
+                        directBilled = double.TryParse(loadRows[0]["DirectBilled"].ToString(), out  directBilled) ? directBilled : 0;
+                        brokerPaid = double.TryParse(loadRows[0]["BrokerPaid"].ToString(), out  brokerPaid) ? brokerPaid : 0;
+                        var donotfactor = loadRows[0]["doNotFactor"].ToString();
 
 
                         // Checks run in order and the first match wins. No invoice number comes
                         // first. Then factored without a receipt. Then not factored when
                         // doNotFactor is blank. Then direct billing, used when doNotFactor is set.
                         // Anything else falls back to "Not Yet Factored".
-                        if (string.IsNullOrWhiteSpace(load1[0]["LoadInvoiceNumber"].ToString()))
+                        if (string.IsNullOrWhiteSpace(loadRows[0]["LoadInvoiceNumber"].ToString()))
                         {
                             labelNotYetFactored.Text = "Load Not Yet Invoiced";
                         }
