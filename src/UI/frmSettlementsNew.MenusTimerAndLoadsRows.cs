@@ -38,10 +38,9 @@ namespace ELNEBEX.UI
                     int currRow = driverSettleExpenses.SelectedCells != null && driverSettleExpenses.SelectedCells.Count > 0 ? driverSettleExpenses.SelectedCells[0].RowIndex :
                                   driverSettleExpenses.Rows.Count > 0 ? driverSettleExpenses.Rows.Count - 1 : 0;
 
-                    List<newSettleDriver.driverSettleExpenses> driverSettleExpenses1 = new List<newSettleDriver.driverSettleExpenses>();
                     // Bind an empty list first so the grid drops its old rows before the Get
                     // Settlement handler rebinds it with fresh data.
-                    driverSettleExpenses.DataSource = driverSettleExpenses1;
+                    driverSettleExpenses.DataSource = new List<newSettleDriver.driverSettleExpenses>();
 
                     this.btnGetSettlementDriver_Click(this.btnGetSettlementDriver, null);
 
@@ -74,8 +73,7 @@ namespace ELNEBEX.UI
             {
                 try
                 {
-                    List<newSettleDispatcher.dispatcherSettleExpenses> driverSettleExpenses1 = new List<newSettleDispatcher.dispatcherSettleExpenses>();
-                    dispatcherSettleExpenses.DataSource = driverSettleExpenses1;
+                    dispatcherSettleExpenses.DataSource = new List<newSettleDispatcher.dispatcherSettleExpenses>();
 
                     this.btnGetSettlementDispatcher_Click(this.btnGetSettlementDispatcher, null);
                 }
@@ -94,8 +92,7 @@ namespace ELNEBEX.UI
             {
                 try
                 {
-                    List<newSettleOwner.ownerSettleExpenses> driverSettleExpenses1 = new List<newSettleOwner.ownerSettleExpenses>();
-                    ownerSettleExpenses.DataSource = driverSettleExpenses1;
+                    ownerSettleExpenses.DataSource = new List<newSettleOwner.ownerSettleExpenses>();
 
                     this.btnGetSettlementOwner_Click(this.btnGetSettlementOwner, null);
 
@@ -485,8 +482,7 @@ namespace ELNEBEX.UI
                     // must be set before the form is constructed.
                     frmAddExpenseNew.incomingExpense = new ELNEBEX.BusinessLogic.Expenses.expensesDriver() { ExpOwnerDepartment = "Driver Expense" };
 
-                    var temp = new frmAddExpenseNew(null);
-                    temp.Show();
+                    new frmAddExpenseNew(null).Show();
 
                     // Three beeps signal that the form opened outside a loaded settlement.
                     for (int i = 0; i < 3; i++) { Console.Beep(); }
