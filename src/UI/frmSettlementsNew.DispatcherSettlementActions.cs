@@ -71,19 +71,19 @@ namespace ELNEBEX.UI {
           // no editor opens.
           var item = dispatcherSettle.Expenses.Where(dd => dd.DispatcherAndOwnerSettleID == dispatcherSettleExpenses["DispatcherAndOwnerSettleID", e.RowIndex].Value.ToString()).ToList();
           if (item.Count > 0) {
-            var tt = item[0];
-            BusinessLogic.Expenses.expensesDriver temp = new BusinessLogic.Expenses.expensesDriver {
-              expID = long.Parse(tt.DispatcherAndOwnerSettleID),
-              ExpTitle = tt.Expense,
-              ExpCode = tt.ChartOfAccNumber,
-              ExpAmount = tt.Amount,
-              ExpRefundableAmount = tt.Claims,
-              ExpVendor = tt.Vendor_Name,
-              ExpVendorAddress = tt.Vendor_Location,
+            var expenseRow = item[0];
+            BusinessLogic.Expenses.expensesDriver expense = new BusinessLogic.Expenses.expensesDriver {
+              expID = long.Parse(expenseRow.DispatcherAndOwnerSettleID),
+              ExpTitle = expenseRow.Expense,
+              ExpCode = expenseRow.ChartOfAccNumber,
+              ExpAmount = expenseRow.Amount,
+              ExpRefundableAmount = expenseRow.Claims,
+              ExpVendor = expenseRow.Vendor_Name,
+              ExpVendorAddress = expenseRow.Vendor_Location,
               ExpOwner = dispatcherNum,
               ExpOwnerDepartment = "Dispatcher Expense",
-              expStartDate = DateTime.Parse(tt.Date),
-              expEndDate = DateTime.Parse(tt.Date),
+              expStartDate = DateTime.Parse(expenseRow.Date),
+              expEndDate = DateTime.Parse(expenseRow.Date),
 
             };
             // This flag is set before the editor opens. The owner lookup below sets all three
@@ -91,7 +91,7 @@ namespace ELNEBEX.UI {
             isDispatcherSettlement = true;
             // The expense goes to the editor through a static field, so it has to be set before
             // the form is built.
-            UI.frmAddExpenseNew.incomingExpense = temp;
+            UI.frmAddExpenseNew.incomingExpense = expense;
             UI.frmAddExpenseNew addExpense = new UI.frmAddExpenseNew(null);
             try { addExpense.Show(); }
             catch { }
@@ -118,23 +118,23 @@ namespace ELNEBEX.UI {
     }
     private void dtpDispatcherSettleStartDate_ValueChanged(object sender, EventArgs e) {
       if (dispatcherSettle.Loads != null) {
-        foreach (var tt in dispatcherSettle.Loads) {
+        foreach (var load in dispatcherSettle.Loads) {
           // The range includes both ends. Each item's Select flag is recalculated from both
           // pickers, so the end-date handler just calls this one.
-          if (tt.LoadDate >= dtpDispatcherSettleStartDate.Value && tt.LoadDate <= dtpDispatcherSettleEndDate.Value)
-            tt.Select = true;
+          if (load.LoadDate >= dtpDispatcherSettleStartDate.Value && load.LoadDate <= dtpDispatcherSettleEndDate.Value)
+            load.Select = true;
           else
-            tt.Select = false;
+            load.Select = false;
         }
       }
       if (dispatcherSettle.Expenses != null) {
-        foreach (var tt in dispatcherSettle.Expenses) {
+        foreach (var expense in dispatcherSettle.Expenses) {
           // Expense dates are strings and are parsed on every comparison. A date that can't be
           // parsed throws here.
-          if (DateTime.Parse(tt.Date) >= dtpDispatcherSettleStartDate.Value && DateTime.Parse(tt.Date) <= dtpDispatcherSettleEndDate.Value)
-            tt.Select = true;
+          if (DateTime.Parse(expense.Date) >= dtpDispatcherSettleStartDate.Value && DateTime.Parse(expense.Date) <= dtpDispatcherSettleEndDate.Value)
+            expense.Select = true;
           else
-            tt.Select = false;
+            expense.Select = false;
         }
       }
       color_code_selection(dispatcherSettleLoads, dispatcherSettleExpenses);
@@ -280,11 +280,11 @@ namespace ELNEBEX.UI {
       }
     }
     private void btnAddNewExpenseDispatcher_Click(object sender, EventArgs e) {
-      BusinessLogic.Expenses.expensesDriver temp = new BusinessLogic.Expenses.expensesDriver {
+      BusinessLogic.Expenses.expensesDriver newExpense = new BusinessLogic.Expenses.expensesDriver {
         ExpOwnerDepartment = "Dispatcher Expense",
         ExpOwner = dispatcher_SelectedForSettlement,
       };
-      UI.frmAddExpenseNew.incomingExpense = temp;
+      UI.frmAddExpenseNew.incomingExpense = newExpense;
       UI.frmAddExpenseNew addExpense = new UI.frmAddExpenseNew(null);
       addExpense.Show();
     }

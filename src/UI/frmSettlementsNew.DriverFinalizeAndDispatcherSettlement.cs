@@ -450,9 +450,9 @@ namespace ELNEBEX.UI
 
 
                 // textBox29 supplies the second argument to the lookup.
-                var g = ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherSettlement(dr, State2);
+                var settlement = ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherSettlement(dr, State2);
 
-                if (g.isFound)
+                if (settlement.isFound)
                 {
                     var previouslyLoadedStatementDetails = lblSelectedDispatcherAndStatementDates.Text.Split('|');
 
@@ -461,20 +461,20 @@ namespace ELNEBEX.UI
                     // range resets to run from the last settlement date to yesterday.
                     if (lblSelectedDispatcherAndStatementDates.Text == "" || previouslyLoadedStatementDetails.Length <= 2)
                     {
-                        dtpDispatcherSettleStartDate.Value = g.Last_Settlement_Date;
+                        dtpDispatcherSettleStartDate.Value = settlement.Last_Settlement_Date;
                         dtpDispatcherSettleEndDate.Value = DateTime.Now.AddDays(-1);
 
-                        lblSelectedDispatcherAndStatementDates.Text = $"{g.dispatcher.sStaffNumber}|{dtpDispatcherSettleStartDate.Value.ToString("yyyy-MM-dd")}|{dtpDispatcherSettleEndDate.Value.ToString("yyyy-MM-dd")}";
+                        lblSelectedDispatcherAndStatementDates.Text = $"{settlement.dispatcher.sStaffNumber}|{dtpDispatcherSettleStartDate.Value.ToString("yyyy-MM-dd")}|{dtpDispatcherSettleEndDate.Value.ToString("yyyy-MM-dd")}";
 
                     }
 
-                    lblDispatcherAdditionalInfoSettle.Text = $"{g.dispatcher.status} | {g.dispatcher.sFullName} | {g.dispatcher.sEmailAddress} | {g.dispatcher.sPhone}";
+                    lblDispatcherAdditionalInfoSettle.Text = $"{settlement.dispatcher.status} | {settlement.dispatcher.sFullName} | {settlement.dispatcher.sEmailAddress} | {settlement.dispatcher.sPhone}";
                     // Shows the total net over all loads, not only the selected ones, followed by
                     // their count in brackets.
-                    labelDispatcherSettleInfo3.Text = $"{g.Loads.Sum(a => a.Net_To_Dispatcher).ToString("$ #,##0.00")} ({g.Loads.Count()})";
+                    labelDispatcherSettleInfo3.Text = $"{settlement.Loads.Sum(a => a.Net_To_Dispatcher).ToString("$ #,##0.00")} ({settlement.Loads.Count()})";
 
                     //Select and unselect uploaded loads
-                    foreach (var load in g.Loads)
+                    foreach (var load in settlement.Loads)
                     {
                         if (load.LoadDate >= dtpDispatcherSettleStartDate.Value && load.LoadDate <= dtpDispatcherSettleEndDate.Value)
                         {
@@ -486,7 +486,7 @@ namespace ELNEBEX.UI
                         }
                     }
                     //Select and unselect other expenses
-                    foreach (var expense in g.Expenses)
+                    foreach (var expense in settlement.Expenses)
                     {
                         // If the expense date can't be parsed, TryParse leaves MinValue. That
                         // becomes 2000-01-01, so such an expense falls outside any recent range
@@ -504,9 +504,9 @@ namespace ELNEBEX.UI
                         }
                     }
 
-                    dispatcherSettleLoads.DataSource = g.Loads;
-                    dispatcherSettleExpenses.DataSource = g.Expenses;
-                    dispatcherSettleStatements.DataSource = g.Settlements;
+                    dispatcherSettleLoads.DataSource = settlement.Loads;
+                    dispatcherSettleExpenses.DataSource = settlement.Expenses;
+                    dispatcherSettleStatements.DataSource = settlement.Settlements;
 
                     List<DataGridView> lstDgv = new List<DataGridView>();
                     lstDgv.Add(dispatcherSettleLoads);
@@ -678,7 +678,7 @@ namespace ELNEBEX.UI
 
                     // The result is stored only after the grids are rebound. The bindings below
                     // and the payable label in finally read this field.
-                    dispatcherSettle = g;
+                    dispatcherSettle = settlement;
                     //Bindings
 
                     if (dispatcherSettle.dispatcher != null && dispatcherSettle.dispatcher is ELNEBEX.BusinessLogic.settlements.newSettleDispatcher.dispatcherInfo)

@@ -423,14 +423,14 @@ namespace ELNEBEX.UI
         /// </summary>
         private string type_letters_out(out int _counter, string wholeMessage, int counterHolder, bool continuous_loop = false)
         {
-            string temp = wholeMessage;
+            string typed = wholeMessage;
 
             _counter = counterHolder;
 
 
             if (_counter < wholeMessage.Length)
             {
-                temp = wholeMessage.Substring(0, _counter + 1);
+                typed = wholeMessage.Substring(0, _counter + 1);
                 _counter = _counter + 1;
             }
 
@@ -443,7 +443,7 @@ namespace ELNEBEX.UI
                     _counter = 0;
                 }
             }
-            return temp;
+            return typed;
         }
 
         private void viewDraftSettlementToolStripMenuItem_Click(object sender, EventArgs e)
