@@ -42,8 +42,8 @@ namespace ELNEBEX.UI
             // This is the spherical law of cosines written with colatitudes (90 degrees minus
             // latitude), in radians. Multiplying the angle by the Earth's radius in miles gives
             // the great-circle distance. For the fixed points here that is roughly 30 miles.
-            var latDistance = Math.Acos(Math.Cos(Math.PI / 2 - lat1 * Math.PI / 180) * Math.Cos(Math.PI / 2 - lat2 * Math.PI / 180) + Math.Sin(Math.PI / 2 - lat1 * Math.PI / 180) * Math.Sin(Math.PI / 2 - lat2 * Math.PI / 180) * Math.Cos((long1 - long2) * Math.PI / 180));
-            var distance = R * latDistance;
+            var centralAngle = Math.Acos(Math.Cos(Math.PI / 2 - lat1 * Math.PI / 180) * Math.Cos(Math.PI / 2 - lat2 * Math.PI / 180) + Math.Sin(Math.PI / 2 - lat1 * Math.PI / 180) * Math.Sin(Math.PI / 2 - lat2 * Math.PI / 180) * Math.Cos((long1 - long2) * Math.PI / 180));
+            var distance = R * centralAngle;
             Console.WriteLine("The distance is: " + distance);
         }
 

@@ -279,7 +279,7 @@ namespace ELNEBEX.UI
                 Opacity = opacity
             };
 
-            RichTextBox label = new RichTextBox
+            RichTextBox messageText = new RichTextBox
             {
                 Dock = DockStyle.Fill,
                 Text = message,
@@ -288,7 +288,7 @@ namespace ELNEBEX.UI
                 Font = new Font("Segoe UI", 10, FontStyle.Bold),
             };
 
-            messageForm.Controls.Add(label);
+            messageForm.Controls.Add(messageText);
 
             // The timer is static and replaced on every call. Only the most recent message form
             // keeps a reference to it.
@@ -479,7 +479,7 @@ namespace ELNEBEX.UI
             // the prefix, not just the leading one.
             string removeDoc = MCNumber + "-" + dept_Number + "-";
             string doc_NoMC = rec.Document.Replace(removeDoc, "");
-            string ffile = Doc_Destination + "/" + dept_Number + "/" + doc_NoMC;
+            string filePath = Doc_Destination + "/" + dept_Number + "/" + doc_NoMC;
 
             string thisDeptText = "Drivers";
             // thisDeptText starts as "Drivers", so the first case always runs and the department
@@ -501,7 +501,7 @@ namespace ELNEBEX.UI
 
             var ds = new ManageDocuments.documentDisplaySetup
             {
-                file_path = ffile,
+                file_path = filePath,
                 deptName = thisDeptText.Trim('s'),
                 deptNumber = dept_Number,
                 showDeleteButton = "No",
