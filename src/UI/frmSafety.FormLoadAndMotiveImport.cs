@@ -254,8 +254,7 @@ namespace ELNEBEX.UI
                 // The same header look is applied to every grid on the form.
                 sfDataGride.Style.HeaderStyle.Font.Bold = true;
                 sfDataGride.Style.HeaderStyle.BackColor = appColors.inputs_BackColor;
-                var c1 = appColors.inputs_BackColor;
-                sfDataGride.Style.HeaderStyle.Interior = new Syncfusion.WinForms.Core.BrushInfo(Syncfusion.WinForms.Core.Enums.GradientStyle.Vertical, c1, appColors.lightLightGray);
+                sfDataGride.Style.HeaderStyle.Interior = new Syncfusion.WinForms.Core.BrushInfo(Syncfusion.WinForms.Core.Enums.GradientStyle.Vertical, appColors.inputs_BackColor, appColors.lightLightGray);
                 sfDataGride.BackColor = appColors.lightLightGray;
             }
 

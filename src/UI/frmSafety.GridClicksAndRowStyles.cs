@@ -225,8 +225,7 @@ namespace ELNEBEX.UI
             {
                 sfDG.Style.HeaderStyle.Font.Bold = true;
                 sfDG.Style.HeaderStyle.BackColor = appColors.inputs_BackColor;
-                Color _darkerGrey = appColors.inputs_BackColor;
-                sfDG.Style.HeaderStyle.Interior = new Syncfusion.WinForms.Core.BrushInfo(Syncfusion.WinForms.Core.Enums.GradientStyle.Horizontal, _darkerGrey, appColors.lightLightGray);
+                sfDG.Style.HeaderStyle.Interior = new Syncfusion.WinForms.Core.BrushInfo(Syncfusion.WinForms.Core.Enums.GradientStyle.Horizontal, appColors.inputs_BackColor, appColors.lightLightGray);
                 sfDG.BackColor = appColors.lightLightGray;
 
                 foreach (var cols in sfDG.Columns)
