@@ -52,7 +52,7 @@ namespace ELNEBEX.UI
             {
                 // The report goes into the 1018 folder and is named after the range and driver.
                 // The same range and driver overwrite the earlier file because of FileMode.Create.
-                fileToMerge = Doc_Destination + @"/1018/" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " SettlementStatementReport.pdf";
+                fileToMerge = Doc_Destination + "/" + Dept.COMPANY_DOCUMENTS + "/" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " SettlementStatementReport.pdf";
                 using (Document document = new Document(iTextSharp.text.PageSize.LETTER, 10f, 10f, 42f, 35f))
                 {
                     using (PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(fileToMerge, FileMode.Create)))
@@ -255,7 +255,7 @@ namespace ELNEBEX.UI
 
             try
             {
-                string fileToMerge = Doc_Destination + @"/1018/" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " FuelTransactionReport.pdf";
+                string fileToMerge = Doc_Destination + "/" + Dept.COMPANY_DOCUMENTS + "/" + DateFrom.dateFormat_to_db() + " - " + DateTo.dateFormat_to_db() + "_Driver_" + Driver + " FuelTransactionReport.pdf";
 
                 using (Document document = new Document(iTextSharp.text.PageSize.LETTER, 10f, 10f, 42f, 35f))
                 {

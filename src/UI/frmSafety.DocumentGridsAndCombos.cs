@@ -43,7 +43,7 @@ namespace ELNEBEX.UI
             List<string> drowArray = dt_Docs.AsEnumerable().Select(drow => { return DateTime.Parse(drow["Doc_Date"].ToString()).ToString("yyyy-MM-dd") + "|" + drow["Doc_Title"].ToString(); }).ToList();
             // The file name carries the date range and the driver number, so running the same
             // range for the same driver again gives the same path.
-            string saveToLocation = Doc_Destination + @"/1018/" + format.dateFormat_to_db(strDateStart) + " - " + format.dateFormat_to_db(strDateEnd) + "_Driver_" + numberID + " DriverFileReport.pdf";
+            string saveToLocation = Doc_Destination + "/" + Dept.COMPANY_DOCUMENTS + "/" + format.dateFormat_to_db(strDateStart) + " - " + format.dateFormat_to_db(strDateEnd) + "_Driver_" + numberID + " DriverFileReport.pdf";
             string driverAddress = "";
             DataRow[] foundAddress = master_Drivers.Select("DriverNumber = '" + numberID + "'");
             if (foundAddress.Count() > 0)
@@ -93,7 +93,7 @@ namespace ELNEBEX.UI
 
             DataTable dt_Docs = getData.get_dt(sqlDocs);
             List<string> drowArray = dt_Docs.AsEnumerable().Select(drow => { return DateTime.Parse(drow["Doc_Date"].ToString()).ToString("yyyy-MM-dd") + "|" + drow["Doc_Title"].ToString(); }).ToList();
-            string saveToLocation = Doc_Destination + @"/1018/" + format.dateFormat_to_db(strDateStart) + " - " + format.dateFormat_to_db(strDateEnd) + "_Truck_" + numberID + " TruckFileReport.pdf";
+            string saveToLocation = Doc_Destination + "/" + Dept.COMPANY_DOCUMENTS + "/" + format.dateFormat_to_db(strDateStart) + " - " + format.dateFormat_to_db(strDateEnd) + "_Truck_" + numberID + " TruckFileReport.pdf";
             string truckAddress = "";
             DataRow[] foundAddress = master_Trucks.Select("TrNumber = '" + numberID + "'");
             if (foundAddress.Count() > 0)
@@ -133,7 +133,7 @@ namespace ELNEBEX.UI
 
             DataTable dt_Docs = getData.get_dt(sqlDocs);
             List<string> drowArray = dt_Docs.AsEnumerable().Select(drow => { return DateTime.Parse(drow["Doc_Date"].ToString()).ToString("yyyy-MM-dd") + "|" + drow["Doc_Title"].ToString(); }).ToList();
-            string saveToLocation = Doc_Destination + @"/1018/" + format.dateFormat_to_db(strDateStart) + " - " + format.dateFormat_to_db(strDateEnd) + "_Trailer_" + numberID + " TrailerFileReport.pdf";
+            string saveToLocation = Doc_Destination + "/" + Dept.COMPANY_DOCUMENTS + "/" + format.dateFormat_to_db(strDateStart) + " - " + format.dateFormat_to_db(strDateEnd) + "_Trailer_" + numberID + " TrailerFileReport.pdf";
             string trailerAddress = "";
             DataRow[] foundAddress = master_Trailers.Select("TrailNumber = '" + numberID + "'");
             if (foundAddress.Count() > 0)
