@@ -188,7 +188,7 @@ namespace ELNEBEX.UI
                 thisTruck.TrKey = _MC + "_" + thisTruck.TrNumber;
                 if (String.IsNullOrWhiteSpace(thisTruck.TrTireSize))
                 {
-                    thisTruck.TrTireSize = "295/75-R22.5";
+                    thisTruck.TrTireSize = tireSize;
                 }
                 if (String.IsNullOrWhiteSpace(thisTruck.TrTireCount))
                 {

@@ -57,7 +57,7 @@ namespace ELNEBEX.UI
                 // else becomes "8".
                 TrailerUpload.TrailTireCount = (int.TryParse(txtTrailerTireCount.Text.ToUpper().Trim(), out int tirecount) && tirecount > 0 && tirecount < 19) ? txtTrailerTireCount.Text.ToUpper().Trim() : "8";
                 TrailerUpload.TrailStateReg = txtTrailerState.Text.ToUpper().Trim();
-                if (string.IsNullOrWhiteSpace(TrailerUpload.TrailTireSize)) { TrailerUpload.TrailTireSize = "295/75-R22.5"; }
+                if (string.IsNullOrWhiteSpace(TrailerUpload.TrailTireSize)) { TrailerUpload.TrailTireSize = tireSize; }
                 if (string.IsNullOrWhiteSpace(TrailerUpload.TrailTireCount)) { TrailerUpload.TrailTireCount = "8"; }
                 if (string.IsNullOrWhiteSpace(TrailerUpload.TrailType)) { TrailerUpload.TrailType = "DRY VAN"; }
                 // The masked date box can return only slashes when empty, so slashes are removed
