@@ -194,9 +194,9 @@ namespace ELNEBEX.UI
 				return;
 			}
 			string userName = time.getUserName();
-			int count2 = selectedLoads.Count;
+			int count = selectedLoads.Count;
 			// The user has to type REMOVE; any other answer leaves the loads as they are.
-			if (showAlert.confirmActionWithResponseData("REMOVE", $"PERMANENTLY REMOVING {count2} LOAD{((count2 == 1) ? "" : "S")} FROM SETTLEMENT", $"Removing {count2} load{((count2 == 1) ? "" : "s")} from the driver settlement (no payment), type 'REMOVE'", "Type 'REMOVE' here").answer_ != "Yes")
+			if (showAlert.confirmActionWithResponseData("REMOVE", $"PERMANENTLY REMOVING {count} LOAD{((count == 1) ? "" : "S")} FROM SETTLEMENT", $"Removing {count} load{((count == 1) ? "" : "s")} from the driver settlement (no payment), type 'REMOVE'", "Type 'REMOVE' here").answer_ != "Yes")
 			{
 				showAlert.msg_Info("No action was taken - no loads removed", "NO LOADS WERE REMOVED");
 				return;
@@ -233,8 +233,8 @@ namespace ELNEBEX.UI
 				return;
 			}
 			string userName = time.getUserName();
-			int count2 = selectedExpenses.Count;
-			if (showAlert.confirmActionWithResponseData("REMOVE", $"PERMANENTLY REMOVING {count2} EXPENSE{((count2 == 1) ? "" : "S")} FROM SETTLEMENT", $"Removing {count2} expense{((count2 == 1) ? "" : "s")} from the driver settlement (no collection), type 'REMOVE'", "Type 'REMOVE' here").answer_ != "Yes")
+			int count = selectedExpenses.Count;
+			if (showAlert.confirmActionWithResponseData("REMOVE", $"PERMANENTLY REMOVING {count} EXPENSE{((count == 1) ? "" : "S")} FROM SETTLEMENT", $"Removing {count} expense{((count == 1) ? "" : "s")} from the driver settlement (no collection), type 'REMOVE'", "Type 'REMOVE' here").answer_ != "Yes")
 			{
 				showAlert.msg_Info("No action was taken - no expenses removed", "NO EXPENSES WERE REMOVED");
 				return;
