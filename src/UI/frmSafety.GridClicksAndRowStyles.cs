@@ -267,10 +267,10 @@ namespace ELNEBEX.UI
         {
             // Same "mapping name,header,width" tab-separated format as in the driver/truck click
             // handler.
-            List<string> o = colNamesAKAAndWidths.Split('\t').ToList();
-            List<string> colNames = o.Where(a => a.Split(',').Length == 3).Select(a => a.Split(',').First().Trim()).ToList();
-            List<string> akaName = o.Where(a => a.Split(',').Length == 3).Select(a => a.Split(',')[1].Trim()).ToList();
-            List<int> sfDGWidths = o.Where(a => a.Split(',').Length == 3).Select(a => Convert.ToInt32(a.Split(',')[2].Trim())).ToList();
+            List<string> columnSpecs = colNamesAKAAndWidths.Split('\t').ToList();
+            List<string> colNames = columnSpecs.Where(a => a.Split(',').Length == 3).Select(a => a.Split(',').First().Trim()).ToList();
+            List<string> akaName = columnSpecs.Where(a => a.Split(',').Length == 3).Select(a => a.Split(',')[1].Trim()).ToList();
+            List<int> sfDGWidths = columnSpecs.Where(a => a.Split(',').Length == 3).Select(a => Convert.ToInt32(a.Split(',')[2].Trim())).ToList();
 
             sfDG.AutoSizeController = new sfDataGridHelper.CustomGridColumnSizer(sfDG, colNames, sfDGWidths);
             sfDG.AutoSizeColumnsMode = Syncfusion.WinForms.DataGrid.Enums.AutoSizeColumnsMode.Custom;
