@@ -88,7 +88,7 @@ namespace ELNEBEX.UI
 
             // Fallback page shown when Helper.viewDocPath does not exist. It is downloaded into
             // folder 1029 if not already present locally, and a failed download is ignored.
-            string defaultFileToOpen = Helper.doc_Destination + "/" + "1029" + "/" + "20210115_NoDocumentToView.pdf";
+            string defaultFileToOpen = Helper.doc_Destination + "/" + Dept.TEMPLATES + "/" + "20210115_NoDocumentToView.pdf";
             string fileToOpen = defaultFileToOpen;
             if (File.Exists(Helper.viewDocPath))
             {
@@ -98,7 +98,7 @@ namespace ELNEBEX.UI
             {
                 try
                 {
-                    ftp_Download_Doc download = new ftp_Download_Doc(@"20210115_NoDocumentToView.pdf", "1029", Helper.carrier.Item1, Helper.doc_Destination, "no", "");
+                    ftp_Download_Doc download = new ftp_Download_Doc(@"20210115_NoDocumentToView.pdf", Dept.TEMPLATES, Helper.carrier.Item1, Helper.doc_Destination, "no", "");
                 }
                 catch
                 {
@@ -282,7 +282,7 @@ namespace ELNEBEX.UI
 
             List<string> settlementDept = new List<string>
             {
-                "1007", "1015", "1009"
+                Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS, Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS
             };
 
             string toDeptSearch = Helper.viewDocDept;
@@ -841,7 +841,7 @@ namespace ELNEBEX.UI
                     // moves the id into OtherIDNumber and clears LoadNumber, so the database row
                     // is keyed by the other id. serverFileName was already built with the id, so
                     // the file name still contains it.
-                    if (docDept == "1001")
+                    if (docDept == Dept.LOAD_DOCUMENTS)
                     {
                         serverFileName = loadDate.Ticks.ToString() + "-" + loadNumber + "-" + serverTitle + ".pdf";
 
@@ -925,7 +925,7 @@ namespace ELNEBEX.UI
                                 Doc_Expiry_Date = docExpiryDate
                             });
 
-                            if (docDept == "1001")
+                            if (docDept == Dept.LOAD_DOCUMENTS)
                             {
                                 string sql_loads = "UPDATE tblLoads1 SET ReadyToInvoice = CASE WHEN RateConfirmation = 'Confirmation' AND BOL = 'BOL' THEN 'Yes' ELSE NULL END WHERE LoadNumber = @LoadNumber AND LoadThisCo = @LoadThisCo";
 
@@ -983,7 +983,7 @@ namespace ELNEBEX.UI
                     // directly above.
                     frmProcessCounter.processingStatement = "";
 
-                    if (docDept != "1001")
+                    if (docDept != Dept.LOAD_DOCUMENTS)
                     {
                         Helper.updateLoadsNow = "Yes";
                     }
@@ -1058,7 +1058,7 @@ namespace ELNEBEX.UI
                 // The row is matched on carrier, old name, department and the shown id, held in
                 // LoadNumber for department 1001 and in OtherIDNumber otherwise, so all four must
                 // match the stored row for the title to change.
-                updateData.updateQRY($@"UPDATE tblTestDocs SET Doc_Name = '{sqlSafe(docNameToUse)}', Doc_Title = '{sqlSafe(typedTitle)}' WHERE Doc_MC = '{sqlSafe(Helper.carrier.Item1)}' AND Doc_Name = '{sqlSafe(docName)}' AND Doc_Dept = '{sqlSafe(docDept)}' AND {(docDept == "1001" ? "LoadNumber" : "OtherIDNumber")} = '{sqlSafe(idKey)}'");
+                updateData.updateQRY($@"UPDATE tblTestDocs SET Doc_Name = '{sqlSafe(docNameToUse)}', Doc_Title = '{sqlSafe(typedTitle)}' WHERE Doc_MC = '{sqlSafe(Helper.carrier.Item1)}' AND Doc_Name = '{sqlSafe(docName)}' AND Doc_Dept = '{sqlSafe(docDept)}' AND {(docDept == Dept.LOAD_DOCUMENTS ? "LoadNumber" : "OtherIDNumber")} = '{sqlSafe(idKey)}'");
 
                 BackgroundWorker dispatcher = new BackgroundWorker();
                 dispatcher.DoWork += (s, ee) =>

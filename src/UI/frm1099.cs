@@ -307,7 +307,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
         /// The cache of the year's log events lives beside the settlement PDFs, one file per tax
         /// year.
         /// </summary>
-        public static string LogEventsFile => System.IO.Path.Combine(Helper.doc_Destination, "1007", taxYear + "_LogEvents.xml");
+        public static string LogEventsFile => System.IO.Path.Combine(Helper.doc_Destination, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, taxYear + "_LogEvents.xml");
 
         /// <summary>
         /// Shared click handler for sfDataGrid1, sfDataGrid2 and sfDataGrid4. The sender selects
@@ -400,9 +400,9 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
 
                     foreach (DriverYTD driv in driverInfo)
                     {
-                        if (!File.Exists(Path.Combine(Helper.doc_Destination, "1007", driv.SettleDocName)))
+                        if (!File.Exists(Path.Combine(Helper.doc_Destination, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, driv.SettleDocName)))
                         {
-                            new ftp_Download_Doc(driv.SettleDocName, "1007");
+                            new ftp_Download_Doc(driv.SettleDocName, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS);
                         }
                     }
                 });
@@ -544,7 +544,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                                         .Where(a => a.staffID == driver)
                                         .Sum(a => a.YTDAmount);
                 gradientLabel7.Text = string.Format($"Driver: {driver}  -  {taxYear} Form 1099-NEC Amount:  $ {totalSettlements:#,##0}.00");
-                string settleStateLoc = Path.Combine(Helper.doc_Destination, "1007", settleStateName);
+                string settleStateLoc = Path.Combine(Helper.doc_Destination, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, settleStateName);
                 // The 1007 folder is created first so the download has somewhere to write.
                 if (!Directory.Exists(new FileInfo(settleStateLoc).DirectoryName))
                 {
@@ -552,7 +552,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 }
                 if (!File.Exists(settleStateLoc))
                 {
-                    new ftp_Download_Doc(settleStateName, "1007");
+                    new ftp_Download_Doc(settleStateName, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS);
                 }
                 // Checked again after the download attempt. A failed download unloads the viewer.
                 if (File.Exists(settleStateLoc))
@@ -698,10 +698,10 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     List<string> settleStatements = new List<string>();
                     foreach (DriverYTD Driver_settlementRecord in Driver_settlementRecords)
                     {
-                        string _settleLocation = Path.Combine(Helper.doc_Destination, "1007", Driver_settlementRecord.SettleDocName);
+                        string _settleLocation = Path.Combine(Helper.doc_Destination, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, Driver_settlementRecord.SettleDocName);
                         if (!File.Exists(_settleLocation))
                         {
-                            new ftp_Download_Doc(Driver_settlementRecord.SettleDocName, "1007");
+                            new ftp_Download_Doc(Driver_settlementRecord.SettleDocName, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS);
                         }
                         // The path is listed even when the download did not produce the file.
                         settleStatements.Add(_settleLocation);
