@@ -335,7 +335,7 @@ namespace ELNEBEX.UI
 
             // The title options are filled only for department "1001". Every other department gets
             // an empty list, so every typed title is rejected.
-            if (document_department == "1001")
+            if (document_department == Dept.LOAD_DOCUMENTS)
             {
                 docNameOptions.AddRange(new string[] { $@"BOL", $@"Confirmation", $@"Lumper", $@"TONU" });
             }
@@ -460,7 +460,7 @@ namespace ELNEBEX.UI
                             // under the same file name, before the side-by-side view opens.
                             if (!System.IO.File.Exists(RateCon_File_Location))
                             {
-                                ftp_Download_Doc downmloader = new ftp_Download_Doc(new FileInfo(RateCon_File_Location).Name, "1001");
+                                ftp_Download_Doc downmloader = new ftp_Download_Doc(new FileInfo(RateCon_File_Location).Name, Dept.LOAD_DOCUMENTS);
                             }
                             frmViewDocumentsSideBySide.RateCon_ToView = RateCon_File_Location;
                             frmViewDocumentsSideBySide.BOL_ToView = selectedFile;
@@ -470,12 +470,12 @@ namespace ELNEBEX.UI
                         }
                         else
                         {
-                            ManageDocuments.docViewerNewDoc(selectedFile, "1001", Helper.carrier.Item1, Helper.doc_Destination);
+                            ManageDocuments.docViewerNewDoc(selectedFile, Dept.LOAD_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination);
                         }
                     }
                     else
                     {
-                        ManageDocuments.docViewerNewDoc(selectedFile, "1001", Helper.carrier.Item1, Helper.doc_Destination);
+                        ManageDocuments.docViewerNewDoc(selectedFile, Dept.LOAD_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination);
                         this.Left = 5;
                     }
                 }
@@ -842,7 +842,7 @@ namespace ELNEBEX.UI
         private void buttonViewExistingFiles_Click(object sender, EventArgs e)
         {
             var this_carrier = Helper.carrier;
-            string this_department_selected = "1001";
+            string this_department_selected = Dept.LOAD_DOCUMENTS;
             string enteredDocName = "";
 
             var loadDocs = thisSelectedLoadDocuments;

@@ -519,7 +519,7 @@ namespace ELNEBEX.UI
             {
                 var carrier = Helper.carrier;
                 string filename = dgvDriverExpenseAllExpenses["SettleDocNameString", e.RowIndex].Value.ToString();
-                string strFormType = "1007";
+                string strFormType = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
                 ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(filename, strFormType, carrier.Item1, Helper.doc_Destination, "Yes", "No", "No", false, false, "");
             }
 

@@ -521,7 +521,7 @@ namespace ELNEBEX.UI
             // The driver number comes from the label, which the constructor fills from the static
             // field.
             staffID = lblDepositAccountDriverNumber.Text;
-            deprtCode = "1002";
+            deprtCode = Dept.DRIVER_DOCUMENTS;
             ledger = "Security Deposit";
             DateTime parsedDate;
             // The masked text is parsed with the current culture and normalized to yyyy-MM-dd. The
@@ -700,7 +700,7 @@ namespace ELNEBEX.UI
                 // The grid and balances are reloaded for the saved truck with the same department
                 // code used for the insert, so the new entry shows up straight away.
                 updateDepositBalances(
-                staffID, "1002", truckNumber);
+                staffID, Dept.DRIVER_DOCUMENTS, truckNumber);
                 foreach (var cbx in depositActivity)
                 {
                     cbx.Checked = false;
@@ -731,7 +731,7 @@ namespace ELNEBEX.UI
             {
                 BusinessLogic.formats.ManageDocuments.docViewerNewDoc(
                    dgvViewDepositTransactions["SettleDocName", e.RowIndex].Value.ToString(),
-                   "1007", Helper.carrier.Item1, Helper.doc_Destination,
+                   Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination,
                    "No", "No", "No", false, false, "");
             }
         }

@@ -219,7 +219,7 @@ namespace ELNEBEX.UI
                 {
                     // The download runs only when the file is not already cached locally; the
                     // second existence check then decides whether to open it.
-                    new ftp_Download_Doc(bareFilePath, "1001");
+                    new ftp_Download_Doc(bareFilePath, Dept.LOAD_DOCUMENTS);
                 }
 
                 // Every load is added here even when no document was found or opened.

@@ -534,7 +534,7 @@ namespace ELNEBEX.UI
                         load_number = dgvFactorAndBrokerPmtsFactoredInvoices["LoadNumber", rowIndex].Value.ToString();
                         if (dgvFactorAndBrokerPmtsFactoredInvoices.Columns[col_index].Name == "Notes" && load_number != "")
                         {
-                            enterNotes.displayNotesStatic("1022", load_number, Helper.master_Notes);
+                            enterNotes.displayNotesStatic(Dept.FACTORING_STATEMENT_DOCUMENTS, load_number, Helper.master_Notes);
                         }
 
                         DataTable dtT = new DataTable();
@@ -942,7 +942,7 @@ namespace ELNEBEX.UI
                 // Downloads the file only when no local copy exists.
                 if (!File.Exists(path))
                 {
-                    ftp_Download_Doc ftp = new ftp_Download_Doc(file, "1001");
+                    ftp_Download_Doc ftp = new ftp_Download_Doc(file, Dept.LOAD_DOCUMENTS);
                 }
 
                 string title_ = "Confirmation";
@@ -968,7 +968,7 @@ namespace ELNEBEX.UI
                 {
                     file_path = path,
                     deptName = deptName_,
-                    deptNumber = "1001",
+                    deptNumber = Dept.LOAD_DOCUMENTS,
                     showDeleteButton = "Yes",
                     showDocSelectionControls = "No",
                     id_number = idNumber,
@@ -1007,7 +1007,7 @@ namespace ELNEBEX.UI
                 }
 
                 if (load != "")
-                    enterNotes.displayNotesStatic("1022", load, Helper.master_Notes);
+                    enterNotes.displayNotesStatic(Dept.FACTORING_STATEMENT_DOCUMENTS, load, Helper.master_Notes);
             }
             catch
             {
