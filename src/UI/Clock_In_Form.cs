@@ -143,7 +143,7 @@ namespace ELNEBEX.UI {
 				foreach (DataRow dr2 in dt.Rows) {
 					if (DateTime.Parse(dr2["Date"].ToString()) >= FromDate && DateTime.Parse(dr2["Date"].ToString()) <= ToDate) {
 						foreach (DataColumn dc in dt.Columns) {
-							lstObj.Add(dr2[dc.ColumnName.ToString()].ToString());
+							lstObj.Add(dr2[dc.ColumnName].ToString());
 						}
 						dt2.Rows.Add(lstObj.ToArray());
 						settleEmployee.employeeDateAndHours ehd = new settleEmployee.employeeDateAndHours() {staff_ID = dr2["StaffID"].ToString(),hoursDate = DateTime.Parse(dr2["Date"].ToString()),hoursWorked= Convert.ToDouble(dr2["Hours"].ToString()) };
@@ -159,7 +159,7 @@ namespace ELNEBEX.UI {
 				}
 				DataRow[] dRows = dt2.Select($"StaffID = '{txtEmployNum.Text}' AND Date >= '{FromDate.ToString("yyyy-MM-dd")}' AND Date <= '{ToDate.ToString("yyyy-MM-dd")}'");
 
-				string perPeriod = dRows.Cast<DataRow>().
+				string perPeriod = dRows.
 					Select(hoursRow => new{ hoursRow,clockDate = DateTime.Parse(hoursRow["Date"].ToString()) }).
 					Select(a => new { a, hoursCount = Convert.ToDouble(a.hoursRow["Hours"].ToString()) }).
 					Where(a => a.hoursCount > 0).ToList().Select(a => a.hoursCount).Sum().ToString("#.000");
@@ -423,11 +423,11 @@ namespace ELNEBEX.UI {
 					}
 					// lets get this week list of hours
 					lstOTHours = dt.AsEnumerable().
-						Cast<DataRow>().Select(dr => new { dr, clockDate = DateTime.Parse(dr["Date"].ToString()) }).
+						Select(dr => new { dr, clockDate = DateTime.Parse(dr["Date"].ToString()) }).
 						Where(a => a.clockDate > anchorDateCalc).
 						Select(a => Convert.ToDouble(a.dr["Hours"].ToString())).ToList();
 					// we need for the last week now
-					lstRegHours = dt.AsEnumerable().Cast<DataRow>().
+					lstRegHours = dt.AsEnumerable().
 										Select(dr => new { dr,clockDate = DateTime.Parse(dr["Date"].ToString())}).
 										Where(a => a.clockDate > anchorDateCalc.AddDays(-7) && a.clockDate <= anchorDateCalc).
 										Select(a => Convert.ToDouble(a.dr["Hours"].ToString())).ToList();

@@ -43,7 +43,7 @@ namespace ELNEBEX.UI
             pdfViewerDisplay.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             pdfViewerDisplay.AutoPageSize = false;
             pdfViewerDisplay.BackgroundColor = System.Drawing.SystemColors.ControlLight;
-            pdfViewerDisplay.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
+            pdfViewerDisplay.BorderColor = System.Drawing.Color.FromArgb(203, 203, 203);
             pdfViewerDisplay.ContextMenuDisabled = false;
             pdfViewerDisplay.DisableParentShortcuts = true;
             pdfViewerDisplay.DisablePdfViewerShortcuts = false;
@@ -60,7 +60,7 @@ namespace ELNEBEX.UI
             pdfViewerDisplay.OverridePrinterResolution = false;
             pdfViewerDisplay.PrinterResolution = null;
             pdfViewerDisplay.PrintScale = PdfPrintingNet.PdfPrint.ScaleTypes.Fitted;
-            pdfViewerDisplay.SelectionColor = System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(0)))), ((int)(((byte)(125)))), ((int)(((byte)(125)))));
+            pdfViewerDisplay.SelectionColor = System.Drawing.Color.FromArgb(80, 0, 125, 125);
             pdfViewerDisplay.SelectionDisabled = false;
             pdfViewerDisplay.ShowBookmarks = false;
             pdfViewerDisplay.Size = new System.Drawing.Size(789, 655);
@@ -391,7 +391,7 @@ namespace ELNEBEX.UI
                         Match theDeptNum = Regex.Match(doc_to_show.Replace(Helper.doc_Destination, ""), @"[0-9]{4,}");
                         if (theDeptNum.Success)
                         {
-                            toDeptSearch = theDeptNum.Value.ToString();
+                            toDeptSearch = theDeptNum.Value;
                             makeEdits.deleteDocuments(doc_to_show);
                             try
                             {
@@ -465,7 +465,7 @@ namespace ELNEBEX.UI
                     Match theDeptNum = Regex.Match(doc_to_show.Replace(Helper.doc_Destination, ""), @"[0-9]{4,}");
                     if (theDeptNum.Success)
                     {
-                        toDeptSearch = theDeptNum.Value.ToString();
+                        toDeptSearch = theDeptNum.Value;
                         makeEdits.deleteDocuments(doc_to_show);
                         try
                         {
@@ -646,7 +646,7 @@ namespace ELNEBEX.UI
                 load_id_number = lblDisplaySaveDocumentLoadNumber.Text,
                 title = lblDocumentTitle.Text,
                 dept = lblDisplayDoc_Dept.Text,
-                fileTitleList = cmbDisplaySaveDocument.Items.Cast<string>().Select(str => str.ToString()).ToList()
+                fileTitleList = cmbDisplaySaveDocument.Items.Cast<string>().ToList()
             };
 
             frmManageDocuments docSplit_form = new frmManageDocuments();

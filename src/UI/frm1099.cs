@@ -359,10 +359,10 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     sfDataGrid3.Columns["GL_Code"].Visible = false;
                     sfDataGrid3.Columns["Charged"].Format = "C2";
                     sfDataGrid3.Columns["Refunded"].Format = "C2";
-                    sfDataGrid3.Columns["Ledger_Account"].Width = (double)gridWidth * 0.33;
-                    sfDataGrid3.Columns["Acc_Description"].Width = (double)gridWidth * 0.33;
-                    sfDataGrid3.Columns["Charged"].Width = (double)gridWidth * 0.15;
-                    sfDataGrid3.Columns["Refunded"].Width = (double)gridWidth * 0.15;
+                    sfDataGrid3.Columns["Ledger_Account"].Width = gridWidth * 0.33;
+                    sfDataGrid3.Columns["Acc_Description"].Width = gridWidth * 0.33;
+                    sfDataGrid3.Columns["Charged"].Width = gridWidth * 0.15;
+                    sfDataGrid3.Columns["Refunded"].Width = gridWidth * 0.15;
                     sfDataGrid3.Columns["Ledger_Account"].HeaderStyle.Interior =
                                         new Syncfusion.WinForms.Core.BrushInfo(
                                                                                 Syncfusion.WinForms.Core.Enums.GradientStyle.Horizontal,
@@ -395,7 +395,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 // so a later preview or 1099 build finds them locally.
                 Task.Factory.StartNew(() =>
                 {
-                    List<DriverYTD> driverInfo = ((System.Collections.Generic.IEnumerable<Syncfusion.Data.RecordEntry>)sfDataGrid1.View.Records)
+                    List<DriverYTD> driverInfo = sfDataGrid1.View.Records
                             .Select(dr => (DriverYTD)dr.Data).ToList();
 
                     foreach (DriverYTD driv in driverInfo)
@@ -456,7 +456,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     // in the address line. "DALLAS, TX 75001" gives "TX".
                     if (string.IsNullOrWhiteSpace(state_) && (driver1099?.AddressSingleLine != null))
                     {
-                        string zipCode = Regex.Match(driver1099?.AddressSingleLine, @"[A-Z]{2}\s[0-9]{5}")?.Value.ToString();
+                        string zipCode = Regex.Match(driver1099?.AddressSingleLine, @"[A-Z]{2}\s[0-9]{5}")?.Value;
                         if (zipCode != null && !string.IsNullOrWhiteSpace(zipCode) && zipCode.Length > 2)
                         {
                             state_ = zipCode.Substring(0, 2).Trim();

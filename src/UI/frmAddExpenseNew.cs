@@ -226,7 +226,7 @@ namespace ELNEBEX.UI
             }
             // First() throws if no panel named "panelTopBorder" exists, so that name must stay in
             // the list above.
-            Panel panelTopBorder = Controls.OfType<Panel>().Cast<Panel>().Where(pnl => pnl.Name == "panelTopBorder").First();
+            Panel panelTopBorder = Controls.OfType<Panel>().Where(pnl => pnl.Name == "panelTopBorder").First();
             panelTopBorder.BringToFront();
 
         }

@@ -452,7 +452,7 @@ namespace ELNEBEX.UI
                         string RateCon_File_Location = "";
                         // Only the first rate confirmation on file for the entered load is shown
                         // beside the selected file.
-                        List<string> rateConFiles = thisSelectedLoadDocuments.AsEnumerable().Cast<DataRow>().Where(dr => dr["Doc_Title"].ToString() == "Confirmation" && dr["LoadNumber"].ToString() == enteredLoadNumber).Select(dr => dr["Doc_Name"].ToString()).ToList();
+                        List<string> rateConFiles = thisSelectedLoadDocuments.AsEnumerable().Where(dr => dr["Doc_Title"].ToString() == "Confirmation" && dr["LoadNumber"].ToString() == enteredLoadNumber).Select(dr => dr["Doc_Name"].ToString()).ToList();
                         if (rateConFiles.Count > 0)
                         {
                             RateCon_File_Location = Helper.doc_Destination + "/1001/" + rateConFiles[0];

@@ -77,7 +77,7 @@ namespace ELNEBEX.UI
                     Button btnMaximize = new Button();
                     Button buttonMinimize = new Button();
 
-                    buttonClose.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+                    buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
                     buttonClose.BackColor = appColors.closeExitButton;
                     buttonClose.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Bold);
                     buttonClose.ForeColor = Color.White;
@@ -89,7 +89,7 @@ namespace ELNEBEX.UI
                     buttonClose.UseVisualStyleBackColor = false;
                     buttonClose.Click += buttonClose_Click;
                     // Maximize button
-                    btnMaximize.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+                    btnMaximize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
                     btnMaximize.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Bold);
                     btnMaximize.Location = new Point(779, 1);
                     btnMaximize.Name = "buttonMaximize";
@@ -100,7 +100,7 @@ namespace ELNEBEX.UI
                     btnMaximize.Click += buttonMaximize_Click;
 
                     //btnMinimize
-                    buttonMinimize.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+                    buttonMinimize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
                     buttonMinimize.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Bold);
                     buttonMinimize.Location = new Point(742, 1);
                     buttonMinimize.Name = "buttonMinimize";
@@ -608,7 +608,7 @@ namespace ELNEBEX.UI
                             // written.
                             if (frmSettlementsNew.isDriverSettlement)
                             {
-                                (Helper.frm_Settlements as frmSettlementsNew).refresh_Settlement("Driver");
+                                Helper.frm_Settlements.refresh_Settlement("Driver");
                             }
                         }
                     }
@@ -621,7 +621,7 @@ namespace ELNEBEX.UI
                         int numExpenses = rowsToUpdateAsNotSettled.Count;
                         var dialog = ELNEBEX.BusinessLogic.messages.showAlert.confirmActionWithResponseData("REMOVE",
                             $"PERMANENTLY REMOVING {numExpenses} EXPENSE{(numExpenses == 1 ? "" : "S")} FROM SETTLEMENT",
-                            $"Removing {numExpenses.ToString()} expense{(numExpenses == 1 ? "" : "s")} from the driver settlement (no collection), type 'REMOVE'",
+                            $"Removing {numExpenses} expense{(numExpenses == 1 ? "" : "s")} from the driver settlement (no collection), type 'REMOVE'",
                             "Type 'REMOVE' here", "", "");
 
                         if (dialog.answer_ != "Yes")
@@ -656,7 +656,7 @@ namespace ELNEBEX.UI
 
                             if(frmSettlementsNew.isDriverSettlement)
                             {
-                                (Helper.frm_Settlements as frmSettlementsNew).refresh_Settlement("Driver");
+                                Helper.frm_Settlements.refresh_Settlement("Driver");
                             }
                         }
 
@@ -727,7 +727,7 @@ namespace ELNEBEX.UI
 
                             if (frmSettlementsNew.isDriverSettlement)
                             {
-                                (Helper.frm_Settlements as frmSettlementsNew).refresh_Settlement("Driver");
+                                Helper.frm_Settlements.refresh_Settlement("Driver");
                             }
                         }
                     }
@@ -770,7 +770,7 @@ namespace ELNEBEX.UI
 
                             if (frmSettlementsNew.isDriverSettlement)
                             {
-                                (Helper.frm_Settlements as frmSettlementsNew).refresh_Settlement("Driver");
+                                Helper.frm_Settlements.refresh_Settlement("Driver");
                             }
                         }
                     }

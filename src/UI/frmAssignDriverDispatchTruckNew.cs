@@ -85,13 +85,13 @@ namespace ELNEBEX.UI
                     newpanelusersTopBorder.DoubleClick += panelMain_DoubleClick;
 
                     Button buttonClose = new Button();
-                    buttonClose.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+                    buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 
                     Button btnMaximize = new Button();
-                    btnMaximize.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+                    btnMaximize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 
                     Button btnMinimize = new Button();
-                    btnMinimize.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+                    btnMinimize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 
                     // 
                     // buttonClose
@@ -243,10 +243,10 @@ namespace ELNEBEX.UI
                 // This looks up existing assignment rows by the driver, so db_id is the first row
                 // for that driver in AssignDateFrom DESC order. When the driver has no row the
                 // list is empty and db_id stays -1.
-                List<ulong> dtDispatchersList_ = dtAssignedTrucks.AsEnumerable().Cast<DataRow>().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDriversTrucksID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDriversTrucksID"].ToString())).ToList();
+                List<ulong> dtDispatchersList_ = dtAssignedTrucks.AsEnumerable().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDriversTrucksID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDriversTrucksID"].ToString())).ToList();
                 // Same lookup for dispatchers, keyed on the driver. An empty or
                 // whitespace ID is skipped so that Convert.ToUInt64 never sees a blank string.
-                List<ulong> dtDriversList_ = dtAssignedDispatchers.AsEnumerable().Cast<DataRow>().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDispatchersDriversID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDispatchersDriversID"].ToString())).ToList();
+                List<ulong> dtDriversList_ = dtAssignedDispatchers.AsEnumerable().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDispatchersDriversID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDispatchersDriversID"].ToString())).ToList();
 
                 driverPlusMatch driverTruck = new driverPlusMatch() { driver_number = driver_, match_number = truckAssigned, match_dept = "1003", db_id = -1, };
                 if (dtDispatchersList_.Count > 0)
@@ -288,18 +288,18 @@ namespace ELNEBEX.UI
             // The Driver text is "number - name - (Active)/(InActive)". get_id_only relies on the
             // number being first and having no spaces.
             DataTable drivers = getData.get_dt("SELECT CONCAT_WS(' - ',DriverNumber,FullName,IF(EndDate IS NULL OR LENGTH(EndDate) < 4, ' (Active) ', ' (InActive) ')) AS Driver,DriverNumber FROM tblDrivers WHERE MC_Number = '" + carrier_.Item1 + "' ORDER BY FullName ASC");
-            List<string> driversList_ = drivers.AsEnumerable().Cast<DataRow>().Select(dr => dr["Driver"].ToString()).ToList();
+            List<string> driversList_ = drivers.AsEnumerable().Select(dr => dr["Driver"].ToString()).ToList();
             driversList_.Add(matchVerbiage_Spreadsheet_Co_Driver);
 
             DataTable dispatchers = getData.get_dt("SELECT CONCAT_WS(' - ',sStaffNumber,CONCAT(sFirstName,' ',sLastName),IF(sEndDate IS NULL OR LENGTH(sEndDate) < 4, ' (Active) ', ' (InActive) ')) AS Dispatcher,sStaffNumber FROM tblStaff WHERE MC_Number = '" + carrier_.Item1 + "' ORDER BY sFirstName ASC");
-            List<string> dispatchersList_ = dispatchers.AsEnumerable().Cast<DataRow>().Select(dr => dr["Dispatcher"].ToString()).ToList();
+            List<string> dispatchersList_ = dispatchers.AsEnumerable().Select(dr => dr["Dispatcher"].ToString()).ToList();
             dispatchersList_.Add(matchVerbiage_Spreadsheet_Dispatcher);
             // The placeholder is added as a real row so that the combo's ValueMember lookup
             // accepts the default cell value, which is the verbiage string.
             dispatchers.Rows.Add(new object[] { matchVerbiage_Spreadsheet_Dispatcher, matchVerbiage_Spreadsheet_Dispatcher });
 
             DataTable trucks = getData.get_dt("SELECT CONCAT_WS(' - ',TrNumber,TrVIN,CONCAT(TrYear,' ',TrMake,' ',TrModel),IF(TrEndDate IS NULL OR LENGTH(TrEndDate) < 4, ' (Active) ', ' (InActive) ')) AS Truck,TrNumber FROM tblTrucks WHERE TrMC = '" + carrier_.Item1 + "' ORDER BY TrMake ASC,TrModel ASC");
-            List<string> trucksList_ = trucks.AsEnumerable().Cast<DataRow>().Select(dr => dr["Truck"].ToString()).ToList();
+            List<string> trucksList_ = trucks.AsEnumerable().Select(dr => dr["Truck"].ToString()).ToList();
             trucksList_.Add(matchVerbiage_Spreadsheet_Truck);
 
             // These are assignments current as of today, newest first, so the first match per

@@ -496,7 +496,7 @@ namespace ELNEBEX.UI
             {
                 if (dgvAssignLoads.Columns[i].Visible)
                 {
-                    dgvAssignLoads.Columns[i].FillWeight = (float)newWidths[i];
+                    dgvAssignLoads.Columns[i].FillWeight = newWidths[i];
 
                     // The header text is looked up by column name. ToList()[0] throws if a visible
                     // column has no "Name|Header" entry, so any column added to the queries needs

@@ -394,7 +394,7 @@ namespace ELNEBEX.UI
                 "SELECT DISTINCT TruckNumber FROM tblDepositLoanAccounts WHERE " +
                 "MC_Number = '" + Helper.carrier.Item1 + "' AND " +
                 "StaffNumber = '" + escapeSql(staffID) + "' AND Dept = '" + escapeSql(_dept) + "'")
-                .AsEnumerable().Cast<DataRow>()
+                .AsEnumerable()
                 .Where(dr => !string.IsNullOrWhiteSpace(dr["tTruck"].ToString()))
                 .Select(dr => dr["tTruck"].ToString())
                 .ToList();

@@ -167,7 +167,7 @@ namespace ELNEBEX.UI
                 dataColumn.HeaderText = dgCaptions[dgNames.IndexOf(dataColumn.Name)];
                 // With Fill mode these numbers are relative weights, not pixels; a 100 column gets
                 // about twice the share of a 50 column.
-                dataColumn.FillWeight = (float)dgWidths[dgNames.IndexOf(dataColumn.Name)];
+                dataColumn.FillWeight = dgWidths[dgNames.IndexOf(dataColumn.Name)];
 
                 if (dataColumn.Name == "LoadAmount")
                 {

@@ -150,7 +150,7 @@ namespace ELNEBEX.UI
                     Button buttonMaximize = new Button();
                     Button buttonMinimize = new Button();
 
-                    buttonClose.Anchor = ((AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right));
+                    buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
                     buttonClose.BackColor = Color.Red;
                     buttonClose.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
                     buttonClose.ForeColor = Color.White;
@@ -163,7 +163,7 @@ namespace ELNEBEX.UI
 
                     buttonClose.Click += new EventHandler(buttonClose_Click);
 
-                    buttonMaximize.Anchor = ((AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right));
+                    buttonMaximize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 
                     buttonMaximize.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
                     buttonMaximize.Location = new Point(779, 1);
@@ -175,7 +175,7 @@ namespace ELNEBEX.UI
 
                     buttonMaximize.Click += new EventHandler(buttonMaximize_Click);
 
-                    buttonMinimize.Anchor = ((AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right));
+                    buttonMinimize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 
                     buttonMinimize.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
                     buttonMinimize.Location = new Point(742, 1);
@@ -343,7 +343,7 @@ namespace ELNEBEX.UI
                 this.dataGridViewAttachments.Visible = false;
 
                 cmbSendTextLoadNumber.Items.Clear();
-                cmbSendTextLoadNumber.Items.AddRange(master_DT.AsEnumerable().Cast<DataRow>().Select(dr => dr["LoadNumber"].ToString()).ToArray());
+                cmbSendTextLoadNumber.Items.AddRange(master_DT.AsEnumerable().Select(dr => dr["LoadNumber"].ToString()).ToArray());
             }
             finally
             {
@@ -525,7 +525,7 @@ namespace ELNEBEX.UI
                 // Only active drivers with an address are used. Grouping is on the address as
                 // stored and the key is lowercased afterwards, so two spellings that differ only
                 // in case each produce a send.
-                List<string> allDriverEmails = ELNEBEX.Helper.master_DriverList.Where(a => a.isActive == true && !String.IsNullOrWhiteSpace(a.EmailAddress)).GroupBy(a => a.EmailAddress).Select(a => a.Key.ToString().ToLower()).ToList();
+                List<string> allDriverEmails = ELNEBEX.Helper.master_DriverList.Where(a => a.isActive == true && !String.IsNullOrWhiteSpace(a.EmailAddress)).GroupBy(a => a.EmailAddress).Select(a => a.Key.ToLower()).ToList();
 
                 if (SendToAllDrivers)
                 {
@@ -598,7 +598,7 @@ namespace ELNEBEX.UI
 
             // ToDictionary throws on a duplicate ListItem name. That failure would surface from
             // the finally block of frmEmail_Load.
-            textMsgTemplates = master_TemplatesTexts.AsEnumerable().Cast<DataRow>().
+            textMsgTemplates = master_TemplatesTexts.AsEnumerable().
                 Select(drr => new { tName = drr["ListItem"].ToString(), tText = drr["Description"].ToString() }).
                 ToDictionary(a => a.tName, b => b.tText);
 
@@ -607,7 +607,7 @@ namespace ELNEBEX.UI
 
             // Each entry is "phone  Role  number  name", joined with two spaces. The parsers below
             // depend on that layout, with phone first, role second and number third.
-            var drivers = master_Drivers.AsEnumerable().Cast<DataRow>()
+            var drivers = master_Drivers.AsEnumerable()
                 .OrderBy(dr => dr["FullName"].ToString())
                 .Select(dr => String.Join("  ",
                 new string[] {
@@ -615,7 +615,7 @@ namespace ELNEBEX.UI
                         dr["FullName"].ToString()??""
                 })).ToList();
 
-            var dispatchers = master_Staff.AsEnumerable().Cast<DataRow>()
+            var dispatchers = master_Staff.AsEnumerable()
                 .OrderBy(dr => dr["sFirstName"].ToString())
                 .Select(dr => String.Join("  ",
                 new string[] {
@@ -642,8 +642,8 @@ namespace ELNEBEX.UI
             if (rows_loads.Count() > 0)
             {
                 // Takes the first 5-digit run in the stop address, or "" if there is none.
-                string pickUpZipCode = Regex.Match(rows_loads[0]["Stop1"].ToString(), @"\d{5}").Value.ToString();
-                string zip_code = Regex.Match(rows_loads[0]["LoadLastStopAddress"].ToString(), @"\d{5}").Value.ToString();
+                string pickUpZipCode = Regex.Match(rows_loads[0]["Stop1"].ToString(), @"\d{5}").Value;
+                string zip_code = Regex.Match(rows_loads[0]["LoadLastStopAddress"].ToString(), @"\d{5}").Value;
 
 
                 string pickup_date = "";
@@ -801,7 +801,7 @@ namespace ELNEBEX.UI
                 // the template is simply left out.
                 for (int cnt = 0; cnt < keys_.Count; cnt++)
                 {
-                    output = output.Replace(keys_[cnt].ToString(), replacements_[cnt].ToString());
+                    output = output.Replace(keys_[cnt], replacements_[cnt].ToString());
                 }
 
                 return output;
@@ -908,7 +908,7 @@ namespace ELNEBEX.UI
                 string providerEmail = "";
 
 
-                string phone = Regex.Match(cmbSendTextTo.Text, @"[0-9]{3}-[0-9]{3}-[0-9]{4}").Value.ToString();
+                string phone = Regex.Match(cmbSendTextTo.Text, @"[0-9]{3}-[0-9]{3}-[0-9]{4}").Value;
                 // After collapsing double spaces, token 0 is the phone, token 1 the role and token
                 // 2 the number. More than 4 tokens requires a name of at least two words.
                 var email_ = cmbSendTextTo.Text.Replace("  ", " ").Split(' ');
@@ -950,9 +950,9 @@ namespace ELNEBEX.UI
                             // If several match, the last one wins.
                             foreach (var s in cellProviders)
                             {
-                                if (s.Value.ToString().ToLower().Contains(emailDomain.ToLower()))
+                                if (s.Value.ToLower().Contains(emailDomain.ToLower()))
                                 {
-                                    cellCompanyProvider = s.Key.ToString();
+                                    cellCompanyProvider = s.Key;
                                 }
                             }
 
@@ -1268,7 +1268,7 @@ namespace ELNEBEX.UI
 
                 // A matching driver load link is wrapped in an HTML anchor before sending.
                 string pattern = @"(https://www.fleet-portal.example/webapp/autologin/elnebex_driver_login\.php\?WebKey=elnebex)+[0-9a-zA-Z_]{10,}";
-                string loadLink = Regex.Match(emailMessage, pattern).Value.ToString();
+                string loadLink = Regex.Match(emailMessage, pattern).Value;
                 var new_emailMessage = "<a href='" + loadLink + "'><b>Click or Tap to view Load</b></a>";
                 if (!String.IsNullOrWhiteSpace(loadLink))
                 {

@@ -123,7 +123,7 @@ namespace ELNEBEX.UI
                     // 
                     // buttonClose
                     // 
-                    buttonClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+                    buttonClose.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
                     buttonClose.BackColor = System.Drawing.Color.Red;
                     buttonClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold);
                     buttonClose.ForeColor = System.Drawing.Color.White;
@@ -137,7 +137,7 @@ namespace ELNEBEX.UI
                     // 
                     // buttonMaximize
                     // 
-                    buttonMaximize.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+                    buttonMaximize.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
                     buttonMaximize.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold);
                     buttonMaximize.Location = new System.Drawing.Point(779, 1);
                     buttonMaximize.Name = "buttonMaximize";
@@ -149,7 +149,7 @@ namespace ELNEBEX.UI
                     // 
                     // buttonMinimize
                     // 
-                    buttonMinimize.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+                    buttonMinimize.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
                     buttonMinimize.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold);
                     buttonMinimize.Location = new System.Drawing.Point(742, 1);
                     buttonMinimize.Name = "buttonMinimize";

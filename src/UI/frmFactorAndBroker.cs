@@ -222,7 +222,7 @@ namespace ELNEBEX.UI
                     {
                         dgv.Columns[dgs.columnName].Visible = dgs.columnVisible;
                         dgv.Columns[dgs.columnName].HeaderText = dgs.columnHeaderText;
-                        dgv.Columns[dgs.columnName].FillWeight = (float)dgs.columnFillWeight;
+                        dgv.Columns[dgs.columnName].FillWeight = dgs.columnFillWeight;
                         // An alignment value other than "center" or "left" falls back to right
                         // alignment.
                         dgv.Columns[dgs.columnName].DefaultCellStyle.Alignment = dgs.columnAlign == "center" ? DataGridViewContentAlignment.MiddleCenter : dgs.columnAlign == "left" ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
@@ -1039,7 +1039,7 @@ namespace ELNEBEX.UI
             {
                 foreach (Match match in mc)
                 {
-                    str2Parse = str2Parse + match.Value.ToString() + ",";
+                    str2Parse = str2Parse + match.Value + ",";
                 }
 
                 // Any run of commas and whitespace becomes a single comma, so "A1 ,\n B2" splits
