@@ -761,11 +761,10 @@ namespace ELNEBEX.UI {
 			timeDate = DateTime.Parse(dtpSaveTimesDate.Text).ToString("yyyy-MM-dd");
 
 			if (!string.IsNullOrWhiteSpace(staff_id) && !string.IsNullOrWhiteSpace(timeDate)) {
-				DataTable dtST = DataAccess.getData.get_dt($"SELECT TimeClockID,StaffID,ClockInOut," +
+				dgvDisplayTimes.DataSource = DataAccess.getData.get_dt($"SELECT TimeClockID,StaffID,ClockInOut," +
 					"CONCAT(ClockDateTime,'_RR') AS ClockDateTime,MC_Number " +
 					"FROM tblTimeClock " +
 					$" WHERE MC_Number = '{Helper.carrier.Item1}' AND StaffID = '{MySqlHelper.EscapeString(staff_id)}' AND DATE(ClockDateTime) = '{timeDate}' ");
-				dgvDisplayTimes.DataSource = dtST;
 				dgvDisplayTimes.RowHeadersVisible = false;
 				dgvDisplayTimes.AllowUserToResizeColumns = false;
 				dgvDisplayTimes.AllowUserToResizeRows = false;
@@ -818,8 +817,7 @@ namespace ELNEBEX.UI {
 				try {
 
 					dt.Rows.Add(new Object[] { null, staff_id, "Clock" + inOrOut, timeDate + " " + timeTime, Helper.carrier.Item1 });
-					DataTable dt2 = new DataView(dt, "NOT ClockDateTime IS NULL", "ClockDateTime ASC", DataViewRowState.CurrentRows).ToTable(); 
-					dgvDisplayTimes.DataSource = dt2;
+					dgvDisplayTimes.DataSource = new DataView(dt, "NOT ClockDateTime IS NULL", "ClockDateTime ASC", DataViewRowState.CurrentRows).ToTable(); 
 				}
 				catch {
 					dgvDisplayTimes.DataSource = dt; // just to refresh datasource
@@ -866,8 +864,7 @@ namespace ELNEBEX.UI {
 				DateTime dtAnchor = DateTime.Today.AddMonths(-2);
 				string dtStringAnchor = dtAnchor.ToString("yyyy-MM-01 00:00:00");
 				DataAccess.updateData.updateQRY(qry);
-				DataTable dtest = DataAccess.getData.get_dt($"SELECT * FROM tblTimeClock WHERE MC_Number = '{Helper.carrier.Item1}' AND ClockDateTime >= '{dtStringAnchor}' ORDER BY ClockDateTime DESC");
-				dgvTimeHolder.DataSource = dtest;
+				dgvTimeHolder.DataSource = DataAccess.getData.get_dt($"SELECT * FROM tblTimeClock WHERE MC_Number = '{Helper.carrier.Item1}' AND ClockDateTime >= '{dtStringAnchor}' ORDER BY ClockDateTime DESC");
 				txtEmployNum.Text = staffResponse;
 				getUpdatedFormattedTimes();
 				getEmployeeHours("Admin");
@@ -963,8 +960,7 @@ namespace ELNEBEX.UI {
 			// preload the dgv table
 			DateTime dtAnchor = DateTime.Today.AddMonths(-2);
 			string dtStringAnchor = dtAnchor.ToString("yyyy-MM-01 00:00:00");
-			DataTable dtest = DataAccess.getData.get_dt($"SELECT * FROM tblTimeClock WHERE MC_Number = '{Helper.carrier.Item1}' AND ClockDateTime >= '{dtStringAnchor}' ORDER BY ClockDateTime DESC");
-			dgvTimeHolder.DataSource = dtest;
+			dgvTimeHolder.DataSource = DataAccess.getData.get_dt($"SELECT * FROM tblTimeClock WHERE MC_Number = '{Helper.carrier.Item1}' AND ClockDateTime >= '{dtStringAnchor}' ORDER BY ClockDateTime DESC");
 		}
 
 		private void labelShowEditor_DoubleClick(object sender, EventArgs e) {

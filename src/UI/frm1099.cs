@@ -262,10 +262,8 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
         private void SetToolTipForThisWinFormControl(Control ctrlForTollTip, string TipText)
         {
             Syncfusion.Windows.Forms.SfToolTip sfToolTip1 = new Syncfusion.Windows.Forms.SfToolTip();
-            string toolTipDescText;
-            toolTipDescText = TipText;
             Syncfusion.WinForms.Controls.ToolTipInfo toolTipInfo = new Syncfusion.WinForms.Controls.ToolTipInfo();
-            sfToolTip1.SetToolTipInfo(ctrlForTollTip, ToolTipFormatting(toolTipInfo, toolTipDescText));
+            sfToolTip1.SetToolTipInfo(ctrlForTollTip, ToolTipFormatting(toolTipInfo, TipText));
         }
         /// <summary>
         /// Shows only DriverYTD rows whose staffID matches filterText, ignoring case. The mode must
@@ -685,8 +683,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                         inputValue = inputs1099.payeeName;
                         if (invoices.InputBox("1099 Full Name", "Enter Full Name", ref inputValue, 0) == DialogResult.OK)
                         {
-                            string fldN = inputValue.ToUpper();
-                            inputs1099.payeeName = fldN;
+                            inputs1099.payeeName = inputValue.ToUpper();
                         }
                     }
 
@@ -758,8 +755,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 Directory.CreateDirectory(new FileInfo(path).DirectoryName);
             }
             List<string> strMessage = List1099.Select(str => string.Format("{0}\t{1}\t{2}\t{3}\t{4:$ #,##0.00}", str.NumberID, str.FullName, str.Address, str.SSN, str.Amount)).ToList();
-            string joinedMessages = string.Join("\n", strMessage.ToArray());
-            File.WriteAllText(path, joinedMessages);
+            File.WriteAllText(path, string.Join("\n", strMessage.ToArray()));
             Helper.openItem(path);
         }
 

@@ -110,8 +110,7 @@ namespace ELNEBEX.UI
             var handler = Helper.settlement_handle;
             if (handler != IntPtr.Zero)
             {
-                object control = Control.FromHandle(handler);
-                var form = control as Form;
+                var form = Control.FromHandle(handler) as Form;
 
                 if (form != null)
                 {
@@ -129,8 +128,7 @@ namespace ELNEBEX.UI
             var handler2 = Helper.expense_new_handle;
             if (handler2 != IntPtr.Zero)
             {
-                object control2 = Control.FromHandle(handler2);
-                var form2 = control2 as Form;
+                var form2 = Control.FromHandle(handler2) as Form;
 
                 if (form2 != null)
                 {
@@ -1538,8 +1536,7 @@ namespace ELNEBEX.UI
                     // suggestions, empties the box.
                     if (dtSourceFiltered != null && dtSourceFiltered.Rows.Count > 0 && !txtBox.Text.Contains("["))
                     {
-                        var txtM = dtSourceFiltered.Rows[0][columnString].ToString();
-                        txtBox.Text = txtM;
+                        txtBox.Text = dtSourceFiltered.Rows[0][columnString].ToString();
                     }
                     else if (dtSourceFiltered != null && dtSourceFiltered.Rows.Count > 0 && txtBox.Text.Contains("["))
                     {
@@ -1547,8 +1544,7 @@ namespace ELNEBEX.UI
                         var IDcol = dtSourceFiltered.Select("Select LIKE '%" + typedIndex + "%'");
                         if (IDcol.Count() > 0)
                         {
-                            var txtM = IDcol[0][columnString].ToString();
-                            txtBox.Text = txtM;
+                            txtBox.Text = IDcol[0][columnString].ToString();
                         }
                         else
                         {

@@ -351,8 +351,7 @@ namespace ELNEBEX.UI
             // The loads are filtered from the full Loads table kept in the binding source, not
             // from the grid. The grid's DataSource is replaced with each driver's subset, so it
             // cannot serve as the source.
-            DataView dvDriverLoads = new DataView((DataTable)driverLoadsBindingSource.DataSource, "Driver = '" + selectedValue + "'", "", DataViewRowState.CurrentRows);
-            DataTable loadsTable = dvDriverLoads.ToTable();
+            DataTable loadsTable = new DataView((DataTable)driverLoadsBindingSource.DataSource, "Driver = '" + selectedValue + "'", "", DataViewRowState.CurrentRows).ToTable();
             // Rows with a null Date are left out of both date lists, so first and last load dates
             // come only from dated loads. With no dated loads, both stay blank.
             DataRow[] drow = loadsTable.Select("NOT([Date]) is Null", "Date ASC");

@@ -854,8 +854,7 @@ namespace ELNEBEX.UI
                 {
                     // Values that do not parse count as zero, so the total only includes amounts
                     // that are numeric.
-                    double doubleValuePars = double.TryParse(dr["OtherExp3"].ToString() ?? "0", out double result) ? result : 0.00;
-                    amt += doubleValuePars; rows++;
+                    amt += double.TryParse(dr["OtherExp3"].ToString() ?? "0", out double result) ? result : 0.00; rows++;
                 }
             }
 

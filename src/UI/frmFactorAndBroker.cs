@@ -687,10 +687,9 @@ namespace ELNEBEX.UI
                                 dtDocsAttached.Rows.Add(new object[] { docRow["Doc_Title"].ToString(), docRow["Doc_Date"].ToString(), docRow["Doc_Name"].ToString() });
                             }
 
-                            string broker_name__ = loadOwnerNumber;
                             // The label shows the LoadBroker value as stored, not a looked-up
                             // name.
-                            lblFactorSelectedBrokerName.Text = broker_name__ == null ? "" : broker_name__;
+                            lblFactorSelectedBrokerName.Text = loadOwnerNumber == null ? "" : loadOwnerNumber;
 
                             dgvFactorAmounts.DataSource = dtAmounts;
                             dgvFactorStops.DataSource = dtStops;
