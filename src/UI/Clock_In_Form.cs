@@ -412,8 +412,8 @@ namespace ELNEBEX.UI {
 
 					DateTime calcAnchorDate			= DateTime.Today;
 					DateTime anchorDateCalc			= calcAnchorDate;
-					List<double> lstOTHours;
-					List<double> lstRegHours;
+					List<double> lstThisWeekHours;
+					List<double> lstLastWeekHours;
 
 					for (int i = 0; i < 8; i++) {
 						anchorDateCalc = calcAnchorDate.AddDays(-i);
@@ -422,17 +422,17 @@ namespace ELNEBEX.UI {
 						}
 					}
 					// lets get this week list of hours
-					lstOTHours = dt.AsEnumerable().
+					lstThisWeekHours = dt.AsEnumerable().
 						Select(dr => new { dr, clockDate = DateTime.Parse(dr["Date"].ToString()) }).
 						Where(a => a.clockDate > anchorDateCalc).
 						Select(a => Convert.ToDouble(a.dr["Hours"].ToString())).ToList();
 					// we need for the last week now
-					lstRegHours = dt.AsEnumerable().
+					lstLastWeekHours = dt.AsEnumerable().
 										Select(dr => new { dr,clockDate = DateTime.Parse(dr["Date"].ToString())}).
 										Where(a => a.clockDate > anchorDateCalc.AddDays(-7) && a.clockDate <= anchorDateCalc).
 										Select(a => Convert.ToDouble(a.dr["Hours"].ToString())).ToList();
-					lblLastAndThisWeek.Text = "Last Week: " + lstRegHours.Sum().ToString("#0.000") + " hours" +
-						"   |   This Week: " + lstOTHours.Sum().ToString("#0.000") + " hours";
+					lblLastAndThisWeek.Text = "Last Week: " + lstLastWeekHours.Sum().ToString("#0.000") + " hours" +
+						"   |   This Week: " + lstThisWeekHours.Sum().ToString("#0.000") + " hours";
 
 					// we adjust the size of the label
 					lblLastAndThisWeek.AutoSize = false;
