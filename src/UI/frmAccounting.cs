@@ -149,11 +149,11 @@ namespace ELNEBEX.UI
                 if (!string.IsNullOrWhiteSpace(driverNum))
                 {
                     // totals
-                    var checksWrittenTBL = DataAccess.getData.get_dt("SELECT SUM(YTDAmount) AS YTD, SUM(YTDNetPayable) AS NetPaid, EXTRACT(YEAR_MONTH FROM dateAdjusted) AS YearMonth FROM tblYTD WHERE YEAR(dateAdjusted) = YEAR(CURDATE()) AND staffID = '" + sqlText(driverNum) + "' AND MC_Number = '" + sqlText(Helper.carrier.Item1) + "' AND NOT(SettleDocName) LIKE 'DELETED %' GROUP BY EXTRACT(YEAR_MONTH FROM dateAdjusted)");
+                    var ytdTBL = DataAccess.getData.get_dt("SELECT SUM(YTDAmount) AS YTD, SUM(YTDNetPayable) AS NetPaid, EXTRACT(YEAR_MONTH FROM dateAdjusted) AS YearMonth FROM tblYTD WHERE YEAR(dateAdjusted) = YEAR(CURDATE()) AND staffID = '" + sqlText(driverNum) + "' AND MC_Number = '" + sqlText(Helper.carrier.Item1) + "' AND NOT(SettleDocName) LIKE 'DELETED %' GROUP BY EXTRACT(YEAR_MONTH FROM dateAdjusted)");
                     // Per-month sum of CheckAmount from tblChecksWritten for this driver and
                     // carrier this year, limited to documents whose trimmed name appears in tblYTD
                     // for the carrier, with voided checks excluded. It feeds the "902" row.
-                    var ytdTBL = DataAccess.getData.get_dt("SELECT SUM(CONVERT(CheckAmount, DECIMAL)) AS CheckACH, EXTRACT(YEAR_MONTH FROM DATE(Date)) AS YearMonth FROM tblChecksWritten WHERE YEAR(DATE(Date)) = YEAR(CURDATE()) AND Driver_Number = '" + sqlText(driverNum) + "' AND MC_Number = '" + sqlText(Helper.carrier.Item1) + "' AND TRIM(StatementOrInvoiceDocName) IN(SELECT TRIM(SettleDocName) FROM tblYTD WHERE MC_Number = '" + sqlText(Helper.carrier.Item1) + "') AND NOT(CheckReconciled) = 'Void' GROUP BY EXTRACT(YEAR_MONTH FROM DATE(Date))");
+                    var checksWrittenTBL = DataAccess.getData.get_dt("SELECT SUM(CONVERT(CheckAmount, DECIMAL)) AS CheckACH, EXTRACT(YEAR_MONTH FROM DATE(Date)) AS YearMonth FROM tblChecksWritten WHERE YEAR(DATE(Date)) = YEAR(CURDATE()) AND Driver_Number = '" + sqlText(driverNum) + "' AND MC_Number = '" + sqlText(Helper.carrier.Item1) + "' AND TRIM(StatementOrInvoiceDocName) IN(SELECT TRIM(SettleDocName) FROM tblYTD WHERE MC_Number = '" + sqlText(Helper.carrier.Item1) + "') AND NOT(CheckReconciled) = 'Void' GROUP BY EXTRACT(YEAR_MONTH FROM DATE(Date))");
 
                     var row2 = new List<object>() { "300 - Driver Pay" };
                     var row3 = new List<object>() { "901 - Monthly YTD Net Paid" };
@@ -166,9 +166,9 @@ namespace ELNEBEX.UI
                         if (dc.ColumnName == "Title") continue;
                         // A month with no tblYTD rows sums to 0, so every total row has one value
                         // per month column.
-                        row2.Add(checksWrittenTBL.AsEnumerable().Where(a => a["YearMonth"].ToString() == dc.ColumnName).Sum(a => double.Parse(a["YTD"].ToString())));
-                        row3.Add(checksWrittenTBL.AsEnumerable().Where(a => a["YearMonth"].ToString() == dc.ColumnName).Sum(a => double.Parse(a["NetPaid"].ToString())));
-                        row5.Add(ytdTBL.AsEnumerable().Where(a => a["YearMonth"].ToString() == dc.ColumnName).Sum(a => double.Parse(a["CheckACH"].ToString())));
+                        row2.Add(ytdTBL.AsEnumerable().Where(a => a["YearMonth"].ToString() == dc.ColumnName).Sum(a => double.Parse(a["YTD"].ToString())));
+                        row3.Add(ytdTBL.AsEnumerable().Where(a => a["YearMonth"].ToString() == dc.ColumnName).Sum(a => double.Parse(a["NetPaid"].ToString())));
+                        row5.Add(checksWrittenTBL.AsEnumerable().Where(a => a["YearMonth"].ToString() == dc.ColumnName).Sum(a => double.Parse(a["CheckACH"].ToString())));
                     }
                     driverTBL.Rows.Add(row2.ToArray());
                     driverTBL.Rows.Add(row3.ToArray());
