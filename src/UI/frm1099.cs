@@ -184,12 +184,12 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             string SQLcommand = @"SELECT DriverNumber,FullName,SSN,AddressSingleLine FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.MC + @"'";
 
             // Driver master rows are used only to attach SSN, name and address to each total.
-            DataTable _table = DapperAccess.dt_getMySQL(SQLcommand, "");
+            DataTable driversTable = DapperAccess.dt_getMySQL(SQLcommand, "");
 
             sfDataGrid2.DataSource = driverSettles;
             // A driver total with no matching tblDrivers row is left out of List1099. It still
             // appears in sfDataGrid2 and in the grand total.
-            List1099 = driverSettles.Select(vr => new { vr, tblInf = _table.Select("DriverNumber = '" + vr.Driver + "'") })
+            List1099 = driverSettles.Select(vr => new { vr, tblInf = driversTable.Select("DriverNumber = '" + vr.Driver + "'") })
                                     .Where(a => a.tblInf != null && a.tblInf.Count() > 0)
                                     .Select(a => new Summary1099
                                     {
@@ -318,7 +318,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             {
                 // Stays 0 unless logs are available and matched to the driver. The label below
                 // shows 0 as "Not Calculated".
-                int num_notShown = 0;
+                int daysOutOfState = 0;
                 
                 string driverNum = sfDataGridHelper.GetCellValue(sfDataGrid2, e.DataRow.RowIndex, "Driver");
                 string driverAmount = sfDataGridHelper.GetCellValue(sfDataGrid2, e.DataRow.RowIndex, "Amount");
@@ -480,7 +480,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                                     count++;
                                 }
                             }
-                            if (count == 0) { num_notShown++; }
+                            if (count == 0) { daysOutOfState++; }
                         }
                     }
                     
@@ -494,7 +494,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 }
 
                 // A true count of zero also displays as "Not Calculated".
-                gradientLabel2.Text += "\n" + "Days Out Of State:  " + (num_notShown == 0 ? "Not Calculated" : num_notShown.ToString());
+                gradientLabel2.Text += "\n" + "Days Out Of State:  " + (daysOutOfState == 0 ? "Not Calculated" : daysOutOfState.ToString());
                 // Whole dollars are rounded and a literal ".00" is appended. 1234.56 displays as
                 // "1,235.00".
                 gradientLabel7.Text = string.Format($"Driver: {driverNum}  -  {taxYear} Form 1099-NEC Amount:  $ {double.Parse(driverAmount ?? "0"):#,##0}.00");
@@ -582,9 +582,9 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             //with dept number
             string pattern1099 = "1099_NEC_1001_" + taxYear + "*.pdf";
             var sum1099s = Directory.GetFiles(path1099, pattern1099)
-                .Select(Dr => new { Dr, drNum = new FileInfo(Dr).Name.Split('_') })
-                .Where(a => a.drNum.Length > 4)
-                .Select(a => new { a, driverNum = a.drNum[4] })
+                .Select(Dr => new { Dr, nameParts = new FileInfo(Dr).Name.Split('_') })
+                .Where(a => a.nameParts.Length > 4)
+                .Select(a => new { a, driverNum = a.nameParts[4] })
                 .Select(a => new { a, driverInfo = Helper.master_DriverList.Where(drv => drv.DriverNumber == a.driverNum).FirstOrDefault() })
                 .Where(a => a.driverInfo != null)
                 .Select(a => new { Driver = a.a.driverNum, DriverName = a.driverInfo.FullName, Action = "<Send Email>", TaxDoc = a.a.a.Dr, Email = a.driverInfo.EmailAddress })
