@@ -770,15 +770,15 @@ namespace ELNEBEX.UI
             // Counts combo items that match the typed text exactly (ordinal, case-sensitive). A
             // title typed but absent from the list is rejected, and so is one differing only in
             // case.
-            double selectionIndex = 0;
+            double matchingItems = 0;
             foreach (object item in cmbDisplaySaveDocument.Items)
             {
                 if (item.ToString().Equals(cmbDisplaySaveDocument.Text, StringComparison.Ordinal))
                 {
-                    selectionIndex = selectionIndex + 1;
+                    matchingItems = matchingItems + 1;
                 }
             }
-            if (selectionIndex == 0)
+            if (matchingItems == 0)
             {
                 showAlert.msg_Info("Please make a valid selection from the dropdown list before you proceed.", "VALID DOCUMENT TITLE REQUIRED");
                 return;
@@ -1003,15 +1003,15 @@ namespace ELNEBEX.UI
             Helper.msgPlaceHolderNewValue = "";
             Helper.msgPlaceHolderNewHeader = "";
 
-            double selectionIndex = 0;
+            double matchingItems = 0;
             foreach (object item in cmbDisplaySaveDocumentNew.Items)
             {
                 if (item.ToString().Equals(cmbDisplaySaveDocumentNew.Text, StringComparison.Ordinal))
                 {
-                    selectionIndex = selectionIndex + 1;
+                    matchingItems = matchingItems + 1;
                 }
             }
-            if (selectionIndex == 0)
+            if (matchingItems == 0)
             {
                 showAlert.msg_Info("Please make a valid selection from the dropdown list before you proceed.", "VALID DOCUMENT TITLE REQUIRED");
                 return;
