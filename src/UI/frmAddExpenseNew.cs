@@ -107,10 +107,10 @@ namespace ELNEBEX.UI
 
             // If a settlements form is open, its window handle is in Helper.settlement_handle, and
             // the form is recovered from that handle so this form can refer back to it.
-            var handler = Helper.settlement_handle;
-            if (handler != IntPtr.Zero)
+            var settlementHandle = Helper.settlement_handle;
+            if (settlementHandle != IntPtr.Zero)
             {
-                var form = Control.FromHandle(handler) as Form;
+                var form = Control.FromHandle(settlementHandle) as Form;
 
                 if (form != null)
                 {
@@ -125,14 +125,14 @@ namespace ELNEBEX.UI
             TopMost = true;
             // Only one instance of this form is kept open. A form already registered under
             // Helper.expense_new_handle is closed before this one records its own handle.
-            var handler2 = Helper.expense_new_handle;
-            if (handler2 != IntPtr.Zero)
+            var openExpenseFormHandle = Helper.expense_new_handle;
+            if (openExpenseFormHandle != IntPtr.Zero)
             {
-                var form2 = Control.FromHandle(handler2) as Form;
+                var openExpenseForm = Control.FromHandle(openExpenseFormHandle) as Form;
 
-                if (form2 != null)
+                if (openExpenseForm != null)
                 {
-                    form2.Close();
+                    openExpenseForm.Close();
                 }
             }
             // Reading Handle here forces the window handle to be created, so it exists before
@@ -528,10 +528,10 @@ namespace ELNEBEX.UI
                     catch { }
 
                     List<Button> buttons = new List<Button>() { btnExpExpenseSave,btnExpExpenseClear,btnExpExpenseDelete,btnExpExpenseExit };
-                    foreach(Button badClick in buttons)
+                    foreach(Button button in buttons)
                     {
-                        badClick.BackColor = appColors.lightNavy2;
-                        badClick.ForeColor = appColors.lightLightGrayText;
+                        button.BackColor = appColors.lightNavy2;
+                        button.ForeColor = appColors.lightLightGrayText;
                     }
                 };
                 populateForm.RunWorkerAsync();
@@ -747,7 +747,7 @@ namespace ELNEBEX.UI
                 List<updateData.query_Results> query_results_found = new List<updateData.query_Results>();
                 double expenseID;
                 double.TryParse(lblExpenseID.Text, out expenseID);
-                string incomingExpenseChart = "", vendorName = "";
+                string incomingExpenseChart = "", ownerID = "";
                 string ownerDepartment = cmbExpenseDepartment.Text;
                 string expenseRecurringFrequency = cmbExpExpensePaymentFrequency.Text;
                 string createdByUserName = time.getUserName();
@@ -800,11 +800,11 @@ namespace ELNEBEX.UI
                 {
                     // The owner ID comes from the bound value, such as the driver number. The
                     // displayed text is used when nothing is selected.
-                    vendorName = (cmbExpenseIDNumber.SelectedValue != null) ? cmbExpenseIDNumber.SelectedValue.ToString() : cmbExpenseIDNumber.Text;
+                    ownerID = (cmbExpenseIDNumber.SelectedValue != null) ? cmbExpenseIDNumber.SelectedValue.ToString() : cmbExpenseIDNumber.Text;
                 }
                 catch
                 {
-                    vendorName = cmbExpenseIDNumber.Text;
+                    ownerID = cmbExpenseIDNumber.Text;
                 }
 
                 txtExpExpenseDueDate.Text = (string.IsNullOrWhiteSpace(txtExpExpenseDueDate.Text)) ? "1" : txtExpExpenseDueDate.Text;
@@ -823,7 +823,7 @@ namespace ELNEBEX.UI
                     ExpRefundableAmount = Double.Parse(txtExpExpenseRefundableAmount.Text.moneyFormat_to_db()),
                     ExpVendor = txtExpExpenseVendorName.Text.ToUpper(),
                     ExpVendorAddress = txtExpExpenseVendorAddress.Text.ToUpper(),
-                    ExpOwner = vendorName,
+                    ExpOwner = ownerID,
                     ExpOwnerDepartment = ownerDepartment,
                     expStartDate = DateTime.Parse(dtpExpExpenseDate.Text),
                     expEndDate = (dtpExpExpenseRecurringUntilDate.Text == "") ? new DateTime(2010, 1, 1) : DateTime.Parse(dtpExpExpenseRecurringUntilDate.Text),
@@ -843,7 +843,7 @@ namespace ELNEBEX.UI
                     ExpRefundableAmount = Double.Parse(txtExpExpenseRefundableAmount.Text.moneyFormat_to_db()),
                     ExpVendor = txtExpExpenseVendorName.Text.ToUpper(),
                     ExpVendorAddress = txtExpExpenseVendorAddress.Text.ToUpper(),
-                    ExpOwner = vendorName,
+                    ExpOwner = ownerID,
                     ExpOwnerDepartment = ownerDepartment,
                     expStartDate = DateTime.Parse(dtpExpExpenseDate.Text),
                     expEndDate = (dtpExpExpenseRecurringUntilDate.Text == "") ? new DateTime(2010, 1, 1) : DateTime.Parse(dtpExpExpenseRecurringUntilDate.Text),
@@ -1304,17 +1304,17 @@ namespace ELNEBEX.UI
         {
 
 
-            var vendorName = "";
+            var ownerID = "";
             double expenseID;
             // A blank or unparsable ID leaves expenseID at 0, which becomes -100 below.
             double.TryParse(lblExpenseID.Text, out expenseID);
             try
             {
-                vendorName = (cmbExpenseIDNumber.SelectedValue != null) ? cmbExpenseIDNumber.SelectedValue.ToString() : cmbExpenseIDNumber.Text;
+                ownerID = (cmbExpenseIDNumber.SelectedValue != null) ? cmbExpenseIDNumber.SelectedValue.ToString() : cmbExpenseIDNumber.Text;
             }
             catch
             {
-                vendorName = cmbExpenseIDNumber.Text;
+                ownerID = cmbExpenseIDNumber.Text;
             }
 
             //recurring expenses seeting
@@ -1328,7 +1328,7 @@ namespace ELNEBEX.UI
                 ExpTitle = txtExpExpenseDescription.Text,
                 ExpVendor = txtExpExpenseVendorName.Text,
                 ExpVendorAddress = txtExpExpenseVendorAddress.Text,
-                ExpOwner = vendorName,
+                ExpOwner = ownerID,
                 ExpOwnerDepartment = cmbExpenseDepartment.Text
             };
 
@@ -1624,13 +1624,13 @@ namespace ELNEBEX.UI
 
         private void txtExpExpenseDescription_Leave(object sender, EventArgs e)
         {
-            var vendorNameSelect = txtExpExpenseDescription.Text;
+            var typedDescription = txtExpExpenseDescription.Text;
             if (dgvExpExpenseSuggestions.Rows.Count > 0 && dgvExpExpenseSuggestions.Columns.Contains("Choice"))
             {
-                var vendorName = dgvExpExpenseSuggestions["Choice", 0].Value.ToString();
-                if (vendorName.ToLower().Trim() == vendorNameSelect.ToLower().Trim())
+                var firstSuggestion = dgvExpExpenseSuggestions["Choice", 0].Value.ToString();
+                if (firstSuggestion.ToLower().Trim() == typedDescription.ToLower().Trim())
                 {
-                    vendorNameSelect = vendorName;
+                    typedDescription = firstSuggestion;
                 }
             }
             enterTextChangedLeave("Leave", txtExpExpenseDescription, "Description", dtDescriptions, dgvExpExpenseSuggestions);
@@ -1841,14 +1841,14 @@ namespace ELNEBEX.UI
             var driverNumber = MySqlHelper.EscapeString(cmbExpenseIDNumber.Text.Trim().Split(' ')[0]);
             string selectItem = comboBoxQuickEntries.Text.Trim();
             var amntPayable = txtExpExpenseAmount.Text;
-            var sl = QuickExpenseItems.Where(a => a.Displayed.ToLower() == selectItem.ToLower()).FirstOrDefault();
-            if (sl == null) { return; }
+            var quickEntry = QuickExpenseItems.Where(a => a.Displayed.ToLower() == selectItem.ToLower()).FirstOrDefault();
+            if (quickEntry == null) { return; }
             DataTable dtPreviousExpenses = DapperAccess.dt_getMySQL($"SELECT dExpenseDate,DriverID,dExpenseAmount,dSelectExpenseType,ChartOfAccNumber FROM tblExpenseForm WHERE MC_Number = '{MC}' AND DriverID = '{driverNumber}' AND dExpenseDate > '{DateTime.Now.AddDays(-60):yyyy-MM-dd}'");
-            txtExpExpenseDescription.Text = sl.Description;
-            txtExpExpenseAccountingCode.Text = sl.GL;
+            txtExpExpenseDescription.Text = quickEntry.Description;
+            txtExpExpenseAccountingCode.Text = quickEntry.GL;
             try
             {
-                var previousExpenseRows = dtPreviousExpenses.Select($"ChartOfAccNumber = '{sl.GLCode}'", "dExpenseDate DESC");
+                var previousExpenseRows = dtPreviousExpenses.Select($"ChartOfAccNumber = '{quickEntry.GLCode}'", "dExpenseDate DESC");
                 if (previousExpenseRows != null && previousExpenseRows.Count() > 0)
                 {
                     double dbl;
@@ -1883,12 +1883,12 @@ namespace ELNEBEX.UI
             if (isSavingOrDeleting) { return; }
             if (checkBoxRecurringExpenses.Checked)
             {
-                DateTime A_DT = DateTime.Today;
+                DateTime untilDate = DateTime.Today;
                 // The default until-date is the latest truck TrInsuredThru date, or today if that
                 // is earlier. Unparsable dates count as MinValue.
-                DateTime B_DT = Helper.master_Trucks.AsEnumerable().Select(row => new { insDate = DateTime.TryParse(row["TrInsuredThru"].ToString() ?? "", out var t1) ? t1 : DateTime.MinValue }).OrderByDescending(a => a.insDate).Select(a => a.insDate).FirstOrDefault();
-                if (B_DT > A_DT) { A_DT = B_DT; }
-                dtpExpExpenseRecurringUntilDate.Value = A_DT;
+                DateTime latestInsuredThru = Helper.master_Trucks.AsEnumerable().Select(row => new { insDate = DateTime.TryParse(row["TrInsuredThru"].ToString() ?? "", out var t1) ? t1 : DateTime.MinValue }).OrderByDescending(a => a.insDate).Select(a => a.insDate).FirstOrDefault();
+                if (latestInsuredThru > untilDate) { untilDate = latestInsuredThru; }
+                dtpExpExpenseRecurringUntilDate.Value = untilDate;
                 dtpExpExpenseRecurringUntilDate.Enabled = true;
 
                 DateTime t1 = DateTime.Parse(dtpExpExpenseDate.Text);
