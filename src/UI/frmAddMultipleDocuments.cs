@@ -64,32 +64,32 @@ namespace ELNEBEX.UI
             List<string> panelNames = new List<string>() { "panelBottomBorder", "panelLeftBorder", "panelRightBorder", "panelTopBorder" };
             foreach (string this_panel in panelNames)
             {
-                Panel myForm = new Panel();
-                myForm.Name = this_panel;
-                myForm.Visible = true;
-                myForm.BackColor = appColors.lightLightGrayText;
+                Panel borderPanel = new Panel();
+                borderPanel.Name = this_panel;
+                borderPanel.Visible = true;
+                borderPanel.BackColor = appColors.lightLightGrayText;
 
-                if (myForm.Name == "panelBottomBorder")
+                if (borderPanel.Name == "panelBottomBorder")
                 {
-                    myForm.Height = 7;
-                    myForm.Dock = DockStyle.Bottom;
+                    borderPanel.Height = 7;
+                    borderPanel.Dock = DockStyle.Bottom;
                 }
-                if (myForm.Name == "panelLeftBorder")
+                if (borderPanel.Name == "panelLeftBorder")
                 {
-                    myForm.Width = 7;
-                    myForm.Dock = DockStyle.Left;
+                    borderPanel.Width = 7;
+                    borderPanel.Dock = DockStyle.Left;
                 }
-                if (myForm.Name == "panelRightBorder")
+                if (borderPanel.Name == "panelRightBorder")
                 {
-                    myForm.Width = 7;
-                    myForm.Dock = DockStyle.Right;
+                    borderPanel.Width = 7;
+                    borderPanel.Dock = DockStyle.Right;
                 }
-                if (myForm.Name == "panelTopBorder")
+                if (borderPanel.Name == "panelTopBorder")
                 {
-                    myForm.Height = 29;
-                    myForm.Dock = DockStyle.Top;
-                    myForm.BackColor = appColors.lightNavy2;
-                    myForm.Location = new Point(0, 0);
+                    borderPanel.Height = 29;
+                    borderPanel.Dock = DockStyle.Top;
+                    borderPanel.BackColor = appColors.lightNavy2;
+                    borderPanel.Location = new Point(0, 0);
 
                     Label labelELNEBEXVersion = new Label();
                     labelELNEBEXVersion.Name = "labelELNEBEXVersion2";
@@ -99,7 +99,7 @@ namespace ELNEBEX.UI
                     labelELNEBEXVersion.Size = new Size(323, 17);
                     labelELNEBEXVersion.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Regular);
                     labelELNEBEXVersion.ForeColor = appColors.lightLightGrayText;
-                    myForm.DoubleClick += new EventHandler(panelMain_DoubleClick);
+                    borderPanel.DoubleClick += new EventHandler(panelMain_DoubleClick);
 
                     Button buttonClose = new Button();
                     Button buttonMaximize = new Button();
@@ -139,31 +139,31 @@ namespace ELNEBEX.UI
 
                     buttonClose.Visible = buttonMaximize.Visible = buttonMinimize.Visible = true;
 
-                    myForm.Controls.Add(buttonClose);
-                    myForm.Controls.Add(buttonMaximize);
-                    myForm.Controls.Add(buttonMinimize);
-                    myForm.Controls.Add(labelELNEBEXVersion);
+                    borderPanel.Controls.Add(buttonClose);
+                    borderPanel.Controls.Add(buttonMaximize);
+                    borderPanel.Controls.Add(buttonMinimize);
+                    borderPanel.Controls.Add(labelELNEBEXVersion);
                     labelELNEBEXVersion.BringToFront();
                     labelELNEBEXVersion.Visible = true;
 
-                    this.Controls.Add(myForm);
-                    myForm.BringToFront();
+                    this.Controls.Add(borderPanel);
+                    borderPanel.BringToFront();
 
-                    moveControl.moveOtherWithMouse<Panel>(myForm, this);
+                    moveControl.moveOtherWithMouse<Panel>(borderPanel, this);
                     moveControl.moveOtherWithMouse<Label>(labelELNEBEXVersion, this);
 
                     buttonClose.BringToFront(); buttonMaximize.BringToFront(); buttonMinimize.BringToFront();
                     // The buttons are placed from the right edge of the panel, each one a
                     // button-width apart, with a 3-pixel margin. This overrides the fixed
                     // locations set above.
-                    buttonMinimize.Location = new Point(myForm.Width - (buttonClose.Width * 3) - 3, 1);
-                    buttonMaximize.Location = new Point(myForm.Width - (buttonClose.Width * 2) - 3, 1);
-                    buttonClose.Location = new Point(myForm.Width - buttonClose.Width - 3, 1);
+                    buttonMinimize.Location = new Point(borderPanel.Width - (buttonClose.Width * 3) - 3, 1);
+                    buttonMaximize.Location = new Point(borderPanel.Width - (buttonClose.Width * 2) - 3, 1);
+                    buttonClose.Location = new Point(borderPanel.Width - buttonClose.Width - 3, 1);
                 }
                 else
                 {
-                    this.Controls.Add(myForm);
-                    myForm.BringToFront();
+                    this.Controls.Add(borderPanel);
+                    borderPanel.BringToFront();
                 }
             }
             this.FormBorderStyle = FormBorderStyle.None;
@@ -460,7 +460,7 @@ namespace ELNEBEX.UI
                             // under the same file name, before the side-by-side view opens.
                             if (!System.IO.File.Exists(RateCon_File_Location))
                             {
-                                ftp_Download_Doc downmloader = new ftp_Download_Doc(new FileInfo(RateCon_File_Location).Name, Dept.LOAD_DOCUMENTS);
+                                ftp_Download_Doc downloader = new ftp_Download_Doc(new FileInfo(RateCon_File_Location).Name, Dept.LOAD_DOCUMENTS);
                             }
                             frmViewDocumentsSideBySide.RateCon_ToView = RateCon_File_Location;
                             frmViewDocumentsSideBySide.BOL_ToView = selectedFile;
@@ -614,9 +614,9 @@ namespace ELNEBEX.UI
         private void display_selected_load(string load_number)
         {
             //Load Documents On File
-            (string msg, List<Documents> dc, string dp) doc_entered = documents_on_file(load_number);
+            (string msg, List<Documents> docs, string driverLabel) doc_entered = documents_on_file(load_number);
             lblDocumentList.Text = doc_entered.msg;
-            labelSelectedDriverName.Text = doc_entered.dp;
+            labelSelectedDriverName.Text = doc_entered.driverLabel;
 
             //Load Paperwork Match
             dgvLoadsFound.DataSource = new DataView(dtLoadNumbers, $@"LoadNumber = '{load_number.ToUpper()}'", "Date DESC", DataViewRowState.CurrentRows).ToTable();
@@ -667,9 +667,9 @@ namespace ELNEBEX.UI
                         dgvDocuments[e.ColumnIndex, e.RowIndex].Value = "";
                         return;
                     }
-                    (string msg, List<Documents> dc, string dp) doc_entered = documents_on_file(enteredLoadNumber);
+                    (string msg, List<Documents> docs, string driverLabel) doc_entered = documents_on_file(enteredLoadNumber);
                     lblDocumentList.Text = doc_entered.msg;
-                    labelSelectedDriverName.Text = doc_entered.dp;
+                    labelSelectedDriverName.Text = doc_entered.driverLabel;
                 }
                 if (dgvDocuments.Columns[e.ColumnIndex].Name == "doc_title")
                 {
@@ -724,10 +724,10 @@ namespace ELNEBEX.UI
             if (e.ColumnIndex > -1 && e.RowIndex > -1 && !dgvLoadsFound.Rows[e.RowIndex].IsNewRow)
             {
                 var load_number = dgvLoadsFound["LoadNumber", e.RowIndex].Value.ToString().ToUpper();
-                (string msg, List<Documents> dc, string dp) doc_entered = documents_on_file(load_number);
+                (string msg, List<Documents> docs, string driverLabel) doc_entered = documents_on_file(load_number);
                 lblDocumentList.Text = doc_entered.msg;
-                labelSelectedDriverName.Text = doc_entered.dp;
-                ManageDocuments.docViewerMultiple(doc_entered.dc, "");
+                labelSelectedDriverName.Text = doc_entered.driverLabel;
+                ManageDocuments.docViewerMultiple(doc_entered.docs, "");
             }
         }
         private void dgvLoadNumberFinder_CellEndEdit(object sender, DataGridViewCellEventArgs e)
@@ -763,17 +763,17 @@ namespace ELNEBEX.UI
                     stop_to = string.IsNullOrWhiteSpace(get_to_city_state_zip) ? "" : get_to_city_state_zip.Replace("*, ", ""),
                     delivery_date = dgvLoadNumberFinder["delivery_date", e.RowIndex].Value != null ? dgvLoadNumberFinder["delivery_date", e.RowIndex].Value.ToString().Trim() : ""
                 };
-                List<find_bol_load_number> lstfrmRateCon_ = new List<find_bol_load_number>() { get_loadNumber };
+                List<find_bol_load_number> finderRows = new List<find_bol_load_number>() { get_loadNumber };
                 // The grid is bound to an empty list first so that rebinding to the new list
                 // refreshes the row.
                 dgvLoadNumberFinder.DataSource = new List<find_bol_load_number>();
-                dgvLoadNumberFinder.DataSource = lstfrmRateCon_;
+                dgvLoadNumberFinder.DataSource = finderRows;
                 // The finder's load number goes into whichever documents row holds the first
                 // selected cell. With no selection the index stays -1, the indexer throws, and the
                 // catch ends the handler without a change.
-                dgvDocuments["load_number", rowIndex_selected].Value = lstfrmRateCon_[0].load_number;
+                dgvDocuments["load_number", rowIndex_selected].Value = finderRows[0].load_number;
 
-                string enteredLoadNumber = lstfrmRateCon_[0].load_number;
+                string enteredLoadNumber = finderRows[0].load_number;
                 display_selected_load(enteredLoadNumber);
 
                 if (dgvDocuments.Columns.Contains("load_number") && dgvDocuments.Columns.Contains("doc_title"))
