@@ -313,18 +313,18 @@ namespace ELNEBEX.UI
             }
             catch
             {
-                string expData = "";
+                string matchedDriverNumber = "";
                 // This runs when the combo has no usable SelectedValue. It matches the typed text
                 // against number, info or full name and takes the first hit. If nothing matches,
                 // SelectedValue is set to an empty string.
-                DataRow[] drow2 = driversTable.Select("DriverNumber LIKE '%" + cmbDriverExpenseDriverName.Text + "%' OR DriverInfo LIKE '%" + cmbDriverExpenseDriverName.Text + "%' OR FullName LIKE '%" + cmbDriverExpenseDriverName.Text + "%'");
+                DataRow[] typedMatches = driversTable.Select("DriverNumber LIKE '%" + cmbDriverExpenseDriverName.Text + "%' OR DriverInfo LIKE '%" + cmbDriverExpenseDriverName.Text + "%' OR FullName LIKE '%" + cmbDriverExpenseDriverName.Text + "%'");
 
-                if (drow2.Count() > 0)
+                if (typedMatches.Count() > 0)
                 {
-                    expData = drow2[0]["DriverNumber"].ToString();
+                    matchedDriverNumber = typedMatches[0]["DriverNumber"].ToString();
                 }
 
-               cmbDriverExpenseDriverName.SelectedValue = expData;
+               cmbDriverExpenseDriverName.SelectedValue = matchedDriverNumber;
 
                 selectedValue = cmbDriverExpenseDriverName.SelectedValue.ToString();
             }//This try-catch is for when a load status changes and the users is selecting from the 'original' datasource - not from the entered text (i.e. typing, not clicking after typematch)
@@ -354,13 +354,13 @@ namespace ELNEBEX.UI
             DataTable loadsTable = new DataView((DataTable)driverLoadsBindingSource.DataSource, "Driver = '" + selectedValue + "'", "", DataViewRowState.CurrentRows).ToTable();
             // Rows with a null Date are left out of both date lists, so first and last load dates
             // come only from dated loads. With no dated loads, both stay blank.
-            DataRow[] drow = loadsTable.Select("NOT([Date]) is Null", "Date ASC");
-            DataRow[] drow1 = loadsTable.Select("NOT([Date]) is Null", "Date DESC");
+            DataRow[] datedLoadsAscending = loadsTable.Select("NOT([Date]) is Null", "Date ASC");
+            DataRow[] datedLoadsDescending = loadsTable.Select("NOT([Date]) is Null", "Date DESC");
 
-            if (drow.Count() > 0)
+            if (datedLoadsAscending.Count() > 0)
             {
-                strDriverFirstLoadDate = DateTime.Parse(drow[0]["Date"].ToString()).ToString("MM/dd/yyyy");
-                strDriverLastLoadDate = DateTime.Parse(drow1[0]["Date"].ToString()).ToString("MM/dd/yyyy");
+                strDriverFirstLoadDate = DateTime.Parse(datedLoadsAscending[0]["Date"].ToString()).ToString("MM/dd/yyyy");
+                strDriverLastLoadDate = DateTime.Parse(datedLoadsDescending[0]["Date"].ToString()).ToString("MM/dd/yyyy");
             }
 
             dgvDriverExpenseAllLoads.DataSource = loadsTable;
@@ -408,8 +408,8 @@ namespace ELNEBEX.UI
             cmbDriverExpensesHolder.Visible = false;
 
             DataTable expensesTable = (DataTable)dgvDriverExpenseAllExpenses.DataSource;
-            double strTotalExpenses = 0;
-            double strTotalRefunds = 0;
+            double totalExpenses = 0;
+            double totalRefunds = 0;
             string strFirstExpenseDate = "";
             string strLastExpenseDate = "";
 
@@ -417,32 +417,32 @@ namespace ELNEBEX.UI
             {
                 // Blank amounts are skipped. Any value that does not parse drops the whole total
                 // to 0 through the catch, not just that row.
-                strTotalExpenses = expensesTable.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmount"].ToString())).Sum(a => double.Parse(a["dExpenseAmount"].ToString()));
+                totalExpenses = expensesTable.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmount"].ToString())).Sum(a => double.Parse(a["dExpenseAmount"].ToString()));
             }
             catch { }
             try
             {
-                strTotalRefunds = expensesTable.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmountRefundable"].ToString())).Sum(a => double.Parse(a["dExpenseAmountRefundable"].ToString()));
+                totalRefunds = expensesTable.AsEnumerable().Where(a => !string.IsNullOrWhiteSpace(a["dExpenseAmountRefundable"].ToString())).Sum(a => double.Parse(a["dExpenseAmountRefundable"].ToString()));
             }
             catch { }
 
             try
             {
-                DateTime strFirstDate;
+                DateTime firstDate;
                 // First Exp is read from the last row and Last Exp from row 0. These dates are
                 // right only when the expenses table arrives newest first.
-                if (expensesTable.Rows.Count > 0 && DateTime.TryParse(expensesTable.Rows[expensesTable.Rows.Count - 1]["dExpenseDate"].ToString(), out strFirstDate))
+                if (expensesTable.Rows.Count > 0 && DateTime.TryParse(expensesTable.Rows[expensesTable.Rows.Count - 1]["dExpenseDate"].ToString(), out firstDate))
                 {
-                    strFirstExpenseDate = strFirstDate.ToString("MM/dd/yyyy");
+                    strFirstExpenseDate = firstDate.ToString("MM/dd/yyyy");
                 }
             }
             catch { }
             try
             {
-                DateTime strLastDate;
-                if (expensesTable.Rows.Count > 0 && DateTime.TryParse(expensesTable.Rows[0]["dExpenseDate"].ToString(), out strLastDate))
+                DateTime lastDate;
+                if (expensesTable.Rows.Count > 0 && DateTime.TryParse(expensesTable.Rows[0]["dExpenseDate"].ToString(), out lastDate))
                 {
-                    strLastExpenseDate = strLastDate.ToString("MM/dd/yyyy");
+                    strLastExpenseDate = lastDate.ToString("MM/dd/yyyy");
                 }
             }
             catch { }
@@ -462,8 +462,8 @@ namespace ELNEBEX.UI
             }
 
             listView2.Items.Clear();
-            listView2.Items.Add(new ListViewItem(new string[6] { strDriverName, strTotalExpenses.ToString("$ #,##0.00"),
-                strTotalRefunds.ToString("$ #,##0.00"), strFirstExpenseDate, strLastExpenseDate, strDriverPhone }));
+            listView2.Items.Add(new ListViewItem(new string[6] { strDriverName, totalExpenses.ToString("$ #,##0.00"),
+                totalRefunds.ToString("$ #,##0.00"), strFirstExpenseDate, strLastExpenseDate, strDriverPhone }));
             listView2.BackColor = Color.FromName("Info");
             listView2.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 
@@ -544,7 +544,7 @@ namespace ELNEBEX.UI
                 // The driver number is the first space-separated word of the combo's display text.
                 // The update matches on it, so the DriverInfo display text has to begin with the
                 // driver number.
-                string strDriver2_Num = strSelectedDriverName.Split(' ')[0].Trim();
+                string driverNumber = strSelectedDriverName.Split(' ')[0].Trim();
                 string strCarrierName = Helper.carrier.Item1;
                 string strStatus = "NOT RECORDED by " + settledBy;
                 string strSettleDate = dateTimePicker1.Value.ToString("yyyy-MM-dd");
@@ -593,7 +593,7 @@ namespace ELNEBEX.UI
                             // The carrier and driver conditions limit the update to this driver's
                             // loads for the current carrier.
                             string qry = "UPDATE tblLoads1 SET  LoadDriver1SettleAddress = '" + escapeSql(strStatus) + "', LoadDriver1SettleDate = '" + strSettleDate + "', driver1_Capture = CONCAT_WS('|-|', 'SETTLED - " + escapeSql(settledBy) + "',driver1_Capture) WHERE LoadThisCo = '"
-                                + escapeSql(strCarrierName) + "'  AND LoadNumber IN ('" + loadNumsToDelete + "')  AND LoadDriver1 = '" + escapeSql(strDriver2_Num) + "'";
+                                + escapeSql(strCarrierName) + "'  AND LoadNumber IN ('" + loadNumsToDelete + "')  AND LoadDriver1 = '" + escapeSql(driverNumber) + "'";
                             // updateQRY does not throw; a failed update comes back as "Error: ..."
                             // text, which is shown, and the form stays open.
                             var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
@@ -645,7 +645,7 @@ namespace ELNEBEX.UI
                             // expense grid's SettleDate link points to that text rather than a
                             // document name.
                             string qry = "UPDATE tblExpenseForm SET  SettleDocNameString = '" + escapeSql(strStatus) + "', SettleDate = '" + strSettleDate + "', dNotes = CONCAT_WS('|-|', 'SETTLED - " + escapeSql(settledBy) + "',dNotes) WHERE MC_Number = '"
-                                + escapeSql(strCarrierName) + "' AND EntryID IN ('" + EntryIDsToDelete + "')  AND DriverID = '" + escapeSql(strDriver2_Num) + "'";
+                                + escapeSql(strCarrierName) + "' AND EntryID IN ('" + EntryIDsToDelete + "')  AND DriverID = '" + escapeSql(driverNumber) + "'";
                             var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
                             if (updateResult.StartsWith("Error"))
                             {
@@ -683,7 +683,7 @@ namespace ELNEBEX.UI
                 // Only these two statuses can be reversed. Pending rows in the selection are
                 // ignored.
                 List<string> NOT_PENDING_STATUS = new List<string> { "Settled", "Removed" };
-                string strDriver2_Num = strSelectedDriverName.Split(' ')[0].Trim();
+                string driverNumber = strSelectedDriverName.Split(' ')[0].Trim();
                 string strCarrierName = Helper.carrier.Item1;
                 if (recOrLoadSelection == "Load")
                 {
@@ -716,7 +716,7 @@ namespace ELNEBEX.UI
                         if (loadNumsToDelete != "")
                         {
                             string qry = "UPDATE tblLoads1 SET  LoadDriver1SettleAddress = NULL, LoadDriver1SettleDate = NULL, driver1_Capture = CONCAT_WS('|-|', 'REVERSED - " + escapeSql(settledBy) + "',driver1_Capture) WHERE LoadThisCo = '"
-                                + escapeSql(strCarrierName) + "'  AND LoadNumber IN ('" + loadNumsToDelete + "')  AND LoadDriver1 = '" + escapeSql(strDriver2_Num) + "'";
+                                + escapeSql(strCarrierName) + "'  AND LoadNumber IN ('" + loadNumsToDelete + "')  AND LoadDriver1 = '" + escapeSql(driverNumber) + "'";
                             var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
                             if (updateResult.StartsWith("Error"))
                             {
@@ -759,7 +759,7 @@ namespace ELNEBEX.UI
                         if (EntryIDsToReverse != "")
                         {
                             string qry = "UPDATE tblExpenseForm SET  SettleDocNameString = NULL, SettleDate = NULL, dNotes = CONCAT_WS('|-|', 'REVERSED - " + escapeSql(settledBy) + "',dNotes) WHERE MC_Number = '"
-                                + escapeSql(strCarrierName) + "' AND EntryID IN ('" + EntryIDsToReverse + "')  AND DriverID = '" + escapeSql(strDriver2_Num) + "'";
+                                + escapeSql(strCarrierName) + "' AND EntryID IN ('" + EntryIDsToReverse + "')  AND DriverID = '" + escapeSql(driverNumber) + "'";
                             var updateResult = ELNEBEX.DataAccess.updateData.updateQRY(qry);
                             if (updateResult.StartsWith("Error"))
                             {
