@@ -87,46 +87,46 @@ namespace ELNEBEX.UI
                     newPanel.DoubleClick += panelMain_DoubleClick;
 
 
-                    Button thisButton = new Button();
-                    Button thisButton2 = new Button();
-                    Button thisButton3 = new Button();
+                    Button buttonClose = new Button();
+                    Button buttonMaximize = new Button();
+                    Button buttonMinimize = new Button();
 
-                    thisButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                    thisButton.BackColor = System.Drawing.Color.Red;
-                    thisButton.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
-                    thisButton.ForeColor = System.Drawing.Color.White;
-                    thisButton.Location = new System.Drawing.Point(816, 1);
-                    thisButton.Name = "buttonClose";
-                    thisButton.Size = new Size(37, 26);
-                    thisButton.TabIndex = 2;
-                    thisButton.Text = "X";
-                    thisButton.UseVisualStyleBackColor = false;
-                    thisButton.Click += buttonClose_Click;
+                    buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    buttonClose.BackColor = System.Drawing.Color.Red;
+                    buttonClose.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
+                    buttonClose.ForeColor = System.Drawing.Color.White;
+                    buttonClose.Location = new System.Drawing.Point(816, 1);
+                    buttonClose.Name = "buttonClose";
+                    buttonClose.Size = new Size(37, 26);
+                    buttonClose.TabIndex = 2;
+                    buttonClose.Text = "X";
+                    buttonClose.UseVisualStyleBackColor = false;
+                    buttonClose.Click += buttonClose_Click;
 
-                    thisButton2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                    thisButton2.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
-                    thisButton2.Location = new System.Drawing.Point(779, 1);
-                    thisButton2.Name = "buttonMaximize";
-                    thisButton2.Size = new Size(37, 26);
-                    thisButton2.TabIndex = 1;
-                    thisButton2.Text = "[_]";
-                    thisButton2.UseVisualStyleBackColor = true;
-                    thisButton2.Click += buttonMaximize_Click;
+                    buttonMaximize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    buttonMaximize.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
+                    buttonMaximize.Location = new System.Drawing.Point(779, 1);
+                    buttonMaximize.Name = "buttonMaximize";
+                    buttonMaximize.Size = new Size(37, 26);
+                    buttonMaximize.TabIndex = 1;
+                    buttonMaximize.Text = "[_]";
+                    buttonMaximize.UseVisualStyleBackColor = true;
+                    buttonMaximize.Click += buttonMaximize_Click;
 
-                    thisButton3.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                    thisButton3.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
-                    thisButton3.Location = new System.Drawing.Point(742, 1);
-                    thisButton3.Name = "buttonMinimize";
-                    thisButton3.Size = new Size(37, 26);
-                    thisButton3.TabIndex = 0;
-                    thisButton3.Text = "--";
-                    thisButton3.UseVisualStyleBackColor = true;
-                    thisButton3.Click += buttonMinimize_Click;
+                    buttonMinimize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    buttonMinimize.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
+                    buttonMinimize.Location = new System.Drawing.Point(742, 1);
+                    buttonMinimize.Name = "buttonMinimize";
+                    buttonMinimize.Size = new Size(37, 26);
+                    buttonMinimize.TabIndex = 0;
+                    buttonMinimize.Text = "--";
+                    buttonMinimize.UseVisualStyleBackColor = true;
+                    buttonMinimize.Click += buttonMinimize_Click;
 
-                    thisButton.Visible = thisButton2.Visible = thisButton3.Visible = true;
-                    newPanel.Controls.Add(thisButton);
-                    newPanel.Controls.Add(thisButton2);
-                    newPanel.Controls.Add(thisButton3);
+                    buttonClose.Visible = buttonMaximize.Visible = buttonMinimize.Visible = true;
+                    newPanel.Controls.Add(buttonClose);
+                    newPanel.Controls.Add(buttonMaximize);
+                    newPanel.Controls.Add(buttonMinimize);
                     newPanel.Controls.Add(myLabel);
                     myLabel.BringToFront();
                     myLabel.Visible = true;
@@ -138,15 +138,15 @@ namespace ELNEBEX.UI
                     // is removed below.
                     moveControl.moveOtherWithMouse(newPanel, this);// allows this control to move the whole form too.
 
-                    thisButton.BringToFront();
-                    thisButton2.BringToFront();
-                    thisButton3.BringToFront();
+                    buttonClose.BringToFront();
+                    buttonMaximize.BringToFront();
+                    buttonMinimize.BringToFront();
                     // The buttons are placed again here because the panel's width is only known
                     // once it is docked to the form. Each button sits 3 pixels in from the right
                     // edge, laid out right to left.
-                    thisButton3.Location = new Point(newPanel.Width - (thisButton.Width * 3) - 3, 1);
-                    thisButton2.Location = new Point(newPanel.Width - (thisButton.Width * 2) - 3, 1);
-                    thisButton.Location = new Point(newPanel.Width - thisButton.Width - 3, 1);
+                    buttonMinimize.Location = new Point(newPanel.Width - (buttonClose.Width * 3) - 3, 1);
+                    buttonMaximize.Location = new Point(newPanel.Width - (buttonClose.Width * 2) - 3, 1);
+                    buttonClose.Location = new Point(newPanel.Width - buttonClose.Width - 3, 1);
                 }
                 else
                 {
