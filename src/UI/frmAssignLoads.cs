@@ -64,75 +64,75 @@ namespace ELNEBEX.UI
                     panelToAdd.BackColor = appColors.lightNavy2;
                     panelToAdd.Location = new System.Drawing.Point(0, 0);
 
-                    Label label2 = new Label();
-                    label2.Name = "labelELNEBEXVersion2";
-                    label2.Text = "ManageTrucksRight(ELNEBEX) ver. " + Helper.version_ + "  -  Assign Loads";
-                    label2.Location = new System.Drawing.Point(3, 7);
-                    label2.AutoSize = true;
-                    label2.Size = new System.Drawing.Size(263, 17);
-                    label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Regular);
-                    label2.ForeColor = appColors.lightLightGrayText;
+                    Label labelELNEBEXVersion2 = new Label();
+                    labelELNEBEXVersion2.Name = "labelELNEBEXVersion2";
+                    labelELNEBEXVersion2.Text = "ManageTrucksRight(ELNEBEX) ver. " + Helper.version_ + "  -  Assign Loads";
+                    labelELNEBEXVersion2.Location = new System.Drawing.Point(3, 7);
+                    labelELNEBEXVersion2.AutoSize = true;
+                    labelELNEBEXVersion2.Size = new System.Drawing.Size(263, 17);
+                    labelELNEBEXVersion2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Regular);
+                    labelELNEBEXVersion2.ForeColor = appColors.lightLightGrayText;
                     panelToAdd.DoubleClick += new EventHandler(this.panelMain_DoubleClick);
 
-                    Button button1 = new Button();
-                    Button button2 = new Button();
-                    Button button3 = new Button();
+                    Button buttonClose = new Button();
+                    Button buttonMaximize = new Button();
+                    Button buttonMinimize = new Button();
 
-                    button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                    button1.BackColor = appColors.closeExitButton;
-                    button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
-                    button1.ForeColor = System.Drawing.Color.White;
-                    button1.Location = new System.Drawing.Point(816, 1);
-                    button1.Name = "buttonClose";
-                    button1.Size = new System.Drawing.Size(37, 26);
-                    button1.TabIndex = 2;
-                    button1.Text = "X";
-                    button1.UseVisualStyleBackColor = false;
-                    button1.Click += new EventHandler(this.buttonClose_Click);
+                    buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    buttonClose.BackColor = appColors.closeExitButton;
+                    buttonClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
+                    buttonClose.ForeColor = System.Drawing.Color.White;
+                    buttonClose.Location = new System.Drawing.Point(816, 1);
+                    buttonClose.Name = "buttonClose";
+                    buttonClose.Size = new System.Drawing.Size(37, 26);
+                    buttonClose.TabIndex = 2;
+                    buttonClose.Text = "X";
+                    buttonClose.UseVisualStyleBackColor = false;
+                    buttonClose.Click += new EventHandler(this.buttonClose_Click);
 
-                    button2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                    button2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
-                    button2.Location = new System.Drawing.Point(779, 1);
-                    button2.Name = "buttonMaximize";
-                    button2.Size = new System.Drawing.Size(37, 26);
-                    button2.TabIndex = 1;
-                    button2.Text = "[_]";
-                    button2.UseVisualStyleBackColor = true;
-                    button2.Click += new EventHandler(this.buttonMaximize_Click);
+                    buttonMaximize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    buttonMaximize.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
+                    buttonMaximize.Location = new System.Drawing.Point(779, 1);
+                    buttonMaximize.Name = "buttonMaximize";
+                    buttonMaximize.Size = new System.Drawing.Size(37, 26);
+                    buttonMaximize.TabIndex = 1;
+                    buttonMaximize.Text = "[_]";
+                    buttonMaximize.UseVisualStyleBackColor = true;
+                    buttonMaximize.Click += new EventHandler(this.buttonMaximize_Click);
 
-                    button3.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                    button3.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
-                    button3.Location = new System.Drawing.Point(742, 1);
-                    button3.Name = "buttonMinimize";
-                    button3.Size = new System.Drawing.Size(37, 26);
-                    button3.TabIndex = 0;
-                    button3.Text = "--";
-                    button3.UseVisualStyleBackColor = true;
-                    button3.Click += new EventHandler(this.buttonMinimize_Click);
+                    buttonMinimize.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    buttonMinimize.Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
+                    buttonMinimize.Location = new System.Drawing.Point(742, 1);
+                    buttonMinimize.Name = "buttonMinimize";
+                    buttonMinimize.Size = new System.Drawing.Size(37, 26);
+                    buttonMinimize.TabIndex = 0;
+                    buttonMinimize.Text = "--";
+                    buttonMinimize.UseVisualStyleBackColor = true;
+                    buttonMinimize.Click += new EventHandler(this.buttonMinimize_Click);
 
-                    button1.Visible = button2.Visible = button3.Visible = true;
+                    buttonClose.Visible = buttonMaximize.Visible = buttonMinimize.Visible = true;
 
-                    panelToAdd.Controls.Add(button1);
-                    panelToAdd.Controls.Add(button2);
-                    panelToAdd.Controls.Add(button3);
-                    panelToAdd.Controls.Add(label2);
-                    label2.BringToFront();
-                    label2.Visible = true;
+                    panelToAdd.Controls.Add(buttonClose);
+                    panelToAdd.Controls.Add(buttonMaximize);
+                    panelToAdd.Controls.Add(buttonMinimize);
+                    panelToAdd.Controls.Add(labelELNEBEXVersion2);
+                    labelELNEBEXVersion2.BringToFront();
+                    labelELNEBEXVersion2.Visible = true;
 
                     this.Controls.Add(panelToAdd);
                     panelToAdd.BringToFront();
 
                     // The form can be dragged by either the title bar or its caption label.
                     moveControl.moveOtherWithMouse(panelToAdd, this);
-                    moveControl.moveOtherWithMouse(label2, this);
+                    moveControl.moveOtherWithMouse(labelELNEBEXVersion2, this);
 
-                    button1.BringToFront(); button2.BringToFront(); button3.BringToFront();
+                    buttonClose.BringToFront(); buttonMaximize.BringToFront(); buttonMinimize.BringToFront();
                     // The buttons are placed from the docked panel's width, right to left, with a
                     // 3 px margin. For example, a 1570 px panel with 37 px buttons puts close at
                     // 1530, maximize at 1493 and minimize at 1456.
-                    button3.Location = new System.Drawing.Point(panelToAdd.Width - button1.Width * 3 - 3, 1);
-                    button2.Location = new System.Drawing.Point(panelToAdd.Width - button1.Width * 2 - 3, 1);
-                    button1.Location = new System.Drawing.Point(panelToAdd.Width - button1.Width - 3, 1);
+                    buttonMinimize.Location = new System.Drawing.Point(panelToAdd.Width - buttonClose.Width * 3 - 3, 1);
+                    buttonMaximize.Location = new System.Drawing.Point(panelToAdd.Width - buttonClose.Width * 2 - 3, 1);
+                    buttonClose.Location = new System.Drawing.Point(panelToAdd.Width - buttonClose.Width - 3, 1);
                 }
                 else
                 {
@@ -333,11 +333,11 @@ namespace ELNEBEX.UI
                         // The driver's most recent load, ordered by LoadDate descending, supplies
                         // the default truck and trailer. If the driver has no load, both stay
                         // blank.
-                        DataRow[] Rows = dt_Loads.Select("LoadDriver1 = '" + driverNumber + "'", "LoadDate DESC");
-                        if (Rows.Count() > 0)
+                        DataRow[] driverLoads = dt_Loads.Select("LoadDriver1 = '" + driverNumber + "'", "LoadDate DESC");
+                        if (driverLoads.Count() > 0)
                         {
-                            loadTruck = Rows[0]["LoadTruck"].ToString();
-                            loadTrailer = Rows[0]["LoadTrailer"].ToString();
+                            loadTruck = driverLoads[0]["LoadTruck"].ToString();
+                            loadTrailer = driverLoads[0]["LoadTrailer"].ToString();
                         }
 
                         cmbAssignTruck.Text = loadTruck;
@@ -358,20 +358,20 @@ namespace ELNEBEX.UI
                         }
                 
                         // Current Driver Work Load Hours and other things like - driving hours, shift hours, work cycle hours, duty statusand distance and time to pickup
-                        DataRow[] Rows2 = Helper.kt_Locations.Select("drivNumber = '" + driverNumber + "'");
-                        if (Rows2.Count() > 0)
+                        DataRow[] driverLocations = Helper.kt_Locations.Select("drivNumber = '" + driverNumber + "'");
+                        if (driverLocations.Count() > 0)
                         {
-                            string drivDutyStatus = Rows2[0]["drivDutyStatus"].ToString();
-                            string avail_Break = Rows2[0]["avail_Break"].ToString();
-                            string avail_Cycle = Rows2[0]["avail_Cycle"].ToString();
-                            string avail_Drive = Rows2[0]["avail_Drive"].ToString();
-                            string avail_Shift = Rows2[0]["avail_Shift"].ToString();
-                            string userLocationSpeed = Rows2[0]["userLocationSpeed"].ToString();
-                            string userLocationDescription = Rows2[0]["userLocationDescription"].ToString();
-                            string userLocationLatLon = Rows2[0]["userLocationLatLon"].ToString();
+                            string drivDutyStatus = driverLocations[0]["drivDutyStatus"].ToString();
+                            string avail_Break = driverLocations[0]["avail_Break"].ToString();
+                            string avail_Cycle = driverLocations[0]["avail_Cycle"].ToString();
+                            string avail_Drive = driverLocations[0]["avail_Drive"].ToString();
+                            string avail_Shift = driverLocations[0]["avail_Shift"].ToString();
+                            string userLocationSpeed = driverLocations[0]["userLocationSpeed"].ToString();
+                            string userLocationDescription = driverLocations[0]["userLocationDescription"].ToString();
+                            string userLocationLatLon = driverLocations[0]["userLocationLatLon"].ToString();
 
-                            string testHour = "0:00"; string driverInfo = "";
-                            double testMiles = 0.0;
+                            string hoursToPickup = "0:00"; string driverInfo = "";
+                            double milesToPickup = 0.0;
                             // The route runs from the driver's reported lat/lon to the load's
                             // first stop. If no matching grid row was found, loadStop1 is still
                             // empty here.
@@ -380,22 +380,22 @@ namespace ELNEBEX.UI
                             if (AlkData != null && AlkData.MileageReportLines != null && AlkData.MileageReportLines.Count() > 0)
                             {
                                 // The last mileage report line is read for the totals. If TryParse
-                                // fails, testMiles stays 0.
-                                double.TryParse(AlkData.MileageReportLines[AlkData.MileageReportLines.Length - 1].TMiles, out testMiles);
-                                testHour = AlkData.MileageReportLines[AlkData.MileageReportLines.Length - 1].THours;
+                                // fails, milesToPickup stays 0.
+                                double.TryParse(AlkData.MileageReportLines[AlkData.MileageReportLines.Length - 1].TMiles, out milesToPickup);
+                                hoursToPickup = AlkData.MileageReportLines[AlkData.MileageReportLines.Length - 1].THours;
 
                                 driverInfo = "Current Location: " + userLocationDescription + "  | Duty Status:  " + drivDutyStatus +
                                     "\nHours Before Break:  " + avail_Break + "  | Driving Hours:  " + avail_Drive +
-                                    "\nShift Hours:  " + avail_Shift + "  | Cycle Hours:  " + avail_Cycle + "\nDistance & Time To PickUp:  " + testMiles.ToString("#,##0.0") +
-                                    " miles " + testHour + " hours (Driving Hours)";
+                                    "\nShift Hours:  " + avail_Shift + "  | Cycle Hours:  " + avail_Cycle + "\nDistance & Time To PickUp:  " + milesToPickup.ToString("#,##0.0") +
+                                    " miles " + hoursToPickup + " hours (Driving Hours)";
                             }
 
                             // When no mileage result comes back, the label is set to an empty
                             // string, while comboBox3 still shows "0.0 miles 0:00 hours".
                             lblDriverInfoFromLog.Text = driverInfo;
 
-                            string distAndTimeToPickup = "Distance & Time To PickUp:  " + testMiles.ToString("#,##0.0") +
-                                    " miles " + testHour + " hours (Driving Hours)";
+                            string distAndTimeToPickup = "Distance & Time To PickUp:  " + milesToPickup.ToString("#,##0.0") +
+                                    " miles " + hoursToPickup + " hours (Driving Hours)";
                             comboBox3.Width = 450; comboBox3.Text = distAndTimeToPickup; comboBox4.Text = avail_Drive;
                         }
                     }
