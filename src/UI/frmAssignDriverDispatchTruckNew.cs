@@ -42,33 +42,33 @@ namespace ELNEBEX.UI
             controlsObjectsNames_.Add("panelTopBorder");
             foreach (string objName in controlsObjectsNames_)
             {
-                Panel newpanelusersTopBorder = new Panel();
-                newpanelusersTopBorder.Name = objName;
-                newpanelusersTopBorder.Visible = true;
-                newpanelusersTopBorder.BackColor = ELNEBEX.appColors.lightLightGrayText;
-                if (newpanelusersTopBorder.Name == "panelBottomBorder")
+                Panel borderPanel = new Panel();
+                borderPanel.Name = objName;
+                borderPanel.Visible = true;
+                borderPanel.BackColor = ELNEBEX.appColors.lightLightGrayText;
+                if (borderPanel.Name == "panelBottomBorder")
                 {
-                    newpanelusersTopBorder.Height = 7;
-                    newpanelusersTopBorder.Dock = DockStyle.Bottom;
+                    borderPanel.Height = 7;
+                    borderPanel.Dock = DockStyle.Bottom;
                 }
 
-                if (newpanelusersTopBorder.Name == "panelLeftBorder")
+                if (borderPanel.Name == "panelLeftBorder")
                 {
-                    newpanelusersTopBorder.Width = 7;
-                    newpanelusersTopBorder.Dock = DockStyle.Left;
+                    borderPanel.Width = 7;
+                    borderPanel.Dock = DockStyle.Left;
                 }
-                if (newpanelusersTopBorder.Name == "panelRightBorder")
+                if (borderPanel.Name == "panelRightBorder")
                 {
-                    newpanelusersTopBorder.Width = 7;
-                    newpanelusersTopBorder.Dock = DockStyle.Right;
+                    borderPanel.Width = 7;
+                    borderPanel.Dock = DockStyle.Right;
                 }
 
-                if (newpanelusersTopBorder.Name == "panelTopBorder")
+                if (borderPanel.Name == "panelTopBorder")
                 {
-                    newpanelusersTopBorder.Height = 29;
-                    newpanelusersTopBorder.Dock = DockStyle.Top;
-                    newpanelusersTopBorder.BackColor = ELNEBEX.appColors.lightNavy2;
-                    newpanelusersTopBorder.Location = new Point(0, 0);
+                    borderPanel.Height = 29;
+                    borderPanel.Dock = DockStyle.Top;
+                    borderPanel.BackColor = ELNEBEX.appColors.lightNavy2;
+                    borderPanel.Location = new Point(0, 0);
 
                     Label labelELNEBEXVersion_ = new Label();
                     labelELNEBEXVersion_.Name = "labelELNEBEXVersion2";
@@ -82,7 +82,7 @@ namespace ELNEBEX.UI
 
                     // Double-clicking the title panel toggles maximize, the same as the [_]
                     // button.
-                    newpanelusersTopBorder.DoubleClick += panelMain_DoubleClick;
+                    borderPanel.DoubleClick += panelMain_DoubleClick;
 
                     Button buttonClose = new Button();
                     buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
@@ -131,19 +131,19 @@ namespace ELNEBEX.UI
 
                     buttonClose.Visible = btnMaximize.Visible = btnMinimize.Visible = true;
                         
-                    newpanelusersTopBorder.Controls.Add(buttonClose);
-                    newpanelusersTopBorder.Controls.Add(btnMaximize);
-                    newpanelusersTopBorder.Controls.Add(btnMinimize);
-                    newpanelusersTopBorder.Controls.Add(labelELNEBEXVersion_);
+                    borderPanel.Controls.Add(buttonClose);
+                    borderPanel.Controls.Add(btnMaximize);
+                    borderPanel.Controls.Add(btnMinimize);
+                    borderPanel.Controls.Add(labelELNEBEXVersion_);
 
                 
                     labelELNEBEXVersion_.BringToFront();
                     labelELNEBEXVersion_.Visible = true;
 
-                    this.Controls.Add(newpanelusersTopBorder);
-                    newpanelusersTopBorder.BringToFront();
+                    this.Controls.Add(borderPanel);
+                    borderPanel.BringToFront();
 
-                    moveControl.moveOtherWithMouse(newpanelusersTopBorder, this);
+                    moveControl.moveOtherWithMouse(borderPanel, this);
 
                     buttonClose.BringToFront();
                     btnMaximize.BringToFront();
@@ -151,14 +151,14 @@ namespace ELNEBEX.UI
                     // The buttons are placed after the panel is docked and added, so that Width
                     // reflects the form width. They sit right-aligned with a 3px margin, for
                     // example 1500-111-3 = 1386 for Minimize.
-                    btnMinimize.Location = new Point((newpanelusersTopBorder.Width - (buttonClose.Width * 3)) - 3, 1);
-                    btnMaximize.Location = new Point((newpanelusersTopBorder.Width - (buttonClose.Width * 2)) - 3, 1);
-                    buttonClose.Location = new Point((newpanelusersTopBorder.Width - (buttonClose.Width * 1)) - 3, 1);
+                    btnMinimize.Location = new Point((borderPanel.Width - (buttonClose.Width * 3)) - 3, 1);
+                    btnMaximize.Location = new Point((borderPanel.Width - (buttonClose.Width * 2)) - 3, 1);
+                    buttonClose.Location = new Point((borderPanel.Width - (buttonClose.Width * 1)) - 3, 1);
                 }
                 else
                 {
-                    this.Controls.Add(newpanelusersTopBorder);
-                    newpanelusersTopBorder.BringToFront();
+                    this.Controls.Add(borderPanel);
+                    borderPanel.BringToFront();
                 }
 
             
@@ -243,20 +243,20 @@ namespace ELNEBEX.UI
                 // This looks up existing assignment rows by the driver, so db_id is the first row
                 // for that driver in AssignDateFrom DESC order. When the driver has no row the
                 // list is empty and db_id stays -1.
-                List<ulong> dtDispatchersList_ = dtAssignedTrucks.AsEnumerable().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDriversTrucksID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDriversTrucksID"].ToString())).ToList();
+                List<ulong> truckAssignmentIDs_ = dtAssignedTrucks.AsEnumerable().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDriversTrucksID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDriversTrucksID"].ToString())).ToList();
                 // Same lookup for dispatchers, keyed on the driver. An empty or
                 // whitespace ID is skipped so that Convert.ToUInt64 never sees a blank string.
-                List<ulong> dtDriversList_ = dtAssignedDispatchers.AsEnumerable().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDispatchersDriversID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDispatchersDriversID"].ToString())).ToList();
+                List<ulong> dispatcherAssignmentIDs_ = dtAssignedDispatchers.AsEnumerable().Where(dr => (dr["Driver"].ToString() == driver_ && !string.IsNullOrWhiteSpace(dr["AssignDispatchersDriversID"].ToString()))).Select(dr => Convert.ToUInt64(dr["AssignDispatchersDriversID"].ToString())).ToList();
 
                 driverPlusMatch driverTruck = new driverPlusMatch() { driver_number = driver_, match_number = truckAssigned, match_dept = "1003", db_id = -1, };
-                if (dtDispatchersList_.Count > 0)
+                if (truckAssignmentIDs_.Count > 0)
                 {
-                    driverTruck.db_id = (long)dtDispatchersList_[0];
+                    driverTruck.db_id = (long)truckAssignmentIDs_[0];
                 }
                 driverPlusMatch driverDispatcher = new driverPlusMatch() { driver_number = driver_, match_number = dispatcherAssigned, match_dept = "1005", db_id = -1, };
-                if (dtDriversList_.Count > 0)
+                if (dispatcherAssignmentIDs_.Count > 0)
                 {
-                    driverDispatcher.db_id = (long)dtDriversList_[0];
+                    driverDispatcher.db_id = (long)dispatcherAssignmentIDs_[0];
                 }
 
                 openingMatches.Add(driverTruck);
@@ -528,13 +528,13 @@ namespace ELNEBEX.UI
                 string key_Truck_To_Assign_ = "Truck_To_Assign";
                 string key_Dispatcher_To_Assign_ = "Dispatcher_To_Assign";
                 string key_Driver_ = "DriverNumberOne";
-                string ddriver_ = "";
+                string driver_ = "";
 
                 if (dgvAssignDispatcherAndOrTruck[key_Driver_, e.RowIndex].Value != null)
                 {
-                    ddriver_ = dgvAssignDispatcherAndOrTruck[key_Driver_, e.RowIndex].Value.ToString();
+                    driver_ = dgvAssignDispatcherAndOrTruck[key_Driver_, e.RowIndex].Value.ToString();
                 }
-                ddriver_ = get_id_only(ddriver_);
+                driver_ = get_id_only(driver_);
 
                 if ((dgvAssignDispatcherAndOrTruck.Columns[key_Dispatcher_To_Assign_].Index == e.ColumnIndex))
                 {
@@ -559,7 +559,7 @@ namespace ELNEBEX.UI
                         newDispatcher_ = get_id_only(newDispatcher_);
                     }
 
-                    driverPlusMatch driverDispatcher = new driverPlusMatch() { driver_number = ddriver_, match_number = newDispatcher_, match_dept = "1005" };
+                    driverPlusMatch driverDispatcher = new driverPlusMatch() { driver_number = driver_, match_number = newDispatcher_, match_dept = "1005" };
                     closingMatches.Add(driverDispatcher);
                 }
                 else if ((dgvAssignDispatcherAndOrTruck.Columns[key_Truck_To_Assign_].Index == e.ColumnIndex))
@@ -581,7 +581,7 @@ namespace ELNEBEX.UI
                         newTruck_ = get_id_only(newTruck_);
                     }
 
-                    driverPlusMatch driverTruck = new driverPlusMatch() { driver_number = ddriver_, match_number = newTruck_, match_dept = "1003" };
+                    driverPlusMatch driverTruck = new driverPlusMatch() { driver_number = driver_, match_number = newTruck_, match_dept = "1003" };
                     closingMatches.Add(driverTruck);
                 }
 
