@@ -829,24 +829,24 @@ namespace ELNEBEX.UI
 
                 string[] readableHeaders = "Date,Time,Card Number,Driver Number,Truck Number,Vendor Name,Card By,Product,Location,Amount".Split(',');
 
-                foreach (DataGridViewColumn dgv in dataGridViewDeleteSelectedCard.Columns)
+                foreach (DataGridViewColumn column in dataGridViewDeleteSelectedCard.Columns)
                 {
-                    if (visibleColumns.Contains(dgv.Name))
+                    if (visibleColumns.Contains(column.Name))
                     {
-                        dgv.Visible = true;
+                        column.Visible = true;
                         // The header comes from the same position in readableHeaders. Both lists
                         // must keep the same length and order.
-                        dgv.HeaderText = readableHeaders[Array.IndexOf(visibleColumns, dgv.Name)];
+                        column.HeaderText = readableHeaders[Array.IndexOf(visibleColumns, column.Name)];
 
-                        if (dgv.Name == "OtherExp3")
+                        if (column.Name == "OtherExp3")
                         {
-                            dgv.DefaultCellStyle.Format = "C2";
-                            dgv.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                            column.DefaultCellStyle.Format = "C2";
+                            column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         }
                     }
                     else
                     {
-                        dgv.Visible = false;
+                        column.Visible = false;
                     }
                 }
 

@@ -217,22 +217,22 @@ namespace ELNEBEX.UI
 
                 dg.DefaultCellStyle.Font = new Font(Helper.font_name, 10, System.Drawing.FontStyle.Bold);
                 dg.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-                foreach (System.Windows.Forms.DataGridViewColumn i in dg.Columns)
+                foreach (System.Windows.Forms.DataGridViewColumn column in dg.Columns)
                 {
                     // Builds header text from the bound property name: first letter upper-cased,
                     // rest lower-cased, then "ago" split off, e.g. "weekago" becomes "Week Ago".
                     // Assumes every column name has at least one character.
-                    i.HeaderText = i.Name.Substring(0, 1).ToUpper() + i.Name.Substring(1)
+                    column.HeaderText = column.Name.Substring(0, 1).ToUpper() + column.Name.Substring(1)
                         .ToLower().Replace("ago", " Ago");
-                    if(i.Name == "state")
+                    if(column.Name == "state")
                     {
-                        i.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                        i.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        column.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     }
                     else
                     {
-                        i.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                        i.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        column.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     }
                 }
                 dg.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name, 11, System.Drawing.FontStyle.Bold);
