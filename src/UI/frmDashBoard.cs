@@ -397,7 +397,7 @@ namespace ELNEBEX.UI
 
             // Each distinct activity name becomes one pivot row, in the order it first appears in
             // the query result.
-            List<string> storeNames = dt.AsEnumerable().Select(dr => dr["Activity"].ToString()).GroupBy(g => g).Select(g => g.Key).ToList();
+            List<string> activityNames = dt.AsEnumerable().Select(dr => dr["Activity"].ToString()).GroupBy(g => g).Select(g => g.Key).ToList();
 
             //create a new datatable to store the counts.
             DataTable dtPivot2 = new DataTable();
@@ -413,13 +413,13 @@ namespace ELNEBEX.UI
                                 , typeof(int)));
             }
 
-            foreach (var store in storeNames)
+            foreach (var activity in activityNames)
             {
-                dtPivot2.Rows.Add(store);
+                dtPivot2.Rows.Add(activity);
                 DataRow dr = dtPivot2.Rows[dtPivot2.Rows.Count - 1];
                 // Single quotes are doubled so that broker or staff names containing an apostrophe
                 // do not break the DataTable filter expression.
-                foreach (DataRow dRow in dt.Select("Activity = '" + store.Replace("'", "''") + "'"))//get corresponding store values from dt into dtPivot2.
+                foreach (DataRow dRow in dt.Select("Activity = '" + activity.Replace("'", "''") + "'"))//get corresponding activity values from dt into dtPivot2.
                 {
                     foreach (DataColumn dtCol in dtPivot2.Columns)
                     {
