@@ -596,18 +596,18 @@ namespace ELNEBEX.UI
             }
 
             string expenseFormPkID = null;
-            string f1 = transactionDate;
+            string expenseDate = transactionDate;
             // The expense row splits the absolute amount. A refund goes into the refundable column
             // with zero expense, and any other activity goes into the expense amount. Example: a
-            // Refund of 150 gives f2_ "0" and f3 "150".
-            string f2_ = cbxDepositAccountRefund.Checked ? "0" : depositAmount.Replace("-", "");
-            string f3 = cbxDepositAccountRefund.Checked ? depositAmount.Replace("-", "") : "0";
-            string f5 = ledger;
-            string f6 = Helper.carrier.Item4.compThisName;
-            string f7 = Helper.carrier.Item4.compCity + ", " + Helper.carrier.Item4.compState;
-            string f12 = staffID;
+            // Refund of 150 gives expenseAmount "0" and refundableAmount "150".
+            string expenseAmount = cbxDepositAccountRefund.Checked ? "0" : depositAmount.Replace("-", "");
+            string refundableAmount = cbxDepositAccountRefund.Checked ? depositAmount.Replace("-", "") : "0";
+            string expenseType = ledger;
+            string expenseFor = Helper.carrier.Item4.compThisName;
+            string expenseLocation = Helper.carrier.Item4.compCity + ", " + Helper.carrier.Item4.compState;
+            string driverID = staffID;
 
-            if (f1 == "" || f2_ == "" || f5 == "" || f12 == "" || f6 == "")
+            if (expenseDate == "" || expenseAmount == "" || expenseType == "" || driverID == "" || expenseFor == "")
             {
                 BusinessLogic.messages.showAlert.msg_Info("Please make sure to enter all required info",
                      "Required Data Is Missing");
@@ -651,18 +651,18 @@ namespace ELNEBEX.UI
                         {
                             cmdC.Parameters.AddWithValue("@EntryID", expenseFormPkID);
                             cmdC.Parameters.AddWithValue("@DriverID", staffID);
-                            cmdC.Parameters.AddWithValue("@dExpenseDate", f1.Replace("'", ""));
-                            cmdC.Parameters.AddWithValue("@dSelectExpenseType", f5);
-                            cmdC.Parameters.AddWithValue("@dExpenseAmount", f2_);
-                            cmdC.Parameters.AddWithValue("@dExpenseAmountRefundable", f3);
-                            cmdC.Parameters.AddWithValue("@dExpenseFor", f6);
-                            cmdC.Parameters.AddWithValue("@dExpenseLocation", f7);
+                            cmdC.Parameters.AddWithValue("@dExpenseDate", expenseDate.Replace("'", ""));
+                            cmdC.Parameters.AddWithValue("@dSelectExpenseType", expenseType);
+                            cmdC.Parameters.AddWithValue("@dExpenseAmount", expenseAmount);
+                            cmdC.Parameters.AddWithValue("@dExpenseAmountRefundable", refundableAmount);
+                            cmdC.Parameters.AddWithValue("@dExpenseFor", expenseFor);
+                            cmdC.Parameters.AddWithValue("@dExpenseLocation", expenseLocation);
                             cmdC.Parameters.AddWithValue("@MC_Number", Helper.carrier.Item1);
                             // The expense key is built from carrier, date ticks, amount, driver
                             // and expense type. Two identical entries on the same day produce the
                             // same key.
                             cmdC.Parameters.AddWithValue("@expKey", string.Format("{0}_{1}_{2}_{3}_{4}",
-                Helper.carrier.Item1, DateTime.Parse(f1.Replace("'", "")).Ticks, f2_, f12, f5));
+                Helper.carrier.Item1, DateTime.Parse(expenseDate.Replace("'", "")).Ticks, expenseAmount, driverID, expenseType));
                             cmdC.Parameters.AddWithValue("@SettleDocNameString", null);
                             // The "DepositsTable" prefix plus the deposit row id ties this expense
                             // to its deposit entry.
@@ -680,7 +680,7 @@ namespace ELNEBEX.UI
                                 int random_number_ = new Random().Next(1000, 9999);
                                 cmdC.Parameters.RemoveAt("@expKey");
                                 cmdC.Parameters.AddWithValue("@expKey", string.Format("{0}_{1}_{2}_{3}_{4}_{5}",
-                Helper.carrier.Item1, DateTime.Parse(f1.Replace("'", "")).Ticks, f2_, f12, f5, random_number_));
+                Helper.carrier.Item1, DateTime.Parse(expenseDate.Replace("'", "")).Ticks, expenseAmount, driverID, expenseType, random_number_));
 
                                 try
                                 {
