@@ -280,7 +280,7 @@ namespace ELNEBEX.UI
 
                 master_TemplatesTexts = getData.get_dt("SELECT ListItem,Description FROM tblListItems WHERE Category = 'TextMessageTemplate'");
 
-                List<string> t = Helper.carrier.Item4.companyEmailList.OrderBy(a => a.email).Select(a => a.email).ToList();
+                List<string> companyEmails = Helper.carrier.Item4.companyEmailList.OrderBy(a => a.email).Select(a => a.email).ToList();
 
                 DataTable cellProvidersDT = getData.get_dt("SELECT * FROM tblCellProviders"); ;
 
@@ -315,10 +315,10 @@ namespace ELNEBEX.UI
                 }
 
                 cmbSendEmailFrom.Items.Clear();
-                cmbSendEmailFrom.Items.AddRange(t.ToArray());
+                cmbSendEmailFrom.Items.AddRange(companyEmails.ToArray());
 
                 cmbSendTextFrom.Items.Clear();
-                cmbSendTextFrom.Items.AddRange(t.ToArray());
+                cmbSendTextFrom.Items.AddRange(companyEmails.ToArray());
 
                 // An empty list, or a first entry that is "", shows placeholder text instead of an
                 // address. That text then fails the '@' check in the flasher.
@@ -328,7 +328,7 @@ namespace ELNEBEX.UI
                 cmbSendEmailFrom.Text = "";
                 // The From box is filled only when emailFrom matches a company address, ignoring
                 // case and surrounding spaces. Otherwise it stays blank and sending returns early.
-                string emailFrom_ = t.Where(a => a?.ToLower().Trim() == emailFrom?.ToLower().Trim()).FirstOrDefault();
+                string emailFrom_ = companyEmails.Where(a => a?.ToLower().Trim() == emailFrom?.ToLower().Trim()).FirstOrDefault();
                 if (emailFrom_ != null)
                 {
                     cmbSendEmailFrom.Text = emailFrom_;
@@ -911,11 +911,11 @@ namespace ELNEBEX.UI
                 string phone = Regex.Match(cmbSendTextTo.Text, @"[0-9]{3}-[0-9]{3}-[0-9]{4}").Value;
                 // After collapsing double spaces, token 0 is the phone, token 1 the role and token
                 // 2 the number. More than 4 tokens requires a name of at least two words.
-                var email_ = cmbSendTextTo.Text.Replace("  ", " ").Split(' ');
-                if (email_.Length > 4)
+                var entryParts = cmbSendTextTo.Text.Replace("  ", " ").Split(' ');
+                if (entryParts.Length > 4)
                 {
-                    var driverORdispatcher = email_[1];
-                    var staffNum = email_[2];
+                    var driverORdispatcher = entryParts[1];
+                    var staffNum = entryParts[2];
 
                     DataRow[] rows = driverORdispatcher == "Dispatcher" ? master_Staff.Select("sStaffNumber = '" + staffNum + "'") : master_Drivers.Select("DriverNumber = '" + staffNum + "'");
 
@@ -1138,7 +1138,7 @@ namespace ELNEBEX.UI
             try
             {
                 string phone_ = "";
-                string userText_ = "";
+                string recipientRole = "";
                 string staffNumber = "";
                 // This uses the same token layout as the recipient list: phone, role, then number.
                 var recipientParts = cmbSendTextTo.Text.Replace("  ", " ").Split(' ');
@@ -1146,27 +1146,27 @@ namespace ELNEBEX.UI
 
                 var contactsText = cmbSendTextTo.Text;
                 phone_ = recipientParts[0].Trim().Replace("-", "");
-                userText_ = recipientParts[1];
+                recipientRole = recipientParts[1];
                 staffNumber = recipientParts[2];
 
-                string AnDtable = "";
-                string firstName = "";
-                string lastName = "";
+                string staffTable = "";
+                string providerColumn = "";
+                string numberColumn = "";
 
 
                 // The table and column names come only from these two fixed choices. Any other
                 // role leaves them empty, and the UPDATE then fails and is swallowed.
-                if (userText_ == "Dispatcher")
+                if (recipientRole == "Dispatcher")
                 {
-                    AnDtable = "tblStaff";
-                    firstName = "cellPhoneProvider";
-                    lastName = "sStaffNumber";
+                    staffTable = "tblStaff";
+                    providerColumn = "cellPhoneProvider";
+                    numberColumn = "sStaffNumber";
                 }
-                else if (userText_ == "Driver")
+                else if (recipientRole == "Driver")
                 {
-                    AnDtable = "tblDrivers";
-                    firstName = "CellPhoneProvider";
-                    lastName = "DriverNumber";
+                    staffTable = "tblDrivers";
+                    providerColumn = "CellPhoneProvider";
+                    numberColumn = "DriverNumber";
                 }
 
 
@@ -1177,7 +1177,7 @@ namespace ELNEBEX.UI
                 {
 
 
-                    string ssql = "UPDATE " + AnDtable + " SET " + firstName + " = @provider WHERE " + lastName + " = @staffNumber AND MC_Number = @mcNumber";
+                    string ssql = "UPDATE " + staffTable + " SET " + providerColumn + " = @provider WHERE " + numberColumn + " = @staffNumber AND MC_Number = @mcNumber";
 
                     using (MySqlConnection connStrConnection = new MySqlConnection(Helper.ConnectionString))
                     {
@@ -1251,7 +1251,7 @@ namespace ELNEBEX.UI
                     return;
                 }
 
-                string userText_ = "";
+                string recipientRole = "";
                 string staffNumber = "";
 
                 string providerFromDB = "";
@@ -1298,14 +1298,14 @@ namespace ELNEBEX.UI
 
                 try
                 {
-                    userText_ = cmbSendTextTo.Text.Replace("  ", " ").Split(' ')[1];
+                    recipientRole = cmbSendTextTo.Text.Replace("  ", " ").Split(' ')[1];
                     staffNumber = cmbSendTextTo.Text.Replace("  ", " ").Split(' ')[2];
                 }
                 catch { }
                 // Throws if the recipient text is empty. The outer catch then cancels the send
                 // silently.
                 var cellPhoneToSendTo = cmbSendTextTo.Text.Replace("  ", " ").Split(' ')[0].Replace("-", "");
-                if (userText_ == "Dispatcher")
+                if (recipientRole == "Dispatcher")
                 {
                     try
                     {
@@ -1313,7 +1313,7 @@ namespace ELNEBEX.UI
                     }
                     catch { }
                 }
-                else if (userText_ == "Driver")
+                else if (recipientRole == "Driver")
                 {
                     try
                     {
@@ -1322,20 +1322,20 @@ namespace ELNEBEX.UI
                     catch { }
                 }
 
-                string _provider = "";
+                string recipientAddress = "";
 
                 // The recipient is the current phone digits plus the saved provider's domain. With
                 // no '@' saved, the address is "".
                 if (providerFromDB.Contains("@"))
                 {
-                    _provider = cellPhoneToSendTo + providerFromDB.Substring(providerFromDB.IndexOf("@"));
+                    recipientAddress = cellPhoneToSendTo + providerFromDB.Substring(providerFromDB.IndexOf("@"));
                 }
 
                 System.ComponentModel.BackgroundWorker backgroundworker1 = new System.ComponentModel.BackgroundWorker();
 
                 backgroundworker1.DoWork += (s, ee) =>
                 {
-                    emailDataFunction eta = new emailDataFunction(emailSendFrom, _provider.Split(',').ToList(), emailCC, emailBCC, emailSubject, emailMessage, true, new List<string>(), displayOrSend,
+                    emailDataFunction eta = new emailDataFunction(emailSendFrom, recipientAddress.Split(',').ToList(), emailCC, emailBCC, emailSubject, emailMessage, true, new List<string>(), displayOrSend,
 
                     sendVia, emailPassword);
                     // Outlook and Gmail keep their errors and leave a note of the mail not sent
@@ -1464,12 +1464,12 @@ namespace ELNEBEX.UI
 
             // At 50 ms per tick, 200 ticks keep the notice about 10 s. Its colour toggles every 10
             // ticks, about 0.5 s.
-            int noticeYearFlasherTimeSpan = 200;
+            int noticeFlasherTimeSpan = 200;
             noticeFlasherTimeFrame += 1;
 
             Color color1 = Color.WhiteSmoke;
             Color color2 = Color.Navy;
-            if (noticeFlasherTimeFrame < noticeYearFlasherTimeSpan)
+            if (noticeFlasherTimeFrame < noticeFlasherTimeSpan)
             {
                 lblEmailAndTextNotice.Visible = true;
 
@@ -1490,9 +1490,9 @@ namespace ELNEBEX.UI
             }
 
             // The counter is clamped at 200, so the notice never returns while the form is open.
-            if (noticeFlasherTimeFrame > noticeYearFlasherTimeSpan)
+            if (noticeFlasherTimeFrame > noticeFlasherTimeSpan)
             {
-                noticeFlasherTimeFrame = noticeYearFlasherTimeSpan;
+                noticeFlasherTimeFrame = noticeFlasherTimeSpan;
                 lblEmailAndTextNotice.Visible = false;
             }
 
@@ -1524,7 +1524,7 @@ namespace ELNEBEX.UI
                 emailControls.Add(cmbSendEmailFrom);
                 emailControls.Add(rtxtSendEmailTo);
 
-                List<string> nonflashing = new List<string>();
+                List<string> flashingControls = new List<string>();
 
                 // The first field that is empty, lacks '@' (From and To) or has focus ends the
                 // pass, so only one field flashes per tick.
@@ -1544,7 +1544,7 @@ namespace ELNEBEX.UI
                             if (String.IsNullOrWhiteSpace(c.Text))
                             {
                                 multiControlFlasher = time.controlFlasher(c, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                nonflashing.Add(c.Name);
+                                flashingControls.Add(c.Name);
                                 break;
                             }
                             else
@@ -1556,7 +1556,7 @@ namespace ELNEBEX.UI
                         else
                         {
                             multiControlFlasher = time.controlFlasher(c, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                            nonflashing.Add(c.Name);
+                            flashingControls.Add(c.Name);
                             break;
                         }
 
@@ -1581,7 +1581,7 @@ namespace ELNEBEX.UI
                                 if (!c.Text.Contains("@"))
                                 {
                                     multiControlFlasher = time.controlFlasher(c, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                    nonflashing.Add(c.Name);
+                                    flashingControls.Add(c.Name);
                                     break;
                                 }
                                 else
@@ -1589,7 +1589,7 @@ namespace ELNEBEX.UI
                                     if (String.IsNullOrWhiteSpace(c.Text))
                                     {
                                         multiControlFlasher = time.controlFlasher(c, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                        nonflashing.Add(c.Name);
+                                        flashingControls.Add(c.Name);
                                         break;
                                     }
                                     else
@@ -1611,7 +1611,7 @@ namespace ELNEBEX.UI
                             if (String.IsNullOrWhiteSpace(c.Text))
                             {
                                 multiControlFlasher = time.controlFlasher(c, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                nonflashing.Add(c.Name);
+                                flashingControls.Add(c.Name);
                                 break;
                             }
                             else
@@ -1627,7 +1627,7 @@ namespace ELNEBEX.UI
                 {
                     // The Send button flashes only while every field passes. Once a field is
                     // flagged, it is restored to its normal colours.
-                    if (c.BackColor != appColors.lightNavy2 && c.ForeColor != appColors.lightLightGrayText && nonflashing.Count > 0)
+                    if (c.BackColor != appColors.lightNavy2 && c.ForeColor != appColors.lightLightGrayText && flashingControls.Count > 0)
                     {
                         c.BackColor = appColors.lightNavy2;
                         c.ForeColor = appColors.lightLightGrayText;
@@ -1665,7 +1665,7 @@ namespace ELNEBEX.UI
                 emailControls2.Add(cmbSendTextFrom);
                 emailControls2.Add(cmbSendTextTo);
 
-                List<string> nonflashing2 = new List<string>();
+                List<string> flashingControls2 = new List<string>();
 
                 foreach (var c2 in bgControls2)
                 {
@@ -1683,7 +1683,7 @@ namespace ELNEBEX.UI
                             if (String.IsNullOrWhiteSpace(c2.Text))
                             {
                                 multiControlFlasher = time.controlFlasher(c2, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                nonflashing2.Add(c2.Name);
+                                flashingControls2.Add(c2.Name);
                                 break;
                             }
                             else
@@ -1695,7 +1695,7 @@ namespace ELNEBEX.UI
                         else
                         {
                             multiControlFlasher = time.controlFlasher(c2, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                            nonflashing2.Add(c2.Name);
+                            flashingControls2.Add(c2.Name);
                             break;
                         }
 
@@ -1720,7 +1720,7 @@ namespace ELNEBEX.UI
                                 if (!c2.Text.Contains("@"))
                                 {
                                     multiControlFlasher = time.controlFlasher(c2, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                    nonflashing2.Add(c2.Name);
+                                    flashingControls2.Add(c2.Name);
                                     break;
                                 }
                                 else
@@ -1728,7 +1728,7 @@ namespace ELNEBEX.UI
                                     if (String.IsNullOrWhiteSpace(c2.Text))
                                     {
                                         multiControlFlasher = time.controlFlasher(c2, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                        nonflashing2.Add(c2.Name);
+                                        flashingControls2.Add(c2.Name);
                                         break;
                                     }
                                     else
@@ -1750,7 +1750,7 @@ namespace ELNEBEX.UI
                             if (String.IsNullOrWhiteSpace(c2.Text))
                             {
                                 multiControlFlasher = time.controlFlasher(c2, Helper.showFlasherColor1, Helper.showFlasherColor2, multiControlFlasher);
-                                nonflashing2.Add(c2.Name);
+                                flashingControls2.Add(c2.Name);
                                 break;
                             }
                             else
@@ -1764,7 +1764,7 @@ namespace ELNEBEX.UI
 
                 foreach (var c2 in btnControls2)
                 {
-                    if (c2.BackColor != appColors.lightNavy2 && c2.ForeColor != appColors.lightLightGrayText && nonflashing2.Count > 0)
+                    if (c2.BackColor != appColors.lightNavy2 && c2.ForeColor != appColors.lightLightGrayText && flashingControls2.Count > 0)
                     {
                         c2.BackColor = appColors.lightNavy2;
                         c2.ForeColor = appColors.lightLightGrayText;
