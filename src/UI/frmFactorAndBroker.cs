@@ -150,7 +150,7 @@ namespace ELNEBEX.UI
             // Builds one "date|statement" key per factored invoice and skips invoices whose
             // factored date prints with year "0001", the unset DateTime. Sorting runs before
             // GroupBy, and GroupBy keeps first-seen order, so the keys come out newest first.
-            foreach (string amz in factors.Where(factored => !string.IsNullOrWhiteSpace(factored.LoadFactoredDate.ToString()) && !factored.LoadFactoredDate.ToString().Contains("0001"))
+            foreach (string dateAndStatementKey in factors.Where(factored => !string.IsNullOrWhiteSpace(factored.LoadFactoredDate.ToString()) && !factored.LoadFactoredDate.ToString().Contains("0001"))
                 .Select(factored => new { factored, docKey = string.Format("{0}|{1}", factored.LoadFactoredDate, factored.LoadFactoringStatementAddress) })
                 .Select(a => new { keyed = a, factor_date = DateTime.Parse(a.factored.LoadFactoredDate.ToString()) })
                 .OrderByDescending(a => a.factor_date)
@@ -162,8 +162,8 @@ namespace ELNEBEX.UI
                 // and the Date text is converted to DateTime by the column type. A statement
                 // address containing '|' would produce more values than there are columns, and
                 // Rows.Add would throw.
-                string[] dat = amz.Split('|').ToArray();
-                dtFactorTimes.Rows.Add(dat);
+                string[] keyParts = dateAndStatementKey.Split('|').ToArray();
+                dtFactorTimes.Rows.Add(keyParts);
             }
 
             factorDetails = Helper.CreateDataTable(factors);
@@ -466,28 +466,28 @@ namespace ELNEBEX.UI
 
                 // Colours come from the first invoice with the same LoadID. Rows with no match
                 // keep the default style and keep their raw dates.
-                List<invoices._type> _t = factors.Where(a => a.LoadID == drow.Cells["LoadID"].Value.ToString()).Select(a => a).ToList();
-                if (_t.Count > 0)
+                List<invoices._type> matchingInvoices = factors.Where(a => a.LoadID == drow.Cells["LoadID"].Value.ToString()).Select(a => a).ToList();
+                if (matchingInvoices.Count > 0)
                 {
-                    invoices._type tt = _t[0];
-                    drow.Cells["factorAndBrokerString"].Style.BackColor = tt.factorAndBrokerColor;
+                    invoices._type invoice = matchingInvoices[0];
+                    drow.Cells["factorAndBrokerString"].Style.BackColor = invoice.factorAndBrokerColor;
 
-                    drow.Cells["LoadBrokerAmountReceipt"].Style.BackColor = tt.brokerColor;
+                    drow.Cells["LoadBrokerAmountReceipt"].Style.BackColor = invoice.brokerColor;
                     // A red background gets the light text colour so the figure stays readable.
                     // Every other background keeps the grid's default text colour.
-                    drow.Cells["LoadBrokerAmountReceipt"].Style.ForeColor = (tt.brokerColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
+                    drow.Cells["LoadBrokerAmountReceipt"].Style.ForeColor = (invoice.brokerColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
 
-                    drow.Cells["LoadBrokerAmountReceiptDate"].Style.BackColor = tt.brokerColor;
-                    drow.Cells["LoadBrokerAmountReceiptDate"].Style.ForeColor = (tt.brokerColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
+                    drow.Cells["LoadBrokerAmountReceiptDate"].Style.BackColor = invoice.brokerColor;
+                    drow.Cells["LoadBrokerAmountReceiptDate"].Style.ForeColor = (invoice.brokerColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
 
-                    drow.Cells["LoadFactoredAmountReceipt"].Style.BackColor = tt.factorColor;
-                    drow.Cells["LoadFactoredAmountReceipt"].Style.ForeColor = (tt.factorColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
+                    drow.Cells["LoadFactoredAmountReceipt"].Style.BackColor = invoice.factorColor;
+                    drow.Cells["LoadFactoredAmountReceipt"].Style.ForeColor = (invoice.factorColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
 
-                    drow.Cells["LoadFactoredAmountReceiptDate"].Style.BackColor = tt.factorColor;
-                    drow.Cells["LoadFactoredAmountReceiptDate"].Style.ForeColor = (tt.factorColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
+                    drow.Cells["LoadFactoredAmountReceiptDate"].Style.BackColor = invoice.factorColor;
+                    drow.Cells["LoadFactoredAmountReceiptDate"].Style.ForeColor = (invoice.factorColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
 
-                    drow.Cells["LoadFactoredAmountFee"].Style.BackColor = tt.factorColor;
-                    drow.Cells["LoadFactoredAmountFee"].Style.ForeColor = (tt.factorColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
+                    drow.Cells["LoadFactoredAmountFee"].Style.BackColor = invoice.factorColor;
+                    drow.Cells["LoadFactoredAmountFee"].Style.ForeColor = (invoice.factorColor == Color.Red ? appColors.lightLightGrayText : dgvFactorAndBrokerPmtsFactoredInvoices.DefaultCellStyle.ForeColor);
 
                     // Unset dates print with year 0001 and are blanked, so they show as empty
                     // rather than as 01/01/0001.
@@ -619,44 +619,44 @@ namespace ELNEBEX.UI
                             string loadDispatcherNumber = drLoad["LoadDispatcher"].ToString();
                             string loadDriver1Number = drLoad["LoadDriver1"].ToString();
                             string loadDriver2Number = drLoad["LoadDriver2"].ToString();
-                            string loadOwnerNumber = drLoad["LoadBroker"].ToString();
+                            string loadBroker = drLoad["LoadBroker"].ToString();
 
                             string chk_loadOwnerOperatorNumber = "";
-                            string ownerName = "", ownerPhone = "", ownerOther = "";
+                            string personName = "", personPhone = "", personEmail = "";
 
                             DataRow[] drDisWho = dtDisp.Select("sStaffNumber = '" + loadDispatcherNumber + "'");
                             if (drDisWho.Count() > 0)
                             {
-                                ownerName = drDisWho[0]["Full_Name"].ToString();
-                                ownerPhone = drDisWho[0]["sPhone"].ToString();
+                                personName = drDisWho[0]["Full_Name"].ToString();
+                                personPhone = drDisWho[0]["sPhone"].ToString();
                             }
                             // People rows are added in the order Dispatcher, Driver1, Driver2,
                             // Owner. The text-message handler relies on row 1 being Driver1.
-                            dtPeople.Rows.Add(new object[] { "Dispatcher", loadDispatcherNumber, ownerName, ownerPhone, ownerOther });
+                            dtPeople.Rows.Add(new object[] { "Dispatcher", loadDispatcherNumber, personName, personPhone, personEmail });
 
                             DataRow[] drDriver1Who = dtDriver.Select("DriverNumber = '" + loadDriver1Number + "'");
                             // Name, phone and email are reset before each lookup so that an
                             // unmatched driver does not show the previous person's details.
-                            ownerName = "";
-                            ownerOther = ownerPhone = ownerName;
+                            personName = "";
+                            personEmail = personPhone = personName;
                             if (drDriver1Who.Count() > 0)
                             {
-                                ownerName = drDriver1Who[0]["Full_Name"].ToString();
-                                ownerPhone = drDriver1Who[0]["CellPhone"].ToString();
-                                ownerOther = drDriver1Who[0]["EmailAddress"].ToString();
+                                personName = drDriver1Who[0]["Full_Name"].ToString();
+                                personPhone = drDriver1Who[0]["CellPhone"].ToString();
+                                personEmail = drDriver1Who[0]["EmailAddress"].ToString();
                             }
-                            dtPeople.Rows.Add(new object[] { "Driver1", loadDriver1Number, ownerName, ownerPhone, ownerOther });
+                            dtPeople.Rows.Add(new object[] { "Driver1", loadDriver1Number, personName, personPhone, personEmail });
 
                             DataRow[] drDriver2Who = dtDriver.Select("DriverNumber = '" + loadDriver2Number + "'");
-                            ownerName = "";
-                            ownerOther = ownerPhone = ownerName;
+                            personName = "";
+                            personEmail = personPhone = personName;
                             if (drDriver2Who.Count() > 0)
                             {
-                                ownerName = drDriver2Who[0]["Full_Name"].ToString();
-                                ownerPhone = drDriver2Who[0]["CellPhone"].ToString();
-                                ownerOther = drDriver2Who[0]["EmailAddress"].ToString();
+                                personName = drDriver2Who[0]["Full_Name"].ToString();
+                                personPhone = drDriver2Who[0]["CellPhone"].ToString();
+                                personEmail = drDriver2Who[0]["EmailAddress"].ToString();
                             }
-                            dtPeople.Rows.Add(new object[] { "Driver2", loadDriver2Number, ownerName, ownerPhone, ownerOther });
+                            dtPeople.Rows.Add(new object[] { "Driver2", loadDriver2Number, personName, personPhone, personEmail });
 
                             // Any failure in the owner lookup is swallowed, and the Owner row is
                             // then left out.
@@ -665,15 +665,15 @@ namespace ELNEBEX.UI
                                 if (dtOwner != null)
                                 {
                                     DataRow[] drOwnWho = dtOwner.Select("sStaffNumber = '" + chk_loadOwnerOperatorNumber + "'");
-                                    ownerName = "";
-                                    ownerOther = ownerPhone = ownerName;
+                                    personName = "";
+                                    personEmail = personPhone = personName;
                                     if (drOwnWho.Count() > 0)
                                     {
-                                        ownerName = drOwnWho[0]["sFirstName"].ToString() + " " + drOwnWho[0]["sLastName"].ToString();
-                                        ownerPhone = drOwnWho[0]["sPhone"].ToString();
-                                        ownerOther = drOwnWho[0]["sEmail"].ToString();
+                                        personName = drOwnWho[0]["sFirstName"].ToString() + " " + drOwnWho[0]["sLastName"].ToString();
+                                        personPhone = drOwnWho[0]["sPhone"].ToString();
+                                        personEmail = drOwnWho[0]["sEmail"].ToString();
                                     }
-                                    dtPeople.Rows.Add(new object[] { "Owner", chk_loadOwnerOperatorNumber, ownerName, ownerPhone, ownerOther });
+                                    dtPeople.Rows.Add(new object[] { "Owner", chk_loadOwnerOperatorNumber, personName, personPhone, personEmail });
                                 }
                             }
                             catch { }
@@ -689,7 +689,7 @@ namespace ELNEBEX.UI
 
                             // The label shows the LoadBroker value as stored, not a looked-up
                             // name.
-                            lblFactorSelectedBrokerName.Text = loadOwnerNumber == null ? "" : loadOwnerNumber;
+                            lblFactorSelectedBrokerName.Text = loadBroker == null ? "" : loadBroker;
 
                             dgvFactorAmounts.DataSource = dtAmounts;
                             dgvFactorStops.DataSource = dtStops;
@@ -1020,7 +1020,7 @@ namespace ELNEBEX.UI
         /// </summary>
         private List<string> loadListToQuery(TextBox srcTextBox = null, RichTextBox srcRichTextBox = null)
         {
-            List<string> ds = new List<string>(); 
+            List<string> ids = new List<string>(); 
 
             string strToParse = "";
             if (srcTextBox != null)
@@ -1043,14 +1043,14 @@ namespace ELNEBEX.UI
 
                 // Any run of commas and whitespace becomes a single comma, so "A1 ,\n B2" splits
                 // into A1 and B2.
-                ds = Regex.Replace(str2Parse.Trim(','), @"[\,\s\r\n\t]{1,}", ",").Trim(',').Split(',').ToList();
+                ids = Regex.Replace(str2Parse.Trim(','), @"[\,\s\r\n\t]{1,}", ",").Trim(',').Split(',').ToList();
             }
 
-            return ds;
+            return ids;
         }
         private void btnFactoringAndBrokerPmtsGetLoad_Click(object sender, EventArgs e)
         {
-            List<string> ds = new List<string>();
+            List<string> ids = new List<string>();
 
             string loadsOrInvoices = "Load";
             labelLoadsOrInvoicesFoundNotice.Text = "";
@@ -1060,11 +1060,11 @@ namespace ELNEBEX.UI
             {
                 if (txtFactoringAndBrokerPmtsLoadNumber.Text != "")
                 {
-                    ds = loadListToQuery(txtFactoringAndBrokerPmtsLoadNumber, null);
+                    ids = loadListToQuery(txtFactoringAndBrokerPmtsLoadNumber, null);
                     if (radioButtonLoads.Checked == true)
                     {
                         labelLoadsOrInvoices.Text = "Enter the Load \nNumber(s) ==>>>";
-                        getAndShowData("", ds);
+                        getAndShowData("", ids);
                     }
                     else
                     {
@@ -1074,8 +1074,8 @@ namespace ELNEBEX.UI
 
                         loadsOrInvoices = "Invoice";
                         labelLoadsOrInvoices.Text = "Enter the Invoice \nNumber(s) ==>>>";
-                        ds = invoiceRange.Split(',').ToList();
-                        getAndShowData("", null, ds);
+                        ids = invoiceRange.Split(',').ToList();
+                        getAndShowData("", null, ids);
                     }
 
                     if (dgvFactorAndBrokerPmtsFactoredInvoices.Rows.Count > 0 && dgvFactorAndBrokerPmtsFactoredInvoices["LoadFactoredDate", 0].Value != null)
@@ -1086,10 +1086,10 @@ namespace ELNEBEX.UI
                     // An empty search box shows the rows selected in the grid instead.
                     foreach (DataGridViewRow drow in dgvFactorAndBrokerPmtsFactoredInvoices.SelectedRows)
                     {
-                        if (!drow.IsNewRow) ds.Add(drow.Cells["LoadNumber"].Value.ToString());
+                        if (!drow.IsNewRow) ids.Add(drow.Cells["LoadNumber"].Value.ToString());
                     }
 
-                    getAndShowData("", ds);
+                    getAndShowData("", ids);
                 }
             }
             catch
@@ -1102,17 +1102,17 @@ namespace ELNEBEX.UI
                 int foundItems = dgvFactorAndBrokerPmtsFactoredInvoices.Rows.Count;
                 if (dgvFactorAndBrokerPmtsFactoredInvoices.Rows.Count < 1)
                 {
-                    if (ds.Count > 1)
-                        labelLoadsOrInvoicesFoundNotice.Text = string.Format("None of the {0} {1}s were found...\nTry selecting {2} instead", ds.Count, loadsOrInvoices, (loadsOrInvoices == "Load" ? "Invoices" : "Loads"));
+                    if (ids.Count > 1)
+                        labelLoadsOrInvoicesFoundNotice.Text = string.Format("None of the {0} {1}s were found...\nTry selecting {2} instead", ids.Count, loadsOrInvoices, (loadsOrInvoices == "Load" ? "Invoices" : "Loads"));
                     else
                         labelLoadsOrInvoicesFoundNotice.Text = loadsOrInvoices + " was not found...\nTry selecting " + (loadsOrInvoices == "Load" ? "Invoices" : "Loads") + " instead";
                 }
                 else
                 {
-                    if (ds.Count == 1)
-                        labelLoadsOrInvoicesFoundNotice.Text = string.Format("{0} of {1} {2} was found...", foundItems, ds.Count, loadsOrInvoices);
+                    if (ids.Count == 1)
+                        labelLoadsOrInvoicesFoundNotice.Text = string.Format("{0} of {1} {2} was found...", foundItems, ids.Count, loadsOrInvoices);
                     else
-                        labelLoadsOrInvoicesFoundNotice.Text = string.Format("{0} of {1} {2}s were found...", foundItems, ds.Count, loadsOrInvoices);
+                        labelLoadsOrInvoicesFoundNotice.Text = string.Format("{0} of {1} {2}s were found...", foundItems, ids.Count, loadsOrInvoices);
                 }
 
                 BackgroundWorker pauseWorker = new BackgroundWorker();
@@ -1303,12 +1303,12 @@ namespace ELNEBEX.UI
             {
                 loadsInvoices = "Invoice";
             }
-            List<string> ds = new List<string>();
-            ds = loadListToQuery(txtFactoringAndBrokerPmtsLoadNumber, null);
+            List<string> ids = new List<string>();
+            ids = loadListToQuery(txtFactoringAndBrokerPmtsLoadNumber, null);
 
             // The button text is singular only for exactly one parsed ID. Zero or several IDs read
             // as plural.
-            btnFactoringAndBrokerPmtsGetLoad.Text = "Click To Show Selected " + loadsInvoices + (ds.Count == 1 ? "" : "s");
+            btnFactoringAndBrokerPmtsGetLoad.Text = "Click To Show Selected " + loadsInvoices + (ids.Count == 1 ? "" : "s");
         }
     }
 }
