@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ELNEBEX.UI
 {
-    /// <summary>The one placing step of the layouts written for the forms whose designer code was missing.</summary>
+    /// <summary>The one placing step shared by the forms that lay out their controls in code.</summary>
     internal static class layoutPut
     {
         /// <summary>
