@@ -601,7 +601,7 @@ namespace ELNEBEX.UI
         {
             // The year is the first run of four or more digits in the quarter text. Text without
             // one throws here.
-            string year = Regex.Matches(quarter, @"[0-9]{4,}")[0].Value.ToString();
+            string year = Regex.Matches(quarter, @"[0-9]{4,}")[0].Value;
             DateTime quarterStartDate = DateTime.Now;
             DateTime quarterEndDate = DateTime.Now;
             // Text that does not start with Q1 through Q4 leaves both bounds at the current time,

@@ -207,7 +207,7 @@ namespace ELNEBEX.UI
                     List<string> pattern1Values = new List<string>();
                     for (int i = 0; i < matchesPattern1.Count; i++)
                     {
-                        pattern1Values.Add(matchesPattern1[i].Value.ToString());
+                        pattern1Values.Add(matchesPattern1[i].Value);
                     }
                     runRegex_and_highlight_text(txtSource, pattern1Values, System.Drawing.Color.LightGray);
                 }
@@ -220,7 +220,7 @@ namespace ELNEBEX.UI
                     List<string> pattern2Values = new List<string>();
                     for (int i = 0; i < matchesPattern2.Count; i++)
                     {
-                        pattern2Values.Add(matchesPattern2[i].Value.ToString());
+                        pattern2Values.Add(matchesPattern2[i].Value);
                     }
                     runRegex_and_highlight_text(txtSource, pattern2Values, System.Drawing.Color.Orange);
                 }
@@ -318,7 +318,7 @@ namespace ELNEBEX.UI
                         List<string> pattern1Values = new List<string>();
                         for (int i = 0; i < matchesPattern1.Count; i++)
                         {
-                            pattern1Values.Add(matchesPattern1[i].Value.ToString());
+                            pattern1Values.Add(matchesPattern1[i].Value);
                         }
                         runRegex_and_highlight_text(txtSource, pattern1Values, System.Drawing.Color.LightGray);
                     }
@@ -331,7 +331,7 @@ namespace ELNEBEX.UI
                         List<string> pattern2Values = new List<string>();
                         for (int i = 0; i < matchesPattern2.Count; i++)
                         {
-                            pattern2Values.Add(matchesPattern2[i].Value.ToString());
+                            pattern2Values.Add(matchesPattern2[i].Value);
                         }
                         runRegex_and_highlight_text(txtSource, pattern2Values, System.Drawing.Color.Orange);
                     }

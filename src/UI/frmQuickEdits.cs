@@ -558,7 +558,7 @@ namespace ELNEBEX.UI
         /// </summary>
         private void buttonChangeNumberSave_Click(object sender, EventArgs e)
         {
-            String updateThisQRY = "UPDATE tblLoads1 SET laphaLokhu WHERE LoadThisCo = '" + sqlQuote(Convert.ToString(Helper.carrier.Item1))
+            String updateThisQRY = "UPDATE tblLoads1 SET laphaLokhu WHERE LoadThisCo = '" + sqlQuote(Helper.carrier.Item1)
                 + "' AND LoadNumber IN('" + String.Join("','", selectedLoadNumbers.Select(n => sqlQuote(n)).ToArray()) + "')";
 
             String qryVal = "";

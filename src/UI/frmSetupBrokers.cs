@@ -132,7 +132,7 @@ namespace ELNEBEX.UI
                                         txtOuter[t - 1].Contains(carrierFound.carrierName)
                                         )
                                     {
-                                        carrierFound.carrierDOT = Regex.Match(txtOuter[t - 1], @"(string=)+[0-9]{5,}").Value?.ToString().Replace("string=", "");
+                                        carrierFound.carrierDOT = Regex.Match(txtOuter[t - 1], @"(string=)+[0-9]{5,}").Value.Replace("string=", "");
                                     }
                                 }
                                 fmcsaList.Add(carrierFound);
@@ -176,16 +176,16 @@ namespace ELNEBEX.UI
 
 					if (DOT.Count > 0)
 					{	
-						string  MCnumber = (int.TryParse(MC.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("MC-", "") , out int mcnumOut) ? mcnumOut : 0).ToString("00000#"),
-								DOTnumber = DOT.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("DOT Number:", "")?.Trim(),
-								legalName = LegalName.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Legal Name:", "").Trim(),
-								dbaName = DBA_Name.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("DBA Name:", "").Trim(),
-								PhysicalAddr = PhysicalAddress.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Physical Address:","").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim(),
-								MailingAdd = mailingAddress.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Mailing Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " "),
-								phoneOut = phone.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Phone:", "")?.Trim(),
-								powerunit = trucks.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Power Units:", "")?.Trim(),
-								driversOut = drivers.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Drivers:", "")?.Trim(),
-								entityType = EntityType.Cast<Match>().Select(dd => dd.Value.ToString())?.FirstOrDefault()?.Replace("Entity Type:", "").Trim();
+						string  MCnumber = (int.TryParse(MC.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("MC-", "") , out int mcnumOut) ? mcnumOut : 0).ToString("00000#"),
+								DOTnumber = DOT.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("DOT Number:", "")?.Trim(),
+								legalName = LegalName.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Legal Name:", "").Trim(),
+								dbaName = DBA_Name.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("DBA Name:", "").Trim(),
+								PhysicalAddr = PhysicalAddress.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Physical Address:","").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim(),
+								MailingAdd = mailingAddress.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Mailing Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " "),
+								phoneOut = phone.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Phone:", "")?.Trim(),
+								powerunit = trucks.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Power Units:", "")?.Trim(),
+								driversOut = drivers.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Drivers:", "")?.Trim(),
+								entityType = EntityType.Cast<Match>().Select(dd => dd.Value)?.FirstOrDefault()?.Replace("Entity Type:", "").Trim();
 
 						List<string> split_address = (PhysicalAddr ?? "").Split(',').ToList().Count > 2 ? PhysicalAddr.Split(',').ToList() : new List<string>();
 						
@@ -411,7 +411,7 @@ namespace ELNEBEX.UI
 					var addrFound = easyAddress.addrFormatted.Split(',');
 					if (addrFound.Length == 4)
 					{
-						if (regexZipCodes.Cast<Match>().Where(z => addrFound[2].Contains(z.Value?.ToString() ?? "")).Select(z => z.Value?.ToString())?.ToList().Count > 0)
+						if (regexZipCodes.Cast<Match>().Where(z => addrFound[2].Contains(z.Value ?? "")).Select(z => z.Value)?.ToList().Count > 0)
 						{ 
 							textBoxCity.Text = addrFound.Length == 4 ? addrFound[1].Trim().ToUpper() : "";
 							textBoxState.Text = addrFound.Length == 4 ? addrFound[2].Trim().ToUpper().Substring(0, 2) : "";

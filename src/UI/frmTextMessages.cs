@@ -282,8 +282,8 @@ namespace ELNEBEX.UI
             {
                 // The first five-digit run in each stop address is taken as the ZIP code. If there
                 // is none, the result is an empty string.
-                string pickupZip = Regex.Match(loadCode[0]["Stop1"].ToString(), @"\d{5}").Value.ToString();
-                string deliveryZip = Regex.Match(loadCode[0]["LoadLastStopAddress"].ToString(), @"\d{5}").Value.ToString();
+                string pickupZip = Regex.Match(loadCode[0]["Stop1"].ToString(), @"\d{5}").Value;
+                string deliveryZip = Regex.Match(loadCode[0]["LoadLastStopAddress"].ToString(), @"\d{5}").Value;
                 String Load_Pickup_Date = "";
                 String Load_Pickup_Time = "";
                 String Load_Delivery_Date = "";
@@ -488,7 +488,7 @@ namespace ELNEBEX.UI
                 // formatting.
                 for (int i = 0; i < findThese.Count; i++)
                 {
-                    input_template_message1 = input_template_message1.Replace(findThese[i].ToString(), replaceWithThese[i].ToString());
+                    input_template_message1 = input_template_message1.Replace(findThese[i], replaceWithThese[i].ToString());
                 }
                 return input_template_message1;
             }
@@ -568,7 +568,7 @@ namespace ELNEBEX.UI
                     cmbSendTextLoadNumber.Text = "Current";
                 }
 
-                var toPhone = Regex.Match(cmbTextMessagesTo.Text, @"[0-9]{3}-[0-9]{3}-[0-9]{4}").Value.ToString();
+                var toPhone = Regex.Match(cmbTextMessagesTo.Text, @"[0-9]{3}-[0-9]{3}-[0-9]{4}").Value;
 
                 var texttoname = cmbTextMessagesTo.Text.Replace("  ", " ").Split(' ');
             }
@@ -672,7 +672,7 @@ namespace ELNEBEX.UI
                     // Only a phone formatted as 3-3-4 digits with dashes is picked up from the To
                     // text. An entry with no such phone produces "+1" alone and fails the check
                     // below.
-                    toPhone = Regex.Match(cmbTextMessagesTo.Text, @"[0-9]{3}\-[0-9]{3}\-[0-9]{4}").Value.ToString();
+                    toPhone = Regex.Match(cmbTextMessagesTo.Text, @"[0-9]{3}\-[0-9]{3}\-[0-9]{4}").Value;
 
                     try
                     {
@@ -786,7 +786,7 @@ namespace ELNEBEX.UI
                 string toPhone = "";
                 if (!string.IsNullOrWhiteSpace(cmbTextMessagesTo.Text))
                 {
-                    toPhone = Regex.Match(cmbTextMessagesTo.Text, @"[0-9]{3}\-[0-9]{3}\-[0-9]{4}").Value.ToString();
+                    toPhone = Regex.Match(cmbTextMessagesTo.Text, @"[0-9]{3}\-[0-9]{3}\-[0-9]{4}").Value;
 
                     try
                     {

@@ -1373,7 +1373,7 @@ namespace ELNEBEX.UI
             string _MCNumber = comboBoxSpreadsheetMC.Text.Trim();
             bool fuelBool = false;
             bool factorBool = false;
-            string _SelectedDept = comboBoxSelectBrokerFactorFuel.Text?.ToString() ?? "";
+            string _SelectedDept = comboBoxSelectBrokerFactorFuel.Text ?? "";
             string _SelectedFormat = string.IsNullOrWhiteSpace(_SelectedDept) ? "" : " " + _SelectedDept.Split(' ')[0];
             string latestUploadText = "";
             buttonViewSetup.Text = $"View{_SelectedFormat} Setup Screen";
@@ -2044,7 +2044,7 @@ namespace ELNEBEX.UI
                                 // The download link is taken from the email body. A link that is
                                 // not HTTPS on the provider host is skipped, and
                                 // DOWNLOAD_FROM_LINK checks the same rule again before fetching.
-                                FileWorthyOfSave = System.Text.RegularExpressions.Regex.Match(emailBody, @"(https://emgr.efsllc.com/cards|mina)+[A-Za-z0-9\.\=\-\&\?\/]{2,}(mina|.jobdata)+")?.Value?.ToString() ?? FileWorthyOfSave;
+                                FileWorthyOfSave = System.Text.RegularExpressions.Regex.Match(emailBody, @"(https://emgr.efsllc.com/cards|mina)+[A-Za-z0-9\.\=\-\&\?\/]{2,}(mina|.jobdata)+")?.Value ?? FileWorthyOfSave;
 
                                 if (!IsFuelReportLink(FileWorthyOfSave))
                                 {

@@ -66,7 +66,7 @@ namespace ELNEBEX.UI
             InitializeComponent();
             List<docsToView> tdocs = Helper.viewDocsStr.Select(str => new docsToView()
             {
-                doc_full_path = str.Key.ToString(),
+                doc_full_path = str.Key,
                 doc_display = str.Value.ToString()
             }).ToList();
             cmbDocSelector.DataSource = tdocs;
@@ -244,7 +244,7 @@ namespace ELNEBEX.UI
                     Match match = Regex.Match(doc_to_show.Replace(Helper.doc_Destination, ""), "[0-9]{4,}");
                     if (match.Success)
                     {
-                        docMCtoCheck = match.Value.ToString();
+                        docMCtoCheck = match.Value;
 
                         // The broken local copy is removed before the download, so the download
                         // writes a fresh file.
@@ -642,7 +642,7 @@ namespace ELNEBEX.UI
                             // the dictionary itself keeps the old path.
                             List<docsToView> tdocs = Helper.viewDocsStr.Select(str => new docsToView()
                             {
-                                doc_full_path = str.Key.ToString(),
+                                doc_full_path = str.Key,
                                 doc_display = str.Value.ToString()
                             })
                                                         .ToList();
@@ -790,10 +790,10 @@ namespace ELNEBEX.UI
 
 
                 // Only the combo list drops the deleted path; Helper.viewDocsStr keeps it.
-                List<docsToView> tdocs = Helper.viewDocsStr.Where(str => str.Key.ToString() != fileToDelete)
+                List<docsToView> tdocs = Helper.viewDocsStr.Where(str => str.Key != fileToDelete)
                                                     .Select(str => new docsToView()
                 {
-                    doc_full_path = str.Key.ToString(),
+                    doc_full_path = str.Key,
                     doc_display = str.Value.ToString()
                 })
                                                     .ToList();
@@ -815,7 +815,7 @@ namespace ELNEBEX.UI
         {
             List<string> theFiles = Helper.viewDocsStr.Select(str => new docsToView()
             {
-                doc_full_path = str.Key.ToString(),
+                doc_full_path = str.Key,
                 doc_display = str.Value.ToString()
             })
                                             .ToList().Cast<viewDocs.docsToView>()
