@@ -370,7 +370,7 @@ namespace ELNEBEX.UI
                 // e.g. 3 years gives 36 months even if months also holds a number.
                 if (_periodYears != "")
                 {
-                    periodInMonths = System.Int16.Parse(_periodYears) * System.Int16.Parse(12.ToString());
+                    periodInMonths = System.Int16.Parse(_periodYears) * 12;
                 }
             }
             catch

@@ -300,7 +300,7 @@ namespace ELNEBEX.UI
             dgvSafetyDrivingPeriodsSelected.DataSource = drLogs.driving_periods;
             dgvExtraDriverInputs.DataSource = drLogs.Logs_after_analysis.log_Dates_And_Entries;
 
-            richTextBox2.Text = string.Join("\n", drLogs.dt_after_analysis.AsEnumerable().Cast<DataRow>().Select(dr => dr["Entry"].ToString()).ToList().ToArray());
+            richTextBox2.Text = string.Join("\n", drLogs.dt_after_analysis.AsEnumerable().Select(dr => dr["Entry"].ToString()).ToList().ToArray());
 
             int personalConveyanceCount = 0;
             int ymCount = 0;
@@ -409,7 +409,7 @@ namespace ELNEBEX.UI
             }
             // Keeps gaps over 0.09 miles, which differs from the 0.9 threshold in getLogBookInfo2.
             DataTable dataTableMiles = new DataView(dtDisconnected, "Miles > 0.09", "", DataViewRowState.CurrentRows).ToTable();
-            double dataTableSumMiles = dataTableMiles.AsEnumerable().Cast<DataRow>().Select(mileRow => Convert.ToDouble(mileRow["Miles"].ToString())).ToList().Sum();
+            double dataTableSumMiles = dataTableMiles.AsEnumerable().Select(mileRow => Convert.ToDouble(mileRow["Miles"].ToString())).ToList().Sum();
 
             label66.Text = $"Personal Conveyance: {personalConveyanceCount}";
             label67.Text = $"Yard Move: {ymCount}";
@@ -538,7 +538,7 @@ namespace ELNEBEX.UI
             dgvExtraDriverInputs.DataSource = drLogs.Logs_after_analysis.log_Dates_And_Entries;
 
             // Shows one analysis entry per line.
-            richTextBox2.Text = string.Join("\n", drLogs.dt_after_analysis.AsEnumerable().Cast<DataRow>().Select(dr => dr["Entry"].ToString()).ToList().ToArray());
+            richTextBox2.Text = string.Join("\n", drLogs.dt_after_analysis.AsEnumerable().Select(dr => dr["Entry"].ToString()).ToList().ToArray());
 
             int personalConveyanceCount = 0;
             int ymCount = 0;
@@ -700,7 +700,7 @@ namespace ELNEBEX.UI
             // Count, total and grid use only gaps over 0.9 miles. The colour of label83 and
             // label84 follows disconnected instead, which counts every stored gap.
             DataTable dataTableMiles = new DataView(dtDisconnected, "Miles > 0.9", "", DataViewRowState.CurrentRows).ToTable();
-            double dataTableSumMiles = dataTableMiles.AsEnumerable().Cast<DataRow>().Select(mileRow => Convert.ToDouble(mileRow["Miles"].ToString())).ToList().Sum();
+            double dataTableSumMiles = dataTableMiles.AsEnumerable().Select(mileRow => Convert.ToDouble(mileRow["Miles"].ToString())).ToList().Sum();
 
             label66.Text = $"Personal Conveyance: {personalConveyanceCount}";
             label67.Text = $"Yard Move: {ymCount}";

@@ -483,7 +483,7 @@ namespace ELNEBEX.UI
                 {
                     // Matches split files by the suffix "-Pg N.pdf". "-Pg 1.pdf" does not match
                     // "-Pg 11.pdf". A page with no file leaves pageFile empty and is skipped.
-                    pageFile = splitFiles.Cast<string>().Where(fl => new FileInfo(fl).Name.Contains("-Pg " + page + ".pdf")).ToList()[0];
+                    pageFile = splitFiles.Where(fl => new FileInfo(fl).Name.Contains("-Pg " + page + ".pdf")).ToList()[0];
                 }
                 catch
                 {

@@ -177,7 +177,7 @@ namespace ELNEBEX.UI
 
             sfDataGridRecurringExpenses.DataSource = recurringExpenses;
 
-            List<Syncfusion.WinForms.DataGrid.SfDataGrid> grids = new List<Syncfusion.WinForms.DataGrid.SfDataGrid>() { sfDataGridRecurringExpenses }.ToList();
+            List<Syncfusion.WinForms.DataGrid.SfDataGrid> grids = new List<Syncfusion.WinForms.DataGrid.SfDataGrid>() { sfDataGridRecurringExpenses };
 
             // This list and the header list below are matched by position, so both must keep the
             // same order and length (18). The two trailing empty headers belong to Edit and

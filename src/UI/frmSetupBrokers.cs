@@ -282,7 +282,7 @@ namespace ELNEBEX.UI
 				{
 					col.Visible = true;
 					col.HeaderText = ColumnsRenamed[ColumnsToShow.IndexOf(col.Name)];
-					col.FillWeight = (float)ColumnsTheirWeightedWidths[ColumnsToShow.IndexOf(col.Name)];
+					col.FillWeight = ColumnsTheirWeightedWidths[ColumnsToShow.IndexOf(col.Name)];
 				}
 				else
 				{ col.Visible = false; }

@@ -1877,7 +1877,7 @@ public partial class frmUploadSpreadsheet : Form
                 {
                     // The grid columns line up with template positions by name. A dtt column that
                     // is not in the template gives index -1 and throws in this handler.
-                    c.FillWeight = (float)deptInfo.columnsFillWeightWidths[fieldNames.IndexOf(c.Name)];
+                    c.FillWeight = deptInfo.columnsFillWeightWidths[fieldNames.IndexOf(c.Name)];
                     c.DefaultCellStyle.Format = deptInfo.columnsDataTypeFormat[fieldNames.IndexOf(c.Name)];
                     c.HeaderText = deptInfo.columnsAKA[fieldNames.IndexOf(c.Name)];
                     if (rightAlignOnDGV.Contains(deptInfo.columnsDataType[fieldNames.IndexOf(c.Name)]))
@@ -2187,7 +2187,7 @@ public partial class frmUploadSpreadsheet : Form
                 else
                 {
                     c.Visible = true;
-                    c.FillWeight = (float)columnMatch.columnsFillWeightWidths[fields.IndexOf(c.Name)];
+                    c.FillWeight = columnMatch.columnsFillWeightWidths[fields.IndexOf(c.Name)];
                     c.DefaultCellStyle.Format = columnMatch.columnsDataTypeFormat[fields.IndexOf(c.Name)];
                     c.HeaderText = columnMatch.columnsAKA[fields.IndexOf(c.Name)];
                     if (allowColumnDataTypes.Contains(columnMatch.columnsDataType[fields.IndexOf(c.Name)]))

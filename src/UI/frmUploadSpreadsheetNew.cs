@@ -1069,8 +1069,8 @@ namespace ELNEBEX.UI
             string invoiceSave = $"{invoiceSavePrefix}{invoiceSuffix}{DateTime.Now.Ticks.ToString()}";
 
             DateTime tempDateTime = DateTime.Now;
-            var txtCtrls = this.panelSpreadsheetSetupColumns.Controls.OfType<TextBox>().Where(a => System.Text.RegularExpressions.Regex.IsMatch((string)a.Name, @"(txt)+[0-9]{1,}")).ToList();
-            var cmbCtrls = this.panelSpreadsheetSetupColumns.Controls.OfType<ComboBox>().Where(a => System.Text.RegularExpressions.Regex.IsMatch((string)a.Name, @"(cmb)+[0-9]{1,}")).ToList();
+            var txtCtrls = this.panelSpreadsheetSetupColumns.Controls.OfType<TextBox>().Where(a => System.Text.RegularExpressions.Regex.IsMatch(a.Name, @"(txt)+[0-9]{1,}")).ToList();
+            var cmbCtrls = this.panelSpreadsheetSetupColumns.Controls.OfType<ComboBox>().Where(a => System.Text.RegularExpressions.Regex.IsMatch(a.Name, @"(cmb)+[0-9]{1,}")).ToList();
 
             string dept_name = "";
             if (dept == "Fuel Transactions")
@@ -1791,7 +1791,7 @@ namespace ELNEBEX.UI
                 var drivertb = DapperAccess.dt_getMySQL(dataString, "");
                 // Rows without an upload time or a provider are dropped. Distinct() on the
                 // anonymous type then removes batches that match on every shown field.
-                var fieldNames = drivertb.AsEnumerable().Cast<DataRow>().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
+                var fieldNames = drivertb.AsEnumerable().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
                     .Select(uploadRow => new { Date_Uploaded = uploadRow["submittedDateTime"].ToString(), Card_By = uploadRow["Card_By"].ToString(), Amount = double.Parse(uploadRow["Amount"].ToString()), CardCount = double.Parse(uploadRow["CardCount"].ToString()), For_IFTA_Only = uploadRow["For_IFTA_Only"].ToString().ToLower()=="yes"?true:false }).Distinct().ToList();
 
                 dgvFuelUploads.EnableHeadersVisualStyles = false;
@@ -1887,7 +1887,7 @@ namespace ELNEBEX.UI
                             {
                                 selectedTbl = dt2;
                             }
-                            var expMainIDs = selectedTbl.AsEnumerable().Cast<DataRow>().Select(dr => dr["ExpenseMainID"].ToString()).ToList();
+                            var expMainIDs = selectedTbl.AsEnumerable().Select(dr => dr["ExpenseMainID"].ToString()).ToList();
                             string wholeThing = string.Join("','", expMainIDs.ToArray());
                             var expKeyMains = $@"SELECT expKey FROM tblExpensesMain WHERE ExpenseMainID IN('{wholeThing}') AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
 

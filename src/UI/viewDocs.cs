@@ -818,7 +818,7 @@ namespace ELNEBEX.UI
                 doc_full_path = str.Key,
                 doc_display = str.Value.ToString()
             })
-                                            .ToList().Cast<viewDocs.docsToView>()
+                                            .ToList()
                                             .Select(dr => dr.doc_full_path).ToList();
 
             List<string> attFiles = new List<string>();
