@@ -993,7 +993,7 @@ namespace ELNEBEX.UI
                         // share it, the first one in loan_list is used.
                         string loan_number = dgvLoanCalcExistingLoans[e.ColumnIndex, e.RowIndex].Value.ToString();
 
-                        List<loan_summary> selected_loan_list = all_loans.loan_list.Where(a => a.Loan_Number == loan_number).Select(a => a).ToList();
+                        List<loan_summary> selected_loan_list = all_loans.loan_list.Where(a => a.Loan_Number == loan_number).ToList();
                         if (selected_loan_list.Count > 0)
                         {
                             loan_summary selected_loan = selected_loan_list[0];

@@ -1208,7 +1208,7 @@ public partial class frmUploadSpreadsheet : Form
 
             // This assumes the selected department has a template. An unknown department name
             // throws on [0] and is swallowed by the outer catch.
-            var deptInfo = uploadTemplateOptions.Where(a => a.spreadSheetDept == dept).Select(a => a).ToList()[0];
+            var deptInfo = uploadTemplateOptions.Where(a => a.spreadSheetDept == dept).ToList()[0];
 
             var numMatching = 0;
 
@@ -1385,7 +1385,6 @@ public partial class frmUploadSpreadsheet : Form
                                         findLoad = allDBLoads
                                         .AsEnumerable()
                                         .Where(a => a["LoadNumber"].ToString().ToUpper().EndsWith(drr["Load_Number"].ToString().ToUpper()) )
-                                        .Select(a => a)
                                         .FirstOrDefault();
                                 }
                                 catch{ }
@@ -2127,7 +2126,7 @@ public partial class frmUploadSpreadsheet : Form
         try
         {
             var columnMatch = new uploadSpreadsheetTemplates();
-            var uploadTemplateOptionsFuelTransactions = uploadTemplateOptions.Where(a => a.spreadSheetDept == "Uploaded Fuel Card Transactions").Select(a => a).ToList();
+            var uploadTemplateOptionsFuelTransactions = uploadTemplateOptions.Where(a => a.spreadSheetDept == "Uploaded Fuel Card Transactions").ToList();
             if (uploadTemplateOptionsFuelTransactions.Count > 0)
             {
                 columnMatch = uploadTemplateOptionsFuelTransactions[0];

@@ -949,7 +949,7 @@ namespace ELNEBEX.UI
                     cmb.DropDownWidth = 200;
                     string columnAffected = panelSpreadsheetSetupColumns.Controls.OfType<TextBox>()
                         .Where(a => a.Name.EndsWith(cmb.Name.Replace("cmb", "")))
-                        .Select(a => a).First().Text;
+                        .First().Text;
                     // The form's Controls never contain ToolTip components, so this count is
                     // always zero and a new tooltip is created for each combo.
                     if (Controls.OfType<System.Windows.Forms.ToolTip>()
@@ -1641,7 +1641,7 @@ namespace ELNEBEX.UI
             var Card_Data = sfDataGridCardSummary.DataSource as List<FuelUploadSummary>;
             //saves the driver numbers for those cards which have not uploaded with files i.e. show in yellow
             var UnsavedDriverAssignments = Card_Data.Where(a => a.HadDriver == false && a.HasDriver == true)
-                                                    .Select(a => a).ToList();
+                                                    .ToList();
             if (UnsavedDriverAssignments.Count > 0)
             {
                 foreach (var driversCard in UnsavedDriverAssignments)
