@@ -177,9 +177,7 @@ namespace ELNEBEX.UI
                     button3.Text = "--";
                     button3.UseVisualStyleBackColor = true;
                     button3.Click += buttonMinimize_Click;
-                    Button button5 = button;
-                    bool flag = button3.Visible = true;
-                    button5.Visible = button2.Visible = flag;
+                    button.Visible = button2.Visible = button3.Visible = true;
                     panel.Controls.Add(button);
                     panel.Controls.Add(button2);
                     panel.Controls.Add(button3);
@@ -508,8 +506,7 @@ namespace ELNEBEX.UI
 
         private void textBoxLoadNumber_Leave(object sender, EventArgs e)
         {
-            string text = this.textBoxLoadNumber.Text;
-            this.ShowExistingLoadBOLSearch(text);
+            this.ShowExistingLoadBOLSearch(this.textBoxLoadNumber.Text);
         }
 
         private void textBoxLoadNumber_Enter(object sender, EventArgs e)
@@ -660,9 +657,7 @@ namespace ELNEBEX.UI
                 // The handler is detached while items are added and the text is set, so it does
                 // not fire part-way through. It is then called once by hand for the first match.
                 this.comboBoxBOLLoadNumber.SelectedIndexChanged -= new EventHandler(this.comboBoxBOLLoadNumber_SelectedIndexChanged);
-                ComboBox.ObjectCollection items = this.comboBoxBOLLoadNumber.Items;
-                object[] range = loadNumbers.ToArray();
-                items.AddRange(range);
+                this.comboBoxBOLLoadNumber.Items.AddRange(loadNumbers.ToArray());
                 // The first match is preselected and becomes the load number used for saving.
                 this.comboBoxBOLLoadNumber.Text = this.comboBoxBOLLoadNumber.Items[0]?.ToString();
                 this.lblDisplaySaveDocumentLoadNumber.Text = this.comboBoxBOLLoadNumber.Text;
@@ -781,18 +776,14 @@ namespace ELNEBEX.UI
             int viewerHeight = (this.btnManageDocumentsUseThisOne.Top - this.pdfViewer1.Top) - 5;
             this.pdfViewer1.Height = this.pdfViewer2.Height = viewerHeight;
             this.label465.Left = this.pdfViewer2.Left;
-            Label label = this.lblDisplaySaveDocumentLoadNumber;
-            bool flag = this.lblDisplayDeptName.Visible = true;
-            label.Visible = this.lblDocumentTitle.Visible = flag;
+            this.lblDisplaySaveDocumentLoadNumber.Visible = this.lblDocumentTitle.Visible = this.lblDisplayDeptName.Visible = true;
             // When a file was handed in, the titles, paths, department and load number come from
             // ManageDocuments.documentSplit.
             if (File.Exists(incomingFile))
             {
                 this.pdfViewer1.OpenDocument(incomingFile, "", true, true);
                 this.cmbDisplaySaveDocument.Items.Clear();
-                ComboBox.ObjectCollection items = this.cmbDisplaySaveDocument.Items;
-                object[] range = ManageDocuments.documentSplit.fileTitleList.ToArray();
-                items.AddRange(range);
+                this.cmbDisplaySaveDocument.Items.AddRange(ManageDocuments.documentSplit.fileTitleList.ToArray());
                 this.lblGetThisFileAsSourceDoc.Text = ManageDocuments.documentSplit.fullFilePath;
                 this.lblDisplayDoc_Path.Text = ManageDocuments.documentSplit.fullFilePath;
                 this.lblDisplayDeptName.Text = ManageDocuments.documentSplit.dept_name;

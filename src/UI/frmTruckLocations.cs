@@ -249,8 +249,7 @@ namespace ELNEBEX.UI
             // The placeholder is swapped for dataToUse as raw text, so dataToUse must be a valid
             // JavaScript array literal whose items carry lon, lat, name, emptyORloaded and
             // currentLocation; anything else breaks the page script.
-            String html = MapsLocationHtml.Replace("DATA_STRING_TO_REPLACE_WITH_INCOMING_DATA", dataToUse);
-            webView2.CoreWebView2.NavigateToString(html);
+            webView2.CoreWebView2.NavigateToString(MapsLocationHtml.Replace("DATA_STRING_TO_REPLACE_WITH_INCOMING_DATA", dataToUse));
 
 
         }

@@ -2052,10 +2052,8 @@ namespace ELNEBEX.UI
                                 }
 
                                 FuelFileList.Add(FileSaveTo);
-                                var dldFrom = FileWorthyOfSave;
-                                var dldTo = FileSaveTo;
 
-                                DOWNLOAD_FROM_LINK(dldFrom, dldTo);
+                                DOWNLOAD_FROM_LINK(FileWorthyOfSave, FileSaveTo);
 
                             }
 
