@@ -795,7 +795,7 @@ namespace ELNEBEX.UI
 
             // This time the schedule comes from Calculate_Loans through Amortization_Schedule, not
             // from the CalculateLoan method on this form.
-            Calculate_Loans.calculationResults ln_sum = new Calculate_Loans.loan_summary
+            Calculate_Loans.calculationResults schedule = new Calculate_Loans.loan_summary
             {
                 Loan_Start_Date = dtpLoanCalcDate.Text,
                 Initial_Principal = double.Parse(format.moneyFormat_to_db(txtLoanCalcPrincipal.Text)),
@@ -807,9 +807,9 @@ namespace ELNEBEX.UI
                 Requested_Periodic_Payment = double.Parse(format.moneyFormat_to_db(txtLoanCalcRequestedPaymentAmt.Text)),
             }.Amortization_Schedule;
 
-            amortPmt = ln_sum.amortTable;
-            lblLoanCalcResult3.Text = ln_sum._headers;
-            lblLoanCalcResult4.Text = ln_sum._values;
+            amortPmt = schedule.amortTable;
+            lblLoanCalcResult3.Text = schedule._headers;
+            lblLoanCalcResult4.Text = schedule._values;
 
             dgvLoanCalcView.DataSource = amortPmt; 
 
