@@ -663,12 +663,12 @@ namespace ELNEBEX.UI
                 // noData. noData counts rows, not miles.
                 if (dr != null && dr.Cells["source"] != null && dr.Cells["source"].Value != null && !string.IsNullOrWhiteSpace(dr.Cells["source"].Value.ToString()) && dr.Cells["source"].Value.ToString() == "4")
                 {
-                    string nextDrEnd = "0";
+                    string currentDrEnd = "0";
                     string currentDrStart = "0";
 
                     try
                     {
-                        nextDrEnd = dr.Cells["end_kilometers"].Value.ToString();
+                        currentDrEnd = dr.Cells["end_kilometers"].Value.ToString();
                     }
                     catch
                     {
@@ -683,7 +683,7 @@ namespace ELNEBEX.UI
 
                     }
                     double kilometers_0 = 0;
-                    double.TryParse(string.IsNullOrWhiteSpace(nextDrEnd) ? "0" : nextDrEnd, out kilometers_0);
+                    double.TryParse(string.IsNullOrWhiteSpace(currentDrEnd) ? "0" : currentDrEnd, out kilometers_0);
                     double kilometers_1 = 0;
                     double.TryParse(string.IsNullOrWhiteSpace(currentDrStart) ? "0" : currentDrStart, out kilometers_1);
 
