@@ -30,17 +30,17 @@ namespace ELNEBEX.UI
             this.StartPosition = FormStartPosition.CenterScreen;
             this.BackColor = appColors.lightLightGray;
             radioButton1.Visible = radioButton2.Visible = radioButton3.Visible = false;
-            List<string> lableNames_for_DriverPageCombo_Grid = new List<string>()
+            List<string> borderPanelNames = new List<string>()
             {
                 "panelBottomBorder",
                 "panelLeftBorder",
                 "panelRightBorder",
                 "panelTopBorder"
             };
-            foreach (string lableName in lableNames_for_DriverPageCombo_Grid)
+            foreach (string panelName in borderPanelNames)
             {
                 Panel panel = new System.Windows.Forms.Panel();
-                panel.Name = lableName;
+                panel.Name = panelName;
                 panel.Visible = true;
                 panel.BackColor = appColors.lightLightGrayText;
                 if (panel.Name == "panelBottomBorder")
@@ -482,15 +482,15 @@ namespace ELNEBEX.UI
                 findThese.Add("<<TruckOdometerNextService>>");
                 replaceWithThese.Add(mileService);
 
-                var input_template_message1 = input_template_message;
+                var filledMessage = input_template_message;
                 // Every occurrence of each placeholder is replaced. Placeholders not in this list
                 // stay in the text as typed. Numbers are converted with the current culture's
                 // formatting.
                 for (int i = 0; i < findThese.Count; i++)
                 {
-                    input_template_message1 = input_template_message1.Replace(findThese[i], replaceWithThese[i].ToString());
+                    filledMessage = filledMessage.Replace(findThese[i], replaceWithThese[i].ToString());
                 }
-                return input_template_message1;
+                return filledMessage;
             }
             else
             {
@@ -500,9 +500,9 @@ namespace ELNEBEX.UI
 
         private void getText_Data()
         {
-            var loadCode0 = cmbSendTextLoadNumber.Text;
+            var loadNumber = cmbSendTextLoadNumber.Text;
             // Nothing is filled until a load number is chosen.
-            if (loadCode0 == "")
+            if (loadNumber == "")
             {
                 return;
             }
@@ -519,7 +519,7 @@ namespace ELNEBEX.UI
             try
             {
                 // Any error while filling leaves the template text unfilled in the box.
-                richTextBoxTextMessagesMessage.Text = get_Load_Text_Message(loadCode0, richTextBoxTextMessagesMessage.Text);
+                richTextBoxTextMessagesMessage.Text = get_Load_Text_Message(loadNumber, richTextBoxTextMessagesMessage.Text);
             }
             catch
             {
@@ -530,11 +530,11 @@ namespace ELNEBEX.UI
                 Helper.master_Loads = new getData.getDataInputs("Loads", null, "").OutPutTable;
             }
 
-            var loadCode2 = Helper.master_Loads.Select($"LoadNumber = '{loadCode0}'");
-            var loadCode = "";
+            var loadCode = Helper.master_Loads.Select($"LoadNumber = '{loadNumber}'");
+            var loadDriver = "";
             try
             {
-                loadCode = loadCode2[0]["LoadDriver1"].ToString();
+                loadDriver = loadCode[0]["LoadDriver1"].ToString();
             }
             catch
             { }
@@ -542,7 +542,7 @@ namespace ELNEBEX.UI
             // several entries match, the last one wins.
             foreach (var recipient in cmbTextMessagesTo.Items)
             {
-                if (recipient.ToString().Contains($"  Driver  {loadCode}  "))
+                if (recipient.ToString().Contains($"  Driver  {loadDriver}  "))
                 {
                     cmbTextMessagesTo.Text = recipient.ToString();
                 }
@@ -550,7 +550,7 @@ namespace ELNEBEX.UI
             // The subject always ends up as "Load# {number}", which replaces the template name set
             // above.
             txtTextMessagesSubject.Text = "";
-            txtTextMessagesSubject.Text = (loadCode0 == "" ? "" : $"Load# {loadCode0}");
+            txtTextMessagesSubject.Text = (loadNumber == "" ? "" : $"Load# {loadNumber}");
         }
 
         private void CmbSendTextFrom_SelectedIndexChanged(object sender, EventArgs e)
@@ -602,18 +602,18 @@ namespace ELNEBEX.UI
 
         private void cmbSendTextLoadNumber_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var loadCode2 = Helper.master_Loads.Select($"LoadNumber = '{cmbSendTextLoadNumber.Text}'");
-            var loadCode = "";
-            if (loadCode2.Count() > 0)
+            var loadCode = Helper.master_Loads.Select($"LoadNumber = '{cmbSendTextLoadNumber.Text}'");
+            var loadDriver = "";
+            if (loadCode.Count() > 0)
             {
-                loadCode = loadCode2[0]["LoadDriver1"].ToString();
+                loadDriver = loadCode[0]["LoadDriver1"].ToString();
             }
 
-            if (!string.IsNullOrWhiteSpace(loadCode))
+            if (!string.IsNullOrWhiteSpace(loadDriver))
             {
                 foreach (var recipient in cmbTextMessagesTo.Items)
                 {
-                    if (recipient.ToString().Contains($"Driver  {loadCode}  "))
+                    if (recipient.ToString().Contains($"Driver  {loadDriver}  "))
                     {
                         cmbTextMessagesTo.Text = recipient.ToString();
                     }
@@ -663,8 +663,8 @@ namespace ELNEBEX.UI
             updateURLS_All.Add("http://www.fleetupdates.example/Setup/Speed_Watcher.mp3");
             try
             {
-                string destination1 = "";
-                string destination2 = "";
+                string fromNumber = "";
+                string toNumber = "";
                 string textMessage_message = "";
                 string toPhone = "";
                 if (!string.IsNullOrWhiteSpace(cmbTextMessagesTo.Text))
@@ -678,18 +678,18 @@ namespace ELNEBEX.UI
                     {
                         if (Helper.user_function.ToLower() == "support")
                         {
-                            destination1 = "+15555550100";
+                            fromNumber = "+15555550100";
                             // The dashes are removed so that the number becomes "+1" followed by
                             // ten digits, which is the form the check below expects.
-                            destination2 = ("+1" + format.phoneFormat(toPhone)).Replace("-", "").Trim().Trim();
+                            toNumber = ("+1" + format.phoneFormat(toPhone)).Replace("-", "").Trim().Trim();
                         }
                         else
                         {
                             // If the typed From number is not in the Twilio list, the first one in
                             // the list is used. If the list is empty, this throws. The catch then
                             // leaves both numbers empty, and nothing is sent.
-                            destination1 = Helper.phones_twilio.Contains(cmbTextMessagesFrom.Text) ? cmbTextMessagesFrom.Text : Helper.phones_twilio[0];
-                            destination2 = ("+1" + format.phoneFormat(toPhone)).Replace("-", "").Trim().Trim();
+                            fromNumber = Helper.phones_twilio.Contains(cmbTextMessagesFrom.Text) ? cmbTextMessagesFrom.Text : Helper.phones_twilio[0];
+                            toNumber = ("+1" + format.phoneFormat(toPhone)).Replace("-", "").Trim().Trim();
                         }
                     }
                     catch
@@ -701,7 +701,7 @@ namespace ELNEBEX.UI
                     textMessage_message = txtTextMessagesSubject.Text + "   " + richTextBoxTextMessagesMessage.Text + "\n\n" + Helper.carrier.Item7;
                     // Both numbers must contain a plus sign followed by 11 digits. If either
                     // fails, the method returns without calling and without any notice.
-                    if (Regex.IsMatch(destination1, @"(\+)+[0-9]{11}") && Regex.IsMatch(destination2, @"(\+)+[0-9]{11}"))
+                    if (Regex.IsMatch(fromNumber, @"(\+)+[0-9]{11}") && Regex.IsMatch(toNumber, @"(\+)+[0-9]{11}"))
                     {
                         // Whole-word BOL, DVIR, PTI and ELD are spaced out letter by letter, so
                         // the voice reads them as letters and not as words.
@@ -740,8 +740,8 @@ namespace ELNEBEX.UI
                         // The TwiML is sent inline with the call, so no hosted script is needed.
                         // Status callbacks are requested for the initiated and answered events.
                         var fromTwilio_results = CallResource.Create(
-                            to: new PhoneNumber(destination2),
-                            from: new PhoneNumber(destination1),
+                            to: new PhoneNumber(toNumber),
+                            from: new PhoneNumber(fromNumber),
                             twiml: new Twilio.Types.Twiml(response.ToString()),
                             method: Twilio.Http.HttpMethod.Get,
                             statusCallback: new Uri("http://www.fleetupdates.example/Setup"),
@@ -780,8 +780,8 @@ namespace ELNEBEX.UI
             btnTextMessagesSend.Enabled = false;
             try
             {
-                string destination1 = "";
-                string destination2 = "";
+                string fromNumber = "";
+                string toNumber = "";
                 string textMessage_message = "";
                 string toPhone = "";
                 if (!string.IsNullOrWhiteSpace(cmbTextMessagesTo.Text))
@@ -793,19 +793,19 @@ namespace ELNEBEX.UI
                         // Texts use the same rule for choosing the sender as calls: the typed
                         // number if it is in the Twilio list, otherwise the first number in the
                         // list.
-                        destination1 = Helper.phones_twilio.Contains(cmbTextMessagesFrom.Text) ? cmbTextMessagesFrom.Text : Helper.phones_twilio[0];
-                        destination2 = ("+1" + format.phoneFormat(toPhone)).Replace("-", "").Trim().Trim();
+                        fromNumber = Helper.phones_twilio.Contains(cmbTextMessagesFrom.Text) ? cmbTextMessagesFrom.Text : Helper.phones_twilio[0];
+                        toNumber = ("+1" + format.phoneFormat(toPhone)).Replace("-", "").Trim().Trim();
                     }
                     catch
                     { }
 
 
                     textMessage_message = txtTextMessagesSubject.Text + "   " + richTextBoxTextMessagesMessage.Text + "\n\n" + Helper.carrier.Item7;
-                    if (Regex.IsMatch(destination1, @"(\+)+[0-9]{11}") && Regex.IsMatch(destination2, @"(\+)+[0-9]{11}"))
+                    if (Regex.IsMatch(fromNumber, @"(\+)+[0-9]{11}") && Regex.IsMatch(toNumber, @"(\+)+[0-9]{11}"))
                     {
                         twilio_use.start_twilio();
 
-                        twilio_use theResponse = new twilio_use(destination1, destination2, textMessage_message);
+                        twilio_use theResponse = new twilio_use(fromNumber, toNumber, textMessage_message);
                         var resource = theResponse.MessageResponse;
                         lblTextMessagesNotice.Text = "Message Sent.";
                         // The three-second pause runs on a worker thread. DoEvents keeps the
