@@ -1058,9 +1058,9 @@ namespace ELNEBEX.UI
             var templAKA = InvoiceReceipts.SortBases();
             _card_by = comboBoxSelectFuelCardProvider.Text;
             var templFields = new List<string>();
-            var expectedFuelFields = new List<string>() { "Load Number", "Invoice Number", "Broker", "Invoice Age", "Date Paid", "Amount Paid" };
+            var expectedBrokerFields = new List<string>() { "Load Number", "Invoice Number", "Broker", "Invoice Age", "Date Paid", "Amount Paid" };
             var expectedFactorFields = new List<string>() { "Load Number", "Invoice Number", "Broker", "Date Paid", "Fee Amount", "Net Amount Paid" };
-            var expectedBrokerFields = new List<string>() { "Date", "Time", "Card Number", "Vendor Name", "Vendor City", "Vendor State", "Fuel Galons", "Fuel Dollars" };
+            var expectedFuelFields = new List<string>() { "Date", "Time", "Card Number", "Vendor Name", "Vendor City", "Vendor State", "Fuel Galons", "Fuel Dollars" };
             var DatePaid_Column_Checked = checkBoxNoDatePaidColumn.Checked;
             string invoiceSavePrefix = $"{comboBoxSelectFuelCardProvider.Text}";
             string invoiceSuffix = $"_";
@@ -1132,11 +1132,9 @@ namespace ELNEBEX.UI
                 FUEL_REQUIREDS requiredFuelFields = new FUEL_REQUIREDS();
                 foreach (string ffAka in templFields)
                 {
-                    // Fuel is checked against the list named expectedBrokerFields, whose entries
-                    // (Date, Card Number, Vendor, Fuel Dollars…) are the fuel fields. Names become
-                    // indexer keys by dropping " &" and turning spaces into underscores; for
-                    // example, "Vendor City" becomes "Vendor_City".
-                    if (expectedBrokerFields.Contains(ffAka))
+                    // Names become indexer keys by dropping " &" and turning spaces into
+                    // underscores; for example, "Vendor City" becomes "Vendor_City".
+                    if (expectedFuelFields.Contains(ffAka))
                     {
                         try
                         {
@@ -1241,10 +1239,7 @@ namespace ELNEBEX.UI
 
                 foreach (string ffAka in templFields)
                 {
-                    // Broker receipts are checked against the list named expectedFuelFields, which
-                    // holds the broker payment fields. The swapped names must stay paired this
-                    // way.
-                    if (expectedFuelFields.Contains(ffAka))
+                    if (expectedBrokerFields.Contains(ffAka))
                     {
                         try
                         {
@@ -1278,7 +1273,7 @@ namespace ELNEBEX.UI
             }
             else if (dept == "Factor Receipts")
             {
-                FACTOR_REQUIREDS requiredFuelFields = new FACTOR_REQUIREDS();
+                FACTOR_REQUIREDS requiredFactorFields = new FACTOR_REQUIREDS();
 
                 foreach (string ffAka in templFields)
                 {
@@ -1286,7 +1281,7 @@ namespace ELNEBEX.UI
                     {
                         try
                         {
-                            requiredFuelFields[ffAka.Replace(" ", "_")] = ffAka;
+                            requiredFactorFields[ffAka.Replace(" ", "_")] = ffAka;
                         }
                         catch
                         {
@@ -1294,13 +1289,13 @@ namespace ELNEBEX.UI
                     }
                 }
 
-                if (requiredFuelFields.isMissing != "")
+                if (requiredFactorFields.isMissing != "")
                 {
                     foreach (ComboBox cmb in cmbCtrls)
                     {
                         cmb.BackColor = System.Drawing.Color.White;
                     }
-                    foreach (string missingField in requiredFuelFields.MissingFields)
+                    foreach (string missingField in requiredFactorFields.MissingFields)
                     {
                         for (int i = 0; i < txtCtrls.Count; i++)
                         {
@@ -1314,7 +1309,7 @@ namespace ELNEBEX.UI
                     // With the "No Date Paid Column" box ticked, a factor mapping whose only
                     // missing field is Date Paid is allowed to continue. Its combo is set back to
                     // white instead of red.
-                    if (DatePaid_Column_Checked == true && requiredFuelFields.MissingFields.Count == 1 && requiredFuelFields.MissingFields[0] == "Date Paid")
+                    if (DatePaid_Column_Checked == true && requiredFactorFields.MissingFields.Count == 1 && requiredFactorFields.MissingFields[0] == "Date Paid")
                     {
                         var Date_Paid_TXT = txtCtrls.Where(a => a.Text == "Date Paid").Select(a => a.Name).FirstOrDefault();
                         if (Date_Paid_TXT != null)
@@ -1328,7 +1323,7 @@ namespace ELNEBEX.UI
                     }
                     else
                     {
-                        MessageBox.Show(requiredFuelFields.isMissing);
+                        MessageBox.Show(requiredFactorFields.isMissing);
                         return;
                     }
                 }
