@@ -115,9 +115,9 @@ namespace ELNEBEX.UI
             // The default quarter is the one three months back. For example, on 2024-02-10 this
             // gives 2023-11, so Q4_2023.
             var prevQuarter = DateTime.Today.AddMonths(-3);
-            int curQuarter = prevQuarter.Month < 4 ? 1 : (prevQuarter.Month < 7 ? 2 : (prevQuarter.Month < 10 ? 3 : 4));
+            int quarterNumber = prevQuarter.Month < 4 ? 1 : (prevQuarter.Month < 7 ? 2 : (prevQuarter.Month < 10 ? 3 : 4));
 
-            comboBoxSelectFuelQuarter.Text = $"Q{curQuarter}_{prevQuarter.Year.ToString()}";
+            comboBoxSelectFuelQuarter.Text = $"Q{quarterNumber}_{prevQuarter.Year.ToString()}";
             List<string> quarters = new List<string>();
 
             // Steps back three months at a time from today and adds one "Qn_yyyy" entry per step,
@@ -433,21 +433,21 @@ namespace ELNEBEX.UI
         /// <summary>
         ///setup AutoComplete suggestions 
         ///</summary>
-        public void SetupCardByAutoComplete(System.Windows.Forms.ComboBox BrokerTextBox, Syncfusion.Windows.Forms.Tools.AutoComplete autoCompleteBroker, List<card_bys> TPForms)
+        public void SetupCardByAutoComplete(System.Windows.Forms.ComboBox cardByComboBox, Syncfusion.Windows.Forms.Tools.AutoComplete autoCompleteCardBy, List<card_bys> cardBys)
         {
-            autoCompleteBroker.EnableDuplicateValues = true;
-            autoCompleteBroker.DataSource = TPForms;
-            autoCompleteBroker.SetAutoComplete(BrokerTextBox, Syncfusion.Windows.Forms.Tools.AutoCompleteModes.MultiSuggestExtended);
-            autoCompleteBroker.RefreshColumns();
-            if (autoCompleteBroker.Columns.Count > 0)
+            autoCompleteCardBy.EnableDuplicateValues = true;
+            autoCompleteCardBy.DataSource = cardBys;
+            autoCompleteCardBy.SetAutoComplete(cardByComboBox, Syncfusion.Windows.Forms.Tools.AutoCompleteModes.MultiSuggestExtended);
+            autoCompleteCardBy.RefreshColumns();
+            if (autoCompleteCardBy.Columns.Count > 0)
             {
-                autoCompleteBroker.Columns[0].MatchingColumn = true;
-                autoCompleteBroker.ShowColumnHeader = true;
-                autoCompleteBroker.HeaderFont = new System.Drawing.Font("Segoe UI Semibold", 9.25F);
-                autoCompleteBroker.ItemFont = new System.Drawing.Font("Segoe UI", 8.25F);
-                autoCompleteBroker.PreferredWidth = 650;
-                autoCompleteBroker.Columns[0].Visible = true;
-                autoCompleteBroker.Style = Syncfusion.Windows.Forms.Tools.AutoCompleteStyle.Metro;
+                autoCompleteCardBy.Columns[0].MatchingColumn = true;
+                autoCompleteCardBy.ShowColumnHeader = true;
+                autoCompleteCardBy.HeaderFont = new System.Drawing.Font("Segoe UI Semibold", 9.25F);
+                autoCompleteCardBy.ItemFont = new System.Drawing.Font("Segoe UI", 8.25F);
+                autoCompleteCardBy.PreferredWidth = 650;
+                autoCompleteCardBy.Columns[0].Visible = true;
+                autoCompleteCardBy.Style = Syncfusion.Windows.Forms.Tools.AutoCompleteStyle.Metro;
             }
         }
 
@@ -564,7 +564,7 @@ namespace ELNEBEX.UI
             GetProcessFile();
         }
 
-        private async void GetProcessFile(string FileFile = "")
+        private async void GetProcessFile(string filePath = "")
         {
             var RESULTS = new InvoiceReceipts.FILE_PROCESS_RESULTS();
             var PDF_UPLOAD = false;
@@ -631,9 +631,9 @@ namespace ELNEBEX.UI
                 FileInfo file;
 
 
-                if (!string.IsNullOrWhiteSpace(FileFile))
+                if (!string.IsNullOrWhiteSpace(filePath))
                 {
-                    file = new FileInfo(FileFile);
+                    file = new FileInfo(filePath);
                 }
                 else
                 {
@@ -881,10 +881,10 @@ namespace ELNEBEX.UI
                 cmbCtrl.Visible = false;
                 cmbCtrl.Text = "";
             }
-            foreach (var cmbCtrl in txtBxCtrls)
+            foreach (var txtBxCtrl in txtBxCtrls)
             {
-                cmbCtrl.Visible = false;
-                cmbCtrl.Text = "";
+                txtBxCtrl.Visible = false;
+                txtBxCtrl.Text = "";
             }
             for (int i = 0; i < columns.Count; i++)
             {
@@ -1605,22 +1605,22 @@ namespace ELNEBEX.UI
                 // HadDriver false with HasDriver true means newly assigned; both false means
                 // unassigned. These counts build the save button text. "&&" shows a literal & on
                 // the button.
-                Int32 unAssigned = Card_Data.Where(a => a.HadDriver == false && a.HasDriver == true).Count();
+                Int32 newlyAssigned = Card_Data.Where(a => a.HadDriver == false && a.HasDriver == true).Count();
                 Int32 ignore = Card_Data.Where(a => a.HadDriver == false && a.HasDriver == false).Count();
                 string buttonText = "";
-                if (unAssigned > 0 && ignore > 0)
+                if (newlyAssigned > 0 && ignore > 0)
                 {
-                    buttonText = $"Click To\nSave {unAssigned} Assigned &&\nIgnore {ignore} UnAssigned\nCards";
+                    buttonText = $"Click To\nSave {newlyAssigned} Assigned &&\nIgnore {ignore} UnAssigned\nCards";
                 }
-                else if (unAssigned > 0 && ignore == 0)
+                else if (newlyAssigned > 0 && ignore == 0)
                 {
-                    buttonText = $"Click To\nSave {unAssigned} Assigned\nCards";
+                    buttonText = $"Click To\nSave {newlyAssigned} Assigned\nCards";
                 }
                 else if (ignore > 0)
                 {
                     buttonText = $"Ignore {ignore} UnAssigned\nCards";
                 }
-                else if (ignore == 0 && unAssigned == 0)
+                else if (ignore == 0 && newlyAssigned == 0)
                 {
                     buttonText = $"No UnAssigned\nCards";
                 }
@@ -1783,17 +1783,17 @@ namespace ELNEBEX.UI
                 // grid row is one upload batch. Amount sums OtherExp3 and CardCount counts
                 // distinct cards in that batch.
                 var dataString = $@"SELECT ExpenseMainID,Date,Time,Authorization_Number,Card_Number,Driver_Number,TruckOrTrailer_Number,Vendor_Number,Vendor_Name,Vendor_City,Vendor_State,Truck_Diesel_Galons,Truck_Diesel_Dollars,Trailer_Diesel_Galons,Trailer_Diesel_Dollars,Cash_Advance,Other_Expense,Transaction_Fee,Total,UniqueID,OtherExp1,OtherExp2,OtherExp3,OtherExp4,MC_Number,expKey,Card_By,submittedDateTime,submittedBy,SUM(OtherExp3) AS Amount,COUNT(DISTINCT Card_Number) AS CardCount,For_IFTA_Only FROM tblExpensesMain WHERE MC_Number = '{SqlText(MC_NUMBER)}' GROUP BY CONCAT(submittedDateTime,Card_By),For_IFTA_Only ORDER BY submittedDateTime DESC ";
-                var drivertb = DapperAccess.dt_getMySQL(dataString, "");
+                var uploadsTable = DapperAccess.dt_getMySQL(dataString, "");
                 // Rows without an upload time or a provider are dropped. Distinct() on the
                 // anonymous type then removes batches that match on every shown field.
-                var fieldNames = drivertb.AsEnumerable().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
+                var uploadBatches = uploadsTable.AsEnumerable().Where(uploadRow => !string.IsNullOrWhiteSpace(uploadRow["submittedDateTime"].ToString()) && !string.IsNullOrWhiteSpace(uploadRow["Card_By"].ToString()))
                     .Select(uploadRow => new { Date_Uploaded = uploadRow["submittedDateTime"].ToString(), Card_By = uploadRow["Card_By"].ToString(), Amount = double.Parse(uploadRow["Amount"].ToString()), CardCount = double.Parse(uploadRow["CardCount"].ToString()), For_IFTA_Only = uploadRow["For_IFTA_Only"].ToString().ToLower()=="yes"?true:false }).Distinct().ToList();
 
                 dgvFuelUploads.EnableHeadersVisualStyles = false;
                 this.dgvFuelUploads.ColumnHeadersDefaultCellStyle.BackColor = Color.LightSlateGray;
                 this.dgvFuelUploads.ColumnHeadersDefaultCellStyle.Font = new Font(Helper.font_name, 10f, FontStyle.Bold);
                 this.dgvFuelUploads.RowHeadersVisible = false;
-                dgvFuelUploads.DataSource = fieldNames;
+                dgvFuelUploads.DataSource = uploadBatches;
                 dgvFuelUploads.Visible = true;
 
                 this.dgvFuelUploads.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
@@ -1869,9 +1869,9 @@ namespace ELNEBEX.UI
                             // shorter than 8 characters, or one marked NOT RECORDED. The upload is
                             // matched by its submittedDateTime to the second, within the current
                             // carrier.
-                            var deleteMyMsg = $@"SELECT ExpenseMainID,expKey FROM tblExpensesMain WHERE DATE_FORMAT(submittedDateTime, '%Y-%m-%d %T') = '{selectedDate}' AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND expKey IN(SELECT dOther9 FROM tblExpenseForm WHERE (SettleDocNameString IS NULL OR LENGTH(SettleDocNameString) < 8 OR SettleDocNameString LIKE '%NOT RECORDED%') AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND NOT(dOther9) IS NULL)";
+                            var unsettledRowsQry = $@"SELECT ExpenseMainID,expKey FROM tblExpensesMain WHERE DATE_FORMAT(submittedDateTime, '%Y-%m-%d %T') = '{selectedDate}' AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND expKey IN(SELECT dOther9 FROM tblExpenseForm WHERE (SettleDocNameString IS NULL OR LENGTH(SettleDocNameString) < 8 OR SettleDocNameString LIKE '%NOT RECORDED%') AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND NOT(dOther9) IS NULL)";
                             var secondQry = $@"SELECT ExpenseMainID,expKey FROM tblExpensesMain WHERE DATE_FORMAT(submittedDateTime, '%Y-%m-%d %T') = '{selectedDate}' AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
-                            var dt = ELNEBEX.DataAccess.getData.get_dt(deleteMyMsg);
+                            var dt = ELNEBEX.DataAccess.getData.get_dt(unsettledRowsQry);
                             var dt2 = ELNEBEX.DataAccess.getData.get_dt(secondQry);
                             
                             // When no unsettled rows match, the code falls back to every row of
@@ -1883,14 +1883,14 @@ namespace ELNEBEX.UI
                                 selectedTbl = dt2;
                             }
                             var expMainIDs = selectedTbl.AsEnumerable().Select(dr => dr["ExpenseMainID"].ToString()).ToList();
-                            string wholeThing = string.Join("','", expMainIDs.ToArray());
-                            var expKeyMains = $@"SELECT expKey FROM tblExpensesMain WHERE ExpenseMainID IN('{wholeThing}') AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
+                            string expMainIDList = string.Join("','", expMainIDs.ToArray());
+                            var expKeyMains = $@"SELECT expKey FROM tblExpensesMain WHERE ExpenseMainID IN('{expMainIDList}') AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
 
                             // The expense-form rows are removed first because their keys are found
                             // through tblExpensesMain. Deleting the main rows first would leave
                             // this subquery with nothing to match.
                             deleteFromtblExpens = $@"DELETE FROM tblExpenseForm WHERE dOther9 IN({expKeyMains}) AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
-                            deleteFromtblMain = $@"DELETE FROM tblExpensesMain WHERE ExpenseMainID IN('{wholeThing}') AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
+                            deleteFromtblMain = $@"DELETE FROM tblExpensesMain WHERE ExpenseMainID IN('{expMainIDList}') AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
                             if (expMainIDs.Count() > 0)
                         {
                             upd = "";
