@@ -298,18 +298,18 @@ public partial class frmUploadSpreadsheet : Form
             }
         }
 
-        string acceptableDepartments = "Fuel Transactions";
+        string uploadDepartment = "Fuel Transactions";
         
         // A department passed in by the caller through the static field takes priority over the
         // default of fuel transactions.
         if (department != "")
         {
-            acceptableDepartments = department;
+            uploadDepartment = department;
         }
         
-        cmbSpreadsheetDepartment.Text = acceptableDepartments;
+        cmbSpreadsheetDepartment.Text = uploadDepartment;
         
-        if (acceptableDepartments == "Fuel Transactions")
+        if (uploadDepartment == "Fuel Transactions")
         {
             lblSpreadsheetProvider.Text = "Fuel Card Provider:";
             lblLastReconciledStatement.Visible = false;
@@ -399,7 +399,7 @@ public partial class frmUploadSpreadsheet : Form
         // The department is fixed for the life of the form. Only the provider can change, and only
         // for fuel.
         cmbSpreadsheetDepartment.Enabled = false;
-        if (acceptableDepartments == "Fuel Transactions")
+        if (uploadDepartment == "Fuel Transactions")
         {
             cmbSpreadsheetProvider.Enabled = true;
             this.Size = new Size(1540, 811);
@@ -1120,15 +1120,15 @@ public partial class frmUploadSpreadsheet : Form
                                 }
                             }
                         }
-                        var a = dgvHeaderMatchingVertical[fieldName, e.RowIndex].Value.ToString();
+                        var selectedColumn = dgvHeaderMatchingVertical[fieldName, e.RowIndex].Value.ToString();
 
-                        if (!string.IsNullOrWhiteSpace(a) && a != matchVerbiage_Spreadsheet)
+                        if (!string.IsNullOrWhiteSpace(selectedColumn) && selectedColumn != matchVerbiage_Spreadsheet)
                         {
-                            if (a != matchVerbiage_Spreadsheet)
+                            if (selectedColumn != matchVerbiage_Spreadsheet)
                             {
                                 // Picking a sheet column highlights that column in the
                                 // imported-data grid.
-                                dgvValuesHighlighted.Columns[a].DefaultCellStyle.BackColor = Color.LightGreen;
+                                dgvValuesHighlighted.Columns[selectedColumn].DefaultCellStyle.BackColor = Color.LightGreen;
                                 dgvHeaderMatchingVertical.Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.LightGreen;
                             }
                         }
@@ -1287,7 +1287,7 @@ public partial class frmUploadSpreadsheet : Form
                 }
             }
 
-            var t = "";
+            var cellErrors = "";
             labelSavingNotice.Text = "Saving, please wait...";
             labelSavingNotice.Visible = true;
             labelSavingNotice.BackColor = Color.Orange;
@@ -1437,7 +1437,7 @@ public partial class frmUploadSpreadsheet : Form
                                     // An unreadable date is not rejected here. Its cell is
                                     // replaced with a message naming the row, and rows are counted
                                     // from 1 from dtt's current size. Adding that text to a
-                                    // date-typed column then throws, and the error ends up in t.
+                                    // date-typed column then throws, and the error ends up in cellErrors.
                                     desValue = dateInfo.is_valid_date ? dateInfo.military : "Invalid date on row " + (dtt.Rows.Count + 1) + ". \nPlease correct this, on your spreadsheet before you proceed.";
 
                                     // For broker uploads with an Invoice Days column, a missing
@@ -1505,7 +1505,7 @@ public partial class frmUploadSpreadsheet : Form
                                 // column. The row is still added below with fewer values than dtt
                                 // has columns.
                                 string errorInsideForeachRow = ex.Message;
-                                t += errorInsideForeachRow + "\n\n";
+                                cellErrors += errorInsideForeachRow + "\n\n";
                             }
                         }
 
@@ -1523,8 +1523,8 @@ public partial class frmUploadSpreadsheet : Form
             {
                 var errorOutsideOfForeach = ex.Message;
                 labelSavingNotice.Visible = false;
-                t += $"ROW {dtt.Rows.Count + 1} DATA ERROR => {errorOutsideOfForeach}\n\n";
-                rtxtReadyToSave.Text = t + "\n\nPlease correct this, on your spreadsheet before proceeding";
+                cellErrors += $"ROW {dtt.Rows.Count + 1} DATA ERROR => {errorOutsideOfForeach}\n\n";
+                rtxtReadyToSave.Text = cellErrors + "\n\nPlease correct this, on your spreadsheet before proceeding";
                 rtxtReadyToSave.BackColor = Color.Orange;
                 return;
             }
@@ -1535,15 +1535,15 @@ public partial class frmUploadSpreadsheet : Form
             // isDataUpdated, and the messages go to the ready-to-save box.
             if (dgvFormattedValues.Rows.Count < 1)
             {
-                rtxtReadyToSave.Text = t;
+                rtxtReadyToSave.Text = cellErrors;
                 rtxtReadyToSave.BackColor = Color.Orange;
                 labelSavingNotice.Visible = false;
                 return;
             }
-            else if (!string.IsNullOrWhiteSpace(t))
+            else if (!string.IsNullOrWhiteSpace(cellErrors))
             {
                 labelSavingNotice.Visible = false;
-                rtxtReadyToSave.Text = t;
+                rtxtReadyToSave.Text = cellErrors;
                 rtxtReadyToSave.BackColor = Color.Orange;
                 return;
             }
@@ -1755,11 +1755,11 @@ public partial class frmUploadSpreadsheet : Form
                         // The settings key joins the carrier, the provider and the serialized
                         // mapping. An identical mapping for the same carrier and provider
                         // therefore gives the same key and is not inserted twice.
-                        var sqlSaveSpreadSheetInstructions = $"{Helper.carrier.Item1}_{importSpreadSheetData_fuelTransaction.cardProviderOrFactoringCompany}_{importSpreadSheetData_fuelTransaction.columnMatchesForDB}";
+                        var settingsKey = $"{Helper.carrier.Item1}_{importSpreadSheetData_fuelTransaction.cardProviderOrFactoringCompany}_{importSpreadSheetData_fuelTransaction.columnMatchesForDB}";
 
                         // The existing-key check covers both the exact key and its upper-case
                         // form, so earlier keys saved in upper case still count as duplicates.
-                        if (dtColumnMatchesFromDB.Select($"settings_Key = '{sqlSaveSpreadSheetInstructions}' OR settings_Key = '{sqlSaveSpreadSheetInstructions.ToUpper()}'").Length < 1)
+                        if (dtColumnMatchesFromDB.Select($"settings_Key = '{settingsKey}' OR settings_Key = '{settingsKey.ToUpper()}'").Length < 1)
                         {
                             updateData.insertUpdateSQL(
                                 "CardSettingID,settings_Key,dateSubmitted,submittedBy,Card_By,CardSettings,MC_Number",
@@ -1768,7 +1768,7 @@ public partial class frmUploadSpreadsheet : Form
                                 new List<object>()
                                 {
                                     null,
-                                    sqlSaveSpreadSheetInstructions,
+                                    settingsKey,
                                     DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                                     time.getUserName(),
                                     importSpreadSheetData_fuelTransaction.cardProviderOrFactoringCompany,
@@ -1968,18 +1968,18 @@ public partial class frmUploadSpreadsheet : Form
     }
     private void btnFactoringFundingTemplate_Click(object sender, EventArgs e)
     {
-        var t = new BackgroundWorker();
-        t.DoWork += new DoWorkEventHandler((s, ee) =>
+        var worker = new BackgroundWorker();
+        worker.DoWork += new DoWorkEventHandler((s, ee) =>
         {
             templates.getFactoringFundingTemplate(null, "Factoring Template");
             return;
         });
-        t.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
+        worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
         {
             return;
         });
-        t.RunWorkerAsync();
-        while (t.IsBusy)
+        worker.RunWorkerAsync();
+        while (worker.IsBusy)
         {
             Application.DoEvents();
         }
@@ -1987,18 +1987,18 @@ public partial class frmUploadSpreadsheet : Form
 
     private void btnBrokerFundingTemplate_Click(object sender, EventArgs e)
     {
-        var t = new BackgroundWorker();
-        t.DoWork += new DoWorkEventHandler((s, ee) =>
+        var worker = new BackgroundWorker();
+        worker.DoWork += new DoWorkEventHandler((s, ee) =>
         {
             templates.getBrokerFundingTemplate(null, "Broker Template");
             return;
         });
-        t.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
+        worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
         {
             return;
         });
-        t.RunWorkerAsync();
-        while (t.IsBusy)
+        worker.RunWorkerAsync();
+        while (worker.IsBusy)
         {
             Application.DoEvents();
         }
@@ -2014,24 +2014,24 @@ public partial class frmUploadSpreadsheet : Form
                 // does nothing.
                 if (cmbFuelDataTemplateQuarter.Items.Contains(cmbFuelDataTemplateQuarter.Text))
                 {
-                    var threeValues = selectedQuarter.Split(new char[] { ' ' });
-                    if (threeValues.Length > 1)
+                    var quarterParts = selectedQuarter.Split(new char[] { ' ' });
+                    if (quarterParts.Length > 1)
                     {
                         // The quarter's last month is used as the date. For example, "Q2 2024"
                         // gives 2 × 3 = 6, so the date is "2024-06-01".
-                        string dateToDetermineQuarter = threeValues[1] + "-" + ((int.Parse(threeValues[0].Replace("Q", "")) * 3).ToString("0#")) + "-01";
-                        var t = new BackgroundWorker();
-                        t.DoWork += new DoWorkEventHandler((s, ee) =>
+                        string dateToDetermineQuarter = quarterParts[1] + "-" + ((int.Parse(quarterParts[0].Replace("Q", "")) * 3).ToString("0#")) + "-01";
+                        var worker = new BackgroundWorker();
+                        worker.DoWork += new DoWorkEventHandler((s, ee) =>
                         {
                             templates.getFuelTemplate(dateToDetermineQuarter, "Fuel");
                             return;
                         });
-                        t.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
+                        worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, ee) =>
                         {
                             return;
                         });
-                        t.RunWorkerAsync();
-                        while (t.IsBusy)
+                        worker.RunWorkerAsync();
+                        while (worker.IsBusy)
                         {
                             Application.DoEvents();
                         }
