@@ -78,11 +78,11 @@ namespace ELNEBEX.UI
         #endregion
 
         #region web searches
-        private List<carrierBrokerList> FMCSA_SearchName(string url_url)
+        private List<carrierBrokerList> FMCSA_SearchName(string url)
 		{
 			fmcsaList = new List<carrierBrokerList>();
 			var Web = new HtmlWeb();
-			var doc = Web.Load(url_url);
+			var doc = Web.Load(url);
 			var tables = doc.DocumentNode.SelectNodes("//table");
 			var th = doc.DocumentNode.SelectNodes("//th");
 
@@ -146,14 +146,14 @@ namespace ELNEBEX.UI
 			return fmcsaList;
 		}
 
-		private static carrierBrokerListExtended FMCSA_SearchMCorDOT(string url_url, string mcORdot)
+		private static carrierBrokerListExtended FMCSA_SearchMCorDOT(string url, string mcORdot)
 		{
 			carrierBrokerListExtended carrier_broker = new carrierBrokerListExtended 
 			{ 
 			
 			};
 			var Web = new HtmlWeb();
-			var doc = Web.Load(url_url);
+			var doc = Web.Load(url);
 			var tables = doc.DocumentNode.SelectNodes("//table");
 
 			if (tables == null) { return carrier_broker; }
@@ -337,11 +337,11 @@ namespace ELNEBEX.UI
 				
 
 				return; }
-			string url_url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
-			string url_url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
-			string url_url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
+			string url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
+			string url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
+			string url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
 
-			var searchResults = FMCSA_SearchName(url_url_byNAME); 
+			var searchResults = FMCSA_SearchName(url_byNAME); 
 			dataGridViewSearchResults.DataSource = new List<carrierBrokerList>();
 			dataGridViewSearchResults.DataSource = searchResults;
 			labelSearchResultCount.Text = searchResults.Count.ToString();
@@ -361,12 +361,12 @@ namespace ELNEBEX.UI
 			string carrierMC = "062837";
 			string carrierDOT = dataGridViewSearchResults["carrierDOT", e.RowIndex].Value?.ToString() ?? "";
 			string carrierNAME = textBoxAgilitySearchName.Text.ToUpper().Replace(" ", "%20").Replace("&", "%26");
-			string url_url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
-			string url_url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
-			string url_url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
+			string url_byMC = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string={carrierMC}";
+			string url_byDOT = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={carrierDOT}";
+			string url_byNAME = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/keywordx.asp?searchstring={carrierNAME}&SEARCHTYPE=ANY";
 			List<carrierBrokerListExtended> drillDown = new List<carrierBrokerListExtended> { };
 			dataGridViewSearchDrillDown.DataSource = drillDown;
-			var carrier_broker = FMCSA_SearchMCorDOT(url_url_byDOT, carrierDOT);
+			var carrier_broker = FMCSA_SearchMCorDOT(url_byDOT, carrierDOT);
 			drillDown = new List<carrierBrokerListExtended> { carrier_broker };
 			dataGridViewSearchDrillDown.DataSource = drillDown;
 			dataGridViewSearchDrillDown.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
@@ -393,9 +393,9 @@ namespace ELNEBEX.UI
 			eP = labelAddressSingleLine.Text.Split(',').Length == 4 ? labelAddressSingleLine.Text.Split(',')[3].Trim().ToUpper() : "";
             if (zipOfAddress.ToLower().StartsWith("pobox"))
             {
-				string strTest = textBoxNewAddress.Text.ToUpper().Replace(",", "").Replace(".", "");
-				string strTest2 = "PO BOX " + strTest.Substring(strTest.IndexOf("BOX") + 3);
-				textBoxNewAddress.Text = strTest2.Replace("  ", " ").Trim();
+				string upperAddress = textBoxNewAddress.Text.ToUpper().Replace(",", "").Replace(".", "");
+				string poBoxLine = "PO BOX " + upperAddress.Substring(upperAddress.IndexOf("BOX") + 3);
+				textBoxNewAddress.Text = poBoxLine.Replace("  ", " ").Trim();
             }
 			var newAddressString = textBoxNewAddress.Text.Trim() + ", " + textBoxCity.Text.Trim() + ", " + textBoxState.Text.Trim() + " " + textBoxZip.Text.Trim();
 			if (!string.IsNullOrWhiteSpace(newAddressString))
