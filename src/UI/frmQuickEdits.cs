@@ -411,7 +411,7 @@ namespace ELNEBEX.UI
                 String loadNumber = Form1.currentLoad.Load.LoadNumber;
                 String selectedStop = comboBoxSelectStop.Text;
 
-                String tmeZone = comboBoxSelectStop.SelectedValue?.ToString();
+                String timeZone = comboBoxSelectStop.SelectedValue?.ToString();
 
                 // Joins the date from the first picker with the time from the second one, which is
                 // formatted as "hh:mm tt" in the constructor.
@@ -420,12 +420,12 @@ namespace ELNEBEX.UI
                 string EmailMessageSubject = stopState == "Arrive" ? "Arrival" : "Departure";
                 // The return value is discarded, so the time in the email is the one picked in the
                 // form.
-                getTimeFromOrToUTC(tmeZone, theTime, false);
+                getTimeFromOrToUTC(timeZone, theTime, false);
                 // The S/D letter is flipped to match today's DST state before the display name is
                 // looked up. Only the first letter matters to TimeZoneToDisplay, so the label is
                 // the same either way.
-                tmeZone = DateTime.Now.IsDaylightSavingTime() ? tmeZone.ToUpper().Replace("S", "D") : tmeZone.ToUpper().Replace("D", "S");
-                string tZoneFull = TimeZoneToDisplay(tmeZone);
+                timeZone = DateTime.Now.IsDaylightSavingTime() ? timeZone.ToUpper().Replace("S", "D") : timeZone.ToUpper().Replace("D", "S");
+                string tZoneFull = TimeZoneToDisplay(timeZone);
                 DateTime tempValue = theTime;
 
                 frmEmail.emailTo = new List<string>() { brokerEmail };
@@ -456,15 +456,15 @@ namespace ELNEBEX.UI
         /// </summary>
         private void comboBoxSelectStop_SelectedValueChanged(object sender, EventArgs e)
         {
-            String tmeZone = comboBoxSelectStop.SelectedValue?.ToString() ?? "NONE";
-            if (String.IsNullOrWhiteSpace(tmeZone)) tmeZone = "NONE";
-            String tZoneFull = TimeZoneToDisplay(tmeZone);
+            String timeZone = comboBoxSelectStop.SelectedValue?.ToString() ?? "NONE";
+            if (String.IsNullOrWhiteSpace(timeZone)) timeZone = "NONE";
+            String tZoneFull = TimeZoneToDisplay(timeZone);
             label3.Text = tZoneFull;
 
             bool dst = DateTime.Now.IsDaylightSavingTime();
             // The letter swap turns the code into the variant for today's DST state. For example,
             // "EST" in summer becomes "EDT", which gives an offset of 4.
-            tmeZone = dst ? tmeZone.Replace("S", "D") : tmeZone.Replace("D", "S");
+            timeZone = dst ? timeZone.Replace("S", "D") : timeZone.Replace("D", "S");
 
             DateTime UTCTime = DateTime.UtcNow;
             DateTime timeNow = DateTime.Now;
@@ -472,7 +472,7 @@ namespace ELNEBEX.UI
             // decimal, which is 5.0 on a machine set to US Eastern standard time.
             double realTZ = Math.Round(UTCTime.Subtract(timeNow).TotalHours, 1);
             double calcTime;
-            switch (tmeZone)
+            switch (timeZone)
             {
                 //Eastern...  Standard = -5, Daylight = -4
                 case "EST":
@@ -665,12 +665,12 @@ namespace ELNEBEX.UI
 
         private void TextBox_Leave(object sender, EventArgs e)
         {
-            TextBox tapTxt = sender as TextBox;
+            TextBox percentBox = sender as TextBox;
             // Normalises the box on leave. The "%" sign is removed and the number is divided by
             // 100; anything that is not positive becomes 0. The "#.00 %" format then multiplies by
             // 100 again, so typing 12 shows "12.00 %", and Save later parses that back to 12.
             var number = Double.TryParse((sender as TextBox).Text.Replace("%", "").Trim(), out double sumAmount) ? (sumAmount > 0 ? sumAmount / 100 : 0) : 0;
-            tapTxt.Text = number.ToString("#.00 %");
+            percentBox.Text = number.ToString("#.00 %");
         }
 
         /// <summary>
