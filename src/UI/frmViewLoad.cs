@@ -300,19 +300,19 @@ namespace ELNEBEX.UI
 
 
                     // Set visible and aka
-                    foreach (DataGridViewColumn row in dgv.Columns)
+                    foreach (DataGridViewColumn col in dgv.Columns)
                     {
-                        if (tblFields.Contains(row.Name))
+                        if (tblFields.Contains(col.Name))
                         {
-                            row.Visible = true;
+                            col.Visible = true;
                             // tblAKAs and tblFill must be at least as long as tblFields. Otherwise
                             // IndexOf returns a position past their end and the indexer throws.
-                            row.HeaderText = tblAKAs[tblFields.IndexOf(row.Name)];
-                            row.FillWeight = tblFill[tblFields.IndexOf(row.Name)];
+                            col.HeaderText = tblAKAs[tblFields.IndexOf(col.Name)];
+                            col.FillWeight = tblFill[tblFields.IndexOf(col.Name)];
                         }
                         else
                         {
-                            row.Visible = false;
+                            col.Visible = false;
                         }
 
                     }
