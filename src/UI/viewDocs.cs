@@ -233,7 +233,7 @@ namespace ELNEBEX.UI
         {
             if (File.Exists(doc_to_show))
             {                
-                string docMCtoCheck = "";
+                string docDeptToCheck = "";
 
                 pdfViewer.OpenDocument(doc_to_show, "", true, true);
 
@@ -244,7 +244,7 @@ namespace ELNEBEX.UI
                     Match match = Regex.Match(doc_to_show.Replace(Helper.doc_Destination, ""), "[0-9]{4,}");
                     if (match.Success)
                     {
-                        docMCtoCheck = match.Value;
+                        docDeptToCheck = match.Value;
 
                         // The broken local copy is removed before the download, so the download
                         // writes a fresh file.
@@ -252,7 +252,7 @@ namespace ELNEBEX.UI
 
                         try
                         {
-                            new ftp_Download_Doc(new FileInfo(doc_to_show).Name, docMCtoCheck);
+                            new ftp_Download_Doc(new FileInfo(doc_to_show).Name, docDeptToCheck);
                         }
                         catch
                         {
@@ -283,7 +283,7 @@ namespace ELNEBEX.UI
         {
             string docToView = "";
             string altDocPath = "";
-            string docMCtoCheck = "";
+            string docDeptToCheck = "";
 
             if (!processDocumentSelection)
                 return;
@@ -313,7 +313,7 @@ namespace ELNEBEX.UI
                 string docDirectory = new FileInfo(docToView).DirectoryName;
                 // Takes the last four characters of the folder name as the folder code. Example:
                 // "...\1001" gives "1001".
-                docMCtoCheck = docDirectory.Substring(docDirectory.Length - 4);
+                docDeptToCheck = docDirectory.Substring(docDirectory.Length - 4);
                 string docName = new FileInfo(docToView).Name;
 
                 // The test compares only "<carrier>-1", but the strip removes the full
@@ -327,10 +327,10 @@ namespace ELNEBEX.UI
 
                 if (!File.Exists(altDocPath) && !File.Exists(docToView))
                 {
-                    new ftp_Download_Doc(docName, docMCtoCheck);
+                    new ftp_Download_Doc(docName, docDeptToCheck);
                     // After the download the path is rebuilt under Helper.doc_Destination and the
                     // folder code, whatever folder the original entry pointed to.
-                    docToView = Helper.doc_Destination + "/" + docMCtoCheck + "/" + docName;
+                    docToView = Helper.doc_Destination + "/" + docDeptToCheck + "/" + docName;
 
                     if (File.Exists(altDocPath))
                     {
@@ -702,7 +702,7 @@ namespace ELNEBEX.UI
             if (cmbDocSelector.SelectedValue.ToString() == "") { return; }
 
             string fileToDelete = cmbDocSelector.SelectedValue.ToString();
-            string docMCtoDelete = "1001";
+            string docDeptToDelete = "1001";
             string docToDelete = new FileInfo(fileToDelete).Name;
             // The first document type named in the display text; it is empty if none is found.
             string docType = Regex.Match(cmbDocSelector.Text, @"(Invoice|Confirmation|BOL|Lumper|TONU)+").Value;
@@ -734,17 +734,17 @@ namespace ELNEBEX.UI
                     makeEdits.invoice_delete_one(loadNumber, docToDelete);
                 }
 
-                makeEdits.deleteDocuments(fileToDelete, docMCtoDelete);
+                makeEdits.deleteDocuments(fileToDelete, docDeptToDelete);
 
                 new ftp_Delete_Doc(new FileInfo(fileToDelete).Name,
-                            docMCtoDelete, Helper.carrier.Item1, Helper.doc_Destination);
-                Files.deleteFile(new Files.file_info { doc_Name = docToDelete, doc_Dept = docMCtoDelete, doc_MC = Helper.carrier.Item1 }, Files.carrierFileServer);
+                            docDeptToDelete, Helper.carrier.Item1, Helper.doc_Destination);
+                Files.deleteFile(new Files.file_info { doc_Name = docToDelete, doc_Dept = docDeptToDelete, doc_MC = Helper.carrier.Item1 }, Files.carrierFileServer);
 
 
                 DataAccess.updateData.updateQRY("DELETE FROM tblTestDocs " +
                                                 "WHERE LoadNumber = '" + sqlText(loadNumber) + "' AND " +
                                                 "Doc_MC = '" + sqlText(Helper.carrier.Item1) + "' AND " +
-                                                "Doc_Dept = '" + docMCtoDelete + "' AND " +
+                                                "Doc_Dept = '" + docDeptToDelete + "' AND " +
                                                 "Doc_Name LIKE '%" + sqlText(docToDelete) + "' AND " +
                                                 "Doc_Title = '" + sqlText(docType) + "'");
 
@@ -753,7 +753,7 @@ namespace ELNEBEX.UI
                 DataTable dtDocs = DataAccess.getData.get_dt("SELECT " + Helper.masterSelectDocumentMetadata + " " +
                                                             "FROM tblTestDocs " +
                                                             "WHERE Doc_MC = '" + sqlText(Helper.carrier.Item1) + "' AND " +
-                                                            "Doc_Dept = '" + docMCtoDelete + "' AND " +
+                                                            "Doc_Dept = '" + docDeptToDelete + "' AND " +
                                                             "LoadNumber = '" + sqlText(loadNumber) + "'");
 
                 var tConf = dtDocs.Select("Doc_Title = 'Confirmation'");
