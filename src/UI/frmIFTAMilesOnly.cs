@@ -414,11 +414,11 @@ namespace ELNEBEX.UI
                     DataTable MileCalcStops = new DataTable();
                     for (int li = 0; li < lines.Length; li++)
                     {
-                        var rows = lines[li].Split('|').ToArray();
+                        var fields = lines[li].Split('|').ToArray();
                         List<object> cols = new List<object>();
-                        foreach (string row in rows)
+                        foreach (string field in fields)
                         {
-                            cols.Add(row);
+                            cols.Add(field);
                         }
                         if (li == 0)
                         {
@@ -468,8 +468,8 @@ namespace ELNEBEX.UI
                     if (dtLoadStops.Columns.Contains(col_Date) && dtLoadStops.Columns.Contains(col_Address))
                     {
                         string date = row[col_Date].ToString();
-                        string adrss = row[col_Address].ToString();
-                        if (!string.IsNullOrWhiteSpace(date) && !string.IsNullOrWhiteSpace(adrss))
+                        string stopAddress = row[col_Address].ToString();
+                        if (!string.IsNullOrWhiteSpace(date) && !string.IsNullOrWhiteSpace(stopAddress))
                         {
                             lst.Add(new IFTAIndependent()
                             {
@@ -477,7 +477,7 @@ namespace ELNEBEX.UI
                                 LoadNumber = rowLoadNumber,
                                 TruckNumber = row["TruckNumber"].ToString(),
                                 Stop = stopNumber.ToString(),
-                                Stop_Address = adrss,
+                                Stop_Address = stopAddress,
                                 Stop_Date = date,
                                 Stop_Time = "11:59:00",
                                 submissionTime = DateTime.Now
