@@ -267,9 +267,9 @@ namespace ELNEBEX.UI
             var dispatchers_col = Helper.master_Dispatchers.Rows.Cast<DataRow>().OrderBy(dr => dr["sFirstName"].ToString()).Select<DataRow, String>(dr => string.Join("  ", new[] { format.phoneFormat(dr["sPhone"].ToString()), "Dispatcher", dr["sStaffNumber"].ToString(), $"{dr["sFirstName"].ToString()} {dr["sLastName"].ToString()}" })).ToList();
             // Dispatchers are listed first and drivers after them, each group sorted by name.
             var drivers_col = Helper.master_Drivers.Rows.Cast<DataRow>().OrderBy(dr => dr["FullName"].ToString()).Select<DataRow, String>(dr => string.Join("  ", new[] { format.phoneFormat(dr["CellPhone"].ToString()), "Driver", dr["DriverNumber"].ToString(), dr["FullName"].ToString() ?? "" })).ToList();
-            var person_type = dispatchers_col.Concat(drivers_col);
+            var recipients = dispatchers_col.Concat(drivers_col);
             cmbTextMessagesTo.Items.Clear();
-            cmbTextMessagesTo.Items.AddRange(person_type.ToList().ToArray());
+            cmbTextMessagesTo.Items.AddRange(recipients.ToList().ToArray());
         }
         /// <summary>
         /// This fills a template from one load and its truck, trailer, driver and maintenance rows.
