@@ -211,7 +211,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
         /// </summary>
         public static List<string> filesInftp()
         {
-            List<string> x = new List<string>();
+            List<string> fileNames = new List<string>();
             FtpWebRequest _request = (FtpWebRequest)FtpWebRequest.Create($@"{"ftp://"}{System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/" ?? "");
             _request.Method = WebRequestMethods.Ftp.ListDirectory;
             _request.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerUser"].ConnectionString, System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerPword"].ConnectionString);
@@ -225,12 +225,12 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     string _file = _reader.ReadLine();
                     while (_file != null)
                     {
-                        x.Add(_file);
+                        fileNames.Add(_file);
                         _file = _reader.ReadLine();
                     }
                 }
             }
-            return x;
+            return fileNames;
         }
 
         public static List<string> ListFiles()
@@ -280,13 +280,13 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                 try
                 {
                     docu_Destination = doc_DestinedFor;
-                    // docu_MC must be assigned before FtpUrl is built, because _MC reads that
+                    // docu_MC must be assigned before namePrefix is built, because _MC reads that
                     // field.
                     docu_MC = doc_MC;
 
                     // For example, MC "M7" and dept "1001" give the prefix "M7-1001-". The file
                     // goes to the server root under that prefix, not into a directory.
-                    string FtpUrl = $@"{_MC + "-" + dept + "-"}"; // for the ftp directory
+                    string namePrefix = $@"{_MC + "-" + dept + "-"}"; // for the ftp directory
 
                     string fileExtn = new FileInfo(fullSourcePath).Extension.Replace(".", ""); // get the current file extension
                    
@@ -319,7 +319,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     
 
 
-                    ftp_folder_file = $@"{"ftp://"}{System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/{FtpUrl + currentDocName}";
+                    ftp_folder_file = $@"{"ftp://"}{System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/{namePrefix + currentDocName}";
 
                     // The local copy is grouped into a per-department folder under
                     // Helper.doc_Destination, using the same file name as the server copy but
@@ -423,14 +423,14 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                 {
                     docu_Destination = doc_DestinedFor;
                     docu_MC = doc_MC;
-                    string FtpUrl = $@"{_MC + "-" + dept + "-"}"; // ftp dir
+                    string namePrefix = $@"{_MC + "-" + dept + "-"}"; // ftp dir
                     string fileExtn = new FileInfo(fullSourcePath).Extension.Replace(".", ""); // file extension
                     // If the source path already contains the "MC-dept-" prefix, it is not added a
                     // second time.
-                    if (fullSourcePath.Contains(FtpUrl))
-                        FtpUrl = "";
+                    if (fullSourcePath.Contains(namePrefix))
+                        namePrefix = "";
                     string currentDocName = $"{doc_Name}";
-                    ftp_folder_file = $@"{"ftp://"}{System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/{FtpUrl + currentDocName}";
+                    ftp_folder_file = $@"{"ftp://"}{System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/{namePrefix + currentDocName}";
                     // This constructor builds the local path from its own doc_Destination
                     // property, which is set from doc_DestinedFor a few lines above, not from
                     // Helper.doc_Destination.
@@ -540,8 +540,8 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                 // A file with no department is uploaded to the server root under its local file
                 // name, with no prefix or timestamp. Nothing happens when the source file is
                 // missing, and saveStatus stays null.
-                string FtpUrl = new FileInfo(fullSourcePath).Name;
-                string ftp_folder_file = $@"{"ftp://"}{ System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/{FtpUrl}";
+                string fileName = new FileInfo(fullSourcePath).Name;
+                string ftp_folder_file = $@"{"ftp://"}{ System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerForDocs"].ConnectionString}/{fileName}";
                 using (WebClient wc = new WebClient())
                 {
                     wc.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerUser"].ConnectionString, System.Configuration.ConfigurationManager.ConnectionStrings["ftpServerPword"].ConnectionString);
