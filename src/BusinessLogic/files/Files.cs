@@ -1273,27 +1273,27 @@ namespace ELNEBEX.BusinessLogic.Files
         public static string combineDocuments(string sourceFileToSplitAndCombine, string pageRangeAndSortOrder)
         {
             string combinedFilePath = "";
-            List<string> newArray = new List<string>();
+            List<string> selectedPages = new List<string>();
             List<string> splitFilesList = splitDocuments(sourceFileToSplitAndCombine);
 
             // PageRange expands ranges into a comma list, e.g. "1,3-5" becomes "1,3,4,5" and "5-3"
             // becomes "5,4,3", so pages come out in the order typed, repeats included. Tokens that
             // do not parse, zero, and numbers past the page count are skipped; zero or a negative
             // number would otherwise index before the list start.
-            string[] filesName = PageRange(pageRangeAndSortOrder).Split(',');
-            foreach (var fileName in filesName)
+            string[] pageTokens = PageRange(pageRangeAndSortOrder).Split(',');
+            foreach (var pageToken in pageTokens)
             {
                 int pageToGet;
-                bool success = int.TryParse(fileName, out pageToGet);
+                bool success = int.TryParse(pageToken, out pageToGet);
                 if (success && pageToGet > 0 && pageToGet <= splitFilesList.Count)
                 {
-                    newArray.Add(splitFilesList[pageToGet - 1]);
+                    selectedPages.Add(splitFilesList[pageToGet - 1]);
                 }
             }
 
-            if (newArray.Count > 0)
+            if (selectedPages.Count > 0)
             {
-                combinedFilePath = combineDocuments(newArray);
+                combinedFilePath = combineDocuments(selectedPages);
             }
 
             return combinedFilePath;
@@ -1349,28 +1349,28 @@ namespace ELNEBEX.BusinessLogic.Files
         
         public static string stampSignatureItself = "";
         public static string signatureItself = "";
-        public static void createSignatureDoc(string docNamee, string signatureDate, string bottomCaption = "Powered by TalneVik")
+        public static void createSignatureDoc(string docPath, string signatureDate, string bottomCaption = "Powered by TalneVik")
         {
-            Document boilerplateDocDoc = new Document(PageSize.LETTER, 40, 40, 60, 35);
-            PdfWriter writer = PdfWriter.GetInstance(boilerplateDocDoc, new FileStream(docNamee, FileMode.Create));
-            boilerplateDocDoc.Open();
+            Document signatureDoc = new Document(PageSize.LETTER, 40, 40, 60, 35);
+            PdfWriter writer = PdfWriter.GetInstance(signatureDoc, new FileStream(docPath, FileMode.Create));
+            signatureDoc.Open();
 
             // signatureDate must parse with the current culture, or this throws before the
             // document is closed and the output file stream stays open.
             string signatureDateNow = DateTime.Parse(signatureDate).ToString("MM/dd/yyyy");
-            PdfPTable dlyRatesTable = new PdfPTable(1);
-            dlyRatesTable.TotalWidth = 460;
-            dlyRatesTable.LockedWidth = true;
+            PdfPTable captionAndDateTable = new PdfPTable(1);
+            captionAndDateTable.TotalWidth = 460;
+            captionAndDateTable.LockedWidth = true;
             
-            PdfPCell cellCellLoadNumd = new PdfPCell(new Phrase(bottomCaption, (new Font(Font.FontFamily.HELVETICA, 12, Font.ITALIC , BaseColor.BLACK))));
-            cellCellLoadNumd.HorizontalAlignment = 2;
-            cellCellLoadNumd.BorderColor = new BaseColor(255, 255, 255);
-            dlyRatesTable.AddCell(cellCellLoadNumd);
+            PdfPCell textCell = new PdfPCell(new Phrase(bottomCaption, (new Font(Font.FontFamily.HELVETICA, 12, Font.ITALIC , BaseColor.BLACK))));
+            textCell.HorizontalAlignment = 2;
+            textCell.BorderColor = new BaseColor(255, 255, 255);
+            captionAndDateTable.AddCell(textCell);
             
-            cellCellLoadNumd = new PdfPCell(new Phrase(signatureDateNow, (new Font(Font.FontFamily.HELVETICA, 12, Font.ITALIC , BaseColor.BLACK))));
-            cellCellLoadNumd.HorizontalAlignment = 2;
-            cellCellLoadNumd.BorderColor = new BaseColor(255, 255, 255);
-            dlyRatesTable.AddCell(cellCellLoadNumd);
+            textCell = new PdfPCell(new Phrase(signatureDateNow, (new Font(Font.FontFamily.HELVETICA, 12, Font.ITALIC , BaseColor.BLACK))));
+            textCell.HorizontalAlignment = 2;
+            textCell.BorderColor = new BaseColor(255, 255, 255);
+            captionAndDateTable.AddCell(textCell);
 
             // The stamp image takes priority over the signature image. With a stamp, the caption
             // and date table is never written; both other branches draw it at x=15, y=105 in
@@ -1381,22 +1381,22 @@ namespace ELNEBEX.BusinessLogic.Files
                 image_itselfstamp.RotationDegrees = 5;
                 image_itselfstamp.ScaleToFit(100f, 120f);
                 image_itselfstamp.SetAbsolutePosition(370f, 72f);
-                boilerplateDocDoc.Add(image_itselfstamp);
+                signatureDoc.Add(image_itselfstamp);
             }
             else if (File.Exists(signatureItself))
             {
-                dlyRatesTable.WriteSelectedRows(0, -1, 15, 105, writer.DirectContent);
+                captionAndDateTable.WriteSelectedRows(0, -1, 15, 105, writer.DirectContent);
                 iTextSharp.text.Image image_itself = iTextSharp.text.Image.GetInstance(signatureItself);
                 image_itself.ScaleToFit(300f, 20f);
                 image_itself.SetAbsolutePosition(400f, 112f);
-                boilerplateDocDoc.Add(image_itself);
+                signatureDoc.Add(image_itself);
             }
             else
             {
-                dlyRatesTable.WriteSelectedRows(0, -1, 15, 105, writer.DirectContent);
+                captionAndDateTable.WriteSelectedRows(0, -1, 15, 105, writer.DirectContent);
             }
 
-            boilerplateDocDoc.Close();
+            signatureDoc.Close();
         }
 
         /// <summary>
