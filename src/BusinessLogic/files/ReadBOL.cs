@@ -128,25 +128,25 @@ namespace ELNEBEX.BusinessLogic.Files
                             .Select(a => a.dates)
                             .ToList();
 
-                        List<DateTime> stop_dates_dayafter = dates
+                        List<DateTime> stop_dates_daybefore = dates
                             .Cast<Match>()
                             .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value.ToString(), out dd) ? dd : new DateTime(2000, 1, 1) }; })
                             .Where(a => a.dates > new DateTime(2000, 1, 1))
                             .Select(a => a.dates.AddDays(-1))
                             .ToList();
 
-                        List<DateTime> stop_dates_before = dates
+                        List<DateTime> stop_dates_dayafter = dates
                             .Cast<Match>()
                             .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value.ToString(), out dd) ? dd : new DateTime(2000, 1, 1) }; })
                             .Where(a => a.dates > new DateTime(2000, 1, 1))
                             .Select(a => a.dates.AddDays(1))
                             .ToList();
 
-                        // This is the same list object as stop_dates_dayafter, so the AddRange
+                        // This is the same list object as stop_dates_daybefore, so the AddRange
                         // also extends that list. The result holds each document date shifted one
                         // day back and one day forward, but not the exact date itself.
-                        List<DateTime> stop_dates_around = stop_dates_dayafter;
-                        stop_dates_around.AddRange(stop_dates_before.ToArray());
+                        List<DateTime> stop_dates_around = stop_dates_daybefore;
+                        stop_dates_around.AddRange(stop_dates_dayafter.ToArray());
 
                         List<string> stop_addresses = address
                             .Cast<Match>()
@@ -160,18 +160,18 @@ namespace ELNEBEX.BusinessLogic.Files
 
                         foreach (string stpAddre in stop_addresses)
                         {
-                            Load_States getLoad = _States.Where(a => stpAddre.Contains(a.name.ToUpper())).FirstOrDefault();
-                            if (getLoad != null)
+                            Load_States matchedState = _States.Where(a => stpAddre.Contains(a.name.ToUpper())).FirstOrDefault();
+                            if (matchedState != null)
                             {
-                                var getindx = stpAddre.Split(new string[] { getLoad.name.ToUpper() }, StringSplitOptions.RemoveEmptyEntries);
+                                var stateSplitParts = stpAddre.Split(new string[] { matchedState.name.ToUpper() }, StringSplitOptions.RemoveEmptyEntries);
                                 // A full state name is swapped for its abbreviation only when it
                                 // splits the address into exactly two non-empty parts. When a
                                 // state name is found but this check fails, the address is dropped
                                 // entirely.
-                                if (getindx.Length == 2)
+                                if (stateSplitParts.Length == 2)
                                 {
-                                    string getwith = stpAddre.Replace(getLoad.name.ToUpper(), getLoad.abbreviation.ToUpper());
-                                    stop_addresses_withString.Add(getwith);
+                                    string abbreviatedAddress = stpAddre.Replace(matchedState.name.ToUpper(), matchedState.abbreviation.ToUpper());
+                                    stop_addresses_withString.Add(abbreviatedAddress);
                                 }
                             }
                             else
@@ -297,13 +297,13 @@ namespace ELNEBEX.BusinessLogic.Files
             // Only the ".pdf" text is replaced. If the searchable copy was not written, the
             // original path is returned.
             string new_file = file.Replace(".pdf", "_searchable.pdf");
-            var IronOcr = new IronOcr.IronTesseract();
-            using (var Ocr = new OcrInput())
+            var ocrEngine = new IronOcr.IronTesseract();
+            using (var ocrInput = new OcrInput())
             {
-                Ocr.AddPdf(file);
+                ocrInput.AddPdf(file);
                 // This corrects page rotation of up to 45 degrees before recognition.
-                Ocr.Deskew(45);
-                var Result = IronOcr.Read(Ocr);
+                ocrInput.Deskew(45);
+                var Result = ocrEngine.Read(ocrInput);
                 Result.SaveAsSearchablePdf(new_file);
             }
             if (File.Exists(new_file))
@@ -317,7 +317,7 @@ namespace ELNEBEX.BusinessLogic.Files
         }
         public static (string, string) ReadDOC_OCR(string READ_FILE = "")
         {
-            var IronOcr = new IronOcr.IronTesseract()
+            var ocrEngine = new IronOcr.IronTesseract()
             {
                 Language = OcrLanguage.EnglishBest,
                 Configuration = new TesseractConfiguration()
@@ -348,41 +348,41 @@ namespace ELNEBEX.BusinessLogic.Files
                 }
             }
             //Setup an input pdf scan by providing a filename or Bitmap
-            var Ocr = new OcrInput();
+            var ocrInput = new OcrInput();
             try
             {
-                int page = 1;
+                int pageCount = 1;
 
                 using (var CountDoc = new OcrInput(READ_FILE))
                 {
-                    page = CountDoc.PageCount();
+                    pageCount = CountDoc.PageCount();
                 }
 
                 // At most the first five pages are read, and any pages after the fifth are
                 // ignored.
-                if (page == 1)
+                if (pageCount == 1)
                 {
-                    Ocr.AddPdfPages(READ_FILE, new[] { 0 });
+                    ocrInput.AddPdfPages(READ_FILE, new[] { 0 });
                 }
-                if (page == 2)
+                if (pageCount == 2)
                 {
-                    Ocr.AddPdfPages(READ_FILE, new[] { 0, 1 });
+                    ocrInput.AddPdfPages(READ_FILE, new[] { 0, 1 });
                 }
-                if (page == 3)
+                if (pageCount == 3)
                 {
-                    Ocr.AddPdfPages(READ_FILE, new[] { 0, 1, 2 });
+                    ocrInput.AddPdfPages(READ_FILE, new[] { 0, 1, 2 });
                 }
-                if (page == 4)
+                if (pageCount == 4)
                 {
-                    Ocr.AddPdfPages(READ_FILE, new[] { 0, 1, 2, 3 });
+                    ocrInput.AddPdfPages(READ_FILE, new[] { 0, 1, 2, 3 });
                 }
-                if (page == 5 || page > 5)
+                if (pageCount == 5 || pageCount > 5)
                 {
-                    Ocr.AddPdfPages(READ_FILE, new[] { 0, 1, 2, 3, 4 });
+                    ocrInput.AddPdfPages(READ_FILE, new[] { 0, 1, 2, 3, 4 });
                 }
 
-                Ocr.Deskew(45);
-                var Result = IronOcr.Read(Ocr);
+                ocrInput.Deskew(45);
+                var Result = ocrEngine.Read(ocrInput);
                 f_text = Result.Text;
             }
             catch
@@ -391,7 +391,7 @@ namespace ELNEBEX.BusinessLogic.Files
             }
             finally
             {
-                Ocr.Dispose();
+                ocrInput.Dispose();
             }
             return (f_name, f_text);
         }
