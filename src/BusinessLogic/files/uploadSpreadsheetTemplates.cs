@@ -1133,8 +1133,8 @@ namespace ELNEBEX.BusinessLogic.files
                                         colCode = dtFuelCardConfigDictAccName[0].ledger_acc_code;
                                     }
 
-                                    string amts = "";
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = "";
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1163,8 +1163,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = "501";
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1192,8 +1192,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = "414";
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1223,8 +1223,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = "311";
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1255,8 +1255,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = getChartOfAccountNumber(col.Replace(" Expense", ""), "EXPENSES", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1284,8 +1284,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = getChartOfAccountNumber(col.Replace(" Expense", ""), "EXPENSES", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1313,8 +1313,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = getChartOfAccountNumber(col, "EXPENSES", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1342,8 +1342,8 @@ namespace ELNEBEX.BusinessLogic.files
                                 string colCode = getChartOfAccountNumber(col.Replace(" (Fuel Card)", ""), "", "");
                                 if (double.TryParse(amt, out double _outVal) && (_outVal > 0))
                                 {
-                                    string amts = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, amts));
+                                    string expKey = expDate + fuel.Card_Number + expTime + col.Replace("'", "") + ve_city.Replace("'", "") + ", " + ve_state + Helper.carrier.Item1 + amt + card_by.Replace("'", "");
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
@@ -1515,28 +1515,28 @@ namespace ELNEBEX.BusinessLogic.files
                         string eachPmtInsert = "INSERT IGNORE INTO tblBrokerFactoringPmtsMain (BrokerFactoringPmtID,Date,brokerName,brokerNumber,pmtRefNumber,pmtAmount,Payer,LoadNumber,MC_Number,InvoiceNumber,InvoiceNumberFactoringCo,payingFor,pmtKey,submittedBy,submittedLocalTime,FactoringRate,FactoringAmount,FactoringFeeAmount,ReserveRate,ReserveAmount,FactoringNetAmount) VALUES(@BrokerFactoringPmtID,@Date,@brokerName,@brokerNumber,@pmtRefNumber,@pmtAmount,@Payer,@LoadNumber,@MC_Number,@InvoiceNumber,@InvoiceNumberFactoringCo,@payingFor,@pmtKey,@submittedBy,@submittedLocalTime,@FactoringRate,@FactoringAmount,@FactoringFeeAmount,@ReserveRate,@ReserveAmount,@FactoringNetAmount);";
                         List<string> paymtParamToUse = "@BrokerFactoringPmtID,@Date,@brokerName,@brokerNumber,@pmtRefNumber,@pmtAmount,@Payer,@LoadNumber,@MC_Number,@InvoiceNumber,@InvoiceNumberFactoringCo,@payingFor,@pmtKey,@submittedBy,@submittedLocalTime,@FactoringRate,@FactoringAmount,@FactoringFeeAmount,@ReserveRate,@ReserveAmount,@FactoringNetAmount".Split(',').ToList();
 
-                        foreach (factoringPmtTemplate factorPayments in importedData.factorPayments)
+                        foreach (factoringPmtTemplate factorPaymentRow in importedData.factorPayments)
                         {
                             // A factoring row with missing data is reported as not found and
                             // skipped. The remaining rows are still processed.
-                            if (!string.IsNullOrWhiteSpace(factorPayments.isMissing))
+                            if (!string.IsNullOrWhiteSpace(factorPaymentRow.isMissing))
                             {
-                                valToRet.errorMessage = "The columns for the following are required:\n\n" + factorPayments.isMissing + ".\n  Please make sure that your spreadsheet data has all the valid columns.";
-                                notFoundLoads = notFoundLoads + "NOT FOUND IN THE DATABASE - Load Number " + new spaceFormat(factorPayments.LoadNumber, 18).RetStringWithSpaces_PostStr + " : Invoice Number " + factorPayments.InvoiceNumber + "\n";
+                                valToRet.errorMessage = "The columns for the following are required:\n\n" + factorPaymentRow.isMissing + ".\n  Please make sure that your spreadsheet data has all the valid columns.";
+                                notFoundLoads = notFoundLoads + "NOT FOUND IN THE DATABASE - Load Number " + new spaceFormat(factorPaymentRow.LoadNumber, 18).RetStringWithSpaces_PostStr + " : Invoice Number " + factorPaymentRow.InvoiceNumber + "\n";
                                 valToRet.success_ = false;
                                 continue;
                             }
 
                             fundingFromFactorCo pmt = new fundingFromFactorCo
                             {
-                                loadNum = !string.IsNullOrWhiteSpace(factorPayments.LoadNumber) ? factorPayments.LoadNumber.ToUpper() : factorPayments.LoadNumber,
-                                broker = factorPayments.BrokerName,
-                                invoiceNum = !string.IsNullOrWhiteSpace(factorPayments.InvoiceNumber) ? Regex.Match(factorPayments.InvoiceNumber, "[0-9]{4,}").Value.ToString() : factorPayments.InvoiceNumber,
-                                invoiceAmount = factorPayments.FactoringAmount,
-                                FactoringAmount = factorPayments.FactoringAmount,
-                                fee = factorPayments.FactoringFeeAmount,
-                                FactoringNetAmount = factorPayments.FactoringNetAmount,
-                                invoiceFundedDate = factorPayments.Date
+                                loadNum = !string.IsNullOrWhiteSpace(factorPaymentRow.LoadNumber) ? factorPaymentRow.LoadNumber.ToUpper() : factorPaymentRow.LoadNumber,
+                                broker = factorPaymentRow.BrokerName,
+                                invoiceNum = !string.IsNullOrWhiteSpace(factorPaymentRow.InvoiceNumber) ? Regex.Match(factorPaymentRow.InvoiceNumber, "[0-9]{4,}").Value.ToString() : factorPaymentRow.InvoiceNumber,
+                                invoiceAmount = factorPaymentRow.FactoringAmount,
+                                FactoringAmount = factorPaymentRow.FactoringAmount,
+                                fee = factorPaymentRow.FactoringFeeAmount,
+                                FactoringNetAmount = factorPaymentRow.FactoringNetAmount,
+                                invoiceFundedDate = factorPaymentRow.Date
                             };
 
                             // Check Invoice Number First
@@ -1552,7 +1552,7 @@ namespace ELNEBEX.BusinessLogic.files
                                 // Stored load numbers may carry 1 to 5 leading zeros that the
                                 // payment data drops. Each padded form is tried first with an
                                 // equal invoice amount, then with any positive amount.
-                                List<string> shortenedLoadNumberList = new List<string>
+                                List<string> paddedLoadNumberList = new List<string>
                                 {
                                     "00000" + pmt.loadNum,
                                     "0000" + pmt.loadNum,
@@ -1567,7 +1567,7 @@ namespace ELNEBEX.BusinessLogic.files
                                 if (brokerLoadConfirmByInvoice == null)
                                 {
                                     // then with leading zeros added to the load number
-                                    foreach (string lodNum in shortenedLoadNumberList)
+                                    foreach (string lodNum in paddedLoadNumberList)
                                     {
                                         brokerLoadConfirmByInvoice = dtLoadsTable.AsEnumerable().Where(x => x["LoadNumber"].ToString() == lodNum && (double.TryParse(x["LoadInvoiceAmount"].ToString(), out double _outVal2) ? _outVal2 : 0) == (double.TryParse(pmt.invoiceAmount_forDB, out double _outVal3) ? _outVal3 : 0)).FirstOrDefault();
                                         if (brokerLoadConfirmByInvoice != null)
@@ -1577,7 +1577,7 @@ namespace ELNEBEX.BusinessLogic.files
                                     }
                                     if (brokerLoadConfirmByInvoice == null)
                                     {
-                                        foreach (string lodNum in shortenedLoadNumberList)
+                                        foreach (string lodNum in paddedLoadNumberList)
                                         {
                                             brokerLoadConfirmByInvoice = dtLoadsTable.AsEnumerable().Where(x => x["LoadNumber"].ToString() == lodNum && (double.TryParse(x["LoadInvoiceAmount"].ToString(), out double _outVal2) ? _outVal2 : 0) > 0).FirstOrDefault();
                                             if (brokerLoadConfirmByInvoice != null)
@@ -1671,7 +1671,7 @@ namespace ELNEBEX.BusinessLogic.files
                         string eachPmtBrokerInsert = "INSERT IGNORE INTO tblBrokerFactoringPmtsMain (BrokerFactoringPmtID,Date,brokerName,brokerNumber,pmtRefNumber,pmtAmount,Payer,LoadNumber,MC_Number,InvoiceNumber,InvoiceNumberFactoringCo,payingFor,pmtKey,submittedBy,submittedLocalTime) VALUES(@BrokerFactoringPmtID,@Date,@brokerName,@brokerNumber,@pmtRefNumber,@pmtAmount,@Payer,@LoadNumber,@MC_Number,@InvoiceNumber,@InvoiceNumberFactoringCo,@payingFor,@pmtKey,@submittedBy,@submittedLocalTime);";
                         List<string> paymtParamToUseBroker = "@BrokerFactoringPmtID,@Date,@brokerName,@brokerNumber,@pmtRefNumber,@pmtAmount,@Payer,@LoadNumber,@MC_Number,@InvoiceNumber,@InvoiceNumberFactoringCo,@payingFor,@pmtKey,@submittedBy,@submittedLocalTime".Split(',').ToList();
 
-                        foreach (brokerPmtTemplate brokerPayments in importedData.brokerPayments)
+                        foreach (brokerPmtTemplate brokerPaymentRow in importedData.brokerPayments)
                         {
                             if (!string.IsNullOrWhiteSpace(importedData.brokerPayments[0].isMissing))
                             {
@@ -1682,13 +1682,13 @@ namespace ELNEBEX.BusinessLogic.files
 
                             fundingFromFactorCo pmt = new fundingFromFactorCo
                             {
-                                loadNum = !string.IsNullOrWhiteSpace(brokerPayments.LoadNumber) ? brokerPayments.LoadNumber.ToUpper() : brokerPayments.LoadNumber,
-                                broker = brokerPayments.BrokerName,
-                                daysDue = brokerPayments.InvoiceDays,
-                                brokerPmtAmount = brokerPayments.pmtAmount,
-                                brokerPmtDate = brokerPayments.Date,
-                                invoiceNum = !string.IsNullOrWhiteSpace(brokerPayments.InvoiceNumber) ? Regex.Match(brokerPayments.InvoiceNumber, "[0-9]{4,}").Value.ToString() : brokerPayments.InvoiceNumber,
-                                checkOrReferenceNumber = brokerPayments.pmtRefNumber
+                                loadNum = !string.IsNullOrWhiteSpace(brokerPaymentRow.LoadNumber) ? brokerPaymentRow.LoadNumber.ToUpper() : brokerPaymentRow.LoadNumber,
+                                broker = brokerPaymentRow.BrokerName,
+                                daysDue = brokerPaymentRow.InvoiceDays,
+                                brokerPmtAmount = brokerPaymentRow.pmtAmount,
+                                brokerPmtDate = brokerPaymentRow.Date,
+                                invoiceNum = !string.IsNullOrWhiteSpace(brokerPaymentRow.InvoiceNumber) ? Regex.Match(brokerPaymentRow.InvoiceNumber, "[0-9]{4,}").Value.ToString() : brokerPaymentRow.InvoiceNumber,
+                                checkOrReferenceNumber = brokerPaymentRow.pmtRefNumber
                             };
 
                             // Check Invoice Number First
@@ -1700,7 +1700,7 @@ namespace ELNEBEX.BusinessLogic.files
                             }
                             else
                             {
-                                List<string> shortenedLoadNumberList = new List<string>
+                                List<string> paddedLoadNumberList = new List<string>
                                 {
                                     "00000" + pmt.loadNum,
                                     "0000" + pmt.loadNum,
@@ -1714,7 +1714,7 @@ namespace ELNEBEX.BusinessLogic.files
 
                                 if (brokerLoadConfirmByInvoice == null)
                                 {
-                                    foreach(string lodNum in shortenedLoadNumberList)
+                                    foreach(string lodNum in paddedLoadNumberList)
                                     {
                                         brokerLoadConfirmByInvoice = dtLoadsTable.AsEnumerable().Where(x => x["LoadNumber"].ToString() == lodNum && (double.TryParse(x["LoadInvoiceAmount"].ToString(), out double _outVal2) ? _outVal2 : 0) == (double.TryParse(pmt.invoiceAmount_forDB, out double _outVal3) ? _outVal3 : 0)).FirstOrDefault();
                                         if(brokerLoadConfirmByInvoice != null)
@@ -1724,7 +1724,7 @@ namespace ELNEBEX.BusinessLogic.files
                                     }
                                     if (brokerLoadConfirmByInvoice == null)
                                     {
-                                        foreach (string lodNum in shortenedLoadNumberList)
+                                        foreach (string lodNum in paddedLoadNumberList)
                                         {
                                             brokerLoadConfirmByInvoice = dtLoadsTable.AsEnumerable().Where(x => x["LoadNumber"].ToString() == lodNum && (double.TryParse(x["LoadInvoiceAmount"].ToString(), out double _outVal2) ? _outVal2 : 0) > 0).FirstOrDefault();
                                             if (brokerLoadConfirmByInvoice != null)
@@ -1867,7 +1867,7 @@ namespace ELNEBEX.BusinessLogic.files
 
             // A line starting with "client total:" selects the regex layout. Its numbers give the
             // sold total and the fee total.
-            var isPhoenixPDFClientTotals = dataReadArray.Cast<string>().Where(elnebex => elnebex.ToLower().StartsWith("client total:")).ToList();
+            var isPhoenixPDFClientTotals = dataReadArray.Cast<string>().Where(line => line.ToLower().StartsWith("client total:")).ToList();
 
             List<ReadPDFFundingReports> finalList = new List<ReadPDFFundingReports>();
 
@@ -1878,7 +1878,7 @@ namespace ELNEBEX.BusinessLogic.files
 
             // True when any stored invoice number starts with 0. In that case leading zeros are
             // kept on invoice numbers read from the PDF.
-            bool lengthOfInvoice9or10 = (getData.get_dt(@"SELECT LoadInvoiceNumber FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadInvoiceNumber LIKE '0%'").Rows.Count > 0);
+            bool storedInvoiceHasLeadingZero = (getData.get_dt(@"SELECT LoadInvoiceNumber FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadInvoiceNumber LIKE '0%'").Rows.Count > 0);
 
             if (isPhoenixPDFClientTotals.Count() > 0)
             {
@@ -2018,7 +2018,7 @@ namespace ELNEBEX.BusinessLogic.files
             }
 
             // Drop leading zeros from invoice numbers when no stored invoice number starts with 0
-            if (!lengthOfInvoice9or10)
+            if (!storedInvoiceHasLeadingZero)
             {
                 // Leading zeros are removed by round-tripping through a number: "000123456" gives
                 // "123456". Values that do not parse, or parse to zero, are left as they are.
@@ -2028,10 +2028,10 @@ namespace ELNEBEX.BusinessLogic.files
                     {
                         if (invv.InvoiceNumber.StartsWith("0"))
                         {
-                            double _dedInvoiceAmt = double.TryParse(invv.InvoiceNumber, out double _outIntVal) ? _outIntVal : 0;
-                            if (_dedInvoiceAmt > 0)
+                            double invoiceNumberValue = double.TryParse(invv.InvoiceNumber, out double _outIntVal) ? _outIntVal : 0;
+                            if (invoiceNumberValue > 0)
                             {
-                                invv.InvoiceNumber = _dedInvoiceAmt.ToString();
+                                invv.InvoiceNumber = invoiceNumberValue.ToString();
                             }
                         }
                     }
