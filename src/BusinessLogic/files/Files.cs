@@ -46,7 +46,7 @@ namespace ELNEBEX.BusinessLogic.Files
                     else
                     {
                         string full_path_ = server_name + server_sub_directories;
-                        return full_path_.Replace("//", "/").Replace(" ", "").ToString();
+                        return full_path_.Replace("//", "/").Replace(" ", "");
                     }
                 }
             }
@@ -662,8 +662,8 @@ namespace ELNEBEX.BusinessLogic.Files
 
                     for (int option = 0; option < optionToUse.Count; option++)
                     {
-                        filterFileExtensionsToLower = filterFileExtensionsToLower + "*." + optionToUse[option].ToString().ToLower() + ";*." + optionToUse[option].ToString().ToLower() + ";";
-                        filterFileExtensionsToUpper = filterFileExtensionsToUpper + "|" + optionToUseAKA[option].ToString().ToUpper() + "|*." + optionToUse[option].ToString().ToUpper() + ";*." + optionToUse[option].ToString().ToLower();
+                        filterFileExtensionsToLower = filterFileExtensionsToLower + "*." + optionToUse[option].ToLower() + ";*." + optionToUse[option].ToLower() + ";";
+                        filterFileExtensionsToUpper = filterFileExtensionsToUpper + "|" + optionToUseAKA[option].ToUpper() + "|*." + optionToUse[option].ToUpper() + ";*." + optionToUse[option].ToLower();
                     }
 
                     return filterFileExtensionsToLower + filterFileExtensionsToUpper;
@@ -912,8 +912,8 @@ namespace ELNEBEX.BusinessLogic.Files
                 }
 
                 string fileRangeAndSortOrder = "";
-                string fileRangeAndSortOrder_Orig = toReplaceDash.Replace(" ", "").Trim(',').Trim('-').Trim().ToString();
-                fileRangeAndSortOrder_Orig = fileRangeAndSortOrder_Orig.Replace("--", "-").Trim(',').Trim('-').Trim().ToString();
+                string fileRangeAndSortOrder_Orig = toReplaceDash.Replace(" ", "").Trim(',').Trim('-').Trim();
+                fileRangeAndSortOrder_Orig = fileRangeAndSortOrder_Orig.Replace("--", "-").Trim(',').Trim('-').Trim();
                 fileRangeAndSortOrder_Orig = fileRangeAndSortOrder_Orig.Replace("\n", ",");
                 fileRangeAndSortOrder_Orig = fileRangeAndSortOrder_Orig.Replace("\r", ",");
                 fileRangeAndSortOrder_Orig = fileRangeAndSortOrder_Orig.Replace(",,", ",").Trim(',');
@@ -921,7 +921,7 @@ namespace ELNEBEX.BusinessLogic.Files
                 // The whole cleaned string must be one run of digits, dashes and commas. If
                 // anything else is left, the input is handed back unchanged rather than half
                 // expanded.
-                string fileRangeAndSortOrder_Check = Regex.Match(fileRangeAndSortOrder_Orig, @"\b[0-9\-\,]{1,}\b").Value.ToString(); // *** pull out characters as a test
+                string fileRangeAndSortOrder_Check = Regex.Match(fileRangeAndSortOrder_Orig, @"\b[0-9\-\,]{1,}\b").Value; // *** pull out characters as a test
                 if (fileRangeAndSortOrder_Orig != "" && fileRangeAndSortOrder_Check.Length != fileRangeAndSortOrder_Orig.Length)
                 {
                     return toReplaceDash;
@@ -935,7 +935,7 @@ namespace ELNEBEX.BusinessLogic.Files
                 foreach (Match match in matches)  // *** now cycle through each one
                 {
                     string matchValue = "";
-                    string[] valuesMatch = match.Value.ToString().Split('-');
+                    string[] valuesMatch = match.Value.Split('-');
                     int matchFrom = int.Parse(valuesMatch[0]);
                     int matchTo = int.Parse(valuesMatch[1]);
                     int i1 = matchFrom + 1;
@@ -967,7 +967,7 @@ namespace ELNEBEX.BusinessLogic.Files
                     // Stored as "original|replacement", and the replacement is later split on '|'.
                     // Neither side can contain '|', because only digits, commas and dashes get
                     // this far.
-                    ToReplace_matches.Add(string.Format("{0}|{1},{2}{3}", match.Value.ToString(), matchFrom, matchValue, matchTo));
+                    ToReplace_matches.Add(string.Format("{0}|{1},{2}{3}", match.Value, matchFrom, matchValue, matchTo));
                 }
 
                 fileRangeAndSortOrder = fileRangeAndSortOrder_Orig;

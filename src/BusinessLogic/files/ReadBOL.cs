@@ -102,9 +102,9 @@ namespace ELNEBEX.BusinessLogic.Files
                 int indx = j.Index;
                 // Each party keyword is paired with the first address that starts after it, for
                 // example "SHIPPER is DALLAS, TX 75201". Hyphens are removed from the address.
-                string str = address.Cast<Match>().Where(mat => mat.Index > indx).Select(mat => mat.Value.ToString().Replace("-", "")).FirstOrDefault();
+                string str = address.Cast<Match>().Where(mat => mat.Index > indx).Select(mat => mat.Value.Replace("-", "")).FirstOrDefault();
                 if (str != null)
-                    partyAddresses.Add(j.Value.ToString() + " is " + str);
+                    partyAddresses.Add(j.Value + " is " + str);
             }
 
             // Both a party keyword (shipper, consignee, origin and similar) and bill-of-lading
@@ -123,21 +123,21 @@ namespace ELNEBEX.BusinessLogic.Files
                         // 2000-01-01 are removed as well.
                         List<DateTime> stop_dates = dates
                             .Cast<Match>()
-                            .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value.ToString(), out dd) ? dd : new DateTime(2000, 1, 1) }; })
+                            .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value, out dd) ? dd : new DateTime(2000, 1, 1) }; })
                             .Where(a => a.dates > new DateTime(2000, 1, 1))
                             .Select(a => a.dates)
                             .ToList();
 
                         List<DateTime> stop_dates_daybefore = dates
                             .Cast<Match>()
-                            .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value.ToString(), out dd) ? dd : new DateTime(2000, 1, 1) }; })
+                            .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value, out dd) ? dd : new DateTime(2000, 1, 1) }; })
                             .Where(a => a.dates > new DateTime(2000, 1, 1))
                             .Select(a => a.dates.AddDays(-1))
                             .ToList();
 
                         List<DateTime> stop_dates_dayafter = dates
                             .Cast<Match>()
-                            .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value.ToString(), out dd) ? dd : new DateTime(2000, 1, 1) }; })
+                            .Select(mat => { DateTime dd; return new { mat, dates = DateTime.TryParse(mat.Value, out dd) ? dd : new DateTime(2000, 1, 1) }; })
                             .Where(a => a.dates > new DateTime(2000, 1, 1))
                             .Select(a => a.dates.AddDays(1))
                             .ToList();
@@ -150,7 +150,7 @@ namespace ELNEBEX.BusinessLogic.Files
 
                         List<string> stop_addresses = address
                             .Cast<Match>()
-                            .Select(mat => new { mat, addresss = mat.Value.ToString() })
+                            .Select(mat => new { mat, addresss = mat.Value })
                             .Select(a => new { a, addresssFormatted = Regex.Replace(a.addresss, "[^a-zA-Z0-9\\,\\s]", " ") })
                             .Select(a => new { a, addressFormattedFinal = string.Join(" ", a.addresssFormatted.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries)) })
                             .Select(a => a.addressFormattedFinal)

@@ -178,7 +178,7 @@ namespace ELNEBEX.BusinessLogic.Files
                     // "DateTime". That name then picks the parse branch. If the message has no
                     // such token, LastOrDefault is null and Replace throws, and nothing here
                     // catches it.
-                    propType = System.Text.RegularExpressions.Regex.Matches(ex.Message, @"(System\.)+[a-zA-Z]{3,}").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value.ToString()).LastOrDefault().Replace("System.", "");
+                    propType = System.Text.RegularExpressions.Regex.Matches(ex.Message, @"(System\.)+[a-zA-Z]{3,}").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).LastOrDefault().Replace("System.", "");
                 }
 
                 if (propType.ToLower().Contains("int"))

@@ -44,10 +44,10 @@ namespace ELNEBEX.BusinessLogic.files
 
                     for (int i = 0; i < fileTypes.Count; i++)
                     {
-                        inputForCaption += "*." + fileTypes[i].ToString().ToLower() + ";" + "*." + fileTypes[i].ToString().ToLower() + ";";
+                        inputForCaption += "*." + fileTypes[i].ToLower() + ";" + "*." + fileTypes[i].ToLower() + ";";
                         // Each entry starts with "|", which separates it from the combined entry
                         // and keeps the filter's description and pattern parts alternating.
-                        inputForFileNameFilters += "|" + fileTypesAKA[i].ToString().ToUpper() + "|" + "*." + fileTypes[i].ToString().ToUpper() + ";" + "*." + fileTypes[i].ToString().ToLower();
+                        inputForFileNameFilters += "|" + fileTypesAKA[i].ToUpper() + "|" + "*." + fileTypes[i].ToUpper() + ";" + "*." + fileTypes[i].ToLower();
                     }
 
                     // For "Images", "jpg,png" and "JPEG,PNG", the result is

@@ -987,7 +987,7 @@ namespace ELNEBEX.BusinessLogic.files
                 try
                 {
                     // checks if time properties are missing
-                    if (importedData.fuelTransactions.Cast<fuelTransactionTemplate>().Where(t => t.Time == "00:00" || t.Time == "00:00:00" || t.Time == "00:00 AM" || t.Time == "00:00:00 AM").Count() == (importedData.fuelTransactions).Count)
+                    if (importedData.fuelTransactions.Where(t => t.Time == "00:00" || t.Time == "00:00:00" || t.Time == "00:00 AM" || t.Time == "00:00:00 AM").Count() == (importedData.fuelTransactions).Count)
                     {
                         valToRet.errorMessage = "The time column is either missing or has invalid data. Please make sure that your spreadsheet data has a valid transaction time column.";
                         justProcessed = "Time column is required!";
@@ -1531,7 +1531,7 @@ namespace ELNEBEX.BusinessLogic.files
                             {
                                 loadNum = !string.IsNullOrWhiteSpace(factorPaymentRow.LoadNumber) ? factorPaymentRow.LoadNumber.ToUpper() : factorPaymentRow.LoadNumber,
                                 broker = factorPaymentRow.BrokerName,
-                                invoiceNum = !string.IsNullOrWhiteSpace(factorPaymentRow.InvoiceNumber) ? Regex.Match(factorPaymentRow.InvoiceNumber, "[0-9]{4,}").Value.ToString() : factorPaymentRow.InvoiceNumber,
+                                invoiceNum = !string.IsNullOrWhiteSpace(factorPaymentRow.InvoiceNumber) ? Regex.Match(factorPaymentRow.InvoiceNumber, "[0-9]{4,}").Value : factorPaymentRow.InvoiceNumber,
                                 invoiceAmount = factorPaymentRow.FactoringAmount,
                                 FactoringAmount = factorPaymentRow.FactoringAmount,
                                 fee = factorPaymentRow.FactoringFeeAmount,
@@ -1687,7 +1687,7 @@ namespace ELNEBEX.BusinessLogic.files
                                 daysDue = brokerPaymentRow.InvoiceDays,
                                 brokerPmtAmount = brokerPaymentRow.pmtAmount,
                                 brokerPmtDate = brokerPaymentRow.Date,
-                                invoiceNum = !string.IsNullOrWhiteSpace(brokerPaymentRow.InvoiceNumber) ? Regex.Match(brokerPaymentRow.InvoiceNumber, "[0-9]{4,}").Value.ToString() : brokerPaymentRow.InvoiceNumber,
+                                invoiceNum = !string.IsNullOrWhiteSpace(brokerPaymentRow.InvoiceNumber) ? Regex.Match(brokerPaymentRow.InvoiceNumber, "[0-9]{4,}").Value : brokerPaymentRow.InvoiceNumber,
                                 checkOrReferenceNumber = brokerPaymentRow.pmtRefNumber
                             };
 
@@ -1867,7 +1867,7 @@ namespace ELNEBEX.BusinessLogic.files
 
             // A line starting with "client total:" selects the regex layout. Its numbers give the
             // sold total and the fee total.
-            var isPhoenixPDFClientTotals = dataReadArray.Cast<string>().Where(line => line.ToLower().StartsWith("client total:")).ToList();
+            var isPhoenixPDFClientTotals = dataReadArray.Where(line => line.ToLower().StartsWith("client total:")).ToList();
 
             List<ReadPDFFundingReports> finalList = new List<ReadPDFFundingReports>();
 
@@ -1884,7 +1884,7 @@ namespace ELNEBEX.BusinessLogic.files
             {
                 // Takes runs of at least 4 digits, commas or dots. The first is the invoice total
                 // and the third the fee total; at least three runs are needed.
-                List<string> clientTotalAmts = Regex.Matches(isPhoenixPDFClientTotals.FirstOrDefault().ToString(), @"[0-9\,\.]{4,}").Cast<Match>().Select(m => m.Value?.ToString()).ToList();
+                List<string> clientTotalAmts = Regex.Matches(isPhoenixPDFClientTotals.FirstOrDefault(), @"[0-9\,\.]{4,}").Cast<Match>().Select(m => m.Value).ToList();
                 if(clientTotalAmts.Count > 2)
                 {
                     confirmTotal1 = clientTotalAmts[0].Trim();
@@ -1896,10 +1896,10 @@ namespace ELNEBEX.BusinessLogic.files
                     int? invoiceNumLength = InvoiceAndLoadNumbers?.LoadInvoiceNumber.Length;
 
                     // The paid date is the first line that contains exactly one date.
-                    string datePaid = dataReadArray.Select(str => new { str, matc = Regex.Matches(str, @"(?<FundingDate>[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4})+") }).Where(a => a.matc.Count == 1).Select(a => a.matc[0].Groups["FundingDate"]?.Value.ToString()).FirstOrDefault();
+                    string datePaid = dataReadArray.Select(str => new { str, matc = Regex.Matches(str, @"(?<FundingDate>[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4})+") }).Where(a => a.matc.Count == 1).Select(a => a.matc[0].Groups["FundingDate"]?.Value).FirstOrDefault();
 
                     string regexForPmt = @"(?<InvoiceNumber>[0-9]{" + invoiceNumLength + @",})+\s(?<InvoiceDate>[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4})+\s(?<InvoiceAmount>[0-9\,\.]{4,})+\s(?<DateDue>[0-9]{1,2}\/[0-9]{1,2}\/[0-9]{2,4})+\s(?<AdvanceRate>[0-9\,\.]{4,})+\s(?<AdvanceAmount>[0-9\,\.]{4,})+\s(?<Fee>[0-9\,\.]{4,})+";
-                    finalList = dataReadArray.Select(str => new { str, matchh = Regex.Match(str, regexForPmt) }).Where(a => a.matchh.Success).Select(a => new ReadPDFFundingReports { InvoiceNumber = a.matchh.Groups["InvoiceNumber"]?.Value.ToString(), DatePaid = datePaid, FactoredAmount = a.matchh.Groups["InvoiceAmount"]?.Value.ToString(), FeeAmount = a.matchh.Groups["Fee"]?.Value.ToString(), ReserveAmount = "0.00", FundedAmount = a.matchh.Groups["AdvanceAmount"]?.Value.ToString()}).ToList();
+                    finalList = dataReadArray.Select(str => new { str, matchh = Regex.Match(str, regexForPmt) }).Where(a => a.matchh.Success).Select(a => new ReadPDFFundingReports { InvoiceNumber = a.matchh.Groups["InvoiceNumber"]?.Value, DatePaid = datePaid, FactoredAmount = a.matchh.Groups["InvoiceAmount"]?.Value, FeeAmount = a.matchh.Groups["Fee"]?.Value, ReserveAmount = "0.00", FundedAmount = a.matchh.Groups["AdvanceAmount"]?.Value}).ToList();
                 }
 
                 isPhoenixPDF = false;
@@ -1929,7 +1929,7 @@ namespace ELNEBEX.BusinessLogic.files
                 // and reserve, and the first token holding an invoice number of 4 or more digits.
                 // The properties are filled from the last four tokens in the order factored, fee,
                 // reserve, funded.
-                finalList = dataReadArray.Select(str => new { str, vals = str.Split(' ') }).Where(a => a.vals.Length > (7) && DateTime.TryParse(a.vals[a.vals.Length - 5], out DateTime _outDate) && double.TryParse(a.vals[a.vals.Length - 4], out double _outInvAmount) && double.TryParse(a.vals[a.vals.Length - 3], out double _outFee) && double.TryParse(a.vals[a.vals.Length - 2], out double _outFundedAmount) && double.TryParse(a.vals[a.vals.Length - 1], out double _outReserveAmount)).Select(a => new { a, invoiceNum_ = Regex.Match(a.vals[0], "[0-9]{4,}")?.Value.ToString() }).Where(a => !(string.IsNullOrWhiteSpace(a.invoiceNum_))).Select(a => new ReadPDFFundingReports { InvoiceNumber = a.invoiceNum_, DatePaid = a.a.vals[a.a.vals.Length - 5], FactoredAmount = a.a.vals[a.a.vals.Length - 4], FeeAmount = a.a.vals[a.a.vals.Length - 3], ReserveAmount = a.a.vals[a.a.vals.Length - 2], FundedAmount = a.a.vals[a.a.vals.Length - 1] }).ToList();
+                finalList = dataReadArray.Select(str => new { str, vals = str.Split(' ') }).Where(a => a.vals.Length > (7) && DateTime.TryParse(a.vals[a.vals.Length - 5], out DateTime _outDate) && double.TryParse(a.vals[a.vals.Length - 4], out double _outInvAmount) && double.TryParse(a.vals[a.vals.Length - 3], out double _outFee) && double.TryParse(a.vals[a.vals.Length - 2], out double _outFundedAmount) && double.TryParse(a.vals[a.vals.Length - 1], out double _outReserveAmount)).Select(a => new { a, invoiceNum_ = Regex.Match(a.vals[0], "[0-9]{4,}")?.Value }).Where(a => !(string.IsNullOrWhiteSpace(a.invoiceNum_))).Select(a => new ReadPDFFundingReports { InvoiceNumber = a.invoiceNum_, DatePaid = a.a.vals[a.a.vals.Length - 5], FactoredAmount = a.a.vals[a.a.vals.Length - 4], FeeAmount = a.a.vals[a.a.vals.Length - 3], ReserveAmount = a.a.vals[a.a.vals.Length - 2], FundedAmount = a.a.vals[a.a.vals.Length - 1] }).ToList();
             }
 
             if (finalList.Count < 1)
@@ -1943,7 +1943,7 @@ namespace ELNEBEX.BusinessLogic.files
                     .Where(a => a.vals.Length > (5) && DateTime.TryParse(a.vals[a.vals.Length - 3], out DateTime _outDate) && double.TryParse(a.vals[a.vals.Length - 2], out double _outInvAmount) && double.TryParse(a.vals[a.vals.Length - 1], out double _outReserveAmount))
                     .Select(a => new { a.vals, factorAmt = double.TryParse(a.vals[a.vals.Length - 2], out double _outFactor) ? _outFactor : 0 })
                     .Select(a => new { a.vals, a.factorAmt, feeAmount = a.factorAmt * factorPercent })
-                    .Select(a => new { a.vals, a.factorAmt, a.feeAmount, invoiceNum_ = Regex.Match(a.vals[0], "[0-9]{4,}")?.Value.ToString() })
+                    .Select(a => new { a.vals, a.factorAmt, a.feeAmount, invoiceNum_ = Regex.Match(a.vals[0], "[0-9]{4,}")?.Value })
                     .Where(a => !(string.IsNullOrWhiteSpace(a.invoiceNum_)))
                     .Select(a => new { a.vals, a.factorAmt, a.feeAmount, a.invoiceNum_, date_paid = DateTime.TryParse(a.vals[a.vals.Length - 3], out DateTime _outDatePaid) ? _outDatePaid : DateTime.MinValue })
                     .Select(a => new { a.vals, a.factorAmt, a.feeAmount, a.invoiceNum_, a.date_paid, load_number = a.vals[a.vals.Length - 4].Trim() })
@@ -1969,7 +1969,7 @@ namespace ELNEBEX.BusinessLogic.files
                 {
                     string[] valueSplitted = dataReadArray[i].Split(' ');
 
-                    string invoiceNum_ = Regex.Match(valueSplitted[0], "[0-9]{4,}")?.Value.ToString();
+                    string invoiceNum_ = Regex.Match(valueSplitted[0], "[0-9]{4,}")?.Value;
 
                     if (finalList.Where(a => a.InvoiceNumber == invoiceNum_).Count() < 1)
                     {
@@ -2046,7 +2046,7 @@ namespace ELNEBEX.BusinessLogic.files
                 {
                     invv.InvoiceNumberELNEBEX = invv.InvoiceNumber;
                     if (string.IsNullOrWhiteSpace(invv.LoadNumber))
-                    { invv.LoadNumber = loadNumInv.ToString(); }
+                    { invv.LoadNumber = loadNumInv; }
                 }
                 else
                 {
@@ -2195,10 +2195,10 @@ namespace ELNEBEX.BusinessLogic.files
                 .ToList();
             // The file is accepted when more than one configured entry matches, or when the only
             // match is the keyword "gulf coast".
-            if (dataParsedToWorkWith.ToList().Count > 1 || (dataParsedToWorkWith.ToList().Count == 1 && (dataParsedToWorkWith.FirstOrDefault())?.KeyWord == "gulf coast"))
+            if (dataParsedToWorkWith.Count > 1 || (dataParsedToWorkWith.Count == 1 && (dataParsedToWorkWith.FirstOrDefault())?.KeyWord == "gulf coast"))
             {
                 List<ReadPDFFundingReports> dataParsedToWorkWith2 = getFunding(dataReadArray);
-                string InvoiceNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.InvoiceNumber != null).Select(a => "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(a.InvoiceNumber.ToString()) + "'").ToArray());
+                string InvoiceNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.InvoiceNumber != null).Select(a => "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(a.InvoiceNumber) + "'").ToArray());
                 DataTable dtLoads = new DataTable();
                 // A list of quoted numbers longer than 4 characters means at least one real
                 // invoice number.
@@ -2359,11 +2359,11 @@ namespace ELNEBEX.BusinessLogic.files
                 .ToList();
             // Unlike GetPhoenixFunding, this requires more than one matching configured entry; a
             // single match is never enough.
-            if (dataParsedToWorkWith.ToList().Count > 1)
+            if (dataParsedToWorkWith.Count > 1)
             {
                 List<ReadPDFFundingReports> dataParsedToWorkWith2 = getFunding(dataReadArray);
-                string InvoiceNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.InvoiceNumber != null).Select(a => "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(a.InvoiceNumber.ToString()) + "'").ToArray());
-                string LoadNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.LoadNumber != null).Select(a => "'" + a.LoadNumber.ToString() + "'").ToArray());
+                string InvoiceNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.InvoiceNumber != null).Select(a => "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(a.InvoiceNumber) + "'").ToArray());
+                string LoadNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.LoadNumber != null).Select(a => "'" + a.LoadNumber + "'").ToArray());
                 DataTable dtLoads = new DataTable();
                 if (InvoiceNums.Length > 4)
                 {
@@ -2516,11 +2516,11 @@ namespace ELNEBEX.BusinessLogic.files
                 .ToList();
             // Same rule: more than one matching configured entry is required before the PDF is
             // parsed.
-            if (dataParsedToWorkWith.ToList().Count > 1)
+            if (dataParsedToWorkWith.Count > 1)
             {
                 List<ReadPDFFundingReports> dataParsedToWorkWith2 = getFunding(dataReadArray);
-                string InvoiceNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.InvoiceNumber != null).Select(a => "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(a.InvoiceNumber.ToString()) + "'").ToArray());
-                string LoadNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.LoadNumber != null).Select(a => "'" + a.LoadNumber.ToString() + "'").ToArray());
+                string InvoiceNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.InvoiceNumber != null).Select(a => "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(a.InvoiceNumber) + "'").ToArray());
+                string LoadNums = String.Join(",", dataParsedToWorkWith2.Where(a => a.LoadNumber != null).Select(a => "'" + a.LoadNumber + "'").ToArray());
                 DataTable dtLoads = new DataTable();
                 if (InvoiceNums.Length > 4)
                 {
