@@ -1244,10 +1244,9 @@ namespace ELNEBEX.BusinessLogic.Files
             {
                 try
                 {
-                    string inputPdfPath_ = inputFile;
                     // split for each page with numbers! so 1,2,3
                     var timeStamp_ = DateTime.Now.Ticks.ToString().Substring(10);
-                    PdfReader reader = new PdfReader(inputPdfPath_);
+                    PdfReader reader = new PdfReader(inputFile);
                     int pageCount = 0;
                     for (int pageNumber = 1; pageNumber <= reader.NumberOfPages; pageNumber++)
                     {
@@ -1306,8 +1305,6 @@ namespace ELNEBEX.BusinessLogic.Files
         /// </summary>
         public static string AddCompanyStationary(string docToAddLetterHead, string letterHeadToAdd, string docSignedStamped, int pageNumberToStamp = 0) // 0  All pages
         {
-            string adddedLetterHead = docSignedStamped;
-
             // Both readers are opened outside the try, so a missing or corrupt input throws to the
             // caller. The finally block only runs once both have opened.
             PdfReader reader = new PdfReader(docToAddLetterHead);
@@ -1344,7 +1341,7 @@ namespace ELNEBEX.BusinessLogic.Files
                 reader.Dispose();
             }
 
-            return adddedLetterHead;
+            return docSignedStamped;
         }
         
         public static string stampSignatureItself = "";

@@ -85,8 +85,7 @@ namespace ELNEBEX.BusinessLogic.Files
             // Every run of line breaks, tabs and spaces collapses to a single space, so the
             // patterns below can match text that OCR split across lines.
             var read_words_ = BOL_Str.ToUpper().Split(new[] { "\r\n", "\t\n", " ", "\t", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-            string BOL_Str_String_ = string.Join(" ", read_words_);
-            BOL_Str = BOL_Str_String_;
+            BOL_Str = string.Join(" ", read_words_);
             var partyKeywords = Regex.Matches(BOL_Str.ToUpper(), "(SHIP FROM|SHIP TO|FROM SHIPPER|SHIPPER|CONSIGNEE|ORIGIN|DESTINATION)");
             var bol = Regex.Matches(BOL_Str.ToUpper(), "(BILL OF LADING|OF LADING|LADING|BILL)");
             var dates = Regex.Matches(BOL_Str.ToUpper(), date_regex);

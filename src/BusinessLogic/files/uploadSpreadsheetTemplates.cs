@@ -269,7 +269,7 @@ namespace ELNEBEX.BusinessLogic.files
         /// </summary>
         public static Dictionary<string, string> chartDictionary()
         {
-            Dictionary<string, string> chartDict = new Dictionary<string, string>
+            return new Dictionary<string, string>
             {   
                 {"Additives", @"414"},
                 {"Cash Advance", "311"},
@@ -284,8 +284,6 @@ namespace ELNEBEX.BusinessLogic.files
                 {"Truck Care Maintenance", "402"},
                 {"Washer Fluid", @"402"}
             };
-
-           return chartDict;
         }
         /// <summary>
         /// Resolves an account number in three steps: an all-digit accNumber as given, then
@@ -1133,8 +1131,7 @@ namespace ELNEBEX.BusinessLogic.files
                                         colCode = dtFuelCardConfigDictAccName[0].ledger_acc_code;
                                     }
 
-                                    string expKey = "";
-                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, expKey));
+                                    rawValuesList.Add(getValueList(raw, qty, amt, col, colCode, card_by, Helper.carrier.Item1, submittedByFrDB, submittedDateTimeFrDB, ""));
 
                                     fuelTransact.expQuantity = qty;
                                     fuelTransact.expAmount = amt;
