@@ -113,7 +113,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
             {
                 // File length is capped at uint.MaxValue (4294967295) so Convert.ToUInt32 cannot
                 // overflow; a 5 GB file is stored as 4294967295 bytes.
-                uint doc_Size = Convert.ToUInt32(Math.Min((new FileInfo(doc_Path_Source)).Length, 4294967295L));
+                uint doc_Size = Convert.ToUInt32(Math.Min((new FileInfo(doc_Path_Source)).Length, uint.MaxValue));
                 // INSERT IGNORE with DocKey built from name, size, date, load, other ID,
                 // department, carrier and title means a second submit of the same document with
                 // the same values adds no row if DocKey is unique, and the statement does not
