@@ -241,17 +241,17 @@ namespace ELNEBEX.BusinessLogic.invoices
                 {
                     string innerPages = "";
                     string[] rangeEnds = ma.Value.ToString().Split('-');
-                    int x = int.Parse(rangeEnds[0]);
-                    int y = int.Parse(rangeEnds[1]);
-                    int x1 = x + 1;
-                    int x2 = x - 1;
+                    int fromPage = int.Parse(rangeEnds[0]);
+                    int toPage = int.Parse(rangeEnds[1]);
+                    int ascendingStart = fromPage + 1;
+                    int descendingStart = fromPage - 1;
                     int count = 0;
                     // This caps each range at 10001 inner pages, so a huge span cannot build an
                     // unbounded string.
                     int max = 10000;
-                    if (x <= y)
+                    if (fromPage <= toPage)
                     {
-                        for (int i = x1; i < y; i++)
+                        for (int i = ascendingStart; i < toPage; i++)
                         {
                             innerPages += string.Format("{0},", i);
                             count++;
@@ -261,9 +261,9 @@ namespace ELNEBEX.BusinessLogic.invoices
                             }
                         }
                     }
-                    else if (x > y)
+                    else if (fromPage > toPage)
                     {
-                        for (int i = x2; i > y; i--)
+                        for (int i = descendingStart; i > toPage; i--)
                         {
                             innerPages += string.Format("{0},", i);
                             count++;
@@ -275,7 +275,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     }
                     // The entry is stored as "original|expanded". The original text is later
                     // replaced by the expanded list in the cleaned string.
-                    pages.Add(string.Format("{0}|{1},{2}{3}", ma.Value.ToString(), x, innerPages, y));
+                    pages.Add(string.Format("{0}|{1},{2}{3}", ma.Value.ToString(), fromPage, innerPages, toPage));
                 }
                 toReturn = toReplace;
                 foreach (var page in pages)
