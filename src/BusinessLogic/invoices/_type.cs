@@ -98,39 +98,39 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                DateTime couldBeFactored = DateTime.Today;
+                DateTime today = DateTime.Today;
                 // When no usable invoice or factored date exists this stays at year 1, so the gap
                 // to today is far over 10000 days and gets reset to 0 below.
                 DateTime shouldBeFactored = new DateTime(1, 1, 1);
                 DateTime shouldBePaid = new DateTime(1, 1, 1);
 
-                DateTime lI = new DateTime();
+                DateTime invoiceDate = new DateTime();
                 if (!string.IsNullOrWhiteSpace(this.LoadInvoiceDate.ToString()))
                 {
-                    if (DateTime.TryParse(this.LoadInvoiceDate.ToString(), out lI))
+                    if (DateTime.TryParse(this.LoadInvoiceDate.ToString(), out invoiceDate))
                     {
-                        if (lI > new DateTime(2010, 01, 01))
+                        if (invoiceDate > new DateTime(2010, 01, 01))
                         {
-                            shouldBeFactored = lI;
+                            shouldBeFactored = invoiceDate;
                         }
                     }
                 }
 
-                DateTime lD = new DateTime();
+                DateTime factoredDate = new DateTime();
                 if (!string.IsNullOrWhiteSpace(this.LoadFactoredDate.ToString()))
                 {
-                    if (DateTime.TryParse(this.LoadFactoredDate.ToString(), out lD))
+                    if (DateTime.TryParse(this.LoadFactoredDate.ToString(), out factoredDate))
                     {
-                        if (lD > new DateTime(2010, 01, 01))
+                        if (factoredDate > new DateTime(2010, 01, 01))
                         {
                             // Checked after the invoice date, so a valid factored date overrides
                             // it.
-                            shouldBeFactored = lD;
+                            shouldBeFactored = factoredDate;
                         }
                     }
                 }                
 
-                shouldBePaid = couldBeFactored;
+                shouldBePaid = today;
                 DateTime receiptDate = new DateTime();
                 if (!string.IsNullOrWhiteSpace(this.LoadBrokerAmountReceiptDate.ToString()))
                 {
@@ -166,10 +166,10 @@ namespace ELNEBEX.BusinessLogic.invoices
             get
             {
                 // Non-numeric, zero or negative NotesSource shows as an empty cell.
-                int tint = 0;
-                int.TryParse(NotesSource, out tint);
-                if (tint <= 0) { return ""; }
-                return tint.ToString();
+                int notesNumber = 0;
+                int.TryParse(NotesSource, out notesNumber);
+                if (notesNumber <= 0) { return ""; }
+                return notesNumber.ToString();
             }
         }
         public string NotesSource { get; set; }
@@ -180,9 +180,9 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 // Round-trips through the current culture's number format; a value that does not
                 // parse back comes out as 0.
-                double invValue = 0;
-                double.TryParse(this.LoadInvoiceAmount.ToString(), out invValue);
-                return invValue;
+                double amount = 0;
+                double.TryParse(this.LoadInvoiceAmount.ToString(), out amount);
+                return amount;
             }
         }
 
@@ -190,9 +190,9 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                double invValue = 0;
-                double.TryParse(this.LoadFactoredAmount.ToString(), out invValue);
-                return invValue;
+                double amount = 0;
+                double.TryParse(this.LoadFactoredAmount.ToString(), out amount);
+                return amount;
             }
         }
 
@@ -200,9 +200,9 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                double invValue = 0;
-                double.TryParse(this.LoadFactoredAmountFee.ToString(), out invValue);
-                return invValue;
+                double amount = 0;
+                double.TryParse(this.LoadFactoredAmountFee.ToString(), out amount);
+                return amount;
             }
         }
 
@@ -210,9 +210,9 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                double invValue = 0;
-                double.TryParse(this.LoadFactoredAmountReceipt.ToString(), out invValue);
-                return invValue;
+                double amount = 0;
+                double.TryParse(this.LoadFactoredAmountReceipt.ToString(), out amount);
+                return amount;
             }
         }
 
@@ -220,9 +220,9 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                double invValue = 0;
-                double.TryParse(this.LoadBrokerAmountReceipt.ToString(), out invValue);
-                return invValue;
+                double amount = 0;
+                double.TryParse(this.LoadBrokerAmountReceipt.ToString(), out amount);
+                return amount;
             }
         }
 
@@ -230,9 +230,9 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                double invValue = 0;
-                double.TryParse(this.LoadReserveAmountReceipt.ToString(), out invValue);
-                return invValue;
+                double amount = 0;
+                double.TryParse(this.LoadReserveAmountReceipt.ToString(), out amount);
+                return amount;
             }
         }
 
@@ -240,37 +240,37 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                Color invValue = Color.LightGreen;
+                Color color = Color.LightGreen;
                 // Red means nothing received yet; any nonzero amount, even negative, shows green.
                 if (this.netPdAmount == 0)
                 {
-                    invValue = Color.Red;
+                    color = Color.Red;
                 }
-                return invValue;
+                return color;
             }
         }
         public Color brokerColor
         {
             get
             {
-                Color invValue = Color.LightGreen;
+                Color color = Color.LightGreen;
                 if (this.brokerAmount == 0)
                 {
-                    invValue = Color.Red;
+                    color = Color.Red;
                 }
-                return invValue;
+                return color;
             }
         }
         public Color reserveColor
         {
             get
             {
-                Color invValue = Color.LightGreen;
+                Color color = Color.LightGreen;
                 if (this.reserveAmount == 0)
                 {
-                    invValue = Color.Red;
+                    color = Color.Red;
                 }
-                return invValue;
+                return color;
             }
         }
 
@@ -278,12 +278,12 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                Color invValue = Color.LightGreen;
+                Color color = Color.LightGreen;
                 if (this.invAmount != this.factAmount)
                 {
-                    invValue = Color.Orange;
+                    color = Color.Orange;
                 }
-                return invValue;
+                return color;
             }
         }
 
@@ -291,15 +291,15 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             get
             {
-                Color invValue = Color.LightGreen;
+                Color color = Color.LightGreen;
                 // Orange when the factor parts add up to more than the factored amount, or the
                 // broker paid more than the factored or invoiced amount. E.g. factored 1000, fee
                 // 30, net 900, reserve 100 gives -30, orange.
                 if ((this.factAmount-this.feeAmount-this.netPdAmount-this.reserveAmount) < 0 || this.brokerAmount-this.factAmount > 0 || this.brokerAmount - this.invAmount > 0)
                 {
-                    invValue = Color.Orange;
+                    color = Color.Orange;
                 }
-                return invValue;
+                return color;
             }
         }
 
@@ -309,9 +309,9 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 // Both remainders are padded to 12 characters so the FACTORING and BROKER parts
                 // line up across rows.
-                formats.spaceFormat ff = new formats.spaceFormat(formats.format.moneyFormat_to_display((this.factAmount - this.feeAmount - this.netPdAmount - this.reserveAmount).ToString()) ?? "", 12);
-                formats.spaceFormat bb = new formats.spaceFormat(formats.format.moneyFormat_to_display((this.invAmount - this.brokerAmount).ToString()) ?? "", 12);
-                string invValue = $"FACTORING: {ff.RetStringWithSpaces_PreStr}       BROKER: {bb.RetStringWithSpaces_PreStr}";
+                formats.spaceFormat factoringRemainder = new formats.spaceFormat(formats.format.moneyFormat_to_display((this.factAmount - this.feeAmount - this.netPdAmount - this.reserveAmount).ToString()) ?? "", 12);
+                formats.spaceFormat brokerRemainder = new formats.spaceFormat(formats.format.moneyFormat_to_display((this.invAmount - this.brokerAmount).ToString()) ?? "", 12);
+                string invValue = $"FACTORING: {factoringRemainder.RetStringWithSpaces_PreStr}       BROKER: {brokerRemainder.RetStringWithSpaces_PreStr}";
                 return invValue;
             }
         }
