@@ -94,16 +94,16 @@ namespace ELNEBEX.BusinessLogic.invoices
         /// </summary>
         public static settlement_options settle_options()
         {
-            settlement_options reval = new settlement_options();
+            settlement_options options = new settlement_options();
             if(validate.validateActions.confirmAction
                 ("WIRE", "SELECT WIRE OR ACH FROM FACTORING (ACH IS THE DEFAULT)",
                 "For wire, enter 'WIRE' or for ach enter 'ACH' below",
                 "Type 'WIRE' or 'ACH' in capitals here, to proceed", "", "") == "Yes")
             {
-                reval.ach_ = false;
-                reval.wire_ = true;
+                options.ach_ = false;
+                options.wire_ = true;
             }
-            return reval;
+            return options;
         }
 
         public createFactoringPackage(DataTable master_DT, DataTable masterDT_Docs, List<invoice> t_Invoices = null, 
@@ -111,10 +111,10 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             running_a_test_or_training_on_factoring = Helper.running_a_test_or_training_on_factoring;
 
-            var x = ELNEBEX.DataAccess.getData.get_dt("SELECT ListItem FROM tblListItems WHERE Category = 'FileCheckTimeDelayMilliSeconds'");
+            var delaySettingRows = ELNEBEX.DataAccess.getData.get_dt("SELECT ListItem FROM tblListItems WHERE Category = 'FileCheckTimeDelayMilliSeconds'");
             // Only a positive integer from tblListItems replaces the 25000 ms default. The field
             // is static, so the new value also applies to later instances in the same process.
-            if (x.Rows.Count > 0 && int.TryParse(x.Rows[0]["ListItem"].ToString(), out int fDelayMilliSec) && fDelayMilliSec > 0) 
+            if (delaySettingRows.Rows.Count > 0 && int.TryParse(delaySettingRows.Rows[0]["ListItem"].ToString(), out int fDelayMilliSec) && fDelayMilliSec > 0) 
                 ftp_delay_before_rechecking_in_milliseconds = fDelayMilliSec;
 
             factorCo = new factoringCompany();
@@ -510,14 +510,14 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     if (File.Exists(lgPath))
                     {
-                        iTextSharp.text.Image IEppImg = iTextSharp.text.Image.GetInstance(lgPath);
+                        iTextSharp.text.Image logoImage = iTextSharp.text.Image.GetInstance(lgPath);
 
-                        IEppImg.ScaleToFit(140f, 175);
+                        logoImage.ScaleToFit(140f, 175);
                         // The logo is placed at an absolute page position. On LETTER (612 x 792
                         // pt) this is x = 612 - 20 - 540 = 52 and y = 792 - 20 - 56 = 716, above
                         // the title line.
-                        IEppImg.SetAbsolutePosition(doc.PageSize.Width - 20 - 540, doc.PageSize.Height - 20 - 56);
-                        doc.Add(IEppImg);
+                        logoImage.SetAbsolutePosition(doc.PageSize.Width - 20 - 540, doc.PageSize.Height - 20 - 56);
+                        doc.Add(logoImage);
                     }
                     iTextSharp.text.Phrase blank = new iTextSharp.text.Phrase
                         (
@@ -814,11 +814,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     if (File.Exists(lgPath))
                     {
-                        iTextSharp.text.Image IEppImg = iTextSharp.text.Image.GetInstance(lgPath);
+                        iTextSharp.text.Image logoImage = iTextSharp.text.Image.GetInstance(lgPath);
 
-                        IEppImg.ScaleToFit(140f, 175);
-                        IEppImg.SetAbsolutePosition(doc.PageSize.Width - 20 - 540, doc.PageSize.Height - 20 - 56);
-                        doc.Add(IEppImg);
+                        logoImage.ScaleToFit(140f, 175);
+                        logoImage.SetAbsolutePosition(doc.PageSize.Width - 20 - 540, doc.PageSize.Height - 20 - 56);
+                        doc.Add(logoImage);
                     }
                     Phrase blank = new Phrase
                         (
@@ -1451,10 +1451,10 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                     progressCount++;
                                                     Helper.processingInvoice = $"Re-Submitting {progressCount} of {errorInfo.Count} (#{progressCount - 1} {lastUploadStatus})";
 
-                                                    var v2 = v.Split('|');
-                                                    var ftp_dir = v2[0];
-                                                    var File2Upload = v2[1];
-                                                    var fileSizeLabel = v2[2];
+                                                    var failedParts = v.Split('|');
+                                                    var ftp_dir = failedParts[0];
+                                                    var File2Upload = failedParts[1];
+                                                    var fileSizeLabel = failedParts[2];
 
                                                     var fileName = new FileInfo(File2Upload).Name;
 
@@ -1569,7 +1569,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             // amount, is not yet factored, is dated after 2020-01-01, has truck, trailer and
             // driver assigned, and is neither cancelled nor flagged doNotFactor. Those flags count
             // only when at least 2 characters long.
-            DataTable montour = getData.get_dt($@"SELECT" +
+            DataTable invoiceLoads = getData.get_dt($@"SELECT" +
                 $@" LoadInvoiceDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceAmount," +
                 $@"LoadBroker AS Broker,(SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) AS BrokerAddress" +
                 $@" FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND (doNotFactor IS NULL OR LENGTH(doNotFactor) < 2) AND RateConfirmation = 'Confirmation'" +
@@ -1579,7 +1579,7 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             List<invoice> invoices = new List<invoice> { };
 
-            foreach (DataRow loadRow in montour.AsEnumerable())
+            foreach (DataRow loadRow in invoiceLoads.AsEnumerable())
             {
                 invoices.Add(
                     new invoice
@@ -1603,11 +1603,11 @@ namespace ELNEBEX.BusinessLogic.invoices
             // stops the whole package.
             if (docsCheck.thereAreMissingFiles == "Yes") return "Missing Documents";
 
-            DataTable montes = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{load_numbers}') AND (Cancelled IS NULL OR LENGTH(Cancelled) < 2)");
-            DataTable montesDocs = getData.get_dt($@"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001'" +
+            DataTable loadsTable = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{load_numbers}') AND (Cancelled IS NULL OR LENGTH(Cancelled) < 2)");
+            DataTable loadDocsTable = getData.get_dt($@"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001'" +
                 $@" AND LoadNumber IN('{load_numbers}')");
 
-            new createFactoringPackage(montes, montesDocs, invoices);
+            new createFactoringPackage(loadsTable, loadDocsTable, invoices);
 
             return "Complete";
         }
@@ -1621,14 +1621,14 @@ namespace ELNEBEX.BusinessLogic.invoices
             if(loads.Count < 1)
                 return "No loads were selected";
 
-            DataTable montour = getData.get_dt($@"SELECT" +
+            DataTable invoiceLoads = getData.get_dt($@"SELECT" +
                 $@" LoadInvoiceDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceAmount," +
                 $@"LoadBroker AS Broker,(SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) AS BrokerAddress" +
                 $@" FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{string.Join("','", loads.Select(sqlText))}')");
 
             List<invoice> invoices = new List<invoice> { };
 
-            foreach (DataRow loadRow in montour.AsEnumerable())
+            foreach (DataRow loadRow in invoiceLoads.AsEnumerable())
             {
                 invoices.Add(
                     new invoice
@@ -1650,11 +1650,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             if (docsCheck.thereAreMissingFiles == "Yes") return "Missing Documents";
 
-            DataTable montes = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{load_numbers}') AND (Cancelled IS NULL OR LENGTH(Cancelled) < 2)");
-            DataTable montesDocs = getData.get_dt($@"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001'" +
+            DataTable loadsTable = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{load_numbers}') AND (Cancelled IS NULL OR LENGTH(Cancelled) < 2)");
+            DataTable loadDocsTable = getData.get_dt($@"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001'" +
                 $@" AND LoadNumber IN('{load_numbers}')");
 
-            new createFactoringPackage(montes, montesDocs, invoices, "", "", true);
+            new createFactoringPackage(loadsTable, loadDocsTable, invoices, "", "", true);
 
             return "Complete";
         }
@@ -1682,11 +1682,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                $@" FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadInvoiceNumber IN('{invs}') AND (Cancelled IS NULL OR LENGTH(Cancelled) < 2)";
             }
 
-            DataTable montour = getData.get_dt(query);
+            DataTable invoiceLoads = getData.get_dt(query);
 
             List<invoice> invoices = new List<invoice> { };
 
-            foreach (DataRow loadRow in montour.AsEnumerable())
+            foreach (DataRow loadRow in invoiceLoads.AsEnumerable())
             {
                 invoices.Add(
                     new invoice
@@ -1710,11 +1710,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             // This query excludes any non-null Cancelled value, stricter than the length test used
             // elsewhere.
-            DataTable montes = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{loadNumbersJoined}') AND Cancelled IS NULL");
-            DataTable montesDocs = getData.get_dt($@"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001'" +
+            DataTable loadsTable = getData.get_dt($@"SELECT * FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{loadNumbersJoined}') AND Cancelled IS NULL");
+            DataTable loadDocsTable = getData.get_dt($@"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001'" +
                 $@" AND LoadNumber IN('{loadNumbersJoined}')");
 
-            new createFactoringPackage(montes, montesDocs, invoices);
+            new createFactoringPackage(loadsTable, loadDocsTable, invoices);
 
             return "Complete";
         }
@@ -1809,7 +1809,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         /// This handler repeats the completion steps of the upload worker: it writes the total,
         /// opens the log, and lists failed files.
         /// </summary>
-        private void cme(object s, RunWorkerCompletedEventArgs e)
+        private void onUploadCompleted(object s, RunWorkerCompletedEventArgs e)
         {
             using (StreamWriter sw = File.AppendText(uploadRecorder))
             {
