@@ -37,7 +37,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             string returnStr = "";
             string currentCarrier = Helper.carrier.Item1;
-            string prompt = "";
+            string markRevised = "";
 
             List<invoice> iList_normal = new List<invoice>();
 
@@ -110,13 +110,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                     {
                         if (messages.showAlert.msg_Question($"Do you want to mark the invoice as 'REVISED'?", $"MARK AS REVISED?") == "Yes")
                         {
-                            prompt = "Yes";
+                            markRevised = "Yes";
                         }
                     }
                 }
 
                 companyCarrier.company comp = new ELNEBEX.BusinessLogic.companyCarrier.company(null);
-                companyCarrier.factoringCompany factory = new ELNEBEX.BusinessLogic.companyCarrier.factoringCompany();
+                companyCarrier.factoringCompany factorCo = new ELNEBEX.BusinessLogic.companyCarrier.factoringCompany();
 
                 // Starting number is the larger of the database value and the stored
                 // nextInvoiceNumber, so numbers are never reused even if the table lags. E.g.
@@ -146,7 +146,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     invoiceNumber = null;
                     if (invoiceToReCreate.markAsRevised)
                     {
-                        prompt = "Yes";
+                        markRevised = "Yes";
                     }
                 }
 
@@ -175,8 +175,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                         firstStop = row["firstStop"].ToString(),
                         lastStop = row["lastStop"].ToString(),
                         reInvoice = (invoiceNumber == null ? false : true),
-                        reInvoiceAsRevised = prompt == "Yes" ? "Yes" : null,
-                        reInvoiceDate = prompt == "Yes" ? DateTime.Now : (dt.Columns.Contains("LoadInvoiceDate") ? DateTime.Parse(row["LoadInvoiceDate"].ToString()) : DateTime.Now) ,
+                        reInvoiceAsRevised = markRevised == "Yes" ? "Yes" : null,
+                        reInvoiceDate = markRevised == "Yes" ? DateTime.Now : (dt.Columns.Contains("LoadInvoiceDate") ? DateTime.Parse(row["LoadInvoiceDate"].ToString()) : DateTime.Now) ,
                         loadDoNotFactor = row["doNotFactor"].ToString(),
                         loadDoNotInvoice = row["doNotInvoice"].ToString(),
                     };
@@ -228,10 +228,10 @@ namespace ELNEBEX.BusinessLogic.invoices
                     invCounter++;
                     frmProcessCounter.processingStatement = $"Processing {invCounter} of {iList_normal.Count}";
                     // for every load listed in loadnumbers, make an invoice
-                    createInvoiceDocument invForEachLoad = new createInvoiceDocument(inv, comp, factory);
+                    createInvoiceDocument invForEachLoad = new createInvoiceDocument(inv, comp, factorCo);
                 }
                 // and then update the invoice database records
-                updateData.upLoadInvoices(iList_normal, factory);
+                updateData.upLoadInvoices(iList_normal, factorCo);
             }
             catch (Exception ex)
             {
