@@ -18,7 +18,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             factor_direct_bill_inputs_and_results returnThese = processThese;
             string fNumber = processThese.factorComp.FNumber;
             string fName = processThese.factorComp.FName;
-            string cLast = processThese.carrier.CoName;
+            string carrierName = processThese.carrier.CoName;
             List<invoices> all_invoices = processThese.invoices;
             int all_invoices_count = processThese.invoices.Count;
 
@@ -65,11 +65,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 
                     string factoringStatementRemoveExtSourceBase = DateTime.Now.ToString("MMddyyyy") + all_invoices_count.ToString("00#") + (sum * 100).ToString("0000000#") + " - " + (processThese.isDirectBilling ? "DirectBilling" : "Factoring") + "Statement.pdf";
 
-                    var fs4 = new PdfReader(packageWorker.factoringStatementSource);
+                    var statementReader = new PdfReader(packageWorker.factoringStatementSource);
                     PdfReader.unethicalreading = true;
 
-                    int statementPageCount = fs4.NumberOfPages;
-                    fs4.Close();
+                    int statementPageCount = statementReader.NumberOfPages;
+                    statementReader.Close();
 
                     string fxBaseName = factoringStatementRemoveExtSourceBase.Replace("FactoringStatement", "FactoringStatement-Ext");
                     string factoringStatementRemoveExtFinal = statement_folder + "/" + fxBaseName;
@@ -123,7 +123,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                             userCompany = invoice_source_broker;
                         }
 
-                        PdfPCell toFromCell = new PdfPCell(new Phrase("TO: " + userCompany + "           FROM:  " + cLast, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
+                        PdfPCell toFromCell = new PdfPCell(new Phrase("TO: " + userCompany + "           FROM:  " + carrierName, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK)))
                         {
                             BackgroundColor = new BaseColor(255, 255, 255),
                             BorderColor = new BaseColor(255, 255, 255),
@@ -290,7 +290,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     aCell.Border = 0;
                     aTable.AddCell(aCell);
 
-                    aCell = new PdfPCell(new Phrase(cLast));
+                    aCell = new PdfPCell(new Phrase(carrierName));
                     aCell.Colspan = 2;
                     aCell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                     aTable.AddCell(aCell);

@@ -679,14 +679,14 @@ namespace ELNEBEX.BusinessLogic.invoices
         /// position. Any result that isn't exactly 12 characters returns "". Examples: "1 (555)
         /// 123-4567" gives "555-123-4567", and "555-1234" gives "".
         /// </summary>
-        public static Func<string, string> phoneFormat = delegate (string z)
+        public static Func<string, string> phoneFormat = delegate (string phoneNumber)
         {
             string formatted = "";
             int digitCount = 0;
             int dashCount = 0;
-            if (!string.IsNullOrWhiteSpace(z))
+            if (!string.IsNullOrWhiteSpace(phoneNumber))
             {
-                foreach (char c in z.ToCharArray())
+                foreach (char c in phoneNumber.ToCharArray())
                 {
                     if (char.IsDigit(c))
                     {

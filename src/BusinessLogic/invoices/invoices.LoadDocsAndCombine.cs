@@ -36,12 +36,12 @@ namespace ELNEBEX.BusinessLogic.invoices
 
             try
             {
-                foreach (var load_docs in inv.Docs)
+                foreach (var doc in inv.Docs)
                 {
                     // Only documents not flagged as existing locally are fetched.
-                    if (!load_docs.file_exists)
+                    if (!doc.file_exists)
                     {
-                        string server = string.Format("{0}{1}/{2}", "ftp://", ftpServer.server_folder_to_use, load_docs.Doc_MC + "-" + load_docs.Doc_Dept + "-" + load_docs.Doc_Name);
+                        string remoteFileUrl = string.Format("{0}{1}/{2}", "ftp://", ftpServer.server_folder_to_use, doc.Doc_MC + "-" + doc.Doc_Dept + "-" + doc.Doc_Name);
 
                         using (WebClient request = new WebClient())
                         {
@@ -50,7 +50,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                             {
                                 // A failed download is caught per document, so the remaining
                                 // documents are still attempted.
-                                request.DownloadFile(server, load_docs.doc_full_path);
+                                request.DownloadFile(remoteFileUrl, doc.doc_full_path);
                             }
                             catch (Exception ex)
                             {
@@ -77,9 +77,9 @@ namespace ELNEBEX.BusinessLogic.invoices
             //?1. Downloaded the load docs from the FTP server if the doc does not exist in the doc folder.
             //?2. Combines the docs to make the factoring or direct billing package.
 
-            var invoicesise = processThese.invoices;
+            var invoiceList = processThese.invoices;
             // With no invoices, the method returns before creating any folder.
-            switch (invoicesise.Count >= 1)
+            switch (invoiceList.Count >= 1)
             {
                 case false:
                     return;
@@ -105,9 +105,9 @@ namespace ELNEBEX.BusinessLogic.invoices
             // batch.
             var totalPageCount = 0;
 
-            foreach (var invoices in invoicesise)
+            foreach (var inv in invoiceList)
             {
-                downloadLoadDocs(invoices, new loadDocServer
+                downloadLoadDocs(inv, new loadDocServer
                 {
                     server_name = Helper.setupFileServerNew,
                     server_userName = Helper.setupFileUserNew,
@@ -118,18 +118,18 @@ namespace ELNEBEX.BusinessLogic.invoices
                 error = "";
                 failCounter = failCounter + 1;
 
-                string LoadNumber = DirectBillOptions.NamePackageWithLoadNumber ? invoices.LoadNumber : invoices.LoadInvoiceNumber;
+                string packageName = DirectBillOptions.NamePackageWithLoadNumber ? inv.LoadNumber : inv.LoadInvoiceNumber;
                 // The upload copy goes in FTP_Files. For direct billing it is named by load number
                 // or invoice number, depending on NamePackageWithLoadNumber. For factoring it is
                 // always named by invoice number, e.g. "1042.pdf".
-                destination = processThese.desk_top_package_folder + "/FTP_Files/" + (processThese.isDirectBilling ? LoadNumber : invoices.LoadInvoiceNumber) + ".pdf";
+                destination = processThese.desk_top_package_folder + "/FTP_Files/" + (processThese.isDirectBilling ? packageName : inv.LoadInvoiceNumber) + ".pdf";
                 // The desktop package for factoring is named from the carrier nickname. For
                 // example, nickname "XYZ" with invoice 1042 gives "XYZ Invoice 1042.pdf".
-                combinedLoadDocumentPath = processThese.isDirectBilling ? processThese.desk_top_package_folder + "/" + LoadNumber + ".pdf" : processThese.desk_top_package_folder + "/" + processThese.carrier.InvoiceNickName + " Invoice " + invoices.LoadInvoiceNumber + ".pdf";
+                combinedLoadDocumentPath = processThese.isDirectBilling ? processThese.desk_top_package_folder + "/" + packageName + ".pdf" : processThese.desk_top_package_folder + "/" + processThese.carrier.InvoiceNickName + " Invoice " + inv.LoadInvoiceNumber + ".pdf";
 
                 //set the path
-                invoices.combinedLoadDocumentPath = combinedLoadDocumentPath;
-                invoices.combinedFTPDocumentPath = destination;
+                inv.combinedLoadDocumentPath = combinedLoadDocumentPath;
+                inv.combinedFTPDocumentPath = destination;
 
                 try
                 {
@@ -152,18 +152,18 @@ namespace ELNEBEX.BusinessLogic.invoices
                                             //!* BOL invoices - START
                                             var docsList = new List<string>
                                             {
-                                                (from a in invoices.Docs where a.file_exists && a.Doc_Title == "Invoice" orderby a.Doc_ID descending  select a.doc_full_path).FirstOrDefault()
+                                                (from a in inv.Docs where a.file_exists && a.Doc_Title == "Invoice" orderby a.Doc_ID descending  select a.doc_full_path).FirstOrDefault()
                                             };
                                             // The order of these AddRange calls sets the page
                                             // order in the package: invoice, confirmation, TONU,
                                             // BOL, lumper, then other papers.
-                                            docsList.AddRange((from a in invoices.Docs where a.file_exists && a.Doc_Title == "Confirmation" select a.doc_full_path).ToArray());
-                                            docsList.AddRange((from a in invoices.Docs where a.file_exists && a.Doc_Title == "TONU" select a.doc_full_path).ToArray());
-                                            docsList.AddRange((from a in invoices.Docs where a.file_exists && a.Doc_Title == "BOL" select a.doc_full_path).ToArray());
-                                            docsList.AddRange((from a in invoices.Docs where a.file_exists && a.Doc_Title == "Lumper" select a.doc_full_path).ToArray());
+                                            docsList.AddRange((from a in inv.Docs where a.file_exists && a.Doc_Title == "Confirmation" select a.doc_full_path).ToArray());
+                                            docsList.AddRange((from a in inv.Docs where a.file_exists && a.Doc_Title == "TONU" select a.doc_full_path).ToArray());
+                                            docsList.AddRange((from a in inv.Docs where a.file_exists && a.Doc_Title == "BOL" select a.doc_full_path).ToArray());
+                                            docsList.AddRange((from a in inv.Docs where a.file_exists && a.Doc_Title == "Lumper" select a.doc_full_path).ToArray());
                                             // Contains matches any title that has "Other" anywhere
                                             // in it, not just the exact word.
-                                            docsList.AddRange((from a in invoices.Docs where a.file_exists && a.Doc_Title.Contains("Other") select a.doc_full_path).ToArray());
+                                            docsList.AddRange((from a in inv.Docs where a.file_exists && a.Doc_Title.Contains("Other") select a.doc_full_path).ToArray());
                                             //!* BOL Invoices - END
 
                                             foreach (var s in docsList)
@@ -228,7 +228,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // and invoice number.
                 if (!string.IsNullOrWhiteSpace(error))
                 {
-                    errorList.Add("LoadNumber: " + invoices.LoadNumber + "   InvoiceNumber: " + invoices.LoadInvoiceNumber + "\n" + "  " + error);
+                    errorList.Add("LoadNumber: " + inv.LoadNumber + "   InvoiceNumber: " + inv.LoadInvoiceNumber + "\n" + "  " + error);
                 }
 
             }

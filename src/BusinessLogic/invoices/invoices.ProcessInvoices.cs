@@ -227,8 +227,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // uninvoiced load aborts the whole batch.
                 if (to_input.Count < selected_loads_count)
                 {
-                    string more = (selected_loads_count == 1 ? "S" : "Some, or all the s") + "elected load" + (selected_loads_count == 1 ? " has " : "s have ") + "not been previously " + type_of_doc + ".\nPlease select loads that have previously been " + type_of_doc + ", before you proceed";
-                    InvoiceErrorMessages = InvoiceErrorMessages + "\n" + more;
+                    string errorMessage = (selected_loads_count == 1 ? "S" : "Some, or all the s") + "elected load" + (selected_loads_count == 1 ? " has " : "s have ") + "not been previously " + type_of_doc + ".\nPlease select loads that have previously been " + type_of_doc + ", before you proceed";
+                    InvoiceErrorMessages = InvoiceErrorMessages + "\n" + errorMessage;
                     return invoicesToReturn;
                 }
 
@@ -299,8 +299,8 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // A create run aborts if any selected load already has an invoice amount.
                 if (type_of_doc == "Invoiced" && to_input.Count > 0)
                 {
-                    string more = (selected_loads_count == 1 ? "S" : "Some, or all the s") + "elected load" + (selected_loads_count == 1 ? " has " : "s have ") + "been previously " + type_of_doc + ".\nPlease select loads that have not yet been " + type_of_doc + ", before you proceed";
-                    InvoiceErrorMessages = InvoiceErrorMessages + "\n" + more;
+                    string errorMessage = (selected_loads_count == 1 ? "S" : "Some, or all the s") + "elected load" + (selected_loads_count == 1 ? " has " : "s have ") + "been previously " + type_of_doc + ".\nPlease select loads that have not yet been " + type_of_doc + ", before you proceed";
+                    InvoiceErrorMessages = InvoiceErrorMessages + "\n" + errorMessage;
                     return invoicesToReturn;
                 }
             }
@@ -390,34 +390,34 @@ namespace ELNEBEX.BusinessLogic.invoices
                 followUpEmails.Add(iF);
             }
 
-            string labelDueDate = "";
+            string missingBrokerEmails = "";
             foreach (invoiceFollowUp iF in followUpEmails)
             {
                 if (string.IsNullOrWhiteSpace(iF.emailReceiver))
                 {
-                    if (labelDueDate == "")
+                    if (missingBrokerEmails == "")
                     {
                         // The load numbers are recovered from the subject by stripping " Payment
                         // Inquiry". Changing the subject text above would break this.
-                        labelDueDate = "\n\nMISSING BROKER EMAIL(S)\n " + iF.emailSubject.Replace(" Payment Inquiry", "") + "\n";
+                        missingBrokerEmails = "\n\nMISSING BROKER EMAIL(S)\n " + iF.emailSubject.Replace(" Payment Inquiry", "") + "\n";
                     }
                     else
                     {
-                        labelDueDate += " " + iF.emailSubject.Replace(" Payment Inquiry", "") + "\n";
+                        missingBrokerEmails += " " + iF.emailSubject.Replace(" Payment Inquiry", "") + "\n";
                     }
                 }
             }
 
             if (followUpEmails.Count > 0)
             {
-                string totalEmails = Helper.pre_doc_Destination + MC_Number + "/invEmails.txt";
+                string emailsFilePath = Helper.pre_doc_Destination + MC_Number + "/invEmails.txt";
                 string emailLines = "FROM: " + followUpEmails[0].emailSender + "\nTO: " + followUpEmails[0].emailReceiver + "\nSUBJECT: " + followUpEmails[0].emailSubject +
-                     "\n\nMESSAGE: " + followUpEmails[0].emailMessage + labelDueDate;
+                     "\n\nMESSAGE: " + followUpEmails[0].emailMessage + missingBrokerEmails;
                 // This overwrites any invEmails.txt already left for this carrier.
-                File.WriteAllText(totalEmails, emailLines);
-                if (File.Exists(totalEmails))
+                File.WriteAllText(emailsFilePath, emailLines);
+                if (File.Exists(emailsFilePath))
                 {
-                    Helper.openItem(totalEmails); // Check the file and send the documents manually.
+                    Helper.openItem(emailsFilePath); // Check the file and send the documents manually.
                 }
             }
 

@@ -265,18 +265,18 @@ namespace ELNEBEX.BusinessLogic.invoices
 			{
 				get
 				{
-					var YES = false;
+					var hasCredentials = false;
 					if (!string.IsNullOrWhiteSpace(this.ftpWebPath))
 					{
 						// there's credentials to login to factoring site
 						if (!string.IsNullOrWhiteSpace(this.CompanyIDCode) || (!string.IsNullOrWhiteSpace(this.ftpUserName) && !string.IsNullOrWhiteSpace(this.ftpPassword)))
 						{
 							// credentials are there for factoring company web site
-							YES = true;
+							hasCredentials = true;
 						}
 					}
 
-					return YES;
+					return hasCredentials;
 				}
 			}
 
