@@ -1366,7 +1366,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                                 string myNow = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
 
                                                 string uploadFileName = new FileInfo(ftpFile).Name;
-                                                string fileExtension = new FileInfo(ftpFile).Extension.ToString();
+                                                string fileExtension = new FileInfo(ftpFile).Extension;
 
                                                 // Spreadsheet and CSV uploads get a DateTime.Ticks
                                                 // prefix so each run's schedule has a new name on

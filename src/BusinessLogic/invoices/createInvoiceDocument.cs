@@ -122,8 +122,8 @@ namespace ELNEBEX.BusinessLogic.invoices
             // Each stop is cut down to its first "City, ST" match of up to four words. For
             // example, "Dallas, TX 75201" gives "Dallas, TX". If there is no match, that side is
             // empty and the line reads "  TO  ". A null stop throws here.
-            var tmpLine = (Regex.Match(lineCD, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.ToString().Trim()) +
-                "  TO  " + (Regex.Match(lineFA, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.ToString().Trim());
+            var tmpLine = (Regex.Match(lineCD, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.Trim()) +
+                "  TO  " + (Regex.Match(lineFA, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.Trim());
             var tmpBlank = "";
 
             // Top of the invoice...The tmpData string array contains the invoice/company information

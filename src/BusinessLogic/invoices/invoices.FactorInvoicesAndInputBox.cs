@@ -138,7 +138,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             comboBoxEntry.FormattingEnabled = true;
             comboBoxEntry.Font = new Font(Helper.font_name_black, 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
-            dtpDate.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+            dtpDate.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             dtpDate.Font = new Font(Helper.font_name_semibold, 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
             dtpDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 

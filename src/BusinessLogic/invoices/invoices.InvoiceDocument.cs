@@ -175,8 +175,8 @@ namespace ELNEBEX.BusinessLogic.invoices
             // Takes up to four words before a comma followed by a two-letter uppercase code. For
             // example, "Salt Lake City, UT 84101" gives "Salt Lake City, UT". With no match, that
             // side is empty and the route reads "  TO  " with the other side only.
-            string _RouteCityState = Regex.Match(_Origin_CityStateZip, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.ToString().Trim() + "  TO  " +
-                Regex.Match(_Destination_CityStateZip, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.ToString().Trim();
+            string _RouteCityState = Regex.Match(_Origin_CityStateZip, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.Trim() + "  TO  " +
+                Regex.Match(_Destination_CityStateZip, @"\w+?\s?\w+?\s?\w+?\s?\w+\,\s[A-Z]{2}").Value.Trim();
             string _NoticeOfAssignment = "";
 
             // The index of each entry equals the switch case number i in the loop below.

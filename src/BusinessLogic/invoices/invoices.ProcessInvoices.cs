@@ -149,24 +149,24 @@ namespace ELNEBEX.BusinessLogic.invoices
                 case "Create Invoice":
                     // Create takes only selected, uncancelled, invoiceable loads that have no
                     // invoice amount yet. ReCreate takes those that already have one.
-                    invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount == 0 && dd.doNotInvoice != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled)).ToList();
+                    invs = invoicesSubset.Where(dd => dd.Select && dd.LoadInvoiceAmount == 0 && dd.doNotInvoice != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled)).ToList();
                     miscInv.doCreateInvoices(mc_number, invs);
                     break;
                 case "ReCreate Invoice":
-                    invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled)).ToList();
+                    invs = invoicesSubset.Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled)).ToList();
                     miscInv.doCreateInvoices(mc_number, invs);
                     break;
                 case "Factor":
                     // Factor and ReFactor are split by whether a factored amount is already
                     // recorded (below 1 versus above 0). Both are ordered by invoice number for
                     // the statement.
-                    invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.LoadFactoredAmount < 1).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
+                    invs = invoicesSubset.Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.LoadFactoredAmount < 1).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
                     miscInv.doFactorInvoices(miscInv.invoice_summarized_);
                     break;
                 case "ReFactor":
-                    invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.LoadFactoredAmount > 0).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
+                    invs = invoicesSubset.Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor != "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.LoadFactoredAmount > 0).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
                     miscInv.doFactorInvoices(miscInv.invoice_summarized_);
@@ -174,13 +174,13 @@ namespace ELNEBEX.BusinessLogic.invoices
                 case "Direct Bill":
                     // Direct Bill needs loads flagged doNotFactor. A first run needs no billing
                     // amount and no statement address. A re-run needs both.
-                    invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor == "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.DirectBillingAmount < 1 && string.IsNullOrWhiteSpace(dd.DirectBillingStatementAddress)).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
+                    invs = invoicesSubset.Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor == "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.DirectBillingAmount < 1 && string.IsNullOrWhiteSpace(dd.DirectBillingStatementAddress)).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
                     miscInv.doDirectBillInvoices(miscInv.invoice_summarized_);
                     break;
                 case "ReDirect Bill":
-                    invs = invoicesSubset.Cast<invoices>().Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor == "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.DirectBillingAmount > 0 && !string.IsNullOrWhiteSpace(dd.DirectBillingStatementAddress)).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
+                    invs = invoicesSubset.Where(dd => dd.Select && dd.LoadInvoiceAmount > 0 && dd.doNotInvoice != "Yes" && dd.doNotFactor == "Yes" && string.IsNullOrWhiteSpace(dd.Cancelled) && dd.DirectBillingAmount > 0 && !string.IsNullOrWhiteSpace(dd.DirectBillingStatementAddress)).OrderBy(dd => dd.LoadInvoiceNumber).ToList();
 
                     miscInv.invoice_summarized_.invoices  /*Data source*/ = invs;
                     miscInv.doDirectBillInvoices(miscInv.invoice_summarized_);

@@ -51,7 +51,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 var defaultDate = new DateTime(2000, 1, 1);
                 // A receipt date that is missing or unparsable falls back to 2000-01-01, which
                 // this property treats as "not paid".
-                var cleared = DateTime.TryParse(LoadBrokerAmountReceiptDate?.ToString(), out var ltParsed) ? ltParsed : defaultDate;
+                var cleared = DateTime.TryParse(LoadBrokerAmountReceiptDate, out var ltParsed) ? ltParsed : defaultDate;
                 var invoicedDate = DateTime.TryParse(LoadInvoiceDate.ToString(), out var idParsed) ? idParsed : defaultDate;
 
                 // When the load is paid, age runs from the invoice date to the broker payment
@@ -226,7 +226,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 toReplace = toReplace.Replace(",,", ",").Trim(',');
                 // The longest run of digits, dashes and commas must cover the whole cleaned
                 // string. Any other character, such as "1;3", returns the original text unchanged.
-                var onlyNumbers = System.Text.RegularExpressions.Regex.Match(toReplace, @"\b[0-9\-\,]{1,}\b").Value.ToString();
+                var onlyNumbers = System.Text.RegularExpressions.Regex.Match(toReplace, @"\b[0-9\-\,]{1,}\b").Value;
 
                 if ((toReplace != "") && (onlyNumbers.Length != toReplace.Length))
                 {
@@ -240,7 +240,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 foreach (Match ma in re)
                 {
                     string innerPages = "";
-                    string[] rangeEnds = ma.Value.ToString().Split('-');
+                    string[] rangeEnds = ma.Value.Split('-');
                     int fromPage = int.Parse(rangeEnds[0]);
                     int toPage = int.Parse(rangeEnds[1]);
                     int ascendingStart = fromPage + 1;
@@ -275,7 +275,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     }
                     // The entry is stored as "original|expanded". The original text is later
                     // replaced by the expanded list in the cleaned string.
-                    pages.Add(string.Format("{0}|{1},{2}{3}", ma.Value.ToString(), fromPage, innerPages, toPage));
+                    pages.Add(string.Format("{0}|{1},{2}{3}", ma.Value, fromPage, innerPages, toPage));
                 }
                 toReturn = toReplace;
                 foreach (var page in pages)
@@ -304,7 +304,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             // margins.
             PdfPTable table2 = new PdfPTable(1)
             {
-                TotalWidth = Convert.ToInt32(540),
+                TotalWidth = 540,
                 LockedWidth = true
             };
 
