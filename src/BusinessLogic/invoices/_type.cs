@@ -24,7 +24,7 @@ namespace ELNEBEX.BusinessLogic.invoices
         {
             // Order here is the column order in the grid. Hidden colour and string entries carry
             // per-row values for the grid to use without showing them.
-            List<dgvSettings> invoiceDGVList = new List<dgvSettings>
+            return new List<dgvSettings>
             {
                 new dgvSettings{ columnName = "LoadID", columnVisible=false, columnFillWeight=0, columnHeaderText="LedgerAcc", columnAlign="", columnFormat=""},
                 new dgvSettings{ columnName = "LoadNumber", columnVisible=true, columnFillWeight=40, columnHeaderText="Load Number", columnAlign="left", columnFormat="text"},
@@ -56,8 +56,6 @@ namespace ELNEBEX.BusinessLogic.invoices
                 new dgvSettings{ columnName = "DirectBillingDate", columnVisible=false, columnFillWeight=0, columnHeaderText="", columnAlign="", columnFormat=""}
                 
             };
-
-            return invoiceDGVList;
         }
         public string LoadID { get; set; }
 
@@ -311,8 +309,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                 // line up across rows.
                 formats.spaceFormat factoringRemainder = new formats.spaceFormat(formats.format.moneyFormat_to_display((this.factAmount - this.feeAmount - this.netPdAmount - this.reserveAmount).ToString()) ?? "", 12);
                 formats.spaceFormat brokerRemainder = new formats.spaceFormat(formats.format.moneyFormat_to_display((this.invAmount - this.brokerAmount).ToString()) ?? "", 12);
-                string invValue = $"FACTORING: {factoringRemainder.RetStringWithSpaces_PreStr}       BROKER: {brokerRemainder.RetStringWithSpaces_PreStr}";
-                return invValue;
+                return $"FACTORING: {factoringRemainder.RetStringWithSpaces_PreStr}       BROKER: {brokerRemainder.RetStringWithSpaces_PreStr}";
             }
         }
 

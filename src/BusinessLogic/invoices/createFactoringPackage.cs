@@ -358,9 +358,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                         }
                                         catch (Exception exp1)
                                         {
-                                            var s1 = exp1.Message;
-
-                                            eString += $"  {s1}\n";
+                                            eString += $"  {exp1.Message}\n";
                                         }
                                     }
                                 }

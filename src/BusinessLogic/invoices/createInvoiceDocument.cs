@@ -25,10 +25,9 @@ namespace ELNEBEX.BusinessLogic.invoices
             var factor = thisFactoringCompany;
 
             string invFileName = invoice.invoiceFullPath;
-            string invFullFileName = invFileName;
             // The final path is recorded as the same path the PDF is written to, and it is set
             // before writing starts, so it is filled in even if building the page later throws.
-            invoice.invoiceFullPath_Final = invFullFileName;
+            invoice.invoiceFullPath_Final = invFileName;
             // create a new doc- add attributes
             var document = new Document(PageSize.LETTER, 40, 40, 60, 35);
             // FileMode.Create replaces any existing file at this path, so a repeat run for the

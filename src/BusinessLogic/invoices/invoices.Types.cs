@@ -372,13 +372,11 @@ namespace ELNEBEX.BusinessLogic.invoices
 					// 1234.56 on March 5 gives "03052024" + "003" + "00123456". The cents value is
 					// a double, so a fraction of a cent is rounded by ToString rather than
 					// truncated.
-					var directBillA5Name = DateTime.Now.ToString("MMddyyyy") + this.invoices.Count.ToString("00#") + (this.invoices.Sum(a => a.LoadInvoiceAmount) * 100).ToString("0000000#") + " - DirectBillingStatement.pdf";
-					FactorOrDirectBillStatementName = directBillA5Name;
+					FactorOrDirectBillStatementName = DateTime.Now.ToString("MMddyyyy") + this.invoices.Count.ToString("00#") + (this.invoices.Sum(a => a.LoadInvoiceAmount) * 100).ToString("0000000#") + " - DirectBillingStatement.pdf";
 				}
 				else
 				{
-					var directBillA5Name = DateTime.Now.ToString("MMddyyyy") + this.invoices.Count.ToString("00#") + (this.invoices.Sum(a => a.LoadInvoiceAmount) * 100).ToString("0000000#") + " - FactoringStatement.pdf";
-					FactorOrDirectBillStatementName = directBillA5Name;
+					FactorOrDirectBillStatementName = DateTime.Now.ToString("MMddyyyy") + this.invoices.Count.ToString("00#") + (this.invoices.Sum(a => a.LoadInvoiceAmount) * 100).ToString("0000000#") + " - FactoringStatement.pdf";
 				}
 
 				// CreateDirectory also builds missing parents and does nothing if the folder

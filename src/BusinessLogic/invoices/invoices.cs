@@ -288,8 +288,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     toReturn = Regex.Replace(toReturn, @"(?<!\d)" + Regex.Escape(range) + @"(?!\d)", expandedRange);
                 }
 
-                toReplace = toReturn;
-                return toReplace;
+                return toReturn;
             }
             catch { }
             return toReplaceBack;
