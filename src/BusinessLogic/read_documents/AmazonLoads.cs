@@ -422,7 +422,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     return;
                 }
                 dtAmazonCodes = amazonCodes;
-                dtAmazonCodesClassList = dtAmazonCodes.AsEnumerable().Cast<DataRow>().Select(row => new AmazonBrokerCodes {
+                dtAmazonCodesClassList = dtAmazonCodes.AsEnumerable().Select(row => new AmazonBrokerCodes {
                     BrokerCodesID = int.Parse(row["BrokerCodesID"].ToString()),
                     Code = row["Code"].ToString(),
                     BrokerName = row["BrokerName"].ToString(),
@@ -843,7 +843,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             }
 
             DataTable dtCodes = DapperAccess.dt_getMySQL(getCodes, "");
-                var clCodes = dtCodes.AsEnumerable().Cast<DataRow>().Select(row => new {
+                var clCodes = dtCodes.AsEnumerable().Select(row => new {
                     code = row["Code"].ToString(),
                     city = row["City"].ToString(),
                     state = row["State"].ToString(),
@@ -907,7 +907,6 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             List<string> getDistinctBlockIDs =
                 paymentsDataSrc
                 .AsEnumerable()
-                .Cast<DataRow>()
                 .Where(drBlock => !string.IsNullOrWhiteSpace(drBlock[block_id_column].ToString()))
                 .Select(drBlock => drBlock[block_id_column].ToString())
                 .Distinct()
@@ -915,7 +914,6 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             List<string> getDistinctTripIDs =
                 paymentsDataSrc
                 .AsEnumerable()
-                .Cast<DataRow>()
                 .Where(drBlock => string.IsNullOrWhiteSpace(drBlock[block_id_column].ToString())
                                 && !string.IsNullOrWhiteSpace(drBlock[trip_id_column].ToString()))
                 .Select(drBlock => drBlock[trip_id_column].ToString())
@@ -924,7 +922,6 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             List<string> getDistinctLoadIDs =
                 paymentsDataSrc
                 .AsEnumerable()
-                .Cast<DataRow>()
                 .Where(drBlock => string.IsNullOrWhiteSpace(drBlock[block_id_column].ToString())
                                 && string.IsNullOrWhiteSpace(drBlock[trip_id_column].ToString())
                                 && !string.IsNullOrWhiteSpace(drBlock[load_id_column].ToString()))
@@ -1221,7 +1218,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         amztLoad.WriteLine(failure);
                         try {
                             double dd = 0;
-                            double.TryParse(format.moneyFormat_to_db(Regex.Match(failure, @"[0-9\,\.]{3,}").Value.ToString()), out dd);
+                            double.TryParse(format.moneyFormat_to_db(Regex.Match(failure, @"[0-9\,\.]{3,}").Value), out dd);
                             amzPmtFailures += dd;
                         } catch {
 

@@ -239,7 +239,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // with rows ending at index 3, 7 and 7, mostColumns is 7, the first of the two 7s is
             // the header and the table gets 8 columns. An empty list leaves the output table with
             // no columns.
-            DataReaderModel thisRowHeader = thisData.Cast<DataReaderModel>().Where(lst => lst.lastColumnWithValidDataIndex == mostColumns)?.FirstOrDefault();
+            DataReaderModel thisRowHeader = thisData.Where(lst => lst.lastColumnWithValidDataIndex == mostColumns)?.FirstOrDefault();
 
 
 

@@ -214,8 +214,8 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         var driver_reference_search = "";
                         // A run of five or more digits is taken as a zip; without one the whole
                         // stop text is used upper-cased.
-                        var stop_from_clean = !string.IsNullOrWhiteSpace(stop_from) ? Regex.Match(stop_from, "[0-9]{5,}").Value.ToString() : "";
-                        var stop_to_clean = !string.IsNullOrWhiteSpace(stop_to) ? Regex.Match(stop_to, "[0-9]{5,}").Value.ToString() : "";
+                        var stop_from_clean = !string.IsNullOrWhiteSpace(stop_from) ? Regex.Match(stop_from, "[0-9]{5,}").Value : "";
+                        var stop_to_clean = !string.IsNullOrWhiteSpace(stop_to) ? Regex.Match(stop_to, "[0-9]{5,}").Value : "";
                         stop_from_clean = stop_from_clean == "" ? stop_from.ToUpper() : stop_from_clean;
                         stop_to_clean = stop_to_clean == "" ? stop_to.ToUpper() : stop_to_clean;
 
@@ -424,8 +424,8 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             // Full addresses must contain letters; the zip is the first run of five or more
             // digits.
-            var zips_found = details_found.info_found_new.Where(found => found._group == "By_Full_Address").Where(found => Regex.IsMatch(found._value, @"[A-Z]{1,}")).Select(found => new { found, found._value, stop_zip = Regex.Match(found._value, @"[0-9]{5,}").Value.ToString() }).ToList();
-            var cities_found = details_found.info_found_new.Where(found => found._group == "Zips").Select(found => new { found, found._value, stop_zip = Regex.Match(found._value, @"[0-9]{5,}").Value.ToString() }).ToList();
+            var zips_found = details_found.info_found_new.Where(found => found._group == "By_Full_Address").Where(found => Regex.IsMatch(found._value, @"[A-Z]{1,}")).Select(found => new { found, found._value, stop_zip = Regex.Match(found._value, @"[0-9]{5,}").Value }).ToList();
+            var cities_found = details_found.info_found_new.Where(found => found._group == "Zips").Select(found => new { found, found._value, stop_zip = Regex.Match(found._value, @"[0-9]{5,}").Value }).ToList();
             var dates_found = details_found.info_found_new.Where(found => found._group == "Dates").Select(found => new { found, found._value, stop_date = (DateTime.TryParse(found._value, out DateTime parsed_date) ? parsed_date : default(DateTime)).ToString("yyyy-MM-dd") }).ToList();
 
 
@@ -498,7 +498,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             }
 
             // A load counts as having a BOL when its BOL column is not blank.
-            source_docs = loads_found.Cast<DataRow>().Select(dr => new { dr, bol_present = !string.IsNullOrWhiteSpace(dr["BOL"].ToString()) }).Select(a => new OCR_Load_Number_Finder() { load_number = a.dr["LoadNumber"].ToString(), BOL_Present = a.bol_present }).ToList();
+            source_docs = loads_found.Select(dr => new { dr, bol_present = !string.IsNullOrWhiteSpace(dr["BOL"].ToString()) }).Select(a => new OCR_Load_Number_Finder() { load_number = a.dr["LoadNumber"].ToString(), BOL_Present = a.bol_present }).ToList();
             if (source_docs.Count() > 0)
             {
                 load_number = source_docs[0].load_number.Trim();

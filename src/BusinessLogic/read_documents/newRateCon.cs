@@ -546,7 +546,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
         {
             get
             {
-                return emailsFound.Cast<string>().Where(str => !str.ToLower().Contains("@gmail.com")).Select(str => str.Substring(str.IndexOf('@') + 1).TrimEnd('.').ToLower()).ToList();
+                return emailsFound.Where(str => !str.ToLower().Contains("@gmail.com")).Select(str => str.Substring(str.IndexOf('@') + 1).TrimEnd('.').ToLower()).ToList();
             }
         }
         /// <summary>
@@ -558,7 +558,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             get
             {
                 string regex_for_amount = @"[\$]?\s?([0-9]+)?\,?\.?([0-9]{1,3})+\.?([0-9]{2})?";
-                return Regex.Matches(raw_data_cleaned_up, regex_for_amount, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Where(str => str.Value.ToString().Contains(".")).Select(str => str.Value.TrimEnd('.')).ToList();
+                return Regex.Matches(raw_data_cleaned_up, regex_for_amount, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Where(str => str.Value.Contains(".")).Select(str => str.Value.TrimEnd('.')).ToList();
             }
         }
         /// <summary>
@@ -570,10 +570,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
             get
             {
                 string regex_for_amount = @"\b[\$]?\s?([0-9\,]{1,6})+\.?([0-9]{2})?\b";
-                return Regex.Matches(raw_data_cleaned_up, regex_for_amount, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Where(str => str.Value.ToString().Contains(".")).Select(str => new matchesExtended()
+                return Regex.Matches(raw_data_cleaned_up, regex_for_amount, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Where(str => str.Value.Contains(".")).Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_cleaned_up,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -586,7 +586,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_cleaned_up, regex_for_dates, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_cleaned_up,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -603,7 +603,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_cleaned_up.Replace(",", "").ToUpper(), regex_for_dates, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source =raw_data_cleaned_up.Replace(",", "").ToUpper(),
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -620,7 +620,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_cleaned_up, regex_for_times, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_cleaned_up,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -633,7 +633,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_cleaned_up, regex_for_dates, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_cleaned_up,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -648,10 +648,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
             {
                 string regex_for_loadnumber = @"\b[A-Z0-9\-]{4,}\b";
                 List<string> numbers = "1,2,3,4,5,6,7,8,9,0".Split(',').ToList();
-                return Regex.Matches(raw_data_cleaned_up, regex_for_loadnumber, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Where(str => Regex.IsMatch(str.Value.ToString(), @"[0-9]{1,}")).Select(str => new matchesExtended()
+                return Regex.Matches(raw_data_cleaned_up, regex_for_loadnumber, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Where(str => Regex.IsMatch(str.Value, @"[0-9]{1,}")).Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_cleaned_up,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -670,7 +670,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_addressFinder.ToUpper(), regex_for_address, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_addressFinder.ToUpper(),
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -685,7 +685,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_addressFinder, regex_for_address, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -701,7 +701,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_addressFinder, regex_for_address, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -717,7 +717,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_addressFinder, regex_for_address, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -735,7 +735,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 return Regex.Matches(raw_data_addressFinder, regex_for_address, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1)).Cast<Match>().Select(str => new matchesExtended()
                 {
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
             }
@@ -766,56 +766,56 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 {
                     _group = "Number",
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> matchesAmount = amountMatches.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "Rates",
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> pickUps = pickUpKeys.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "Pick_Up",
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> zipCodesOnly = zipCodesFound.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "Zip_Codes",
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> statesOnly = statesOnlyFound.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "By_States",
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> statesAndZip = zipCodesAndStateFound.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "By_States_ZipCodes",
                     raw_data_source = raw_data_addressFinder,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> fullAddress = fullAddressFound.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "By_Full_Address",
                     raw_data_source = raw_data_addressFinder.ToUpper(),
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> datesFoundExtended = datesFound.Cast<Match>().Select(str => new matchesExtended()
                 {
                     _group = "Dates",
                     raw_data_source = raw_data_cleaned_up,
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 // Times are matched on text with commas removed, so their indexes refer to that
@@ -824,7 +824,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 {
                     _group = "Times",
                     raw_data_source = raw_data_cleaned_up.Replace(",", ""),
-                    _value = str.Value.ToString(),
+                    _value = str.Value,
                     _index = str.Index
                 }).ToList();
                 List<matchesExtended> allMatches = new List<matchesExtended> { };
@@ -1592,9 +1592,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         // the load number.
                         foreach (Match m in Regex.Matches(Regex.Replace(rate_con.raw_data_cleaned_up, "[0-9]{3}\\-?\\s?[0-9]{3,}\\-[0-9]{4}\\s", ""), reqRegex))
                         {
-                            if (Regex.Match(m.Value.ToString(), "[0-9]{1,}").Success || m.Value.ToString().Contains(".") || m.Value.ToString().Contains("-"))
+                            if (Regex.Match(m.Value, "[0-9]{1,}").Success || m.Value.Contains(".") || m.Value.Contains("-"))
                             {
-                                ar_read.load_number = m.Value.ToString();
+                                ar_read.load_number = m.Value;
                                 break;
                             }
                         }
@@ -1763,9 +1763,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     string reqRegex = @"\b[0-9A-Z\-\.]{" + minLoadNumberLength.ToString() + "," + (minLoadNumberLength + 1).ToString() + "}\\b";
                     foreach (Match m in Regex.Matches(rate_con.raw_data_cleaned_up, reqRegex))
                     {
-                        if (Regex.Match(m.Value.ToString(), "[0-9]{1,}").Success || m.Value.ToString().Contains(".") || m.Value.ToString().Contains("-"))
+                        if (Regex.Match(m.Value, "[0-9]{1,}").Success || m.Value.Contains(".") || m.Value.Contains("-"))
                         {
-                            ar_read.load_number = m.Value.ToString();
+                            ar_read.load_number = m.Value;
                             break;
                         }
                     }
@@ -1959,7 +1959,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                 // address, then match their recipients against driver addresses.
                                 if (String.IsNullOrWhiteSpace(DriverNumberString))
                                 {
-                                    var driver_emails_left_over = Helper.master_Drivers.AsEnumerable().Cast<System.Data.DataRow>()
+                                    var driver_emails_left_over = Helper.master_Drivers.AsEnumerable()
                                         .Select(row => new { DriverNumber = row["DriverNumber"].ToString(), Email = row["EmailAddress"].ToString().ToLower().Trim() }).ToList();
 
                                     List<EmailAttachments> realRelevantEmails = downloadedEmailAttachments.Where(a => a.EmailAttachPath == relevantAttach.EmailAttachPath || a.EmailAttachPath.EndsWith(relevantAttach.EmailFilename)).ToList();

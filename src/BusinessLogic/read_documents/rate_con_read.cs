@@ -88,7 +88,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // Up to 30 characters of the formatted text just before the load number. The
                     // value is put into the pattern without escaping, so regex characters in it
                     // act as pattern syntax. Returns "" when there is no match.
-                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + load.load_number + ")+")).Value.ToString();
+                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + load.load_number + ")+")).Value;
 
                 }
                 return tmpResult;
@@ -103,7 +103,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
                 if (load != null)
                 {
-                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + load.load_amount.ToString() + ")+")).Value.ToString();
+                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + load.load_amount.ToString() + ")+")).Value;
 
                 }
 
@@ -120,7 +120,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
                 if (load != null && stops != null && stops.Count > 0)
                 {
-                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + stops[0].Address + ")+")).Value.ToString();
+                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + stops[0].Address + ")+")).Value;
 
                 }
                 return tmpResult;
@@ -138,7 +138,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 if (load != null && stops != null && stops.Count > 0)
                 {
 
-                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + stops[0].Date + ")+")).Value.ToString();
+                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + stops[0].Date + ")+")).Value;
 
                 }
                 return tmpResult;
@@ -154,7 +154,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 if (load != null && stops != null && stops.Count > 0)
                 {
 
-                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + stops[0].Time + ")+")).Value.ToString();
+                    tmpResult = Regex.Match(source_data_formatted.ToUpper(), (".{30}(" + stops[0].Time + ")+")).Value;
 
                 }
                 return tmpResult;
@@ -536,7 +536,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // Counts how many times each layout repeats back to back in the order string, and uses
             // that count as the number of stops.
             List<StopOrderMatches<int, string, MatchCollection>> match_findings =
-                _.Cast<string>().Select(a => new OrderAndPattern<string, string>(a, Regex.Escape(a)))
+                _.Select(a => new OrderAndPattern<string, string>(a, Regex.Escape(a)))
                     .Select(a => new PatternMatches<OrderAndPattern<string, string>, MatchCollection>(a, Regex.Matches(address_date_time_order_string, @"(" + a.regexExp + @")+")))
                     .Select(a => new StopOrderMatches<int, string, MatchCollection>(a._match.Count, a.getPattern()._order, a._match))
                     .ToList();

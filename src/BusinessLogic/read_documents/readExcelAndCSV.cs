@@ -816,7 +816,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 }
 
                 //("DropMe"): This might screw up dynamic headers...
-                var dropRow = data.Cast<DataReaderModel>().Where(lst => lst.lastColumnWithValidDataIndex == mostColumns).FirstOrDefault();
+                var dropRow = data.Where(lst => lst.lastColumnWithValidDataIndex == mostColumns).FirstOrDefault();
                 var columnNames = dtRawData.Columns.Cast<System.Data.DataColumn>().Where(dc => System.Text.RegularExpressions.Regex.IsMatch(dc.ColumnName.ToLower(), "(column|Column)+[0-9]{1,}")).Select(dc => dc.ColumnName).ToList();
 
                 if (dropRow != null && columnNames.Count > 0)

@@ -458,7 +458,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     // (website domains) are used in the temporary list. That list only feeds the
                     // code after it, not rc.EmailsWebsitesFound.
                     if (emailsFound_TEMP.Count < 1 && websiteMatch.Count() > 0) {
-                        emailsFound_TEMP = websiteMatch.Cast<DataRow>().Where(drw => !string.IsNullOrWhiteSpace(drw["emailDomain"].ToString())).Select(drw => drw["emailDomain"].ToString()).ToList();
+                        emailsFound_TEMP = websiteMatch.Where(drw => !string.IsNullOrWhiteSpace(drw["emailDomain"].ToString())).Select(drw => drw["emailDomain"].ToString()).ToList();
                     }
 
                     if (brokerOCRs_data.Count() > 0) {
@@ -562,13 +562,13 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         final_stops.Columns.Add("Value", typeof(string));
 
                         foreach (Match m in matchCollections[dateTimeOrder_a]) {
-                            final_stops.Rows.Add(m.Index, addrOrder[0], m.Value.ToString());
+                            final_stops.Rows.Add(m.Index, addrOrder[0], m.Value);
                         }
                         foreach (Match m in matchCollections[dateTimeOrder_d]) {
-                            final_stops.Rows.Add(m.Index, addrOrder[1], m.Value.ToString());
+                            final_stops.Rows.Add(m.Index, addrOrder[1], m.Value);
                         }
                         foreach (Match m in matchCollections[dateTimeOrder_t]) {
-                            final_stops.Rows.Add(m.Index, addrOrder[2], m.Value.ToString());
+                            final_stops.Rows.Add(m.Index, addrOrder[2], m.Value);
                         }
                         // All matches are merged and sorted by text position. The scan then walks
                         // them in that order and accepts only the category expected next in the
@@ -678,18 +678,18 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                                 loadnumbers_regex = Regex_Builder_Formatted(regX_number);
                             }
                         }
-                        loadNumber = Regex.Match(between_loadnumbers, loadnumbers_regex).Value.ToString();
+                        loadNumber = Regex.Match(between_loadnumbers, loadnumbers_regex).Value;
                         if(string.IsNullOrWhiteSpace(loadNumber))
-                            loadNumber = Regex.Match(fullText, loadnumbers_regex).Value.ToString();
+                            loadNumber = Regex.Match(fullText, loadnumbers_regex).Value;
                         string minAmt = "";
                         MatchCollection LoadAmounts = Regex.Matches(between_loadamounts, loadamount_regex);
 
                         // The amount is the largest match that has cents (digits, '.', two
                         // digits). If none has cents, the first raw match is used. With no matches
                         // the amount formats as "$ 0.00".
-                        var LoadAmounts_List_Needed = LoadAmounts.Cast<Match>().Select(st => new { st, amt = toDouble_string(st.Value.ToString()) }).Where(a => Regex.IsMatch(a.st.Value.ToString(), @"[0-9]{1,}\.[0-9]{2}")).OrderByDescending(a => a.amt).Select(a => a.st.Value.ToString()).ToList();
+                        var LoadAmounts_List_Needed = LoadAmounts.Cast<Match>().Select(st => new { st, amt = toDouble_string(st.Value) }).Where(a => Regex.IsMatch(a.st.Value, @"[0-9]{1,}\.[0-9]{2}")).OrderByDescending(a => a.amt).Select(a => a.st.Value).ToList();
                         if (LoadAmounts_List_Needed.Count < 1 && LoadAmounts.Count > 0) {
-                            LoadAmounts_List_Needed.Add(LoadAmounts[0].Value.ToString());
+                            LoadAmounts_List_Needed.Add(LoadAmounts[0].Value);
                         }
                         try {
                             minAmt = LoadAmounts_List_Needed[0];
@@ -782,7 +782,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         List<string> temp_cat = new List<string>() { "date", "time", "address" };
                         foreach (MatchCollection mc in temp) {
                             foreach (Match m in mc) {
-                                final_stops.Rows.Add(temp_cat[temp.IndexOf(mc)], m.Index, m.Value.ToString().Trim());
+                                final_stops.Rows.Add(temp_cat[temp.IndexOf(mc)], m.Index, m.Value.Trim());
                             }
                         }
                         var address_with_commas = final_stops.Select("Category = 'address' AND Value LIKE '%,%'", "Indexer");
@@ -889,9 +889,9 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         // must lie between 99 and 15000, both exclusive. The largest wins.
                         // Example: "$1,850.00" and "$50.00" give 1850. The fallback raw first
                         // match keeps its original text.
-                        var LoadAmounts_List_Needed = LoadAmounts.Cast<Match>().Select(st => new { st, amt = toDouble_string(moneyFormat_to_db(st.Value.ToString())) }).Where(a => Regex.IsMatch(a.st.Value.ToString(), @"[0-9]{2,}\.[0-9]{2}") && a.amt < 15000 && a.amt > 99.00).OrderByDescending(a => a.amt).Select(a => moneyFormat_to_db(a.st.Value.ToString())).ToList();
+                        var LoadAmounts_List_Needed = LoadAmounts.Cast<Match>().Select(st => new { st, amt = toDouble_string(moneyFormat_to_db(st.Value)) }).Where(a => Regex.IsMatch(a.st.Value, @"[0-9]{2,}\.[0-9]{2}") && a.amt < 15000 && a.amt > 99.00).OrderByDescending(a => a.amt).Select(a => moneyFormat_to_db(a.st.Value)).ToList();
                         if (LoadAmounts_List_Needed.Count < 1 && LoadAmounts.Count > 0) {
-                            LoadAmounts_List_Needed.Add(LoadAmounts[0].Value.ToString());
+                            LoadAmounts_List_Needed.Add(LoadAmounts[0].Value);
                         }
                         try {
                             minAmt = LoadAmounts_List_Needed[0];
@@ -912,7 +912,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                             // order wins.
                             var brokerFinder = fullText.ToUpper().Replace(",", "").Replace(".", "").Replace("\n", "").Replace(@"\", "").Replace(" ", "").Replace("CONFIRMATION", "");
                             brokerFinder = Identifier_Number_Formatted(brokerFinder);
-                            var broker = allBrokers.Cast<string>().Where(brokerName => brokerFinder.IndexOf(brokerName) > 0).ToList();
+                            var broker = allBrokers.Where(brokerName => brokerFinder.IndexOf(brokerName) > 0).ToList();
                             selected_broker = broker[0];
                             var brokerData = brokerRegExs.Select("BrNameAlphaNumeric = '" + broker[0] + "'");
                             if (brokerData.Count() > 0) {
@@ -929,7 +929,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         }
 
                         loadData_rate.load_broker = selected_broker;
-                        loadData_rate.load_number = Regex.Match(fullText, rgx).Value.ToString();
+                        loadData_rate.load_number = Regex.Match(fullText, rgx).Value;
                         loadData_rate.load_amount = amount_display;
                         var with_1st_address = tstStop.Select("DateBeforeAddress IS NOT NULL");
                         var with_2nd_address = tstStop.Select("DateAfterAddress IS NOT NULL");

@@ -946,7 +946,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 + EscapeSql(mc_number) + "' AND LoadDriver1 = '" + (driver_number != "" ? EscapeSql(driver_number) : "NOT_A_DRIVER_SELECTED")
                 + "' AND LoadDate <= '" + this_load_date
                 + "' AND Cancelled IS NULL ORDER BY LoadDate DESC,LoadTime DESC LIMIT 10")
-                .AsEnumerable().Cast<DataRow>().Select(dr => new { dr = dr, load_dateTime = DateTime.Parse(DateTime.Parse(dr["LoadDate"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr["LoadTime"].ToString()).ToString("HH:mm:ss")) })
+                .AsEnumerable().Select(dr => new { dr = dr, load_dateTime = DateTime.Parse(DateTime.Parse(dr["LoadDate"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr["LoadTime"].ToString()).ToString("HH:mm:ss")) })
                 .Where(a => a.load_dateTime < this_load_date_time).OrderByDescending(a => a.load_dateTime).Select(a => a.dr["LoadLastDeliveryStop"].ToString()).ToList();
 
             // get last load delivered before the one being created; pick the last stop in that load as the deadhead start stop

@@ -48,7 +48,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             }
             // Cities are sorted by name length, descending, so a longer name such as a two-word
             // city is tried before a shorter name contained in it.
-            var city_data = (from dr in dt.AsEnumerable().Cast<DataRow>().Where(dr => !string.IsNullOrWhiteSpace(dr["City"].ToString())).OrderByDescending(dr => dr["City"].ToString().Length)
+            var city_data = (from dr in dt.AsEnumerable().Where(dr => !string.IsNullOrWhiteSpace(dr["City"].ToString())).OrderByDescending(dr => dr["City"].ToString().Length)
                              select new CityAndState<string, string, string>(dr["City"].ToString(), dr["State"].ToString(), dr["State_Full"].ToString())).ToList();
             #endregion get zip code and city info
 
@@ -130,7 +130,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 date_based_time_address this_date = new date_based_time_address()
                 {
                     _group = "Dates",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 // Entries are deduplicated by their start index alone. The outer loop visits the
@@ -157,7 +157,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address this_add = new date_based_time_address()
                         {
                             _group = "By_Full_Address",
-                            _value = MyMatch_address.Value.ToString().Trim(),
+                            _value = MyMatch_address.Value.Trim(),
                             _index = MyMatch_address.Index
                         };
                         // The state must appear as a separate word with whitespace on both sides
@@ -180,7 +180,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address this_add = new date_based_time_address()
                         {
                             _group = "By_Full_Address",
-                            _value = MyMatch_noZip.Value.ToString().Trim(),
+                            _value = MyMatch_noZip.Value.Trim(),
                             _index = MyMatch_noZip.Index
                         };
                         if (Regex.IsMatch(this_add._value.Trim(), @"\s(" + String.Join("|", newRateCon.full_States) + ")"))
@@ -211,14 +211,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address this_time = new date_based_time_address()
                         {
                             _group = "Times",
-                            _value = MyMatch_time.Value.ToString().Trim(),
+                            _value = MyMatch_time.Value.Trim(),
                             _index = MyMatch_time.Index
                         };
                         bool good_time = true;
                         foreach (Match MyMatchDate in TheMatches_dates)
                         {
                             int index_date_f = MyMatchDate.Index;
-                            int length_date_f = index_date_f + MyMatchDate.Value.ToString().Length;
+                            int length_date_f = index_date_f + MyMatchDate.Value.Length;
                             // A time that starts strictly inside a date's span is dropped, so
                             // digits within a date are not also read as a clock time. A time that
                             // starts exactly at the date's first character is not excluded by this
@@ -244,12 +244,12 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         // "Times_Formatted" entries are added without the index check, so a time
                         // containing a colon is appended again on every pass of the outer date
                         // loop. Later steps only query the "Times" group.
-                        if (MyMatch_time.Value.ToString().Trim().Contains(":"))
+                        if (MyMatch_time.Value.Trim().Contains(":"))
                         {
                             date_based_time_address this_time_formatted_overwrite = new date_based_time_address()
                             {
                                 _group = "Times_Formatted",
-                                _value = MyMatch_time.Value.ToString().Trim(),
+                                _value = MyMatch_time.Value.Trim(),
                                 _index = MyMatch_time.Index
                             };
                             lst_addresses.Add(this_time_formatted_overwrite);
@@ -266,7 +266,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address just_state = new date_based_time_address()
                         {
                             _group = "By_States",
-                            _value = MyMatch_state.Value.ToString().Trim(),
+                            _value = MyMatch_state.Value.Trim(),
                             _index = MyMatch_state.Index
                         };
                         if (lst_addresses.Select(a => a).Where(a => a._index == just_state._index).ToList().Count < 1)
@@ -288,7 +288,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address just_zips = new date_based_time_address()
                         {
                             _group = "Zip_Codes",
-                            _value = MyMatch_zip.Value.ToString().Trim(),
+                            _value = MyMatch_zip.Value.Trim(),
                             _index = MyMatch_zip.Index
                         };
                         if (lst_addresses.Select(a => a).Where(a => a._index == just_zips._index).ToList().Count < 1)
@@ -310,7 +310,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address pickup_add = new date_based_time_address()
                         {
                             _group = "Pick_Up",
-                            _value = MyMatch_pickup.Value.ToString().Trim(),
+                            _value = MyMatch_pickup.Value.Trim(),
                             _index = MyMatch_pickup.Index
                         };
                         if (lst_addresses.Select(a => a).Where(a => a._index == pickup_add._index).ToList().Count < 1)
@@ -332,7 +332,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         date_based_time_address deliv_add = new date_based_time_address()
                         {
                             _group = "Deliver",
-                            _value = MyMatch_deliver.Value.ToString().Trim(),
+                            _value = MyMatch_deliver.Value.Trim(),
                             _index = MyMatch_deliver.Index
                         };
                         if (lst_addresses.Select(a => a).Where(a => a._index == deliv_add._index).ToList().Count < 1)
@@ -769,7 +769,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 System.DateTime date_date;
                 // Date matches that DateTime cannot parse are dropped, so stored dates always
                 // parse again later.
-                if (System.DateTime.TryParse(MyMatch.Value.ToString().Trim(), out date_date))
+                if (System.DateTime.TryParse(MyMatch.Value.Trim(), out date_date))
                 {
                     lst_addresses.Add(new date_based_time_address()
                     {
@@ -787,10 +787,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var this_add = new date_based_time_address()
                 {
                     _group = "By_Full_Address",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
-                var zip_code = Regex.Match(this_add._value.Trim(), @"[0-9]{5,}").Value.ToString();
+                var zip_code = Regex.Match(this_add._value.Trim(), @"[0-9]{5,}").Value;
                 var city = "";
                 var state = "";
                 // With at least three tokens, the city is the third token from the end, cut to its
@@ -826,7 +826,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                             // Rows whose city shares its first three and last three letters with
                             // the city token are preferred. Otherwise the first row from the
                             // fallback lookups is used.
-                            var add_line_to_search_city_v = (from drow in data_rows_with_match.Cast<DataRow>()
+                            var add_line_to_search_city_v = (from drow in data_rows_with_match
                                                              select new RowAndCity<DataRow, string>(drow, drow["City"].ToString()) into a
                                                              where string.IsNullOrWhiteSpace(a.cityy) == false
                                                              && (cityInput.Contains(a.cityy.Substring(0, a.cityy.Length <= 3 ? a.cityy.Length : 3)) && cityInput.Contains(a.cityy.Substring(a.cityy.Length - (a.cityy.Length <= 3 ? a.cityy.Length : 3))))
@@ -849,7 +849,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var this_add = new date_based_time_address()
                 {
                     _group = "By_Full_Address_NoZip",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 if (Regex.IsMatch(this_add._value.Trim(), @"\s(" + String.Join("|", newRateCon.full_States) + ")"))
@@ -877,7 +877,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         {
                             // A no-zip match starting within 5 characters before a zip address, or
                             // anywhere inside it, is discarded as a part of that address.
-                            if (MyMatch.Index > (MyMatch_full.Index - 5) && MyMatch.Index < (MyMatch_full.Index + MyMatch_full.Value.ToString().Length))
+                            if (MyMatch.Index > (MyMatch_full.Index - 5) && MyMatch.Index < (MyMatch_full.Index + MyMatch_full.Value.Length))
                             {
                                 good_address = false;
                                 break;
@@ -900,14 +900,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var this_time = new date_based_time_address()
                 {
                     _group = "Times",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 bool good_time = true;
                 foreach (Match MyMatchDate in TheMatches_dates)
                 {
                     int index_date_f = MyMatchDate.Index;
-                    int length_date_f = index_date_f + MyMatchDate.Value.ToString().Length;
+                    int length_date_f = index_date_f + MyMatchDate.Value.Length;
                     if (this_time._index > index_date_f && this_time._index < length_date_f)
                     {
                         good_time = false;
@@ -926,12 +926,12 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     }
                 }
 
-                if (MyMatch.Value.ToString().Trim().Contains(":"))
+                if (MyMatch.Value.Trim().Contains(":"))
                 {
                     date_based_time_address this_time_formatted_overwrite = new date_based_time_address()
                     {
                         _group = "Times_Formatted",
-                        _value = MyMatch.Value.ToString().Trim(),
+                        _value = MyMatch.Value.Trim(),
                         _index = MyMatch.Index
                     };
                     lst_addresses.Add(this_time_formatted_overwrite);
@@ -947,13 +947,13 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var this_zip = new date_based_time_address()
                 {
                     _group = "By_Full_Address",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 bool good_zip = true;
                 foreach (Match MyMatch_full in TheMatches_address)
                 {
-                    if (MyMatch.Index > (MyMatch_full.Index - 5) && MyMatch.Index < (MyMatch_full.Index + MyMatch_full.Value.ToString().Length))
+                    if (MyMatch.Index > (MyMatch_full.Index - 5) && MyMatch.Index < (MyMatch_full.Index + MyMatch_full.Value.Length))
                     {
                         good_zip = false;
                         break;
@@ -961,7 +961,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 }
                 if (good_zip)
                 {
-                    var zip_code = Regex.Match(this_zip._value.Trim(), @"[0-9]{5,}").Value.ToString();
+                    var zip_code = Regex.Match(this_zip._value.Trim(), @"[0-9]{5,}").Value;
                     var state = this_zip._value.Trim().Replace(" ", "").Replace(zip_code, "").Trim();
                     if (dt.Select("Zip_Code = '" + zip_code + "' AND (State = '" + state + "' OR State_Full = '" + state + "')").Count() > 0)
                     {
@@ -980,19 +980,19 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     var this_s = new date_based_time_address()
                     {
                         _group = "Zip_Codes",
-                        _value = MyMatch.Value.ToString().Trim(),
+                        _value = MyMatch.Value.Trim(),
                         _index = MyMatch.Index
                     };
                     bool good_zips = true;
                     foreach (Match mm in TheMatches_address)
                     {
-                        if (MyMatch.Index > (mm.Index - 5) && MyMatch.Index < (mm.Index + mm.Value.ToString().Length))
+                        if (MyMatch.Index > (mm.Index - 5) && MyMatch.Index < (mm.Index + mm.Value.Length))
                         {
                             good_zips = false;
                             break;
                         }
                     }
-                    if (Regex.IsMatch(MyMatch.Value.ToString().Trim(), @"(0000|00000)+"))
+                    if (Regex.IsMatch(MyMatch.Value.Trim(), @"(0000|00000)+"))
                     {
                         good_zips = false;
                     }
@@ -1011,7 +1011,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var pick_up = new date_based_time_address()
                 {
                     _group = "Pick_Up",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 lst_addresses.Add(pick_up);
@@ -1024,7 +1024,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var deliver = new date_based_time_address()
                 {
                     _group = "Deliver",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 lst_addresses.Add(deliver);
@@ -1039,7 +1039,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 var justzip = new date_based_time_address()
                 {
                     _group = "Zips",
-                    _value = MyMatch.Value.ToString().Trim(),
+                    _value = MyMatch.Value.Trim(),
                     _index = MyMatch.Index
                 };
                 lst_addresses.Add(justzip);
