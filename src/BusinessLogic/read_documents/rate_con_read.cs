@@ -466,77 +466,77 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // These are the candidate layouts, one for each order in which address, date and time
             // can appear. The Contains checks stop exact repeats. The final check adds a layout
             // with a trailing '-'.
-            List<string> _ = new List<string>();
+            List<string> stopLayouts = new List<string>();
 
-            if(!_.Contains("By_Full_Address-Dates-Times_Formatted"))
+            if(!stopLayouts.Contains("By_Full_Address-Dates-Times_Formatted"))
             {
-                _.Add("By_Full_Address-Dates-Times_Formatted");
+                stopLayouts.Add("By_Full_Address-Dates-Times_Formatted");
             }
-            if (!_.Contains("By_Full_Address-Times_Formatted-Dates"))
+            if (!stopLayouts.Contains("By_Full_Address-Times_Formatted-Dates"))
             {
-                _.Add("By_Full_Address-Times_Formatted-Dates");
+                stopLayouts.Add("By_Full_Address-Times_Formatted-Dates");
             }
             
             
-            if (!_.Contains("By_Full_Address-Times_Formatted-Dates"))
+            if (!stopLayouts.Contains("By_Full_Address-Times_Formatted-Dates"))
             {
-                _.Add("By_Full_Address-Times_Formatted-Dates");
+                stopLayouts.Add("By_Full_Address-Times_Formatted-Dates");
             }
 
-            if (!_.Contains("Dates-Times_Formatted-By_Full_Address"))
+            if (!stopLayouts.Contains("Dates-Times_Formatted-By_Full_Address"))
             {
-                _.Add("Dates-Times_Formatted-By_Full_Address");
+                stopLayouts.Add("Dates-Times_Formatted-By_Full_Address");
             }
 
-            if (!_.Contains("Dates-By_Full_Address-Times_Formatted"))
+            if (!stopLayouts.Contains("Dates-By_Full_Address-Times_Formatted"))
             {
-                _.Add("Dates-By_Full_Address-Times_Formatted");
+                stopLayouts.Add("Dates-By_Full_Address-Times_Formatted");
             }
-            if (!_.Contains("Dates-Times_Formatted-By_Full_Address"))
+            if (!stopLayouts.Contains("Dates-Times_Formatted-By_Full_Address"))
             {
-                _.Add("Dates-Times_Formatted-By_Full_Address");
-            }
-
-            if (!_.Contains("Times_Formatted-By_Full_Address-Dates"))
-            {
-                _.Add("Times_Formatted-By_Full_Address-Dates");
-            }
-            if (!_.Contains("Dates-Times_Formatted-By_Full_Address"))
-            {
-                _.Add("Dates-Times_Formatted-By_Full_Address");
-            }
-            if (!_.Contains("By_Full_Address-Dates-Times_Formatted"))
-            {
-                _.Add("By_Full_Address-Dates-Times_Formatted");
-            }
-            if (!_.Contains("Times_Formatted-By_Full_Address-Dates"))
-            {
-                _.Add("Times_Formatted-By_Full_Address-Dates");
+                stopLayouts.Add("Dates-Times_Formatted-By_Full_Address");
             }
 
-            if (!_.Contains("Times_Formatted-By_Full_Address-Dates"))
+            if (!stopLayouts.Contains("Times_Formatted-By_Full_Address-Dates"))
             {
-                _.Add("Times_Formatted-By_Full_Address-Dates");
+                stopLayouts.Add("Times_Formatted-By_Full_Address-Dates");
+            }
+            if (!stopLayouts.Contains("Dates-Times_Formatted-By_Full_Address"))
+            {
+                stopLayouts.Add("Dates-Times_Formatted-By_Full_Address");
+            }
+            if (!stopLayouts.Contains("By_Full_Address-Dates-Times_Formatted"))
+            {
+                stopLayouts.Add("By_Full_Address-Dates-Times_Formatted");
+            }
+            if (!stopLayouts.Contains("Times_Formatted-By_Full_Address-Dates"))
+            {
+                stopLayouts.Add("Times_Formatted-By_Full_Address-Dates");
             }
 
-            if (!_.Contains("Times_Formatted-Dates-By_Full_Address"))
+            if (!stopLayouts.Contains("Times_Formatted-By_Full_Address-Dates"))
             {
-                _.Add("Times_Formatted-Dates-By_Full_Address");
-            }
-            if (!_.Contains("Times_Formatted-Dates-By_Full_Address"))
-            {
-                _.Add("Times_Formatted-Dates-By_Full_Address");
+                stopLayouts.Add("Times_Formatted-By_Full_Address-Dates");
             }
 
-            if (!_.Contains("Times_Formatted-Dates-By_Full_Address"))
+            if (!stopLayouts.Contains("Times_Formatted-Dates-By_Full_Address"))
             {
-                _.Add("By_Full_Address-Dates-Times_Formatted-");
+                stopLayouts.Add("Times_Formatted-Dates-By_Full_Address");
+            }
+            if (!stopLayouts.Contains("Times_Formatted-Dates-By_Full_Address"))
+            {
+                stopLayouts.Add("Times_Formatted-Dates-By_Full_Address");
+            }
+
+            if (!stopLayouts.Contains("Times_Formatted-Dates-By_Full_Address"))
+            {
+                stopLayouts.Add("By_Full_Address-Dates-Times_Formatted-");
             }
 
             // Counts how many times each layout repeats back to back in the order string, and uses
             // that count as the number of stops.
             List<StopOrderMatches<int, string, MatchCollection>> match_findings =
-                _.Select(a => new OrderAndPattern<string, string>(a, Regex.Escape(a)))
+                stopLayouts.Select(a => new OrderAndPattern<string, string>(a, Regex.Escape(a)))
                     .Select(a => new PatternMatches<OrderAndPattern<string, string>, MatchCollection>(a, Regex.Matches(address_date_time_order_string, @"(" + a.regexExp + @")+")))
                     .Select(a => new StopOrderMatches<int, string, MatchCollection>(a._match.Count, a.getPattern()._order, a._match))
                     .ToList();
