@@ -26,20 +26,20 @@ namespace ELNEBEX.BusinessLogic.read_documents {
         /// Translates the shared RateCon parse output into the legacy class so the rest of the app stays unchanged.
         /// </summary>
         static loadData_RateCon ToLegacyRateCon(rate_con_read parsed, string rateConPath) {
-            var c = new loadData_RateCon();
-            c.load_stops = new List<stopData_RateCon>();
-            c.rateConPath = rateConPath;
+            var legacyRateCon = new loadData_RateCon();
+            legacyRateCon.load_stops = new List<stopData_RateCon>();
+            legacyRateCon.rateConPath = rateConPath;
             if (parsed?.load == null)
-                return c;
-            c.load_number = parsed.load.load_number;
-            c.load_broker = parsed.load.load_broker;
-            c.load_amount = parsed.load.load_amount.ToString();
-            c.phoneNumbers = parsed.load.load_phones ?? new List<string>();
-            c.emails = parsed.load.load_emails ?? new List<string>();
-            c.emailsInvoice = string.IsNullOrWhiteSpace(parsed.broker_invoice_email) ? new List<string>() : new List<string> { parsed.broker_invoice_email };
+                return legacyRateCon;
+            legacyRateCon.load_number = parsed.load.load_number;
+            legacyRateCon.load_broker = parsed.load.load_broker;
+            legacyRateCon.load_amount = parsed.load.load_amount.ToString();
+            legacyRateCon.phoneNumbers = parsed.load.load_phones ?? new List<string>();
+            legacyRateCon.emails = parsed.load.load_emails ?? new List<string>();
+            legacyRateCon.emailsInvoice = string.IsNullOrWhiteSpace(parsed.broker_invoice_email) ? new List<string>() : new List<string> { parsed.broker_invoice_email };
             if (parsed.stops != null) {
                 foreach (var stop in parsed.stops) {
-                    c.load_stops.Add(new stopData_RateCon {
+                    legacyRateCon.load_stops.Add(new stopData_RateCon {
                         stop_number = stop.StopNumber,
                         stop_address = stop.Address,
                         stop_date = stop.Date,
@@ -47,7 +47,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     });
                 }
             }
-            return c;
+            return legacyRateCon;
         }
         /// <summary>
         /// Runs the shared RateCon parser and keeps its result when it yields a load number or at least two stops.
@@ -71,8 +71,8 @@ namespace ELNEBEX.BusinessLogic.read_documents {
         public DataTable get_dt(string QRY) {
             DataTable dt = new DataTable();
             try {
-                using (var con = new MySql.Data.MySqlClient.MySqlDataAdapter(QRY, Helper.ConnectionString)) {
-                    con.Fill(dt);
+                using (var adapter = new MySql.Data.MySqlClient.MySqlDataAdapter(QRY, Helper.ConnectionString)) {
+                    adapter.Fill(dt);
                 }
             } catch (Exception) {
 
@@ -1018,14 +1018,14 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             /// </summary>
             string timeZoneAndLatLon {
                 get {
-                    string _tmz = @"|,";
+                    string zoneAndCoords = @"|,";
                     if (!string.IsNullOrWhiteSpace(stop_address)) {
-                        addressValidater.ALK_Addr _rs = addressValidater.ALK_AddressFinder(stop_address);
-                        if (_rs != null && (_rs.Errors.Count() < 1)) {
-                            _tmz = _rs.TimeZone + @"|" + _rs.Coords.Lon + @"," + _rs.Coords.Lat;
+                        addressValidater.ALK_Addr found = addressValidater.ALK_AddressFinder(stop_address);
+                        if (found != null && (found.Errors.Count() < 1)) {
+                            zoneAndCoords = found.TimeZone + @"|" + found.Coords.Lon + @"," + found.Coords.Lat;
                         }
                     }
-                    return _tmz;
+                    return zoneAndCoords;
                 }
             }
             /// <summary>
@@ -1033,23 +1033,23 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             /// </summary>
             public string latLong {
                 get {
-                    var tmz = timeZoneAndLatLon.Split('|');
-                    string _tmz = "";
-                    if (tmz.Count() > 1) {
-                        _tmz = tmz[1].Trim();
+                    var parts = timeZoneAndLatLon.Split('|');
+                    string latLon = "";
+                    if (parts.Count() > 1) {
+                        latLon = parts[1].Trim();
                     }
-                    return _tmz;
+                    return latLon;
                 }
             }
 
             public string timeZone {
                 get {
-                    var tmz = timeZoneAndLatLon.Split('|');
-                    string _tmz = "";
-                    if (tmz.Count() > 1) {
-                        _tmz = tmz[0].Trim();
+                    var parts = timeZoneAndLatLon.Split('|');
+                    string zone = "";
+                    if (parts.Count() > 1) {
+                        zone = parts[0].Trim();
                     }
-                    return _tmz;
+                    return zone;
                 }
             }
         }
