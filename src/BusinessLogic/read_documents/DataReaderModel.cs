@@ -150,9 +150,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             List<DataReaderModel> thisData = new List<DataReaderModel>();
             int skippedRowAttempts = 0;
-            int cellCountA = 20000;
-            int cellCountB = 60;
-            int rowCountA = 10;
+            int sourceRowCount = 20000;
+            int sourceColumnCount = 60;
+            int maxBlankRows = 10;
             System.Data.DataTable rawData = new System.Data.DataTable();
 
             // A non-empty caller list is used as it is and the row-reading loop below is skipped.
@@ -173,14 +173,14 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 }
                 // With no source at all, rawData is an empty table, both counts become 0 and
                 // nothing is read.
-                cellCountB = rawData.Columns.Count;
-                cellCountA = rawData.Rows.Count;
+                sourceColumnCount = rawData.Columns.Count;
+                sourceRowCount = rawData.Rows.Count;
             }
 
 
             if (thisData.Count < 1)
             {
-                for (int rows = 0; rows < cellCountA; rows++)
+                for (int rows = 0; rows < sourceRowCount; rows++)
                 {
                     DataReaderModel thisdataRow = new DataReaderModel();
                     // A row is kept only if its first or second cell has text. A row with data
@@ -188,7 +188,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     if (!string.IsNullOrWhiteSpace(rawData?.Rows?[rows][0]?.ToString()) ||
                         (rawData.Columns.Count > 1 && !string.IsNullOrWhiteSpace(rawData?.Rows?[rows][1]?.ToString())))
                     {
-                        for (int rc = 0; rc < cellCountB; rc++)
+                        for (int rc = 0; rc < sourceColumnCount; rc++)
                         {
                             if (rawData?.Rows?[rows][rc]?.ToString() != null)
                             {
@@ -200,7 +200,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                 }
                                 else
                                 {
-                                    rc = cellCountB;
+                                    rc = sourceColumnCount;
                                 }
                             }
                         }
@@ -213,9 +213,9 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         skippedRowAttempts++;
                     }
                     //breaking out of the file load once too many blank rows follow each other
-                    if (skippedRowAttempts > (rowCountA))
+                    if (skippedRowAttempts > (maxBlankRows))
                     {
-                        rows = cellCountA + 1;//go past the max count of rows we counted
+                        rows = sourceRowCount + 1;//go past the max count of rows we counted
                     }
                 }
             }

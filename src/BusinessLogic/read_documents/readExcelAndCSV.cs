@@ -842,10 +842,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                 row.Add(val ?? "");
                             }
 
-                            int grpeBlank = 0, higst = 0;
+                            int blankRun = 0, longestBlankRun = 0;
 
-                            foreach (object rw in row) { if (string.IsNullOrWhiteSpace(((string)rw))) { grpeBlank += 1; } else { grpeBlank = 0; } if (grpeBlank > higst) { higst = grpeBlank; } }
-                            if (higst <= maxLevel) { dt.Rows.Add(row.ToArray()); }
+                            foreach (object rw in row) { if (string.IsNullOrWhiteSpace(((string)rw))) { blankRun += 1; } else { blankRun = 0; } if (blankRun > longestBlankRun) { longestBlankRun = blankRun; } }
+                            if (longestBlankRun <= maxLevel) { dt.Rows.Add(row.ToArray()); }
                         }
                     }
                 }
