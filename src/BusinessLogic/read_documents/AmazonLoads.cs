@@ -824,11 +824,11 @@ namespace ELNEBEX.BusinessLogic.read_documents {
             }
 
             if (codesUnresolved.Count > 0) {
-                string fi = Path.Combine(Helper.doc_Destination, "AmazonCodeUpdate.txt");
+                string codeUpdateFile = Path.Combine(Helper.doc_Destination, "AmazonCodeUpdate.txt");
                 codesUnresolved.Sort();
-                var cur = codesUnresolved.Select(a => "NOT A VALID ADDRESS:  " + a).ToList();
-                File.WriteAllText(fi, "*** AMAZON CODE ADDRESSES NOT RESOLVED ***\n" + string.Join("\n", cur));
-                Helper.openItem(fi);
+                var unresolvedLines = codesUnresolved.Select(a => "NOT A VALID ADDRESS:  " + a).ToList();
+                File.WriteAllText(codeUpdateFile, "*** AMAZON CODE ADDRESSES NOT RESOLVED ***\n" + string.Join("\n", unresolvedLines));
+                Helper.openItem(codeUpdateFile);
             }
 
             Task.Factory.StartNew(() => {

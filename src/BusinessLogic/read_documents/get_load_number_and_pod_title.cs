@@ -82,7 +82,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // Everything here is removed from the name to leave the load or invoice number; the
             // unescaped dots match any character, so "P.O.D." also removes e.g. "PXOYDZ".
             var file_type_search_expression = @"(ORDER_CONFIRMATION|RATE CONFIRMATION|RATE_CONFIRMATION|LOAD_CONFIRMATION|PROOF OF DELIVERY|LOADCONFIRMATION|LOAD AGREEMENT|LOAD_AGREEMENT|RATE AGREEMENT|RATE_AGREEMENT|BILL OF LADING|CONFIRMATION|LOAD_TENDER|LOADTENDER|AGREEMENT|LOAD RATE|LOAD_RATE|DETENTION|RATE CON|RATE_CON|T.O.N.U.|RATECON|INVOICE|TENDER|LUMPER|P.O.D.|B.O.L.|P.O.D|B.O.L|RATE|LOAD|.PDF|TONU|LUMP|PDF|BOL|POD)+";
-            var file_name = "";
+            var load_number = "";
 
             var invoice_number = "";
 
@@ -107,7 +107,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 // The first lookup uses a load number and an invoice number that are still empty,
                 // so it is replaced on both branches below; its result only survives when the
                 // table is non-null but neither branch reassigns it, which never happens here.
-                load_number_search = dt_loads_invoice_holder.Select(@"(LoadNumber = '" + file_name.Replace("'", "''") + "' OR LoadInvoiceNumber = '" + invoice_number.Replace("'", "''") + "') AND Cancelled IS NULL");
+                load_number_search = dt_loads_invoice_holder.Select(@"(LoadNumber = '" + load_number.Replace("'", "''") + "' OR LoadInvoiceNumber = '" + invoice_number.Replace("'", "''") + "') AND Cancelled IS NULL");
 
                 if (doc_title != "Invoice")
                 {
@@ -119,26 +119,26 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // already has a BOL.
                     if (load_finder.Item3.Count == 1)
                     {
-                        file_name = load_finder.Item1;
+                        load_number = load_finder.Item1;
                     }
                     else
                     {
                         // With several candidates, the first (latest by LoadDate) load that has no
-                        // BOL yet is preferred; if every candidate already has one, file_name
+                        // BOL yet is preferred; if every candidate already has one, load_number
                         // stays blank and the fallback below runs.
                         foreach (var OCR_LF in load_finder.Item3)
                             if (!OCR_LF.BOL_Present)
                             {
-                                file_name = OCR_LF.load_number;
+                                load_number = OCR_LF.load_number;
                                 break;
                             }
                     }
 
                     // Fallback: the first space-separated word left after stripping document-type
                     // words from the name, e.g. "12345 RATE CON.PDF" gives "12345".
-                    if (string.IsNullOrWhiteSpace(file_name)) file_name = load_number_edit.Length > 0 ? load_number_edit.Split(new char[] { ' ' })[0].Trim() : "";
+                    if (string.IsNullOrWhiteSpace(load_number)) load_number = load_number_edit.Length > 0 ? load_number_edit.Split(new char[] { ' ' })[0].Trim() : "";
 
-                    load_number_search = dt_loads_invoice_holder.Select("LoadNumber = '" + file_name.Replace("'", "''") + "' AND NOT LoadNumber IS NULL");
+                    load_number_search = dt_loads_invoice_holder.Select("LoadNumber = '" + load_number.Replace("'", "''") + "' AND NOT LoadNumber IS NULL");
                     if (load_number_search.Count() > 0)
                         invoice_number = load_number_search[0]["LoadInvoiceNumber"].ToString();
                 }
@@ -149,10 +149,10 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     invoice_number = load_number_edit.Length > 0 ? load_number_edit.Split(new char[] { ' ' })[0].Trim() : "";
                     load_number_search = dt_loads_invoice_holder.Select("LoadInvoiceNumber = '" + invoice_number.Replace("'", "''") + "' AND NOT LoadInvoiceNumber IS NULL");
                     if (load_number_search.Count() > 0)
-                        file_name = load_number_search[0]["LoadNumber"].ToString();
+                        load_number = load_number_search[0]["LoadNumber"].ToString();
                 }
             }
-            _load_number = file_name;
+            _load_number = load_number;
             _invoice_number = invoice_number;
             _doc_title = doc_title;
             _doc_previously_processed = false;
@@ -163,19 +163,19 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             // Invoices with a known invoice number are named by invoice number, everything else by
             // load number.
-            var false_file_name = doc_Title == "Invoice" && !string.IsNullOrWhiteSpace(_invoice_number) ? (DateTime.Now.Ticks + "-" + _invoice_number + "-" + doc_title + ".pdf") : (DateTime.Now.Ticks + "-" + file_name + "-" + doc_title + ".pdf");
+            var db_file_name = doc_Title == "Invoice" && !string.IsNullOrWhiteSpace(_invoice_number) ? (DateTime.Now.Ticks + "-" + _invoice_number + "-" + doc_title + ".pdf") : (DateTime.Now.Ticks + "-" + load_number + "-" + doc_title + ".pdf");
             // A row found in the table is the only thing that marks the document as matched.
             if (load_number_search.Count() > 0)
             {
-                false_file_name = DateTime.Now.Ticks + "-" + file_name + "-" + doc_title + ".pdf";
+                db_file_name = DateTime.Now.Ticks + "-" + load_number + "-" + doc_title + ".pdf";
                 if (doc_Title == "Invoice" && !string.IsNullOrWhiteSpace(_invoice_number))
-                    false_file_name = DateTime.Now.Ticks + "-" + _invoice_number + "-" + doc_title + ".pdf";
+                    db_file_name = DateTime.Now.Ticks + "-" + _invoice_number + "-" + doc_title + ".pdf";
                 _load_matched = true;
             }
             // Files whose path carries the done marker are flagged as already handled.
             if (file_path.Contains(processed_file))
                 _doc_previously_processed = true;
-            _doc_db_name = false_file_name;
+            _doc_db_name = db_file_name;
 
             // Every title the constructor can produce is in this list, so the department is always
             // set.
