@@ -234,7 +234,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             get
             {
                 // This fallback is used when either the date or the time is blank.
-                string time1 = new DateTime(2020, 1, 1, 12, 0, 0).ToString("yyyy-MM-dd HH:mm:ss");
+                string dateTimeText = new DateTime(2020, 1, 1, 12, 0, 0).ToString("yyyy-MM-dd HH:mm:ss");
 
                 if (!string.IsNullOrWhiteSpace(Stop_Date) && !string.IsNullOrWhiteSpace(Stop_Time))
                 {
@@ -242,16 +242,16 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // An unparseable date falls back to 2020-01-01 and an unparseable time falls
                     // back to 12:00:00. For example, date "bad" with time "08:30" gives
                     // "2020-01-01 08:30:00".
-                    string par1 = (DateTime.TryParse(Stop_Date, out date) ? date : new DateTime(2020, 1, 1)).ToString("yyyy-MM-dd");
-                    string par2;
+                    string datePart = (DateTime.TryParse(Stop_Date, out date) ? date : new DateTime(2020, 1, 1)).ToString("yyyy-MM-dd");
+                    string timePart;
 
                     DateTime date2;
-                    par2 = (DateTime.TryParse(Stop_Time, out date2) ? date2 : new DateTime(2020, 1, 1, 12, 0, 0)).ToString("HH:mm:ss");
+                    timePart = (DateTime.TryParse(Stop_Time, out date2) ? date2 : new DateTime(2020, 1, 1, 12, 0, 0)).ToString("HH:mm:ss");
 
-                    time1 = par1 + " " + par2;
+                    dateTimeText = datePart + " " + timePart;
                 }
 
-                return time1;
+                return dateTimeText;
             }
         }
 
