@@ -66,9 +66,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
             // A null table falls back to the shared master load list; if that is also null no
             // lookup happens and the load stays unmatched.
             if (dt_loads_invoice_holder == null) dt_loads_invoice_holder = Helper.master_Loads;
-            var carrier_tuple = Helper.carrier;
-            var carrier_code = carrier_tuple.Item1;
-            mc_number = carrier_code;
+            mc_number = Helper.carrier.Item1;
 
             var doc_titles = "Confirmation,BOL,Lumper,TONU,Invoice".Split(new char[] { ',' }).ToList();
             var processed_file = "_ELNEBEX_Done";

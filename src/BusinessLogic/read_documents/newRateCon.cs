@@ -326,8 +326,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                         {
                             if (char.IsLetterOrDigit(cc))
                             {
-                                string c = cc.ToString();
-                                digOut = digOut + c;
+                                digOut = digOut + cc.ToString();
                             }
                         }
                     }
@@ -1325,8 +1324,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                 {
                     if (char.IsLetterOrDigit(cc))
                     {
-                        string c = cc.ToString();
-                        raw_data_dig_out = raw_data_dig_out + c;
+                        raw_data_dig_out = raw_data_dig_out + cc.ToString();
                         // The letters-and-digits digest stops after about 1000 characters. A
                         // broker name that appears only later in the document is not found by the
                         // name match.
@@ -1445,8 +1443,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // is dropped without a space in its place.
                     if (char.IsLetterOrDigit(cc) || cc.ToString() == "/" || cc.ToString() == ":" || cc.ToString() == "-" || cc.ToString() == "_" || cc.ToString() == "." || cc.ToString() == "@" || cc.ToString() == " " || cc.ToString() == "$")
                     {
-                        string c = cc.ToString();
-                        digOut = digOut + c;
+                        digOut = digOut + cc.ToString();
 
                         //deal with dashes and double dashes
                         digOut = digOut.Replace("--", "-");
