@@ -21,7 +21,7 @@ namespace ELNEBEX.BusinessLogic.Files
                 string extension = Path.GetExtension(sourcePath).TrimStart('.');
                 // Department "1001" files non-invoice documents under the load number; invoices
                 // and every other department use the other id number.
-                string reference = department == "1001" && !string.Equals(documentTitle, "invoice", StringComparison.OrdinalIgnoreCase) ? loadNumber : otherIdNumber;
+                string reference = department == Dept.LOAD_DOCUMENTS && !string.Equals(documentTitle, "invoice", StringComparison.OrdinalIgnoreCase) ? loadNumber : otherIdNumber;
                 // Tick prefix keeps generated names distinct for the same reference and title,
                 // e.g. "638400000000000000-L123-invoice.pdf". Extension is taken without its dot,
                 // and an empty extension leaves a trailing dot.

@@ -298,7 +298,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                     const string invoice = "invoice";
                     
                     // allow 1001 files (/header forms) timestamping to use loadnumber to search files, else use otherid 
-                    if (dept == "1001")
+                    if (dept == ELNEBEX.Dept.LOAD_DOCUMENTS)
                     {
                             // The title check ignores case, so "Invoice" and "INVOICE" also take
                             // the otherIDNumber branch. Other 1001 titles use loadNumber.

@@ -129,7 +129,7 @@ namespace ELNEBEX.BusinessLogic.files_ftp
 
                 // Department codes pick which load columns get updated: 1007 driver settlements,
                 // 1009 owner, 1015 dispatcher, 1001 freight paperwork.
-                if (departmentCode == "1007") // FOR SETTLEMENTS
+                if (departmentCode == Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS) // FOR SETTLEMENTS
                 {
                     // Errors from the driver settlement update are swallowed, so the document row
                     // is kept and storage still runs even if this update fails.
@@ -152,7 +152,7 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                     }
                     catch { }
                 }
-                else if (departmentCode == "1009") // FOR OWNER SETTLEMENTS
+                else if (departmentCode == Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS) // FOR OWNER SETTLEMENTS
                 {
                     if (settlementLoadsOrLoadIDs != null && settlementLoadsOrLoadIDs.Count > 0)
                     {
@@ -168,7 +168,7 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                             new List<object>() { doc_Date ?? "", doc_Name ?? "", _MC }.Concat(settlementLoadsOrLoadIDs).ToList());
                     }
                 }
-                else if (departmentCode == "1015") // FOR DISPATCHER SETTLEMENTS
+                else if (departmentCode == Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS) // FOR DISPATCHER SETTLEMENTS
                 {
                     if (settlementLoadsOrLoadIDs != null && settlementLoadsOrLoadIDs.Count > 0)
                     {
@@ -181,7 +181,7 @@ WHERE LoadThisCo = @Doc_MC AND LoadNumber IN({String.Join(",", _loadParameters.T
                             new List<object>() { doc_Date ?? "", doc_Name ?? "", _MC }.Concat(settlementLoadsOrLoadIDs).ToList());
                     }
                 }
-                else if (departmentCode == "1001") //1001 = Freight
+                else if (departmentCode == Dept.LOAD_DOCUMENTS) //1001 = Freight
                 {
                     // Titles are matched in lower case, so "BOL" and "bol" count the same.
                     List<string> confirmationNames = new List<string>() { "confirmation", "tonu", "bol", "proof of delivery", "lumper" };

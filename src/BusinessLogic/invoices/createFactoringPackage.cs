@@ -185,7 +185,7 @@ namespace ELNEBEX.BusinessLogic.invoices
             advisoryFinancialLogo = doc_Destination + @"/1029/AdvisoryFinancial.jpg";
 
             // Fetches the letter into 1018 before the merge loop, which checks that file's path.
-            new ftp_Download_Doc("NOA and Release Letter.pdf", "1018");
+            new ftp_Download_Doc("NOA and Release Letter.pdf", Dept.COMPANY_DOCUMENTS);
 
             // An empty invoice list returns here, after the folders have been made and the letter
             // download has started. No PDFs, statement or database change are produced.
@@ -1109,7 +1109,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                     // written to the loads.
                     new uploadFiles(factor_Statement_toDB.sourceStatementFullPath, "", "", 
                         DateTime.Now.ToString("yyyy-MM-dd"),
-                        factor_Statement_toDB.doc_name_for_DB, $@"{(isDirectBilling ? "Direct Billing" : "Factoring")} Statement", "1022");
+                        factor_Statement_toDB.doc_name_for_DB, $@"{(isDirectBilling ? "Direct Billing" : "Factoring")} Statement", Dept.FACTORING_STATEMENT_DOCUMENTS);
                 }
 
                 List<string> emailFilePaths = new List<string>();

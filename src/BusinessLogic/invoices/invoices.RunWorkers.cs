@@ -77,7 +77,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                         // The key joins file name, size, submit time, load, invoice number,
                         // department 1001, company and title with underscores, so a changed file
                         // size gives a new key.
-                        List<string> keyParts = new List<string> { invoiceFileName, fileSize.ToString(), submitTime, inv.LoadNumber, inv.LoadInvoiceNumber, "1001", inv.LoadThisCo, "Invoice" };
+                        List<string> keyParts = new List<string> { invoiceFileName, fileSize.ToString(), submitTime, inv.LoadNumber, inv.LoadInvoiceNumber, Dept.LOAD_DOCUMENTS, inv.LoadThisCo, "Invoice" };
                         string docKey = string.Join("_", keyParts.ToArray());
 
                         string insertSql = "INSERT IGNORE INTO " + doc_Table
@@ -88,7 +88,7 @@ namespace ELNEBEX.BusinessLogic.invoices
                                 escapeSqlText(submitTime),
                                 escapeSqlText(inv.LoadNumber),
                                 escapeSqlText(inv.LoadInvoiceNumber),
-                                "1001",
+                                Dept.LOAD_DOCUMENTS,
                                 escapeSqlText(inv.LoadThisCo),
                                 escapeSqlText(submitter),
                                 escapeSqlText(submitTime),

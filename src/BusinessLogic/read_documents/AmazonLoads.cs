@@ -1641,7 +1641,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                     pdfDoc.documentFullPathSrc = srcLoadFile;
                     pdfDoc.documentDB_Name = new FileInfo(srcLoadFile).Name;
                     pdfDoc.documentTitle = "Confirmation";
-                    pdfDoc.documentDept = "1001";
+                    pdfDoc.documentDept = Dept.LOAD_DOCUMENTS;
                     pdfDoc.documentLoadNumber = n.trip_ID;
                     Document document = new Document(PageSize.LETTER, 10, 10, 30, 10);
                     PdfWriter writerx = PdfWriter.GetInstance(document, new FileStream(pdfDoc.documentFullPathSrc, FileMode.Create));
@@ -1719,7 +1719,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         pdfDoc1.documentFullPathSrc = srcLoadFile2;
                         pdfDoc1.documentDB_Name = new FileInfo(srcLoadFile2).Name;
                         pdfDoc1.documentTitle = "BOL";
-                        pdfDoc1.documentDept = "1001";
+                        pdfDoc1.documentDept = Dept.LOAD_DOCUMENTS;
                         pdfDoc1.documentLoadNumber = n.trip_ID;
                         document = new Document(PageSize.LETTER, 10, 10, 30, 10);
                         writerx = PdfWriter.GetInstance(document, new FileStream(pdfDoc1.documentFullPathSrc, FileMode.Create));

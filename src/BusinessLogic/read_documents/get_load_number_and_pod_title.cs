@@ -177,7 +177,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
 
             // Every title the constructor can produce is in this list, so the department is always
             // set.
-            if (doc_titles.Contains(doc_title)) _doc_dept = "1001";
+            if (doc_titles.Contains(doc_title)) _doc_dept = Dept.LOAD_DOCUMENTS;
         }
 
         /// <summary>
