@@ -608,10 +608,10 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             {
                 LoadNumber = loadNumber;
                 InvoiceNumber = invoiceNumber;
-                DateTime? cid = (DateTime.TryParse($"{invoiceDate ?? "1500-01-01"}", out DateTime cid1)) ? cid1 : new DateTime(1500, 01, 01);
-                if ((cid > new DateTime(1900, 01, 01)))
+                DateTime? parsedInvoiceDate = (DateTime.TryParse($"{invoiceDate ?? "1500-01-01"}", out DateTime invoiceDateValue)) ? invoiceDateValue : new DateTime(1500, 01, 01);
+                if ((parsedInvoiceDate > new DateTime(1900, 01, 01)))
                 {
-                    InvoiceDate = (DateTime)cid;
+                    InvoiceDate = (DateTime)parsedInvoiceDate;
                 }
                 if (invoiceAmount != null)
                 {
@@ -637,26 +637,26 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     }
                 }
                 ReferenceNumber = paymentReferenceNumber;
-                DateTime? cid3 = new DateTime(1500, 01, 01);
+                DateTime? paidDate = new DateTime(1500, 01, 01);
                 // With no pay date, the paid date is inferred as the invoice date plus the age.
                 // For example, 2023-03-01 plus 30 days gives 2023-03-31.
                 if (datePaid == null || string.IsNullOrWhiteSpace(datePaid?.ToString()))
                 {
-                    cid3 = InvoiceDate.AddDays(InvoiceAge);
-                    DateTime.TryParse($"{cid3}", out DateTime cid4);
+                    paidDate = InvoiceDate.AddDays(InvoiceAge);
+                    DateTime.TryParse($"{paidDate}", out DateTime inferredPaidDate);
                 }
                 else if (datePaid != null)
                 {
                     if (!string.IsNullOrWhiteSpace(datePaid?.ToString()))
                     {
-                        cid3 = (DateTime.TryParse($"{datePaid}", out DateTime cid5)) ? cid5 : new DateTime(1500, 01, 01);
+                        paidDate = (DateTime.TryParse($"{datePaid}", out DateTime datePaidValue)) ? datePaidValue : new DateTime(1500, 01, 01);
                         // With a pay date, the age is recomputed from the dates. This happens only
                         // when the invoice date is real and earlier than the pay date. For
                         // example, an invoice dated the 1st and paid on the 31st gives an age of
                         // 30.
-                        if (cid3 > InvoiceDate && InvoiceDate > new DateTime(1900, 01, 01))
+                        if (paidDate > InvoiceDate && InvoiceDate > new DateTime(1900, 01, 01))
                         {
-                            InvoiceAge = (int)((DateTime)cid3).Subtract(InvoiceDate).TotalDays;
+                            InvoiceAge = (int)((DateTime)paidDate).Subtract(InvoiceDate).TotalDays;
                         }
                     }
                 }
@@ -665,7 +665,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // isMissing reports it.
                 if (AmountPaid != 0.0)
                 {
-                    DatePaid = (DateTime)cid3;
+                    DatePaid = (DateTime)paidDate;
                 }
                 Broker = broker;
             }
@@ -992,21 +992,21 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             lbl.Text = Msg;
             #region Now set to How we know processing is complete
 
-            using (BackgroundWorker ss = new BackgroundWorker())
+            using (BackgroundWorker waitWorker = new BackgroundWorker())
             {
-                ss.DoWork += (sg, eg) =>
+                waitWorker.DoWork += (sg, eg) =>
                 {
                     System.Threading.Thread.Sleep(3000);
                 };
 
-                ss.RunWorkerCompleted += (sg, eg) =>
+                waitWorker.RunWorkerCompleted += (sg, eg) =>
                 {
                 };
-                ss.RunWorkerAsync();
+                waitWorker.RunWorkerAsync();
 
                 // DoEvents keeps the form responsive while the sleep runs on a worker thread. It
                 // can also let user input re-enter handlers during the wait.
-                while (ss.IsBusy)
+                while (waitWorker.IsBusy)
                 {
                     Application.DoEvents();
                 }

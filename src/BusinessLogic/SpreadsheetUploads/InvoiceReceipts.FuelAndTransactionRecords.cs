@@ -115,7 +115,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             /// </summary>
             public bool isTransactionValid { get
                 {
-                    bool rmv = false;
+                    bool isValid = false;
                     List<bool> criteria = new List<bool>();
                     // The constructor stores 1500-01-01 for a date that won't parse, so this check
                     // catches those rows.
@@ -156,8 +156,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         criteria.Add(false);
                     }
 
-                    if (!criteria.Contains(false)) { rmv = true; }
-                    return rmv;
+                    if (!criteria.Contains(false)) { isValid = true; }
+                    return isValid;
                 } }
 
             /// <summary>
@@ -199,15 +199,15 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 var pattern0 = _CardNumber != null ? Regex.Matches(_CardNumber?.ToString(), @"\w+[0-9]{1,}\w+") : null;
                 var pattern1 = _CardNumber != null ? Regex.Matches(_CardNumber?.ToString(), @"\w+[a-zA-Z]{1,}\w+|[a-zA-Z]\w*[0-9]\w*|\w*[0-9]\w*[a-zA-Z]") : null;
                 const int correctLength = 5; // the number of characters the Card Number is padded or trimmed to.
-                string firstMatch0 = _CardNumber?.ToString();
-                long firstMatch0num = -1;
+                string cardText = _CardNumber?.ToString();
+                long cardDigits = -1;
                 bool includesLetters = false;
                 if(pattern1 != null && pattern1.Count > 0)
                 {
                     try 
                     { 
                         includesLetters = true;
-                        firstMatch0 = pattern1?.Cast<Match>().Where(mt => mt.Success && !string.IsNullOrWhiteSpace(mt.Value)).Select(mt => mt.Value).ToList().FirstOrDefault();
+                        cardText = pattern1?.Cast<Match>().Where(mt => mt.Success && !string.IsNullOrWhiteSpace(mt.Value)).Select(mt => mt.Value).ToList().FirstOrDefault();
                     }catch { }
                 }
                 else if(pattern0 != null && pattern0.Count > 0)
@@ -217,29 +217,29 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         // For numeric cards the last match is used. It goes through long, which
                         // drops leading zeros, so "00123" becomes "123" before padding. A parse
                         // failure leaves "", and "" skips the pad step.
-                        firstMatch0num = long.TryParse(pattern0?.Cast<Match>().Where(mt => mt.Success && !string.IsNullOrWhiteSpace(mt.Value))?.Select(mt => mt.Value)?.ToList()?.LastOrDefault() ?? "-1", out var nn0) ? nn0 : -1;
-                        firstMatch0 = firstMatch0num > -1 ? firstMatch0num.ToString() : "";
+                        cardDigits = long.TryParse(pattern0?.Cast<Match>().Where(mt => mt.Success && !string.IsNullOrWhiteSpace(mt.Value))?.Select(mt => mt.Value)?.ToList()?.LastOrDefault() ?? "-1", out var parsedCardDigits) ? parsedCardDigits : -1;
+                        cardText = cardDigits > -1 ? cardDigits.ToString() : "";
                     }
                     catch { }
                 }
                 // Sets the card number to exactly 5 characters. "123" becomes "00123", and "A12"
                 // becomes "__A12" because letter-bearing numbers are padded with underscores.
                 // "1234567" keeps its last five digits, "34567".
-                if(firstMatch0 != null && firstMatch0.Length != correctLength && firstMatch0.Length > 0)
+                if(cardText != null && cardText.Length != correctLength && cardText.Length > 0)
                 {
-                    if(firstMatch0.Length < correctLength)
+                    if(cardText.Length < correctLength)
                     {
-                        while(firstMatch0.Length < correctLength)
+                        while(cardText.Length < correctLength)
                         {
-                            firstMatch0 = (includesLetters ? "_" : "0") + firstMatch0;
+                            cardText = (includesLetters ? "_" : "0") + cardText;
                         }
                     }
                     else
                     {
-                        firstMatch0 = firstMatch0.Substring(firstMatch0.Length - correctLength);
+                        cardText = cardText.Substring(cardText.Length - correctLength);
                     }
                 }
-                CardNumber = firstMatch0;
+                CardNumber = cardText;
 
                 DriverNumber = _DriverNumber?.ToString();
                 VendorName = _VendorName?.ToString();
@@ -254,11 +254,11 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 if (!string.IsNullOrWhiteSpace(VendorCityState) &&
                     (string.IsNullOrWhiteSpace(VendorCity) || string.IsNullOrWhiteSpace(VendorState)))
                 {
-                    string[] testSplit = VendorCityState.Split(',');
-                    if(testSplit.Length > 1)
+                    string[] cityStateParts = VendorCityState.Split(',');
+                    if(cityStateParts.Length > 1)
                     {
-                        VendorCity = testSplit[0].Trim();
-                        VendorState = testSplit[1].Trim().ToUpper();
+                        VendorCity = cityStateParts[0].Trim();
+                        VendorState = cityStateParts[1].Trim().ToUpper();
                     }
                     else
                     {

@@ -271,12 +271,12 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             // The order here is the order the lines are added within a receipt.
             var variableProps = "Galons|Dollars,TrailerGalons|TrailerDollars,DEFGalons|DEFDollars,OilGalons|OilDollars,CashAdvance,OtherExpense,TransactionFee,Total".Split(',').ToList();
             var baseTransaction = new FuelItemizedTransactions();
-            var timeErrors = new List<string> { };
+            var receiptTimes = new List<string> { };
             foreach (ReceiptsFromFuel rcpt in receiptsFromFuelsRaw)
             {
                 // Non-blank times are collected to test, after the loop, whether the source
                 // actually carried usable times.
-                if (!string.IsNullOrWhiteSpace(rcpt.Time)) { timeErrors.Add(rcpt.Time); }
+                if (!string.IsNullOrWhiteSpace(rcpt.Time)) { receiptTimes.Add(rcpt.Time); }
                 foreach (var vs in variableProps)
                 {
                     var propertyNames = vs.Split('|').ToList();
@@ -449,10 +449,10 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             }
             // A time counts as suspect when one value repeats in more than half the receipts. For
             // example, with 10 receipts, six or more carrying the same time trigger the warning.
-            var duplicateTimes = FindDuplicateLinQList(timeErrors.ToArray(), 1).Where(a => a.Count > timeErrors.Count / 2).ToList();
+            var duplicateTimes = FindDuplicateLinQList(receiptTimes.ToArray(), 1).Where(a => a.Count > receiptTimes.Count / 2).ToList();
             // The warning is only shown when at least one line was produced and either no receipt
             // had a time or one time dominated. The lines are still returned either way.
-            if (ReceiptsFromFuelsItemized.Count > 0 && (timeErrors.Count == 0 || duplicateTimes.Count() > 0)) { MessageBox.Show("Time is missing, incomplete or invalid"); }
+            if (ReceiptsFromFuelsItemized.Count > 0 && (receiptTimes.Count == 0 || duplicateTimes.Count() > 0)) { MessageBox.Show("Time is missing, incomplete or invalid"); }
             return ReceiptsFromFuelsItemized;
 
         }

@@ -308,15 +308,15 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                     if (templateUsed.Count > 0)
                     {
-                        var egify = templateUsed.Where(a => a.Template.ToLower().Contains("triumph")).Count();
+                        var triumphTemplateCount = templateUsed.Where(a => a.Template.ToLower().Contains("triumph")).Count();
                     }
 
-                    var lumLum = new ReceiptsFromFactor(LoadNumber, InvoiceNumber, Broker, InvoiceAmount, InvoiceDate, DateFactored, InvoiceAge, DatePaid, NetAmountPaid, FeeAmount, FactorRate, Notes, ReserveAmount, InvoiceStatus, FactoredAmount);
+                    var receipt = new ReceiptsFromFactor(LoadNumber, InvoiceNumber, Broker, InvoiceAmount, InvoiceDate, DateFactored, InvoiceAge, DatePaid, NetAmountPaid, FeeAmount, FactorRate, Notes, ReserveAmount, InvoiceStatus, FactoredAmount);
                     // Rows with zero or negative net paid, such as unpaid invoices or subtotal
                     // lines, are dropped.
-                    if (lumLum.NetAmountPaid > 0)
+                    if (receipt.NetAmountPaid > 0)
                     {
-                        retValues.Add(lumLum);
+                        retValues.Add(receipt);
                     }
 
                 }
@@ -327,8 +327,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // dated today + 3.
                 for (int i = 0; i < 10; i++)
                 {
-                    var ottey = new ReceiptsFromFactor((1241 * i).ToString(), (11000 + i).ToString(), "COYOTE LOGISTICS LLC", (2001 + (i * i)), DateTime.Today.AddDays(i), DateTime.Today.AddDays(i + 1), 0, DateTime.Today.AddDays(i + 2), 0, 0, 0.02, "", "0", "", "");
-                    retValues.Add(ottey);
+                    var sampleReceipt = new ReceiptsFromFactor((1241 * i).ToString(), (11000 + i).ToString(), "COYOTE LOGISTICS LLC", (2001 + (i * i)), DateTime.Today.AddDays(i), DateTime.Today.AddDays(i + 1), 0, DateTime.Today.AddDays(i + 2), 0, 0, 0.02, "", "0", "", "");
+                    retValues.Add(sampleReceipt);
                 }
             }
             return retValues;
@@ -405,18 +405,18 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     var InvoiceNotes = ReturnSourceColumnNameAndValue("InvoiceNotes", templateUsed, currentRow);
                     object AmountPaid = ReturnSourceColumnNameAndValue("AmountPaid", templateUsed, currentRow)?.Replace("$", "").Trim();
 
-                    bool eggyEgg = false;
+                    bool isTriumphTemplate = false;
                     if (templateUsed.Count > 0)
                     {
-                        var egify = templateUsed.Where(a => a.Template.ToLower().Contains("triumph")).Count();
-                        if (egify > 0)
+                        var triumphTemplateCount = templateUsed.Where(a => a.Template.ToLower().Contains("triumph")).Count();
+                        if (triumphTemplateCount > 0)
                         {
-                            eggyEgg = true;
+                            isTriumphTemplate = true;
                         }
                     }
                     // Templates whose name contains "triumph" carry no paid column. Their amount
                     // paid is derived from the invoice amount and balance instead.
-                    if (eggyEgg)
+                    if (isTriumphTemplate)
                     {
                         AmountPaid = "0";
                         // Only closed invoices count as paid. Any other status yields 0, and that
@@ -431,11 +431,11 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                     }
                     // Missing amount and age default to "0" so the receipt can still be built.
-                    var lumLum = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, InvoiceAmount ?? "0", InvoiceDate, InvoiceAge ?? "0", DatePaid, AmountPaid, ReferenceNumber, InvoiceNotes?.ToString()); ;
+                    var receipt = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, InvoiceAmount ?? "0", InvoiceDate, InvoiceAge ?? "0", DatePaid, AmountPaid, ReferenceNumber, InvoiceNotes?.ToString()); ;
 
-                    if (lumLum.AmountPaid > 0)
+                    if (receipt.AmountPaid > 0)
                     {
-                        retValues.Add(lumLum);
+                        retValues.Add(receipt);
                     }
 
                 }
@@ -455,9 +455,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     object InvoiceAge = (i * i).ToString();
                     object DatePaid = "";
                     object NetAmountPaid = 2001 + (i * i);
-                    var lumLum = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, (double.TryParse(InvoiceAmount.ToString(), out double cacc)) ? cacc : 0, InvoiceDate, int.Parse(InvoiceAge.ToString()), DatePaid, NetAmountPaid, ReferenceNumber?.ToString(), "");
+                    var receipt = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, (double.TryParse(InvoiceAmount.ToString(), out double parsedInvoiceAmount)) ? parsedInvoiceAmount : 0, InvoiceDate, int.Parse(InvoiceAge.ToString()), DatePaid, NetAmountPaid, ReferenceNumber?.ToString(), "");
 
-                    retValues.Add(lumLum);
+                    retValues.Add(receipt);
                 }
             }
             return retValues;

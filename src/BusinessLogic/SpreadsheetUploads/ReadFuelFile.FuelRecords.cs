@@ -298,16 +298,16 @@ State	VendorState
                 {
                     if (MainAddresses == null || MainAddresses.Count < 1)
                     {
-                        List<US_Addresses> date;
+                        List<US_Addresses> addresses;
                         if (System.IO.File.Exists(US_Address_FilePath))
                         {
-                            date = JsonConvert.DeserializeObject<List<US_Addresses>>(System.IO.File.ReadAllText(US_Address_FilePath));
+                            addresses = JsonConvert.DeserializeObject<List<US_Addresses>>(System.IO.File.ReadAllText(US_Address_FilePath));
                         }
                         else
                         {
-                            date = DapperAccess.getDataSimpleMySQL<US_Addresses, object>("SELECT Zip_Code,State,State_Full,City,Zip_Type,Zip_County,Phone_Area_Code FROM tblZipCodeAndCities", new { });
+                            addresses = DapperAccess.getDataSimpleMySQL<US_Addresses, object>("SELECT Zip_Code,State,State_Full,City,Zip_Type,Zip_County,Phone_Area_Code FROM tblZipCodeAndCities", new { });
                         }
-                        MainAddresses = date;
+                        MainAddresses = addresses;
                     }
                     return MainAddresses;
                 }
@@ -341,19 +341,19 @@ State	VendorState
 
             public static List<DriverFuelCardAssignments> GetDriverFuelCardAssignments()
             {
-                List<DriverFuelCardAssignments> fuelParameters = new List<DriverFuelCardAssignments> { };
+                List<DriverFuelCardAssignments> assignments = new List<DriverFuelCardAssignments> { };
                 if (System.IO.File.Exists(DriverFuelCardAssignmentsFilePath))
                 {
-                    fuelParameters = JsonConvert.DeserializeObject<List<DriverFuelCardAssignments>>(System.IO.File.ReadAllText(DriverFuelCardAssignmentsFilePath));
+                    assignments = JsonConvert.DeserializeObject<List<DriverFuelCardAssignments>>(System.IO.File.ReadAllText(DriverFuelCardAssignmentsFilePath));
                 }
                 else
                 {
                     // Returns only the current carrier's cards that are still active (DateRemoved
                     // empty or null) and have a card number. The carrier comes from
                     // Helper.carrier.Item1 at call time.
-                    fuelParameters = DapperAccess.getDataSimpleMySQL<DriverFuelCardAssignments, object>("SELECT FuelCardsAssignedID,Card_Number,Card_By,DriverNumber,MC_Number,DateAdded,DateRemoved,Assigned_By,submittedDateTime,Card_Key,removedDateTime,Removed_By FROM tblFuelCardsAssigned WHERE MC_Number = @MC_Number AND (DateRemoved = '' OR DateRemoved IS NULL) AND (Card_Number <> '' OR NOT(Card_Number) = NULL)", new { MC_Number = Helper.carrier.Item1 });
+                    assignments = DapperAccess.getDataSimpleMySQL<DriverFuelCardAssignments, object>("SELECT FuelCardsAssignedID,Card_Number,Card_By,DriverNumber,MC_Number,DateAdded,DateRemoved,Assigned_By,submittedDateTime,Card_Key,removedDateTime,Removed_By FROM tblFuelCardsAssigned WHERE MC_Number = @MC_Number AND (DateRemoved = '' OR DateRemoved IS NULL) AND (Card_Number <> '' OR NOT(Card_Number) = NULL)", new { MC_Number = Helper.carrier.Item1 });
                 }
-                return fuelParameters;
+                return assignments;
             }
 
         }

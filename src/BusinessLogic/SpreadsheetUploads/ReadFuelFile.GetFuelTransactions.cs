@@ -35,7 +35,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 if (findAndReplaceColumns.Count > 0)
                 {
                     
-                    var allRowDates = table.AsEnumerable().Select(ro => new { ro, controlDate = new DateTime(1899, 12, 31) }).SelectMany(a => table.Columns.Cast<DataColumn>(), (a, colNameCol) => new { a, colNameCol }).Select(a => new { a, colName = a.colNameCol.ColumnName }).Where(a => (a.colName == "Timestamp Invoice" || a.colName == "Timestamp Invoice Paid")).Select(a => new { a, _date = DateTime.TryParse(a.a.a.ro[a.colName].ToString(), out DateTime _date) ? _date : a.a.a.controlDate }).Where(a => { var _date = a._date; return _date > a.a.a.a.controlDate; }).Select(a => new { timeString = a._date.ToString("MM/dd/yyyy"), dateString = a._date.ToString("hh:mm:ss tt"), dateTimeString = a._date.ToString("MM/dd/yyyy hh:mm:ss tt"), colName = a.a.colName, rawColVal = a.a.a.a.ro[a.a.colName].ToString() }).ToList();
+                    var allRowDates = table.AsEnumerable().Select(ro => new { ro, controlDate = new DateTime(1899, 12, 31) }).SelectMany(a => table.Columns.Cast<DataColumn>(), (a, colNameCol) => new { a, colNameCol }).Select(a => new { a, colName = a.colNameCol.ColumnName }).Where(a => (a.colName == "Timestamp Invoice" || a.colName == "Timestamp Invoice Paid")).Select(a => new { a, _date = DateTime.TryParse(a.a.a.ro[a.colName].ToString(), out DateTime _date) ? _date : a.a.a.controlDate }).Where(a => { var _date = a._date; return _date > a.a.a.a.controlDate; }).Select(a => new { dateString = a._date.ToString("MM/dd/yyyy"), timeString = a._date.ToString("hh:mm:ss tt"), dateTimeString = a._date.ToString("MM/dd/yyyy hh:mm:ss tt"), colName = a.a.colName, rawColVal = a.a.a.a.ro[a.a.colName].ToString() }).ToList();
 
                     var jsonDT = Newtonsoft.Json.JsonConvert.SerializeObject(table, Newtonsoft.Json.Formatting.Indented);
 
@@ -208,15 +208,14 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     var colName = dc.ColumnName.Trim();
 
                     // Parses every cell of the column. Anything that fails to parse, or parses to
-                    // 12/31/1899 or earlier, is dropped. longString holds the date text and
-                    // datString holds the time text.
-                    var fixDates = table.AsEnumerable().Select(ro => new { ro, controlDate = new DateTime(1899, 12, 31) }).Select(a => new { a, _date = DateTime.TryParse(a.ro[colName].ToString(), out DateTime _date) ? _date : a.controlDate }).Where(a => { var _date = a._date; return _date > a.a.controlDate; }).Select(a => new { longString = a._date.ToString("MM/dd/yyyy"), datString = a._date.ToString("hh:mm:ss tt"), dateString = a._date.ToString("MM/dd/yyyy hh:mm:ss tt") }).ToList();
+                    // 12/31/1899 or earlier, is dropped.
+                    var fixDates = table.AsEnumerable().Select(ro => new { ro, controlDate = new DateTime(1899, 12, 31) }).Select(a => new { a, _date = DateTime.TryParse(a.ro[colName].ToString(), out DateTime _date) ? _date : a.controlDate }).Where(a => { var _date = a._date; return _date > a.a.controlDate; }).Select(a => new { dateText = a._date.ToString("MM/dd/yyyy"), timeText = a._date.ToString("hh:mm:ss tt"), dateTimeText = a._date.ToString("MM/dd/yyyy hh:mm:ss tt") }).ToList();
                     // This is true when every parsed value shares one time of day, so the column
                     // holds dates only. The next line is true when every value shares one calendar
                     // date, so the column holds times only.
-                    var fixDatesCheckDate = fixDates.Where(a => !string.IsNullOrWhiteSpace(a.datString)).GroupBy(a => a.datString).Select(a => a.Key).ToList().Count == 1;
-                    var fixDatesCheckTime = fixDates.Where(a => !string.IsNullOrWhiteSpace(a.longString)).GroupBy(a => a.longString).Select(a => a.Key).ToList().Count == 1;
-                    var fixDatesCheckDateTime1 = fixDates.Where(a => !string.IsNullOrWhiteSpace(a.longString)).GroupBy(a => a.dateString).Select(a => a.Key).ToList().Count;
+                    var fixDatesCheckDate = fixDates.Where(a => !string.IsNullOrWhiteSpace(a.timeText)).GroupBy(a => a.timeText).Select(a => a.Key).ToList().Count == 1;
+                    var fixDatesCheckTime = fixDates.Where(a => !string.IsNullOrWhiteSpace(a.dateText)).GroupBy(a => a.dateText).Select(a => a.Key).ToList().Count == 1;
+                    var fixDatesCheckDateTime1 = fixDates.Where(a => !string.IsNullOrWhiteSpace(a.dateText)).GroupBy(a => a.dateTimeText).Select(a => a.Key).ToList().Count;
 
                     for (int index = 0; index < table.Rows.Count; index++)
                     {
@@ -288,17 +287,17 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                             // A cell counts as CityState when it has more than one word, at least
                             // one two-letter word, and contains some "CITY ST" or "CITY STATENAME"
                             // from the address list.
-                            bool TextToCheck1 = testString.Split(' ').Length > 1 && testString.Split(' ').Where(a => a.Trim().Length == 2).Count() > 0 && addressesREADandVALIDATE.Select(addr => new { addr, cityState = (addr.City + " " + addr.State).ToUpper() }).Select(a => new { a, cityStateFull = (a.addr.City + " " + a.addr.State_Full).ToUpper() }).Where(a => testString.StartsWith(a.a.cityState) || testString.StartsWith(a.cityStateFull) || testString.EndsWith(a.a.cityState) || testString.EndsWith(a.cityStateFull) || testString.Contains(a.a.cityState) || testString.Contains(a.cityStateFull)).Select(a => a.a.addr).ToList().Count() > 0;
+                            bool looksLikeCityState = testString.Split(' ').Length > 1 && testString.Split(' ').Where(a => a.Trim().Length == 2).Count() > 0 && addressesREADandVALIDATE.Select(addr => new { addr, cityState = (addr.City + " " + addr.State).ToUpper() }).Select(a => new { a, cityStateFull = (a.addr.City + " " + a.addr.State_Full).ToUpper() }).Where(a => testString.StartsWith(a.a.cityState) || testString.StartsWith(a.cityStateFull) || testString.EndsWith(a.a.cityState) || testString.EndsWith(a.cityStateFull) || testString.Contains(a.a.cityState) || testString.Contains(a.cityStateFull)).Select(a => a.a.addr).ToList().Count() > 0;
                             // A cell counts as State when it is a single word of two characters
                             // that contains a state code or a full state name from the list.
-                            bool TextToCheck2 = testString.Split(' ').Length == 1 && testString.Split(' ').Where(a => a.Length == 2).Count() > 0 && addressesREADandVALIDATE.Select(addr => new { addr, stateExists = (addr.State ?? "").ToUpper() }).Select(a => new { a, stateExists_Full = (a.addr.State_Full ?? "").ToUpper() }).Where(a => testString.StartsWith(a.a.stateExists) || testString.StartsWith(a.stateExists_Full) || testString.EndsWith(a.a.stateExists) || testString.EndsWith(a.stateExists_Full) || testString.Contains(a.a.stateExists) || testString.Contains(a.stateExists_Full)).Select(a => a.a.addr).ToList().Count() > 0;
+                            bool looksLikeState = testString.Split(' ').Length == 1 && testString.Split(' ').Where(a => a.Length == 2).Count() > 0 && addressesREADandVALIDATE.Select(addr => new { addr, stateExists = (addr.State ?? "").ToUpper() }).Select(a => new { a, stateExists_Full = (a.addr.State_Full ?? "").ToUpper() }).Where(a => testString.StartsWith(a.a.stateExists) || testString.StartsWith(a.stateExists_Full) || testString.EndsWith(a.a.stateExists) || testString.EndsWith(a.stateExists_Full) || testString.Contains(a.a.stateExists) || testString.Contains(a.stateExists_Full)).Select(a => a.a.addr).ToList().Count() > 0;
 
-                            if (TextToCheck1)
+                            if (looksLikeCityState)
                             {
                                 dataFound.Add((colName, tempColValue, "CityState", long.TryParse(tempColValue, out longValue) ? "long" : "", colName + "__" + "CityState"));
                             }
 
-                            if (TextToCheck2)
+                            if (looksLikeState)
                             {
                                 dataFound.Add((colName, tempColValue, "State", long.TryParse(tempColValue, out longValue) ? "long" : "", colName + "__" + "State"));
                             }
@@ -309,8 +308,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                             {
                                 // Contains is a substring test, so a city name that appears inside
                                 // a longer word also counts as a match.
-                                bool TextToCheck3 = addressesREADandVALIDATE.Select(addr => (addr.City ?? "").ToUpper()).Where(a => testString.StartsWith(a) || testString.EndsWith(a) || testString.Contains(a)).ToList().Count > 0;
-                                if (TextToCheck3)
+                                bool looksLikeCity = addressesREADandVALIDATE.Select(addr => (addr.City ?? "").ToUpper()).Where(a => testString.StartsWith(a) || testString.EndsWith(a) || testString.Contains(a)).ToList().Count > 0;
+                                if (looksLikeCity)
                                 {
                                     dataFound.Add((colName, tempColValue, "City", long.TryParse(tempColValue, out longValue) ? "long" : "", colName + "__" + "City"));
                                 }
@@ -384,7 +383,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 var stateColumn = "";
                 var productColumn = "";
                 var DRIVER_NAME_COLUMN = "";
-                var driver2Column = "";
+                var driverIdColumn = "";
                 var truckColumn = "";
                 var vendorColumn = "";
                 var miscColumn = "";
@@ -655,12 +654,12 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 DriverID_SOURCE_COLUMNS = DriverID_SOURCE_COLUMNS.GroupBy(a => a).Select(a => a.Key).ToList();
                 DriverID_SOURCE_COLUMNS = DriverID_SOURCE_COLUMNS.Select(a => a + "|").ToList();
 
-                var allDriver2Cols = extraDataColumns.Where(a => DriverID_SOURCE_COLUMNS.Contains(a.Split('|').FirstOrDefault() + "|")).ToList();
-                if (allDriver2Cols.Count > 0)
+                var allDriverIdCols = extraDataColumns.Where(a => DriverID_SOURCE_COLUMNS.Contains(a.Split('|').FirstOrDefault() + "|")).ToList();
+                if (allDriverIdCols.Count > 0)
                 {
-                    // The driver ID column must be typed int or long. Otherwise driver2Column
+                    // The driver ID column must be typed int or long. Otherwise driverIdColumn
                     // stays null and no driver number is read.
-                    driver2Column = allDriver2Cols.Where(a => a.Split('|').LastOrDefault() == "int" || a.Split('|').LastOrDefault() == "long").FirstOrDefault()?.Split('|')?.FirstOrDefault();
+                    driverIdColumn = allDriverIdCols.Where(a => a.Split('|').LastOrDefault() == "int" || a.Split('|').LastOrDefault() == "long").FirstOrDefault()?.Split('|')?.FirstOrDefault();
                 }
 
                 TruckID_SOURCE_COLUMNS = TruckID_SOURCE_COLUMNS.GroupBy(a => a).Select(a => a.Key).ToList();
@@ -752,9 +751,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     {
                         sheetRow.PRODUCT_DESCRIPTION_COLUMN = dr[productColumn].ToString(); ;
                     }
-                    if (!string.IsNullOrWhiteSpace(driver2Column)) // Driver ID
+                    if (!string.IsNullOrWhiteSpace(driverIdColumn)) // Driver ID
                     {
-                        sheetRow.DRIVER_NUMBER_COLUMN = dr[driver2Column].ToString(); ;
+                        sheetRow.DRIVER_NUMBER_COLUMN = dr[driverIdColumn].ToString(); ;
                     }
                     if (!string.IsNullOrWhiteSpace(DRIVER_NAME_COLUMN))
                     {
@@ -789,9 +788,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                 var miscTransValue = dr[miscCol].ToString();
                                 if (!string.IsNullOrWhiteSpace(miscTransValue))
                                 {
-                                    decimal offCol = 0;
-                                    decimal.TryParse(Regex.Replace(miscTransValue, @"([^0-9\.])", ""), out offCol);
-                                    if (offCol != 0)
+                                    decimal miscAmount = 0;
+                                    decimal.TryParse(Regex.Replace(miscTransValue, @"([^0-9\.])", ""), out miscAmount);
+                                    if (miscAmount != 0)
                                     {
                                         FuelDataFromSpreadsheet miscTransaction = new FuelDataFromSpreadsheet();
                                         miscTransaction.MISCELLANEOUS_COLUMN = miscTransValue;
@@ -1002,8 +1001,8 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 {
                     // Single quotes are doubled because the number sits inside a DataView filter
                     // string literal.
-                    DataView oddDriver1 = new DataView(findDrivers, "DriverNumber = '" + itemizedTransaction.DriverNumber?.Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
-                    if (oddDriver1.Count < 1)
+                    DataView matchingDrivers = new DataView(findDrivers, "DriverNumber = '" + itemizedTransaction.DriverNumber?.Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
+                    if (matchingDrivers.Count < 1)
                     {
                         // A driver number the carrier does not have is blanked, but the line
                         // itself is kept.

@@ -35,7 +35,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             // of the configured keywords, and it carries one of the numeric type markers
             // ("|decimal", "|double", "|long"). A header that matches a keyword but has no numeric
             // marker is rejected, so text columns are never read as amounts.
-            bool ValidCellForLoop(string a) => SearchTextForKeywordsInAnArray(a,
+            bool ValidCellForTrailerFuelAmount(string a) => SearchTextForKeywordsInAnArray(a,
                                                                                 null,
                                                                                 TrailerFuel_Amount_SOURCE_COLUMNS, true, 1) &&
                                                                                 SearchTextForKeywordsInAnArray(a,
@@ -118,12 +118,12 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // is null, empty or whitespace. The card number must match exactly, while Card_By
                 // is compared case-insensitively through ToUpper. A null Card_By on an assignment,
                 // or a null CARD_BY, throws here.
-                var driverNumber = driverFuelCardAssignments.Where(a => a.Card_Number == fuelDataFromSpreadsheet.CARD_NUMBER_COLUMN &&
+                var matchingAssignments = driverFuelCardAssignments.Where(a => a.Card_Number == fuelDataFromSpreadsheet.CARD_NUMBER_COLUMN &&
                 a.Card_By.ToUpper() == CARD_BY.ToUpper() && string.IsNullOrWhiteSpace(a.removedDateTime)).ToList();
 
                 // If several active assignments match, the first in list order wins. With no match
                 // the driver number is "" rather than null, so the row is still kept.
-                var driverNumberResult = driverNumber != null && driverNumber.Count() > 0 ? driverNumber[0].DriverNumber : "";
+                var driverNumberResult = matchingAssignments != null && matchingAssignments.Count() > 0 ? matchingAssignments[0].DriverNumber : "";
 
                 // A date that cannot be parsed becomes DateTime.MinValue and does not throw. A
                 // parsed date keeps only its date part: "3/5/2024 14:30" gives 3/5/2024 00:00, and

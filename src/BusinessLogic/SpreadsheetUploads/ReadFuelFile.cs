@@ -148,48 +148,48 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         dtFile.Columns.Add(header);
 
                     var headersCount = headers.Count();
-                    var rows = sr.ReadLine()?.Replace("\"", "");
-                    while (rows != null)
+                    var line = sr.ReadLine()?.Replace("\"", "");
+                    while (line != null)
                     {
-                        var rowsSplit = rows.Split(sepString, StringSplitOptions.None);
-                        var rowsSplitCount = rowsSplit.Count();
+                        var fields = line.Split(sepString, StringSplitOptions.None);
+                        var fieldCount = fields.Count();
 
                         // A row with too few fields is treated as wrapped. Following lines are
                         // appended with no separator between them until the field count reaches
                         // the header count or the file ends.
-                        if (rowsSplitCount < headersCount)
+                        if (fieldCount < headersCount)
                         {
-                            while (rowsSplitCount < headersCount)
+                            while (fieldCount < headersCount)
                             {
                                 var nextLine = sr.ReadLine();
                                 if (nextLine == null)
                                 {
                                     break;
                                 }
-                                rows += nextLine.Replace("\"", "");
-                                rowsSplitCount = rows.Split(sepString, StringSplitOptions.None).Count();
+                                line += nextLine.Replace("\"", "");
+                                fieldCount = line.Split(sepString, StringSplitOptions.None).Count();
 
                             }
-                            rowsSplit = rows.Split(sepString, StringSplitOptions.None);
+                            fields = line.Split(sepString, StringSplitOptions.None);
                         }
 
                         // A row with more fields than headers is skipped entirely.
-                        if (rowsSplitCount > headersCount)
+                        if (fieldCount > headersCount)
                         {
-                            rows = (sr.ReadLine().Replace("\"", ""));
+                            line = (sr.ReadLine().Replace("\"", ""));
                             continue;
                         }
 
-                        dtFile.Rows.Add(rowsSplit);
+                        dtFile.Rows.Add(fields);
                         try
                         {
                             // At end of file ReadLine returns null, so Replace throws. The catch
                             // turns that into the end of the loop.
-                            rows = sr.ReadLine().Replace("\"", "");
+                            line = sr.ReadLine().Replace("\"", "");
                         }
                         catch
                         {
-                            rows = null;
+                            line = null;
                         }
                     }
                     sr.Close();
@@ -220,10 +220,10 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 }
                 for (int i = 0; i < tsvFile.Length; i++)
                 {
-                    var rowS = tsvFile[i].Split('\t');
+                    var fields = tsvFile[i].Split('\t');
                     // A line with more tab fields than the first line makes Rows.Add throw, which
                     // ends the import with the rows added so far.
-                    dtFile.Rows.Add(rowS);
+                    dtFile.Rows.Add(fields);
                 }
             }
             catch (Exception ex)
