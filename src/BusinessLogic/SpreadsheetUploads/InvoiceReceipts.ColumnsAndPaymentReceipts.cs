@@ -476,9 +476,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     InvoiceAmount = double.TryParse(invoiceAmount?.ToString().Replace("$", "") ?? "0", out double ia) ? ia : 0.0;
                 }
 
-                if (!string.IsNullOrWhiteSpace(factoredAmount?.ToString()))
+                if (!string.IsNullOrWhiteSpace(factoredAmount))
                 {
-                    FactoredAmount = double.TryParse(factoredAmount?.ToString().Replace("$", "") ?? "0", out double fa) ? fa : 0.0;
+                    FactoredAmount = double.TryParse(factoredAmount?.Replace("$", "") ?? "0", out double fa) ? fa : 0.0;
                 }
 
                 if (!string.IsNullOrWhiteSpace(factorRate?.ToString()))
@@ -496,9 +496,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     }
                 }
 
-                if (!string.IsNullOrWhiteSpace(reserveAmount?.ToString()))
+                if (!string.IsNullOrWhiteSpace(reserveAmount))
                 {
-                    ReserveAmount = (double.TryParse(reserveAmount?.ToString().Replace("$", "") ?? "0", out double ra) ? ra: 0.0);
+                    ReserveAmount = (double.TryParse(reserveAmount?.Replace("$", "") ?? "0", out double ra) ? ra: 0.0);
                 }
 
                 FeeAmount = 0.0;
@@ -508,7 +508,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 }
                 else if (FactorRate > 0.0 && FeeAmount == 0.0)
                 {
-                    if (!string.IsNullOrWhiteSpace(factoredAmount?.ToString()) && FactoredAmount > 0.0)
+                    if (!string.IsNullOrWhiteSpace(factoredAmount) && FactoredAmount > 0.0)
                     {
                         FeeAmount = FactoredAmount * FactorRate;
                     }
@@ -524,7 +524,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     NetAmountPaid = (double.TryParse(netAmount?.ToString().Replace("$", "") ?? "0", out double na) ? na : 0.0);
                 }
                 else if (string.IsNullOrWhiteSpace(netAmount?.ToString())) {
-                    if (!string.IsNullOrWhiteSpace(factoredAmount?.ToString()) && FactoredAmount > 0.0)
+                    if (!string.IsNullOrWhiteSpace(factoredAmount) && FactoredAmount > 0.0)
                     {
                         NetAmountPaid = FactoredAmount - FeeAmount;
                     }

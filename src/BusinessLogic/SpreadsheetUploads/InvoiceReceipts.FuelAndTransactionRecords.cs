@@ -182,7 +182,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // Pulls the first clock value, such as "7:05", "07:05:33" or "7:05 PM", out of
                 // cells that may hold extra text. The value is stored in 24-hour HH:mm:ss form, so
                 // "7:05 PM" becomes "19:05:00".
-                if(DateTime.TryParse(Regex.Match(_Time?.ToString() ?? "", @"[0-9]{1,2}\:[0-9]{2}(\:[0-9]{2})?(\s?(AM|PM))?")?.Value?.ToString(), out var pt))
+                if(DateTime.TryParse(Regex.Match(_Time?.ToString() ?? "", @"[0-9]{1,2}\:[0-9]{2}(\:[0-9]{2})?(\s?(AM|PM))?")?.Value, out var pt))
                 {
                     Time = pt.ToString("HH:mm:ss");
                 }

@@ -327,8 +327,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                 // dated today + 3.
                 for (int i = 0; i < 10; i++)
                 {
-                    var sampleReceipt = new ReceiptsFromFactor((1241 * i).ToString(), (11000 + i).ToString(), "COYOTE LOGISTICS LLC", (2001 + (i * i)), DateTime.Today.AddDays(i), DateTime.Today.AddDays(i + 1), 0, DateTime.Today.AddDays(i + 2), 0, 0, 0.02, "", "0", "", "");
-                    retValues.Add(sampleReceipt);
+                    retValues.Add(new ReceiptsFromFactor((1241 * i).ToString(), (11000 + i).ToString(), "COYOTE LOGISTICS LLC", (2001 + (i * i)), DateTime.Today.AddDays(i), DateTime.Today.AddDays(i + 1), 0, DateTime.Today.AddDays(i + 2), 0, 0, 0.02, "", "0", "", ""));
                 }
             }
             return retValues;
@@ -431,7 +430,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
 
                     }
                     // Missing amount and age default to "0" so the receipt can still be built.
-                    var receipt = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, InvoiceAmount ?? "0", InvoiceDate, InvoiceAge ?? "0", DatePaid, AmountPaid, ReferenceNumber, InvoiceNotes?.ToString()); ;
+                    var receipt = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, InvoiceAmount ?? "0", InvoiceDate, InvoiceAge ?? "0", DatePaid, AmountPaid, ReferenceNumber, InvoiceNotes); ;
 
                     if (receipt.AmountPaid > 0)
                     {
@@ -455,9 +454,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     object InvoiceAge = (i * i).ToString();
                     object DatePaid = "";
                     object NetAmountPaid = 2001 + (i * i);
-                    var receipt = new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, (double.TryParse(InvoiceAmount.ToString(), out double parsedInvoiceAmount)) ? parsedInvoiceAmount : 0, InvoiceDate, int.Parse(InvoiceAge.ToString()), DatePaid, NetAmountPaid, ReferenceNumber?.ToString(), "");
-
-                    retValues.Add(receipt);
+                    retValues.Add(new ReceiptsFromBroker(LoadNumber, InvoiceNumber, Broker, (double.TryParse(InvoiceAmount.ToString(), out double parsedInvoiceAmount)) ? parsedInvoiceAmount : 0, InvoiceDate, int.Parse(InvoiceAge.ToString()), DatePaid, NetAmountPaid, ReferenceNumber?.ToString(), ""));
                 }
             }
             return retValues;

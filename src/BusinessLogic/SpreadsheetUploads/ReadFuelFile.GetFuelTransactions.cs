@@ -229,8 +229,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                         {
                             // Item4 is "long" only when the text is also a whole number. Item5,
                             // "column__type", is the key the cells are grouped by later.
-                            var returnDecimal = (colName, numDecimal, "decimal", long.TryParse(colValue, out longValue) ? "long" : "", colName + "__" + "decimal");
-                            dataFound.Add((returnDecimal.colName, returnDecimal.Item2, returnDecimal.Item3, returnDecimal.Item4, returnDecimal.Item5));
+                            dataFound.Add((colName, numDecimal, "decimal", long.TryParse(colValue, out longValue) ? "long" : "", colName + "__" + "decimal"));
                         }
                         else if (double.TryParse(colValue, out numDouble))
                         {
@@ -820,7 +819,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                     var parseTime = DateTime.TryParse(fuelRow.TIME_COLUMN.ToUpper(), out var refTime) ? refTime.ToString("HH:mm:ss") : DateTime.TryParse(fuelRow.TIME_COLUMN.ToUpper().Split(' ').FirstOrDefault(), out var refTimeAlt) ? refTimeAlt.ToString("HH:mm:ss") : "";
                     // The time kept is the first h:mm[:ss] [AM|PM] pattern in the text, in 24-hour
                     // form. For example, "01/05/2024 2:05 PM" gives "14:05:00". No match gives "".
-                    parseTime = DateTime.TryParse(Regex.Match(fuelRow.TIME_COLUMN.ToUpper(), @"\d{1,2}\:\d{2}\s?(AM|PM)?\:?(\d{2})?\s?(AM|PM)?")?.Value?.ToString()?.Trim(), out var refTimeAltAlt) ? refTimeAltAlt.ToString("HH:mm:ss") : "";
+                    parseTime = DateTime.TryParse(Regex.Match(fuelRow.TIME_COLUMN.ToUpper(), @"\d{1,2}\:\d{2}\s?(AM|PM)?\:?(\d{2})?\s?(AM|PM)?")?.Value?.Trim(), out var refTimeAltAlt) ? refTimeAltAlt.ToString("HH:mm:ss") : "";
 
 
                     // Card numbers keep their last 5 alphanumerics and are left-padded with zeros.

@@ -197,10 +197,9 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             }
             catch (Exception ex)
             {
-                var err = ex.Message;
                 // Any read failure returns the rows gathered so far and sets this message,
                 // followed by the reported cause.
-                errorReadingFile = "File may be open, please close it before you proceed... " + err;
+                errorReadingFile = "File may be open, please close it before you proceed... " + ex.Message;
             }
             return dtFile;
         }
@@ -228,8 +227,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
             }
             catch (Exception ex)
             {
-                var err = ex.Message;
-                errorReadingFile = "File may be open, please close it before you proceed... " + err;
+                errorReadingFile = "File may be open, please close it before you proceed... " + ex.Message;
             }
             return dtFile;
         }
