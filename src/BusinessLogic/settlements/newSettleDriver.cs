@@ -262,12 +262,12 @@ namespace ELNEBEX.BusinessLogic.settlements
             PdfPTable viewSettleStatementLoads = new PdfPTable(colCount);
             viewSettleStatementLoads.TotalWidth = 580f;
             viewSettleStatementLoads.LockedWidth = true;
-            float[] width3 = new float[] { 4f, 5f, 8f, 2f, 8f, 3f, 4f, 4f, 4f, 4f };
+            float[] columnWidths = new float[] { 4f, 5f, 8f, 2f, 8f, 3f, 4f, 4f, 4f, 4f };
             if (colCount == 8)
             {
-                width3 = new float[] { 6f, 5f, 10f, 10f, 3f, 3f, 3f, 3f };
+                columnWidths = new float[] { 6f, 5f, 10f, 10f, 3f, 3f, 3f, 3f };
             }
-            viewSettleStatementLoads.SetWidths(width3);
+            viewSettleStatementLoads.SetWidths(columnWidths);
             viewSettleStatementLoads.SpacingBefore = 5;
             viewSettleStatementLoads.SpacingAfter = viewSettleStatementLoads.SpacingBefore;
             return viewSettleStatementLoads;
@@ -414,10 +414,10 @@ namespace ELNEBEX.BusinessLogic.settlements
             BaseColor ownerDrOnlyIdennt = BaseColor.ORANGE;
             BaseColor ownerOwnOnlyIdennt = BaseColor.GREEN;
 
-            string[] subHeaderR = new string[] { "Load Date", "Load\nNumber", "Originating City", " ", "Destination City", "Status", "Loaded\nMiles", "Empty\nMiles", "Loaded\n/Empty", "Net to\nDriver" };
+            string[] subHeaderMileage = new string[] { "Load Date", "Load\nNumber", "Originating City", " ", "Destination City", "Status", "Loaded\nMiles", "Empty\nMiles", "Loaded\n/Empty", "Net to\nDriver" };
             string[] subHeader = new string[] { "Date", "Fuel Card\nNumber", "Expense Or Deduction", "Expense\nAmount", "Claim\nAmount", "Entry ID", "Document", "Vendor", "Location" };
 
-            string doNotSettleDrivers = @"" + driverInfo.DBAName;
+            string payableToDbaName = @"" + driverInfo.DBAName;
             string approveStamp = companyInfo.approvedStamp;
             string reviewStamp = companyInfo.reviewStamp;
             // The statement date goes to text and back so that any time of day is dropped before
@@ -636,7 +636,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 string[] subHeaderPercent = new string[] { "Load Dates", "Load\nNumber", "Originating City", "Destination City", "Status", "Load\nAmount", "Driver\n%age", "Net to\nDriver" };
                 // Mileage plans use the column set with miles, and every other plan uses the
                 // percent column set.
-                string[] subHeaderX = driverPayPlan.Contains("mile") ? subHeaderR : subHeaderPercent;
+                string[] subHeaderForPlan = driverPayPlan.Contains("mile") ? subHeaderMileage : subHeaderPercent;
                 double driverGrossPayable = 0;
                 double ownerEarnedGross = 0;
 
@@ -656,7 +656,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     // row is still built.
                     try
                     {
-                        tableCell = new PdfPCell(new Phrase(subHeaderX[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.BOLD, BaseColor.YELLOW)));
+                        tableCell = new PdfPCell(new Phrase(subHeaderForPlan[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, iTextSharp.text.Font.BOLD, BaseColor.YELLOW)));
                         tableCell.BackgroundColor = BaseColor.DARK_GRAY;
                         if (driverInfo.CurrentPayPlan.ToLower().Contains("percent"))
                             tableCell.HorizontalAlignment = percentColumnAlignments[i];
@@ -930,11 +930,11 @@ namespace ELNEBEX.BusinessLogic.settlements
                 expenseItems_ttable = pdfTable_extraExps;
 
                 //Color
-                BaseColor headerBlack = BaseColor.GRAY;
+                BaseColor headerGray = BaseColor.GRAY;
                 BaseColor headerwhite = BaseColor.WHITE;
                 BaseColor blackBlack = BaseColor.BLACK;
                 BaseColor blue = BaseColor.BLUE;
-                BaseColor cellColor_Amount = headerBlack;
+                BaseColor cellColor_Amount = headerGray;
                 BaseColor cellColor_Title = headerwhite;
 
                 //Logo
@@ -1013,7 +1013,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     if (!paySummary[m].itemTitle.Contains("Dispatch Fee"))
                     {
                         cellColor_Amount = headerwhite;
-                        cellColor_Title = headerBlack;
+                        cellColor_Title = headerGray;
                         if (paySummary[m].itemTitle.ToLower().Contains("adjusted gross") ||
                             paySummary[m].itemTitle.ToLower().Contains("gross payable") ||
                             paySummary[m].itemTitle.ToLower().Contains("income over expense") ||
@@ -1025,7 +1025,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         tableCell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
                         summaryPdfTable.AddCell(tableCell);
 
-                        cellColor_Amount = headerBlack;
+                        cellColor_Amount = headerGray;
                         cellColor_Title = headerwhite;
                         if (paySummary[m].itemTitle.ToLower().Contains("adjusted gross") ||
                             paySummary[m].itemTitle.ToLower().Contains("gross payable") ||
@@ -1069,7 +1069,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                     for (int p = 0; p < currExpSummary; p++)
                     {
-                        cellColor_Amount = headerBlack;
+                        cellColor_Amount = headerGray;
                         cellColor_Title = headerwhite;
 
                         tableCell = new PdfPCell(new Phrase(current_expensesByCategory_List[p].itemValue.ToString("$ #,##0.00"), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 11, iTextSharp.text.Font.BOLD, BaseColor.WHITE)));
@@ -1182,7 +1182,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 double totalGrossPayable = 0;
                 double totalInsurance = 0;
                 double totalCashAdvance = 0;
-                double totalRefunds1 = 0;
+                double totalRefunds = 0;
                 double totalFuel = 0;
                 double driverOnlyExpenses = 0;
 
@@ -1198,19 +1198,19 @@ namespace ELNEBEX.BusinessLogic.settlements
                 totalFuel = paySummary.Where(a => a.itemTitle.ToLower().Contains("fuel")).Select(a => a.itemValue).ToList()[0];
                 totalInsurance = paySummary.Where(a => a.itemTitle.ToLower().Contains("insurance")).Select(a => a.itemValue).ToList()[0];
                 totalCashAdvance = paySummary.Where(a => a.itemTitle.ToLower().Contains("advance")).Select(a => a.itemValue).ToList()[0];
-                totalRefunds1 = paySummary.Where(a => a.itemTitle.ToLower().Contains("driver refund")).Select(a => a.itemValue).ToList()[0];
+                totalRefunds = paySummary.Where(a => a.itemTitle.ToLower().Contains("driver refund")).Select(a => a.itemValue).ToList()[0];
                 driverOnlyExpenses = driverExpenses.Where(a => a.Select && a.Driver_Only).Select(a => a.Amount).Sum();
 
                 int colCountIndex = 6;
                 List<string> TotalItemText = new List<string>() { "Total Insurance", "Total Advances", "Total Refunds", "Total Fuel", "Other Expenses Total", "Driver Only Expense", ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalInsurance.ToString()),
-                ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalCashAdvance.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalRefunds1.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalFuel.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display((totalGrossPayable - totalFuel - totalInsurance).ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(driverOnlyExpenses.ToString()) };
+                ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalCashAdvance.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalRefunds.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalFuel.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display((totalGrossPayable - totalFuel - totalInsurance).ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(driverOnlyExpenses.ToString()) };
 
                 // With no driver-only expenses, that column is dropped and the table has five
                 // columns instead of six.
                 if (driverOnlyExpenses == 0)
                 {
                     List<string> TotalItemText_New = new List<string>() { "Total Insurance", "Total Advances", "Total Refunds", "Total Fuel", "Other Expenses Total", ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalInsurance.ToString()),
-                ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalCashAdvance.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalRefunds1.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalFuel.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display((totalGrossPayable - totalFuel - totalInsurance).ToString())};
+                ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalCashAdvance.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalRefunds.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display(totalFuel.ToString()), ELNEBEX.BusinessLogic.formats.format.moneyFormat_to_display((totalGrossPayable - totalFuel - totalInsurance).ToString())};
 
                     TotalItemText = TotalItemText_New;
                     colCountIndex = 5;
@@ -1286,9 +1286,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                 string notes_Other2 = "*** IMPORTANT NOTICE:";
 
                 // Every driver with a DBA name gets the notice naming who is paid.
-                if (!string.IsNullOrWhiteSpace(doNotSettleDrivers))
+                if (!string.IsNullOrWhiteSpace(payableToDbaName))
                 {
-                    notes_Other2 = $"{notes_Other2}*** SETTLEMENT AMOUNT IS PAYABLE TO: {doNotSettleDrivers.ToUpper()} ***";
+                    notes_Other2 = $"{notes_Other2}*** SETTLEMENT AMOUNT IS PAYABLE TO: {payableToDbaName.ToUpper()} ***";
                 }
 
                 if (driverNotesTable.Rows.Count > 0)
@@ -1363,18 +1363,18 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                     // Rows that are not delivered come from tblIncomeAdjustments and are marked
                     // paid there. Delivered rows come from tblLoads1 and are marked settled there.
-                    List<string> expensesToMaskAsPaid = driverLoads.Where(t => t.Status != "Delivered" && t.Select).Select(t => t.LoadID).ToList();
-                    List<string> loadsToMaskAsPaid = driverLoads.Where(t => t.Status == "Delivered" && t.Select).Select(t => t.LoadID).ToList();
-                    List<string> expensesToMaskAsPaid_NewMethod = driverExpenses.Where(exp => exp.Select).Select(exp => exp.EntryID).ToList();
+                    List<string> adjustmentsToMarkAsPaid = driverLoads.Where(t => t.Status != "Delivered" && t.Select).Select(t => t.LoadID).ToList();
+                    List<string> loadsToMarkAsPaid = driverLoads.Where(t => t.Status == "Delivered" && t.Select).Select(t => t.LoadID).ToList();
+                    List<string> expensesToMarkAsPaid = driverExpenses.Where(exp => exp.Select).Select(exp => exp.EntryID).ToList();
 
                     List<string> expenseUpdateNames = new List<string>() { "@DatePaid", "@SettleAddress" };
                     List<object> expenseUpdateValues = new List<object>() { statementTime.ToString("yyyy-MM-dd"), settleDocName };
                     // When the list is empty, addInParameters returns "''" so the IN clause stays
                     // valid SQL. The update is skipped anyway in that case.
-                    string expenseUpdatePayment = $"UPDATE tblIncomeAdjustments SET DatePaid = @DatePaid, AmountPaid = Amount,SettleAddress = @SettleAddress WHERE IncomeAdjustmentsID IN({addInParameters(expensesToMaskAsPaid, expenseUpdateNames, expenseUpdateValues)})";
+                    string expenseUpdatePayment = $"UPDATE tblIncomeAdjustments SET DatePaid = @DatePaid, AmountPaid = Amount,SettleAddress = @SettleAddress WHERE IncomeAdjustmentsID IN({addInParameters(adjustmentsToMarkAsPaid, expenseUpdateNames, expenseUpdateValues)})";
 
 
-                    if (expensesToMaskAsPaid.Count > 0)
+                    if (adjustmentsToMarkAsPaid.Count > 0)
                         DataAccess.updateData.update_with_Parameters(expenseUpdatePayment, expenseUpdateNames, expenseUpdateValues, null, null);
 
                     List<string> loadMarkerNames = new List<string>() { "@DriverNumber", "@SettleDate", "@SettleDocName", "@CarrierMC" };
@@ -1382,8 +1382,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                     List<string> expenseMarkerNames = new List<string>() { "@DriverNumber", "@SettleDate", "@SettleDocName", "@CarrierMC" };
                     List<object> expenseMarkerValues = new List<object>() { driverInfo.DriverNumber, settleDocDateToPush, settleDocName, Helper.carrier.Item1 };
 
-                    string loadsToMaskAsPaid_Text = addInParameters(loadsToMaskAsPaid, loadMarkerNames, loadMarkerValues);
-                    string expensesToMaskAsPaid_NewMethod_Text = addInParameters(expensesToMaskAsPaid_NewMethod, expenseMarkerNames, expenseMarkerValues);
+                    string loadsToMarkAsPaid_Text = addInParameters(loadsToMarkAsPaid, loadMarkerNames, loadMarkerValues);
+                    string expensesToMarkAsPaid_Text = addInParameters(expensesToMarkAsPaid, expenseMarkerNames, expenseMarkerValues);
 
                     string loadAmountAndDataRecorder = Helper.LoadAmountAndDataRecorder;
                     string driverPayBreakDown = loadAmountAndDataRecorder;
@@ -1399,11 +1399,11 @@ namespace ELNEBEX.BusinessLogic.settlements
                         $"LoadDriver2SettleAddress = IF(LoadDriver2 = @DriverNumber,@SettleDocName,LoadDriver2SettleAddress)" +
                         $"  ,LoadDriver1SettleAmounts = IF(LoadDriver1 = @DriverNumber, CONCAT_WS('|', LoadDriver1SettleAmounts,{loadAmountAndDataRecorder}),LoadDriver1SettleAmounts)" +
                         $" ,LoadDriver2SettleAmounts = IF(LoadDriver2 = @DriverNumber, CONCAT_WS('|', LoadDriver2SettleAmounts,{driverPayBreakDown}),LoadDriver2SettleAmounts) " +
-                        $"{(ownerTotalGross != 0 ? $",LoadOwnerSettleAmounts = CONCAT_WS('|',LoadOwnerSettleAmounts,{ownerPayBreakDown})" : "")} , is_new = NULL WHERE LoadThisCo = @CarrierMC AND LoadID IN({loadsToMaskAsPaid_Text})";
+                        $"{(ownerTotalGross != 0 ? $",LoadOwnerSettleAmounts = CONCAT_WS('|',LoadOwnerSettleAmounts,{ownerPayBreakDown})" : "")} , is_new = NULL WHERE LoadThisCo = @CarrierMC AND LoadID IN({loadsToMarkAsPaid_Text})";
 
                     DataAccess.updateData.update_with_Parameters(loadMarkerQry, loadMarkerNames, loadMarkerValues, null, null);
 
-                    string expeseLoadMarkerQry = $"UPDATE tblExpenseForm SET SettleDate = @SettleDate,SettleDocNameString = @SettleDocName WHERE EntryID IN({expensesToMaskAsPaid_NewMethod_Text})";
+                    string expeseLoadMarkerQry = $"UPDATE tblExpenseForm SET SettleDate = @SettleDate,SettleDocNameString = @SettleDocName WHERE EntryID IN({expensesToMarkAsPaid_Text})";
                     DataAccess.updateData.update_with_Parameters(expeseLoadMarkerQry, expenseMarkerNames, expenseMarkerValues, null, null);
 
                     // The processing fee is saved as an expense already settled on this statement,
@@ -1412,7 +1412,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     // duplicates.
                     if (settleByCarrier_DetuctionFee.Amount > 0)
                     {
-                        string fuelQry = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,SettleDate,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES(@EntryID,@DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@SettleDate,@ChartOfAccNumber,@submittedDateTime,@submittedBy)";
+                        string feeExpenseQry = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID,dExpenseDate,dSelectExpenseType,dExpenseAmount,dExpenseAmountRefundable,dExpenseFor,dExpenseLocation,MC_Number,expKey,SettleDocNameString,SettleDate,ChartOfAccNumber,submittedDateTime,submittedBy) VALUES(@EntryID,@DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@SettleDate,@ChartOfAccNumber,@submittedDateTime,@submittedBy)";
 
                         List<string> feeParamNames = "@EntryID,@DriverID,@dExpenseDate,@dSelectExpenseType,@dExpenseAmount,@dExpenseAmountRefundable,@dExpenseFor,@dExpenseLocation,@MC_Number,@expKey,@SettleDocNameString,@SettleDate,@ChartOfAccNumber,@submittedDateTime,@submittedBy".Split(',').ToList();
 
@@ -1435,10 +1435,10 @@ namespace ELNEBEX.BusinessLogic.settlements
                         feeParamValues.Add(DateTime.Now);
                         feeParamValues.Add(ELNEBEX.BusinessLogic.time_settings.time.getUserName());
 
-                        DataAccess.updateData.update_with_Parameters(fuelQry, feeParamNames, feeParamValues, null, null);
+                        DataAccess.updateData.update_with_Parameters(feeExpenseQry, feeParamNames, feeParamValues, null, null);
                     }
 
-                    string finalizeOtherPaymentMethods = $"UPDATE tblDepositLoanAccounts SET SettleDocName = @SettleDocName WHERE DepositLoanAccountsID IN((SELECT REPLACE(dOther1,'DepositsTable','') FROM tblExpenseForm WHERE DriverID = @DriverNumber AND MC_Number = @CarrierMC AND EntryID IN({expensesToMaskAsPaid_NewMethod_Text}) AND dOther1 LIKE 'DepositsTable%'))";
+                    string finalizeOtherPaymentMethods = $"UPDATE tblDepositLoanAccounts SET SettleDocName = @SettleDocName WHERE DepositLoanAccountsID IN((SELECT REPLACE(dOther1,'DepositsTable','') FROM tblExpenseForm WHERE DriverID = @DriverNumber AND MC_Number = @CarrierMC AND EntryID IN({expensesToMarkAsPaid_Text}) AND dOther1 LIKE 'DepositsTable%'))";
 
 
                     try
@@ -1791,23 +1791,21 @@ namespace ELNEBEX.BusinessLogic.settlements
             DataTable dt_Loads = new DataView(selectedLoads, "Select = 'True'", "", DataViewRowState.CurrentRows).ToTable();
             DataTable dt_Exps = new DataView(selectedExpenses, "Select = True AND (Driver_Only IS NULL OR Driver_Only = False) AND (Owner_Only IS NULL OR Owner_Only = False)", "", DataViewRowState.CurrentRows).ToTable();
 
-            // Despite its name, this holds the driver-only expenses, and the "Select" tables below
-            // add the selected condition. The sums keep this mapping.
-            DataTable dt_ExpenseOwnerOnlySelect = new DataView(dtExpensesSource, "Driver_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
-            DataTable dt_ExpenseOwnerOnlyAll = new DataView(dtExpensesSource, "Owner_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
-            DataTable dt_RefundOwnerOnlySelect = new DataView(dtExpensesSource, "Select = 'True' AND Driver_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
-            DataTable dt_RefundOwnerOnlyAll = new DataView(dtExpensesSource, "Select = 'True' AND Owner_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
+            DataTable dt_DriverOnlyAll = new DataView(dtExpensesSource, "Driver_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
+            DataTable dt_OwnerOnlyAll = new DataView(dtExpensesSource, "Owner_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
+            DataTable dt_DriverOnlySelected = new DataView(dtExpensesSource, "Select = 'True' AND Driver_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
+            DataTable dt_OwnerOnlySelected = new DataView(dtExpensesSource, "Select = 'True' AND Owner_Only = 'True'", "", DataViewRowState.CurrentRows).ToTable();
 
             var advance_dept = _selectCategoryFromThisList.Where(a => a.categoryName == "Advance").Select(a => a).ToList()[0];
 
-            double dt_ExpenseOwnerOnly_SelectTotal = dt_ExpenseOwnerOnlySelect.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
-            double dt_RefundOwnerOnly_SelectTotal = dt_ExpenseOwnerOnlySelect.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
-            double dt_ExpenseDriverOnly_SelectedTotal = dt_RefundOwnerOnlySelect.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
-            double dt_RefundDriverOnly_SelectedTotal = dt_RefundOwnerOnlySelect.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
-            double dt_ExpenseOwnerOnly_AllTotal = dt_ExpenseOwnerOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
-            double dt_RefundOwnerOnly_AllTotal = dt_ExpenseOwnerOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
-            double dt_ExpenseOwnerOnly_SelectedTotal = dt_RefundOwnerOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
-            double dt_RefundOwnerOnly_SelectedTotal = dt_RefundOwnerOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
+            double dt_ExpenseDriverOnly_AllTotal = dt_DriverOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
+            double dt_RefundDriverOnly_AllTotal = dt_DriverOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
+            double dt_ExpenseDriverOnly_SelectedTotal = dt_DriverOnlySelected.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
+            double dt_RefundDriverOnly_SelectedTotal = dt_DriverOnlySelected.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
+            double dt_ExpenseOwnerOnly_AllTotal = dt_OwnerOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
+            double dt_RefundOwnerOnly_AllTotal = dt_OwnerOnlyAll.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
+            double dt_ExpenseOwnerOnly_SelectedTotal = dt_OwnerOnlySelected.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Amount"].ToString()));
+            double dt_RefundOwnerOnly_SelectedTotal = dt_OwnerOnlySelected.AsEnumerable().Sum(a => System.Convert.ToDouble(a["Refund"].ToString()));
 
             DataRow[] selectedLoads_Delivered = selectedLoads.Select("Status = 'Delivered'");
             DataRow[] selectedLoads_Prev_Delivered = dt_Loads.Select("Status = 'Delivered'");
@@ -1908,7 +1906,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             totalIncome.less_Driver_Only_Expenses = new settlementSummary.settlementSummaryItem()
             {
                 Title = "Driver Only",
-                AvailableAmount = dt_ExpenseOwnerOnly_SelectTotal,
+                AvailableAmount = dt_ExpenseDriverOnly_AllTotal,
                 SelectedAmount = dt_ExpenseDriverOnly_SelectedTotal
             };
 
@@ -1922,7 +1920,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             totalIncome.add_Driver_Only_Expenses_Refunds = new settlementSummary.settlementSummaryItem()
             {
                 Title = "Driver Only_Refund",
-                AvailableAmount = dt_RefundOwnerOnly_SelectTotal,
+                AvailableAmount = dt_RefundDriverOnly_AllTotal,
                 SelectedAmount = dt_RefundDriverOnly_SelectedTotal
 
             };
@@ -1948,40 +1946,40 @@ namespace ELNEBEX.BusinessLogic.settlements
             };
 
             double driverNetSettlement = 0;
-            double driverNetSettlementDemoToShow = 0;
-            double NetSettlement_Driver_NoExpense = 0;
+            double driverNetSettlementSelected = 0;
+            double ownerNetSettlement = 0;
 
-            double driverNetSettlementDemoToShow_NoExpense = 0;
+            double ownerNetSettlementSelected = 0;
 
             driverNetSettlement = totalIncome.Income_Over_Expense.AvailableAmount - totalIncome.less_Driver_Only_Expenses.AvailableAmount + totalIncome.add_Driver_Only_Expenses_Refunds.AvailableAmount;
-            driverNetSettlementDemoToShow = totalIncome.Income_Over_Expense.SelectedAmount - totalIncome.less_Driver_Only_Expenses.SelectedAmount + totalIncome.add_Driver_Only_Expenses_Refunds.SelectedAmount;
+            driverNetSettlementSelected = totalIncome.Income_Over_Expense.SelectedAmount - totalIncome.less_Driver_Only_Expenses.SelectedAmount + totalIncome.add_Driver_Only_Expenses_Refunds.SelectedAmount;
 
-            NetSettlement_Driver_NoExpense = totalIncome.Income_Over_Expense.AvailableAmount - totalIncome.less_Owner_Only_Expenses.AvailableAmount + totalIncome.add_Owner_Only_Expenses_Refunds.AvailableAmount;
-            driverNetSettlementDemoToShow_NoExpense = totalIncome.Income_Over_Expense.SelectedAmount - totalIncome.less_Owner_Only_Expenses.SelectedAmount + totalIncome.add_Owner_Only_Expenses_Refunds.SelectedAmount;
+            ownerNetSettlement = totalIncome.Income_Over_Expense.AvailableAmount - totalIncome.less_Owner_Only_Expenses.AvailableAmount + totalIncome.add_Owner_Only_Expenses_Refunds.AvailableAmount;
+            ownerNetSettlementSelected = totalIncome.Income_Over_Expense.SelectedAmount - totalIncome.less_Owner_Only_Expenses.SelectedAmount + totalIncome.add_Owner_Only_Expenses_Refunds.SelectedAmount;
 
             // Only when there is a split does the driver net use the driver's share and the owner
             // get a net of their own. Otherwise the owner net is zero.
             if (totalIncome.driver1_share < 1)
             {
                 driverNetSettlement = totalIncome.Income_Over_Expense.AvailableAmount * totalIncome.driver1_share - totalIncome.less_Driver_Only_Expenses.AvailableAmount + totalIncome.add_Driver_Only_Expenses_Refunds.AvailableAmount;
-                driverNetSettlementDemoToShow = totalIncome.Income_Over_Expense.SelectedAmount * totalIncome.driver1_share - totalIncome.less_Driver_Only_Expenses.SelectedAmount + totalIncome.add_Driver_Only_Expenses_Refunds.SelectedAmount;
+                driverNetSettlementSelected = totalIncome.Income_Over_Expense.SelectedAmount * totalIncome.driver1_share - totalIncome.less_Driver_Only_Expenses.SelectedAmount + totalIncome.add_Driver_Only_Expenses_Refunds.SelectedAmount;
 
 
-                NetSettlement_Driver_NoExpense = totalIncome.Income_Over_Expense.AvailableAmount * totalIncome.owner1_share - totalIncome.less_Owner_Only_Expenses.AvailableAmount + totalIncome.add_Owner_Only_Expenses_Refunds.AvailableAmount;
-                driverNetSettlementDemoToShow_NoExpense = totalIncome.Income_Over_Expense.SelectedAmount * totalIncome.owner1_share - totalIncome.less_Owner_Only_Expenses.SelectedAmount + totalIncome.add_Owner_Only_Expenses_Refunds.SelectedAmount;
+                ownerNetSettlement = totalIncome.Income_Over_Expense.AvailableAmount * totalIncome.owner1_share - totalIncome.less_Owner_Only_Expenses.AvailableAmount + totalIncome.add_Owner_Only_Expenses_Refunds.AvailableAmount;
+                ownerNetSettlementSelected = totalIncome.Income_Over_Expense.SelectedAmount * totalIncome.owner1_share - totalIncome.less_Owner_Only_Expenses.SelectedAmount + totalIncome.add_Owner_Only_Expenses_Refunds.SelectedAmount;
 
             }
             else
             {
-                NetSettlement_Driver_NoExpense = 0;
-                driverNetSettlementDemoToShow_NoExpense = 0;
+                ownerNetSettlement = 0;
+                ownerNetSettlementSelected = 0;
             }
 
             totalIncome.Net_Settlement_Owner = new settlementSummary.settlementSummaryItem()
             {
                 Title = "OWNER NET SETTLEMENT",
-                AvailableAmount = NetSettlement_Driver_NoExpense,
-                SelectedAmount = driverNetSettlementDemoToShow_NoExpense
+                AvailableAmount = ownerNetSettlement,
+                SelectedAmount = ownerNetSettlementSelected
             };
 
             // The driver net adds refunds and takes off advances after the share is applied, so
@@ -1990,7 +1988,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             {
                 Title = "DRIVER NET SETTLEMENT",
                 AvailableAmount = driverNetSettlement + totalIncome.add_Driver_Refunds.AvailableAmount - totalIncome.less_Driver_Advances.AvailableAmount,
-                SelectedAmount = driverNetSettlementDemoToShow + totalIncome.add_Driver_Refunds.SelectedAmount - totalIncome.less_Driver_Advances.SelectedAmount
+                SelectedAmount = driverNetSettlementSelected + totalIncome.add_Driver_Refunds.SelectedAmount - totalIncome.less_Driver_Advances.SelectedAmount
             };
 
             dtCalc.Rows.Add(new object[] {totalIncome.Gross_Amount.Title,
@@ -2411,9 +2409,9 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                     // Load numbers are put straight into the placeholder inside the query text.
                     // With no loads, the placeholder text stays in the query as it stands.
-                    string loadCommands = settleDriver.Loads.Count > 0 ? string.Join("','", settleDriver.Loads.Select(a => a.Load_Number).ToList()) : "asaziNjalo__";
+                    string loadNumbersJoined = settleDriver.Loads.Count > 0 ? string.Join("','", settleDriver.Loads.Select(a => a.Load_Number).ToList()) : "asaziNjalo__";
 
-                    settleDriver.doNotSettles = online.Query<doNotSettle>(loads_covered.Replace("asaziNjalo__", loadCommands), queryParameters).ToList();
+                    settleDriver.doNotSettles = online.Query<doNotSettle>(loads_covered.Replace("asaziNjalo__", loadNumbersJoined), queryParameters).ToList();
 
                     //Select dates starting from the day the driver was last settled, so the payment before doesnt get duplicated.
 
@@ -2424,16 +2422,16 @@ namespace ELNEBEX.BusinessLogic.settlements
                         return (DateTime.TryParse(x.Load_Dates.Split(' ')[0].Trim(), out DateTime xLoadDate) ? xLoadDate : new DateTime()).CompareTo(DateTime.TryParse(y.Load_Dates.Split(' ')[0].Trim(), out DateTime yLoadDate) ? yLoadDate : new DateTime());
                     }));
 
-                    foreach (driverSettleLoads net in settleDriver.Loads)
+                    foreach (driverSettleLoads settleLoad in settleDriver.Loads)
                     {
                         // Loads since the last settlement are preselected. Rows that are not
                         // delivered are always preselected whatever their date.
-                        if (net.LoadDate >= settleDriver.Last_Settlement_Date || net.Status?.ToLower() != "delivered") { net.Select = true; }
+                        if (settleLoad.LoadDate >= settleDriver.Last_Settlement_Date || settleLoad.Status?.ToLower() != "delivered") { settleLoad.Select = true; }
                     }
 
-                    foreach (driverSettleExpenses ex in settleDriver.Expenses)
+                    foreach (driverSettleExpenses settleExpense in settleDriver.Expenses)
                     {
-                        if (ex.Date >= settleDriver.Last_Settlement_Date) { ex.Select = true; }
+                        if (settleExpense.Date >= settleDriver.Last_Settlement_Date) { settleExpense.Select = true; }
                     }
 
                 }
