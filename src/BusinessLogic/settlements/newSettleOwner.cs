@@ -430,22 +430,22 @@ namespace ELNEBEX.BusinessLogic.settlements
                 $"AND " + _DateTime + $" IS NULL " + $" AND LedgerAcc = 'Settlement' " +
                 $"AND (NOT(Earned) = 0 OR (Earned = 0 AND NOT(Payable) = 0) OR (SettleStatementAddress IS NOT NULL AND Earned = 0 AND Payable = 0)) " +
                 $"ORDER BY " + _Date + $" ASC";
-            using (IDbConnection a = new MySqlConnection(Helper.ConnectionString))
+            using (IDbConnection connection = new MySqlConnection(Helper.ConnectionString))
             {
                 try
                 {
-                    if (a.State == ConnectionState.Closed)
+                    if (connection.State == ConnectionState.Closed)
                     {
-                        a.Open();
+                        connection.Open();
                     }
 
                     // If there is no owner row, [0] throws. The catch leaves owner null and the
                     // lists unset, so isFound is false.
-                    settleOwner.owner = a.Query<ownerInfo>(ownerInformationQRY, parameters).ToList()[0];
-                    settleOwner.Loads = a.Query<ownerSettleLoads>(settlementsQRY, parameters).ToList();
-                    settleOwner.Expenses = a.Query<ownerSettleExpenses>(expensesQRY, parameters).ToList();
-                    settleOwner.Settlements = a.Query<ownerSettlements>(settlement_historyQRY, parameters).ToList();
-                    settleOwner.Notes = a.Query<ownerNotes>(notesQRY, parameters).ToList();
+                    settleOwner.owner = connection.Query<ownerInfo>(ownerInformationQRY, parameters).ToList()[0];
+                    settleOwner.Loads = connection.Query<ownerSettleLoads>(settlementsQRY, parameters).ToList();
+                    settleOwner.Expenses = connection.Query<ownerSettleExpenses>(expensesQRY, parameters).ToList();
+                    settleOwner.Settlements = connection.Query<ownerSettlements>(settlement_historyQRY, parameters).ToList();
+                    settleOwner.Notes = connection.Query<ownerNotes>(notesQRY, parameters).ToList();
                 }
                 catch { }
             }
@@ -456,9 +456,9 @@ namespace ELNEBEX.BusinessLogic.settlements
         {
             Carrier carrier = settleOwner.companyInfo;
             ownerInfo owner = settleOwner.owner;
-            List<ownerSettleLoads> ownerLoads_only_selected = settleOwner.Loads;
-            List<ownerSettleExpenses> ownerExpenses_only_selected = settleOwner.Expenses;
-            string[] fuel_check_headers = new string[] { "Date", "Expense Or Deduction", "Expense\nAmount", "Claim\nAmount", "Entry ID", "Document", "Vendor", "Location" };
+            List<ownerSettleLoads> ownerLoads = settleOwner.Loads;
+            List<ownerSettleExpenses> ownerExpenses = settleOwner.Expenses;
+            string[] expense_headers = new string[] { "Date", "Expense Or Deduction", "Expense\nAmount", "Claim\nAmount", "Entry ID", "Document", "Vendor", "Location" };
             var chartOfAccount = "308";
             string docAdd = "";
             
@@ -474,13 +474,13 @@ namespace ELNEBEX.BusinessLogic.settlements
             var dept = "1009";
             var entityType = "Truck Owner";
 
-            var ownerLoads_Payable = (from q in ownerLoads_only_selected
+            var ownerLoads_Payable = (from q in ownerLoads
                                       where q.Select
                                       select q.Payable).Sum();
-            var ownerExpenses_Amount = (from q in ownerExpenses_only_selected
+            var ownerExpenses_Amount = (from q in ownerExpenses
                                         where q.Select
                                         select q.Amount).Sum();
-            var ownerExpenses_Claims = (from q in ownerExpenses_only_selected
+            var ownerExpenses_Claims = (from q in ownerExpenses
                                         where q.Select
                                         select q.Claims).Sum();
 
@@ -544,7 +544,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 // the fee is greater than zero.
                 if (Helper.pmtData.processingFeeAmount > 0)
                 {
-                    ownerExpenses_only_selected.Add(ownerExpense_to_add);
+                    ownerExpenses.Add(ownerExpense_to_add);
                 }
             }
             #endregion
@@ -586,17 +586,17 @@ namespace ELNEBEX.BusinessLogic.settlements
                 dT.AddCell(c);
                 document.Add(dT);
 
-                Image gif = null;
+                Image logo = null;
                 if (File.Exists(Helper.manageTrucksClientLogo))
                 {
                     try
                     {
-                        gif = Image.GetInstance(Helper.manageTrucksClientLogo);
-                        gif.ScaleToFit(120f, 65f);
+                        logo = Image.GetInstance(Helper.manageTrucksClientLogo);
+                        logo.ScaleToFit(120f, 65f);
                         // The logo is placed at a fixed position near the top of the letter page,
                         // 720pt up from the bottom edge.
-                        gif.SetAbsolutePosition(20f, 720);
-                        document.Add(gif);
+                        logo.SetAbsolutePosition(20f, 720);
+                        document.Add(logo);
                     }
                     catch
                     {
@@ -663,7 +663,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 // left and right, using 0=Left and 2=Right.
                 var colSpans = new int[] { 1, 8, 1 };
                 var alignments = new int[] { 0, 0, 2 };
-                foreach (var ld in ownerLoads_only_selected)
+                foreach (var ld in ownerLoads)
                 {
                     if (!ld.Select)
                     {
@@ -674,7 +674,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     var driverSettle_Earned = ld.Earned;
                     var driver = ld.Driver_Number;
                     var __driverSettle_Payable = format.moneyFormat_to_display(driverSettle_Payable.ToString());
-                    string[] driverSettle_headers = new string[] { format.dateFormat_to_display(driverSettle_Date), $" {driver}", __driverSettle_Payable };
+                    string[] driverSettle_cells = new string[] { format.dateFormat_to_display(driverSettle_Date), $" {driver}", __driverSettle_Payable };
                     if (loadCount == 0)
                     {
                         for (int i = 0; i < rows_ownerLoads_headers; i++)
@@ -689,7 +689,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     }
                     for (int i = 0; i < rows_ownerLoads_headers; i++)
                     {
-                        c = new PdfPCell(new Phrase(driverSettle_headers[i], new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
+                        c = new PdfPCell(new Phrase(driverSettle_cells[i], new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
                         c.Colspan = colSpans[i];
                         c.Border = 2;
                         c.HorizontalAlignment = alignments[i];
@@ -758,14 +758,14 @@ namespace ELNEBEX.BusinessLogic.settlements
                 var js_PdfDoc = new int[] { 1, 0, 2, 2, 1, 1, 1, 1, 1, 1 };
                 for (int i = 0; i < 4; i++)
                 {
-                    c = new PdfPCell(new Phrase(fuel_check_headers[i], new Font(Font.FontFamily.HELVETICA, 9, Font.BOLD, BaseColor.YELLOW)));
+                    c = new PdfPCell(new Phrase(expense_headers[i], new Font(Font.FontFamily.HELVETICA, 9, Font.BOLD, BaseColor.YELLOW)));
                     c.BackgroundColor = BaseColor.DARK_GRAY;
                     c.HorizontalAlignment = js_PdfDoc[i];
                     dT.AddCell(c);
                 }
                 // This loop includes the fee row added above. A row whose Date fails to parse is
                 // shown with its Date text as stored and still counts toward the totals.
-                foreach (var selectedExpense in ownerExpenses_only_selected)
+                foreach (var selectedExpense in ownerExpenses)
                 {
                     if (!selectedExpense.Select)
                     {
@@ -782,10 +782,10 @@ namespace ELNEBEX.BusinessLogic.settlements
                         entries.Add(expense_Number);
                         ownerExpenses_Charges = ownerExpenses_Charges + selectedExpense.Amount;
                         ownerExpenses_Credits = ownerExpenses_Credits + selectedExpense.Claims;
-                        string[] exp_ded_headers = new string[] { reportsDate, reportsRefno, exp_amt, exp_Claims };
+                        string[] exp_ded_cells = new string[] { reportsDate, reportsRefno, exp_amt, exp_Claims };
                         for (int i = 0; i < 4; i++)
                         {
-                            c = new PdfPCell(new Phrase(exp_ded_headers[i], new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
+                            c = new PdfPCell(new Phrase(exp_ded_cells[i], new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
                             c.Colspan = cs_PdfDoc[i];
                             c.BackgroundColor = BaseColor.LIGHT_GRAY;
                             c.Border = 2;
@@ -838,35 +838,35 @@ namespace ELNEBEX.BusinessLogic.settlements
                 // The first-pass PDF is renamed to a holder file. The final file, under the
                 // original name, is then rebuilt as the statement pages followed by each selected
                 // driver statement.
-                var destinationName = settlementAddress.Replace(".pdf", "-holder.pdf");
+                var holderFileName = settlementAddress.Replace(".pdf", "-holder.pdf");
                 try
                 {
-                    File.Move(settlementAddress, destinationName);
+                    File.Move(settlementAddress, holderFileName);
                     using (var fs = new FileStream(settlementAddress, FileMode.Create))
                     {
                         nPdfUpToHere = 0;
                         var doc = new Document(PageSize.A4);
                         var copy = new PdfCopy(doc, fs);
                         doc.Open();
-                        if (File.Exists(destinationName))
+                        if (File.Exists(holderFileName))
                         {
-                            copy.AddDocument(new PdfReader(destinationName));
-                            nPdfUpToHere += new PdfReader(destinationName).NumberOfPages;
+                            copy.AddDocument(new PdfReader(holderFileName));
+                            nPdfUpToHere += new PdfReader(holderFileName).NumberOfPages;
                         }
-                        foreach (var ownerLoad in ownerLoads_only_selected)
+                        foreach (var ownerLoad in ownerLoads)
                         {
                             try
                             {
                                 if (ownerLoad.Select)
                                 {
-                                    var _load = ownerLoad.SettleStatementAddress;
+                                    var driverStatementName = ownerLoad.SettleStatementAddress;
                                     // Driver statements live in department folder 1007. A missing
                                     // file is downloaded by FTP first, then the existence check
                                     // runs again.
-                                    string file_add = Helper.doc_Destination + "/1007/" + _load;
+                                    string file_add = Helper.doc_Destination + "/1007/" + driverStatementName;
                                     if (!File.Exists(file_add))
                                     {
-                                        new ftp_Download_Doc(_load, "1007");
+                                        new ftp_Download_Doc(driverStatementName, "1007");
                                     }
 
                                     if (File.Exists(file_add))
@@ -900,7 +900,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 #region Delete Destination Name
                 try
                 {
-                    File.Delete(destinationName);
+                    File.Delete(holderFileName);
                 }
                 catch { }
                 #endregion
@@ -926,7 +926,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         }
                         catch { }
 
-                        var ownerLoads_selected_docs = (from lds in ownerLoads_only_selected.Cast<ownerSettleLoads>()
+                        var ownerLoads_selected_docs = (from lds in ownerLoads.Cast<ownerSettleLoads>()
                                                         where lds.Select
                                                         select lds.SettleStatementAddress).ToList();
                         List<string> loads_concerned;
@@ -937,13 +937,13 @@ namespace ELNEBEX.BusinessLogic.settlements
                                                select Convert.ToString(((IDictionary<string, object>)loadRow)["LoadNumber"])).ToList();
                         }
                         uploadFiles uploadFiles = new uploadFiles(docAdd, "", ownerNumber, check_Date, docAddName, "Settlement", dept, "", loads_concerned);
-                        List<string> settlePayable_selected = (from lds in ownerLoads_only_selected.Cast<ownerSettleLoads>()
+                        List<string> settlePayable_selected = (from lds in ownerLoads.Cast<ownerSettleLoads>()
                                                                where lds.Select
                                                                select lds.DispatcherAndOwnerSettleID).ToList();
-                        List<string> settleDeduct_selected = (from lds in ownerExpenses_only_selected.Cast<ownerSettleExpenses>()
+                        List<string> settleDeduct_selected = (from lds in ownerExpenses.Cast<ownerSettleExpenses>()
                                                               where lds.Select && !string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)
                                                               select lds.DispatcherAndOwnerSettleID).ToList();
-                        List<ownerSettleExpenses> settleExpense_new = (from lds in ownerExpenses_only_selected.Cast<ownerSettleExpenses>()
+                        List<ownerSettleExpenses> settleExpense_new = (from lds in ownerExpenses.Cast<ownerSettleExpenses>()
                                                                        where lds.Select && string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)
                                                                        select lds).ToList();
                         List<string> qry2_names = new List<string> { "@DatePaid", "@ownerNumber", "@MC_Number" };
@@ -1023,8 +1023,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                         #endregion
                     }
 
-                    BackgroundWorker w1 = new BackgroundWorker();
-                    w1.DoWork += delegate (object s_s, DoWorkEventArgs ee)
+                    BackgroundWorker emailWorker = new BackgroundWorker();
+                    emailWorker.DoWork += delegate (object s_s, DoWorkEventArgs ee)
                     {
                         #region Send Email
                         try
@@ -1036,13 +1036,13 @@ namespace ELNEBEX.BusinessLogic.settlements
                         catch { }
                         #endregion
                     };
-                    w1.RunWorkerCompleted += delegate (object s_s, RunWorkerCompletedEventArgs ee)
+                    emailWorker.RunWorkerCompleted += delegate (object s_s, RunWorkerCompletedEventArgs ee)
                     {
                     };
-                    w1.RunWorkerAsync();
+                    emailWorker.RunWorkerAsync();
                     // DoEvents keeps the form responsive while the caller still waits for the
                     // email step before the path is returned.
-                    while (w1.IsBusy)
+                    while (emailWorker.IsBusy)
                     {
                         System.Windows.Forms.Application.DoEvents();
                     }
