@@ -342,7 +342,7 @@ namespace ELNEBEX.BusinessLogic.settlements
         /// </summary>
         public static newSettleDispatcher dispatcherSettlement(string dispatcherNumber, string MC_Number)
         {
-            var t = new newSettleDispatcher();
+            var settleDispatcher = new newSettleDispatcher();
 
             // Uses the last-delivery column, else the highest-numbered non-null stop, as the
             // delivery point shown on the statement.
@@ -356,18 +356,18 @@ namespace ELNEBEX.BusinessLogic.settlements
             // 15 characters.
             var query_YTD_gross = "SELECT ROUND(IFNULL(SUM(CASE WHEN Earned = 0 AND Paid > 0 THEN Paid ELSE Earned END),0),2) AS YTD_Gross FROM tblDispatcherAndOwnerSettle WHERE MC_Number = @MC_Number AND IDNumber = @dispatcherNumber AND Department = '1015' AND YEAR(DatePaid) = YEAR(CURDATE()) AND LENGTH(SettleStatementAddress) > 15";
 
-            var query_1 = "select StaffID,sStaffNumber,sFirstName,sLastName,sPhone,sEmailAddress,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffPayPercent,sStaffPayPlan,sStaffSalary,sStaffHourlyRate,(" + query_YTD_gross + ") AS dispCurrentYTD from tblStaff WHERE MC_Number = @MC_Number AND sStaffNumber = @dispatcherNumber ORDER BY sFirstName ASC";
+            var dispatcherQuery = "select StaffID,sStaffNumber,sFirstName,sLastName,sPhone,sEmailAddress,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffPayPercent,sStaffPayPlan,sStaffSalary,sStaffHourlyRate,(" + query_YTD_gross + ") AS dispCurrentYTD from tblStaff WHERE MC_Number = @MC_Number AND sStaffNumber = @dispatcherNumber ORDER BY sFirstName ASC";
 
             // Only unsettled loads qualify: confirmation and BOL present, driver, truck and
             // dispatcher assigned, and not cancelled. Net_To_Dispatcher multiplies the total by
             // LoadDispatchFee directly, so a fee of 0.10 on 2,500 gives 250.
-            var query_2 = "select LoadID,CONCAT_WS(' - ',DATE_FORMAT(LoadDate, '%m/%d/%Y'),DATE_FORMAT(LoadLastStopDate, '%m/%d/%Y')) AS Load_Dates,LoadNumber AS Load_Number,LoadBroker AS Broker_Name,Stop1 AS Pick_Up," + loadEarliestDelOrRetTruckDate + " AS Delivery,LoadDriver1 AS Driver,LoadMappedDeadHeadMileage AS Empty_Miles,LoadInvoiceNumber AS Invoice_Number,LoadInvoiceAmount AS Invoice_Amount,IFNULL(LoadAmount,0) AS Load_Amount,IFNULL(LoadDetention,0) AS Load_Detention,IFNULL(LoadTONU,0) AS Load_TONU,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) AS Load_Total,LoadDispatchFee AS Dispatch_Percent,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) * (LoadDispatchFee) AS Net_To_Dispatcher,LoadDispatcher,LoadDate from tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadDispatcher IN(" + part_sStaffNumber.Replace("*", "sStaffNumber") + ") AND LoadDispatcherSettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND NOT(LoadDriver1) = 'UNASSIGNED' AND NOT(LoadTruck) = 'UNASSIGNED' AND NOT(LoadDispatcher) = 'UNASSIGNED' AND Cancelled IS NULL ORDER BY LoadDate ASC LIMIT 8000";
+            var loadsQuery = "select LoadID,CONCAT_WS(' - ',DATE_FORMAT(LoadDate, '%m/%d/%Y'),DATE_FORMAT(LoadLastStopDate, '%m/%d/%Y')) AS Load_Dates,LoadNumber AS Load_Number,LoadBroker AS Broker_Name,Stop1 AS Pick_Up," + loadEarliestDelOrRetTruckDate + " AS Delivery,LoadDriver1 AS Driver,LoadMappedDeadHeadMileage AS Empty_Miles,LoadInvoiceNumber AS Invoice_Number,LoadInvoiceAmount AS Invoice_Amount,IFNULL(LoadAmount,0) AS Load_Amount,IFNULL(LoadDetention,0) AS Load_Detention,IFNULL(LoadTONU,0) AS Load_TONU,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) AS Load_Total,LoadDispatchFee AS Dispatch_Percent,(IFNULL(LoadAmount,0) + IFNULL(LoadDetention,0) + IFNULL(LoadTONU,0)) * (LoadDispatchFee) AS Net_To_Dispatcher,LoadDispatcher,LoadDate from tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadDispatcher IN(" + part_sStaffNumber.Replace("*", "sStaffNumber") + ") AND LoadDispatcherSettleDate IS NULL AND RateConfirmation = 'Confirmation' AND BOL = 'BOL' AND NOT(LoadDriver1) = 'UNASSIGNED' AND NOT(LoadTruck) = 'UNASSIGNED' AND NOT(LoadDispatcher) = 'UNASSIGNED' AND Cancelled IS NULL ORDER BY LoadDate ASC LIMIT 8000";
 
             //additional expenses
-            var query_3 = "select DispatcherAndOwnerSettleID,DATE_FORMAT(Date, '%m/%d/%Y') AS Date,LedgerAcc AS Expense,Payable AS Claims,Deduction AS Amount,Vendor_Name,Vendor_Location,ChartOfAccNumber FROM tblDispatcherAndOwnerSettle WHERE IDNumber IN(" + part_sStaffNumber.Replace("*", "sStaffNumber") + ") AND Department = '1015' AND MC_Number = @MC_Number AND (DatePaid IS NULL OR LENGTH(DatePaid) < 4) AND (Payable <> 0 OR Deduction <> 0) ORDER BY Date ASC";
+            var expensesQuery = "select DispatcherAndOwnerSettleID,DATE_FORMAT(Date, '%m/%d/%Y') AS Date,LedgerAcc AS Expense,Payable AS Claims,Deduction AS Amount,Vendor_Name,Vendor_Location,ChartOfAccNumber FROM tblDispatcherAndOwnerSettle WHERE IDNumber IN(" + part_sStaffNumber.Replace("*", "sStaffNumber") + ") AND Department = '1015' AND MC_Number = @MC_Number AND (DatePaid IS NULL OR LENGTH(DatePaid) < 4) AND (Payable <> 0 OR Deduction <> 0) ORDER BY Date ASC";
 
             //settlements
-            var query_4 = "select Doc_ID,Doc_Name,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,Doc_Title from tblTestDocs WHERE Doc_MC = @MC_Number AND OtherIDNumber IN(" + part_sStaffNumber.Replace("*", "sStaffNumber") + ") AND Doc_Dept = '1015' ORDER BY Doc_Date DESC";
+            var settlementsQuery = "select Doc_ID,Doc_Name,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,Doc_Title from tblTestDocs WHERE Doc_MC = @MC_Number AND OtherIDNumber IN(" + part_sStaffNumber.Replace("*", "sStaffNumber") + ") AND Doc_Dept = '1015' ORDER BY Doc_Date DESC";
             #endregion
 
             var queryParams = new { MC_Number, dispatcherNumber };
@@ -384,20 +384,20 @@ namespace ELNEBEX.BusinessLogic.settlements
                     // The staff row is read first. If none exists, [0] throws before Loads and
                     // Expenses are set, so they stay null and the document step returns "Not
                     // Found".
-                    t.dispatcher = cnn.Query<newSettleDispatcher.dispatcherInfo>(query_1, queryParams, null, true, null, CommandType.Text).ToList()[0];
+                    settleDispatcher.dispatcher = cnn.Query<newSettleDispatcher.dispatcherInfo>(dispatcherQuery, queryParams, null, true, null, CommandType.Text).ToList()[0];
 
-                    t.Loads = cnn.Query<newSettleDispatcher.dispatcherSettleLoads>(query_2, queryParams, null, true, null, CommandType.Text).ToList();
+                    settleDispatcher.Loads = cnn.Query<newSettleDispatcher.dispatcherSettleLoads>(loadsQuery, queryParams, null, true, null, CommandType.Text).ToList();
 
-                    t.Expenses = cnn.Query<newSettleDispatcher.dispatcherSettleExpenses>(query_3, queryParams, null, true, null, CommandType.Text).ToList();
+                    settleDispatcher.Expenses = cnn.Query<newSettleDispatcher.dispatcherSettleExpenses>(expensesQuery, queryParams, null, true, null, CommandType.Text).ToList();
 
-                    t.Settlements = cnn.Query<newSettleDispatcher.dispatcherSettlements>(query_4, queryParams, null, true, null, CommandType.Text).ToList();
+                    settleDispatcher.Settlements = cnn.Query<newSettleDispatcher.dispatcherSettlements>(settlementsQuery, queryParams, null, true, null, CommandType.Text).ToList();
                 }
                 catch (Exception)
                 {
                 }
             }
 
-            return t;
+            return settleDispatcher;
         }
 
         public static string settleDispatcherDocument(newSettleDispatcher settleDispatcher)
@@ -442,10 +442,10 @@ namespace ELNEBEX.BusinessLogic.settlements
             // theAmount is taken before any processing fee is appended to theseExpenses below, so
             // the recorded payAmount never includes that fee.
             double theAmount = theseLoads.Where(a => a.Select).Sum(a => Convert.ToDouble(formats.format.moneyFormat_to_db(a.Net_To_Dispatcher.ToString())));
-            double theAmountA = theseExpenses.Where(a => a.Select).Sum(a => Convert.ToDouble(formats.format.moneyFormat_to_db(a.Amount.ToString())));
-            double theAmountB = theseExpenses.Where(a => a.Select).Sum(a => Convert.ToDouble(formats.format.moneyFormat_to_db(a.Claims.ToString())));
+            double deductionsAmount = theseExpenses.Where(a => a.Select).Sum(a => Convert.ToDouble(formats.format.moneyFormat_to_db(a.Amount.ToString())));
+            double claimsAmount = theseExpenses.Where(a => a.Select).Sum(a => Convert.ToDouble(formats.format.moneyFormat_to_db(a.Claims.ToString())));
             // Net = dispatcher share − deductions + claims. Example: 250 − 40 + 15 = 225.
-            theAmount = theAmount - theAmountA + theAmountB;
+            theAmount = theAmount - deductionsAmount + claimsAmount;
 
             var companies_SettlementList = new List<string>();
             var driver_or_StaffID_number = settlement_Info.sStaffNumber;
@@ -601,7 +601,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                 table = newSettleDriver.driverSettleTable(10);
 
-                var colHEader = new List<string>() {{companyInfo.companyName},
+                var companyInfoLines = new List<string>() {{companyInfo.companyName},
                                                     {companyInfo.companyAddress},
                                                     {companyInfo.companyCity},
                                                     {companyInfo.companyState},
@@ -617,12 +617,12 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                     if (hh == 5)
                     {
-                        contentPhrase = formats.format.phoneFormat(colHEader[hh]);
+                        contentPhrase = formats.format.phoneFormat(companyInfoLines[hh]);
                     }
-                    else if (hh == 2) { contentPhrase = (colHEader[hh] + ", " + colHEader[hh + 1] + " " + colHEader[hh + 2]); }
+                    else if (hh == 2) { contentPhrase = (companyInfoLines[hh] + ", " + companyInfoLines[hh + 1] + " " + companyInfoLines[hh + 2]); }
                     else if (hh == 3) { }
                     else if (hh == 4) { }
-                    else { contentPhrase = colHEader[hh]; }
+                    else { contentPhrase = companyInfoLines[hh]; }
 
                     cell = new PdfPCell(new Phrase(contentPhrase, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, hh == 0 ? 12 : 9, 1, captionFont_Color)));
                     cell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
@@ -652,9 +652,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                 table = newSettleDriver.driverSettleTable(10);
 
                 var loadCount = 0;
-                double amountPaid = 0;
+                double loadTotalsSum = 0;
                 double amountPayable = 0;
-                double theNetDispatchPayablePercent = 0;
+                double netToDispatcherTotal = 0;
 
                 string[] table_headerArray = { "Load Date", "Load Number",
                                                 "Broker", "Load First And Last Stops",
@@ -723,8 +723,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                         table.AddCell(cell);
                     }
 
-                    amountPaid += row.Load_Total;
-                    theNetDispatchPayablePercent += row.Net_To_Dispatcher;
+                    loadTotalsSum += row.Load_Total;
+                    netToDispatcherTotal += row.Net_To_Dispatcher;
                     amountPayable += row.Net_To_Dispatcher;
                     loadCount++;
                 }
@@ -741,8 +741,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                                                            "Y-T-D Current:" +
                                                            "  "  + formats.format.moneyFormat_to_display((settlement_Info.dispCurrentYTD + amountPayable).ToString()), " ",
                                                      "TOTAL",
-                formats.format.moneyFormat_to_display(amountPaid.ToString()),
-                formats.format.moneyFormat_to_display(theNetDispatchPayablePercent.ToString()) };
+                formats.format.moneyFormat_to_display(loadTotalsSum.ToString()),
+                formats.format.moneyFormat_to_display(netToDispatcherTotal.ToString()) };
 
                 // Footer spans also total 10. The year-to-date text takes the two-column broker
                 // slot.
@@ -776,7 +776,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 table = newSettleDriver.driverSettleTable(10);
 
                 cell
-                    = new PdfPCell(new Phrase(formats.format.properFormat(dispatch_Fee.ToLower()) + " Payable = " + formats.format.moneyFormat_to_display(theNetDispatchPayablePercent.ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, 1, BaseColor.YELLOW)));
+                    = new PdfPCell(new Phrase(formats.format.properFormat(dispatch_Fee.ToLower()) + " Payable = " + formats.format.moneyFormat_to_display(netToDispatcherTotal.ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, 1, BaseColor.YELLOW)));
                 cell.Colspan = 10;
                 cell.Border = PdfPCell.BOTTOM_BORDER; //2 for Bottom
                 cell.BackgroundColor = iTextSharp.text.BaseColor.DARK_GRAY;
@@ -806,8 +806,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                 table.SpacingBefore = 5f;
                 table.SpacingAfter = 5f;
 
-                double totalA = 0;
-                double totalB = 0;
+                double deductionsTotal = 0;
+                double claimsTotal = 0;
 
                 int[] spanArray = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
                 int[] alignArray = { 1, 0, 2, 2, 1, 1, 1, 1, 1, 1 };
@@ -831,23 +831,23 @@ namespace ELNEBEX.BusinessLogic.settlements
                     }
 
                     // A row whose Date cannot be parsed is shown with its Date text as stored. Its
-                    // amounts still count toward totalA and totalB, and so toward Net Payable.
+                    // amounts still count toward deductionsTotal and claimsTotal, and so toward Net Payable.
                     try
                     {
                         DateTime parsedRowDate;
                         string temp = DateTime.TryParse(row.Date, out parsedRowDate) ? parsedRowDate.ToString("MM/dd/yyyy") : (row.Date ?? "");
-                        var rowA = temp;
-                        var rowB = row.Expense != null ? row.Expense : "";
-                        var rowC = formats.format.moneyFormat_to_display(row.Amount.ToString());
-                        var rowD = formats.format.moneyFormat_to_display(row.Claims.ToString());
+                        var dateText = temp;
+                        var expenseText = row.Expense != null ? row.Expense : "";
+                        var amountText = formats.format.moneyFormat_to_display(row.Amount.ToString());
+                        var claimsText = formats.format.moneyFormat_to_display(row.Claims.ToString());
 
                         var DispatcherAndOwnerSettleID = row.DispatcherAndOwnerSettleID;
                         companies_SettlementList.Add(DispatcherAndOwnerSettleID);
 
-                        totalA += row.Amount;
-                        totalB += row.Claims;
+                        deductionsTotal += row.Amount;
+                        claimsTotal += row.Claims;
 
-                        string[] content = { rowA, rowB, rowC, rowD };
+                        string[] content = { dateText, expenseText, amountText, claimsText };
                         for (int i = 0; i < 4; i++)
                         {
                             cell = new PdfPCell(new Phrase(content[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, 1, BaseColor.BLACK)));
@@ -861,8 +861,8 @@ namespace ELNEBEX.BusinessLogic.settlements
                     catch { }
                 }
 
-                var footerArrayB = new string[] { " ", "Total", formats.format.moneyFormat_to_display(totalA.ToString()),
-               formats.format.moneyFormat_to_display(totalB.ToString()) };
+                var footerArrayB = new string[] { " ", "Total", formats.format.moneyFormat_to_display(deductionsTotal.ToString()),
+               formats.format.moneyFormat_to_display(claimsTotal.ToString()) };
                 for (int i = 0; i < 4; i++)
                 {
                     cell = new PdfPCell(new Phrase(footerArrayB[i], new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, 1, BaseColor.BLACK)));
@@ -880,7 +880,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 // Net Payable here uses the rows actually drawn, including any processing fee, so
                 // it can differ from theAmount sent to the payment record.
                 cell
-                    = new PdfPCell(new Phrase("Net Payable: " + (paymentMethod != "" ? "(" + paymentMethod + ": " + checkOrPmtNumber + "):   " : "") + formats.format.moneyFormat_to_display((theNetDispatchPayablePercent - totalA + totalB).ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, 1, BaseColor.YELLOW)));
+                    = new PdfPCell(new Phrase("Net Payable: " + (paymentMethod != "" ? "(" + paymentMethod + ": " + checkOrPmtNumber + "):   " : "") + formats.format.moneyFormat_to_display((netToDispatcherTotal - deductionsTotal + claimsTotal).ToString()), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 9, 1, BaseColor.YELLOW)));
                 cell.Colspan = 10;
                 cell.Border = PdfPCell.BOTTOM_BORDER; //2 for Bottom
                 cell.BackgroundColor = iTextSharp.text.BaseColor.DARK_GRAY;
@@ -921,15 +921,15 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                         // Load numbers go with the upload, while the tblLoads1 update below
                         // matches on LoadID.
-                        List<string> settle_LoadIDS = settleDispatcher.Loads.Cast<dispatcherSettleLoads>().Where(lds => lds.Select).Select(lds => lds.Load_Number).ToList();
-                        new uploadFiles(document_FilePath, "", driver_or_StaffID_number, settlementDate, tempName, "Settlement", settle_DepartmentNumber, "", settle_LoadIDS);
+                        List<string> settle_LoadNumbers = settleDispatcher.Loads.Cast<dispatcherSettleLoads>().Where(lds => lds.Select).Select(lds => lds.Load_Number).ToList();
+                        new uploadFiles(document_FilePath, "", driver_or_StaffID_number, settlementDate, tempName, "Settlement", settle_DepartmentNumber, "", settle_LoadNumbers);
 
                         List<string> load_LoadIDS = settleDispatcher.Loads.Cast<dispatcherSettleLoads>().Where(lds => lds.Select).Select(lds => lds.LoadID).ToList();
                         // Expenses that already have an ID are marked paid in place. Those without
                         // one (manual entries or the processing fee) are inserted as new rows
                         // already paid.
-                        List<string> expense_LoadIDS = settleDispatcher.Expenses.Cast<dispatcherSettleExpenses>().Where(lds => lds.Select && !string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).Select(lds => lds.DispatcherAndOwnerSettleID).ToList();
-                        List<dispatcherSettleExpenses> extraExpenses_LoadIDS = settleDispatcher.Expenses.Cast<dispatcherSettleExpenses>().Where(lds => lds.Select && string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).ToList();
+                        List<string> expense_IDs = settleDispatcher.Expenses.Cast<dispatcherSettleExpenses>().Where(lds => lds.Select && !string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).Select(lds => lds.DispatcherAndOwnerSettleID).ToList();
+                        List<dispatcherSettleExpenses> extraExpenses = settleDispatcher.Expenses.Cast<dispatcherSettleExpenses>().Where(lds => lds.Select && string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).ToList();
 
                         // INSERT IGNORE drops any row that collides with a unique index. _Key
                         // repeats the same value for the same carrier, department, load and
@@ -962,17 +962,17 @@ namespace ELNEBEX.BusinessLogic.settlements
                         #endregion
 
                         #region DETAILS FULL SETTLEMENT FOR THIS EXPENSE(ADD IN OR DEDUCTION
-                        string extraLoadsLogsSQL = "";
-                        if (expense_LoadIDS.Count > 0)
+                        string expensesPaidSQL = "";
+                        if (expense_IDs.Count > 0)
                         {
                             // For existing rows, Paid is set to Deduction, so Payable is not
                             // recorded as paid here.
-                            extraLoadsLogsSQL = "UPDATE tblDispatcherAndOwnerSettle SET Paid = Deduction,DatePaid = @settlementDate, SettleStatementAddress = @tempName WHERE DispatcherAndOwnerSettleID IN @expenseIDs AND MC_Number = @MC_Number";
+                            expensesPaidSQL = "UPDATE tblDispatcherAndOwnerSettle SET Paid = Deduction,DatePaid = @settlementDate, SettleStatementAddress = @tempName WHERE DispatcherAndOwnerSettleID IN @expenseIDs AND MC_Number = @MC_Number";
                         }
 
-                        if (extraExpenses_LoadIDS.Count > 0)
+                        if (extraExpenses.Count > 0)
                         {
-                            foreach (var additional in extraExpenses_LoadIDS)
+                            foreach (var additional in extraExpenses)
                             {
                                 Expenses.expenses expenseToPost = new ELNEBEX.BusinessLogic.Expenses.expenses
                                 {
@@ -1052,9 +1052,9 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 {
                                     cnn.Execute(insertSQL, insertRows);
                                 }
-                                if (!string.IsNullOrEmpty(extraLoadsLogsSQL))
+                                if (!string.IsNullOrEmpty(expensesPaidSQL))
                                 {
-                                    cnn.Execute(extraLoadsLogsSQL, new { settlementDate, tempName, expenseIDs = expense_LoadIDS, MC_Number = Helper.carrier.Item1 });
+                                    cnn.Execute(expensesPaidSQL, new { settlementDate, tempName, expenseIDs = expense_IDs, MC_Number = Helper.carrier.Item1 });
                                 }
                             }
                         }
@@ -1084,23 +1084,23 @@ namespace ELNEBEX.BusinessLogic.settlements
                     }
 
                     //--SEND EMAIL
-                    var bw_emlDriverSettle = new BackgroundWorker();
+                    var emailWorker = new BackgroundWorker();
 
 
-                    bw_emlDriverSettle.DoWork += delegate
+                    emailWorker.DoWork += delegate
                     {
                         // The cc and bcc arguments are lists holding a single empty string.
                         // staffEmail may hold several addresses separated by commas.
                         var emailData = new emailDataFunction(emailFrom, staffEmail.Split(',').ToList(), "".Split(',').ToList(), "".Split(',').ToList(), emlSubject,
                 bBodyText, false, filAttach.ToList(), "Display", "Outlook", "");
                     };
-                    bw_emlDriverSettle.RunWorkerCompleted += delegate
+                    emailWorker.RunWorkerCompleted += delegate
                     {
                     };
-                    bw_emlDriverSettle.RunWorkerAsync();
+                    emailWorker.RunWorkerAsync();
                     // The caller waits here until the email worker finishes. DoEvents keeps the
                     // window responsive meanwhile.
-                    while (bw_emlDriverSettle.IsBusy)
+                    while (emailWorker.IsBusy)
                     {
                         Application.DoEvents();
                     }
