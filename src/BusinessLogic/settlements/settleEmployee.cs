@@ -107,9 +107,9 @@ namespace ELNEBEX.BusinessLogic.settlements
             {
 
                 double num = 0;
-                double hoursPerDay = 0;
-                double hoursPerWeek = 0;
-                double hoursPerOverTime = 0;
+                double hoursThisWeek = 0;
+                double regularHoursInCycle = 0;
+                double overTimeHoursInCycle = 0;
 
                 List<DateTime> weekDates = new List<DateTime>();
                 List<List<DateTime>> listOfWeeks = new List<List<DateTime>>();
@@ -139,31 +139,31 @@ namespace ELNEBEX.BusinessLogic.settlements
                             if (hours.hoursDate == date)
                             {
                                 num = Convert.ToDouble(hours.hoursWorked);
-                                hoursPerDay += num;
+                                hoursThisWeek += num;
                             }
                         }
                     }
                     // The 40-hour limit applies to each weekly block, not to the whole cycle.
                     // Example: 45 and 30 hours give 70 regular and 5 overtime hours.
-                    if (hoursPerDay > 40)
+                    if (hoursThisWeek > 40)
                     {
-                        hoursPerWeek += 40;
-                        hoursPerOverTime += (hoursPerDay - 40);
+                        regularHoursInCycle += 40;
+                        overTimeHoursInCycle += (hoursThisWeek - 40);
                     }
                     else
                     {
-                        hoursPerWeek += hoursPerDay;
+                        regularHoursInCycle += hoursThisWeek;
                     }
                     // Reset so that each block's total starts from zero.
-                    hoursPerDay = 0;
+                    hoursThisWeek = 0;
                 }
 
                 // Setting the dat for the hours and pay
-                regularHours = hoursPerWeek;
-                overTimeHours = hoursPerOverTime;
+                regularHours = regularHoursInCycle;
+                overTimeHours = overTimeHoursInCycle;
 
                 regularTimePay = regularHours * hourlyRate;
-                overTimePay = hoursPerOverTime * overTimeRate;
+                overTimePay = overTimeHoursInCycle * overTimeRate;
 
             }
         }
