@@ -111,7 +111,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                 // The parse result is ignored. Text that cannot be parsed leaves inNum at 0, which
                 // falls through to the "0" branch.
-                double.TryParse(value.ToString().Replace("$", "").Replace("%", "").Trim(), out inNum);
+                double.TryParse(value.Replace("$", "").Replace("%", "").Trim(), out inNum);
 
                 if (value.Contains("%") && inNum != 0)
                 {

@@ -321,7 +321,7 @@ namespace ELNEBEX.BusinessLogic.settlements
         {
             get
             {
-                var orderedDates_List = (Settlements.Cast<dispatcherSettlements>().OrderByDescending(settle => settle.Doc_Date).Select(settle => settle.Doc_Date)).ToList();
+                var orderedDates_List = (Settlements.OrderByDescending(settle => settle.Doc_Date).Select(settle => settle.Doc_Date)).ToList();
                 if (orderedDates_List.Count > 0)
                 {
                     return orderedDates_List[0];
@@ -835,8 +835,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     try
                     {
                         DateTime parsedRowDate;
-                        string temp = DateTime.TryParse(row.Date, out parsedRowDate) ? parsedRowDate.ToString("MM/dd/yyyy") : (row.Date ?? "");
-                        var dateText = temp;
+                        var dateText = DateTime.TryParse(row.Date, out parsedRowDate) ? parsedRowDate.ToString("MM/dd/yyyy") : (row.Date ?? "");
                         var expenseText = row.Expense != null ? row.Expense : "";
                         var amountText = formats.format.moneyFormat_to_display(row.Amount.ToString());
                         var claimsText = formats.format.moneyFormat_to_display(row.Claims.ToString());
@@ -921,15 +920,15 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                         // Load numbers go with the upload, while the tblLoads1 update below
                         // matches on LoadID.
-                        List<string> settle_LoadNumbers = settleDispatcher.Loads.Cast<dispatcherSettleLoads>().Where(lds => lds.Select).Select(lds => lds.Load_Number).ToList();
+                        List<string> settle_LoadNumbers = settleDispatcher.Loads.Where(lds => lds.Select).Select(lds => lds.Load_Number).ToList();
                         new uploadFiles(document_FilePath, "", driver_or_StaffID_number, settlementDate, tempName, "Settlement", settle_DepartmentNumber, "", settle_LoadNumbers);
 
-                        List<string> load_LoadIDS = settleDispatcher.Loads.Cast<dispatcherSettleLoads>().Where(lds => lds.Select).Select(lds => lds.LoadID).ToList();
+                        List<string> load_LoadIDS = settleDispatcher.Loads.Where(lds => lds.Select).Select(lds => lds.LoadID).ToList();
                         // Expenses that already have an ID are marked paid in place. Those without
                         // one (manual entries or the processing fee) are inserted as new rows
                         // already paid.
-                        List<string> expense_IDs = settleDispatcher.Expenses.Cast<dispatcherSettleExpenses>().Where(lds => lds.Select && !string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).Select(lds => lds.DispatcherAndOwnerSettleID).ToList();
-                        List<dispatcherSettleExpenses> extraExpenses = settleDispatcher.Expenses.Cast<dispatcherSettleExpenses>().Where(lds => lds.Select && string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).ToList();
+                        List<string> expense_IDs = settleDispatcher.Expenses.Where(lds => lds.Select && !string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).Select(lds => lds.DispatcherAndOwnerSettleID).ToList();
+                        List<dispatcherSettleExpenses> extraExpenses = settleDispatcher.Expenses.Where(lds => lds.Select && string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)).ToList();
 
                         // INSERT IGNORE drops any row that collides with a unique index. _Key
                         // repeats the same value for the same carrier, department, load and

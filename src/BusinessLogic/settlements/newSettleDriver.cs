@@ -686,7 +686,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 settleLoad.Load_Number,
                                 settleLoad.Pick_Up == null ? "NO ADDRESS" : settleLoad.Pick_Up.Replace("*,", "").Replace(", USA", "").Trim(),
                                 settleLoad.Delivery == null ? "NO ADDRESS" : settleLoad.Delivery.Replace("*,", "").Replace(", USA", "").Trim(),
-                                settleLoad.Status == null || settleLoad.Status.ToString() == "" ? "Delivered" : settleLoad.Status.ToString(),
+                                settleLoad.Status == null || settleLoad.Status == "" ? "Delivered" : settleLoad.Status,
                                 settleLoad.Load_Amount,
                                 1 - settleLoad.Dispatch_Percent,
                                 settleLoad.Net_To_Driver
@@ -750,7 +750,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 settleLoad.Pick_Up == null ? "NO ADDRESS" : settleLoad.Pick_Up.Replace("*,", "").Replace(", USA", "").Trim(),
                                 " ",
                                 settleLoad.Delivery == null ? "NO ADDRESS" : settleLoad.Delivery.Replace("*,", "").Replace(", USA", "").Trim(),
-                                settleLoad.Status == null || settleLoad.Status.ToString() == "" ? "Delivered" : settleLoad.Status.ToString(),
+                                settleLoad.Status == null || settleLoad.Status == "" ? "Delivered" : settleLoad.Status,
                                 settleLoad.Loaded_Miles,
                                 settleLoad.Empty_Miles,
                                 settleLoad.Loaded_Miles + settleLoad.Empty_Miles,
@@ -890,12 +890,12 @@ namespace ELNEBEX.BusinessLogic.settlements
                                 // changed. The removal works on the lower-cased text, but the
                                 // length is compared with the original text, so casing alone never
                                 // changes the length.
-                                if (settleExpense.Expense.ToString().ToLower().Replace("fuel - truck", "").Replace("fuel - trailer", "").Replace("fuel", "").Replace("def - truck", "").Length != settleExpense.Expense.ToString().Length)
+                                if (settleExpense.Expense.ToLower().Replace("fuel - truck", "").Replace("fuel - trailer", "").Replace("fuel", "").Replace("def - truck", "").Length != settleExpense.Expense.Length)
                                 {
                                     expenseColorr = headerSelectedIdennt;
                                 }
 
-                                else if (settleExpense.Expense.ToString().ToLower().Replace("advance - ", "").Replace("cash advance", "").Length != settleExpense.Expense.ToString().Length)
+                                else if (settleExpense.Expense.ToLower().Replace("advance - ", "").Replace("cash advance", "").Length != settleExpense.Expense.Length)
                                 {
                                     expenseColorr = ownerDrOnlyIdennt;
                                 }
@@ -2285,7 +2285,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             {
                 // With no earlier statement, loads and expenses from the first of the month about
                 // 60 days back are preselected.
-                var last_settle_date = Settlements.Cast<driverSettlements>().OrderByDescending(settle => settle.Doc_Date).Select(settle => settle.Doc_Date).ToList();
+                var last_settle_date = Settlements.OrderByDescending(settle => settle.Doc_Date).Select(settle => settle.Doc_Date).ToList();
 
                 if (last_settle_date.Count > 0)
                 {

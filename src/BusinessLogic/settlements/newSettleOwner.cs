@@ -926,7 +926,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         }
                         catch { }
 
-                        var ownerLoads_selected_docs = (from lds in ownerLoads.Cast<ownerSettleLoads>()
+                        var ownerLoads_selected_docs = (from lds in ownerLoads
                                                         where lds.Select
                                                         select lds.SettleStatementAddress).ToList();
                         List<string> loads_concerned;
@@ -937,13 +937,13 @@ namespace ELNEBEX.BusinessLogic.settlements
                                                select Convert.ToString(((IDictionary<string, object>)loadRow)["LoadNumber"])).ToList();
                         }
                         uploadFiles uploadFiles = new uploadFiles(docAdd, "", ownerNumber, check_Date, docAddName, "Settlement", dept, "", loads_concerned);
-                        List<string> settlePayable_selected = (from lds in ownerLoads.Cast<ownerSettleLoads>()
+                        List<string> settlePayable_selected = (from lds in ownerLoads
                                                                where lds.Select
                                                                select lds.DispatcherAndOwnerSettleID).ToList();
-                        List<string> settleDeduct_selected = (from lds in ownerExpenses.Cast<ownerSettleExpenses>()
+                        List<string> settleDeduct_selected = (from lds in ownerExpenses
                                                               where lds.Select && !string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)
                                                               select lds.DispatcherAndOwnerSettleID).ToList();
-                        List<ownerSettleExpenses> settleExpense_new = (from lds in ownerExpenses.Cast<ownerSettleExpenses>()
+                        List<ownerSettleExpenses> settleExpense_new = (from lds in ownerExpenses
                                                                        where lds.Select && string.IsNullOrWhiteSpace(lds.DispatcherAndOwnerSettleID)
                                                                        select lds).ToList();
                         List<string> qry2_names = new List<string> { "@DatePaid", "@ownerNumber", "@MC_Number" };

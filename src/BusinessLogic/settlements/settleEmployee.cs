@@ -138,7 +138,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                             // time of day is never counted.
                             if (hours.hoursDate == date)
                             {
-                                num = Convert.ToDouble(hours.hoursWorked);
+                                num = hours.hoursWorked;
                                 hoursThisWeek += num;
                             }
                         }
