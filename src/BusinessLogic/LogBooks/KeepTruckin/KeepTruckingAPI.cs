@@ -398,8 +398,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             // The response text "event": is renamed to "eventt": so it binds to Events.eventt,
             // because event is a C# keyword. This renames every occurrence of that text in the
             // response, including inside string values.
-            string _eventIdNIL      = "\"event\":";
-            string _eventIdNotNIL   = "\"eventt\":";
+            string _eventJsonKey      = "\"event\":";
+            string _eventtJsonKey   = "\"eventt\":";
             var _logs               = new LogBooks_Get ( );
 
             // Keys of 3 characters or fewer skip deserialization, and an empty LogBooks_Get is
@@ -408,7 +408,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             {
                 try
                 {
-                    _logs           = JsonConvert.DeserializeObject<LogBooks_Get> ( response.ToString ( ).Replace ( _eventIdNIL, _eventIdNotNIL ) );
+                    _logs           = JsonConvert.DeserializeObject<LogBooks_Get> ( response.ToString ( ).Replace ( _eventJsonKey, _eventtJsonKey ) );
                 }
                 catch
                 {
@@ -1765,13 +1765,13 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             var sdate = start_date.ToString("yyyyMMdd");
             var edate = end_date.ToString("yyyyMMdd");
             var statusType = _inputs._status_type;
-            var movingDtype = "pc";
-            var persDtype = "ym";
+            var personalConveyanceType = "pc";
+            var yardMoveType = "ym";
 
             string page_no = "1";
             var response = getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + statusType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "");
-            string resPM = "";
-            string resPD = "";
+            string personalConveyanceResponse = "";
+            string yardMoveResponse = "";
 
             // Handle errors in the response
             if (response.ToString().ToLower().Contains("server error") || response.ToString().ToLower().Contains("connection failure") || originalApi.Length < 4)
@@ -1797,7 +1797,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
             int totalCount = _dps.pagination.total;
             int perPage = _dps.pagination.per_page;
-            int currenPgae = _dps.pagination.page_no;
+            int currentPage = _dps.pagination.page_no;
             // Number of pages rounded up, for example total 250 with 100 per page gives 3. A
             // per_page of 0 throws DivideByZeroException here, outside any try.
             int totalPages = (totalCount / perPage) + (totalCount % perPage > 0 ? 1 : 0);
@@ -1813,13 +1813,13 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                     page_no = i.ToString();
                     try
                     {
-                        var _dps2 = JsonConvert.DeserializeObject<get_Driving_Periods>(getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + statusType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "").ToString());
+                        var _dpsPage = JsonConvert.DeserializeObject<get_Driving_Periods>(getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + statusType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "").ToString());
                         // A page that fails to parse is skipped. The remaining pages are still
                         // read.
-                        if (_dps2 != null)
+                        if (_dpsPage != null)
                         {
-                            var _curRes = _dps2.driving_periods.Select(t => t.driving_period);
-                            allResults.AddRange(_curRes.ToList());
+                            var _pageRes = _dpsPage.driving_periods.Select(t => t.driving_period);
+                            allResults.AddRange(_pageRes.ToList());
                         }
                     }
                     catch
@@ -1833,11 +1833,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             if (statusType == "driving")
             {
                 page_no = "1";
-                resPM = getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + movingDtype + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "");
-                resPD = getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + persDtype + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "");
+                personalConveyanceResponse = getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + personalConveyanceType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "");
+                yardMoveResponse = getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + yardMoveType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "");
 
-                var resultsToMerge = new List<string> { resPM, resPD };
-                var dTypesToMerge = new List<string> { movingDtype, persDtype };
+                var resultsToMerge = new List<string> { personalConveyanceResponse, yardMoveResponse };
+                var dTypesToMerge = new List<string> { personalConveyanceType, yardMoveType };
 
                 // Pairs each response with its type, so later pages are requested with the
                 // matching type.
@@ -1848,11 +1848,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         _dps = JsonConvert.DeserializeObject<get_Driving_Periods>(dData.ToString());
                         totalCount = _dps.pagination.total;
                         perPage = _dps.pagination.per_page;
-                        currenPgae = _dps.pagination.page_no;
+                        currentPage = _dps.pagination.page_no;
                         totalPages = (totalCount / perPage) + (totalCount % perPage > 0 ? 1 : 0);
 
-                        var _currRes = _dps.driving_periods.Select(t => t.driving_period);
-                        allResults.AddRange(_currRes.ToList());
+                        var _typeRes = _dps.driving_periods.Select(t => t.driving_period);
+                        allResults.AddRange(_typeRes.ToList());
 
                         for (int i = 2; i <= totalPages; i++)
                         {
@@ -1861,9 +1861,9 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             // is set.
                             if (!string.IsNullOrWhiteSpace(drv_id))
                             {
-                                var _dsp3 = JsonConvert.DeserializeObject<get_Driving_Periods>(getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + dType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "").ToString());
-                                var _currRes3 = _dsp3.driving_periods.Select(t => t.driving_period);
-                                allResults.AddRange(_currRes3.ToList());
+                                var _dpsTypePage = JsonConvert.DeserializeObject<get_Driving_Periods>(getResponseHttp(originalApi, "driving_periods?driver_ids=" + drv_id + "&type=" + dType + "&start_date=" + sdate + "&end_date=" + edate + "&per_page=100&page_no=" + page_no + "", "", "").ToString());
+                                var _typePageRes = _dpsTypePage.driving_periods.Select(t => t.driving_period);
+                                allResults.AddRange(_typePageRes.ToList());
                             }
                         }
                     }
@@ -1906,7 +1906,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 // present. Duplicates of the same id and start take the first.
                 var _dpId       = dr [ "id" ].ToString ( );
                 // Get associated driver and vehicle data
-                var _dpsD = (from    dp in allResults 
+                var _dpDetails = (from    dp in allResults 
                              where   dp.start_time == dr [ "start_time" ].ToString()
                                &&    dp.id         == dr [ "id" ].ToString ( )
                              select  new 
@@ -1926,15 +1926,15 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 dr [ "_start_time_CST" ] = string.IsNullOrWhiteSpace(dr["start_time"].ToString()) ? "" : DateTime.Parse(dr["start_time"].ToString()).AddHours(0).ToString("MM/dd/yyyy HH:mm:ss");
                 dr [ "_end_time_CST" ] = string.IsNullOrWhiteSpace(dr["end_time"].ToString()) ? "" : DateTime.Parse(dr["end_time"].ToString()).AddHours(0).ToString("MM/dd/yyyy HH:mm:ss");
                 dr [ "How_Long" ] = _dur;
-                dr [ "driverNum" ] = _dpsD [ 0 ].driverNumber;
-                dr [ "vehicleNum" ] = _dpsD [ 0 ].truckNumber;
-                dr [ "driverELD_IDNum" ] = _dpsD [ 0 ].driver_ELD_ID;
-                dr [ "vehicleELD_IDNum" ] = _dpsD [ 0 ].truckELD_ID;
-                dr [ "vehicleVINNum" ] = _dpsD[0].truckVINNumber;
-                dr [ "driver_First_Name" ] = _dpsD[0].driverFirstName;
-                dr [ "driver_Last_Name" ] = _dpsD[0].driverLastName;
-                dr [ "driver_Email" ] = _dpsD[0].driverEmail;
-                dr [ "driver_UserName" ] = _dpsD[0].driverUserName;
+                dr [ "driverNum" ] = _dpDetails [ 0 ].driverNumber;
+                dr [ "vehicleNum" ] = _dpDetails [ 0 ].truckNumber;
+                dr [ "driverELD_IDNum" ] = _dpDetails [ 0 ].driver_ELD_ID;
+                dr [ "vehicleELD_IDNum" ] = _dpDetails [ 0 ].truckELD_ID;
+                dr [ "vehicleVINNum" ] = _dpDetails[0].truckVINNumber;
+                dr [ "driver_First_Name" ] = _dpDetails[0].driverFirstName;
+                dr [ "driver_Last_Name" ] = _dpDetails[0].driverLastName;
+                dr [ "driver_Email" ] = _dpDetails[0].driverEmail;
+                dr [ "driver_UserName" ] = _dpDetails[0].driverUserName;
             }
 
             _dt = _dpDt;
@@ -2012,12 +2012,12 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             var _dt_edate           = DateTime.Parse ( end_date ).ToString ( "yyyyMMdd" );
 
             var response            = getResponseHttp(API_Key, "logs?driver_ids=" + driver_ids + "&start_date=" + _dt_sdate + "&end_date=" + _dt_edate +"&per_page=100&page_no=1", "", "");
-            string _eventIdNIL      = "\"event\":";
-            string _eventIdNotNIL   = "\"eventt\":";
+            string _eventJsonKey      = "\"event\":";
+            string _eventtJsonKey   = "\"eventt\":";
             
             try
             {
-                return JsonConvert.DeserializeObject<LogBooks_Get> ( response.ToString ( ).Replace ( _eventIdNIL, _eventIdNotNIL ) );
+                return JsonConvert.DeserializeObject<LogBooks_Get> ( response.ToString ( ).Replace ( _eventJsonKey, _eventtJsonKey ) );
             }
             catch 
             {
@@ -2060,7 +2060,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
         /// </summary>
         public static get_logDataETC_response get_logDataETC ( string driverNumber, string truckNumber, string startDate, string endDate, double internalPenaltyRate = 10.00, double externalPenaltyRate = 100.00 )
         {
-            var _dt                 = new get_logDataETC_response ( );
+            var _result                 = new get_logDataETC_response ( );
 
             try
             {
@@ -2146,14 +2146,14 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 {
                 }
                     
-                _dt.hours_of_service= _hours_of_service;
-                _dt.hos_violations  = _hos_violations;
-                _dt.vehicle_location= _vehicle_location;
-                _dt.driver_location = _driver_location;
-                _dt.logs            = _logs;
-                _dt.fault_codes     = _fault_codes;
-                _dt.driving_periods = _driving_periods;
-                _dt.available_time  = _available;
+                _result.hours_of_service= _hours_of_service;
+                _result.hos_violations  = _hos_violations;
+                _result.vehicle_location= _vehicle_location;
+                _result.driver_location = _driver_location;
+                _result.logs            = _logs;
+                _result.fault_codes     = _fault_codes;
+                _result.driving_periods = _driving_periods;
+                _result.available_time  = _available;
                 
                 var _gLoads_List           = DataAccess.getData.getLoads_List ( _start_date, _end_date, driverNumber );
                 var _gLoads_Exp            = DataAccess.getData.getExpenses_List ( _start_date, _end_date, driverNumber );
@@ -2184,7 +2184,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         
                         // Arrival candidates are end times of periods whose destination and the
                         // fuel location contain one another. A blank end time counts as now.
-                        var _depTime    = ( from lg in _driving_periods.AsEnumerable ( ) 
+                        var fuelArrivalTimes    = ( from lg in _driving_periods.AsEnumerable ( ) 
                                             select new  
                                             { 
                                                 lg, 
@@ -2203,7 +2203,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                     
                         // Departure candidates use the period origin and start time with the same
                         // address and window rules.
-                        var _curTime    = ( from lg in _driving_periods.AsEnumerable ( ) 
+                        var fuelDepartureTimes    = ( from lg in _driving_periods.AsEnumerable ( ) 
                                             select new  
                                             { 
                                                 lg, 
@@ -2225,15 +2225,15 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             stopNumber                  = "Fuel Stop",
                             stopAddress                 = fuelAddress,
                             stopDateTimeScheduled       = fuelDateTime.ToString ( ),
-                            stopDateTimeArrivalELD      = _depTime.Count > 0 ? _depTime.OrderBy ( t => DateTime.Parse ( t ) ).Last ( ) : "",
-                            stopDateTimeDepartELD       = _curTime.Count > 0 ? _curTime.OrderBy ( t => DateTime.Parse ( t ) ).Last ( ) : ""
+                            stopDateTimeArrivalELD      = fuelArrivalTimes.Count > 0 ? fuelArrivalTimes.OrderBy ( t => DateTime.Parse ( t ) ).Last ( ) : "",
+                            stopDateTimeDepartELD       = fuelDepartureTimes.Count > 0 ? fuelDepartureTimes.OrderBy ( t => DateTime.Parse ( t ) ).Last ( ) : ""
                         };
 
                         _fuelsLS.Add ( fuelArrivalTimeCalculated );
                     }
                 }
 
-                _dt.arrival_departure_times_Fuel = _fuelsLS;
+                _result.arrival_departure_times_Fuel = _fuelsLS;
 
                 foreach ( var fuelStop in _fuelsLS )
                 {
@@ -2298,7 +2298,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                            // Arrival is matched first on the 5-digit ZIP in the destination and
                            // must end after the previous stop's departure. When there is no ZIP
                            // match, the city is used on destinations of exactly three comma parts.
-                           var stopTimes                = ( from   lg in _driving_periods.AsEnumerable ( )                             
+                           var stopArrivalTimes                = ( from   lg in _driving_periods.AsEnumerable ( )                             
                            select new                     
                                    {                           
                                        lg, 
@@ -2309,9 +2309,9 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                            select a.logEndTime.ToString ( ) ).ToList ( );
 
                            // Check see if any load addresses matches this one
-                           if ( stopTimes.Count < 1)
+                           if ( stopArrivalTimes.Count < 1)
                             {
-                                stopTimes = ( from   lg in _driving_periods.AsEnumerable ( ) 
+                                stopArrivalTimes = ( from   lg in _driving_periods.AsEnumerable ( ) 
                                             select new  
                                             { 
                                                 lg, 
@@ -2328,16 +2328,16 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                             select a.logEndTime.ToString ( ) ).ToList ( );
                             }
                                                                      
-                           if ( stopTimes.Count > 0 )
+                           if ( stopArrivalTimes.Count > 0 )
                            {
                                 // When nothing matches, thisStopArrivalTime keeps the value from
                                 // an earlier stop.
-                                thisStopArrivalTime      = stopTimes.Max ( t => DateTime.Parse ( t ) );
+                                thisStopArrivalTime      = stopArrivalTimes.Max ( t => DateTime.Parse ( t ) );
                            }
 
                            // Departure must start after both the previous departure and this
                            // arrival. The ZIP is tried first, then the city.
-                           var stopTimes2                = ( from   lg in _driving_periods.AsEnumerable ( ) 
+                           var stopDepartureTimes                = ( from   lg in _driving_periods.AsEnumerable ( ) 
                                                              select new  
                                                              { 
                                                                 lg, 
@@ -2348,9 +2348,9 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                                                && a.logStartTime > thisStopArrivalTime
                                                              select a.lg [ "_start_time_CST" ].ToString ( ) ).ToList ( );            
                             // Check to see if there are any further matches.
-                            if ( stopTimes2.Count < 1 )
+                            if ( stopDepartureTimes.Count < 1 )
                             {
-                                stopTimes2 = ( from lg in _driving_periods.AsEnumerable ( ) 
+                                stopDepartureTimes = ( from lg in _driving_periods.AsEnumerable ( ) 
                                                select new  
                                                { 
                                                    lg, 
@@ -2374,8 +2374,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                 stopNumber                      = string.Format("Stop {0}", i.ToString ( )),
                                 stopAddress                     = stopAdrr,
                                 stopDateTimeScheduled           = stopDate + ' ' + stopTime,
-                                stopDateTimeArrivalELD          = stopTimes.OrderBy ( t => DateTime.Parse ( t ) ).LastOrDefault ( ),
-                                stopDateTimeDepartELD           = stopTimes2.OrderBy ( t => DateTime.Parse ( t ) ).LastOrDefault ( )
+                                stopDateTimeArrivalELD          = stopArrivalTimes.OrderBy ( t => DateTime.Parse ( t ) ).LastOrDefault ( ),
+                                stopDateTimeDepartELD           = stopDepartureTimes.OrderBy ( t => DateTime.Parse ( t ) ).LastOrDefault ( )
                             };
 
                             _stopsLS.Add ( stopTimeArrivalTimeCalculated );
@@ -2395,7 +2395,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 }
   
                 var _loadString     = "***  LOAD INFO ***\n";
-                _dt.arrival_departure_times_Stops = _stopsLS;
+                _result.arrival_departure_times_Stops = _stopsLS;
 
                 foreach ( var loadStop in _stopsLS )
                 {
@@ -2404,8 +2404,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 
                _loadString         += "*** END ***";
 
-                _dt.stops_times     = _loadString; 
-                _dt.fuel_times      = _fuelString;
+                _result.stops_times     = _loadString; 
+                _result.fuel_times      = _fuelString;
             }
             catch ( Exception ex )
             {
@@ -2417,7 +2417,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 frmProcessCounter.processingStatement   = "";
             }
 
-            return _dt;
+            return _result;
         }
 
         #endregion
@@ -2435,16 +2435,16 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
         /// </summary>
         public static KT_ID getELD_ID ( string driverNumber = "", string truckNumber = "" )
         {
-            var _dt                 = new KT_ID ( );
+            var _result                 = new KT_ID ( );
 
-            if ( string.IsNullOrWhiteSpace ( driverNumber ) && string.IsNullOrWhiteSpace ( truckNumber ) ) return _dt;
+            if ( string.IsNullOrWhiteSpace ( driverNumber ) && string.IsNullOrWhiteSpace ( truckNumber ) ) return _result;
 
             var _driver_id          = "1989504";
             var _truck_id           = "506870";
 
             var _api                = getAPI_KT ( );
 
-            if ( string.IsNullOrWhiteSpace ( _api ) || _api.ToLower ( ) == "api" ) return _dt;
+            if ( string.IsNullOrWhiteSpace ( _api ) || _api.ToLower ( ) == "api" ) return _result;
             
 
             var _drivers_list       = ELNEBEX.Helper.master_Drivers;
@@ -2539,10 +2539,10 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 }
             }
 
-            _dt.driver_id           = _check_driver_id;
-            _dt.truck_id            = _check_truck_id;                     
+            _result.driver_id           = _check_driver_id;
+            _result.truck_id            = _check_truck_id;                     
 
-            return _dt;
+            return _result;
         }
 
 
