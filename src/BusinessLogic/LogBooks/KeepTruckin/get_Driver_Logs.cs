@@ -159,15 +159,15 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 tblLogs.Columns.Add("driving_duration_str", typeof(string));
                 tblLogs.Columns.Add("waiting_duration_str", typeof(string));
 
-                DataTable tblLogLogs = new DataTable();
-                tblLogLogs.Columns.Add("id", typeof(Int32));
-                tblLogLogs.Columns.Add("number", typeof(string));
-                tblLogLogs.Columns.Add("year", typeof(string));
-                tblLogLogs.Columns.Add("make", typeof(string));
-                tblLogLogs.Columns.Add("model", typeof(string));
-                tblLogLogs.Columns.Add("vin", typeof(string));
-                tblLogLogs.Columns.Add("metric_units", typeof(Boolean));
-                tblLogLogs.Columns.Add("id_logBook", typeof(Int32));
+                DataTable tblLogVehicles = new DataTable();
+                tblLogVehicles.Columns.Add("id", typeof(Int32));
+                tblLogVehicles.Columns.Add("number", typeof(string));
+                tblLogVehicles.Columns.Add("year", typeof(string));
+                tblLogVehicles.Columns.Add("make", typeof(string));
+                tblLogVehicles.Columns.Add("model", typeof(string));
+                tblLogVehicles.Columns.Add("vin", typeof(string));
+                tblLogVehicles.Columns.Add("metric_units", typeof(Boolean));
+                tblLogVehicles.Columns.Add("id_logBook", typeof(Int32));
 
                 DataTable tblLogDrivers = new DataTable();
                 tblLogDrivers.Columns.Add("id", typeof(Int32));
@@ -246,7 +246,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                     for (int i = 0; i < nOfVehicles; i++)
                     {
                         var myVeh = thisLog.vehicles[i].vehicle;
-                        tblLogLogs.Rows.Add(myVeh.id, myVeh.number, myVeh.year, myVeh.make, myVeh.model, myVeh.vin, myVeh.metric_units, thisLog.id);
+                        tblLogVehicles.Rows.Add(myVeh.id, myVeh.number, myVeh.year, myVeh.make, myVeh.model, myVeh.vin, myVeh.metric_units, thisLog.id);
                     }
 
                     var myDriver = myLog.log.driver;
@@ -372,7 +372,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                     dsToReturn.Tables.Add(tblLogs);
                     dsToReturn.Tables[0].TableName = "LogBook";
 
-                    dsToReturn.Tables.Add(tblLogLogs);
+                    dsToReturn.Tables.Add(tblLogVehicles);
                     dsToReturn.Tables[1].TableName = "LogVehicles";
 
                     dsToReturn.Tables.Add(tblLogDrivers);
@@ -503,27 +503,27 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             List<drivers_ELD> theDrivers__ELD = new List<drivers_ELD>();
             List<trucks_ELD> theTrucks__ELD = new List<trucks_ELD>();
 
-            KeepTruckingAPI.Users_Get list1 = KeepTruckingAPI.getKT_Users("", API_Key, _MC, "1");
+            KeepTruckingAPI.Users_Get eldUsers = KeepTruckingAPI.getKT_Users("", API_Key, _MC, "1");
 
-            KeepTruckingAPI.get_Vehicle_Lists list2 = KeepTruckingAPI.getKT_Vehicle_Lists("", API_Key, _MC, "1");
+            KeepTruckingAPI.get_Vehicle_Lists eldVehicles = KeepTruckingAPI.getKT_Vehicle_Lists("", API_Key, _MC, "1");
 
-            KeepTruckingAPI.get_Fault_Codes list3 = KeepTruckingAPI.getKT_FaultCodes("", API_Key, _MC);
+            KeepTruckingAPI.get_Fault_Codes eldFaultCodes = KeepTruckingAPI.getKT_FaultCodes("", API_Key, _MC);
 
-            var x__list5HOS_Violations = KeepTruckingAPI.getKT_HOSViolations("", API_Key, _MC);
+            var eldHosViolations = KeepTruckingAPI.getKT_HOSViolations("", API_Key, _MC);
 
-            var x__list6HOS_of_Service = KeepTruckingAPI.getKT_HoursOfService("", API_Key, _MC);
+            var eldHoursOfService = KeepTruckingAPI.getKT_HoursOfService("", API_Key, _MC);
 
-            KeepTruckingAPI.available_times list4 = KeepTruckingAPI.getKT_AvailableTimes("", API_Key, _MC, "1");
+            KeepTruckingAPI.available_times eldAvailableTimes = KeepTruckingAPI.getKT_AvailableTimes("", API_Key, _MC, "1");
 
-            KeepTruckingAPI.VehicleLocation_Get list5VehicleLocation = KeepTruckingAPI.getKT_CurrentLocation("", API_Key, _MC);
+            KeepTruckingAPI.VehicleLocation_Get eldVehicleLocations = KeepTruckingAPI.getKT_CurrentLocation("", API_Key, _MC);
 
             DataTable theTrucks = ELNEBEX.DataAccess.getData.get_dt("SELECT TrVIN,TrNumber,ELD_ID,TrMake,TrModel FROM tblTrucks WHERE TrMC = '" + _MC + "'");
             DataTable theDrivers = ELNEBEX.DataAccess.getData.get_dt("SELECT FullName,DriverNumber,LOWER(EmailAddress) AS EmailAddress,FuelCard,FuelCard_2,ELD_UserName FROM tblDrivers WHERE MC_Number = '" + _MC + "'");
 
             //Get Drivers
-            theDrivers__ELD = list1.users.Where(d => d.user != null).Select(d => new drivers_ELD { driverName_ELD = d.user.first_name + " " + d.user.last_name, driverID_ELD = d.user.id, driverCompanyID_ELD = d.user.driver_company_id, driverEmail_ELD = (d.user.email == null ? "" : d.user.email.ToLower()), driverUserName_ELD = (d.user.username == null ? "" : d.user.username.ToLower()) }).ToList();
+            theDrivers__ELD = eldUsers.users.Where(d => d.user != null).Select(d => new drivers_ELD { driverName_ELD = d.user.first_name + " " + d.user.last_name, driverID_ELD = d.user.id, driverCompanyID_ELD = d.user.driver_company_id, driverEmail_ELD = (d.user.email == null ? "" : d.user.email.ToLower()), driverUserName_ELD = (d.user.username == null ? "" : d.user.username.ToLower()) }).ToList();
             //Get Trucks
-            theTrucks__ELD = list2.vehicles.Where(d => d.vehicle != null && d.vehicle.eld_device != null && d.vehicle.eld_device.identifier != null).Select(d => new trucks_ELD { truckName_ELD = d.vehicle.make + " " + d.vehicle.model, truckCompanyID_ELD = d.vehicle.company_id, truckVIN_ELD = d.vehicle.vin, truckID_ELD = d.vehicle.id, driverID_ELD = (d.vehicle.current_driver == null || string.IsNullOrWhiteSpace(d.vehicle.current_driver.id.ToString()) ? (-1) : d.vehicle.current_driver.id), driverEmail_ELD = (d.vehicle.current_driver != null && (d.vehicle.current_driver.email != null && !string.IsNullOrWhiteSpace(d.vehicle.current_driver.email)) ? d.vehicle.current_driver.email : ""), driverCompanyID_ELD = (d.vehicle.current_driver != null && (d.vehicle.current_driver.driver_company_id != null && !string.IsNullOrWhiteSpace(d.vehicle.current_driver.driver_company_id)) ? d.vehicle.current_driver.driver_company_id : ""), truck_ELD_Number = (d.vehicle.eld_device.identifier != null && !string.IsNullOrWhiteSpace(d.vehicle.eld_device.identifier) ? d.vehicle.eld_device.identifier : ""), driverUserName_ELD = (d.vehicle.current_driver != null && (d.vehicle.current_driver.username != null && !string.IsNullOrWhiteSpace(d.vehicle.current_driver.username)) ? d.vehicle.current_driver.username : "") }).ToList();
+            theTrucks__ELD = eldVehicles.vehicles.Where(d => d.vehicle != null && d.vehicle.eld_device != null && d.vehicle.eld_device.identifier != null).Select(d => new trucks_ELD { truckName_ELD = d.vehicle.make + " " + d.vehicle.model, truckCompanyID_ELD = d.vehicle.company_id, truckVIN_ELD = d.vehicle.vin, truckID_ELD = d.vehicle.id, driverID_ELD = (d.vehicle.current_driver == null || string.IsNullOrWhiteSpace(d.vehicle.current_driver.id.ToString()) ? (-1) : d.vehicle.current_driver.id), driverEmail_ELD = (d.vehicle.current_driver != null && (d.vehicle.current_driver.email != null && !string.IsNullOrWhiteSpace(d.vehicle.current_driver.email)) ? d.vehicle.current_driver.email : ""), driverCompanyID_ELD = (d.vehicle.current_driver != null && (d.vehicle.current_driver.driver_company_id != null && !string.IsNullOrWhiteSpace(d.vehicle.current_driver.driver_company_id)) ? d.vehicle.current_driver.driver_company_id : ""), truck_ELD_Number = (d.vehicle.eld_device.identifier != null && !string.IsNullOrWhiteSpace(d.vehicle.eld_device.identifier) ? d.vehicle.eld_device.identifier : ""), driverUserName_ELD = (d.vehicle.current_driver != null && (d.vehicle.current_driver.username != null && !string.IsNullOrWhiteSpace(d.vehicle.current_driver.username)) ? d.vehicle.current_driver.username : "") }).ToList();
 
             //Match ELD Drivers with ELNEBEX Drivers
             foreach (var driver__ELD in theDrivers__ELD)
@@ -593,9 +593,9 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 if (thisTruckList.Count() > 0) { tr_number_ELD = Int32.Parse(thisTruckList[0]["truckID_ELD"].ToString()); }
                 if (thisDriverList.Count() > 0) { dr_number_ELD = Int32.Parse(thisDriverList[0]["driverID_ELD"].ToString()); }
 
-                List<KeepTruckingAPI.Fault_Codes> faultCodes = list3.fault_codes.Where(d => d.fault_code.vehicle.id == tr_number_ELD).ToList();
-                List<KeepTruckingAPI.Vehicle_Vehicle> vehiclePos = list5VehicleLocation.vehicles.Where(d => d.vehicle.id == tr_number_ELD).ToList();
-                List<KeepTruckingAPI.User_available_times> driverHOS = list4.users.Where(d => d.user.id == dr_number_ELD).ToList();
+                List<KeepTruckingAPI.Fault_Codes> faultCodes = eldFaultCodes.fault_codes.Where(d => d.fault_code.vehicle.id == tr_number_ELD).ToList();
+                List<KeepTruckingAPI.Vehicle_Vehicle> vehiclePos = eldVehicleLocations.vehicles.Where(d => d.vehicle.id == tr_number_ELD).ToList();
+                List<KeepTruckingAPI.User_available_times> driverHOS = eldAvailableTimes.users.Where(d => d.user.id == dr_number_ELD).ToList();
 
                 hosLocationFaults._vehicleFaults = faultCodes;
                 hosLocationFaults._vehicleLocation = vehiclePos;
@@ -722,14 +722,14 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             {
                 get
                 {
-                    string numberToRet = "";
+                    string nameToRet = "";
                     DataRow[] matchingDriver = tblDrivers.Select("EmailAddress = '" + filterText(driverEmail_KT) + "'");
                     if (matchingDriver.Count() > 0)
                     {
-                        numberToRet = matchingDriver[0]["FullName"].ToString();
+                        nameToRet = matchingDriver[0]["FullName"].ToString();
                     }
 
-                    return numberToRet;
+                    return nameToRet;
                 }
             }
             public string truckNumber_ELNEBEX
@@ -750,14 +750,14 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             {
                 get
                 {
-                    string numberToRet = "";
+                    string makeModelToRet = "";
                     DataRow[] matchingTruckVIN = tblTrucks.Select("TrVIN = '" + filterText(truckVIN_KT) + "'");
                     if (matchingTruckVIN.Count() > 0)
                     {
-                        numberToRet = matchingTruckVIN[0]["TrMake"].ToString() + " " + matchingTruckVIN[0]["TrModel"].ToString();
+                        makeModelToRet = matchingTruckVIN[0]["TrMake"].ToString() + " " + matchingTruckVIN[0]["TrModel"].ToString();
                     }
 
-                    return numberToRet;
+                    return makeModelToRet;
                 }
             }
         }
@@ -964,52 +964,52 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             string completeInspections = "";
                             for (int i = 0; i < getLogEvents.Count(); i++)
                             {
-                                string two_KT_startTime = getLogEvents[i]["start_time"].ToString();
-                                string tre_KT_endTime = getLogEvents[i]["end_time"].ToString();
-                                if (string.IsNullOrWhiteSpace(tre_KT_endTime)) { tre_KT_endTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
-                                string for_KT_eventType = getLogEvents[i]["type"].ToString();
-                                string one_KT_notes = getLogEvents[i]["notes"].ToString();
-                                string thr_KT_location = getLogEvents[i]["location"].ToString();
+                                string eventStartText = getLogEvents[i]["start_time"].ToString();
+                                string eventEndText = getLogEvents[i]["end_time"].ToString();
+                                if (string.IsNullOrWhiteSpace(eventEndText)) { eventEndText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
+                                string eventType = getLogEvents[i]["type"].ToString();
+                                string eventNotes = getLogEvents[i]["notes"].ToString();
+                                string eventLocation = getLogEvents[i]["location"].ToString();
 
-                                if (for_KT_eventType.ToLower() == "driving") { canCompletePostTrip++; }
+                                if (eventType.ToLower() == "driving") { canCompletePostTrip++; }
 
-                                if (DateTime.TryParse(two_KT_startTime, out DateTime two_KD_time) && DateTime.TryParse(tre_KT_endTime, out DateTime tre_KD_time))
+                                if (DateTime.TryParse(eventStartText, out DateTime eventStart) && DateTime.TryParse(eventEndText, out DateTime eventEnd))
                                 {
-                                    double calcMinutes = (tre_KD_time - two_KD_time).TotalMinutes;
+                                    double calcMinutes = (eventEnd - eventStart).TotalMinutes;
                                     if (calcMinutes < 0) { calcMinutes = 0; }
 
-                                    if (one_KT_notes.ToLower().Contains("break"))
+                                    if (eventNotes.ToLower().Contains("break"))
                                     {
                                         if (calcMinutes < 30) { analysed_List.Add(driverNameDateTitle + "Less than 30 minutes for the Break (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"); }
-                                        if (for_KT_eventType != "off_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of off_duty : " + violationAndPenalty); }
+                                        if (eventType != "off_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + eventType + " (" + eventNotes + ") instead of off_duty : " + violationAndPenalty); }
                                     }
-                                    if (one_KT_notes.ToLower().Contains("fuel"))
+                                    if (eventNotes.ToLower().Contains("fuel"))
                                     {
                                         if (calcMinutes < 7) { analysed_List.Add(driverNameDateTitle + "Less than 7 minutes for fuel (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"); }
-                                        if (for_KT_eventType != "on_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of on_duty : " + violationAndPenalty); }
+                                        if (eventType != "on_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + eventType + " (" + eventNotes + ") instead of on_duty : " + violationAndPenalty); }
 
-                                        fuelStopLocations_Date_Time_Details.Add(two_KD_time.ToString("yyyy-MM-dd HH:mm:ss") + "|" + tre_KD_time.ToString("yyyy-MM-dd HH:mm:ss") + "|" + thr_KT_location);
+                                        fuelStopLocations_Date_Time_Details.Add(eventStart.ToString("yyyy-MM-dd HH:mm:ss") + "|" + eventEnd.ToString("yyyy-MM-dd HH:mm:ss") + "|" + eventLocation);
                                     }
                                     if (
-                                        one_KT_notes.ToLower().Contains("trip") || one_KT_notes.ToLower().Contains("inspection") || one_KT_notes.ToLower().Contains("pre-trip") || one_KT_notes.ToLower().Contains("post-trip") || one_KT_notes.ToLower().Contains("pre trip") || one_KT_notes.ToLower().Contains("post trip") || one_KT_notes.ToLower().Contains("pti")
+                                        eventNotes.ToLower().Contains("trip") || eventNotes.ToLower().Contains("inspection") || eventNotes.ToLower().Contains("pre-trip") || eventNotes.ToLower().Contains("post-trip") || eventNotes.ToLower().Contains("pre trip") || eventNotes.ToLower().Contains("post trip") || eventNotes.ToLower().Contains("pti")
                                         )
                                     {
                                         if (calcMinutes < 15) { analysed_List.Add(driverNameDateTitle + "Less than 15 minutes on pre/post trip inspection (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"); }
-                                        if (for_KT_eventType != "on_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + for_KT_eventType + " (" + one_KT_notes + ") instead of on_duty : " + violationAndPenalty); }
-                                        if (completeInspections == "") { completeInspections = completeInspections + " " + one_KT_notes + " (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"; }
-                                        else { completeInspections = completeInspections + " & " + one_KT_notes + " (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"; }
+                                        if (eventType != "on_duty") { var violationAndPenalty = getViolAndPenalty(dtSMS_Vios, "False report of drivers record of duty status", "False Log", internalPenaltyRate, externalPenaltyRate); analysed_List.Add(driverNameDateTitle + "Duty status is " + eventType + " (" + eventNotes + ") instead of on_duty : " + violationAndPenalty); }
+                                        if (completeInspections == "") { completeInspections = completeInspections + " " + eventNotes + " (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"; }
+                                        else { completeInspections = completeInspections + " & " + eventNotes + " (" + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s") + ")"; }
                                         canCompleteInspection++;
                                     }
                                     if (
-                                        one_KT_notes.ToLower().Contains("load") || one_KT_notes.ToLower().Contains("pick") || one_KT_notes.ToLower().Contains("deliver") || one_KT_notes.ToLower().Contains("drop") || one_KT_notes.ToLower().Contains("shipper") || one_KT_notes.ToLower().Contains("receiver") || one_KT_notes.ToLower().Contains("unload")
+                                        eventNotes.ToLower().Contains("load") || eventNotes.ToLower().Contains("pick") || eventNotes.ToLower().Contains("deliver") || eventNotes.ToLower().Contains("drop") || eventNotes.ToLower().Contains("shipper") || eventNotes.ToLower().Contains("receiver") || eventNotes.ToLower().Contains("unload")
                                         )
                                     {
                                         if (calcMinutes > 1)
                                         {
                                             string timeZone = "CST";
-                                            try { timeZone = new ELNEBEX.BusinessLogic.address.addressValidater(thr_KT_location).thisLoc._timeZone; } catch { }
-                                            string loc_timeZone_calc_DateTime = ELNEBEX.BusinessLogic.time_settings.time.fromCentralTime(timeZone, tre_KT_endTime).time_output_str2;
-                                            logLogs.Add(new log_date_and_entry { log_date = thisDate, log_entry = one_KT_notes, log_entry_title = "Loading/Unloading", log_time = loc_timeZone_calc_DateTime + " for " + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s"), log_address = thr_KT_location });
+                                            try { timeZone = new ELNEBEX.BusinessLogic.address.addressValidater(eventLocation).thisLoc._timeZone; } catch { }
+                                            string loc_timeZone_calc_DateTime = ELNEBEX.BusinessLogic.time_settings.time.fromCentralTime(timeZone, eventEndText).time_output_str2;
+                                            logLogs.Add(new log_date_and_entry { log_date = thisDate, log_entry = eventNotes, log_entry_title = "Loading/Unloading", log_time = loc_timeZone_calc_DateTime + " for " + calcMinutes.ToString("#,##0.00") + " minute" + (calcMinutes == 1 ? "" : "s"), log_address = eventLocation });
                                         }
                                     }
                                 }
@@ -1018,24 +1018,24 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
                             if (fuelStopLocations.Count > 0 && fuelStopLocations_Date_Time_Details.Count > 0)
                             {
-                                string[] lt_one = fuelStopLocations[0].Split('|');
-                                string[] lt_two = fuelStopLocations_Date_Time_Details[0].Split('|');
+                                string[] fuelExpenseParts = fuelStopLocations[0].Split('|');
+                                string[] fuelLogParts = fuelStopLocations_Date_Time_Details[0].Split('|');
 
                                 //LogBook fuel time between
-                                DateTime.TryParse(lt_one[0], out DateTime _oneDate);
-                                DateTime.TryParse(lt_two[0], out DateTime _twoDate);
-                                DateTime.TryParse(lt_two[1], out DateTime _threeDate);
-                                DateTime _twoCorrectDate3 = _twoDate;
-                                DateTime _threeCorrectDate3 = _threeDate;
-                                for (int hourOffset = -4; _twoCorrectDate3 < _oneDate && hourOffset > -10; hourOffset--)
+                                DateTime.TryParse(fuelExpenseParts[0], out DateTime _expenseFuelTime);
+                                DateTime.TryParse(fuelLogParts[0], out DateTime _logFuelStart);
+                                DateTime.TryParse(fuelLogParts[1], out DateTime _logFuelEnd);
+                                DateTime _logFuelStartShifted = _logFuelStart;
+                                DateTime _logFuelEndShifted = _logFuelEnd;
+                                for (int hourOffset = -4; _logFuelStartShifted < _expenseFuelTime && hourOffset > -10; hourOffset--)
                                 {
-                                    _twoCorrectDate3 = _twoDate.AddHours(hourOffset);
-                                    _threeCorrectDate3 = _threeDate.AddHours(hourOffset);
+                                    _logFuelStartShifted = _logFuelStart.AddHours(hourOffset);
+                                    _logFuelEndShifted = _logFuelEnd.AddHours(hourOffset);
                                 }
 
-                                analysed_List.Add(driverNameDateTitle + "Fueling at " + lt_one[0] + " (" + lt_one[3] + ") : LogBook Fuel Time Betwen " + _twoCorrectDate3.ToString("yyyy-MM-dd HH:mm:ss") + " And " + _threeCorrectDate3.ToString("yyyy-MM-dd HH:mm:ss"));
+                                analysed_List.Add(driverNameDateTitle + "Fueling at " + fuelExpenseParts[0] + " (" + fuelExpenseParts[3] + ") : LogBook Fuel Time Betwen " + _logFuelStartShifted.ToString("yyyy-MM-dd HH:mm:ss") + " And " + _logFuelEndShifted.ToString("yyyy-MM-dd HH:mm:ss"));
                             }
-                            else if (fuelStopLocations.Count > 0) { var lt_one = fuelStopLocations[0].Split('|'); if (lt_one.Length > 3) { analysed_List.Add(driverNameDateTitle + "Fueling at " + lt_one[0] + " (" + lt_one[3] + ") is not recorded on the log book. Make sure to record all fuel times on the log book (Fuel)"); } }
+                            else if (fuelStopLocations.Count > 0) { var fuelExpenseParts = fuelStopLocations[0].Split('|'); if (fuelExpenseParts.Length > 3) { analysed_List.Add(driverNameDateTitle + "Fueling at " + fuelExpenseParts[0] + " (" + fuelExpenseParts[3] + ") is not recorded on the log book. Make sure to record all fuel times on the log book (Fuel)"); } }
 
                             if (canCompleteInspection < 2 && canCompletePostTrip > 0)
                             {
@@ -1096,32 +1096,32 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string log_urlToCall = @"logs?driver_ids=&start_date=" + todayLocalTime.AddDays(-1).ToString("yyyyMMdd") + "&end_date=" + todayLocalTime.ToString("yyyyMMdd") + "&status=all&per_page=100&page_no=1";
             string log_response_from_api = KeepTruckingAPI.getResponseHttp(API_Key, log_urlToCall, "string userName", "string passWord");
             string log_first_term_to_change = "\"event\":"; string log_first_term_to_change_to = "\"eventt\":";
-            KeepTruckingAPI.LogBooks_Get log_list5HOS_of_Service = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(log_response_from_api.ToString().Replace(log_first_term_to_change, log_first_term_to_change_to));
+            KeepTruckingAPI.LogBooks_Get recentLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(log_response_from_api.ToString().Replace(log_first_term_to_change, log_first_term_to_change_to));
             KeepTruckingAPI.get_Fault_Codes truckFaults_list = JsonConvert.DeserializeObject<KeepTruckingAPI.get_Fault_Codes>(KeepTruckingAPI.getResponseHttp(API_Key, "fault_codes?vehicle_ids=&start_date=" + _14daysAgo + "&end_date=" + _1day_ahead + "&per_page=100&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.VehicleLocation_Get vehicle_list_KT = JsonConvert.DeserializeObject<KeepTruckingAPI.VehicleLocation_Get>(KeepTruckingAPI.getResponseHttp(API_Key, "vehicle_locations?vehicle_ids=&per_page=100&page_no=1", "", "").Replace("break", "_break"));
-            KeepTruckingAPI.available_times driver_list4_Availability = JsonConvert.DeserializeObject<KeepTruckingAPI.available_times>(KeepTruckingAPI.getResponseHttp(API_Key, "available_time?driver_ids=&per_page=100&page_no=1", "", "").Replace("break", "_break"));
+            KeepTruckingAPI.available_times driverAvailability = JsonConvert.DeserializeObject<KeepTruckingAPI.available_times>(KeepTruckingAPI.getResponseHttp(API_Key, "available_time?driver_ids=&per_page=100&page_no=1", "", "").Replace("break", "_break"));
 
             foreach (DataRow dr in driversELNEBEX.AsEnumerable())
             {
                 string eldDriverID = dr["ELD_DriverID_Number"].ToString();
                 string driverNumberELNEBEX = dr["DriverNumber"].ToString();
 
-                DataRow[] dt = loads.Select("LoadDriver1 = '" + filterText(driverNumberELNEBEX) + "' AND NOT LoadTruck = 'UNASSIGNED' AND Cancelled IS NULL", "LoadDate DESC");
+                DataRow[] driverLoadRows = loads.Select("LoadDriver1 = '" + filterText(driverNumberELNEBEX) + "' AND NOT LoadTruck = 'UNASSIGNED' AND Cancelled IS NULL", "LoadDate DESC");
                 KeepTruckingAPI.Log1 theLogInfo = null;
-                if (log_list5HOS_of_Service != null)
+                if (recentLogBooks != null)
                 {
                     try
                     {
-                        theLogInfo = log_list5HOS_of_Service.logs.Where(lg => lg.log != null && lg.log.driver != null && lg.log.driver.id == Int32.Parse(eldDriverID) && DateTime.Parse(lg.log.date).ToString("yyyy-MM-dd") == todayLocalTime.ToString("yyyy-MM-dd")).Select(lg => lg.log).ToList()[0];
+                        theLogInfo = recentLogBooks.logs.Where(lg => lg.log != null && lg.log.driver != null && lg.log.driver.id == Int32.Parse(eldDriverID) && DateTime.Parse(lg.log.date).ToString("yyyy-MM-dd") == todayLocalTime.ToString("yyyy-MM-dd")).Select(lg => lg.log).ToList()[0];
                     }
                     catch (Exception exx)
                     {
                         string err = exx.Message;
                     }
 
-                    if (dt.Count() > 0)
+                    if (driverLoadRows.Count() > 0)
                     {
-                        string _TruckNumber = dt[0]["LoadTruck"].ToString();
+                        string _TruckNumber = driverLoadRows[0]["LoadTruck"].ToString();
 
                         string trkID_ELD = "";
                         DataRow[] dtTruck = trucks_ELNEBEX.Select("TrNumber = '" + filterText(_TruckNumber) + "'");
@@ -1139,7 +1139,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                         stats.Current_Email = dr["EmailAddress"].ToString();
                         stats.Shipping_Documents = theLogInfo == null ? "" : theLogInfo.shipping_docs;
 
-                        List<KeepTruckingAPI.User_Times> _times_Driver = driver_list4_Availability.users.Where(h => h.user != null && Int32.TryParse(eldDriverID, out int _t) && h.user.id == Int32.Parse(eldDriverID)).Select(h => h.user).ToList();
+                        List<KeepTruckingAPI.User_Times> _times_Driver = driverAvailability.users.Where(h => h.user != null && Int32.TryParse(eldDriverID, out int _t) && h.user.id == Int32.Parse(eldDriverID)).Select(h => h.user).ToList();
                         List<KeepTruckingAPI.Vehicle_Location> _location_Truck = vehicle_list_KT.vehicles.Where(h => h.vehicle != null && Int32.TryParse(trkID_ELD, out int _t) && h.vehicle.id == Int32.Parse(trkID_ELD)).Select(h => h.vehicle).ToList();
                         List<KeepTruckingAPI.Fault_Code> faults = truckFaults_list.fault_codes.Where(v => v.fault_code != null && Int32.TryParse(trkID_ELD, out int _t) && v.fault_code.vehicle != null && v.fault_code.vehicle.id == Int32.Parse(trkID_ELD)).Select(v => v.fault_code).ToList();
 
@@ -1172,15 +1172,15 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                             }
                             catch (Exception ex) { string er = ex.Message; stats.error_Truck = er; }
 
-                            string _text1 = "\nDuty Status: " + driver_list4_Availability.users[0].user.duty_status +
-                                "\nTime Till Break:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time._break.ToString()) +
-                                "\nAvailable Driving: " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.drive.ToString()) +
-                                "\nAvailable Shift:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.shift.ToString()) +
-                                "\nAvailable Cycle:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.cycle.ToString());
-                            string _text2 = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nLocated At: " + vehicle_list_KT.vehicles[0].vehicle.current_location.description + "\nTime Stamp: " + DateTime.Parse(vehicle_list_KT.vehicles[0].vehicle.current_location.located_at).ToString("yyyy-MM-dd HH:mm:ss")) : "");
-                            string _text3 = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nLatLon: " + vehicle_list_KT.vehicles[0].vehicle.current_location.lon + "," + vehicle_list_KT.vehicles[0].vehicle.current_location.lat) : "");
-                            string _text4 = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nSpeed: " + vehicle_list_KT.vehicles[0].vehicle.current_location.speed) : "");
-                            string _text5 = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nOdometer Reading: " + vehicle_list_KT.vehicles[0].vehicle.current_location.odometer) : "");
+                            string _hoursText = "\nDuty Status: " + driverAvailability.users[0].user.duty_status +
+                                "\nTime Till Break:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time._break.ToString()) +
+                                "\nAvailable Driving: " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.drive.ToString()) +
+                                "\nAvailable Shift:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.shift.ToString()) +
+                                "\nAvailable Cycle:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.cycle.ToString());
+                            string _locationText = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nLocated At: " + vehicle_list_KT.vehicles[0].vehicle.current_location.description + "\nTime Stamp: " + DateTime.Parse(vehicle_list_KT.vehicles[0].vehicle.current_location.located_at).ToString("yyyy-MM-dd HH:mm:ss")) : "");
+                            string _latLonText = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nLatLon: " + vehicle_list_KT.vehicles[0].vehicle.current_location.lon + "," + vehicle_list_KT.vehicles[0].vehicle.current_location.lat) : "");
+                            string _speedText = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nSpeed: " + vehicle_list_KT.vehicles[0].vehicle.current_location.speed) : "");
+                            string _odometerText = ((vehicle_list_KT.vehicles != null && vehicle_list_KT.vehicles[0].vehicle != null && vehicle_list_KT.vehicles[0].vehicle.current_location != null) ? ("\nOdometer Reading: " + vehicle_list_KT.vehicles[0].vehicle.current_location.odometer) : "");
 
                             List<KeepTruckingAPI.Eventt> stopsAndLoadingsActive = new List<KeepTruckingAPI.Eventt>();
                             List<KeepTruckingAPI.Eventt> stopsAndLoadingsPast = new List<KeepTruckingAPI.Eventt>();
@@ -1207,12 +1207,12 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
                             if (stats.Driver_Location == "Lets skip this for now for testing only")
                             {
-                                int iA = 0;
+                                int loadIndex = 0;
                                 DataRow[] matchingLoads = loads.Select("LoadDriver1 = '" + filterText(stats.Driver_Number) + "'");
                                 var stopsLoadings = new List<addressDateTimeComparer>();
-                                for (iA = 0; iA < (new List<int> { 5, matchingLoads.Count() }).Min(); iA++)
+                                for (loadIndex = 0; loadIndex < (new List<int> { 5, matchingLoads.Count() }).Min(); loadIndex++)
                                 {
-                                    DataRow dr_loads = matchingLoads[iA];
+                                    DataRow dr_loads = matchingLoads[loadIndex];
                                     for (int i = 1; i < 13; i++)
                                     {
                                         if (!string.IsNullOrWhiteSpace(dr_loads[String.Format("Stop{0}", i)].ToString()))
@@ -1222,24 +1222,24 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                     }
                                 }
 
-                                string next_Stop = "", prev_Stop = "";
-                                var prevStops = stopsLoadings.Where(st => st.address_UTC_Time > todayLocalTime).OrderBy(st => st.address_UTC_Time).ToList();
-                                var nextStops = stopsLoadings.Where(st => st.address_UTC_Time < todayLocalTime).OrderByDescending(st => st.address_UTC_Time).ToList();
-                                try { next_Stop = nextStops[0].addressStr; } catch { }
-                                try { prev_Stop = prevStops[0].addressStr; } catch { }
+                                string earlier_Stop = "", later_Stop = "";
+                                var laterStops = stopsLoadings.Where(st => st.address_UTC_Time > todayLocalTime).OrderBy(st => st.address_UTC_Time).ToList();
+                                var earlierStops = stopsLoadings.Where(st => st.address_UTC_Time < todayLocalTime).OrderByDescending(st => st.address_UTC_Time).ToList();
+                                try { earlier_Stop = earlierStops[0].addressStr; } catch { }
+                                try { later_Stop = laterStops[0].addressStr; } catch { }
 
-                                if (next_Stop != "")
+                                if (earlier_Stop != "")
                                 {
-                                    var lastLocMiles = addressDistanceTime.ALK_Miler(new List<string> { next_Stop, stats.Driver_LocationLatLon ?? "" }, "convertToLatLon");
-                                    var lastLocMilesMsg = lastLocMiles.MileageReportLines[lastLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + lastLocMiles.MileageReportLines[lastLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) coming from " + next_Stop.Replace("*,", "").Trim(',');
-                                    stats.Last_Stop = next_Stop;
+                                    var lastLocMiles = addressDistanceTime.ALK_Miler(new List<string> { earlier_Stop, stats.Driver_LocationLatLon ?? "" }, "convertToLatLon");
+                                    var lastLocMilesMsg = lastLocMiles.MileageReportLines[lastLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + lastLocMiles.MileageReportLines[lastLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) coming from " + earlier_Stop.Replace("*,", "").Trim(',');
+                                    stats.Last_Stop = earlier_Stop;
                                     stats.Last_Stop_Message = lastLocMilesMsg;
                                 }
-                                if (prev_Stop != "")
+                                if (later_Stop != "")
                                 {
-                                    var nextLocMiles = addressDistanceTime.ALK_Miler(new List<string> { stats.Driver_LocationLatLon ?? "", prev_Stop }, "convertToLatLon");
-                                    var nextLocMilesMsg = nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) going to " + prev_Stop.Replace("*,", "").Trim(',');
-                                    stats.Next_Stop = prev_Stop;
+                                    var nextLocMiles = addressDistanceTime.ALK_Miler(new List<string> { stats.Driver_LocationLatLon ?? "", later_Stop }, "convertToLatLon");
+                                    var nextLocMilesMsg = nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) going to " + later_Stop.Replace("*,", "").Trim(',');
+                                    stats.Next_Stop = later_Stop;
                                     stats.Next_Stop_Message = nextLocMilesMsg;
                                 }
                             }
@@ -1285,13 +1285,13 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             if (this_EldDrID == "") { logged_output.Add("Driver " + driverNumber_ELNEBEX + " is not properly setup between ELD & ELNEBEX."); }
             if (logged_output.Count() > 0) { return logged_output; }
 
-            string thisTrkNumber = "";
+            string thisTrkVIN = "";
             string thisDrvCell = "";
             string thisDrvName = "";
             string thisDrvCellPro = "";
             string thisDrvEmail = "";
 
-            thisTrkNumber = trucks__ELNEBEX[0]["TrVIN"].ToString();
+            thisTrkVIN = trucks__ELNEBEX[0]["TrVIN"].ToString();
             thisDrvCell = drivers_ELNEBEX[0]["CellPhone"].ToString();
             thisDrvName = drivers_ELNEBEX[0]["FullName"].ToString();
             thisDrvCellPro = drivers_ELNEBEX[0]["CellPhoneProvider"].ToString();
@@ -1375,24 +1375,24 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string urlToCall = @"logs?driver_ids=" + this_EldDrID + "&start_date=" + todayLocalTime.AddDays(-1).ToString("yyyyMMdd") + "&end_date=" + todayLocalTime.ToString("yyyyMMdd") + "&status=all&per_page=25&page_no=1";
             string response_from_api = KeepTruckingAPI.getResponseHttp(API_Key, urlToCall, "string userName", "string passWord");
             string first_term_to_change = "\"event\":"; string first_term_to_change_to = "\"eventt\":";
-            KeepTruckingAPI.LogBooks_Get list5HOS_of_Service = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.ToString().Replace(first_term_to_change, first_term_to_change_to));
+            KeepTruckingAPI.LogBooks_Get driverLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.ToString().Replace(first_term_to_change, first_term_to_change_to));
             KeepTruckingAPI.get_Fault_Codes fault_list_KT_Vehicle = JsonConvert.DeserializeObject<KeepTruckingAPI.get_Fault_Codes>(KeepTruckingAPI.getResponseHttp(API_Key, "fault_codes?vehicle_ids=" + this_EldTrID + "&start_date=" + _14daysAgo + "&end_date=" + _1day_Ahead + "&per_page=50&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.VehicleLocation_Get vehicle_list_KT = JsonConvert.DeserializeObject<KeepTruckingAPI.VehicleLocation_Get>(KeepTruckingAPI.getResponseHttp(API_Key, "vehicle_locations?vehicle_ids=" + this_EldTrID + "&per_page=100&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.DriverLocation_Get driver_location_KT = JsonConvert.DeserializeObject<KeepTruckingAPI.DriverLocation_Get>(KeepTruckingAPI.getResponseHttp(API_Key, "driver_locations?driver_ids=" + this_EldDrID + "&per_page=100&page_no=1", "", "").Replace("break", "_break"));
-            KeepTruckingAPI.available_times driver_list4_Availability = JsonConvert.DeserializeObject<KeepTruckingAPI.available_times>(KeepTruckingAPI.getResponseHttp(API_Key, "available_time?driver_ids=" + this_EldDrID + "&per_page=50&page_no=1", "", "").Replace("break", "_break"));
+            KeepTruckingAPI.available_times driverAvailability = JsonConvert.DeserializeObject<KeepTruckingAPI.available_times>(KeepTruckingAPI.getResponseHttp(API_Key, "available_time?driver_ids=" + this_EldDrID + "&per_page=50&page_no=1", "", "").Replace("break", "_break"));
 
-            string _text1 = "\nDuty Status: " + driver_list4_Availability.users[0].user.duty_status +
-                "\nTime Till Break:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time._break.ToString()) +
-                "\nAvailable Driving: " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.drive.ToString()) +
-                "\nAvailable Shift:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.shift.ToString()) +
-                "\nAvailable Cycle:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.cycle.ToString());
-            string _text2 = "\nLocated At: " + vehicle_list_KT.vehicles[0].vehicle.current_location.description + "\nTime Stamp: " + DateTime.Parse(vehicle_list_KT.vehicles[0].vehicle.current_location.located_at).ToString("yyyy-MM-dd HH:mm:ss");
-            string _text3 = "\nLatLon: " + vehicle_list_KT.vehicles[0].vehicle.current_location.lon + "," + vehicle_list_KT.vehicles[0].vehicle.current_location.lat;
-            string _text4 = "\nSpeed: " + vehicle_list_KT.vehicles[0].vehicle.current_location.speed;
-            string _text5 = "\nOdometer Reading: " + vehicle_list_KT.vehicles[0].vehicle.current_location.odometer;
+            string _hoursText = "\nDuty Status: " + driverAvailability.users[0].user.duty_status +
+                "\nTime Till Break:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time._break.ToString()) +
+                "\nAvailable Driving: " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.drive.ToString()) +
+                "\nAvailable Shift:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.shift.ToString()) +
+                "\nAvailable Cycle:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.cycle.ToString());
+            string _locationText = "\nLocated At: " + vehicle_list_KT.vehicles[0].vehicle.current_location.description + "\nTime Stamp: " + DateTime.Parse(vehicle_list_KT.vehicles[0].vehicle.current_location.located_at).ToString("yyyy-MM-dd HH:mm:ss");
+            string _latLonText = "\nLatLon: " + vehicle_list_KT.vehicles[0].vehicle.current_location.lon + "," + vehicle_list_KT.vehicles[0].vehicle.current_location.lat;
+            string _speedText = "\nSpeed: " + vehicle_list_KT.vehicles[0].vehicle.current_location.speed;
+            string _odometerText = "\nOdometer Reading: " + vehicle_list_KT.vehicles[0].vehicle.current_location.odometer;
 
             List<KeepTruckingAPI.Eventt> stopsAndLoadingsActive = new List<KeepTruckingAPI.Eventt>();
-            foreach (var logBookEntry in list5HOS_of_Service.logs)
+            foreach (var logBookEntry in driverLogBooks.logs)
             {
                 List<KeepTruckingAPI.Eventt> event_Filtered = logBookEntry.log.events.Where(d => d != null && d.eventt != null && d.eventt.notes != null && (d.eventt.notes.ToLower().Contains("load") || d.eventt.notes.ToLower().Contains("deliver") || d.eventt.notes.ToLower().Contains("pick") || d.eventt.notes.ToLower().Contains("stop") || d.eventt.notes.ToLower().Contains("drop"))).OrderByDescending(d => d.eventt.start_time).Select(d => d.eventt).ToList();
                 stopsAndLoadingsActive.AddRange(event_Filtered.ToArray());
@@ -1409,7 +1409,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 Driver_Location_2 = nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) going to " + Driver_Upcoming_Stop.Replace("*,", "").Trim(',');
             }
 
-            logged_output = new List<string> { "TRUCK VIN: " + thisTrkNumber };
+            logged_output = new List<string> { "TRUCK VIN: " + thisTrkVIN };
             logged_output.Add("Driver# " + driverNumber_ELNEBEX + " : " + thisDrvCell + "  :  " + thisDrvName);
             logged_output.Add("Cell_Provider " + thisDrvCellPro + "  :  Email " + thisDrvEmail);
 
@@ -1422,11 +1422,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 }
             }
 
-            logged_output.Add(_text2);
-            logged_output.Add(_text3);
-            logged_output.Add(_text4);
-            logged_output.Add(_text5);
-            logged_output.Add(_text1);
+            logged_output.Add(_locationText);
+            logged_output.Add(_latLonText);
+            logged_output.Add(_speedText);
+            logged_output.Add(_odometerText);
+            logged_output.Add(_hoursText);
 
             if (Driver_Last_Stop != "") { logged_output.Add(" "); logged_output.Add(Driver_Location_1); }
             if (Driver_Upcoming_Stop != "") { logged_output.Add(" "); logged_output.Add(Driver_Location_2); }
@@ -1452,7 +1452,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string Driver_Active_Load = "";
             string eld_truckID = "";
             string eld_driverID = "";
-            string thisTrkNumber = "";
+            string thisTrkVIN = "";
             string thisDrvCell = "";
             string thisDrvName = "";
             string thisDrvCellPro = "";
@@ -1520,7 +1520,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             if (eld_driverID == "") { logged_output.Add("Driver " + inputs.driverNumber_ELNEBEX + " is not properly setup between ELD & ELNEBEX."); }
             if (logged_output.Count() > 0) { return logged_output; }
 
-            thisTrkNumber = trucks__ELNEBEX[0]["TrVIN"].ToString();
+            thisTrkVIN = trucks__ELNEBEX[0]["TrVIN"].ToString();
             thisDrvCell = drivers_ELNEBEX[0]["CellPhone"].ToString();
             thisDrvName = drivers_ELNEBEX[0]["FullName"].ToString();
             thisDrvCellPro = drivers_ELNEBEX[0]["CellPhoneProvider"].ToString();
@@ -1600,11 +1600,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             }
             catch (Exception exNext) { string err = exNext.Message; }
 
-            KeepTruckingAPI.LogBooks_Get list5HOS_of_Service = inputs.logs;
+            KeepTruckingAPI.LogBooks_Get driverLogBooks = inputs.logs;
             KeepTruckingAPI.get_Fault_Codes fault_list_KT_Vehicle = inputs.faults;
             KeepTruckingAPI.VehicleLocation_Get vehicle_list_KT = inputs.vehicles;
             KeepTruckingAPI.DriverLocation_Get driver_location_KT = inputs.drivers;
-            KeepTruckingAPI.available_times driver_list4_Availability = inputs.times;
+            KeepTruckingAPI.available_times driverAvailability = inputs.times;
             KeepTruckingAPI.Vehicle_Location truckLocation = new KeepTruckingAPI.Vehicle_Location();
             KeepTruckingAPI.Driver_Location driverLocation = new KeepTruckingAPI.Driver_Location();
 
@@ -1622,21 +1622,21 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             }
             else { driverLocation = driver_location_KT.users[0].user; }
 
-            string _text1 = "\nDuty Status: " + driver_list4_Availability.users[0].user.duty_status +
-                "\nTime Till Break:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time._break.ToString()) +
-                "\nAvailable Driving: " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.drive.ToString()) +
-                "\nAvailable Shift:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.shift.ToString()) +
-                "\nAvailable Cycle:   " + KeepTruckingAPI.displayTimeLeft(driver_list4_Availability.users[0].user.available_time.cycle.ToString());
-            string _text2 = "\nTruck Located At: " + (truckLocation.current_location != null ? truckLocation.current_location.description : "") +
+            string _hoursText = "\nDuty Status: " + driverAvailability.users[0].user.duty_status +
+                "\nTime Till Break:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time._break.ToString()) +
+                "\nAvailable Driving: " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.drive.ToString()) +
+                "\nAvailable Shift:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.shift.ToString()) +
+                "\nAvailable Cycle:   " + KeepTruckingAPI.displayTimeLeft(driverAvailability.users[0].user.available_time.cycle.ToString());
+            string _locationText = "\nTruck Located At: " + (truckLocation.current_location != null ? truckLocation.current_location.description : "") +
                 "\nTime Stamp: " + (truckLocation.current_location == null ? "" : DateTime.Parse(truckLocation.current_location.located_at).ToString("MM/dd/yyyy HH:mm:ss")) +
                 "\nDriver Located At: " + (driverLocation.current_location != null ? driverLocation.current_location.description : "") +
                 "\nTime Stamp: " + (driverLocation.current_location == null ? "" : DateTime.Parse(driverLocation.current_location.located_at).ToString("MM/dd/yyyy HH:mm:ss"));
-            string _text3 = "\nLatLon: " + (truckLocation.current_location != null ? truckLocation.current_location.lon + "," + truckLocation.current_location.lat : "");
-            string _text4 = "\nSpeed: " + (truckLocation.current_location != null && truckLocation.current_location.speed != null ? truckLocation.current_location.speed : "0");
-            string _text5 = "\nOdometer Reading: " + (truckLocation.current_location != null && !string.IsNullOrWhiteSpace(truckLocation.current_location.odometer) ? ELNEBEX.BusinessLogic.formats.format.kilometers_To_Miles(double.Parse(truckLocation.current_location.odometer), 1).ToString() : "0");
+            string _latLonText = "\nLatLon: " + (truckLocation.current_location != null ? truckLocation.current_location.lon + "," + truckLocation.current_location.lat : "");
+            string _speedText = "\nSpeed: " + (truckLocation.current_location != null && truckLocation.current_location.speed != null ? truckLocation.current_location.speed : "0");
+            string _odometerText = "\nOdometer Reading: " + (truckLocation.current_location != null && !string.IsNullOrWhiteSpace(truckLocation.current_location.odometer) ? ELNEBEX.BusinessLogic.formats.format.kilometers_To_Miles(double.Parse(truckLocation.current_location.odometer), 1).ToString() : "0");
 
             List<KeepTruckingAPI.Eventt> stopsAndLoadingsActive = new List<KeepTruckingAPI.Eventt>();
-            foreach (var logBookEntry in list5HOS_of_Service.logs)
+            foreach (var logBookEntry in driverLogBooks.logs)
             {
                 List<KeepTruckingAPI.Eventt> event_Filtered = logBookEntry.log.events.Where(d => d != null && d.eventt != null && d.eventt.notes != null && (d.eventt.notes.ToLower().Contains("load") || d.eventt.notes.ToLower().Contains("deliver") || d.eventt.notes.ToLower().Contains("pick") || d.eventt.notes.ToLower().Contains("stop") || d.eventt.notes.ToLower().Contains("drop"))).OrderByDescending(d => d.eventt.start_time).Select(d => d.eventt).ToList();
                 stopsAndLoadingsActive.AddRange(event_Filtered.ToArray());
@@ -1653,7 +1653,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 Driver_Location_2 = nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].TMiles + " miles (" + nextLocMiles.MileageReportLines[nextLocMiles.MileageReportLines.Count() - 1].THours + " hours driving time) going to " + Driver_Upcoming_Stop.Replace("*,", "").Trim(',');
             }
 
-            logged_output = new List<string> { "TRUCK VIN: " + thisTrkNumber };
+            logged_output = new List<string> { "TRUCK VIN: " + thisTrkVIN };
             logged_output.Add("Driver# " + inputs.driverNumber_ELNEBEX + " : " + thisDrvCell + "  :  " + thisDrvName);
             logged_output.Add("Cell_Provider " + thisDrvCellPro + "  :  Email " + thisDrvEmail);
 
@@ -1666,11 +1666,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 }
             }
 
-            logged_output.Add(_text2);
-            logged_output.Add(_text3);
-            logged_output.Add(_text4);
-            logged_output.Add(_text5);
-            logged_output.Add(_text1);
+            logged_output.Add(_locationText);
+            logged_output.Add(_latLonText);
+            logged_output.Add(_speedText);
+            logged_output.Add(_odometerText);
+            logged_output.Add(_hoursText);
 
             if (Driver_Last_Stop != "") { logged_output.Add(" "); logged_output.Add(Driver_Location_1); }
             if (Driver_Upcoming_Stop != "") { logged_output.Add(" "); logged_output.Add(Driver_Location_2); }
@@ -1690,23 +1690,23 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             double internalPenaltyRate = 15;
             string API_Key = KeepTruckingAPI.getAPI_KT();
             DateTime local_time = DateTime.Now;
-            string twoWeeksAgo = local_time.AddDays(howManyDaysInThePast).ToString("yyyyMMdd");
-            string todayWithFourteen = local_time.AddDays(0).ToString("yyyyMMdd");
+            string startDateText = local_time.AddDays(howManyDaysInThePast).ToString("yyyyMMdd");
+            string endDateText = local_time.AddDays(0).ToString("yyyyMMdd");
 
-            string twoWeeksAgo_pretty = local_time.AddDays(howManyDaysInThePast).ToString("M/d/yyyy");
-            string todayWithFourteen_pretty = local_time.AddDays(0).ToString("M/d/yyyy");
+            string startDateText_pretty = local_time.AddDays(howManyDaysInThePast).ToString("M/d/yyyy");
+            string endDateText_pretty = local_time.AddDays(0).ToString("M/d/yyyy");
 
             if (startDate != "" && endDate != "")
             {
                 DateTime dateStart = DateTime.Parse(startDate);
                 DateTime dateEnd = DateTime.Parse(endDate);
-                twoWeeksAgo = dateStart.ToString("yyyyMMdd");
-                todayWithFourteen = dateEnd.ToString("yyyyMMdd");
-                twoWeeksAgo_pretty = dateStart.ToString("M/d/yyyy");
-                todayWithFourteen_pretty = dateEnd.ToString("M/d/yyyy");
+                startDateText = dateStart.ToString("yyyyMMdd");
+                endDateText = dateEnd.ToString("yyyyMMdd");
+                startDateText_pretty = dateStart.ToString("M/d/yyyy");
+                endDateText_pretty = dateEnd.ToString("M/d/yyyy");
             }
 
-            get_Driver_Logs.logs_After_Analysis dtDriverLogs__Analysis = log_analysis_one(driverNum, API_Key, twoWeeksAgo, todayWithFourteen, internalPenaltyRate, 100);
+            get_Driver_Logs.logs_After_Analysis dtDriverLogs__Analysis = log_analysis_one(driverNum, API_Key, startDateText, endDateText, internalPenaltyRate, 100);
 
             DataTable dtDriverLogs = new DataTable();
             dtDriverLogs.Columns.Add(new DataColumn("Entry", typeof(string)));
@@ -1721,7 +1721,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 }
             }
             dgv.DataSource = dtDriverLogs;
-            if (dgv.Name == "dgvGetLogBookViolationsViolations") { dgv.Columns["Entry"].HeaderText = string.Format("{0} Log Entries/Violations/Errors between {1} and {2}", dtDriverLogs.Rows.Count, twoWeeksAgo_pretty, todayWithFourteen_pretty); }
+            if (dgv.Name == "dgvGetLogBookViolationsViolations") { dgv.Columns["Entry"].HeaderText = string.Format("{0} Log Entries/Violations/Errors between {1} and {2}", dtDriverLogs.Rows.Count, startDateText_pretty, endDateText_pretty); }
         }
 
         public static void getOneDriverLocation(string driverNum, DataGridView dgv, RichTextBox richTXT = null)
@@ -1729,14 +1729,14 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             richTXT.Text = "";
             dgv.DataSource = null;
             if (String.IsNullOrWhiteSpace(driverNum)) { return; }
-            List<string> ttl = new List<string>();
-            ttl = location_hours_one(KeepTruckingAPI.getAPI_KT(), driverNum);
+            List<string> locationLines = new List<string>();
+            locationLines = location_hours_one(KeepTruckingAPI.getAPI_KT(), driverNum);
             DataTable dt = new DataTable();
             dt.Columns.Add(new DataColumn("Entry", typeof(string)));
-            if (ttl != null)
+            if (locationLines != null)
             {
-                richTXT.Text = string.Join("\n", ttl.ToArray());
-                foreach (string dd in ttl)
+                richTXT.Text = string.Join("\n", locationLines.ToArray());
+                foreach (string dd in locationLines)
                 {
                     dt.Rows.Add(dd);
                 }
@@ -1816,7 +1816,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
         }
         public static List<string> location_hours_one(string API_Key, string driverNum)
         {
-            List<string> dt = new List<string>();
+            List<string> locationLines = new List<string>();
 
             getTheTablesForLogTables();
 
@@ -1826,11 +1826,11 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 string truckInLoadLine = Helper.loadsLoc.Select("LoadDriver1 = '" + filterText(drNum) + "' AND NOT LoadTruck = 'UNASSIGNED'", "LoadDate DESC")[0]["LoadTruck"].ToString();
                 if (API_Key.Length > 1 && API_Key != "api")
                 {
-                    dt = get_Driver_Logs.getCurrentLocationAndHours(truckInLoadLine, drNum, Helper.driversLoc, Helper.trucksLoc, Helper.loadsLoc, API_Key);
+                    locationLines = get_Driver_Logs.getCurrentLocationAndHours(truckInLoadLine, drNum, Helper.driversLoc, Helper.trucksLoc, Helper.loadsLoc, API_Key);
                 }
             }
             catch { }
-            return dt;
+            return locationLines;
         }
 
         public static logs_After_Analysis log_analysis_one(string driverNum, string API_Key, string start_date = "", string end_date = "", double internalPenaltyRate = 10.00, double externalPenaltyRate = 100.00)
@@ -1849,9 +1849,9 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                     return null; }
                 string response_from_api = KeepTruckingAPI.getResponseHttp(API_Key, "logs?driver_ids=" + thisDrvNumber_ELD + "&start_date=" + start_date + "&end_date=" + end_date + "&status=all&per_page=50&page_no=1", "string userName", "string passWord");
                 string first_term_to_change = "\"event\":"; string first_term_to_change_to = "\"eventt\":";
-                KeepTruckingAPI.LogBooks_Get list5HOS_of_Service = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.ToString().Replace(first_term_to_change, first_term_to_change_to));
+                KeepTruckingAPI.LogBooks_Get driverLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.ToString().Replace(first_term_to_change, first_term_to_change_to));
 
-                analysedLogs = getAndAnalyseLogBooks_KT(list5HOS_of_Service, Helper.carrier.Item1, internalPenaltyRate, externalPenaltyRate);
+                analysedLogs = getAndAnalyseLogBooks_KT(driverLogBooks, Helper.carrier.Item1, internalPenaltyRate, externalPenaltyRate);
             }
             catch { MessageBox.Show("Error; please check and correct your driver and truck settings on both ELNEBEX and KeepTruckin", "SETUP ERROR"); }
             return analysedLogs;
@@ -1958,25 +1958,25 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
         public static DataTable getDrivingEventsForDateRange(string start_date, string end_date, string driverELD_id = "")
         {
-            DataTable dt180dayDrivingPeriods = new DataTable();
+            DataTable dtDrivingPeriods = new DataTable();
 
-            KeepTruckingAPI.get_driving_period_inputs _inputs180 = new KeepTruckingAPI.get_driving_period_inputs();
-            _inputs180._api = Helper.API_Key;
-            _inputs180._eld_driver_id = driverELD_id;
-            _inputs180._eld_truck_id = "";
-            _inputs180._start_date = DateTime.Parse(start_date).ToString("yyyy-MM-dd");
-            _inputs180._end_date = DateTime.Parse(end_date).AddDays(1).ToString("yyyy-MM-dd");
-            _inputs180._status_type = "driving";
+            KeepTruckingAPI.get_driving_period_inputs _inputs = new KeepTruckingAPI.get_driving_period_inputs();
+            _inputs._api = Helper.API_Key;
+            _inputs._eld_driver_id = driverELD_id;
+            _inputs._eld_truck_id = "";
+            _inputs._start_date = DateTime.Parse(start_date).ToString("yyyy-MM-dd");
+            _inputs._end_date = DateTime.Parse(end_date).AddDays(1).ToString("yyyy-MM-dd");
+            _inputs._status_type = "driving";
             try
             {
                 BackgroundWorker drivingPeriodsWorker = new BackgroundWorker();
-                drivingPeriodsWorker.DoWork += delegate (object ss, DoWorkEventArgs ee) { dt180dayDrivingPeriods = KeepTruckingAPI.get_Driving_Period(_inputs180); return; };
+                drivingPeriodsWorker.DoWork += delegate (object ss, DoWorkEventArgs ee) { dtDrivingPeriods = KeepTruckingAPI.get_Driving_Period(_inputs); return; };
                 drivingPeriodsWorker.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs ee) { return; };
                 drivingPeriodsWorker.RunWorkerAsync(); while (drivingPeriodsWorker.IsBusy) { Application.DoEvents(); }
             }
             catch { }
 
-            return dt180dayDrivingPeriods;
+            return dtDrivingPeriods;
         }
 
         public static List<DataTable> getAddressLogStatusAndDuration(string _address, string _addressDateTime, DataTable dtLogBookEntries, DataTable dtLoads, DataTable dtFuel, DataTable dtDrivingEvents)
