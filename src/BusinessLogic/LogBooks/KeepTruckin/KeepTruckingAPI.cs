@@ -194,8 +194,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
             try
             {
-                var _ktV = JsonConvert.DeserializeObject<get_Vehicle_Lists> ( getResponseHttp ( API_Key, "vehicles?status=active&per_page=100&page_no=1", "string userName", "string passWord" ).ToString ( ) );
-                var _ktU = JsonConvert.DeserializeObject<Users_Get> ( getResponseHttp ( API_Key, "users?role=driver&status=active&per_page=100&page_no=1", "string userName", "string passWord" ).ToString ( ) );
+                var _ktV = JsonConvert.DeserializeObject<get_Vehicle_Lists> ( getResponseHttp ( API_Key, "vehicles?status=active&per_page=100&page_no=1", "string userName", "string passWord" ) );
+                var _ktU = JsonConvert.DeserializeObject<Users_Get> ( getResponseHttp ( API_Key, "users?role=driver&status=active&per_page=100&page_no=1", "string userName", "string passWord" ) );
 
                 var _ktVTable       = new DataTable ( );
                 var _ktUTable       = new DataTable ( );
@@ -408,7 +408,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             {
                 try
                 {
-                    _logs           = JsonConvert.DeserializeObject<LogBooks_Get> ( response.ToString ( ).Replace ( _eventJsonKey, _eventtJsonKey ) );
+                    _logs           = JsonConvert.DeserializeObject<LogBooks_Get> ( response.Replace ( _eventJsonKey, _eventtJsonKey ) );
                 }
                 catch
                 {
@@ -1774,7 +1774,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string yardMoveResponse = "";
 
             // Handle errors in the response
-            if (response.ToString().ToLower().Contains("server error") || response.ToString().ToLower().Contains("connection failure") || originalApi.Length < 4)
+            if (response.ToLower().Contains("server error") || response.ToLower().Contains("connection failure") || originalApi.Length < 4)
             {
                 return _dt; // Return an empty table on failure
             }
@@ -1783,7 +1783,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             get_Driving_Periods _dps = new get_Driving_Periods();
             try
             {
-                _dps = JsonConvert.DeserializeObject<get_Driving_Periods>(response.ToString());
+                _dps = JsonConvert.DeserializeObject<get_Driving_Periods>(response);
             }
             catch
             {
@@ -1845,7 +1845,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                 {
                     try
                     {
-                        _dps = JsonConvert.DeserializeObject<get_Driving_Periods>(dData.ToString());
+                        _dps = JsonConvert.DeserializeObject<get_Driving_Periods>(dData);
                         totalCount = _dps.pagination.total;
                         perPage = _dps.pagination.per_page;
                         currentPage = _dps.pagination.page_no;
@@ -2017,7 +2017,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             
             try
             {
-                return JsonConvert.DeserializeObject<LogBooks_Get> ( response.ToString ( ).Replace ( _eventJsonKey, _eventtJsonKey ) );
+                return JsonConvert.DeserializeObject<LogBooks_Get> ( response.Replace ( _eventJsonKey, _eventtJsonKey ) );
             }
             catch 
             {
@@ -2285,7 +2285,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                     where a.a.logAddressAsArray.Length == 3 &&
                                           ( a.a.logAddressAsArray [ 1 ].Trim ( ).Contains ( loadCity )  || 
                                           loadCity.Contains ( a.a.logAddressAsArray [ 1 ].Trim ( ) ) ||
-                                          System.Text.RegularExpressions.Regex.Match ( a.a.lg [ "destination" ].ToString ( ).ToUpper ( ), @"\d{5}" ).Value.ToString() ==  System.Text.RegularExpressions.Regex.Match (  stopAdrr, @"\d{5}" ).Value.ToString()  ) 
+                                          System.Text.RegularExpressions.Regex.Match ( a.a.lg [ "destination" ].ToString ( ).ToUpper ( ), @"\d{5}" ).Value ==  System.Text.RegularExpressions.Regex.Match (  stopAdrr, @"\d{5}" ).Value  ) 
                                           && a.logEndTime.ToString("yyyy-MM-dd") == DateTime.Parse ( stopDate ).ToString ( "yyyy-MM-dd" )
                                     select a.logEndTime.ToString ( ) ).ToList ( );                                 
                                                                     
@@ -2304,7 +2304,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                        lg, 
                                        logEndTime       = string.IsNullOrWhiteSpace ( lg [ "_end_time_CST" ].ToString ( ) ) ? DateTime.Now : DateTime.Parse ( lg [ "_end_time_CST" ].ToString ( ) ) 
                                    }    into a                           
-                           where  System.Text.RegularExpressions.Regex.Match ( a.lg [ "destination" ].ToString ( ).ToUpper ( ), @"\d{5}" ).Value.ToString() ==  System.Text.RegularExpressions.Regex.Match (  stopAdrr, @"\d{5}" ).Value.ToString()
+                           where  System.Text.RegularExpressions.Regex.Match ( a.lg [ "destination" ].ToString ( ).ToUpper ( ), @"\d{5}" ).Value ==  System.Text.RegularExpressions.Regex.Match (  stopAdrr, @"\d{5}" ).Value
                             && a.logEndTime > lastStopDepartureTime
                            select a.logEndTime.ToString ( ) ).ToList ( );
 
@@ -2343,7 +2343,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                                                                 lg, 
                                                                 logStartTime = string.IsNullOrWhiteSpace ( lg [ "_start_time_CST" ].ToString ( ) ) ? DateTime.Now : DateTime.Parse ( lg [ "_start_time_CST" ].ToString ( ) ) 
                                                              }    into a
-                                                             where   System.Text.RegularExpressions.Regex.Match ( a.lg [ "origin" ].ToString ( ).ToUpper ( ), @"\d{5}" ).Value.ToString() ==  System.Text.RegularExpressions.Regex.Match (  stopAdrr, @"\d{5}" ).Value.ToString()
+                                                             where   System.Text.RegularExpressions.Regex.Match ( a.lg [ "origin" ].ToString ( ).ToUpper ( ), @"\d{5}" ).Value ==  System.Text.RegularExpressions.Regex.Match (  stopAdrr, @"\d{5}" ).Value
                                                                && a.logStartTime > lastStopDepartureTime
                                                                && a.logStartTime > thisStopArrivalTime
                                                              select a.lg [ "_start_time_CST" ].ToString ( ) ).ToList ( );            

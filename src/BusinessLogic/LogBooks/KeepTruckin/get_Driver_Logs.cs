@@ -1096,7 +1096,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string log_urlToCall = @"logs?driver_ids=&start_date=" + todayLocalTime.AddDays(-1).ToString("yyyyMMdd") + "&end_date=" + todayLocalTime.ToString("yyyyMMdd") + "&status=all&per_page=100&page_no=1";
             string log_response_from_api = KeepTruckingAPI.getResponseHttp(API_Key, log_urlToCall, "string userName", "string passWord");
             string log_first_term_to_change = "\"event\":"; string log_first_term_to_change_to = "\"eventt\":";
-            KeepTruckingAPI.LogBooks_Get recentLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(log_response_from_api.ToString().Replace(log_first_term_to_change, log_first_term_to_change_to));
+            KeepTruckingAPI.LogBooks_Get recentLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(log_response_from_api.Replace(log_first_term_to_change, log_first_term_to_change_to));
             KeepTruckingAPI.get_Fault_Codes truckFaults_list = JsonConvert.DeserializeObject<KeepTruckingAPI.get_Fault_Codes>(KeepTruckingAPI.getResponseHttp(API_Key, "fault_codes?vehicle_ids=&start_date=" + _14daysAgo + "&end_date=" + _1day_ahead + "&per_page=100&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.VehicleLocation_Get vehicle_list_KT = JsonConvert.DeserializeObject<KeepTruckingAPI.VehicleLocation_Get>(KeepTruckingAPI.getResponseHttp(API_Key, "vehicle_locations?vehicle_ids=&per_page=100&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.available_times driverAvailability = JsonConvert.DeserializeObject<KeepTruckingAPI.available_times>(KeepTruckingAPI.getResponseHttp(API_Key, "available_time?driver_ids=&per_page=100&page_no=1", "", "").Replace("break", "_break"));
@@ -1375,7 +1375,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
             string urlToCall = @"logs?driver_ids=" + this_EldDrID + "&start_date=" + todayLocalTime.AddDays(-1).ToString("yyyyMMdd") + "&end_date=" + todayLocalTime.ToString("yyyyMMdd") + "&status=all&per_page=25&page_no=1";
             string response_from_api = KeepTruckingAPI.getResponseHttp(API_Key, urlToCall, "string userName", "string passWord");
             string first_term_to_change = "\"event\":"; string first_term_to_change_to = "\"eventt\":";
-            KeepTruckingAPI.LogBooks_Get driverLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.ToString().Replace(first_term_to_change, first_term_to_change_to));
+            KeepTruckingAPI.LogBooks_Get driverLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.Replace(first_term_to_change, first_term_to_change_to));
             KeepTruckingAPI.get_Fault_Codes fault_list_KT_Vehicle = JsonConvert.DeserializeObject<KeepTruckingAPI.get_Fault_Codes>(KeepTruckingAPI.getResponseHttp(API_Key, "fault_codes?vehicle_ids=" + this_EldTrID + "&start_date=" + _14daysAgo + "&end_date=" + _1day_Ahead + "&per_page=50&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.VehicleLocation_Get vehicle_list_KT = JsonConvert.DeserializeObject<KeepTruckingAPI.VehicleLocation_Get>(KeepTruckingAPI.getResponseHttp(API_Key, "vehicle_locations?vehicle_ids=" + this_EldTrID + "&per_page=100&page_no=1", "", "").Replace("break", "_break"));
             KeepTruckingAPI.DriverLocation_Get driver_location_KT = JsonConvert.DeserializeObject<KeepTruckingAPI.DriverLocation_Get>(KeepTruckingAPI.getResponseHttp(API_Key, "driver_locations?driver_ids=" + this_EldDrID + "&per_page=100&page_no=1", "", "").Replace("break", "_break"));
@@ -1849,7 +1849,7 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
                     return null; }
                 string response_from_api = KeepTruckingAPI.getResponseHttp(API_Key, "logs?driver_ids=" + thisDrvNumber_ELD + "&start_date=" + start_date + "&end_date=" + end_date + "&status=all&per_page=50&page_no=1", "string userName", "string passWord");
                 string first_term_to_change = "\"event\":"; string first_term_to_change_to = "\"eventt\":";
-                KeepTruckingAPI.LogBooks_Get driverLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.ToString().Replace(first_term_to_change, first_term_to_change_to));
+                KeepTruckingAPI.LogBooks_Get driverLogBooks = JsonConvert.DeserializeObject<KeepTruckingAPI.LogBooks_Get>(response_from_api.Replace(first_term_to_change, first_term_to_change_to));
 
                 analysedLogs = getAndAnalyseLogBooks_KT(driverLogBooks, Helper.carrier.Item1, internalPenaltyRate, externalPenaltyRate);
             }
@@ -1990,8 +1990,8 @@ namespace ELNEBEX.BusinessLogic.LogBooks.KeepTruckin
 
             MatchCollection matchZipCode = Regex.Matches(_address, @"\b[0-9]{5}");
             MatchCollection matchStateCode = Regex.Matches(_address, @"\b(" + regExState + ")+");
-            if (matchZipCode != null && matchZipCode.Count > 0) { shortZipCode = matchZipCode[matchZipCode.Count - 1].Value.ToString(); }
-            if (matchStateCode != null && matchStateCode.Count > 0) { shortStateCode = matchStateCode[matchStateCode.Count - 1].Value.ToString(); }
+            if (matchZipCode != null && matchZipCode.Count > 0) { shortZipCode = matchZipCode[matchZipCode.Count - 1].Value; }
+            if (matchStateCode != null && matchStateCode.Count > 0) { shortStateCode = matchStateCode[matchStateCode.Count - 1].Value; }
 
 
             if (!string.IsNullOrWhiteSpace(shortZipCode)) { addressCheck = new ELNEBEX.BusinessLogic.address.addressValidater(shortZipCode); }
