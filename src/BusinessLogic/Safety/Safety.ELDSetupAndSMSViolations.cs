@@ -17,15 +17,15 @@ namespace ELNEBEX.BusinessLogic.Safety
         /// </summary>
         public static (List<string> resultsMessage, int newDrivers, int newTrucks) setupDriverAndTrucksFromELD(string API, string MC, bool GetDriversFromCSV = false, bool GetTrucksFromCSV = false, string DriverCSV_FilePath = "", string TruckCSV_FilePath = "")
         {
-            (List<Safety.DriversFromELD>, List<Safety.TrucksFromELD>) tempResult;
+            (List<Safety.DriversFromELD>, List<Safety.TrucksFromELD>) driversAndTrucks;
 
             if (!string.IsNullOrWhiteSpace(API) && !string.IsNullOrWhiteSpace(MC))
             {
-                tempResult = Safety.getDriversAndTrucks(API);
+                driversAndTrucks = Safety.getDriversAndTrucks(API);
             }
             else
             {
-                tempResult = Safety.getDriversAndTrucks("", GetDriversFromCSV, GetTrucksFromCSV, DriverCSV_FilePath, TruckCSV_FilePath);
+                driversAndTrucks = Safety.getDriversAndTrucks("", GetDriversFromCSV, GetTrucksFromCSV, DriverCSV_FilePath, TruckCSV_FilePath);
             }
 
             // MC is escaped once here and reused in every statement built below; the INSERTs bind
@@ -35,8 +35,8 @@ namespace ELNEBEX.BusinessLogic.Safety
             DataTable existingTrucks = ELNEBEX.DataAccess.getData.get_dt("SELECT UPPER(TrVIN) AS TrVIN FROM tblTrucks WHERE TrMC = '" + safeMC + "' AND TrVIN IS NOT NULL");
             DataTable existingDrivers = ELNEBEX.DataAccess.getData.get_dt("SELECT UPPER(DriverNumber) AS DriverNumber FROM tblDrivers WHERE MC_Number = '" + safeMC + "' AND DriverNumber IS NOT NULL");
 
-            List<Safety.TrucksFromELD> trucksfromELD = tempResult.Item2;
-            List<Safety.DriversFromELD> driversfromELD = tempResult.Item1;
+            List<Safety.TrucksFromELD> trucksfromELD = driversAndTrucks.Item2;
+            List<Safety.DriversFromELD> driversfromELD = driversAndTrucks.Item1;
 
             // These lines are reported but never inserted, because the filter below requires a
             // truck number.
@@ -175,8 +175,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                 // before the first occurrence of the number. If that occurrence is within 100
                 // characters of the start, or the window runs past the end of the page, Substring
                 // throws. When the regex finds nothing, the result is the host alone.
-                string temp = Regex.Match(SAFER_OuterHtml.Substring(SAFER_OuterHtml.IndexOf(inspNumber) - 100, 130), @"(\/SMS\/Event\/Inspection\/)+[0-9]{5,}(.aspx)+").Value.ToString();
-                url = string.Format("{0}{1}", Helper.publicSite("ai.fmcsa.dot.gov"), temp);
+                string inspectionPath = Regex.Match(SAFER_OuterHtml.Substring(SAFER_OuterHtml.IndexOf(inspNumber) - 100, 130), @"(\/SMS\/Event\/Inspection\/)+[0-9]{5,}(.aspx)+").Value.ToString();
+                url = string.Format("{0}{1}", Helper.publicSite("ai.fmcsa.dot.gov"), inspectionPath);
             }
             return url;
         }
@@ -188,10 +188,10 @@ namespace ELNEBEX.BusinessLogic.Safety
         /// </summary>
         public static List<Safety.SMSViolations> GetSMSViolations(List<Safety.TrucksFromELD> TrucksActive, DataSet dtSet_FMCSA)
         {
-            (List<Safety.DriversFromELD> DriversFromELDList, List<Safety.TrucksFromELD> TrucksFromELDList) tempDriverAndTrucks;
+            (List<Safety.DriversFromELD> DriversFromELDList, List<Safety.TrucksFromELD> TrucksFromELDList) activeDriversAndTrucks;
 
-            tempDriverAndTrucks.DriversFromELDList = new List<DriversFromELD>() { new DriversFromELD() };
-            tempDriverAndTrucks.TrucksFromELDList = TrucksActive;
+            activeDriversAndTrucks.DriversFromELDList = new List<DriversFromELD>() { new DriversFromELD() };
+            activeDriversAndTrucks.TrucksFromELDList = TrucksActive;
             List<Safety.SMSViolations> violationsList = new List<SMSViolations>();
 
             // The inspection table is found by its columns rather than by name, and the first
@@ -236,7 +236,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             // when that column has no digits are the digits of the OOS column
                             // summed. For example, "5" gives 5, while "" with "OOS 7" gives 7.
                             MatchCollection severityNumbers = Regex.Matches(v[colViolationSeverityWeight].ToString(), "[0-9]{1,}");
-                            MatchCollection severityNumbers2 = Regex.Matches(v[colOOS].ToString(), "[0-9]{1,}");
+                            MatchCollection oosNumbers = Regex.Matches(v[colOOS].ToString(), "[0-9]{1,}");
                             // OOS is counted across both columns, so a marker appearing in each
                             // counts twice.
                             MatchCollection oosString = Regex.Matches(v[colOOS].ToString() + " " + v[colViolationSeverityWeight].ToString(), @"((OOS))+");
@@ -252,7 +252,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             }
                             else
                             {
-                                foreach (Match m in severityNumbers2)
+                                foreach (Match m in oosNumbers)
                                 {
                                     severityWeight = severityWeight + int.Parse(m.Value.ToString());
                                 }
@@ -283,12 +283,12 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                     // The fallback by plate is tried only when no truck number was found. When it
                     // is used, it also overwrites any driver number found above.
-                    if (string.IsNullOrWhiteSpace(newInspection.TruckNumber) && tempDriverAndTrucks.TrucksFromELDList != null && tempDriverAndTrucks.TrucksFromELDList.Count > 0)
+                    if (string.IsNullOrWhiteSpace(newInspection.TruckNumber) && activeDriversAndTrucks.TrucksFromELDList != null && activeDriversAndTrucks.TrucksFromELDList.Count > 0)
                     {
                         // Unlike the lookup above, this comparison is case-sensitive and does not
                         // trim the plate.
-                        newInspection.TruckNumber = tempDriverAndTrucks.TrucksFromELDList.Where(a => a.PlateNumber == rowInspection["Plate Number"].ToString()).Select(a => a.TruckNumber).FirstOrDefault() ?? "";
-                        newInspection.DriverNumber = tempDriverAndTrucks.TrucksFromELDList.Where(a => a.PlateNumber == rowInspection["Plate Number"].ToString()).Select(a => a.DriverNumber).FirstOrDefault() ?? "";
+                        newInspection.TruckNumber = activeDriversAndTrucks.TrucksFromELDList.Where(a => a.PlateNumber == rowInspection["Plate Number"].ToString()).Select(a => a.TruckNumber).FirstOrDefault() ?? "";
+                        newInspection.DriverNumber = activeDriversAndTrucks.TrucksFromELDList.Where(a => a.PlateNumber == rowInspection["Plate Number"].ToString()).Select(a => a.DriverNumber).FirstOrDefault() ?? "";
                     }
 
                     violationsList.Add(newInspection);

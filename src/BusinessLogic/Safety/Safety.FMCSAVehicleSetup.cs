@@ -79,26 +79,26 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 if (sMSViolations != null)
                 {
-                    List<string> stringList = new List<string>();
+                    List<string> inspectionUrls = new List<string>();
                     foreach (var items in sMSViolations)
                     {
-                        var dotNumber = items.Number;
+                        var inspectionNumber = items.Number;
                         // This needs a digit with at least one word character on each side, so the
                         // number must be three or more characters. "A1B" and "123" pass, "12" does
                         // not.
-                        var getDigits = Regex.IsMatch(dotNumber, @"\w+[0-9]{1,}\w+");
-                        if (getDigits)
+                        var hasDigits = Regex.IsMatch(inspectionNumber, @"\w+[0-9]{1,}\w+");
+                        if (hasDigits)
                         {
-                            stringList.Add(getSAFERInspectionReportUrl(dotNumber));
+                            inspectionUrls.Add(getSAFERInspectionReportUrl(inspectionNumber));
                         }
                     }
 
                     List<string> extraStr = new List<string>();
                     List<List<string>> tableValues = new List<List<string>>();
                     List<List<string>> tableHeaders = new List<List<string>>();
-                    if (stringList.Count > 0)
+                    if (inspectionUrls.Count > 0)
                     {
-                        foreach (var inspURL in stringList)
+                        foreach (var inspURL in inspectionUrls)
                         {
                             // If one report page fails to load or has no tables, it is skipped and
                             // the remaining pages are still read.
@@ -164,11 +164,11 @@ namespace ELNEBEX.BusinessLogic.Safety
                                 drivers.Columns.Add(head, typeof(string));
                             }
 
-                            foreach (var head in tableValues.Where(a => a.Count == 5).ToList())
+                            foreach (var row in tableValues.Where(a => a.Count == 5).ToList())
                             {
                                 // Rows.Add takes the cells in column order. It works because the
                                 // rows were filtered to the same count as the header row.
-                                drivers.Rows.Add(head.ToArray());
+                                drivers.Rows.Add(row.ToArray());
                             }
                         }
                     }
@@ -182,9 +182,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                                 trailerTable.Columns.Add(head, typeof(string));
                             }
 
-                            foreach (var head in tableValues.Where(a => a.Count == 6).ToList())
+                            foreach (var row in tableValues.Where(a => a.Count == 6).ToList())
                             {
-                                trailerTable.Rows.Add(head.ToArray());
+                                trailerTable.Rows.Add(row.ToArray());
                             }
                         }
                     }
@@ -199,9 +199,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                             }
 
 
-                            foreach (var head in tableValues.Where(a => a.Count == 8).ToList())
+                            foreach (var row in tableValues.Where(a => a.Count == 8).ToList())
                             {
-                                truckTable.Rows.Add(head.ToArray());
+                                truckTable.Rows.Add(row.ToArray());
                             }
                         }
                     }

@@ -109,13 +109,13 @@ namespace ELNEBEX.BusinessLogic.Safety
                     mc_number_url = $"{Helper.publicSite("safer.fmcsa.dot.gov")}/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string={dot_number}";
                 }
 
-                var doc2w = new HtmlWeb();
-                var doc2 = doc2w.Load(mc_number_url);
+                var snapshotWeb = new HtmlWeb();
+                var snapshotDoc = snapshotWeb.Load(mc_number_url);
 
-                var node = doc2.DocumentNode.SelectNodes("//table");
-                if (node is null)
+                var snapshotTables = snapshotDoc.DocumentNode.SelectNodes("//table");
+                if (snapshotTables is null)
                     return ds;
-                foreach (var item in node)
+                foreach (var item in snapshotTables)
                 {
                     // With an empty mc_number, Contains("") is true for every table, so the first
                     // table with a DOT match is used.
@@ -218,25 +218,25 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                     foreach (var chk in as_list)
                     {
-                        var sPlit = Regex.Split(chk, @"(\|)+");
-                        tmp_table.Add(sPlit);
+                        var splitCells = Regex.Split(chk, @"(\|)+");
+                        tmp_table.Add(splitCells);
                     }
                     // The widest row is taken as the header, and only rows of exactly that width
                     // become data rows. Narrower and wider rows are dropped from dtAfter.
                     var columnsCounter = (from row in tmp_table
                                           select row.Length).Max();
-                    var dat = (from dgv in tmp_table.Where(row => row.Length == columnsCounter)
-                               select dgv).FirstOrDefault();
+                    var headerCells = (from widestRow in tmp_table.Where(row => row.Length == columnsCounter)
+                               select widestRow).FirstOrDefault();
 
                     DataTable dtAfter = new DataTable();
-                    int icp = 0;
+                    int cellPosition = 0;
                     List<int> _indx = new List<int>();
-                    foreach (var headerCell in dat)
+                    foreach (var headerCell in headerCells)
                     {
                         var v = headerCell.ToString();
                         // Blank header cells get "ColumnN" names, N being the position in the
                         // split array, separators included.
-                        var _v = !string.IsNullOrWhiteSpace(v) ? v.Trim() : $"Column{icp}";
+                        var _v = !string.IsNullOrWhiteSpace(v) ? v.Trim() : $"Column{cellPosition}";
 
                         // Separator entries are skipped, and _indx records the positions of real
                         // cells so data rows are read at the same offsets.
@@ -246,14 +246,14 @@ namespace ELNEBEX.BusinessLogic.Safety
                             // DataTable column names must be unique.
                             if (dtAfter.Columns.Contains(_v))
                             {
-                                _v = $"{_v}{icp}";
+                                _v = $"{_v}{cellPosition}";
                             }
 
                             dtAfter.Columns.Add(_v, typeof(string));
-                            _indx.Add(icp);
+                            _indx.Add(cellPosition);
                         }
 
-                        icp++;
+                        cellPosition++;
                     }
 
                     foreach (var lstArray in tmp_table.Where(row => row.Length == columnsCounter))
@@ -386,7 +386,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 }
                 catch { return ds; }
                 var _carr = doc.DocumentNode.SelectNodes(@"//*[@id=""basicInfo""]/div/h3").FirstOrDefault().InnerText;
-                var _carrA = Regex.Replace(
+                var _carrAddress = Regex.Replace(
                     doc.DocumentNode.SelectNodes(@"//*[@id=""basicInfo""]/ul/li[1]").FirstOrDefault().InnerText.Replace("\r\n", "").Trim(), @"[\s]{2,}", ", ").Replace(":,", ":");
                 var _carrVeh = Regex.Replace(
                     doc.DocumentNode.SelectNodes(@"//*[@id=""basicInfo""]/ul/li[2]").FirstOrDefault().InnerText.Replace("\r\n", "").Trim(), @"[\s]{2,}", ", ").Replace(":,", ":");
@@ -399,7 +399,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 dt.Rows.Add(new object[] { "DOT Number", _carrDot.Replace("U.S. DOT#: ", "") });
                 dt.Rows.Add(new object[] { "Carrier Name", _carr });
-                dt.Rows.Add(new object[] { "Carrier Address", _carrA.Replace("Address: ", "") });
+                dt.Rows.Add(new object[] { "Carrier Address", _carrAddress.Replace("Address: ", "") });
                 dt.Rows.Add(new object[] { "Carrier Vehicles", _carrVeh.Replace("Number of Vehicles: ", "") });
                 dt.Rows.Add(new object[] { "Carrier Drivers", _carDrv.Replace("Number of Drivers: ", "") });
 
@@ -417,14 +417,14 @@ namespace ELNEBEX.BusinessLogic.Safety
                     foreach (HtmlNode row in table1.Descendants("tr").Skip(0))
                     {
                         IEnumerable<HtmlNode> cells = row.Elements("td");
-                        IEnumerable<HtmlNode> cells2 = row.Elements("th");
+                        IEnumerable<HtmlNode> thCells = row.Elements("th");
                         List<int> lastIndexN = new List<int>();
                         foreach (var htm in cells)
                         {
                             list.Add(new tblMatches() { str_index = htm.InnerStartIndex, str_value = htm.InnerText.Trim() });
                             lastIndexN.Add(htm.InnerStartIndex + 1);
                         }
-                        foreach (var htm in cells2)
+                        foreach (var htm in thCells)
                         {
                             list.Add(new tblMatches() { str_index = htm.InnerStartIndex, str_value = htm.InnerText.Trim() });
                             lastIndexN.Add(htm.InnerStartIndex + 1);

@@ -28,11 +28,11 @@ namespace ELNEBEX.BusinessLogic.Safety
                 Safety.missingDocumentList = string.Format(@"{0}/{1}/{2}", Helper.doc_Destination, Dept.FMCSA_AUDIT_DOCUMENTS, "MissingDocs.txt");
             }
 
-            var missingDocIndex = new System.IO.FileInfo(Safety.missingDocumentList);
+            var missingDocFile = new System.IO.FileInfo(Safety.missingDocumentList);
             // The directory must exist before WriteAllText runs, or the write would throw.
-            if (!string.IsNullOrWhiteSpace(Safety.missingDocumentList) && !missingDocIndex.Directory.Exists)
+            if (!string.IsNullOrWhiteSpace(Safety.missingDocumentList) && !missingDocFile.Directory.Exists)
             {
-                missingDocIndex.Directory.Create();
+                missingDocFile.Directory.Create();
             }
 
             var missingDocList = "MISSING DOCUMENTS.\n\n";
@@ -53,13 +53,13 @@ namespace ELNEBEX.BusinessLogic.Safety
             var carrierListItems = getData.get_dt(getListItems_sql);
             // Items whose Description is "optional" are never reported as missing. The comparison
             // is lower-cased, so "Optional" and "OPTIONAL" also count.
-            var carrierListedItems = carrierListItems.AsEnumerable().Where(drr => drr["Description"].ToString().ToLower() == "optional").OrderBy(drr => drr["ListItem"].ToString()).Select(drr => new { doc_title_name = drr["ListItem"].ToString(), doc_dept = drr["Category"].ToString() }).ToList();
-            var ids = getData.get_dt(getIdDocs_sql);
-            var driverDocs = getData.get_dt(getActiveDriver_sql);
-            var truckDocs = getData.get_dt(getActiveTrucks_sql);
-            var trailDocs = getData.get_dt(getActiveTrailers_sql);
+            var optionalListItems = carrierListItems.AsEnumerable().Where(drr => drr["Description"].ToString().ToLower() == "optional").OrderBy(drr => drr["ListItem"].ToString()).Select(drr => new { doc_title_name = drr["ListItem"].ToString(), doc_dept = drr["Category"].ToString() }).ToList();
+            var uploadedDocs = getData.get_dt(getIdDocs_sql);
+            var activeDrivers = getData.get_dt(getActiveDriver_sql);
+            var activeTrucks = getData.get_dt(getActiveTrucks_sql);
+            var activeTrailers = getData.get_dt(getActiveTrailers_sql);
 
-            foreach (DataRow drr in driverDocs.AsEnumerable())
+            foreach (DataRow drr in activeDrivers.AsEnumerable())
             {
                 var driverNumber = drr["DriverNumber"].ToString();
                 var doc_dept_name = "DriverDocs";
@@ -67,15 +67,15 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 // Only list items of this entity's own category are checked. The truck and trailer
                 // loops pass their own category name.
-                foreach (DataRow drr1 in carrierListItems.Select("Category = '" + doc_dept_name + "'"))
+                foreach (DataRow listItem in carrierListItems.Select("Category = '" + doc_dept_name + "'"))
                 {
-                    var doc_title = drr1["ListItem"].ToString();
+                    var doc_title = listItem["ListItem"].ToString();
                     // A title is reported only when it is not optional and tblTestDocs has no row
                     // for this ID with the same title. Quotes are doubled because DataTable.Select
                     // filters use single-quoted literals, and an ID such as O'Neil would otherwise
                     // break the filter.
-                    if (carrierListedItems.Where(a => a.doc_title_name == doc_title && a.doc_dept == doc_dept_name).Select(a => a).ToList().Count < 1
-                        && ids.Select("OtherIDNumber = '" + driverNumber.Replace("'", "''") + "' AND Doc_Title = '" + doc_title.Replace("'", "''") + "'").Count() < 1)
+                    if (optionalListItems.Where(a => a.doc_title_name == doc_title && a.doc_dept == doc_dept_name).Select(a => a).ToList().Count < 1
+                        && uploadedDocs.Select("OtherIDNumber = '" + driverNumber.Replace("'", "''") + "' AND Doc_Title = '" + doc_title.Replace("'", "''") + "'").Count() < 1)
                     {
                         missingDocList += doc_title + "\n";
                         MissingDocs.Add(new MissingDoc { Missing_Document = doc_title, ID_Number = driverNumber, MC_Number = mcCarrierNumber, Dept = doc_dept_name });
@@ -86,17 +86,17 @@ namespace ELNEBEX.BusinessLogic.Safety
                 missingDocList += "\n*****    *****\n\n";
             }
 
-            foreach (DataRow drr in truckDocs.AsEnumerable())
+            foreach (DataRow drr in activeTrucks.AsEnumerable())
             {
                 var truckNumber = drr["TrNumber"].ToString();
                 var doc_dept_name = "TruckDocs";
                 missingDocList += "TRUCK: " + truckNumber + " - " + drr["Truck"].ToString() + "\n\n";
 
-                foreach (DataRow drr1 in carrierListItems.Select("Category = '" + doc_dept_name + "'"))
+                foreach (DataRow listItem in carrierListItems.Select("Category = '" + doc_dept_name + "'"))
                 {
-                    var doc_title = drr1["ListItem"].ToString();
-                    if (carrierListedItems.Where(a => a.doc_title_name == doc_title && a.doc_dept == doc_dept_name).Select(a => a).ToList().Count < 1
-                        && ids.Select("OtherIDNumber = '" + truckNumber.Replace("'", "''") + "' AND Doc_Title = '" + doc_title.Replace("'", "''") + "'").Count() < 1)
+                    var doc_title = listItem["ListItem"].ToString();
+                    if (optionalListItems.Where(a => a.doc_title_name == doc_title && a.doc_dept == doc_dept_name).Select(a => a).ToList().Count < 1
+                        && uploadedDocs.Select("OtherIDNumber = '" + truckNumber.Replace("'", "''") + "' AND Doc_Title = '" + doc_title.Replace("'", "''") + "'").Count() < 1)
                     {
                         missingDocList += doc_title + "\n";
                         MissingDocs.Add(new MissingDoc { Missing_Document = doc_title, ID_Number = truckNumber, MC_Number = mcCarrierNumber, Dept = doc_dept_name });
@@ -105,17 +105,17 @@ namespace ELNEBEX.BusinessLogic.Safety
                 missingDocList += "\n*****    *****\n\n";
             }
 
-            foreach (DataRow drr in trailDocs.AsEnumerable())
+            foreach (DataRow drr in activeTrailers.AsEnumerable())
             {
                 var trailerNumber = drr["TrailNumber"].ToString();
                 var doc_dept_name = "TrailerDocs";
                 missingDocList += "TRAILER: " + trailerNumber + " - " + drr["Trailer"].ToString() + "\n\n";
 
-                foreach (DataRow drr1 in carrierListItems.Select("Category = '" + doc_dept_name + "'"))
+                foreach (DataRow listItem in carrierListItems.Select("Category = '" + doc_dept_name + "'"))
                 {
-                    var doc_title = drr1["ListItem"].ToString();
-                    if (carrierListedItems.Where(a => a.doc_title_name == doc_title && a.doc_dept == doc_dept_name).Select(a => a).ToList().Count < 1
-                        && ids.Select("OtherIDNumber = '" + trailerNumber.Replace("'", "''") + "' AND Doc_Title = '" + doc_title.Replace("'", "''") + "'").Count() < 1)
+                    var doc_title = listItem["ListItem"].ToString();
+                    if (optionalListItems.Where(a => a.doc_title_name == doc_title && a.doc_dept == doc_dept_name).Select(a => a).ToList().Count < 1
+                        && uploadedDocs.Select("OtherIDNumber = '" + trailerNumber.Replace("'", "''") + "' AND Doc_Title = '" + doc_title.Replace("'", "''") + "'").Count() < 1)
                     {
                         missingDocList += doc_title + "\n";
                         MissingDocs.Add(new MissingDoc { Missing_Document = doc_title, ID_Number = trailerNumber, MC_Number = mcCarrierNumber, Dept = doc_dept_name });
@@ -126,11 +126,11 @@ namespace ELNEBEX.BusinessLogic.Safety
             if (!getClassListOnly)
             {
                 // The file is fully overwritten on each run.
-                System.IO.File.WriteAllText(missingDocIndex.FullName, missingDocList);
+                System.IO.File.WriteAllText(missingDocFile.FullName, missingDocList);
                 // The file is opened only after the write has produced it.
-                if (missingDocIndex.Exists)
+                if (missingDocFile.Exists)
                 {
-                    Helper.openItem(missingDocIndex.FullName);
+                    Helper.openItem(missingDocFile.FullName);
                 }
             }
             return missingDocList;

@@ -36,12 +36,12 @@ namespace ELNEBEX.BusinessLogic.Safety
                     catch { }
                 }
 
-                var dr = vehicleList;
-                if (dr?.vehicles != null)
+                var pageList = vehicleList;
+                if (pageList?.vehicles != null)
                 {
-                    List<vList_Vehicle> allVehicles = dr.vehicles.ToList();
-                    int pagination_total = dr.pagination.total;
-                    int pagination_per_page = dr.pagination.per_page;
+                    List<vList_Vehicle> allVehicles = pageList.vehicles.ToList();
+                    int pagination_total = pageList.pagination.total;
+                    int pagination_per_page = pageList.pagination.per_page;
                     // Page count is the ceiling of total / per_page, e.g. total 250, per_page 100
                     // gives 2 pages plus 1 for the remainder of 50, so 3. A per_page of zero from
                     // the response throws DivideByZeroException here.
@@ -59,14 +59,14 @@ namespace ELNEBEX.BusinessLogic.Safety
                         response = get_ResponseHttp_KT($"{KT_QueryDepts.vehicles}{qry.queryString}", qry.API_Key);
                         try
                         {
-                            // A failed parse leaves dr holding the previous page, so the null
+                            // A failed parse leaves pageList holding the previous page, so the null
                             // check below does not skip it and that earlier page's vehicles are
                             // appended again.
-                            dr = JsonConvert.DeserializeObject<get_Vehicle_Lists>(response.Replace("break", "_break"));
+                            pageList = JsonConvert.DeserializeObject<get_Vehicle_Lists>(response.Replace("break", "_break"));
                         } catch { }
                         
-                        if (dr != null && dr.vehicles != null)
-                            allVehicles.AddRange(dr.vehicles);
+                        if (pageList != null && pageList.vehicles != null)
+                            allVehicles.AddRange(pageList.vehicles);
                     }
                     
                     // After merging, total and per_page are both set to the merged count, so the
@@ -126,22 +126,22 @@ namespace ELNEBEX.BusinessLogic.Safety
             {
                 // The base URL constant ends with "?", so the query string is appended directly.
                 string response = get_ResponseHttp_KT($"{KT_QueryDepts.users}{qry.queryString}", qry.API_Key);
-                string stringValue1 = "\"event\":";
-                string stringValue2 = "\"eventt\":";
+                string eventJsonKey = "\"event\":";
+                string eventtJsonKey = "\"eventt\":";
                 Users_Get userList = new Users_Get();
                 if (qry.API_Key.Length > 3)
                 {
                     // Unlike the vehicle path, this first parse is not wrapped in try, so
                     // malformed JSON throws to the caller. Only the quoted key "event" is renamed
                     // to "eventt".
-                    userList = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(stringValue1,stringValue2));
-                    var dr = userList;
+                    userList = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(eventJsonKey,eventtJsonKey));
+                    var pageList = userList;
                     
-                    if (dr?.users != null)
+                    if (pageList?.users != null)
                     {
-                        List<User> allUsers = dr.users.ToList();
-                        int pagination_total = dr.pagination.total;
-                        int pagination_per_page = dr.pagination.per_page;
+                        List<User> allUsers = pageList.users.ToList();
+                        int pagination_total = pageList.pagination.total;
+                        int pagination_per_page = pageList.pagination.per_page;
                         // Same ceiling division as for vehicles: total 201 with per_page 100 gives
                         // 3 pages, and a per_page of zero throws.
                         int pageingTotal = pagination_total / pagination_per_page;
@@ -157,15 +157,15 @@ namespace ELNEBEX.BusinessLogic.Safety
                             try
                             {
                                 // Later pages apply the same "event" rename used on page 1.
-                                // A failed parse leaves dr on the previous
+                                // A failed parse leaves pageList on the previous
                                 // page, whose users are then added again.
-                                dr = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(stringValue1, stringValue2));
+                                pageList = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(eventJsonKey, eventtJsonKey));
                             }
                             catch
                             { 
                             }
-                            if (dr != null && dr.users != null)
-                                allUsers.AddRange(dr.users);
+                            if (pageList != null && pageList.users != null)
+                                allUsers.AddRange(pageList.users);
                         }
                         
                         // Merged users replace page 1's array. total and per_page become the

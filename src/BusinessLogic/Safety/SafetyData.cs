@@ -597,33 +597,33 @@ namespace ELNEBEX.BusinessLogic.Safety
             {
                 get
                 {
-                    List<string> html = new List<string>();
+                    List<string> queryParts = new List<string>();
                     if (!string.IsNullOrWhiteSpace(driver_ids))
                     {
                         // Each comma-separated id becomes its own repeated key. "4, 7" gives
                         // "driver_ids=4&driver_ids=7". An empty entry such as in "4,,7" gives
                         // "driver_ids=".
                         string[] driverList = driver_ids.Split(',');
-                        foreach (var d in driverList) { html.Add("driver_ids=" + d.Trim()); }
+                        foreach (var d in driverList) { queryParts.Add("driver_ids=" + d.Trim()); }
                     }
 
-                    if (!string.IsNullOrWhiteSpace(fuel_type)) { html.Add("fuel_type=" + fuel_type); }
+                    if (!string.IsNullOrWhiteSpace(fuel_type)) { queryParts.Add("fuel_type=" + fuel_type); }
                     if (!string.IsNullOrWhiteSpace(updated_after))
                     {
                         DateTime parsedDate;
                         // TryParse uses the current culture. Text that will not parse falls back
                         // to seven days before the current UTC time. Only the date part is sent as
                         // yyyyMMdd, so the time of day is dropped.
-                        html.Add("updated_after=" + string.Format("{0:yyyyMMdd}", DateTime.TryParse(updated_after, out parsedDate) ? parsedDate : DateTime.UtcNow.AddDays(-7)));
+                        queryParts.Add("updated_after=" + string.Format("{0:yyyyMMdd}", DateTime.TryParse(updated_after, out parsedDate) ? parsedDate : DateTime.UtcNow.AddDays(-7)));
                     }
 
                     // Paging keys are always added, even when they are empty or zero, so the
                     // string is never empty.
-                    html.Add("per_page=" + per_page);
-                    html.Add("page_no=" + page_no);
+                    queryParts.Add("per_page=" + per_page);
+                    queryParts.Add("page_no=" + page_no);
                     // Parts are joined with "&" and have no leading "?", so the caller adds the
                     // separator.
-                    return string.Join("&", html);
+                    return string.Join("&", queryParts);
                 }
             }
             /// <summary>

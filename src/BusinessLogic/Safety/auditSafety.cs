@@ -122,17 +122,17 @@ namespace ELNEBEX.BusinessLogic.Safety
             // The random 1000 to 4999 suffix separates two runs in the same minute, because the
             // folder time stamp has only minute precision.
             int rnd_number = rnd_num.Next(1000, 5000);
-            string createFrom = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/ManageTrucksRight/ExcelFiles/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + rnd_number;
+            string outputFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/ManageTrucksRight/ExcelFiles/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + rnd_number;
 
-            if (!Directory.Exists(createFrom))
+            if (!Directory.Exists(outputFolder))
             {
-                Directory.CreateDirectory(createFrom);
+                Directory.CreateDirectory(outputFolder);
             }
 
             foreach (DataTable dt in ds.Tables)
             {
                 string TableName = dt.TableName;
-                ManageDocuments.saveAsExcel(dt, TableName, createFrom);
+                ManageDocuments.saveAsExcel(dt, TableName, outputFolder);
             }
 
             List<string> allSafetyLstReports = new List<string>();
