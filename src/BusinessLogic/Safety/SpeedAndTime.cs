@@ -57,15 +57,15 @@ namespace ELNEBEX.BusinessLogic.Safety
                         long vehicleNum = vehicle_Data.vehicle.id;
                         string vehicleVIN = vehicle_Data.vehicle.vin;
 
-                        string driverEmailID3 = ""; string driverFirstName3 = "";
-                        string driverLastName3 = "";
+                        string currentDriverID = ""; string currentDriverFirstName = "";
+                        string currentDriverLastName = "";
 
 
                         if (vehicle_Data.vehicle.current_driver != null)
                         {
-                            driverEmailID3 = string.IsNullOrWhiteSpace(vehicle_Data.vehicle.current_driver.id.ToString()) ? null : vehicle_Data.vehicle.current_driver.id.ToString();
-                            driverFirstName3 = string.IsNullOrWhiteSpace(vehicle_Data.vehicle.current_driver.first_name.ToString()) ? null : vehicle_Data.vehicle.current_driver.first_name.ToString();
-                            driverLastName3 = string.IsNullOrWhiteSpace(vehicle_Data.vehicle.current_driver.last_name.ToString()) ? null : vehicle_Data.vehicle.current_driver.last_name.ToString();
+                            currentDriverID = string.IsNullOrWhiteSpace(vehicle_Data.vehicle.current_driver.id.ToString()) ? null : vehicle_Data.vehicle.current_driver.id.ToString();
+                            currentDriverFirstName = string.IsNullOrWhiteSpace(vehicle_Data.vehicle.current_driver.first_name.ToString()) ? null : vehicle_Data.vehicle.current_driver.first_name.ToString();
+                            currentDriverLastName = string.IsNullOrWhiteSpace(vehicle_Data.vehicle.current_driver.last_name.ToString()) ? null : vehicle_Data.vehicle.current_driver.last_name.ToString();
                         }
 
                         // Check for speeding
@@ -75,11 +75,11 @@ namespace ELNEBEX.BusinessLogic.Safety
                             {
                                 amountValue = recSpeed,
                                 truck = vehicleNum.ToString(),
-                                driver = driverEmailID3,
+                                driver = currentDriverID,
                                 titleDept = "speed",
                                 truckVIN = vehicleVIN,
-                                driverFirstName = driverFirstName3,
-                                driverLastName = driverLastName3
+                                driverFirstName = currentDriverFirstName,
+                                driverLastName = currentDriverLastName
                             });
                         }
                     }
@@ -197,33 +197,33 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 string _userName = ELNEBEX.BusinessLogic.time_settings.time.getUserName();
 
-                foreach (toSendEmails rows in toSendEmail)
+                foreach (toSendEmails notice in toSendEmail)
                 {
-                    string _driver2 = rows.driver_to_use;
+                    string driverToUse = notice.driver_to_use;
 
                     string textSubject_ = "";
                     string textMessage_ = "";
 
-                    switch (rows.titleDept)
+                    switch (notice.titleDept)
                     {
                         case "speed":
-                            textSubject_ = "Speed Watch (" + rows.amountValue.ToString("#0.0") + " mi/hour)";
+                            textSubject_ = "Speed Watch (" + notice.amountValue.ToString("#0.0") + " mi/hour)";
                             textMessage_ = "Please make sure you are driving within local speed limits";
                             break;
 
                         case "driving":
                         case "shift":
                         case "cycle":
-                            textSubject_ = rows.titleDept.ToUpper() + " Watch (" + time.get_duration_from_seconds_2((int)rows.amountValue, false) + " left)";
-                            textMessage_ = "You are about " + time.get_duration_from_seconds_2((int)rows.amountValue, false)
-                                + " minutes from the end of your " + rows.titleDept + ". Make sure to be parked at a safe location within this time frame.";
+                            textSubject_ = notice.titleDept.ToUpper() + " Watch (" + time.get_duration_from_seconds_2((int)notice.amountValue, false) + " left)";
+                            textMessage_ = "You are about " + time.get_duration_from_seconds_2((int)notice.amountValue, false)
+                                + " minutes from the end of your " + notice.titleDept + ". Make sure to be parked at a safe location within this time frame.";
 
                             break;
 
                         case "break":
-                            textSubject_ = rows.titleDept.ToUpper() + " Watch (" + time.get_duration_from_seconds_2((int)rows.amountValue, false) + " left)";
-                            textMessage_ = "You are about " + time.get_duration_from_seconds_2((int)rows.amountValue, false)
-                                + " minutes from the required 30 minute " + rows.titleDept + ". Make sure to be parked at a safe location within this time frame and take at least a 30 minute break.";
+                            textSubject_ = notice.titleDept.ToUpper() + " Watch (" + time.get_duration_from_seconds_2((int)notice.amountValue, false) + " left)";
+                            textMessage_ = "You are about " + time.get_duration_from_seconds_2((int)notice.amountValue, false)
+                                + " minutes from the required 30 minute " + notice.titleDept + ". Make sure to be parked at a safe location within this time frame and take at least a 30 minute break.";
 
                             break;
                     }
@@ -231,7 +231,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                     newEmailsTextsToSend.Add(new emails.sendTextMessage.sendTextMessageParameters
                     {
                         textFrom = Helper.carrier.Item4.compSafetyEmail,
-                        id_number = _driver2,
+                        id_number = driverToUse,
                         dept = "Driver",
                         textSubject = textSubject_,
                         textMessage = textMessage_,
@@ -239,7 +239,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                         sendingIsApproved = true,
                         thisEmailText = new emails.emailsSent
                         {
-                            staffID = _driver2,
+                            staffID = driverToUse,
                             LoadNumber = null,
                             sentFrom = Helper.carrier.Item4.compSafetyEmail,
                             deptNumber = Dept.DRIVER_DOCUMENTS,
@@ -363,22 +363,22 @@ namespace ELNEBEX.BusinessLogic.Safety
         {
             DateTime dt_ = DateTime.Now;
 
-            DataTable dt180dayDrivingPeriods = new DataTable();
+            DataTable dtDrivingPeriods = new DataTable();
 
             List<ELNEBEX.BusinessLogic.Safety.SpeedAndTime.toSendEmails> toSendEmail = new List<ELNEBEX.BusinessLogic.Safety.SpeedAndTime.toSendEmails>();
             List<emails.sendTextMessage.sendTextMessageParameters> newEmailsTextsToSend = new List<emails.sendTextMessage.sendTextMessageParameters>() { };
 
-            ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_driving_period_inputs _inputs180 = new ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_driving_period_inputs();
+            ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_driving_period_inputs _inputs = new ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_driving_period_inputs();
 
-            _inputs180._api = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.getAPI_KT();
-            _inputs180._eld_driver_id = "";
-            _inputs180._eld_truck_id = "";
-            _inputs180._start_date = dt_.AddDays(-1).ToString("yyyy-MM-dd");
-            _inputs180._end_date = dt_.AddDays(1).ToString("yyyy-MM-dd");
-            _inputs180._status_type = "driving";
+            _inputs._api = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.getAPI_KT();
+            _inputs._eld_driver_id = "";
+            _inputs._eld_truck_id = "";
+            _inputs._start_date = dt_.AddDays(-1).ToString("yyyy-MM-dd");
+            _inputs._end_date = dt_.AddDays(1).ToString("yyyy-MM-dd");
+            _inputs._status_type = "driving";
 
-            DateTime _dateStart180 = DateTime.Parse(_inputs180._start_date);
-            DateTime _dateEnd180 = DateTime.Parse(_inputs180._end_date);
+            DateTime _dateStart = DateTime.Parse(_inputs._start_date);
+            DateTime _dateEnd = DateTime.Parse(_inputs._end_date);
 
             try
             {
@@ -386,7 +386,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 drivingPeriodsWorker.DoWork += delegate (object ss, DoWorkEventArgs ee)
                 {
-                    dt180dayDrivingPeriods = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_Driving_Period(_inputs180);
+                    dtDrivingPeriods = ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.get_Driving_Period(_inputs);
                 };
 
                 drivingPeriodsWorker.RunWorkerCompleted += delegate (object ss, RunWorkerCompletedEventArgs ee)
@@ -399,27 +399,27 @@ namespace ELNEBEX.BusinessLogic.Safety
             }
             catch { }
 
-            DataRow[] _rows1 = dt180dayDrivingPeriods.Select("type = 'pc'", "start_time DESC");
+            DataRow[] pcPeriods = dtDrivingPeriods.Select("type = 'pc'", "start_time DESC");
 
-            if (_rows1.Count() > 0)
+            if (pcPeriods.Count() > 0)
             {
                 string _userName = ELNEBEX.BusinessLogic.time_settings.time.getUserName();
 
-                foreach (DataRow rows in _rows1)
+                foreach (DataRow pcPeriod in pcPeriods)
                 {
-                    string durationStr = Regex.Match(rows["duration"].ToString(), @"[0-9]+").Value.ToString();
+                    string durationStr = Regex.Match(pcPeriod["duration"].ToString(), @"[0-9]+").Value.ToString();
 
-                    string _driverELD_ID = rows["driverELD_IDNum"].ToString();
-                    string driverNotes = rows["notes"].ToString();
-                    string distanceStr = rows["distance"].ToString();
+                    string _driverELD_ID = pcPeriod["driverELD_IDNum"].ToString();
+                    string driverNotes = pcPeriod["notes"].ToString();
+                    string distanceStr = pcPeriod["distance"].ToString();
                     string durationStr2 = time.get_duration_from_seconds_2((int.Parse(string.IsNullOrWhiteSpace(durationStr) ? "0" : durationStr)), true);
-                    string origin = rows["origin"].ToString();
+                    string origin = pcPeriod["origin"].ToString();
 
-                    string vehicleVIN = rows["vehicleVINNum"].ToString();
-                    string vehicleNum = rows["vehicleELD_IDNum"].ToString();
+                    string vehicleVIN = pcPeriod["vehicleVINNum"].ToString();
+                    string vehicleNum = pcPeriod["vehicleELD_IDNum"].ToString();
 
-                    string driverFirstName = rows["driver_First_Name"].ToString();
-                    string driverLastName = rows["driver_Last_Name"].ToString();
+                    string driverFirstName = pcPeriod["driver_First_Name"].ToString();
+                    string driverLastName = pcPeriod["driver_Last_Name"].ToString();
 
                     if (toSendEmail.Where(a => a.driver == _driverELD_ID).Select(a => a).ToList().Count() < 1)
                     {
@@ -442,15 +442,15 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 if (toSendEmail.Count > 0)
                 {
-                    foreach (toSendEmails rows2 in toSendEmail)
+                    foreach (toSendEmails notice in toSendEmail)
                     {
                         string textSubject_ = "Personal Conveyance";
-                        string textMessage_ = rows2.messagePart + " for '" + rows2.driverNotes + "'. Please call the office to make sure that this is not a violation.";
+                        string textMessage_ = notice.messagePart + " for '" + notice.driverNotes + "'. Please call the office to make sure that this is not a violation.";
 
                         newEmailsTextsToSend.Add(new emails.sendTextMessage.sendTextMessageParameters
                         {
                             textFrom = Helper.carrier.Item4.compSafetyEmail,
-                            id_number = rows2.driver_to_use,
+                            id_number = notice.driver_to_use,
                             dept = "Driver",
                             textSubject = textSubject_,
                             textMessage = textMessage_,
@@ -458,7 +458,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             sendingIsApproved = true,
                             thisEmailText = new emails.emailsSent
                             {
-                                staffID = rows2.driver_to_use,
+                                staffID = notice.driver_to_use,
                                 LoadNumber = null,
                                 sentFrom = Helper.carrier.Item4.compSafetyEmail,
                                 deptNumber = Dept.DRIVER_DOCUMENTS,
@@ -646,15 +646,15 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             if (toSendEmail.Count > 0)
             {
-                foreach (toSendEmails rows in toSendEmail)
+                foreach (toSendEmails notice in toSendEmail)
                 {
-                    string textSubject_ = rows.titleDept ?? "";
-                    string textMessage_ = rows.messagePart + ".";
+                    string textSubject_ = notice.titleDept ?? "";
+                    string textMessage_ = notice.messagePart + ".";
 
                     newEmailsTextsToSend.Add(new emails.sendTextMessage.sendTextMessageParameters
                     {
                         textFrom = Helper.carrier.Item4.compSafetyEmail,
-                        id_number = rows.driver_to_use,
+                        id_number = notice.driver_to_use,
                         dept = "Driver",
                         textSubject = textSubject_,
                         textMessage = textMessage_,
@@ -662,7 +662,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                         sendingIsApproved = true,
                         thisEmailText = new emails.emailsSent
                         {
-                            staffID = rows.driver_to_use,
+                            staffID = notice.driver_to_use,
                             LoadNumber = null,
                             sentFrom = Helper.carrier.Item4.compSafetyEmail,
                             deptNumber = Dept.DRIVER_DOCUMENTS,
@@ -743,66 +743,66 @@ namespace ELNEBEX.BusinessLogic.Safety
                     dt_Drivers = Helper.master_Drivers;
                 }
 
-                DataTable dt_Drivers2 = new System.Data.DataView(dt_Drivers, "EndDate IS NULL", "", DataViewRowState.CurrentRows).ToTable();
+                DataTable activeDrivers = new System.Data.DataView(dt_Drivers, "EndDate IS NULL", "", DataViewRowState.CurrentRows).ToTable();
 
                 if (logClass_logBooks_Get != null)
                 {
-                    foreach (DataRow rows in dt_Drivers2.AsEnumerable())
+                    foreach (DataRow driverRow in activeDrivers.AsEnumerable())
                     {
-                        string firstname = rows["FirstName"].ToString();
-                        string lastname = rows["LastName"].ToString();
-                        string eld_id = rows["ELD_DriverID_Number"].ToString();
-                        string eld_user_name = rows["ELD_UserName"].ToString();
-                        string email = rows["EmailAddress"].ToString();
+                        string firstname = driverRow["FirstName"].ToString();
+                        string lastname = driverRow["LastName"].ToString();
+                        string eld_id = driverRow["ELD_DriverID_Number"].ToString();
+                        string eld_user_name = driverRow["ELD_UserName"].ToString();
+                        string email = driverRow["EmailAddress"].ToString();
 
-                        string driverNumber_ = rows["DriverNumber"].ToString();
+                        string driverNumber_ = driverRow["DriverNumber"].ToString();
 
-                        List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> log_Data = logClass_logBooks_Get
+                        List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> driverLogs = logClass_logBooks_Get
                             .Cast<LogBooks.KeepTruckin.KeepTruckingAPI.Log>()
                             .Where(lg => lg.log.driver != null)
                             .Where(lg => !string.IsNullOrWhiteSpace(lg.log.driver.id.ToString()) && lg.log.driver.id.ToString() == eld_id)
                             .ToList();
 
-                        List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> log_Data2 = logClass_logBooks_Get
+                        List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> logsByUserName = logClass_logBooks_Get
                             .Cast<LogBooks.KeepTruckin.KeepTruckingAPI.Log>()
                             .Where(lg1 => lg1.log.driver != null)
                             .Where(lg1 => !string.IsNullOrWhiteSpace(lg1.log.driver.username) && lg1.log.driver.username.ToLower() == eld_user_name.ToLower())
                             .ToList();
 
-                        List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> log_Data3 = logClass_logBooks_Get
+                        List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> logsByEmail = logClass_logBooks_Get
                             .Cast<LogBooks.KeepTruckin.KeepTruckingAPI.Log>()
                             .Where(lg2 => lg2.log.driver != null)
                             .Where(lg2 => !string.IsNullOrWhiteSpace(lg2.log.driver.email) && lg2.log.driver.email.ToLower() == email.ToLower())
                             .ToList();
 
-                        if (log_Data2.Count > 0)
+                        if (logsByUserName.Count > 0)
                         {
-                            log_Data.AddRange(log_Data2.Where(l => !log_Data.Contains(l)).ToList());
+                            driverLogs.AddRange(logsByUserName.Where(l => !driverLogs.Contains(l)).ToList());
                         }
 
-                        if (log_Data3.Count > 0)
+                        if (logsByEmail.Count > 0)
                         {
-                            log_Data.AddRange(log_Data3.Where(l => !log_Data.Contains(l)).ToList());
+                            driverLogs.AddRange(logsByEmail.Where(l => !driverLogs.Contains(l)).ToList());
                         }
 
-                        if (log_Data.Count > 0)
+                        if (driverLogs.Count > 0)
                         {
-                            foreach (LogBooks.KeepTruckin.KeepTruckingAPI.Log logClass in log_Data)
+                            foreach (LogBooks.KeepTruckin.KeepTruckingAPI.Log logClass in driverLogs)
                             {
                                 string _driverELD_ID = logClass.log.driver.id.ToString();
 
                                 string driverfirstname = logClass.log.driver_first_name;
                                 string driverlastname = logClass.log.driver_last_name;
 
-                                string dateValue2 = logClass.log.date;
+                                string logDate = logClass.log.date;
                                 string docNum = logClass.log.shipping_docs != null ? logClass.log.shipping_docs : "";
 
                                 string previewShipping = new formats.spaceFormat("Shipping", 8).RetStringWithSpaces_PostStr + " | "
                                     + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                     + new formats.spaceFormat(" ", 12).RetStringWithSpaces_PostStr + " | "
-                                    + new formats.spaceFormat(DateTime.Parse(dateValue2).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                    + new formats.spaceFormat(DateTime.Parse(dateValue2).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
-                                    + new formats.spaceFormat(ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(dateValue2), DateTime.Parse(dateValue2)), 10).RetStringWithSpaces_PreStr + " | "
+                                    + new formats.spaceFormat(DateTime.Parse(logDate).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
+                                    + new formats.spaceFormat(DateTime.Parse(logDate).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
+                                    + new formats.spaceFormat(ELNEBEX.BusinessLogic.time_settings.time.get_duration_from_seconds_2(DateTime.Parse(logDate), DateTime.Parse(logDate)), 10).RetStringWithSpaces_PreStr + " | "
                                     + new formats.spaceFormat("Shipping Document Number: " + docNum, 85).RetStringWithSpaces_PostStr + " | "
                                     + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
@@ -821,7 +821,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                             {
                                                 try
                                                 {
-                                                    string preview2 = new formats.spaceFormat("Unload", 8).RetStringWithSpaces_PostStr + " | "
+                                                    string previewLine = new formats.spaceFormat("Unload", 8).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
@@ -830,9 +830,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                         + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
-                                                    if (!previewUnloads.Contains(preview2))
+                                                    if (!previewUnloads.Contains(previewLine))
                                                     {
-                                                        previewUnloads.Add(preview2);
+                                                        previewUnloads.Add(previewLine);
                                                     }
 
                                                     if (eventsStuff.eventt.type.ToLower() == "off_duty" || eventsStuff.eventt.type.ToLower() == "sleeper")
@@ -868,7 +868,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                             {
                                                 try
                                                 {
-                                                    string preview1 = new formats.spaceFormat("Load", 8).RetStringWithSpaces_PostStr + " | "
+                                                    string previewLine = new formats.spaceFormat("Load", 8).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
@@ -877,9 +877,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                         + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                         + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
-                                                    if (!previewLoadUnloads.Contains(preview1))
+                                                    if (!previewLoadUnloads.Contains(previewLine))
                                                     {
-                                                        previewLoadUnloads.Add(preview1);
+                                                        previewLoadUnloads.Add(previewLine);
                                                     }
 
                                                     string eventDate = DateTime.Parse(eventsStuff.eventt.start_time).ToString("yyyy-MM-dd");
@@ -974,7 +974,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                         {
                                             try
                                             {
-                                                string preview1 = new formats.spaceFormat("Fuel", 8).RetStringWithSpaces_PostStr + " | "
+                                                string previewLine = new formats.spaceFormat("Fuel", 8).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
@@ -983,9 +983,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                     + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
-                                                if (!previewFuels.Contains(preview1))
+                                                if (!previewFuels.Contains(previewLine))
                                                 {
-                                                    previewFuels.Add(preview1);
+                                                    previewFuels.Add(previewLine);
                                                 }
 
                                                 if (eventsStuff.eventt.type.ToLower() == "off_duty" || eventsStuff.eventt.type.ToLower() == "sleeper")
@@ -1022,7 +1022,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                         {
                                             try
                                             {
-                                                string preview1 = new formats.spaceFormat("Service", 8).RetStringWithSpaces_PostStr + " | "
+                                                string previewLine = new formats.spaceFormat("Service", 8).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(driverNumber_, 10).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(eventsStuff.eventt.type, 12).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(DateTime.Parse(eventsStuff.eventt.start_time).ToString("MM/dd/yyyy hh:mm tt"), 22).RetStringWithSpaces_PreStr + " | "
@@ -1031,9 +1031,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                                                     + new formats.spaceFormat(eventsStuff.eventt.location, 85).RetStringWithSpaces_PostStr + " | "
                                                     + new formats.spaceFormat(driverfirstname, 25).RetStringWithSpaces_PostStr;
 
-                                                if (!previewServices.Contains(preview1))
+                                                if (!previewServices.Contains(previewLine))
                                                 {
-                                                    previewServices.Add(preview1);
+                                                    previewServices.Add(previewLine);
                                                 }
 
                                                 if (eventsStuff.eventt.type.ToLower() == "off_duty" || eventsStuff.eventt.type.ToLower() == "sleeper")
@@ -1075,15 +1075,15 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             if (toSendEmail.Count > 0)
             {
-                foreach (toSendEmails rows in toSendEmail)
+                foreach (toSendEmails notice in toSendEmail)
                 {
-                    string textSubject_ = rows.titleDept ?? "";
-                    string textMessage_ = rows.messagePart + ".";
+                    string textSubject_ = notice.titleDept ?? "";
+                    string textMessage_ = notice.messagePart + ".";
 
                     newEmailsTextsToSend.Add(new emails.sendTextMessage.sendTextMessageParameters
                     {
                         textFrom = Helper.carrier.Item4.compSafetyEmail,
-                        id_number = rows.driver_to_use,
+                        id_number = notice.driver_to_use,
                         dept = "Driver",
                         textSubject = textSubject_,
                         textMessage = textMessage_,
@@ -1091,7 +1091,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                         sendingIsApproved = true,
                         thisEmailText = new emails.emailsSent
                         {
-                            staffID = rows.driver_to_use,
+                            staffID = notice.driver_to_use,
                             LoadNumber = null,
                             sentFrom = Helper.carrier.Item4.compSafetyEmail,
                             deptNumber = Dept.DRIVER_DOCUMENTS,
