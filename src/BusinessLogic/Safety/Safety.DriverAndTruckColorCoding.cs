@@ -323,7 +323,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             CodingCodes.Add(new ColorCoding { FieldName = "TrInsuredLiabilityThru", FieldColor = System.Drawing.Color.Red });
                         }
 
-                        if (string.IsNullOrWhiteSpace(TrTireSize?.ToString()))//>if false text red
+                        if (string.IsNullOrWhiteSpace(TrTireSize))//>if false text red
                         {
                             CodingCodes.Add(new ColorCoding { FieldName = "TrTireSize", FieldColor = System.Drawing.Color.Red });
                         }

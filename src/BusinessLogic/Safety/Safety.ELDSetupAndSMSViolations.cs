@@ -175,7 +175,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                 // before the first occurrence of the number. If that occurrence is within 100
                 // characters of the start, or the window runs past the end of the page, Substring
                 // throws. When the regex finds nothing, the result is the host alone.
-                string inspectionPath = Regex.Match(SAFER_OuterHtml.Substring(SAFER_OuterHtml.IndexOf(inspNumber) - 100, 130), @"(\/SMS\/Event\/Inspection\/)+[0-9]{5,}(.aspx)+").Value.ToString();
+                string inspectionPath = Regex.Match(SAFER_OuterHtml.Substring(SAFER_OuterHtml.IndexOf(inspNumber) - 100, 130), @"(\/SMS\/Event\/Inspection\/)+[0-9]{5,}(.aspx)+").Value;
                 url = string.Format("{0}{1}", Helper.publicSite("ai.fmcsa.dot.gov"), inspectionPath);
             }
             return url;
@@ -247,14 +247,14 @@ namespace ELNEBEX.BusinessLogic.Safety
                             {
                                 foreach (Match m in severityNumbers)
                                 {
-                                    severityWeight = severityWeight + int.Parse(m.Value.ToString());
+                                    severityWeight = severityWeight + int.Parse(m.Value);
                                 }
                             }
                             else
                             {
                                 foreach (Match m in oosNumbers)
                                 {
-                                    severityWeight = severityWeight + int.Parse(m.Value.ToString());
+                                    severityWeight = severityWeight + int.Parse(m.Value);
                                 }
                             }
                         }

@@ -209,7 +209,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                     // Only VINs from the trailer table are looked up, once each after grouping. If
                     // rows exist but no header is named "VIN", this throws and the outer catch
                     // returns the list as it stands.
-                    var VINList = trailerTable.AsEnumerable().GroupBy(a => a["VIN"].ToString()).Select(a => a.Key.ToString()).ToList();
+                    var VINList = trailerTable.AsEnumerable().GroupBy(a => a["VIN"].ToString()).Select(a => a.Key).ToList();
                     foreach (string vin in VINList)
                     {
                         // Each lookup is awaited before the next one starts, so adding to the list

@@ -139,35 +139,35 @@ namespace ELNEBEX.BusinessLogic.Safety
                             // This overwrites the caller's dot_number, and the overwritten value
                             // builds the profile URL below.
                             dot_number = (from Match dd in tDOT
-                                          select dd.Value.ToString()).FirstOrDefault().Replace("DOT Number:", "").Trim();
+                                          select dd.Value).FirstOrDefault().Replace("DOT Number:", "").Trim();
                             // Falls back to 0 when no "MC-" match exists or the match does not
                             // parse.
                             var MC_Number = int.TryParse((from Match dd in tMC
-                                                          select dd.Value.ToString())?.FirstOrDefault()?.Replace("MC-", ""), out var tmpMC_Number) ? tmpMC_Number : 0;
+                                                          select dd.Value)?.FirstOrDefault()?.Replace("MC-", ""), out var tmpMC_Number) ? tmpMC_Number : 0;
 
                             // Pads to at least six digits: 12345 becomes "012345", and 0 becomes
                             // "000000".
                             var MC_NUMBER = MC_Number.ToString("00000#");
                             var DOT_NUMBER = (from Match dd in tDOT
-                                              select dd.Value.ToString()).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
+                                              select dd.Value).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
                             var CUR_NAME = (from Match dd in tcurname
-                                            select dd.Value.ToString()).FirstOrDefault()?.Replace("Legal Name:", "").Trim();
+                                            select dd.Value).FirstOrDefault()?.Replace("Legal Name:", "").Trim();
                             var DBA_NAME = (from Match dd in tDBAname
-                                            select dd.Value.ToString()).FirstOrDefault()?.Replace("DBA Name:", "").Trim();
+                                            select dd.Value).FirstOrDefault()?.Replace("DBA Name:", "").Trim();
 
 
                             var PHYSICAL_ADDRESS = (from Match dd in tphysicaladdress
-                                                    select dd.Value.ToString()).FirstOrDefault()?.Replace("Physical Address:", "").Trim()
+                                                    select dd.Value).FirstOrDefault()?.Replace("Physical Address:", "").Trim()
                                                     .Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim();
                             var MAILING_ADDRESS = (from Match dd in tmailingaddress
-                                                   select dd.Value.ToString()).FirstOrDefault()?.Replace("Mailing Address:", "").Trim()
+                                                   select dd.Value).FirstOrDefault()?.Replace("Mailing Address:", "").Trim()
                                                   .Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " "); ;
                             var phone = (from Match dd in tcurphone
-                                         select dd.Value.ToString()).FirstOrDefault()?.Replace("Phone:", "").Trim();
+                                         select dd.Value).FirstOrDefault()?.Replace("Phone:", "").Trim();
                             var TRUCKS = (from Match dd in tcurtrucks
-                                          select dd.Value.ToString()).FirstOrDefault()?.Replace("Power Units:", "").Trim();
+                                          select dd.Value).FirstOrDefault()?.Replace("Power Units:", "").Trim();
                             var DRIVERS = (from Match dd in tcurdrivers
-                                           select dd.Value.ToString()).FirstOrDefault()?.Replace("Drivers:", "").Trim();
+                                           select dd.Value).FirstOrDefault()?.Replace("Drivers:", "").Trim();
 
                             CarrierFoundInfo = $"MC: {MC_NUMBER} DOT: {DOT_NUMBER} Trucks: {TRUCKS} Drivers: {DRIVERS}" +
                                 $"\nPhone: {phone}\nCarrier: {CUR_NAME}  DBA Name: {DBA_NAME}\nPhysical Address: {PHYSICAL_ADDRESS} " +
@@ -265,8 +265,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             listItems.Add(lstArray[indexToAdd]);
                         }
 
-                        var obj = listItems.ToArray();
-                        dtAfter.Rows.Add(obj);
+                        dtAfter.Rows.Add(listItems.ToArray());
                     }
 
                     // A table counts as the inspection list only when all five of these headers
@@ -305,7 +304,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                 int numberIndex = headerRow.ToList().IndexOf(inspectionListHeaders[1]);
                                 inspectionDate = itm[dateIndex].ToString();
                                 inspectionNumber = itm[numberIndex].ToString();
-                                var profileHtml = doc.DocumentNode.OuterHtml.ToString();
+                                var profileHtml = doc.DocumentNode.OuterHtml;
                                 int linkStart = Math.Max(0, profileHtml.IndexOf(inspectionNumber) - 100);
                                 var inspectionLink = profileHtml.IndexOf(inspectionNumber) < 0 ? "" : Regex.Match(profileHtml.Substring(linkStart, Math.Min(130, profileHtml.Length - linkStart)), @"(/SMS/Event/Inspection/)+[0-9]{5,}(.aspx)+").Value.ToString();
                             }

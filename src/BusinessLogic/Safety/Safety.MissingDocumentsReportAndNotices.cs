@@ -242,7 +242,7 @@ Latest_Violation,Latest Violation,80".Split(new string[] { "\r\n" }, StringSplit
             // Only drivers with a null EndDate are checked. Orange means the field expires within
             // 30 days and Red means it has expired; other colours are ignored. If a field has no
             // matching header, its display name is null.
-            var driverCodes = all_drivers.Where(sd => sd.EndDate == null).Cast<SafetyDrivers>()
+            var driverCodes = all_drivers.Where(sd => sd.EndDate == null)
                 .SelectMany(sd => sd.ColorCodes, (sd, fld) => new { sd, fld })
                 .Where(a => a.fld.FieldColor == Color.Orange || a.fld.FieldColor == Color.Red)
                 .Where(a => !FieldsToExclude.Contains(a.fld.FieldName))
@@ -256,7 +256,7 @@ Latest_Violation,Latest Violation,80".Split(new string[] { "\r\n" }, StringSplit
 
             // Trucks follow the same rules as drivers, using TrEndDate to decide which trucks are
             // active.
-            var trucksCodes = all_trucks.Where(sd => sd.TrEndDate == null).Cast<SafetyTrucks>()
+            var trucksCodes = all_trucks.Where(sd => sd.TrEndDate == null)
                 .SelectMany(sd => sd.ColorCodes, (sd, fld) => new { sd, fld })
                 .Where(a => a.fld.FieldColor == Color.Orange || a.fld.FieldColor == Color.Red)
                 .Where(a => !FieldsToExclude.Contains(a.fld.FieldName))

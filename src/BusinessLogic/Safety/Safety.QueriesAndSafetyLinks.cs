@@ -134,7 +134,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                     // Unlike the vehicle path, this first parse is not wrapped in try, so
                     // malformed JSON throws to the caller. Only the quoted key "event" is renamed
                     // to "eventt".
-                    userList = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(eventJsonKey,eventtJsonKey));
+                    userList = JsonConvert.DeserializeObject<Users_Get>(response.Replace(eventJsonKey,eventtJsonKey));
                     var pageList = userList;
                     
                     if (pageList?.users != null)
@@ -159,7 +159,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                 // Later pages apply the same "event" rename used on page 1.
                                 // A failed parse leaves pageList on the previous
                                 // page, whose users are then added again.
-                                pageList = JsonConvert.DeserializeObject<Users_Get>(response.ToString().Replace(eventJsonKey, eventtJsonKey));
+                                pageList = JsonConvert.DeserializeObject<Users_Get>(response.Replace(eventJsonKey, eventtJsonKey));
                             }
                             catch
                             { 

@@ -153,8 +153,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                             // API branch, which keeps only trucks that have an ELD device id.
                             addUpdateTrucksFromELD = truckCSVDataTable.AsEnumerable().Where(tr => !string.IsNullOrWhiteSpace(tr["Vehicle Gateway SN"].ToString()))
                               .Select(tr => new { tr, driverNameList = Regex.Matches(tr["Current Driver Name"].ToString() ?? "", @"[a-zA-Z]{2,}") })
-                              .Select(a => new { a, firstName = a.driverNameList.Count > 0 ? a.driverNameList[0].Value.ToString().ToUpper() : null })
-                              .Select(a => new { a, lastName = a.a.driverNameList.Count > 1 ? a.a.driverNameList[1].Value.ToString().ToUpper() : null })
+                              .Select(a => new { a, firstName = a.driverNameList.Count > 0 ? a.driverNameList[0].Value.ToUpper() : null })
+                              .Select(a => new { a, lastName = a.a.driverNameList.Count > 1 ? a.a.driverNameList[1].Value.ToUpper() : null })
                               .Select(a => new TrucksFromELD
                               {
                                   ELDTruckID = -1,
@@ -202,8 +202,8 @@ namespace ELNEBEX.BusinessLogic.Safety
                             .Select(tr => new { tr, lastActiveDate = DateTime.TryParse(tr["Last Activity"].ToString() ?? "2000-01-01", out DateTime d) ? d : DateTime.MinValue })
                             .Where(a => a.lastActiveDate > DateTime.Today.AddMonths(-2)) // only add those drivers that have been active in the last two months
                             .Select(a => new { a, driverList = Regex.Matches(a.tr["Driver"].ToString() ?? "C", @"[a-zA-Z]{2,}") })
-                            .Select(a => new { a, firstName = a.driverList.Count > 0 ? a.driverList[0].Value.ToString().ToUpper() : null })
-                            .Select(a => new { a, lastName = a.a.driverList.Count > 1 ? a.a.driverList[1].Value.ToString().ToUpper() : null })
+                            .Select(a => new { a, firstName = a.driverList.Count > 0 ? a.driverList[0].Value.ToUpper() : null })
+                            .Select(a => new { a, lastName = a.a.driverList.Count > 1 ? a.a.driverList[1].Value.ToUpper() : null })
                             .Select(a => new DriversFromELD
                             {
                                 ELDDriverID = -1,

@@ -245,7 +245,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                             });
                         }
 
-                        if (string.IsNullOrWhiteSpace(TrailTireSize?.ToString()))
+                        if (string.IsNullOrWhiteSpace(TrailTireSize))
                         {
                             ColorCodes.Add(new ColorCoding()
                             {

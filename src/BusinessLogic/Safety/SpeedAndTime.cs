@@ -407,7 +407,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
                 foreach (DataRow pcPeriod in pcPeriods)
                 {
-                    string durationStr = Regex.Match(pcPeriod["duration"].ToString(), @"[0-9]+").Value.ToString();
+                    string durationStr = Regex.Match(pcPeriod["duration"].ToString(), @"[0-9]+").Value;
 
                     string _driverELD_ID = pcPeriod["driverELD_IDNum"].ToString();
                     string driverNotes = pcPeriod["notes"].ToString();
@@ -758,19 +758,16 @@ namespace ELNEBEX.BusinessLogic.Safety
                         string driverNumber_ = driverRow["DriverNumber"].ToString();
 
                         List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> driverLogs = logClass_logBooks_Get
-                            .Cast<LogBooks.KeepTruckin.KeepTruckingAPI.Log>()
                             .Where(lg => lg.log.driver != null)
                             .Where(lg => !string.IsNullOrWhiteSpace(lg.log.driver.id.ToString()) && lg.log.driver.id.ToString() == eld_id)
                             .ToList();
 
                         List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> logsByUserName = logClass_logBooks_Get
-                            .Cast<LogBooks.KeepTruckin.KeepTruckingAPI.Log>()
                             .Where(lg1 => lg1.log.driver != null)
                             .Where(lg1 => !string.IsNullOrWhiteSpace(lg1.log.driver.username) && lg1.log.driver.username.ToLower() == eld_user_name.ToLower())
                             .ToList();
 
                         List<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Log> logsByEmail = logClass_logBooks_Get
-                            .Cast<LogBooks.KeepTruckin.KeepTruckingAPI.Log>()
                             .Where(lg2 => lg2.log.driver != null)
                             .Where(lg2 => !string.IsNullOrWhiteSpace(lg2.log.driver.email) && lg2.log.driver.email.ToLower() == email.ToLower())
                             .ToList();

@@ -131,8 +131,7 @@ namespace ELNEBEX.BusinessLogic.Safety
 
             foreach (DataTable dt in ds.Tables)
             {
-                string TableName = dt.TableName;
-                ManageDocuments.saveAsExcel(dt, TableName, outputFolder);
+                ManageDocuments.saveAsExcel(dt, dt.TableName, outputFolder);
             }
 
             List<string> allSafetyLstReports = new List<string>();
