@@ -23,21 +23,21 @@ namespace ELNEBEX.BusinessLogic.emails
         {
             get
             {
-                string missins_ = "";
+                string missingItems = "";
                 string domain_ = "";
                 if (string.IsNullOrWhiteSpace(email))
                 {
-                    missins_ += $"Email Address\n";
+                    missingItems += $"Email Address\n";
                 }
                 // Matches anywhere in the string and needs no dot after the domain, so "ab@cd"
                 // passes; a null email is tested as empty.
                 if (!Regex.IsMatch(email ?? "", (@"[a-zA-Z0-9\.\-]{2,}\@[a-zA-Z0-9]{2,}")))
                 {
-                    missins_ += $"Email address should be in the format e.g. email@email.com\n";
+                    missingItems += $"Email address should be in the format e.g. email@email.com\n";
                 }
                 if (string.IsNullOrWhiteSpace(emailCredentials))
                 {
-                    missins_ += $"Email Password\n";
+                    missingItems += $"Email Password\n";
                 }
                 if (string.IsNullOrWhiteSpace(emailDomain))
                 {
@@ -50,22 +50,22 @@ namespace ELNEBEX.BusinessLogic.emails
                 {
                     if (string.IsNullOrWhiteSpace(emailIncomingSMTP))
                     {
-                        missins_ += $"Incoming mail server\n";
+                        missingItems += $"Incoming mail server\n";
                     }
                     if (string.IsNullOrWhiteSpace(emailOutgoingSMTP))
                     {
-                        missins_ += $"Outgoing mail server (SMTP)\n";
+                        missingItems += $"Outgoing mail server (SMTP)\n";
                     }
                     if (string.IsNullOrWhiteSpace(emailIncomingPort))
                     {
-                        missins_ += $"Incoming server Port\n";
+                        missingItems += $"Incoming server Port\n";
                     }
                     if (string.IsNullOrWhiteSpace(emailOutgoingPort))
                     {
-                        missins_ += $"Outgoing server Port\n";
+                        missingItems += $"Outgoing server Port\n";
                     }
                 }
-                return missins_;
+                return missingItems;
             }
         }
 

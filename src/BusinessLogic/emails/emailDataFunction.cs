@@ -158,19 +158,19 @@ namespace ELNEBEX.BusinessLogic.emails
         /// Records the driver's web link the first time a load is sent, then sends through Gmail or
         /// Outlook. It always returns "Done", including when the load is not found.
         /// </summary>
-        public static string sendLoadToDriver(string loadNumberr, string emailFrom, string useOutlookOrGmailOrOther = "", string gmailPword = "")
+        public static string sendLoadToDriver(string loadNumber, string emailFrom, string useOutlookOrGmailOrOther = "", string gmailPword = "")
         {
-            DataTable master_Loads = getData.get_dt("SELECT * FROM tblLoads1 WHERE LoadThisCo = '" + sqlEsc(Helper.carrier.MC) + "' AND LoadNumber = '" + sqlEsc(loadNumberr) + "'");
+            DataTable master_Loads = getData.get_dt("SELECT * FROM tblLoads1 WHERE LoadThisCo = '" + sqlEsc(Helper.carrier.MC) + "' AND LoadNumber = '" + sqlEsc(loadNumber) + "'");
             DataTable master_Drivers = Helper.master_Drivers;
 
             // DataTable.Select has its own filter syntax, so quotes are doubled here rather than
             // escaped the MySQL way.
-            DataRow[] dtr_search = master_Loads.Select("LoadNumber = '" + (loadNumberr ?? "").Replace("'", "''") + "'");
+            DataRow[] dtr_search = master_Loads.Select("LoadNumber = '" + (loadNumber ?? "").Replace("'", "''") + "'");
 
             if (dtr_search.Count() > 0)
             {
 
-                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.MC) + "' AND load_number = '" + sqlEsc(loadNumberr) + "' ORDER BY EmailAppDataLinkID DESC");
+                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.MC) + "' AND load_number = '" + sqlEsc(loadNumber) + "' ORDER BY EmailAppDataLinkID DESC");
 
                 sendLoadInfo loadInfo = new sendLoadInfo(dtr_search[0], master_Drivers, emailFrom);
                 // Missing data only shows an alert in manual mode. In auto-send mode the code
@@ -239,16 +239,16 @@ namespace ELNEBEX.BusinessLogic.emails
         /// Same link bookkeeping as sendLoadToDriver, but it reads the cached Helper.master_Loads
         /// and sends nothing. Missing info is ignored silently.
         /// </summary>
-        public static string sendTextLoadToDriver(string loadNumberr, string emailFrom)
+        public static string sendTextLoadToDriver(string loadNumber, string emailFrom)
         {
             DataTable master_Loads = Helper.master_Loads; ;
             DataTable master_Drivers = Helper.master_Drivers;
 
-            DataRow[] dtr_search = master_Loads.Select("LoadNumber = '" + (loadNumberr ?? "").Replace("'", "''") + "'");
+            DataRow[] dtr_search = master_Loads.Select("LoadNumber = '" + (loadNumber ?? "").Replace("'", "''") + "'");
 
             if (dtr_search.Count() > 0)
             {
-                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.MC) + "' AND load_number = '" + sqlEsc(loadNumberr) + "' ORDER BY EmailAppDataLinkID DESC");
+                DataTable sentLinks = getData.get_dt("SELECT * FROM tblEmailAppDataLink WHERE mc_number = '" + sqlEsc(Helper.carrier.MC) + "' AND load_number = '" + sqlEsc(loadNumber) + "' ORDER BY EmailAppDataLinkID DESC");
 
 
                 sendLoadInfo loadInfo = new sendLoadInfo(dtr_search[0], master_Drivers, "");
@@ -290,18 +290,17 @@ namespace ELNEBEX.BusinessLogic.emails
 
         /// <summary>
         /// Groups the files into several "Factoring Statement" emails so that each stays under the
-        /// size limit, then sends them all through Outlook. The limit is 10485760 bytes (10 MB),
-        /// even though the variable is named for thirty.
+        /// size limit, then sends them all through Outlook. The limit is 10485760 bytes (10 MB).
         /// </summary>
         public static string sendEmailsWithDocumentSizeConsideration(List<string> emailPackageFinal, string emailFrom, string email_To, string email_Body)
         {
             string emailError = "";
 
             long totalFileSize = 0;
-            long thirtyMegaBytes = 10485760; // Have to keep trimming down the size of the emails to send because of Server error 
+            long tenMegaBytes = 10485760; // Have to keep trimming down the size of the emails to send because of Server error 
 
             List<string> attachment_List = new List<string>();
-            int flag = 0;
+            int fileCount = 0;
 
             List<string> big_File_List = new List<string>();
 
@@ -325,12 +324,12 @@ namespace ELNEBEX.BusinessLogic.emails
             {
                 // The running total resets only after it has gone past the limit, at the start of
                 // the next file.
-                if (totalFileSize > thirtyMegaBytes)
+                if (totalFileSize > tenMegaBytes)
                 {
                     totalFileSize = 0;
                 }
 
-                flag++;
+                fileCount++;
 
                 FileInfo file_info = new FileInfo(checkFile);
                 long thisPDFdoc_Size = file_info.Length;
@@ -340,7 +339,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
                 // Files at or above the limit are listed for reporting, but they are still
                 // attached.
-                if (thisPDFdoc_Size >= thirtyMegaBytes)
+                if (thisPDFdoc_Size >= tenMegaBytes)
                 {
                     string file_Name = new FileInfo(checkFile).Name.Replace(new FileInfo(checkFile).Extension, "");
                     string[] spl_Name = file_Name.Split(' ');
@@ -357,15 +356,15 @@ namespace ELNEBEX.BusinessLogic.emails
                     big_File_List.Add(String.Format("File Size: {0} MB -  {1}", Math.Round(Double.Parse((thisPDFdoc_Size / 1024 / 1024).ToString()), 2), file_Name));
                 }
 
-                // flag counts files from 1, so the last file always falls to one of the two
+                // fileCount counts files from 1, so the last file always falls to one of the two
                 // branches below, which also emit the final email.
-                if (totalFileSize + thisPDFdoc_Size < thirtyMegaBytes && flag < emailPackageFinal.Count)
+                if (totalFileSize + thisPDFdoc_Size < tenMegaBytes && fileCount < emailPackageFinal.Count)
                 {
                     attachment_List.Add(checkFile);
                     totalFileSize += thisPDFdoc_Size;
 
                 }
-                else if (flag < emailPackageFinal.Count)
+                else if (fileCount < emailPackageFinal.Count)
                 {
                     emailData.Add(factoringStatement());
 
@@ -373,7 +372,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
                     attachment_List = new List<string>() { checkFile };
                 }
-                else if(totalFileSize != thisPDFdoc_Size && totalFileSize + thisPDFdoc_Size < thirtyMegaBytes)
+                else if(totalFileSize != thisPDFdoc_Size && totalFileSize + thisPDFdoc_Size < tenMegaBytes)
                 {
                     attachment_List.Add(checkFile);
 
@@ -443,7 +442,7 @@ namespace ELNEBEX.BusinessLogic.emails
             List<string> emailNotSentList = new List<string>();
             int email_No = 0;
 
-            string x_email_No = "";
+            string emailNumberSuffix = "";
             try
             {
                 var usedEmailToSend = emailsList[0].email_FromAcc;
@@ -456,19 +455,19 @@ namespace ELNEBEX.BusinessLogic.emails
             foreach (emailDataFunction emailData in emailsList)
             {
                 email_No++;
-                x_email_No = "";
+                emailNumberSuffix = "";
                 // "Email N of M" is added only for factoring batches that have more than one
                 // message.
                 if (emailsList.Count > 1 && emailData.email_Subject.Contains("Factoring Statement"))
                 {
-                    x_email_No = $" - Email {email_No} of {emailsList.Count}";
+                    emailNumberSuffix = $" - Email {email_No} of {emailsList.Count}";
                 }
 
                 string emailSender = emailData.email_FromAcc;
                 string emailReceiver = emailData.email_To;
                 string emailCC = emailData.email_CC;
                 string emailBCC = emailData.email_BCC;
-                string emailSubject = emailData.email_Subject + x_email_No;
+                string emailSubject = emailData.email_Subject + emailNumberSuffix;
                 string emailBody = emailData.email_BodyText;
                 string[] emailAttachments = emailData.email_docsToAttach;
                 string dispOrSend = emailData.display_or_send;//display or send
@@ -574,7 +573,7 @@ namespace ELNEBEX.BusinessLogic.emails
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Emailer Function");
-                    emailNotSentList.Add("Email: " + emailData.email_To + ", Subject: " + emailData.email_Subject + x_email_No);
+                    emailNotSentList.Add("Email: " + emailData.email_To + ", Subject: " + emailData.email_Subject + emailNumberSuffix);
                 }
 
             }

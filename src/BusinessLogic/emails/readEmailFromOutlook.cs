@@ -47,7 +47,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 			//which are not setup
 			List<string> outLookNotSetup = new List<string>();
-			List<string> outLookNotSetup2 = new List<string>();
+			List<string> outLookSetup = new List<string>();
 
 			List<outlookStatus> outlookStatuses = new List<outlookStatus>();
 
@@ -63,7 +63,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 					if (cInboxItemCount > 0)
 					{
-						outLookNotSetup2.Add(item.DisplayName.ToLower());
+						outLookSetup.Add(item.DisplayName.ToLower());
 
 						outlookStatuses.Add(new outlookStatus()
 						{
@@ -94,16 +94,16 @@ namespace ELNEBEX.BusinessLogic.emails
 
 			foreach (string email in outlookEmailAddresses)
 			{
-				if (!outLookNotSetup2.Contains(email))
+				if (!outLookSetup.Contains(email))
 				{
 					outLookNotSetup.Add(email);
 				}
 			}
 
-			string emailsSetup = string.Format("OutLook Setup\n\nEMAILS SETUP: \n{0}\n\nEMAILS NOT SETUP: \n{1}", string.Join("\n", outLookNotSetup2), string.Join("\n", outLookNotSetup));
+			string emailsSetup = string.Format("OutLook Setup\n\nEMAILS SETUP: \n{0}\n\nEMAILS NOT SETUP: \n{1}", string.Join("\n", outLookSetup), string.Join("\n", outLookNotSetup));
 
 			string notSetup = string.Join("\n", outLookNotSetup);
-			string setup = string.Join("\n", outLookNotSetup2);
+			string setup = string.Join("\n", outLookSetup);
 
 			List<string> results = new List<string>();
 
@@ -275,8 +275,8 @@ namespace ELNEBEX.BusinessLogic.emails
 							var items = cInbox.Items;
 
 							int cInboxItemCount = items.Count;
-							DateTime begDt_ = new DateTime();
-							bool isDateSet_ = DateTime.TryParse(oldest_email_date_to_check, out begDt_);
+							DateTime oldestDate = new DateTime();
+							bool isDateSet_ = DateTime.TryParse(oldest_email_date_to_check, out oldestDate);
 
 							int getEmailCount = cInboxItemCount - 1;
 
@@ -297,7 +297,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 										try
 										{
-											if (m.ReceivedTime > begDt_)
+											if (m.ReceivedTime > oldestDate)
 											{
 												emailsToProcess_.Add(m);
 											}
@@ -345,7 +345,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 									DateTime sentOn = oMsg.SentOn;
 
-									if (goNext && oMsg.ReceivedTime > begDt_)
+									if (goNext && oMsg.ReceivedTime > oldestDate)
 									{
 										List<string> subjectKeyWordFound = email_subject_contains_1.Cast<string>().
 											Where(keyWord => oMsg.Subject != null).
@@ -353,9 +353,9 @@ namespace ELNEBEX.BusinessLogic.emails
 
 										if (oMsg.Attachments.Count > 0 && subjectKeyWordFound.Count > 0)
 										{
-											for (int j1 = 1; j1 <= (oMsg.Attachments.Count > 5 ? 5 : oMsg.Attachments.Count); j1++)
+											for (int attachmentIndex = 1; attachmentIndex <= (oMsg.Attachments.Count > 5 ? 5 : oMsg.Attachments.Count); attachmentIndex++)
 											{
-												if (oMsg.Attachments[j1].FileName.ToLower().Contains(".pdf"))
+												if (oMsg.Attachments[attachmentIndex].FileName.ToLower().Contains(".pdf"))
 												{
 													try
 													{
@@ -364,7 +364,7 @@ namespace ELNEBEX.BusinessLogic.emails
 															Directory.CreateDirectory(downloadedAttachment_Path);
 														}
 
-														string attachmentPath = downloadedAttachment_Path + Path.GetFileName(oMsg.Attachments[j1].FileName);
+														string attachmentPath = downloadedAttachment_Path + Path.GetFileName(oMsg.Attachments[attachmentIndex].FileName);
 														if (File.Exists(attachmentPath))
 														{
 															try
@@ -379,7 +379,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 														if (!File.Exists(attachmentPath))
 														{
-															oMsg.Attachments[j1].SaveAsFile(attachmentPath);
+															oMsg.Attachments[attachmentIndex].SaveAsFile(attachmentPath);
 
 															string emailBody = "";
 
@@ -405,7 +405,7 @@ namespace ELNEBEX.BusinessLogic.emails
 															}
 
 															string document_data = "receiver:" + receiverAddress + "|sender:" + (oMsg.SenderEmailAddress.ToString())
-																   + "|fileName:" + oMsg.Attachments[j1].FileName + "|subject:" + oMsg.Subject.ToString()
+																   + "|fileName:" + oMsg.Attachments[attachmentIndex].FileName + "|subject:" + oMsg.Subject.ToString()
 																   + "|received:" + (DateTime.Parse(oMsg.ReceivedTime.ToString()).ToString("MM/dd/yyyy HH:mm:ss"))
 																   + "|emailBody:" + emailBody + "|senderName:" + oMsg.SenderName.ToString();
 
@@ -415,13 +415,13 @@ namespace ELNEBEX.BusinessLogic.emails
 															}
 
 
-															string document_title_bol_lumper_find = string.Join("|", emailAttachmentsSaved.emailDocument_BOL_SubjectKeyWords.ToArray());
-															MatchCollection document_title_bol_lumper_find_match = Regex.Matches(emailSubject, @"(" + document_title_bol_lumper_find + ")+", RegexOptions.IgnoreCase);
+															string document_title_bol_find = string.Join("|", emailAttachmentsSaved.emailDocument_BOL_SubjectKeyWords.ToArray());
+															MatchCollection document_title_bol_find_match = Regex.Matches(emailSubject, @"(" + document_title_bol_find + ")+", RegexOptions.IgnoreCase);
 
 															string document_title_lumper_find = string.Join("|", emailAttachmentsSaved.emailDocument_Lumper_SubjectKeyWords.ToArray());
 															MatchCollection document_title_lumper_find_match = Regex.Matches(emailSubject, @"(" + document_title_lumper_find + ")+", RegexOptions.IgnoreCase);
 
-															if (document_title_bol_lumper_find_match.Count > 0)
+															if (document_title_bol_find_match.Count > 0)
 															{
 																doc_title_BOL = "BOL";
 															}
@@ -696,7 +696,7 @@ Thank you.
 
 		public static long updateLastCheckedEmailData(List<emailsChecked> emailsCheckedDuringThisSession)
 		{
-			long n = -1;
+			long affectedRows = -1;
 
 			List<string> uniqueEmailsChecked = (from a in emailsCheckedDuringThisSession
 												select a.CarrierEmailAddress).GroupBy(a => a).Select(a => a.Key).ToList();
@@ -724,7 +724,7 @@ Thank you.
 					{
 						string dbData = "INSERT IGNORE INTO tblAutoEmailTracker (AutoEmailTrackerID,CarrierEmailAddress,EmailBody,EmailTime,EmailAttachment,ClientEmailAddress,EmailDept,submittedBy,MC_Number) VALUES(NULL,@CarrierEmailAddress,@EmailBody,@EmailTime,@EmailAttachment,@ClientEmailAddress,@EmailDept,@submittedBy,@MC_Number)";
 
-						n = cn.Execute(dbData, new
+						affectedRows = cn.Execute(dbData, new
 						{
 							CarrierEmailAddress = ec.CarrierEmailAddress,
 							EmailBody = ec.EmailBody,
@@ -739,7 +739,7 @@ Thank you.
 				}
 			}
 
-			return n;
+			return affectedRows;
 		}
 
 		public static List<files_downloaded> getEmailsSentToDriversWithPDF_RateCon(List<string> outlookEmailAddresses, string last_date_checked)
@@ -747,7 +747,7 @@ Thank you.
 			List<emailsChecked> last_Checked_Emails = getLastCheckedEmailData();
 			List<emailsChecked> emailsCheckedDuringThisSession = new List<emailsChecked>();
 
-			DataTable dtDrivers2 = Helper.master_Drivers;
+			DataTable dtDrivers = Helper.master_Drivers;
 			string saveFolderPath = Helper.doc_Destination + "/1001/1001/RateCon/";
 
 			Helper.fromOutlookSentRateConFolder = saveFolderPath;
@@ -792,7 +792,7 @@ Thank you.
 			var lines2 = File.ReadAllLines(fromOutlookSentRateConFile_Processed);
 
 			//then read the file contents
-			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers2.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
+			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
 														 .Where(dr => DateTime.Parse(format.dateFormat_to_db(dr["EndDate"].ToString())) < new DateTime(2020, 1, 1))
 														 select dr["EmailAddress"].ToString().ToLower()).ToList();
 
@@ -878,27 +878,27 @@ Thank you.
 								{
 									MailItem oMsg = m;
 
-									string senderEmailAddress = oMsg.To;
+									string driverEmailAddress = oMsg.To;
 									foreach (string recipient in oMsg.To.Split(';'))
 									{
 										if (allSentToDriverEmailsOutlook.Contains(recipient.Trim().ToLower()))
 										{
-											senderEmailAddress = recipient.Trim();
+											driverEmailAddress = recipient.Trim();
 											break;
 										}
 									}
 
-									if (allSentToDriverEmailsOutlook.Contains(senderEmailAddress.ToLower()) && oMsg.Attachments.Count > 0)
+									if (allSentToDriverEmailsOutlook.Contains(driverEmailAddress.ToLower()) && oMsg.Attachments.Count > 0)
 									{
-										for (int j1 = 1; j1 <= (oMsg.Attachments.Count > 5 ? 5 : oMsg.Attachments.Count); j1++)
+										for (int attachmentIndex = 1; attachmentIndex <= (oMsg.Attachments.Count > 5 ? 5 : oMsg.Attachments.Count); attachmentIndex++)
 										{
 											lines = File.ReadAllLines(fromOutlookSentRateConFile);
 
-											if (oMsg.Attachments[j1].FileName.ToLower().Contains(".pdf"))
+											if (oMsg.Attachments[attachmentIndex].FileName.ToLower().Contains(".pdf"))
 											{
 												string driverNumber = "";
 
-												DataRow dr = dtDrivers2.AsEnumerable().Where(a => a["EmailAddress"].ToString().ToLower() == senderEmailAddress.ToLower()).FirstOrDefault();
+												DataRow dr = dtDrivers.AsEnumerable().Where(a => a["EmailAddress"].ToString().ToLower() == driverEmailAddress.ToLower()).FirstOrDefault();
 												if (dr != null)
 												{
 													driverNumber = dr["DriverNumber"].ToString();
@@ -911,7 +911,7 @@ Thank you.
 														Directory.CreateDirectory(saveFolderPath);
 													}
 
-													string attachmentPath = saveFolderPath + (!string.IsNullOrWhiteSpace(driverNumber) ? "Dri" + driverNumber + "veR-" : "") + Path.GetFileName(oMsg.Attachments[j1].FileName);
+													string attachmentPath = saveFolderPath + (!string.IsNullOrWhiteSpace(driverNumber) ? "Dri" + driverNumber + "veR-" : "") + Path.GetFileName(oMsg.Attachments[attachmentIndex].FileName);
 													if (File.Exists(attachmentPath))
 													{
 														try
@@ -927,11 +927,11 @@ Thank you.
 													//receivedOn|received from|received to|filename
 													//sentOn
 													//check to see if we have seen this document
-													string document_data = "sentOn:" + oMsg.SentOn.ToString("yyyyMMddHHmmss") + "|sentFrom:" + outlookEmailAddress + "|sentTo:" + oMsg.To + "|file:" + oMsg.Attachments[j1].FileName;
+													string document_data = "sentOn:" + oMsg.SentOn.ToString("yyyyMMddHHmmss") + "|sentFrom:" + outlookEmailAddress + "|sentTo:" + oMsg.To + "|file:" + oMsg.Attachments[attachmentIndex].FileName;
 
 													if (!File.Exists(attachmentPath))
 													{
-														oMsg.Attachments[j1].SaveAsFile(attachmentPath);
+														oMsg.Attachments[attachmentIndex].SaveAsFile(attachmentPath);
 
 														//save data
 														if (last_date_checked_ < oMsg.SentOn)
@@ -940,7 +940,7 @@ Thank you.
 															{
 																AttachmentFileName = document_data,
 																SavedFileName = attachmentPath,
-																EmailAddress = senderEmailAddress.ToLower(),
+																EmailAddress = driverEmailAddress.ToLower(),
 																FileSourceFrom = "RateConSentToDriver"
 															});
 
@@ -948,7 +948,7 @@ Thank you.
 															{
 																CarrierEmailAddress = outlookEmailAddress,
 																ClientEmailAddress = oMsg.To,
-																EmailAttachment = oMsg.Attachments[j1].FileName,
+																EmailAttachment = oMsg.Attachments[attachmentIndex].FileName,
 																EmailTime = oMsg.SentOn,
 																EmailBody = oMsg.Body,
 																EmailDept = "Emailed Rate Con Outbound",
@@ -1003,8 +1003,8 @@ Thank you.
 			List<emailsChecked> last_Checked_Emails = getLastCheckedEmailData();
 			List<emailsChecked> emailsCheckedDuringThisSession = new List<emailsChecked>();
 
-			DataTable dtDrivers2 = Helper.master_Drivers;
-			DataTable dtDispatchers12 = Helper.master_Dispatchers;
+			DataTable dtDrivers = Helper.master_Drivers;
+			DataTable dtDispatchers = Helper.master_Dispatchers;
 			string saveFolderPath = Helper.doc_Destination + "/1001/1001/RateCon/";
 			Helper.fromOutlookSentRateConFolder = saveFolderPath;
 			Helper.fromOutlookInboxBOLFolder = Helper.doc_Destination + "/1001/1001/BOL/";
@@ -1048,12 +1048,12 @@ Thank you.
 			var lines2 = File.ReadAllLines(fromOutlookInboxBOLFile_Processed);
 
 			//then read the file contents
-			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers2.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
+			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
 														 .Where(dr => DateTime.Parse(format.dateFormat_to_db(dr["EndDate"].ToString())) < new DateTime(2020, 1, 1))
 														 select dr["EmailAddress"].ToString().ToLower()).ToList();
 
 
-			List<string> NotificationsEmail = (from DataRow dr in dtDispatchers12.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["sEndDate"].ToString()))
+			List<string> NotificationsEmail = (from DataRow dr in dtDispatchers.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["sEndDate"].ToString()))
 											 .Where(dr => DateTime.Parse(format.dateFormat_to_db(dr["sEndDate"].ToString())) < new DateTime(2020, 1, 1))
 											 select dr["sEmailAddress"].ToString().ToLower()).ToList();
 
@@ -1146,15 +1146,15 @@ Thank you.
 
 									if ((allSentToDriverEmailsOutlook.Contains(senderEmailAddress) || NotificationsEmail.Contains(senderEmailAddress)) && oMsg.Attachments.Count > 0)
 									{
-										for (int j1 = 1; j1 <= (oMsg.Attachments.Count > 5 ? 5 : oMsg.Attachments.Count); j1++)
+										for (int attachmentIndex = 1; attachmentIndex <= (oMsg.Attachments.Count > 5 ? 5 : oMsg.Attachments.Count); attachmentIndex++)
 										{
 											lines = File.ReadAllLines(fromOutlookInboxBOLFile);
 
-											if (oMsg.Attachments[j1].FileName.ToLower().Contains(".pdf"))
+											if (oMsg.Attachments[attachmentIndex].FileName.ToLower().Contains(".pdf"))
 											{
 												string driverNumber = "";
 
-												DataRow dr = dtDrivers2.AsEnumerable().Where(a => a["EmailAddress"].ToString().ToLower() == oMsg.SenderEmailAddress.ToLower()).FirstOrDefault();
+												DataRow dr = dtDrivers.AsEnumerable().Where(a => a["EmailAddress"].ToString().ToLower() == oMsg.SenderEmailAddress.ToLower()).FirstOrDefault();
 												if (dr != null)
 												{
 													driverNumber = dr["DriverNumber"].ToString();
@@ -1167,7 +1167,7 @@ Thank you.
 														Directory.CreateDirectory(saveFolderPath);
 													}
 
-													string attachmentPath = saveFolderPath + (!string.IsNullOrWhiteSpace(driverNumber) ? "Dri" + driverNumber + "veR-" : "") + Path.GetFileName(oMsg.Attachments[j1].FileName);
+													string attachmentPath = saveFolderPath + (!string.IsNullOrWhiteSpace(driverNumber) ? "Dri" + driverNumber + "veR-" : "") + Path.GetFileName(oMsg.Attachments[attachmentIndex].FileName);
 													if (File.Exists(attachmentPath))
 													{
 														try
@@ -1183,11 +1183,11 @@ Thank you.
 													//receivedOn|received from|received to|filename
 													//sentOn
 													//check to see if we have seen this document
-													string document_data = "receivedOn:" + oMsg.ReceivedTime.ToString("yyyyMMddHHmmss") + "|sentFrom:" + oMsg.SenderEmailAddress + "|sentTo:" + outlookEmailAddress + "|file:" + oMsg.Attachments[j1].FileName;
+													string document_data = "receivedOn:" + oMsg.ReceivedTime.ToString("yyyyMMddHHmmss") + "|sentFrom:" + oMsg.SenderEmailAddress + "|sentTo:" + outlookEmailAddress + "|file:" + oMsg.Attachments[attachmentIndex].FileName;
 
 													if (!File.Exists(attachmentPath))
 													{
-														oMsg.Attachments[j1].SaveAsFile(attachmentPath);
+														oMsg.Attachments[attachmentIndex].SaveAsFile(attachmentPath);
 
 														//save data
 														if (last_date_checked_ < oMsg.ReceivedTime)
@@ -1204,7 +1204,7 @@ Thank you.
 															{
 																CarrierEmailAddress = outlookEmailAddress,
 																ClientEmailAddress = oMsg.SenderEmailAddress,
-																EmailAttachment = oMsg.Attachments[j1].FileName,
+																EmailAttachment = oMsg.Attachments[attachmentIndex].FileName,
 																EmailTime = oMsg.ReceivedTime,
 																EmailBody = oMsg.Body,
 																EmailDept = "Emailed BOL Inbound",

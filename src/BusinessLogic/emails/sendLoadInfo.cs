@@ -42,12 +42,12 @@ namespace ELNEBEX.BusinessLogic.emails
 
                 #region setup link for the driver app - one load per email
                 var thisCompanyNumber_padLeft_Zero = double.Parse(loadInfoRow["LoadThisCo"].ToString()).ToString("00######");
-                var dt1 = thisCompanyNumber_padLeft_Zero.Substring(0, 3);
-                var dt2 = thisCompanyNumber_padLeft_Zero.Substring(3, 3);
-                var dt3 = thisCompanyNumber_padLeft_Zero.Substring(6, 2);
+                var mcFirstThree = thisCompanyNumber_padLeft_Zero.Substring(0, 3);
+                var mcMiddleThree = thisCompanyNumber_padLeft_Zero.Substring(3, 3);
+                var mcLastTwo = thisCompanyNumber_padLeft_Zero.Substring(6, 2);
                 var keyBytes = new byte[8];
                 using (var rng = RandomNumberGenerator.Create()) rng.GetBytes(keyBytes);
-                var keyString = "elnebex" + (BitConverter.ToInt64(keyBytes, 0) & long.MaxValue).ToString() + "_" + dt3 + "bg" + dt1 + "OnO" + dt2;
+                var keyString = "elnebex" + (BitConverter.ToInt64(keyBytes, 0) & long.MaxValue).ToString() + "_" + mcLastTwo + "bg" + mcFirstThree + "OnO" + mcMiddleThree;
                 #endregion
 
                 #region assign values for the email message array

@@ -154,10 +154,10 @@ namespace ELNEBEX.BusinessLogic.emails
             try
             {
                 // get the phone number with the provider and true for email
-                string _provider = "";
+                string smsGatewayAddress = "";
                 if (provider.Contains("@"))
                 {
-                     _provider = $@"{phone}{provider.Substring(provider.IndexOf("@"))}";
+                     smsGatewayAddress = $@"{phone}{provider.Substring(provider.IndexOf("@"))}";
                 }
 
                 #region email send functions
@@ -165,9 +165,9 @@ namespace ELNEBEX.BusinessLogic.emails
                 var sendVia = "Outlook";
 
                 List<string> selectedReciepients = new List<string>();
-                if (!string.IsNullOrWhiteSpace(_provider))
+                if (!string.IsNullOrWhiteSpace(smsGatewayAddress))
                 {
-                    selectedReciepients = _provider.Split(',').ToList();
+                    selectedReciepients = smsGatewayAddress.Split(',').ToList();
                 }
 
                 if (textParameters.isEmail && !string.IsNullOrWhiteSpace(email))
@@ -175,13 +175,13 @@ namespace ELNEBEX.BusinessLogic.emails
                     selectedReciepients = email.Split(',').ToList();
                 }
 
-                var _emailList = Helper.carrier.Item4.companyEmailList
+                var senderCredentials = Helper.carrier.Item4.companyEmailList
                     .Where(a => a.email == emailSendFrom && a.email.ToLower().Contains("gmail.com") && !string.IsNullOrWhiteSpace(a.emailCredentials))
                     .Select(a => a.emailCredentials).ToList();
 
-                if (_emailList.Count > 0)
+                if (senderCredentials.Count > 0)
                 {
-                    emailPassword = _emailList[0].Trim();
+                    emailPassword = senderCredentials[0].Trim();
                 }
 
                 if (!textParameters.sendViaOutlook && !string.IsNullOrWhiteSpace(emailPassword))
@@ -230,7 +230,7 @@ namespace ELNEBEX.BusinessLogic.emails
                     {
                         using (StreamWriter sw = File.AppendText(textMessageSentFile))
                         {
-                            sw.WriteLine($"{DateTime.Now.ToString("MM/dd/yyyy hh:mm tt")} {_provider} Msg:  {emailSubject + "  " + emailMessage.Replace("<b>", "").Replace("</b>", "").Replace("<br>", "\n")}");
+                            sw.WriteLine($"{DateTime.Now.ToString("MM/dd/yyyy hh:mm tt")} {smsGatewayAddress} Msg:  {emailSubject + "  " + emailMessage.Replace("<b>", "").Replace("</b>", "").Replace("<br>", "\n")}");
                         }
 
                         if (!textParameters.bulkSendingInProgress)
