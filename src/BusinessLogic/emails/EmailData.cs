@@ -186,9 +186,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
         static AE.Net.Mail.ImapClient GetEmailNew(string incomingImap, string _email, string _passwrd, int _port, bool authSecurity = true)
         {
-            var ic = new AE.Net.Mail.ImapClient(incomingImap, _email, _passwrd, AuthMethods.Login, _port, authSecurity);
-
-            return ic;
+            return new AE.Net.Mail.ImapClient(incomingImap, _email, _passwrd, AuthMethods.Login, _port, authSecurity);
         }
 
         public static EMAIL_RESULTS collectedEmailsNew(string gmailEmail, string gmailPassword, string gmailFolder, int maxEmailCount, string mc_number, string docDestination, bool GetAllEmails = false)

@@ -531,7 +531,7 @@ namespace ELNEBEX.BusinessLogic.emails
                         {
                             // Picks the account whose display name matches the sender, ignoring
                             // case. If none matches, Outlook's default account is used.
-                            if (acc.DisplayName.ToString().ToLower() == emailSender.ToLower())
+                            if (acc.DisplayName.ToLower() == emailSender.ToLower())
                             {
                                 mi.SendUsingAccount = acc;
                             }

@@ -168,7 +168,7 @@ namespace ELNEBEX.BusinessLogic.emails
                         {
                             // Sends from the account whose display name matches the sender,
                             // ignoring case; with no match Outlook's default account is used.
-                            if (account.DisplayName.ToString().ToLower() == emailSender1?.ToLower())
+                            if (account.DisplayName.ToLower() == emailSender1?.ToLower())
                             {
                                 outlookMsg.SendUsingAccount = account;
                             }

@@ -198,7 +198,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 												string regex_check = @"(https:)+[a-zA-Z0-9\.\?\&\/\=\-]{20,}";
 												Match match = Regex.Match(emailBody, regex_check);
-												string webLink = match.Value.ToString();
+												string webLink = match.Value;
 
 												webLinks_.Add(webLink);
 
@@ -347,7 +347,7 @@ namespace ELNEBEX.BusinessLogic.emails
 
 									if (goNext && oMsg.ReceivedTime > oldestDate)
 									{
-										List<string> subjectKeyWordFound = email_subject_contains_1.Cast<string>().
+										List<string> subjectKeyWordFound = email_subject_contains_1.
 											Where(keyWord => oMsg.Subject != null).
 											Where(keyWord => oMsg.Subject.ToString().ToLower().Contains(keyWord.ToLower())).ToList();
 
@@ -792,7 +792,7 @@ Thank you.
 			var lines2 = File.ReadAllLines(fromOutlookSentRateConFile_Processed);
 
 			//then read the file contents
-			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
+			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers.AsEnumerable().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
 														 .Where(dr => DateTime.Parse(format.dateFormat_to_db(dr["EndDate"].ToString())) < new DateTime(2020, 1, 1))
 														 select dr["EmailAddress"].ToString().ToLower()).ToList();
 
@@ -1048,12 +1048,12 @@ Thank you.
 			var lines2 = File.ReadAllLines(fromOutlookInboxBOLFile_Processed);
 
 			//then read the file contents
-			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
+			List<string> allSentToDriverEmailsOutlook = (from DataRow dr in dtDrivers.AsEnumerable().Where(dr => string.IsNullOrWhiteSpace(dr["EndDate"].ToString()))
 														 .Where(dr => DateTime.Parse(format.dateFormat_to_db(dr["EndDate"].ToString())) < new DateTime(2020, 1, 1))
 														 select dr["EmailAddress"].ToString().ToLower()).ToList();
 
 
-			List<string> NotificationsEmail = (from DataRow dr in dtDispatchers.AsEnumerable().Cast<DataRow>().Where(dr => string.IsNullOrWhiteSpace(dr["sEndDate"].ToString()))
+			List<string> NotificationsEmail = (from DataRow dr in dtDispatchers.AsEnumerable().Where(dr => string.IsNullOrWhiteSpace(dr["sEndDate"].ToString()))
 											 .Where(dr => DateTime.Parse(format.dateFormat_to_db(dr["sEndDate"].ToString())) < new DateTime(2020, 1, 1))
 											 select dr["sEmailAddress"].ToString().ToLower()).ToList();
 
@@ -1281,7 +1281,7 @@ Thank you.
 						{
 							FileInfo fi = new FileInfo(SavedFileName);
 							string str = fi.Name;
-							driverNumber_ = str.ToString().Substring(0, str.ToString().IndexOf("veR-")).Replace("Dri", "");
+							driverNumber_ = str.Substring(0, str.IndexOf("veR-")).Replace("Dri", "");
 						}
 					}
 
@@ -1355,7 +1355,7 @@ Thank you.
 						emailAttachmentsSaved.email_BOL_AttachmentsToProcess = new List<emailAttachmentsSaved>();
 
 						//does isOutlookSetup... contain email address
-						specificEmails = (from outL in outLookIsSetup.Cast<readEmailFromOutlook.outlookStatus>()
+						specificEmails = (from outL in outLookIsSetup
 										  where outL.isSetup
 										  select outL.emailAddress.ToLower()).ToList();
 
@@ -1401,15 +1401,15 @@ Thank you.
 							string getDriverNumber = "";
 							string getLoadNumber = "";
 
-							List<string> getInfo = (from DataRow drr in dtDrivers.AsEnumerable().Cast<DataRow>().Where(drr => drr["EmailAddress"] != null).Where(drr => drr["EmailAddress"].ToString().ToLower() == docs.senderEml.ToLower())
+							List<string> getInfo = (from DataRow drr in dtDrivers.AsEnumerable().Where(drr => drr["EmailAddress"] != null).Where(drr => drr["EmailAddress"].ToString().ToLower() == docs.senderEml.ToLower())
 													select drr["DriverNumber"].ToString()).ToList();
 
-							List<string> getInfoDispatchers = (from DataRow drr in dtDispatchers.AsEnumerable().Cast<DataRow>().Where(drr => drr["sEmailAddress"] != null).Where(drr => drr["sEmailAddress"].ToString().ToLower() == docs.senderEml.ToLower())
+							List<string> getInfoDispatchers = (from DataRow drr in dtDispatchers.AsEnumerable().Where(drr => drr["sEmailAddress"] != null).Where(drr => drr["sEmailAddress"].ToString().ToLower() == docs.senderEml.ToLower())
 															   select drr["sStaffNumber"].ToString()).ToList();
 
 							if (getInfo.Count > 0 || getInfoDispatchers.Count > 0)
 							{
-								getDriverNumber = getInfo.Count > 0 ? getInfo[0].ToString() : "";
+								getDriverNumber = getInfo.Count > 0 ? getInfo[0] : "";
 
 								//check the subject line for key words
 								//find the bol number in the email subject
@@ -1429,7 +1429,7 @@ Thank you.
 								{
 									foreach(Match ms in Regex.Matches(docs.emlSubject.ToLower(), @"(bol|pod|bill of|lump)+"))
 									{
-										string titleWord = ms.Value.ToString().ToUpper();
+										string titleWord = ms.Value.ToUpper();
 										email_subject = email_subject.Replace(titleWord, " " + titleWord + " ").Replace("  ", " ");
 
 										if (titleWord.Contains("BOL") || titleWord.Contains("POD") || titleWord.Contains("BILL OF"))
@@ -1490,7 +1490,7 @@ Thank you.
 									{
 										foreach (Match ms in Regex.Matches(docs.emlSubject.ToLower(), @"(bol|pod|bill of|lump)+"))
 										{
-											string titleWord = ms.Value.ToString().ToUpper();
+											string titleWord = ms.Value.ToUpper();
 											email_subject = email_subject.Replace(titleWord, " " + titleWord ).Replace("  ", " ");
 
 											if(titleWord.Contains("BOL") || titleWord.Contains("POD") || titleWord.Contains("BILL OF"))
