@@ -1470,7 +1470,7 @@ Thank you.
 										if (cDocInLoad < 1)
 										{
 											//put the doc in the load
-											new files_ftp.uploadFiles(docs.emlAttachment, getLoadNumber, null, DateTime.Today.ToString("yyyy-MM-dd"), docs.doc_name ?? "", docs.doc_title ?? "", "1001", docs.autoUpdaterKey ?? "", null, null);
+											new files_ftp.uploadFiles(docs.emlAttachment, getLoadNumber, null, DateTime.Today.ToString("yyyy-MM-dd"), docs.doc_name ?? "", docs.doc_title ?? "", Dept.LOAD_DOCUMENTS, docs.autoUpdaterKey ?? "", null, null);
 										}
 
 										updatedSuccess = true;
@@ -1532,7 +1532,7 @@ Thank you.
 											if (cDocInLoad < 1)
 											{
 												//put the doc in the load
-												new files_ftp.uploadFiles(docs.emlAttachment, getLoadNumber, null, DateTime.Today.ToString("yyyy-MM-dd"), docs.doc_name ?? "", docs.doc_title ?? "", "1001", docs.autoUpdaterKey ?? "", null, null);
+												new files_ftp.uploadFiles(docs.emlAttachment, getLoadNumber, null, DateTime.Today.ToString("yyyy-MM-dd"), docs.doc_name ?? "", docs.doc_title ?? "", Dept.LOAD_DOCUMENTS, docs.autoUpdaterKey ?? "", null, null);
 											}
 										}
 

@@ -529,7 +529,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 #endregion
             }
 
-            string settle_DepartmentNumber = "1015";
+            string settle_DepartmentNumber = Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS;
 
             //SAVE THE DOC
             try
@@ -1075,7 +1075,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                             if (File.Exists(checkToWrite.checkDocument_FullPath))
                             {
-                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(checkToWrite.checkDocument_FullPath, "1021", Helper.carrier.Item1, Helper.doc_Destination + "/1021/", "No", "Yes", "No", false, false, "");
+                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(checkToWrite.checkDocument_FullPath, Dept.CHECKS_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination + "/1021/", "No", "Yes", "No", false, false, "");
                             }
                         }
                         #endregion

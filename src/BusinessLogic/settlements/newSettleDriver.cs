@@ -1359,7 +1359,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                     catch { }
 
                     new uploadFiles(toShow, "",
-                            driverInfo.DriverNumber, DateTime.Parse(companyInfo.statementEndDate).ToString("yyyy-MM-dd HH:mm:ss"), settleDocName, "Settlement Statement", "1007", "", null, null, null, null);
+                            driverInfo.DriverNumber, DateTime.Parse(companyInfo.statementEndDate).ToString("yyyy-MM-dd HH:mm:ss"), settleDocName, "Settlement Statement", Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS, "", null, null, null, null);
 
                     // Rows that are not delivered come from tblIncomeAdjustments and are marked
                     // paid there. Delivered rows come from tblLoads1 and are marked settled there.
@@ -1487,7 +1487,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         string SettleStatementAddress = settleDocName;
                         string LedgerAcc = "Settlement";
                         string IDNumber = ownerID;
-                        string Department = "1009";
+                        string Department = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
                         string _Key = $"{Helper.carrier.Item1}_{ownerID}_{Earned}_{SettleStatementAddress}_{Department}";
                         string submissionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         string submittedBy = ELNEBEX.BusinessLogic.time_settings.time.getUserName();
@@ -1505,7 +1505,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                         string SettleStatementAddress2 = settleDocName;
                         string LedgerAcc2 = "Settlement";
                         string IDNumber2 = ownerID2;
-                        string Department2 = "1009";
+                        string Department2 = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
                         string _Key2 = $"{Helper.carrier.Item1}_{ownerID2}_{Earned2}_{SettleStatementAddress2}_{Department2}";
 
                         string dispatcherOwnerSettlement2 = "";
@@ -1538,7 +1538,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
                         if (File.Exists(wrote.checkDocument_FullPath))
                         {
-                            ManageDocuments.docViewerNewDoc(wrote.checkDocument_FullPath, "1021", Helper.carrier.Item1, $"{Helper.doc_Destination}/1021/", "No", "No", "No", false, false, "");
+                            ManageDocuments.docViewerNewDoc(wrote.checkDocument_FullPath, Dept.CHECKS_DOCUMENTS, Helper.carrier.Item1, $"{Helper.doc_Destination}/1021/", "No", "No", "No", false, false, "");
                         }
                     }
                 }
@@ -1595,7 +1595,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                 }
             }
 
-            string expDept = "1007";
+            string expDept = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
             List<string> periodSqlList = new List<string>();
             List<string> parameterNames = new List<string>();
             List<object> parameterValues = new List<object>();
@@ -2362,7 +2362,7 @@ namespace ELNEBEX.BusinessLogic.settlements
 
             string YTD_gross = "SELECT ROUND(IFNULL(SUM(YTDAmount),0),2) AS YTD_Gross FROM tblYTD WHERE tblYTD.staffID = @DriverNumber AND tblYTD.MC_Number = @CarrierMC AND YEAR(dateAdjusted) = @CurrentYear AND NOT(SettleDocName) LIKE 'DELETE%' AND Dept = '1007'";
             string truck_joiner = "IFNULL(LoadLastDelivery,COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1))";
-            string dept_driver = "1007";
+            string dept_driver = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
 
             string driver_loads = "SELECT IncomeAdjustmentsID AS LoadID, CONCAT_WS(' - ',DATE_FORMAT(LoadDate, '%m/%d/%Y'),DATE_FORMAT(LoadLastStopDate, '%m/%d/%Y')), tblIncomeAdjustments.LoadNumber,LoadBroker,Stop1," + truck_joiner +
                 " AS LoadLastStop,ROUND(LoadMappedDeadHeadMileage,1) AS Empty_Miles,ROUND(LoadMappedMileage,1) AS Loaded_Miles, LedgerAcc AS Type, 0, 0, LoadInvoiceNumber AS Invoice_Number, @DriverNumber" +

@@ -471,7 +471,7 @@ namespace ELNEBEX.BusinessLogic.settlements
             // lower-case state other than "Finalize..." can record a payment and still print the
             // statement as a Draft.
             var settlement__finalized = carrier.statePreviewOrEmailOrFinalize.Contains("Finalize") ? "Yes" : "";
-            var dept = "1009";
+            var dept = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
             var entityType = "Truck Owner";
 
             var ownerLoads_Payable = (from q in ownerLoads
@@ -866,7 +866,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                                     string file_add = Helper.doc_Destination + "/1007/" + driverStatementName;
                                     if (!File.Exists(file_add))
                                     {
-                                        new ftp_Download_Doc(driverStatementName, "1007");
+                                        new ftp_Download_Doc(driverStatementName, Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS);
                                     }
 
                                     if (File.Exists(file_add))
@@ -972,7 +972,7 @@ namespace ELNEBEX.BusinessLogic.settlements
                             var pdfCheck = CheckWriter.writeThisCheckNow(Helper.pmtData.payee, Helper.pmtData.payeeAddress, Helper.pmtData.payAmount, Helper.pmtData.payLedger, Helper.pmtData.memo, Helper.pmtData.reference, "", Helper.pmtData.check_Date, Helper.pmtData.check_Number, Helper.pmtData.paymentMethod, Helper.pmtData.bank_account_number, Helper.pmtData.driver_or_ID_number, Helper.banks, Helper.carrier.Item4, pdfTable_And_Locations, Helper.pmtData.StatementOrInvoiceDocName, Helper.pmtData.ChartOfAccount);
                             if (File.Exists(pdfCheck.checkDocument_FullPath))
                             {
-                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(pdfCheck.checkDocument_FullPath, "1021", ELNEBEX.Helper.carrier.Item1, Helper.doc_Destination + "/1021/", "No", "No", "No", false, false, "");
+                                ELNEBEX.BusinessLogic.formats.ManageDocuments.docViewerNewDoc(pdfCheck.checkDocument_FullPath, Dept.CHECKS_DOCUMENTS, ELNEBEX.Helper.carrier.Item1, Helper.doc_Destination + "/1021/", "No", "No", "No", false, false, "");
                             }
                         }
                         #endregion
