@@ -22,7 +22,7 @@ namespace ELNEBEX.BusinessLogic.Expenses
                 {
                     // Keeps only the first whole-word run of three or more digits, so "Fuel 6010"
                     // gives "6010" and a code with no such run gives an empty string, not null.
-                    validExpenseCode = System.Text.RegularExpressions.Regex.Match(ExpCode, "\\b[0-9]{3,}\\b").Value.ToString();
+                    validExpenseCode = System.Text.RegularExpressions.Regex.Match(ExpCode, "\\b[0-9]{3,}\\b").Value;
                 }
                 return validExpenseCode;
             }

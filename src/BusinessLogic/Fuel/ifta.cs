@@ -165,7 +165,7 @@ namespace ELNEBEX.BusinessLogic.Fuel
             // fixed range.
             string DatesBetween = "BETWEEN '2021-10-01' AND '2021-12-31'";
 
-            string year = System.Text.RegularExpressions.Regex.Matches(quarter_describe, @"[0-9]{4,}")[0].Value.ToString();
+            string year = System.Text.RegularExpressions.Regex.Matches(quarter_describe, @"[0-9]{4,}")[0].Value;
             string quarter = quarter_describe.Substring(0, 2);
 
             switch (quarter)
@@ -288,7 +288,7 @@ namespace ELNEBEX.BusinessLogic.Fuel
             List<ifta_galons> iftaGalons = new List<ifta_galons>();
             string DatesBetween = "BETWEEN '2021-10-01' AND '2021-12-31'";
 
-            string year = System.Text.RegularExpressions.Regex.Matches(quarter, @"[0-9]{4,}")[0].Value.ToString();
+            string year = System.Text.RegularExpressions.Regex.Matches(quarter, @"[0-9]{4,}")[0].Value;
             string quarter_delta = quarter.Substring(0, 2);
 
             switch (quarter_delta)

@@ -117,7 +117,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     // The DOT number must be a run of 4 or more digits within the first 10
                     // characters of the piece. The first piece, which is the page before any hit,
                     // normally fails this test.
-                    string dotNumber = Regex.Match(h1[u].Substring(0, 10), "[0-9]{4,}").Value.ToString();
+                    string dotNumber = Regex.Match(h1[u].Substring(0, 10), "[0-9]{4,}").Value;
 
                     if (!string.IsNullOrWhiteSpace(dotNumber))
                     {
@@ -184,7 +184,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     // from the fragment, keeping only "MC-" followed by 2 or more digits.
                     if (info_title.ToLower().Contains("number") && info_title.ToLower().Contains("mc/"))
                     {
-                        info_value = Regex.Match(v, "(MC-)+[0-9]{2,}").Value.ToString();
+                        info_value = Regex.Match(v, "(MC-)+[0-9]{2,}").Value;
                     }
                     else if (!string.IsNullOrWhiteSpace(m))
                     {
@@ -505,7 +505,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                             // Rebuilds "street part1 part2, city, ST zip". The state is the first
                             // two capitals followed by whitespace in the last token. The zip is
                             // whatever remains after removing that state.
-                            physicalAddress = addressParts[0] + " " + addressParts[1] + ", " + addressParts[2] + ", " + Regex.Match(addressParts[3], "[A-Z]{2}\\s").Value.ToString().Trim() + " " + Regex.Replace(addressParts[3], "[A-Z]{2}\\s", "").Trim();
+                            physicalAddress = addressParts[0] + " " + addressParts[1] + ", " + addressParts[2] + ", " + Regex.Match(addressParts[3], "[A-Z]{2}\\s").Value.Trim() + " " + Regex.Replace(addressParts[3], "[A-Z]{2}\\s", "").Trim();
 
                             if (Regex.IsMatch(addressParts[3], "[0-9]{5}"))
                             {
@@ -552,7 +552,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         }
                         else if (addressParts.Length == 4)
                         {
-                            mailingAddress = addressParts[0] + " " + addressParts[1] + ", " + addressParts[2] + ", " + Regex.Match(addressParts[3], "[A-Z]{2}\\s").Value.ToString().Trim() + " " + Regex.Replace(addressParts[3], "[A-Z]{2}\\s", "").Trim();
+                            mailingAddress = addressParts[0] + " " + addressParts[1] + ", " + addressParts[2] + ", " + Regex.Match(addressParts[3], "[A-Z]{2}\\s").Value.Trim() + " " + Regex.Replace(addressParts[3], "[A-Z]{2}\\s", "").Trim();
 
                             if (Regex.IsMatch(addressParts[3], "[0-9]{5}"))
                             {
@@ -583,13 +583,13 @@ namespace ELNEBEX.BusinessLogic.Reports
             /// </summary>
             public string Physical_Address_Only { get { return this.Physical_Address_Formatted.Split(',').Length != 4 ? "" : this.Physical_Address_Formatted.Split(',')[0].Trim(); } }
             public string Physical_Address_City { get { return this.Physical_Address_Formatted.Split(',').Length != 4 ? "" : this.Physical_Address_Formatted.Split(',')[1].Trim(); } }
-            public string Physical_Address_State { get { return this.Physical_Address_Formatted.Split(',').Length != 4 ? "" : Regex.Match(this.Physical_Address_Formatted.Split(',')[2].Trim(), "[A-Z]{2}\\s").Value.ToString().Trim(); } }
+            public string Physical_Address_State { get { return this.Physical_Address_Formatted.Split(',').Length != 4 ? "" : Regex.Match(this.Physical_Address_Formatted.Split(',')[2].Trim(), "[A-Z]{2}\\s").Value.Trim(); } }
             public string Physical_Address_Zip { get { return this.Physical_Address_Formatted.Split(',').Length != 4 ? "" : Regex.Replace(this.Physical_Address_Formatted.Split(',')[2].Trim(), "[A-Z]{2}\\s", "").Trim(); } }
             public string Physical_Address_Country { get { return this.Physical_Address_Formatted.Split(',').Length != 4 ? "" : this.Physical_Address_Formatted.Split(',')[3].Trim(); } }
 
             public string Mailing_Address_Only { get { return this.Mailing_Address_Formatted.Split(',').Length != 4 ? "" : this.Mailing_Address_Formatted.Split(',')[0].Trim(); } }
             public string Mailing_Address_City { get { return this.Mailing_Address_Formatted.Split(',').Length != 4 ? "" : this.Mailing_Address_Formatted.Split(',')[1].Trim(); } }
-            public string Mailing_Address_State { get { return this.Mailing_Address_Formatted.Split(',').Length != 4 ? "" : Regex.Match(this.Mailing_Address_Formatted.Split(',')[2].Trim(), "[A-Z]{2}\\s").Value.ToString().Trim(); } }
+            public string Mailing_Address_State { get { return this.Mailing_Address_Formatted.Split(',').Length != 4 ? "" : Regex.Match(this.Mailing_Address_Formatted.Split(',')[2].Trim(), "[A-Z]{2}\\s").Value.Trim(); } }
             public string Mailing_Address_Zip { get { return this.Mailing_Address_Formatted.Split(',').Length != 4 ? "" : Regex.Replace(this.Mailing_Address_Formatted.Split(',')[2].Trim(), "[A-Z]{2}\\s", "").Trim(); } }
             public string Mailing_Address_Country { get { return this.Mailing_Address_Formatted.Split(',').Length != 4 ? "" : this.Mailing_Address_Formatted.Split(',')[3].Trim(); } }
 
@@ -645,7 +645,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     string mc_Number_Formatted = "";
                     if (this.MC_MX_FF_Numbers != null)
                     {
-                        string mc_Number_To_Store = Regex.Match(this.MC_MX_FF_Numbers, "[0-9]+").Value.ToString();
+                        string mc_Number_To_Store = Regex.Match(this.MC_MX_FF_Numbers, "[0-9]+").Value;
 
                         // The 6-digit padding is what callers rely on when they test the MC number
                         // with EndsWith on the short typed number.

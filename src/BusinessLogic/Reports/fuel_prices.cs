@@ -204,9 +204,9 @@ namespace ELNEBEX.BusinessLogic.Reports
                 // Matches text such as "TX 75001, US". The first two characters are taken as the
                 // state code.
                 var match = System.Text.RegularExpressions.Regex.Match(add, @"[A-Z]{2}\s[0-9]{5,}\,\s[US]{2,}");
-                if (match != null && match.Value != null && !string.IsNullOrWhiteSpace(match.Value.ToString()))
+                if (match != null && match.Value != null && !string.IsNullOrWhiteSpace(match.Value))
                 {
-                    var dieselPriceState = match.Value.ToString().Substring(0, 2);
+                    var dieselPriceState = match.Value.Substring(0, 2);
                     // Each matching address triggers a page load, even when its state was already
                     // handled. The stateInfo check below only prevents repeated output.
                     var dieselPrice = dieselPriceAverageFromAAA(dieselPriceState, true).current;

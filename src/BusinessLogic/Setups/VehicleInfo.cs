@@ -255,7 +255,7 @@ namespace ELNEBEX.BusinessLogic.Setups
                 // Picks the first date shaped like one or two digits, three capital letters, one
                 // or two digits, e.g. "5-MAR-21", from any table; it is stored as yyyy-MM-dd only
                 // if DateTime.TryParse accepts it under the current culture.
-                var plateRow1 = rows.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}")).Select(a => System.Text.RegularExpressions.Regex.Match(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}").Value.ToString()).ToList();
+                var plateRow1 = rows.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}")).Select(a => System.Text.RegularExpressions.Regex.Match(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}").Value).ToList();
                 vehicleInfo.PlateDate = plateRow1 != null && plateRow1.Count > 0 ? DateTime.TryParse(plateRow1[0], out var parsedDate) ? parsedDate.ToString("yyyy-MM-dd") : null : null;
 
             }

@@ -162,7 +162,7 @@ namespace ELNEBEX.BusinessLogic._1099
 			// This expects the line after the street to hold at least two comma-separated parts,
 			// with a two-letter state and a five-digit ZIP in the second part; if that second part
 			// is missing, the indexing throws.
-			enteredData = companyName + "|" + companyAddress + "|" + companyEIN + "|" + payeeSSN_EIN + "|" + payeeName + "|" + payeeAddress.Split(',')[0] + "|" + payeeCityStateZip.Split(',')[0] + "|" + Regex.Match(payeeCityStateZip.Split(',')[1].Trim(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(payeeCityStateZip.Split(',')[1].Trim(), "[0-9]{5}").Value.ToString() + "|" + completedFile + "|" + payeeEmail + "|" + companyEmail;
+			enteredData = companyName + "|" + companyAddress + "|" + companyEIN + "|" + payeeSSN_EIN + "|" + payeeName + "|" + payeeAddress.Split(',')[0] + "|" + payeeCityStateZip.Split(',')[0] + "|" + Regex.Match(payeeCityStateZip.Split(',')[1].Trim(), "[A-Z]{2}").Value + "|" + Regex.Match(payeeCityStateZip.Split(',')[1].Trim(), "[0-9]{5}").Value + "|" + completedFile + "|" + payeeEmail + "|" + companyEmail;
 			Helper.openItem(printedLogFile);
 		}
 
@@ -350,7 +350,7 @@ namespace ELNEBEX.BusinessLogic._1099
 			}
 			// The state and ZIP are read from the second comma part of the city line; if that part
 			// is missing, the fields are left empty instead of throwing.
-			enteredData = info1099.companyName + "|" + info1099.companyAddress.Replace("\n", "|") + "|" + info1099.companyEIN + "|" + info1099.payeeSSN_EIN + "|" + info1099.payeeName + "|" + info1099.payeeAddress.Split(',')[0] + "|" + payeeCityStateZip.Split(',')[0] + "|" + Regex.Match(payeeStateZip, "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(payeeStateZip, "[0-9]{5}").Value.ToString() + "|" + completedRawFile + "|" + info1099.payeeEmail + "|" + info1099.companyEmail + "|" + info1099.completedOutputFile;
+			enteredData = info1099.companyName + "|" + info1099.companyAddress.Replace("\n", "|") + "|" + info1099.companyEIN + "|" + info1099.payeeSSN_EIN + "|" + info1099.payeeName + "|" + info1099.payeeAddress.Split(',')[0] + "|" + payeeCityStateZip.Split(',')[0] + "|" + Regex.Match(payeeStateZip, "[A-Z]{2}").Value + "|" + Regex.Match(payeeStateZip, "[0-9]{5}").Value + "|" + completedRawFile + "|" + info1099.payeeEmail + "|" + info1099.companyEmail + "|" + info1099.completedOutputFile;
 			using (StreamWriter streamWriter2 = File.AppendText(allDataLogFile))
 			{
 				streamWriter2.WriteLine(enteredData);

@@ -273,7 +273,7 @@ namespace ELNEBEX.BusinessLogic.address
                 {
                     // The first standalone two-capital word is taken as the state; the city is the
                     // last comma part before it.
-                    string state_to_Search = System.Text.RegularExpressions.Regex.Match(address_trimmed, @"\b[A-Z]{2}\b").Value.ToString();
+                    string state_to_Search = System.Text.RegularExpressions.Regex.Match(address_trimmed, @"\b[A-Z]{2}\b").Value;
                     // When no state matches, the city stays empty and the query becomes
                     // "city=&state=".
                     string city_to_Search = state_to_Search != "" ? address_trimmed.Substring(0, System.Text.RegularExpressions.Regex.Match(address_trimmed, @"\b[A-Z]{2}\b").Index).Trim() : "";

@@ -316,11 +316,11 @@ namespace ELNEBEX.BusinessLogic.address {
                 for (int k = 0; k < matchCollection.Count; k++)
                 {
                     var _zip =
-                        sqlValue(matchCollection2[k].Value.ToString().Replace("\"", "").Replace("Zip:", ""));
+                        sqlValue(matchCollection2[k].Value.Replace("\"", "").Replace("Zip:", ""));
 
 
                     var _time_zone =
-                        sqlValue(matchCollection[k].Value.ToString().Replace("\"", "").Replace("TimeZone:", ""));
+                        sqlValue(matchCollection[k].Value.Replace("\"", "").Replace("TimeZone:", ""));
 
                     // Values are first reduced to letters, digits, space, '_', '-' and '/' so they
                     // cannot close the quoted literals. INSERT IGNORE with the zip_zone key makes
@@ -373,8 +373,8 @@ namespace ELNEBEX.BusinessLogic.address {
                 {
                     // The pipe-joined "ST|miles" string is split into the first two columns of the
                     // table; the toll and free breakdown goes only into stateTollFreeMiles.
-                    string stateMilesLine = Regex.Match(matchCollection3[i].Value.ToString(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(matchCollection4[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString();
-                    string st_Toll_Free = Regex.Match(matchCollection3[i].Value.ToString(), "[A-Z]{2}").Value.ToString() + "|" + Regex.Match(_free[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString() + "|" + Regex.Match(_toll[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString() + "|" + Regex.Match(matchCollection4[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString();
+                    string stateMilesLine = Regex.Match(matchCollection3[i].Value, "[A-Z]{2}").Value + "|" + Regex.Match(matchCollection4[i].Value, "\\d{1,}\\.\\d{1,}").Value;
+                    string st_Toll_Free = Regex.Match(matchCollection3[i].Value, "[A-Z]{2}").Value + "|" + Regex.Match(_free[i].Value, "\\d{1,}\\.\\d{1,}").Value + "|" + Regex.Match(_toll[i].Value, "\\d{1,}\\.\\d{1,}").Value + "|" + Regex.Match(matchCollection4[i].Value, "\\d{1,}\\.\\d{1,}").Value;
                     st_Address = st_Address + stateMilesLine + "\n";
                     stateMiles.Rows.Add(stateMilesLine.Split('|'));
                     stateTollFreeMiles.Add(st_Toll_Free);
@@ -387,7 +387,7 @@ namespace ELNEBEX.BusinessLogic.address {
                 stateMiles.Rows.Add("Stop\nNumber", "Leg\nMiles", "Leg\nHours", "Total\nMiles", "Total\nHours", "ETA");
                 for (int i = 0; i < matchCollection5.Count; i++)
                 {
-                    var legText = string.Format("To Stop {0}|{1}|{2}|{3}|{4}", i + 1, Regex.Match(matchCollection7[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection5[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString(), Regex.Match(matchCollection8[i].Value.ToString(), "\\d{1,}\\.\\d{1,}").Value.ToString(), Regex.Match(matchCollection6[i].Value.ToString(), "\\d{1,}\\:\\d{1,}").Value.ToString());
+                    var legText = string.Format("To Stop {0}|{1}|{2}|{3}|{4}", i + 1, Regex.Match(matchCollection7[i].Value, "\\d{1,}\\.\\d{1,}").Value, Regex.Match(matchCollection5[i].Value, "\\d{1,}\\:\\d{1,}").Value, Regex.Match(matchCollection8[i].Value, "\\d{1,}\\.\\d{1,}").Value, Regex.Match(matchCollection6[i].Value, "\\d{1,}\\:\\d{1,}").Value);
                     // THours and LHours are "h:mm" strings; "12:30" becomes 12*60+30 = 750
                     // minutes. A value without a colon makes the second Split index throw out of
                     // the constructor.
@@ -591,7 +591,7 @@ namespace ELNEBEX.BusinessLogic.address {
             } else {
                 string zipCode = "";
                 try {
-                    zipCode = Regex.Match(addressEntry, "[0-9]{5}").Value.ToString();
+                    zipCode = Regex.Match(addressEntry, "[0-9]{5}").Value;
                 } catch {
                 }
                 if (zipCode != "") {

@@ -199,7 +199,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 str = str.Replace(",,", ",").Trim(',');
                 // After cleanup, the text must consist only of digits, dashes and commas.
                 // Otherwise the original text is returned.
-                string replaceChars = System.Text.RegularExpressions.Regex.Match(str, @"\b[0-9\-\,]{1,}\b").Value.ToString();
+                string replaceChars = System.Text.RegularExpressions.Regex.Match(str, @"\b[0-9\-\,]{1,}\b").Value;
                 if (str != "" && replaceChars.Length != str.Length)
                 {
                     return toReplaceDash;
@@ -212,7 +212,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 foreach (Match match in numbers)
                 {
                     string strReplace = "";
-                    string[] nums = match.Value.ToString().Split(new char[] { '-' });
+                    string[] nums = match.Value.Split(new char[] { '-' });
                     int firstNum = int.Parse(nums[0]); int secondNum = int.Parse(nums[1]);
                     int forwardStart = firstNum + 1; int backwardStart = firstNum - 1;
                     // This caps the numbers filled in between the ends of a range at about 10,000,
@@ -246,7 +246,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     }
                     // Each entry is stored as "<range>|<expanded list>" and applied as a text
                     // replacement below. For example, "1,3-5,9" becomes "1,3,4,5,9".
-                    numberStr.Add(String.Format("{0}|{1},{2}{3}", match.Value.ToString(), firstNum, strReplace, secondNum));
+                    numberStr.Add(String.Format("{0}|{1},{2}{3}", match.Value, firstNum, strReplace, secondNum));
                 }
 
                 rtnSrt = str;
@@ -835,7 +835,7 @@ namespace ELNEBEX.BusinessLogic.formats
                         Match regexMatch = Regex.Match(doc_to_show.Replace(Helper.doc_Destination, ""), @"[0-9]{4,}");
                         if (regexMatch.Success)
                         {
-                            docIDNumber_ = regexMatch.Value.ToString();
+                            docIDNumber_ = regexMatch.Value;
 
                             ELNEBEX.BusinessLogic.edits.makeEdits.deleteDocuments(doc_to_show, "");
 
@@ -1964,14 +1964,14 @@ namespace ELNEBEX.BusinessLogic.formats
                     {
                         // The orange highlight is chosen by matching the text prefix set for the
                         // low/high MPG warning. Changing that wording loses the highlight.
-                        if (summaryRow.ColumnOne.ToString().StartsWith("Are you missing data?"))
+                        if (summaryRow.ColumnOne.StartsWith("Are you missing data?"))
                         {
-                            cell = new PdfPCell(new Phrase(summaryRow.ColumnOne.ToString(), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 10, iTextSharp.text.Font.BOLDITALIC, BaseColor.BLACK)));
+                            cell = new PdfPCell(new Phrase(summaryRow.ColumnOne, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 10, iTextSharp.text.Font.BOLDITALIC, BaseColor.BLACK)));
                             cell.BackgroundColor = new BaseColor(255, 165, 00);
                         }
                         else
                         {
-                            cell = new PdfPCell(new Phrase(summaryRow.ColumnOne.ToString(), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.ITALIC, BaseColor.BLACK)));
+                            cell = new PdfPCell(new Phrase(summaryRow.ColumnOne, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.ITALIC, BaseColor.BLACK)));
                             cell.BackgroundColor = new BaseColor(255, 255, 255);
                         }
                         cell.BorderColor = new BaseColor(255, 255, 255);
@@ -1982,14 +1982,14 @@ namespace ELNEBEX.BusinessLogic.formats
                         cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
                         table.AddCell(cell);
 
-                        cell = new PdfPCell(new Phrase(summaryRow.ColumnTwo?.ToString(), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.BOLD, BaseColor.BLACK)));
+                        cell = new PdfPCell(new Phrase(summaryRow.ColumnTwo, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.BOLD, BaseColor.BLACK)));
                         cell.BorderColor = new BaseColor(255, 255, 255);
                         cell.Colspan = 1;
                         cell.PaddingTop = 2f; cell.PaddingBottom = 2f;
                         cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
                         table.AddCell(cell);
 
-                        cell = new PdfPCell(new Phrase(summaryRow.ColumnTitle.ToString(), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.BOLD, BaseColor.WHITE)));
+                        cell = new PdfPCell(new Phrase(summaryRow.ColumnTitle, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.BOLD, BaseColor.WHITE)));
                         cell.BackgroundColor = headerColorNavy;
                         cell.BorderColor = new BaseColor(100, 100, 100);
                         cell.Colspan = 1;
@@ -1997,7 +1997,7 @@ namespace ELNEBEX.BusinessLogic.formats
                         cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
                         table.AddCell(cell);
 
-                        cell = new PdfPCell(new Phrase(summaryRow.ColumnDouble.ToString(), new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.BOLD, BaseColor.BLACK)));
+                        cell = new PdfPCell(new Phrase(summaryRow.ColumnDouble, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9, iTextSharp.text.Font.BOLD, BaseColor.BLACK)));
                         cell.BorderColor = new BaseColor(100, 100, 100);
                         cell.Colspan = 1;
                         cell.PaddingTop = 2f; cell.PaddingBottom = 2f;
@@ -2152,7 +2152,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     // Invoice document names hold an 18-digit run that is read as DateTime ticks
                     // to get the submitted date. If there is no such run, Int64.Parse throws here,
                     // outside any try block.
-                    DateTime submittedDate = new DateTime(Int64.Parse(Regex.Match(dr.Doc_Name, @"[0-9]{18}").Value.ToString()));
+                    DateTime submittedDate = new DateTime(Int64.Parse(Regex.Match(dr.Doc_Name, @"[0-9]{18}").Value));
 
                     if (dr.Doc_Dept != "1001")
                     {

@@ -423,7 +423,7 @@ namespace ELNEBEX.BusinessLogic.formats
                             else if (dt.Length < 3 && System.Text.RegularExpressions.Regex.IsMatch(dt, @"\b\d{1,2}\b")
                                    && !dt.ToLower().Contains("p") && !dt.ToLower().Contains("a"))
                             {
-                                Double theHour = Double.Parse(System.Text.RegularExpressions.Regex.Match(dt, @"\b\d{1,2}\b").Value.ToString());
+                                Double theHour = Double.Parse(System.Text.RegularExpressions.Regex.Match(dt, @"\b\d{1,2}\b").Value);
 
                                 if (theHour > -1 && theHour < 24)
                                 {

@@ -126,7 +126,7 @@ namespace ELNEBEX.BusinessLogic.formats
                             //becomes:
                             //Name 2000
                             string B = "";
-                            B = System.Text.RegularExpressions.Regex.Match(searchStringEntered_, @"[0-9]{2,}").Value.ToString();
+                            B = System.Text.RegularExpressions.Regex.Match(searchStringEntered_, @"[0-9]{2,}").Value;
                             if (B != "")
                             {
                                 // Only the first run of two or more digits is split off.
@@ -148,7 +148,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     // "AB12" is matched as two separate LIKE terms.
                     if (tmp.Count == 1 && string.IsNullOrWhiteSpace(tmp[0]) == false)
                     {
-                        hasNumber_withName = System.Text.RegularExpressions.Regex.Match(tmp[0], @"[0-9]{1,}").Value.ToString();
+                        hasNumber_withName = System.Text.RegularExpressions.Regex.Match(tmp[0], @"[0-9]{1,}").Value;
                         if (string.IsNullOrWhiteSpace(hasNumber_withName) == false)
                         {
                             tmp = new List<string>() { tmp[0].Replace(hasNumber_withName, ""), hasNumber_withName};

@@ -197,7 +197,7 @@ namespace ELNEBEX.BusinessLogic.time_settings
 
                 try
                 {
-                    _ip_address = Regex.Match(addressListString, @"[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}").Value.ToString();
+                    _ip_address = Regex.Match(addressListString, @"[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}").Value;
                 }
                 catch { }
 
