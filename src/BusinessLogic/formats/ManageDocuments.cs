@@ -1118,8 +1118,8 @@ namespace ELNEBEX.BusinessLogic.formats
 
             // A random suffix of 1000 to 4999 keeps two exports made in the same minute in
             // separate folders.
-            int strRan = new Random().Next(1000, 5000);
-            string folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + strRan.ToString();
+            int randomSuffix = new Random().Next(1000, 5000);
+            string folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + randomSuffix.ToString();
             if (!Directory.Exists(folderLocation))
             {
                 Directory.CreateDirectory(folderLocation);
@@ -1141,9 +1141,9 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     if (dgvSource.Columns[i - 1].Visible == true)
                     {
-                        int aa = colIndex2 + 1;
+                        int headerColumn = colIndex2 + 1;
                         string Header = dgvSource.Columns[i - 1].HeaderText.Trim();
-                        oXL.Cells[1, aa] = Header.Replace("_", " ").Replace("LoadNumber", "Load Number");
+                        oXL.Cells[1, headerColumn] = Header.Replace("_", " ").Replace("LoadNumber", "Load Number");
                         colIndex2++; ;
                     }
                 }
@@ -1164,44 +1164,44 @@ namespace ELNEBEX.BusinessLogic.formats
                             {
                                 if (formatFields != null)
                                 {
-                                    int bb = colIndex2 + 1;
+                                    int excelColumn = colIndex2 + 1;
                                     // Format lists are matched against the Excel letter of the
                                     // packed visible column, so they must name letters as
                                     // exported. A list like "A,B" also matches by substring, so
                                     // "A" also matches "AA".
-                                    string cc = format.columnNumberToColumnLetter(bb);
+                                    string columnLetter = format.columnNumberToColumnLetter(excelColumn);
 
-                                    if ((formatFields.dollarFieldsString != null && formatFields.dollarFieldsString.Contains(cc)) ||
-                                        (formatFields.percentFieldsString != null && formatFields.percentFieldsString.Contains(cc)))
+                                    if ((formatFields.dollarFieldsString != null && formatFields.dollarFieldsString.Contains(columnLetter)) ||
+                                        (formatFields.percentFieldsString != null && formatFields.percentFieldsString.Contains(columnLetter)))
                                     {
 
                                         Double doubleValue = 0;
                                         // Values that do not parse as numbers become 0 in dollar
                                         // and percent columns.
                                         Double.TryParse(dgvSource.Rows[i].Cells[j].Value.ToString(), out doubleValue);
-                                        oXL.Cells[i + 2, bb] = doubleValue;
+                                        oXL.Cells[i + 2, excelColumn] = doubleValue;
 
-                                        if (formatFields.percentFieldsString != null && formatFields.percentFieldsString.Contains(cc))
+                                        if (formatFields.percentFieldsString != null && formatFields.percentFieldsString.Contains(columnLetter))
                                         {
-                                            oXL.Cells[i + 2, bb].NumberFormat = "#0.00%";
+                                            oXL.Cells[i + 2, excelColumn].NumberFormat = "#0.00%";
                                         }
-                                        else if (formatFields.dollarFieldsString != null && formatFields.dollarFieldsString.Contains(cc))
+                                        else if (formatFields.dollarFieldsString != null && formatFields.dollarFieldsString.Contains(columnLetter))
                                         {
-                                            oXL.Cells[i + 2, bb].NumberFormat = "$ #,##0.00";
+                                            oXL.Cells[i + 2, excelColumn].NumberFormat = "$ #,##0.00";
                                         }
 
                                     }
-                                    else if (formatFields.textFieldsString != null && formatFields.textFieldsString.Contains(cc))
+                                    else if (formatFields.textFieldsString != null && formatFields.textFieldsString.Contains(columnLetter))
                                     {
                                         // The text format is set before the value, so long numeric
                                         // IDs keep their leading zeros and do not turn into
                                         // scientific notation.
-                                        oXL.Cells[i + 2, bb].NumberFormat = "@";
-                                        oXL.Cells[i + 2, bb] = dgvSource.Rows[i].Cells[j].Value.ToString();
+                                        oXL.Cells[i + 2, excelColumn].NumberFormat = "@";
+                                        oXL.Cells[i + 2, excelColumn] = dgvSource.Rows[i].Cells[j].Value.ToString();
                                     }
                                     else
                                     {
-                                        oXL.Cells[i + 2, bb] = dgvSource.Rows[i].Cells[j].Value.ToString();
+                                        oXL.Cells[i + 2, excelColumn] = dgvSource.Rows[i].Cells[j].Value.ToString();
                                     }//If 
                                 }
                                 else
@@ -1456,8 +1456,8 @@ namespace ELNEBEX.BusinessLogic.formats
 
                 if (folderLocation == "")
                 {
-                    int strRan = new Random().Next(1000, 5000);
-                    folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + strRan.ToString();
+                    int randomSuffix = new Random().Next(1000, 5000);
+                    folderLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/" + "ExcelFiles" + "/" + DateTime.Now.ToString("MM.dd.yyyy hh.mm tt") + "-" + randomSuffix.ToString();
                 }
 
                 if (!Directory.Exists(folderLocation))

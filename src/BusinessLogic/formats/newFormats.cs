@@ -125,14 +125,14 @@ namespace ELNEBEX.BusinessLogic.formats
                             //Ex: Name2000
                             //becomes:
                             //Name 2000
-                            string B = "";
-                            B = System.Text.RegularExpressions.Regex.Match(searchStringEntered_, @"[0-9]{2,}").Value;
-                            if (B != "")
+                            string digitRun = "";
+                            digitRun = System.Text.RegularExpressions.Regex.Match(searchStringEntered_, @"[0-9]{2,}").Value;
+                            if (digitRun != "")
                             {
                                 // Only the first run of two or more digits is split off.
                                 // Collapsing the double space keeps an empty term out of the LIKE
                                 // chain below.
-                                searchStringEntered_ = searchStringEntered_.Replace(B, " " + B).Replace("  ", " ");
+                                searchStringEntered_ = searchStringEntered_.Replace(digitRun, " " + digitRun).Replace("  ", " ");
                             }
 
                         }
@@ -143,21 +143,21 @@ namespace ELNEBEX.BusinessLogic.formats
                     }
 
                     string hasNumber_withName = "";
-                    var tmp = searchStringEntered_.Split(' ').ToList();
+                    var searchWords = searchStringEntered_.Split(' ').ToList();
                     // A single word that holds digits is split into its letters and digits, so
                     // "AB12" is matched as two separate LIKE terms.
-                    if (tmp.Count == 1 && string.IsNullOrWhiteSpace(tmp[0]) == false)
+                    if (searchWords.Count == 1 && string.IsNullOrWhiteSpace(searchWords[0]) == false)
                     {
-                        hasNumber_withName = System.Text.RegularExpressions.Regex.Match(tmp[0], @"[0-9]{1,}").Value;
+                        hasNumber_withName = System.Text.RegularExpressions.Regex.Match(searchWords[0], @"[0-9]{1,}").Value;
                         if (string.IsNullOrWhiteSpace(hasNumber_withName) == false)
                         {
-                            tmp = new List<string>() { tmp[0].Replace(hasNumber_withName, ""), hasNumber_withName};
+                            searchWords = new List<string>() { searchWords[0].Replace(hasNumber_withName, ""), hasNumber_withName};
                         }
                     }
 
                     // Each word becomes its own LIKE term joined by AND, so every word must appear
                     // somewhere in the field, in any order.
-                    var setStrSearch = string.Join("%' AND " + displayFieldName + " LIKE '%", tmp);
+                    var setStrSearch = string.Join("%' AND " + displayFieldName + " LIKE '%", searchWords);
                     String finalFilterStr = displayFieldName + " LIKE '%" + setStrSearch + "%'";
                     string additionalFilter = "";
                     if (displayFieldName.Contains("Broker"))
@@ -250,14 +250,14 @@ namespace ELNEBEX.BusinessLogic.formats
                         if (enter_id == false)
                         {
                             //There are some instances (i.e. Broker) where we need to retain the BrNAme
-                            var tmpSplit = dgvSearchDisplayer[0, 0].Value.ToString().Split(':');
-                            if (tmpSplit.Length > 1)
+                            var choiceParts = dgvSearchDisplayer[0, 0].Value.ToString().Split(':');
+                            if (choiceParts.Length > 1)
                             {
-                                var tmpSplit1 = tmpSplit[0].Trim().Split('-');
-                                if (tmpSplit1.Length > 1)
+                                var idAndName = choiceParts[0].Trim().Split('-');
+                                if (idAndName.Length > 1)
                                 {
-                                    idNumberHolder.Text = tmpSplit1[1].Trim();
-                                    Helper.selectedBrokerBrokerID = tmpSplit1[0].Trim();
+                                    idNumberHolder.Text = idAndName[1].Trim();
+                                    Helper.selectedBrokerBrokerID = idAndName[0].Trim();
                                 }
                             }
 
@@ -291,19 +291,19 @@ namespace ELNEBEX.BusinessLogic.formats
             string phoneRet = "";
             if (dt_drivers == null && class_drivers != null && class_drivers.Count > 0)
             {               
-                var tmp = class_drivers.Where(a => a.DriverNumber == driverNumber).Select(a => a).ToList();
-                if (tmp.Count > 0)
+                var matchingDrivers = class_drivers.Where(a => a.DriverNumber == driverNumber).Select(a => a).ToList();
+                if (matchingDrivers.Count > 0)
                 {
-                    phoneRet = tmp[0].DriverNumber + " - " + tmp[0].FullName + " - " + tmp[0].CellPhone;
+                    phoneRet = matchingDrivers[0].DriverNumber + " - " + matchingDrivers[0].FullName + " - " + matchingDrivers[0].CellPhone;
                 }
             }
             else if(dt_drivers != null && dt_drivers.Rows.Count > 0  && class_drivers == null)
             {                
-                var tmp = dt_drivers.Select("DriverNumber = '" + driverNumber + "'");
+                var driverRows = dt_drivers.Select("DriverNumber = '" + driverNumber + "'");
 
-                if (tmp.Count() > 0)
+                if (driverRows.Count() > 0)
                 {
-                    phoneRet = tmp[0]["DriverNumber"].ToString() + " - " + tmp[0]["FullName"].ToString() + " - " + tmp[0]["CellPhone"].ToString();
+                    phoneRet = driverRows[0]["DriverNumber"].ToString() + " - " + driverRows[0]["FullName"].ToString() + " - " + driverRows[0]["CellPhone"].ToString();
                 }
             }
             else
@@ -324,20 +324,20 @@ namespace ELNEBEX.BusinessLogic.formats
             string phoneRet = "";
             if (dt_dispatchers == null && class_dispatchers != null && class_dispatchers.Count > 0)
             {
-                var tmp = class_dispatchers.Where(a => a.sStaffNumber == dispatcherNumber).Select(a => a).ToList();
-                if (tmp.Count > 0)
+                var matchingDispatchers = class_dispatchers.Where(a => a.sStaffNumber == dispatcherNumber).Select(a => a).ToList();
+                if (matchingDispatchers.Count > 0)
                 {
-                    phoneRet = tmp[0].sStaffNumber + " - " + tmp[0].sFirstName + " " + tmp[0].sLastName + " - " + tmp[0].sPhone;
+                    phoneRet = matchingDispatchers[0].sStaffNumber + " - " + matchingDispatchers[0].sFirstName + " " + matchingDispatchers[0].sLastName + " - " + matchingDispatchers[0].sPhone;
                 }
             }
             else if (dt_dispatchers != null && dt_dispatchers.Rows.Count > 0 && class_dispatchers == null)
             {
 
-                var tmp = dt_dispatchers.Select("sStaffNumber = '" + dispatcherNumber + "'");
+                var dispatcherRows = dt_dispatchers.Select("sStaffNumber = '" + dispatcherNumber + "'");
 
-                if (tmp.Count() > 0)
+                if (dispatcherRows.Count() > 0)
                 {
-                    phoneRet = tmp[0]["sStaffNumber"].ToString() + " - " + tmp[0]["sFirstName"].ToString() + " " + tmp[0]["sLastName"].ToString() + " - " + tmp[0]["sPhone"].ToString();
+                    phoneRet = dispatcherRows[0]["sStaffNumber"].ToString() + " - " + dispatcherRows[0]["sFirstName"].ToString() + " " + dispatcherRows[0]["sLastName"].ToString() + " - " + dispatcherRows[0]["sPhone"].ToString();
                 }
             }
             else
