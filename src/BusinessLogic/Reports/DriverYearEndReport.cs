@@ -63,8 +63,8 @@ namespace ELNEBEX.BusinessLogic.Reports
         {
             // An unparsable date falls back to DateTime.MinValue. Only the date part is kept when
             // formatted below.
-            DateTime dStartDate = DateTime.TryParse(startDate.ToString(), out var date3) ? date3 : default(DateTime);
-            DateTime dEndDate = DateTime.TryParse(endDate.ToString(), out var date2) ? date2 : default(DateTime);
+            DateTime dStartDate = DateTime.TryParse(startDate.ToString(), out var parsedStart) ? parsedStart : default(DateTime);
+            DateTime dEndDate = DateTime.TryParse(endDate.ToString(), out var parsedEnd) ? parsedEnd : default(DateTime);
 
             var data = DataAccess.getDataDapper.LoadList<DriverYearEndReport,object>(YTDCalc
                 .Replace($"BETWEEN '2020-01-01' AND '2020-01-01'", $"BETWEEN '{dStartDate:yyyy-MM-dd}' AND '{dEndDate:yyyy-MM-dd}'").Replace("'01MC01'", $"'{EscapedCarrier()}'"), null);
@@ -77,8 +77,8 @@ namespace ELNEBEX.BusinessLogic.Reports
         /// </summary>
         public static DataTable getDriverYTD(object startDate, object endDate,bool sqlNow = false)
         {
-            DateTime dStartDate = DateTime.TryParse(startDate.ToString(), out var date3) ? date3 : default(DateTime);
-            DateTime dEndDate = DateTime.TryParse(endDate.ToString(), out var date2) ? date2 : default(DateTime);
+            DateTime dStartDate = DateTime.TryParse(startDate.ToString(), out var parsedStart) ? parsedStart : default(DateTime);
+            DateTime dEndDate = DateTime.TryParse(endDate.ToString(), out var parsedEnd) ? parsedEnd : default(DateTime);
 
             var dt = DataAccess.getData.get_dt(YTDCalc
                 .Replace($"BETWEEN '2020-01-01' AND '2020-01-01'", $"BETWEEN '{dStartDate:yyyy-MM-dd}' AND '{dEndDate:yyyy-MM-dd}'").Replace("'01MC01'", $"'{EscapedCarrier()}'"));
@@ -92,8 +92,8 @@ namespace ELNEBEX.BusinessLogic.Reports
         /// </summary>
         public static DataSet getDriverYTD(object startDate, object endDate, bool sqlNow = false,bool strNow = false)
         {
-            DateTime dStartDate = DateTime.TryParse(startDate.ToString(), out var date3) ? date3 : default(DateTime);
-            DateTime dEndDate = DateTime.TryParse(endDate.ToString(), out var date2) ? date2 : default(DateTime);
+            DateTime dStartDate = DateTime.TryParse(startDate.ToString(), out var parsedStart) ? parsedStart : default(DateTime);
+            DateTime dEndDate = DateTime.TryParse(endDate.ToString(), out var parsedEnd) ? parsedEnd : default(DateTime);
 
             var oriSQL = YTDCalc
                 .Replace($"BETWEEN '2020-01-01' AND '2020-01-01'", $"BETWEEN '{dStartDate:yyyy-MM-dd}' AND '{dEndDate:yyyy-MM-dd}'").Replace("'01MC01'", $"'{EscapedCarrier()}'");

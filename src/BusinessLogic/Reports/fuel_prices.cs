@@ -194,7 +194,7 @@ namespace ELNEBEX.BusinessLogic.Reports
         /// </summary>
         public static (string str, Dictionary<string, Double> stateAndDieselPriceHolder, Font fnt) displayDieselPriceForTheState(List<string> addresses)
         {
-            string mystr = "";
+            string priceLines = "";
             Dictionary<string, Double> stateAndDieselPriceHolder = new Dictionary<string, double>();
             Font myFontBold = new Font(Helper.font_name, 10, FontStyle.Bold);
             List<string> stateInfo = new List<string>();
@@ -218,7 +218,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                                 dieselPriceState.Length > 1 &&
                                 !stateInfo.Contains(dieselPriceState))
                     {
-                        mystr += dieselPriceState + " Average Diesel Price: " + dieselPrice + " / galon" + "\n";
+                        priceLines += dieselPriceState + " Average Diesel Price: " + dieselPrice + " / galon" + "\n";
 
                         try
                         {
@@ -235,7 +235,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             }
 
 
-            return (str: mystr, stateAndDieselPriceHolder: stateAndDieselPriceHolder, fnt: myFontBold);
+            return (str: priceLines, stateAndDieselPriceHolder: stateAndDieselPriceHolder, fnt: myFontBold);
 
         }
 
@@ -583,26 +583,26 @@ namespace ELNEBEX.BusinessLogic.Reports
             {
                 // The first two characters are the quarter marker, "2Q" or "Q2". Removing them
                 // leaves the year.
-                var x = inputStr.Substring(0, 2);
-                var indexx = inputStr.IndexOf('Q');
+                var quarterMarker = inputStr.Substring(0, 2);
+                var qIndex = inputStr.IndexOf('Q');
                 // If 'Q' comes first, the digit is at index 1, otherwise at index 0. For example,
                 // "2Q2022" gives "2" and "Q2_2022" also gives "2".
-                var q = inputStr.Substring(indexx == 0 ? 1 : 0, 1);
-                var y = inputStr.Replace(x, "").Trim('_').Trim('-').Trim();
-                // A two-digit year is widened to four digits. For example, "2Q_22" gives y =
+                var quarterNumber = inputStr.Substring(qIndex == 0 ? 1 : 0, 1);
+                var year = inputStr.Replace(quarterMarker, "").Trim('_').Trim('-').Trim();
+                // A two-digit year is widened to four digits. For example, "2Q_22" gives year =
                 // "2022".
-                if (y.Length < 4)
+                if (year.Length < 4)
                 {
-                    y = "20" + y;
+                    year = "20" + year;
                 }
 
                 if (forDB)
                 {
-                    myValue = $"Q{q}_{y}";
+                    myValue = $"Q{quarterNumber}_{year}";
                 }
                 else
                 {
-                    myValue = $"{q}Q{y}";
+                    myValue = $"{quarterNumber}Q{year}";
                 }
 
             }
@@ -673,9 +673,9 @@ namespace ELNEBEX.BusinessLogic.Reports
                 if (stateVal.Trim().Length == 2)
                 {
 
-                    string IFTA_Table = $"{stateVal}{double.Parse(rateVal, System.Globalization.CultureInfo.InvariantCulture).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture)}{quarterNow}";
+                    string rowKey = $"{stateVal}{double.Parse(rateVal, System.Globalization.CultureInfo.InvariantCulture).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture)}{quarterNow}";
 
-                    if (ifta_m_table.Select($"Keyy = '{IFTA_Table.Replace("'", "''")}'").Count() < 1)
+                    if (ifta_m_table.Select($"Keyy = '{rowKey.Replace("'", "''")}'").Count() < 1)
                     {
                         // The statements are collected into one batch, with quotes doubled in
                         // every string value. The rate is written with the invariant culture so

@@ -520,11 +520,11 @@ namespace ELNEBEX.BusinessLogic.Reports
                 DateTime myDate = DateTime.TryParseExact(dateEntered, "M/d/yyyy", CultureInfo.CurrentCulture, DateTimeStyles.None, out dateSet) || DateTime.TryParseExact(dateEntered, "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateSet) || DateTime.TryParse(dateEntered, out dateSet) ? dateSet : DateTime.Today;
                 // Every month from 1 to 12 has an entry, so this lookup always succeeds, and the
                 // empty defaults above are never returned.
-                if (months.TryGetValue(myDate.Month, out string mm))
+                if (months.TryGetValue(myDate.Month, out string quarterRange))
                 {
                     // Each entry holds three parts split on '|': the month and day the quarter
                     // starts, the month and day it ends, and the quarter number.
-                    string[] days = mm.Split('|');
+                    string[] days = quarterRange.Split('|');
                     int yyyy = myDate.Year;
                     quarter = string.Format("Q{0} {1}", days[2], yyyy);
                     // The year is prefixed to make a yyyy-MM-dd string, which Parse reads the same
