@@ -96,11 +96,11 @@ namespace ELNEBEX.BusinessLogic.Reports
                 data = web.Load(url).DocumentNode.OuterHtml;
             }
 
-            string h1html = data;
+            string pageHtml = data;
 
             // Each search hit links to a snapshot with this query string, so every piece after a
             // split starts with that hit's DOT number, followed by the rest of its table row.
-            List<string> h1 = Regex.Split(h1html, "searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&original_query_param=NAME&query_string=").ToList();
+            List<string> hitPieces = Regex.Split(pageHtml, "searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&original_query_param=NAME&query_string=").ToList();
 
             #region Search_Results
 
@@ -110,21 +110,21 @@ namespace ELNEBEX.BusinessLogic.Reports
             dt.Columns.Add("State", typeof(string));
             dt.Columns.Add("DOT_Number", typeof(string));
 
-            for (int u = 0; u < h1.Count; u++)
+            for (int u = 0; u < hitPieces.Count; u++)
             {
-                if (h1[u].Length > 10)
+                if (hitPieces[u].Length > 10)
                 {
                     // The DOT number must be a run of 4 or more digits within the first 10
                     // characters of the piece. The first piece, which is the page before any hit,
                     // normally fails this test.
-                    string dotNumber = Regex.Match(h1[u].Substring(0, 10), "[0-9]{4,}").Value;
+                    string dotNumber = Regex.Match(hitPieces[u].Substring(0, 10), "[0-9]{4,}").Value;
 
                     if (!string.IsNullOrWhiteSpace(dotNumber))
                     {
                         // Splitting on ">" and "</" leaves tag remnants and text. The filter drops
                         // attribute fragments (which contain quotes), line breaks and short bits,
                         // so [0] is the carrier name and [1] is the "City, ST" text.
-                        List<string> metaData = h1[u].Split(new string[] { ">", "</" }, StringSplitOptions.RemoveEmptyEntries).Cast<string>().Where(val => val.Length > 2 && !val.Contains('"') && val.ToLower() != "table" && !val.Contains("\r") && !val.Contains("\n")).ToList();
+                        List<string> metaData = hitPieces[u].Split(new string[] { ">", "</" }, StringSplitOptions.RemoveEmptyEntries).Cast<string>().Where(val => val.Length > 2 && !val.Contains('"') && val.ToLower() != "table" && !val.Contains("\r") && !val.Contains("\n")).ToList();
 
                         // A row is kept only when its second fragment contains a comma. Without
                         // one, city and state could not be told apart.
@@ -163,7 +163,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             #endregion
             // Splits at every help-link label, so each piece begins with that label's text after
             // the anchor's ">", followed by its value cell.
-            string[] companyInformation = Regex.Split(h1html, @"<(A|a)+ class=""querylabel"" href=""saferhelp\.aspx\#");
+            string[] companyInformation = Regex.Split(pageHtml, @"<(A|a)+ class=""querylabel"" href=""saferhelp\.aspx\#");
             List<string> allInformation = new List<string>();
 
             DataTable companyInformationData = new DataTable();
@@ -226,7 +226,7 @@ namespace ELNEBEX.BusinessLogic.Reports
 
             // Splits the page at each "<!-- BEGIN:" marker comment. Each section contributes its
             // first TABLE, or an empty "<TABLE </TABLE>" stub when it has none.
-            string[] allTables = Regex.Split(h1html, @"(<!)+[\-\s]+(BEGIN:)+");
+            string[] allTables = Regex.Split(pageHtml, @"(<!)+[\-\s]+(BEGIN:)+");
             List<string> allTablesList = new List<string>();
             foreach (string d in allTables)
             {
@@ -246,7 +246,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             // Otherwise GetBetweenTwoWords falls back to the top of the page.
             string tableStart = "<TABLE border=\"1\" bordercolor=\"silver\" width=70% cellpadding=3 cellspacing=0 summary=\"Review Information\">";
             string tableEnd = "</TABLE>";
-            string tableHTML = tableStart + GetBetweenTwoWords(tableStart, tableEnd, h1html).Trim() + tableEnd;
+            string tableHTML = tableStart + GetBetweenTwoWords(tableStart, tableEnd, pageHtml).Trim() + tableEnd;
 
 
             HtmlAgilityPack.HtmlDocument htmldocument = new HtmlAgilityPack.HtmlDocument();
@@ -712,7 +712,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         {
                             string baseUrl = @"C:/IFTA_App/FMCSA_CENSUS/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
 
-                            DateTime k1 = DateTime.Now;
+                            DateTime now = DateTime.Now;
 
                             int chkMonth = 0;
                             bool dl_complete = false;
@@ -728,7 +728,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                                 // month name in the current culture.
                                 while (!dl_complete && chkMonth > -6)
                                 {
-                                    string month = string.Format("{0:yyyyMMM}", k1.AddMonths(chkMonth));
+                                    string month = string.Format("{0:yyyyMMM}", now.AddMonths(chkMonth));
                                     file_to_dl = baseUrl.Replace("ReplaceYearMonthHere", month);
                                     file_to_dl_no_ext = file_to_dl.TrimEnd('.', 'z', 'i', 'p', '.').Trim('.');
                                     files_to_delete.Add(file_to_dl);
@@ -783,7 +783,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             public static string[] getFMCSA_Census(string carriersTextFile)
             {
                 string carrierCensusDataFile = "https://ai.fmcsa.dot.gov/SMS/files/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
-                string[] carrierss = new string[] { };
+                string[] censusLines = new string[] { };
 
                 BackgroundWorker bwCensus = new BackgroundWorker();
 
@@ -810,7 +810,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         {
                             string baseUrl = @"C:/IFTA_App/FMCSA_CENSUS/FMCSA_CENSUS1_ReplaceYearMonthHere.zip";
 
-                            DateTime k1 = DateTime.Now;
+                            DateTime now = DateTime.Now;
 
                             int chkMonth = 0;
                             bool dl_complete = false;
@@ -822,7 +822,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                             {
                                 while (!dl_complete && chkMonth > -6)
                                 {
-                                    string month = string.Format("{0:yyyyMMM}", k1.AddMonths(chkMonth));
+                                    string month = string.Format("{0:yyyyMMM}", now.AddMonths(chkMonth));
                                     file_to_dl = baseUrl.Replace("ReplaceYearMonthHere", month);
                                     file_to_dl_no_ext = file_to_dl.TrimEnd('.', 'z', 'i', 'p', '.').Trim('.');
                                     files_to_delete.Add(file_to_dl);
@@ -868,7 +868,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 {
                     if (File.Exists(carriersTextFile))
                     {
-                        carrierss = File.ReadAllLines(carriersTextFile);
+                        censusLines = File.ReadAllLines(carriersTextFile);
                     }
                     else
                     {
@@ -883,23 +883,23 @@ namespace ELNEBEX.BusinessLogic.Reports
                 bwCensus.RunWorkerAsync();
 
                 // Busy-waits with DoEvents. This must run on the UI thread so that
-                // RunWorkerCompleted, which fills carrierss, can be delivered.
+                // RunWorkerCompleted, which fills censusLines, can be delivered.
                 while (bwCensus.IsBusy)
                 {
                     Application.DoEvents();
                 }
 
-                return carrierss;
+                return censusLines;
             }
 
             /// <summary>
             /// Loads the registry page in a WebBrowser and returns the parsed result through the
             /// static _data. The DOT number takes precedence over MC, and the name is used only
             /// when both are blank. Each wait is capped at about 10 seconds, and on timeout
-            /// whatever _data holds is returned. nameQQstate is not used. This needs an STA UI
+            /// whatever _data holds is returned. searchState is not used. This needs an STA UI
             /// thread for the WebBrowser control.
             /// </summary>
-            public static FMCSA_Carrier_Or_Broker_Data get_current_data_from_FMCSA(string nameQQ, string nameQQdot, string nameQQmc = "", string nameQQstate = "")
+            public static FMCSA_Carrier_Or_Broker_Data get_current_data_from_FMCSA(string searchName, string searchDot, string searchMc = "", string searchState = "")
             {
                 _data = new FMCSA_Carrier_Or_Broker_Data();
                 string mc_number = "";
@@ -909,7 +909,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                 web.ScriptErrorsSuppressed = true;
                 // "&" is encoded so the name stays one query value, and so "A&B" is not split into
                 // two parameters.
-                nameQQ = nameQQ.Replace("&", "%26");
+                searchName = searchName.Replace("&", "%26");
 
 
 
@@ -918,32 +918,32 @@ namespace ELNEBEX.BusinessLogic.Reports
                 // This only fires while messages are being pumped.
                 void Webb_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs f)
                 {
-                    var page1 = sender as System.Windows.Forms.WebBrowser;
-                    _data = new FMCSA_Carrier_Or_Broker_Data("", page1.DocumentText ?? "", "");
+                    var browser = sender as System.Windows.Forms.WebBrowser;
+                    _data = new FMCSA_Carrier_Or_Broker_Data("", browser.DocumentText ?? "", "");
                 }
 
-                var url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/keywordx.asp?searchstring=" + nameQQ + "&SEARCHTYPE=ANY";
+                var url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/keywordx.asp?searchstring=" + searchName + "&SEARCHTYPE=ANY";
 
 
-                if (!string.IsNullOrWhiteSpace(nameQQdot) || !string.IsNullOrWhiteSpace(nameQQmc))
+                if (!string.IsNullOrWhiteSpace(searchDot) || !string.IsNullOrWhiteSpace(searchMc))
                 {
-                    if (!string.IsNullOrWhiteSpace(nameQQdot))
+                    if (!string.IsNullOrWhiteSpace(searchDot))
                     {
-                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + nameQQdot;
+                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=USDOT&query_string=" + searchDot;
                     }
-                    else if (!string.IsNullOrWhiteSpace(nameQQmc))
+                    else if (!string.IsNullOrWhiteSpace(searchMc))
                     {
-                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + nameQQmc;
+                       url_to_go = Helper.publicSite("safer.fmcsa.dot.gov") + "/query.asp?searchtype=ANY&query_type=queryCarrierSnapshot&query_param=MC_MX&query_string=" + searchMc;
                     }
              
                     //Navigating WebBrowser
                     web.Navigate(url_to_go);
                     //The sleep and do event are so that it has time to load
                     Thread.Sleep(100);
-                    DateTime dt = DateTime.Now.AddSeconds(10);
+                    DateTime deadline = DateTime.Now.AddSeconds(10);
                     // The lookup by number ends when a parsed MC number appears or 10 seconds
                     // pass. A record with no MC number therefore always waits the full 10 seconds.
-                    while (string.IsNullOrWhiteSpace(mc_number) && DateTime.Now < dt)
+                    while (string.IsNullOrWhiteSpace(mc_number) && DateTime.Now < deadline)
                     {
                         if (_data != null && _data.FMCSA_Data != null && !string.IsNullOrWhiteSpace(_data.FMCSA_Data.MC_Number_Formatted))
                         {
@@ -978,10 +978,10 @@ namespace ELNEBEX.BusinessLogic.Reports
                     web.Navigate(url_to_go);
                     //The sleep and do event are so that it has time to load
                     Thread.Sleep(1500);
-                    DateTime dt = DateTime.Now.AddSeconds(10);
+                    DateTime deadline = DateTime.Now.AddSeconds(10);
                     // The name search ends when a Search_Results table with columns has been
                     // parsed, or after 10 seconds.
-                    while (foundCarriersInner.Columns.Count < 1 && DateTime.Now < dt)
+                    while (foundCarriersInner.Columns.Count < 1 && DateTime.Now < deadline)
                     {
                         BackgroundWorker bwFMCSA = new BackgroundWorker();
 
