@@ -50,13 +50,13 @@ namespace ELNEBEX.BusinessLogic.validate
             {
                 return false;
             }
-            string nameEntry2 = nameEntry;
+            string strippedEntry = nameEntry;
             foreach (string item in broker_name_allowed_additional_characters)
             {
-                nameEntry2 = nameEntry2.Replace(item, "");
+                strippedEntry = strippedEntry.Replace(item, "");
             }
 
-            if (nameEntry2.All(Char.IsLetterOrDigit))
+            if (strippedEntry.All(Char.IsLetterOrDigit))
             {
                 var broker_table = master_Brokers;
                 // The master list is loaded only when it is missing or has no rows. After loading,
@@ -111,13 +111,13 @@ namespace ELNEBEX.BusinessLogic.validate
             {
                 return false;
             }
-            string nameEntry2 = nameEntry;
+            string strippedEntry = nameEntry;
             foreach (string item in load_and_other_number_allowed_additional_characters)
             {
-                nameEntry2 = nameEntry2.Replace(item, "");
+                strippedEntry = strippedEntry.Replace(item, "");
             }
 
-            if (nameEntry2.All(Char.IsLetterOrDigit))
+            if (strippedEntry.All(Char.IsLetterOrDigit))
             {
                 var disp_table = master_Dispatchers;
                 if (disp_table == null || disp_table.Rows.Count < 1)
@@ -152,13 +152,13 @@ namespace ELNEBEX.BusinessLogic.validate
             {
                 return false;
             }
-            string nameEntry2 = nameEntry;
+            string strippedEntry = nameEntry;
             foreach (string item in load_and_other_number_allowed_additional_characters)
             {
-                nameEntry2 = nameEntry2.Replace(item, "");
+                strippedEntry = strippedEntry.Replace(item, "");
             }
 
-            if (nameEntry2.All(Char.IsLetterOrDigit))
+            if (strippedEntry.All(Char.IsLetterOrDigit))
             {
                 var dr_table = master_Drivers;
                 if (dr_table == null || dr_table.Rows.Count < 1)
@@ -190,13 +190,13 @@ namespace ELNEBEX.BusinessLogic.validate
             {
                 return false;
             }
-            string nameEntry2 = nameEntry;
+            string strippedEntry = nameEntry;
             foreach (string item in load_and_other_number_allowed_additional_characters)
             {
-                nameEntry2 = nameEntry2.Replace(item, "");
+                strippedEntry = strippedEntry.Replace(item, "");
             }
 
-            if (nameEntry2.All(Char.IsLetterOrDigit))
+            if (strippedEntry.All(Char.IsLetterOrDigit))
             {
                 var tr_table = master_Trucks;
                 if (tr_table == null || tr_table.Rows.Count < 1)
@@ -228,13 +228,13 @@ namespace ELNEBEX.BusinessLogic.validate
             {
                 return false;
             }
-            string nameEntry2 = nameEntry;
+            string strippedEntry = nameEntry;
             foreach (string item in load_and_other_number_allowed_additional_characters)
             {
-                nameEntry2 = nameEntry2.Replace(item, "");
+                strippedEntry = strippedEntry.Replace(item, "");
             }
 
-            if (nameEntry2.All(Char.IsLetterOrDigit))
+            if (strippedEntry.All(Char.IsLetterOrDigit))
             {
                 var trailer_table = master_Trailers;
                 if (trailer_table == null || trailer_table.Rows.Count < 1)
