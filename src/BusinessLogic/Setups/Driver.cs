@@ -183,10 +183,10 @@ namespace ELNEBEX.BusinessLogic.Setups
             }
         }
 
-        public static async Task<string> GetDriverAppSetup(string driverNumber, string driverEmail, string mcMC = "")
+        public static async Task<string> GetDriverAppSetup(string driverNumber, string driverEmail, string mcNumber = "")
         {
             string SQLAppPassword = "";
-            if (string.IsNullOrWhiteSpace(mcMC)) { mcMC = Helper.carrier.Item1; }
+            if (string.IsNullOrWhiteSpace(mcNumber)) { mcNumber = Helper.carrier.Item1; }
             string thisDriverNumber = driverNumber;
             string thisDriverEmail = driverEmail;
             DataTable checkDriver = getData.get_dt($"SELECT * FROM tblDrivers WHERE MC_Number = '{Helper.carrier.Item1?.Replace("'", "''")}'");
@@ -198,7 +198,7 @@ namespace ELNEBEX.BusinessLogic.Setups
                 srcDriverData.Columns.Add(driverData, typeof(String));
             }
 
-            srcDriverData.Rows.Add(thisDriverNumber, mcMC, thisDriverEmail, "", "");
+            srcDriverData.Rows.Add(thisDriverNumber, mcNumber, thisDriverEmail, "", "");
             getAndSetDriverCredentialsUser thisDriverCreds = new getAndSetDriverCredentialsUser();
             WebBrowser webBrowserCreateCred = new WebBrowser();
             WebBrowser webBrowserGetCred = new WebBrowser();

@@ -24,17 +24,17 @@ namespace ELNEBEX.BusinessLogic.Setups
         {
             get
             {
-                string amo = "";
+                string drivingTime = "";
                 try
                 {
                     // Uses average year and month lengths, e.g. 800 days gives 2 years (800 /
                     // 365.25) and 2 months (69.5 days / 30.4375).
                     int years = (int)((_rightNow - LicenseFirstDate).TotalDays / 365.25);
                     int months = (int)(((_rightNow - LicenseFirstDate).TotalDays % 365.25) / 30.4375);
-                    amo = string.Format("{0} year{1} {2} month{3}", years, years == 1 ? "" : "s", months, months == 1 ? "" : "s");
+                    drivingTime = string.Format("{0} year{1} {2} month{3}", years, years == 1 ? "" : "s", months, months == 1 ? "" : "s");
                 }
                 catch { }
-                return amo;
+                return drivingTime;
             }
         }
         public int DaysToExpiration_Licence 
@@ -64,33 +64,33 @@ namespace ELNEBEX.BusinessLogic.Setups
         {
             get
             {
-                int tmpInt=0;
+                int daysLeft=0;
                 // A certificate dated within the last year counts down to its first anniversary. A
                 // future date counts down to that date, and one more than a year old gives a
                 // negative number.
                 if (CertificateOfViolationsDate < _rightNow && CertificateOfViolationsDate.AddYears(1) > _rightNow)
                 {
-                    tmpInt = (int)(CertificateOfViolationsDate.AddYears(1) - _rightNow).TotalDays;
+                    daysLeft = (int)(CertificateOfViolationsDate.AddYears(1) - _rightNow).TotalDays;
                 }
-                else { tmpInt = (int)(CertificateOfViolationsDate - _rightNow).TotalDays; }
+                else { daysLeft = (int)(CertificateOfViolationsDate - _rightNow).TotalDays; }
 
-                return tmpInt;
+                return daysLeft;
             }
         }
         public int DaysToExpiration_DrugAndAlcoholClearing
         {
             get
             {
-                int tmpInt = 0;
+                int daysLeft = 0;
                 // Same one-year rule as the violation certificate: a clearinghouse date within the
                 // last year runs to its anniversary.
                 if (DrugAndAlcoholClearingDate < _rightNow && DrugAndAlcoholClearingDate.AddYears(1) > _rightNow)
                 {
-                    tmpInt = (int)(DrugAndAlcoholClearingDate.AddYears(1) - _rightNow).TotalDays;
+                    daysLeft = (int)(DrugAndAlcoholClearingDate.AddYears(1) - _rightNow).TotalDays;
                 }
-                else { tmpInt = (int)(DrugAndAlcoholClearingDate - _rightNow).TotalDays; }
+                else { daysLeft = (int)(DrugAndAlcoholClearingDate - _rightNow).TotalDays; }
 
-                return tmpInt;
+                return daysLeft;
             }
         }
         public string AppPassWord { get; set; }

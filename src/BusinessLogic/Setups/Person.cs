@@ -83,27 +83,27 @@ namespace ELNEBEX.BusinessLogic.Setups
         /// 3-3-4; e.g. "+1 (555) 123 4567" gives "555-123-4567". Anything that does not end as 12
         /// characters returns an empty string.
         /// </summary>
-        public Func<string, string> phoneFormat = z =>
+        public Func<string, string> phoneFormat = phone =>
         {
             string ret = "";
             int digitCount = 0;
             int groupCount = 0;
-            foreach (char z1 in (z ?? "").ToCharArray())
+            foreach (char character in (phone ?? "").ToCharArray())
             {
-                if (!char.IsDigit(z1)) { continue; }
+                if (!char.IsDigit(character)) { continue; }
 
-                string z2 = z1.ToString();
+                string digit = character.ToString();
                 digitCount++;
                 // Resetting the counter on a leading 1 skips it without counting it; a 1 in any
                 // later position is kept.
-                if (z2 == "1" && digitCount == 1) { digitCount = 0; continue; }
+                if (digit == "1" && digitCount == 1) { digitCount = 0; continue; }
 
                 if (digitCount < 11)
                 {
                     // Dashes follow only the 3rd and 6th digits because groupCount reaches 3 at
                     // the 9th digit, so no dash follows it.
                     if (digitCount % 3 == 0) { groupCount++; }
-                    ret += z2 + (digitCount % 3 == 0 && groupCount < 3 ? "-" : "");
+                    ret += digit + (digitCount % 3 == 0 && groupCount < 3 ? "-" : "");
                 }
             }
 
@@ -157,21 +157,21 @@ namespace ELNEBEX.BusinessLogic.Setups
             {
                 // A null value is treated as empty; an empty string fails Substring, is caught, and
                 // then falls through to the invalid text.
-                string z = (value ?? "").Trim();
+                string properCased = (value ?? "").Trim();
                 try
                 {
-                    z = value.Trim().Substring(0, 1).ToUpper() + value.Trim().Substring(1).ToLower();
+                    properCased = value.Trim().Substring(0, 1).ToUpper() + value.Trim().Substring(1).ToLower();
                 }
                 catch { }
                 List<string> validValues = new List<string>() { "Male", "Female" };
-                if (!validValues.Contains(z))
+                if (!validValues.Contains(properCased))
                 {
                     // Invalid input is stored as this sentence, not as an empty value.
                     gender = "No gender was selected";
                 }
                 else
                 {
-                    gender = z;
+                    gender = properCased;
                 }
             }
         }

@@ -22,10 +22,10 @@ namespace ELNEBEX.BusinessLogic.Setups
             // 30-year cycle, so each code maps to only the one year listed here.
             string[] vinYears = "S|1995,T|1996,V|1997,W|1998,X|1999,Y|2000,1|2001,2|2002,3|2003,4|2004,5|2005,6|2006,7|2007,8|2008,9|2009,A|2010,B|2011,C|2012,D|2013,E|2014,F|2015,G|2016,H|2017,J|2018,K|2019,L|2020,M|2021,N|2022,P|2023,R|2024".Split(',');
 
-            foreach(string z in vinYears)
+            foreach(string codeAndYear in vinYears)
             {
                 // Index 9 is the tenth character; an unknown code falls through to null.
-                if(VIN.Substring(9,1).ToUpper() == z.Substring(0,1).ToUpper()) { return z.Substring(2); }
+                if(VIN.Substring(9,1).ToUpper() == codeAndYear.Substring(0,1).ToUpper()) { return codeAndYear.Substring(2); }
             }
 
             return null;

@@ -176,7 +176,7 @@ namespace ELNEBEX.BusinessLogic.Setups
             {
                 var web = new HtmlWeb();
                 var doc = web.Load(url);
-                var ageNodes = doc.DocumentNode.SelectNodes("//table");
+                var tableNodes = doc.DocumentNode.SelectNodes("//table");
                 List<string> keyWords = new List<string>() { "Make", "Model", "Model Year", "Vehicle Type", "Body Class", "Manufacturer Name", "Trailer Body Type" };
                 List<string> keyWordNames = new List<string>() { "Make", "Model", "Year", "VehicleType", "BodyClass", "ManufacturerName", "TrailerBodyType" };
                 List<string> PlateKeyWords = new List<string>() { "Date", "State", "License Plate" };
@@ -189,7 +189,7 @@ namespace ELNEBEX.BusinessLogic.Setups
                 var tagList = new List<string>();
                 // SelectNodes returns null when the page has no tables, so this loop throws and
                 // the catch leaves only the VIN set from the page step.
-                foreach (var tbl in ageNodes)
+                foreach (var tbl in tableNodes)
                 {
                     foreach (var row in tbl.Descendants("tr").Skip(0))
                     {
@@ -199,12 +199,12 @@ namespace ELNEBEX.BusinessLogic.Setups
                             tagList.Add($"{tdNode.InnerStartIndex}_{tdNode.InnerText.Trim()}");
                         }
                     }
-                    int cnt = keyWords.Where(a => tbl.InnerText.ToUpper().Contains(a.ToUpper().Trim())).Count();
-                    int cnt1 = PlateKeyWords.Where(a => tbl.InnerText.Contains(a)).Count();
+                    int detailLabelCount = keyWords.Where(a => tbl.InnerText.ToUpper().Contains(a.ToUpper().Trim())).Count();
+                    int plateHeadingCount = PlateKeyWords.Where(a => tbl.InnerText.Contains(a)).Count();
 
                     // A table counts as the vehicle-details table when at least five of the seven
                     // labels appear in its text, matched without regard to case.
-                    if (cnt == keyWords.Count || cnt >= keyWords.Count - 2)
+                    if (detailLabelCount == keyWords.Count || detailLabelCount >= keyWords.Count - 2)
                     {
                         // Table text is split on three consecutive newlines, which is taken as the
                         // row boundary; each piece starts with its label, e.g. "Make\n\nFORD".
@@ -214,7 +214,7 @@ namespace ELNEBEX.BusinessLogic.Setups
                     }
                     // The plate table must contain all six unit headings, matched
                     // case-sensitively.
-                    if (cnt1 == PlateKeyWords.Count)
+                    if (plateHeadingCount == PlateKeyWords.Count)
                     {
                         var tableRows = tbl.InnerText.Split(new[] { "\n\n\n" },
                     StringSplitOptions.RemoveEmptyEntries).ToList();
@@ -224,10 +224,10 @@ namespace ELNEBEX.BusinessLogic.Setups
                 }
                 foreach (var keyWord in keyWords)
                 {
-                    var p = keyWordNames[keyWords.IndexOf(keyWord)];
+                    var propertyName = keyWordNames[keyWords.IndexOf(keyWord)];
                     // The label text is removed and the rest trimmed and upper-cased; "Model" rows
                     // may also match "Model Year" rows, and the first match is kept.
-                    vehicleInfo[p] = rows1.Where(a => a.StartsWith(keyWord)).Select(a => a.Replace(keyWord, "").Trim().ToUpper()).FirstOrDefault();
+                    vehicleInfo[propertyName] = rows1.Where(a => a.StartsWith(keyWord)).Select(a => a.Replace(keyWord, "").Trim().ToUpper()).FirstOrDefault();
                 }
                 if (string.IsNullOrWhiteSpace(vehicleInfo.VIN))
                 {
@@ -255,8 +255,8 @@ namespace ELNEBEX.BusinessLogic.Setups
                 // Picks the first date shaped like one or two digits, three capital letters, one
                 // or two digits, e.g. "5-MAR-21", from any table; it is stored as yyyy-MM-dd only
                 // if DateTime.TryParse accepts it under the current culture.
-                var plateRow1 = rows.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}")).Select(a => System.Text.RegularExpressions.Regex.Match(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}").Value).ToList();
-                vehicleInfo.PlateDate = plateRow1 != null && plateRow1.Count > 0 ? DateTime.TryParse(plateRow1[0], out var parsedDate) ? parsedDate.ToString("yyyy-MM-dd") : null : null;
+                var plateDates = rows.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}")).Select(a => System.Text.RegularExpressions.Regex.Match(a, $"[0-9]{{1,2}}\\-[A-Z]{{3}}\\-[0-9]{{1,2}}").Value).ToList();
+                vehicleInfo.PlateDate = plateDates != null && plateDates.Count > 0 ? DateTime.TryParse(plateDates[0], out var parsedDate) ? parsedDate.ToString("yyyy-MM-dd") : null : null;
 
             }
             catch (Exception ex)
@@ -265,17 +265,17 @@ namespace ELNEBEX.BusinessLogic.Setups
             }
             // Runs even when page parsing failed, and uses the VIN argument, so a plate-only
             // lookup decodes an empty VIN.
-            var m = VehicleInfoFromNHTSA.VIN_Searched(VIN);
-            if (m.Item2 != null && !string.IsNullOrWhiteSpace(m.Item2.Make))
+            var decoded = VehicleInfoFromNHTSA.VIN_Searched(VIN);
+            if (decoded.Item2 != null && !string.IsNullOrWhiteSpace(decoded.Item2.Make))
             {
-                vehicleInfo.Year = m.Item2?.Year;
-                vehicleInfo.Make = m.Item2?.Make;
-                vehicleInfo.Model = m.Item2?.Model;
-                vehicleInfo.VehicleType = m.Item2?.VehicleType;
-                vehicleInfo.BodyClass = m.Item2?.BodyClass;
-                vehicleInfo.TrailerBodyType = m.Item2?.TrailerBodyType;
+                vehicleInfo.Year = decoded.Item2?.Year;
+                vehicleInfo.Make = decoded.Item2?.Make;
+                vehicleInfo.Model = decoded.Item2?.Model;
+                vehicleInfo.VehicleType = decoded.Item2?.VehicleType;
+                vehicleInfo.BodyClass = decoded.Item2?.BodyClass;
+                vehicleInfo.TrailerBodyType = decoded.Item2?.TrailerBodyType;
                 // This writes back the VIN argument, replacing any VIN taken from the plate page.
-                vehicleInfo.VIN = m.Item2?.VIN;
+                vehicleInfo.VIN = decoded.Item2?.VIN;
             }
             return vehicleInfo;
         }
