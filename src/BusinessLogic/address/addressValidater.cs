@@ -49,9 +49,9 @@ namespace ELNEBEX.BusinessLogic.address {
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(httpWebResponse.GetResponseStream());
                 // The last non-blank formatted_address in the response wins.
-                foreach (XmlNode elementsByTagName in xmlDocument.GetElementsByTagName("formatted_address")) {
-                    if (!string.IsNullOrWhiteSpace(elementsByTagName.InnerXml.ToString())) {
-                        message = elementsByTagName.InnerXml.ToString();
+                foreach (XmlNode addressNode in xmlDocument.GetElementsByTagName("formatted_address")) {
+                    if (!string.IsNullOrWhiteSpace(addressNode.InnerXml.ToString())) {
+                        message = addressNode.InnerXml.ToString();
                     }
                 }
                 return message;
@@ -229,19 +229,19 @@ namespace ELNEBEX.BusinessLogic.address {
 
                 // Stops without coordinates are dropped here, so stopCoordinates, stopAddresses and _thisLocExtended
                 // stay aligned with each other but not with the caller's raw list.
-                foreach (var addressValidater in validatedStops)
+                foreach (var validatedStop in validatedStops)
                 {
                     try
                     {
-                        string latLong = addressValidater != null && addressValidater.thisLoc != null && addressValidater.thisLoc.lat_long != null
-                            ? string.Format("{0},{1}", addressValidater.thisLoc.lat_long[0], addressValidater.thisLoc.lat_long[1])
+                        string latLong = validatedStop != null && validatedStop.thisLoc != null && validatedStop.thisLoc.lat_long != null
+                            ? string.Format("{0},{1}", validatedStop.thisLoc.lat_long[0], validatedStop.thisLoc.lat_long[1])
                             : "";
 
                         if (latLong != "")
                         {
-                            stopAddresses.Add(addressValidater.address_Valid);
+                            stopAddresses.Add(validatedStop.address_Valid);
                             stopCoordinates.Add(latLong);
-                            _thisLocExtended.Add(addressValidater);
+                            _thisLocExtended.Add(validatedStop);
                         }
                     }
                     catch
@@ -544,23 +544,23 @@ namespace ELNEBEX.BusinessLogic.address {
             List<string> stopCoordinates = new List<string>();
             ALK_Miles aLK_Miles = new ALK_Miles();
             foreach (string item in loadStops_Addresses) {
-                string item2 = "";
+                string stopCoordinate = "";
                 // Items already shaped like "number.number,number.number" are passed through as
                 // coordinates; anything else is looked up. A failed lookup adds an empty entry
                 // that still takes a position in the route.
                 if (Regex.IsMatch(item, "[0-9]{1,}\\.[0-9]{1,}\\,(\\-)?[0-9]{1,}\\.[0-9]{1,}")) {
-                    item2 = item;
+                    stopCoordinate = item;
                 } else {
                     ALK_Addr aLK_Addr = ALK_AddressFinder(item);
                     try {
                         if (aLK_Addr.Coords != null) {
-                            item2 = aLK_Addr.Coords.Lon + "," + aLK_Addr.Coords.Lat;
+                            stopCoordinate = aLK_Addr.Coords.Lon + "," + aLK_Addr.Coords.Lat;
                         }
                     } catch {
-                        item2 = "";
+                        stopCoordinate = "";
                     }
                 }
-                stopCoordinates.Add(item2);
+                stopCoordinates.Add(stopCoordinate);
             }
             string routing_Stop_Coords = string.Join("%3B", stopCoordinates.ToArray()).Replace(",", "%2C");
             string routeUri = ConfigurationManager.ConnectionStrings["ALK_Full_Uri"].ConnectionString.Replace("XkumiwaLaphaX", routing_Stop_Coords).Replace("+", "&");

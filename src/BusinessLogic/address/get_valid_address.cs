@@ -60,7 +60,7 @@ namespace ELNEBEX.BusinessLogic.address
 			DateTime date_now = DateTime.Now;
 			// An unparsable timestamp falls back to DateTime's default value, not to now.
 			if (!string.IsNullOrWhiteSpace (the_time_stamp_for_this_address))
-				date_now = (DateTime.TryParse (the_time_stamp_for_this_address, out var d1) ? d1 : new DateTime ());
+				date_now = (DateTime.TryParse (the_time_stamp_for_this_address, out var parsedTimestamp) ? parsedTimestamp : new DateTime ());
 			// Encodes the time as the query expects, e.g. 2021-03-05 14:07 becomes
 			// "2021-03-05+14%3A07".
 			theDateNow = date_now.ToString ("yyyy-MM-dd HH:mm").Replace (" ", "+").Replace (":", "%3A");
@@ -177,12 +177,12 @@ namespace ELNEBEX.BusinessLogic.address
 				catch (Exception)
 				{
 				}
-				var address__ = address_found?.Locations?.Count() > 0 ? address_found?.Locations?[0]?.Address : null;
-				if (address__ != null)
+				var firstAddress = address_found?.Locations?.Count() > 0 ? address_found?.Locations?[0]?.Address : null;
+				if (firstAddress != null)
 				{ 
 					// A missing street is shown as "*", e.g. "*, CHICAGO, IL 60601, US".
-					var formatted_streeta = string.IsNullOrWhiteSpace(address__.StreetAddress) ? "*" : address__.StreetAddress.ToUpper();
-					formatted_address = $"{formatted_streeta}, " + address__.City.ToUpper() + ", " + address__.State.ToUpper() + " " + address__.Zip + ", " + address__.Country.ToUpper();
+					var formattedStreet = string.IsNullOrWhiteSpace(firstAddress.StreetAddress) ? "*" : firstAddress.StreetAddress.ToUpper();
+					formatted_address = $"{formattedStreet}, " + firstAddress.City.ToUpper() + ", " + firstAddress.State.ToUpper() + " " + firstAddress.Zip + ", " + firstAddress.Country.ToUpper();
 					longitude = address_found?.Locations?[0]?.Coords?.Lon;
 					latitude = address_found?.Locations?[0]?.Coords?.Lat;
 					time_zone = address_found?.Locations?[0]?.TimeZone;
