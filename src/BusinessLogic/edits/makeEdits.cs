@@ -55,23 +55,23 @@ namespace ELNEBEX.BusinessLogic.edits
                 }
             }
 
-            DataTable dt1 = new DataTable();
-            dt1.Columns.Add("Doc_To_Delete", typeof(string));
-            dt1.TableName = "toDelete";
+            DataTable undeletedDocs = new DataTable();
+            undeletedDocs.Columns.Add("Doc_To_Delete", typeof(string));
+            undeletedDocs.TableName = "toDelete";
 
             foreach (DataRow drg in dtFilelist.AsEnumerable())
             {
-                string z = drg["Doc_To_Delete"].ToString();
+                string docPath = drg["Doc_To_Delete"].ToString();
 
-                if (File.Exists(z))
+                if (File.Exists(docPath))
                 {
                     try
                     {
-                        File.Delete(z);
+                        File.Delete(docPath);
                     }
                     catch
                     {
-                        dt1.Rows.Add(new object[] { z });
+                        undeletedDocs.Rows.Add(new object[] { docPath });
                     }
 
                 }
@@ -79,7 +79,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             try
             {
-                dt1.WriteXml(txtPath, XmlWriteMode.WriteSchema);
+                undeletedDocs.WriteXml(txtPath, XmlWriteMode.WriteSchema);
             }
             catch (Exception)
             {
