@@ -207,9 +207,9 @@ namespace ELNEBEX.BusinessLogic.classes
             {
                 get
                 {
-                    string btnTitle = "Update";
-                    if (string.IsNullOrWhiteSpace(IncomeAdjustmentsID)) { btnTitle = "Insert"; }
-                    return btnTitle;
+                    string action = "Update";
+                    if (string.IsNullOrWhiteSpace(IncomeAdjustmentsID)) { action = "Insert"; }
+                    return action;
                 }
             }
 

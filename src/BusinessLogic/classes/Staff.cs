@@ -61,8 +61,8 @@ namespace ELNEBEX.BusinessLogic.classes
         public static Staff thisStaff(string staffNumber, string staffFirstName = "", string staffLastName = "")
         {
             var result = new Staff() { };
-            List<Staff> x = Helper.master_DispatcherList.Where(_ => _.sStaffNumber == staffNumber).Select(_ => _).ToList();
-            if (x.Count > 0) { result = x[0]; }
+            List<Staff> matchingStaff = Helper.master_DispatcherList.Where(_ => _.sStaffNumber == staffNumber).Select(_ => _).ToList();
+            if (matchingStaff.Count > 0) { result = matchingStaff[0]; }
             return result;
         }
 
