@@ -319,29 +319,29 @@ namespace ELNEBEX.BusinessLogic.signatures
                     }
                     else if (whichOne == "3")
                     {
-                        var wl =
+                        var quizLink =
                             "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_ACCIDENT_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              "Driver_UserName=" + Uri.EscapeDataString(D_fullname);
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("Driver_Email=" + thisDriverEmailAddress).Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              "Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("Safety_Email=" + safetydeptEmail).Replace(" ", "%20");
 
                         // The company block is sent in two fields with the same value, presumably
                         // one per page of the form; the HOS form below takes four.
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName1=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName2=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
 
                         var webLinkToLaunchCDV1 =
-                                   "<a href='" + wl + "'><b>Click Here For The Accident Procedure Quiz</b></a>";
+                                   "<a href='" + quizLink + "'><b>Click Here For The Accident Procedure Quiz</b></a>";
 
 
                         // useThisFile is computed but the attachment is passed regardless of
@@ -364,27 +364,27 @@ namespace ELNEBEX.BusinessLogic.signatures
                     }
                     else if (whichOne == "4")
                     {
-                        var wl =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_DEFENSIVE_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
+                        var quizLink =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_DEFENSIVE_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              "Driver_UserName=" + Uri.EscapeDataString(D_fullname);
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("Driver_Email=" + thisDriverEmailAddress).Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              "Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("Safety_Email=" + safetydeptEmail).Replace(" ", "%20");
 
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName1=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName2=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
 
 
                         var webLinkToLaunchCDV1 =
-                            "<a href='" + wl + "'><b>Click Here For The Defensive Driving Quiz</b></a>";
+                            "<a href='" + quizLink + "'><b>Click Here For The Defensive Driving Quiz</b></a>";
 
 
                         // This attachment path is used without checking that the file exists.
@@ -406,32 +406,32 @@ namespace ELNEBEX.BusinessLogic.signatures
                     else if (whichOne == "5")
                     {
 
-                        var wl =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_HOS_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
+                        var quizLink =   "https://na3.docusign.net/Member/PowerFormSigning.aspx?PowerFormId=POWERFORM_ID_HOS_QUIZ&env=na3-eu1&acct=DOCUSIGN_ACCOUNT_ID";
 
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              "Driver_UserName=" + Uri.EscapeDataString(D_fullname);
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("Driver_Email=" + thisDriverEmailAddress).Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              "Safety_UserName=" + Uri.EscapeDataString(safetyDeptName);
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("Safety_Email=" + safetydeptEmail).Replace(" ", "%20");
 
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName1=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName2=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName3=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
-                        wl = wl + "&" +
+                        quizLink = quizLink + "&" +
                              Uri.EscapeUriString("CompanyName4=" + thisDriverCorp + " : " + C_Add_only + " : " + C_Add_cityStZip + " : " + C_Phone + " : ")
                                  .Replace(" ", "%20");
 
                         var webLinkToLaunchCDV1 =
-                            "<a href='" + wl + "'><b>Click Here For The Hours Of Service Quiz</b></a>";
+                            "<a href='" + quizLink + "'><b>Click Here For The Hours Of Service Quiz</b></a>";
 
                         var genAttach = Helper.doc_Destination + "/1029/Hours Of Service Training1.pdf";
                         // Hours of Service sends two training files in this order.
@@ -466,11 +466,11 @@ namespace ELNEBEX.BusinessLogic.signatures
                     }
                     else if (whichOne == "7")
                     {
-                        var MM = DateTime.Now.ToString("MMMM");
-                        var yyyyMMMM = DateTime.Now.ToString("MMMM yyyy");
+                        var monthName = DateTime.Now.ToString("MMMM");
+                        var monthAndYear = DateTime.Now.ToString("MMMM yyyy");
                         // Builds an ordinal day, e.g. 1 gives "1st", 22 gives "22nd", 13 gives
                         // "13th" since 11 to 13 fall to the default.
-                        var DD = int.Parse(DateTime.Now.ToString("dd")) switch
+                        var ordinalDay = int.Parse(DateTime.Now.ToString("dd")) switch
                         {
                             1 or 21 or 31 => int.Parse(DateTime.Now.ToString("dd")) + "st",
                             2 or 22 => (int.Parse(DateTime.Now.ToString("dd")) + "nd"),
@@ -551,10 +551,10 @@ namespace ELNEBEX.BusinessLogic.signatures
                         weblink = weblink + "&" + Uri.EscapeUriString("Text a9e9043d-b115-480b-9dc8-4cd02cacde0d=" + thisDrivAddr.addressFull).Replace(" ", "%20");
 
                         // The same ordinal day fills both Day_Only and a TrailerModel field.
-                        weblink = weblink + "&" + Uri.EscapeUriString("Day_Only=" + DD).Replace(" ", "%20");
-                        weblink = weblink + "&" + Uri.EscapeUriString("TrailerModel 0283bde8-9133-4178-aaa6-739d3634fea7=" + DD).Replace(" ", "%20");
-                        weblink = weblink + "&" + Uri.EscapeUriString("Day_Only 7dfa57cd-40bc-40a9-a29b-e1ee8ef4661d=" + yyyyMMMM).Replace(" ", "%20");
-                        weblink = weblink + "&" + Uri.EscapeUriString("TrailerModel 6ebf5fb1-997c-44ef-a6d8-e697e014074c=" + MM).Replace(" ", "%20");
+                        weblink = weblink + "&" + Uri.EscapeUriString("Day_Only=" + ordinalDay).Replace(" ", "%20");
+                        weblink = weblink + "&" + Uri.EscapeUriString("TrailerModel 0283bde8-9133-4178-aaa6-739d3634fea7=" + ordinalDay).Replace(" ", "%20");
+                        weblink = weblink + "&" + Uri.EscapeUriString("Day_Only 7dfa57cd-40bc-40a9-a29b-e1ee8ef4661d=" + monthAndYear).Replace(" ", "%20");
+                        weblink = weblink + "&" + Uri.EscapeUriString("TrailerModel 6ebf5fb1-997c-44ef-a6d8-e697e014074c=" + monthName).Replace(" ", "%20");
 
                         // Fixed authority and insurance values are sent on every lease, whatever
                         // the carrier.
@@ -624,23 +624,23 @@ namespace ELNEBEX.BusinessLogic.signatures
 
             #region "Log Details in a Text File."
 
-            using (StreamWriter sb = File.AppendText(path))
+            using (StreamWriter logWriter = File.AppendText(path))
             {
 
-                sb.WriteLine(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt"));
+                logWriter.WriteLine(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt"));
 
                 // Sent count is total minus failures, so browser-only templates 2 and 7
                 // count as sent.
-                sb.WriteLine(string.Format("{0} of {1} emails sent", (emailsToSend.Count - emailsNotSent.Count),
+                logWriter.WriteLine(string.Format("{0} of {1} emails sent", (emailsToSend.Count - emailsNotSent.Count),
                         emailsToSend.Count));
 
                 if (emailsNotSent.Count > 0)
                 {
-                    sb.WriteLine(" ");
-                    sb.WriteLine("UNSENT EMAIL" + (emailsNotSent.Count == 1 ? "" : "S"));
+                    logWriter.WriteLine(" ");
+                    logWriter.WriteLine("UNSENT EMAIL" + (emailsNotSent.Count == 1 ? "" : "S"));
                     foreach (var item in emailsNotSent)
                     {
-                        sb.WriteLine(item);
+                        logWriter.WriteLine(item);
                     }
                 }
 
@@ -702,11 +702,11 @@ namespace ELNEBEX.BusinessLogic.signatures
             /// </summary>
             public docuSignDocs(string docFormWebLink, List<signerOrViewer> signersAndViewersList, Dictionary<string, string> fieldAndValue)
             {
-                // MM, yyyyMMMM and DD are computed but never added to the link; date fields must
-                // come in through fieldAndValue.
-                var MM = DateTime.Now.ToString("MMMM");
-                var yyyyMMMM = DateTime.Now.ToString("MMMM yyyy");
-                var DD = int.Parse(DateTime.Now.ToString("dd")) switch
+                // monthName, monthAndYear and ordinalDay are computed but never added to the link;
+                // date fields must come in through fieldAndValue.
+                var monthName = DateTime.Now.ToString("MMMM");
+                var monthAndYear = DateTime.Now.ToString("MMMM yyyy");
+                var ordinalDay = int.Parse(DateTime.Now.ToString("dd")) switch
                 {
                     1 or 21 or 31 => int.Parse(DateTime.Now.ToString("dd")) + "st",
                     2 or 22 => (int.Parse(DateTime.Now.ToString("dd")) + "nd"),
