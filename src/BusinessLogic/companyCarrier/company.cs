@@ -98,10 +98,10 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 // email is returned; the match is case-sensitive, unlike getDepartmentEmail.
                 if (_companyEmailList.Count > 0)
                 {
-                    List<string> dps = _companyEmailList.Where(a => a.emailDept == "Safety").Select(a => a.email).ToList();
-                    if (dps.Count > 0)
+                    List<string> safetyEmails = _companyEmailList.Where(a => a.emailDept == "Safety").Select(a => a.email).ToList();
+                    if (safetyEmails.Count > 0)
                     {
-                        validSafetyEmail = dps[0];
+                        validSafetyEmail = safetyEmails[0];
                     }
                 }
                 return validSafetyEmail;

@@ -38,11 +38,11 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
         {
             // MaxNoOfInvoices comes from a subquery and is NULL (read as 0) when no configured entry exists; a
             // factor entered through Setup may have no rate or reserve either (read as 0).
-            DataTable test = queryTable("SELECT FactoringCompanyID,FName,FAddress,FCity,FState,FZip,FTelephone,FFax,FEmail,FContactName,FContactTitle,FContactEmail,FStatement1,FStatement2,FStatement3,FStatement4,FStatement5,FStatementDate,FStatementFirstInputCell,FStatementColumnsNumber,FStatementTemplateLocation,DDocNameString,FactorRate,FNumber,WireFee,OtherFee,MC,ftpUserName,ftpPassword,ftpWebPath,FactorReserve,CompanyIDCode,(SELECT MaxNoOfInvoicesPerSchedule FROM tblConfiguredFactoringCo WHERE tblConfiguredFactoringCo.FNumber = tblFactoringCompany.FNumber LIMIT 1) AS MaxNoOfInvoices,useIntergrationToSubmit,IncludeRepEmail,IncludeCarrierEmail FROM tblFactoringCompany WHERE MC = @mc", new { mc = _MC });
+            DataTable factoringRows = queryTable("SELECT FactoringCompanyID,FName,FAddress,FCity,FState,FZip,FTelephone,FFax,FEmail,FContactName,FContactTitle,FContactEmail,FStatement1,FStatement2,FStatement3,FStatement4,FStatement5,FStatementDate,FStatementFirstInputCell,FStatementColumnsNumber,FStatementTemplateLocation,DDocNameString,FactorRate,FNumber,WireFee,OtherFee,MC,ftpUserName,ftpPassword,ftpWebPath,FactorReserve,CompanyIDCode,(SELECT MaxNoOfInvoicesPerSchedule FROM tblConfiguredFactoringCo WHERE tblConfiguredFactoringCo.FNumber = tblFactoringCompany.FNumber LIMIT 1) AS MaxNoOfInvoices,useIntergrationToSubmit,IncludeRepEmail,IncludeCarrierEmail FROM tblFactoringCompany WHERE MC = @mc", new { mc = _MC });
 
-            if (test.Rows.Count > 0)
+            if (factoringRows.Rows.Count > 0)
             {
-                DataRow fc_Info = test.Rows[0];
+                DataRow fc_Info = factoringRows.Rows[0];
                 _factorCompEmail = fc_Info["FEmail"].ToString();
                 _factorCompName = fc_Info["FName"].ToString();
                 _factorCompAddress = fc_Info["FAddress"].ToString() + ", " + fc_Info["FCity"].ToString() + ", " + fc_Info["FState"].ToString() + " " + fc_Info["FZip"].ToString();
