@@ -26,24 +26,24 @@ namespace ELNEBEX.BusinessLogic.Fuel
         }
 
         /// <summary>
-        /// adding is "add", "remove" or "transfer", compared without case, and empty counts as
-        /// "add". Any other value only runs the sync step. driverNumToReceiveCardTransfer is read
+        /// addRemoveTransfer is "add", "remove" or "transfer", compared without case, and empty
+        /// counts as "add". Any other value only runs the sync step. driverNumToReceiveCardTransfer is read
         /// only by transfer.
         /// </summary>
-        public assignOrRemoveCard(string adding, string driverNum, string cardNum, string cardBy, bool showMessage = true,string driverNumToReceiveCardTransfer="")
+        public assignOrRemoveCard(string addRemoveTransfer, string driverNum, string cardNum, string cardBy, bool showMessage = true,string driverNumToReceiveCardTransfer="")
         {
             // Copies expense rows dated after the cutoff into tblExpenseForm when their expKey is
             // not yet there, so the driver updates below reach both tables. A failure here is
             // ignored, so the card operation still runs.
-            string q = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID, dExpenseDate, dSelectExpenseType, dExpenseFor, dExpenseAmount, dExpenseAmountRefundable, dExpenseLocation, dOther9, TruckNumber,MC_Number,tblExpenseForm.expKey,submittedDateTime,submittedBy,ChartOfAccNumber) SELECT NULL,Driver_Number,Date,OtherExp1,Vendor_Name,OtherExp3,'0',OtherExp2,UniqueID,Card_Number,MC_Number,expKey,submittedDateTime,submittedBy,ChartOfAcc FROM tblExpensesMain WHERE tblExpensesMain.MC_Number = '" + Helper.carrier.Item1 + "' AND NOT(tblExpensesMain.expKey) IN(SELECT dOther9 FROM tblExpenseForm WHERE tblExpenseForm.MC_Number = '" + Helper.carrier.Item1 + "' AND (dOther9 IS NOT NULL OR LENGTH(dOther9) > 4) AND (TruckNumber IS NOT NULL OR LENGTH(TruckNumber) > 1)) AND Date > '2020-12-31'";
+            string syncQry = "INSERT IGNORE INTO tblExpenseForm (EntryID, DriverID, dExpenseDate, dSelectExpenseType, dExpenseFor, dExpenseAmount, dExpenseAmountRefundable, dExpenseLocation, dOther9, TruckNumber,MC_Number,tblExpenseForm.expKey,submittedDateTime,submittedBy,ChartOfAccNumber) SELECT NULL,Driver_Number,Date,OtherExp1,Vendor_Name,OtherExp3,'0',OtherExp2,UniqueID,Card_Number,MC_Number,expKey,submittedDateTime,submittedBy,ChartOfAcc FROM tblExpensesMain WHERE tblExpensesMain.MC_Number = '" + Helper.carrier.Item1 + "' AND NOT(tblExpensesMain.expKey) IN(SELECT dOther9 FROM tblExpenseForm WHERE tblExpenseForm.MC_Number = '" + Helper.carrier.Item1 + "' AND (dOther9 IS NOT NULL OR LENGTH(dOther9) > 4) AND (TruckNumber IS NOT NULL OR LENGTH(TruckNumber) > 1)) AND Date > '2020-12-31'";
             try
             {
-                DataAccess.updateData.updateQRY(q);
+                DataAccess.updateData.updateQRY(syncQry);
             }
             catch { }
             // An empty action defaults to add.
-            if(adding == ""){
-                adding = "add";
+            if(addRemoveTransfer == ""){
+                addRemoveTransfer = "add";
             }
 
             // The key joins the card number, the carrier and the uppercased issuer. For example
@@ -67,13 +67,13 @@ namespace ELNEBEX.BusinessLogic.Fuel
             // way round, otherwise the second.
             if (driverInfo.Rows.Count > 0){
                 string driverCard1 = driverInfo.Rows[0]["FuelCard"].ToString(); 
-                if (!(string.IsNullOrWhiteSpace(driverCard1)) && (adding.ToLower() == "add")){
+                if (!(string.IsNullOrWhiteSpace(driverCard1)) && (addRemoveTransfer.ToLower() == "add")){
                     driver_cardNum = "FuelCard_2";
                     driver_cardBy = "FuelCard_2_By";
                 }
                 else if (driverCard1.Contains(cardNum) || cardNum.Contains(driverCard1))
                 {
-                    if(adding.ToLower() == "remove")
+                    if(addRemoveTransfer.ToLower() == "remove")
                     {
                         driver_cardNum = "FuelCard";
                         driver_cardBy = "FuelCard_By";
@@ -81,7 +81,7 @@ namespace ELNEBEX.BusinessLogic.Fuel
                 }
                 else
                 {
-                    if (adding.ToLower() == "remove")
+                    if (addRemoveTransfer.ToLower() == "remove")
                     {
                         driver_cardNum = "FuelCard_2";
                         driver_cardBy = "FuelCard_2_By";
@@ -101,7 +101,7 @@ namespace ELNEBEX.BusinessLogic.Fuel
             }
             
 
-            if (adding.ToLower() == "add"){
+            if (addRemoveTransfer.ToLower() == "add"){
                 // An assignment is open while DateRemoved is NULL. If one exists for this key,
                 // nothing is changed and the current holder is reported.
                 DataTable cardDriver = DataAccess.getData.get_dt("SELECT DriverNumber FROM tblFuelCardsAssigned WHERE LOWER(Card_Key) LIKE '" + sqlCardKey.ToLower() + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND DateRemoved IS NULL");
@@ -144,7 +144,7 @@ namespace ELNEBEX.BusinessLogic.Fuel
                     messages.showAlert.msg_Info(msg, "CARD (" + cardNum + ") IS ALREADY ASSIGNED");
                 }
             }
-            else if (adding.ToLower() == "remove") {
+            else if (addRemoveTransfer.ToLower() == "remove") {
                 string driverIdUpdateQry = "UPDATE tblExpenseForm SET DriverID = NULL WHERE LOWER(dOther9) IN('" + expUniqueIds + "') AND MC_Number = '" + Helper.carrier.Item1 + "'";
 
                 string driverIdUpdateQry2 = "UPDATE tblExpensesMain SET Driver_Number = NULL WHERE LOWER(UniqueID) IN('" + expUniqueIds + "') AND MC_Number = '" + Helper.carrier.Item1 + "'";
@@ -159,7 +159,7 @@ namespace ELNEBEX.BusinessLogic.Fuel
                 DataAccess.updateData.updateQRY(driverIdUpdateQry + ";" + driverIdUpdateQry2 + ";" + cardAssignQry + ";" + driverQry);
                 return;
             }
-            else if (adding.ToLower() == "transfer")
+            else if (addRemoveTransfer.ToLower() == "transfer")
             {
                 string driverIdUpdateQry = "UPDATE tblExpenseForm SET DriverID = NULL WHERE LOWER(dOther9) IN('" + expUniqueIds + "') AND MC_Number = '" + Helper.carrier.Item1 + "'";
 

@@ -289,9 +289,9 @@ namespace ELNEBEX.BusinessLogic.Fuel
             string DatesBetween = "BETWEEN '2021-10-01' AND '2021-12-31'";
 
             string year = System.Text.RegularExpressions.Regex.Matches(quarter, @"[0-9]{4,}")[0].Value;
-            string quarter_delta = quarter.Substring(0, 2);
+            string quarterPrefix = quarter.Substring(0, 2);
 
-            switch (quarter_delta)
+            switch (quarterPrefix)
             {
                 case "Q4":
                     DatesBetween = "BETWEEN '" + year + "-10-01' AND '" + year + "-12-31'";
