@@ -66,7 +66,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
             /// naming the load, plus the invoice if known, and the missing items. Example: "Load:
             /// 123 missing  Confirmation, BOL".
             /// </summary>
-            public string misssingDocs
+            public string missingDocs
             {
                 get
                 {
@@ -224,11 +224,11 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
             string missingDocsLineList = "";
             // A requested load with no document rows at all never gets a record, so it is not
             // reported as missing.
-            foreach (invoiceFactoringDocuments invDocz in factoringDocuments)
+            foreach (invoiceFactoringDocuments loadDocuments in factoringDocuments)
             {
-                if (!invDocz.hasDocs)
+                if (!loadDocuments.hasDocs)
                 {
-                    missingDocsLineList += invDocz.misssingDocs + "\n";
+                    missingDocsLineList += loadDocuments.missingDocs + "\n";
                 }
             }
             missingDocsLineList += getFactoringTemplate();

@@ -133,10 +133,10 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies.Funding
             get
             {
                 string invdateStr = this.invoiceDate;
-                DateTime brkrPmtDate;
-                if (DateTime.TryParse(invdateStr, out brkrPmtDate))
+                DateTime parsedInvoiceDate;
+                if (DateTime.TryParse(invdateStr, out parsedInvoiceDate))
                 {
-                    invdateStr = brkrPmtDate.ToString("yyyy-MM-dd");
+                    invdateStr = parsedInvoiceDate.ToString("yyyy-MM-dd");
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies.Funding
         {
             get
             {
-                string returnFee = convertFromStrToDouble(this.FactoringAmount);
+                string factoringAmount = convertFromStrToDouble(this.FactoringAmount);
                 string factCoRate = convertFromStrToDouble(this.FactoringRate);
                 string feeAmount = "0";
                 if (!string.IsNullOrWhiteSpace(this.fee))
@@ -214,7 +214,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies.Funding
                 {
                     // double.Parse is safe on these values because convertFromStrToDouble always
                     // returns a numeric string.
-                    if (double.Parse(returnFee) > 0 && double.Parse(factCoRate) != 0)
+                    if (double.Parse(factoringAmount) > 0 && double.Parse(factCoRate) != 0)
                     {
                         if (double.Parse(factCoRate) >= 1)
                         {
