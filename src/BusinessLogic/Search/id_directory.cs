@@ -171,9 +171,9 @@ namespace ELNEBEX.BusinessLogic.Search
                 }
 
                 string rowFilter = id.rowFilterString;
-                DataTable dtTemp = new DataView(dtSource, rowFilter, "", DataViewRowState.CurrentRows).ToTable();
+                DataTable matches = new DataView(dtSource, rowFilter, "", DataViewRowState.CurrentRows).ToTable();
 
-                if (string.IsNullOrWhiteSpace(fieldValueSought) || dtTemp.Rows.Count < 1)
+                if (string.IsNullOrWhiteSpace(fieldValueSought) || matches.Rows.Count < 1)
                 {
                     // On no match the grid gets an empty table with dtSource's columns, so later
                     // column lookups still find fieldNameSought, and the grid is hidden.
@@ -184,7 +184,7 @@ namespace ELNEBEX.BusinessLogic.Search
                 }
 
 
-                if (dtTemp.Rows.Count > 0)
+                if (matches.Rows.Count > 0)
                 {
                     // For brokers the display column becomes BrokerLineAddressInvoice, which is
                     // expected to be text already, so the copy to a string column is skipped.
@@ -197,21 +197,21 @@ namespace ELNEBEX.BusinessLogic.Search
                         // The display column is rebuilt as a string column because the "[nnn] - "
                         // prefix below cannot go into a numeric or date column.
                         string temp_column_name = "DataDisplayTemp";
-                        if (!dtTemp.Columns.Contains(temp_column_name))
+                        if (!matches.Columns.Contains(temp_column_name))
                         {
-                            dtTemp.Columns.Add(temp_column_name, typeof(String));
+                            matches.Columns.Add(temp_column_name, typeof(String));
 
-                            foreach (DataRow row in dtTemp.AsEnumerable())
+                            foreach (DataRow row in matches.AsEnumerable())
                             {
                                 row[temp_column_name] = row[displayFieldName].ToString();
                             }
-                            dtTemp.Columns.Remove(displayFieldName);
-                            dtTemp.Columns[temp_column_name].ColumnName = displayFieldName;
+                            matches.Columns.Remove(displayFieldName);
+                            matches.Columns[temp_column_name].ColumnName = displayFieldName;
                         }
                     }
 
                     int internal_count = -1;
-                    foreach (DataRow row in dtTemp.AsEnumerable())
+                    foreach (DataRow row in matches.AsEnumerable())
                     {
                         string rowC1 = row[fieldNameSought].ToString();
                         internal_count += 1;
@@ -222,7 +222,7 @@ namespace ELNEBEX.BusinessLogic.Search
                         row[displayFieldName] = string.Format("[{0:00#}] - {1}", internal_count, strDisplay);
                     }
 
-                    displayDGV.DataSource = dtTemp;
+                    displayDGV.DataSource = matches;
                     ELNEBEX.Helper.id_number.dtSearchedResults = (DataTable)displayDGV.DataSource;
                 }
 
@@ -386,25 +386,25 @@ namespace ELNEBEX.BusinessLogic.Search
                         // Text picked from the grid carries "[nnn]", and the number between the
                         // brackets is taken, for example "[004] - Acme" gives "004". Without a
                         // closing bracket, everything after "[" is used.
-                        string temp_string = fieldValueSought.Substring(fieldValueSought.IndexOf('[') + 1).Trim();
+                        string afterBracket = fieldValueSought.Substring(fieldValueSought.IndexOf('[') + 1).Trim();
                         int endIndex = -10;
-                        if (temp_string.Contains("]"))
+                        if (afterBracket.Contains("]"))
                         {
-                            endIndex = temp_string.IndexOf(']');
+                            endIndex = afterBracket.IndexOf(']');
                         }
                         else
                         {
-                            endIndex = temp_string.Length;
+                            endIndex = afterBracket.Length;
                         }
 
-                        string value_to_use_now = temp_string.Substring(0, endIndex).Trim();
+                        string value_to_use_now = afterBracket.Substring(0, endIndex).Trim();
                         DataTable dtSource = ID.displayDGV.DataSource as DataTable;
 
                         if (!string.IsNullOrWhiteSpace(value_to_use_now))
                         {
                            ID.fieldValueSought = value_to_use_now;
-                           DataTable dtSrcTemp = new DataView(ID.dtSource, ID.rowFilterStringEquals, "", DataViewRowState.CurrentRows).ToTable(); 
-                           DataTable dtTemp = new DataView(ID.dtSource, ID.rowFilterString, "", DataViewRowState.CurrentRows).ToTable();
+                           DataTable exactMatches = new DataView(ID.dtSource, ID.rowFilterStringEquals, "", DataViewRowState.CurrentRows).ToTable(); 
+                           DataTable likeMatches = new DataView(ID.dtSource, ID.rowFilterString, "", DataViewRowState.CurrentRows).ToTable();
                            DataTable dtToUseNow = new DataTable();
                            // First choice is a row of the grid's own table whose display text
                            // starts with "[004]", because the number is only an index into the
@@ -432,16 +432,16 @@ namespace ELNEBEX.BusinessLogic.Search
                             // match against dtSource.
                             if (string.IsNullOrWhiteSpace(return_value))
                             {
-                                if (dtSrcTemp.Rows.Count > 0)
+                                if (exactMatches.Rows.Count > 0)
                                 {                                    
-                                    return_value = dtSrcTemp.Rows[0][fieldNameSought].ToString();
-                                    broker_address_to_use = dtSrcTemp.Rows[0][displayFieldName].ToString().Replace("[" + value_to_use_now + "] - ", "").Trim();
+                                    return_value = exactMatches.Rows[0][fieldNameSought].ToString();
+                                    broker_address_to_use = exactMatches.Rows[0][displayFieldName].ToString().Replace("[" + value_to_use_now + "] - ", "").Trim();
 
                                 }
-                                else if (dtTemp.Rows.Count > 0)
+                                else if (likeMatches.Rows.Count > 0)
                                 {
-                                    return_value = dtTemp.Rows[0][fieldNameSought].ToString();
-                                    broker_address_to_use = dtTemp.Rows[0][displayFieldName].ToString().Replace("[" + value_to_use_now + "] - ", "").Trim();
+                                    return_value = likeMatches.Rows[0][fieldNameSought].ToString();
+                                    broker_address_to_use = likeMatches.Rows[0][displayFieldName].ToString().Replace("[" + value_to_use_now + "] - ", "").Trim();
                                 }
                             }
 
@@ -458,17 +458,17 @@ namespace ELNEBEX.BusinessLogic.Search
                                     // Typed text without a bracket is tried as an exact key match
                                     // in the previous results before a LIKE match, so "12" picks
                                     // id 12 rather than 112 when both are present.
-                                    DataRow[] drSrcTemp = dataSource.Select(ID.rowFilterStringEquals);
-                                    DataRow[] drTemp = dataSource.Select(ID.rowFilterString);
-                                    if (drSrcTemp.Count() > 0)
+                                    DataRow[] exactRows = dataSource.Select(ID.rowFilterStringEquals);
+                                    DataRow[] likeRows = dataSource.Select(ID.rowFilterString);
+                                    if (exactRows.Count() > 0)
                                     {
-                                        return_value = drSrcTemp[0][fieldNameSought].ToString();
-                                        broker_address_to_use = Regex.Replace(drSrcTemp[0][displayFieldName].ToString(), remove_number_prefix, "").Trim();
+                                        return_value = exactRows[0][fieldNameSought].ToString();
+                                        broker_address_to_use = Regex.Replace(exactRows[0][displayFieldName].ToString(), remove_number_prefix, "").Trim();
                                     }
-                                    else if (drTemp.Count() > 0)
+                                    else if (likeRows.Count() > 0)
                                     {
-                                        return_value = drTemp[0][fieldNameSought].ToString();
-                                        broker_address_to_use = Regex.Replace(drTemp[0][displayFieldName].ToString(), remove_number_prefix, "").Trim();
+                                        return_value = likeRows[0][fieldNameSought].ToString();
+                                        broker_address_to_use = Regex.Replace(likeRows[0][displayFieldName].ToString(), remove_number_prefix, "").Trim();
                                     }
                                 }
                             }
