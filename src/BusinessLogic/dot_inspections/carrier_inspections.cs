@@ -66,7 +66,7 @@ namespace ELNEBEX.BusinessLogic.dot_inspections
             }
 
 
-            string DuplicateInfo = cmi(filteredPersSearchInspectionsSelected.Select(insp=>string.Format("{0}|{1}|{2}|{3}",insp.BASIC,insp.code, insp.description, insp.time_severity_weight)).ToArray(), 0) + "\n";
+            string DuplicateInfo = countRepeatedValues(filteredPersSearchInspectionsSelected.Select(insp=>string.Format("{0}|{1}|{2}|{3}",insp.BASIC,insp.code, insp.description, insp.time_severity_weight)).ToArray(), 0) + "\n";
 
 
             DataTable foundDuplicateInfo = new DataTable();
@@ -95,7 +95,7 @@ namespace ELNEBEX.BusinessLogic.dot_inspections
             get_targetted_inspections(distinct_records_with_violations, "False");
         }
 
-        internal static string cmi(string[] arr, int countToBeGreaterThan = 1)
+        internal static string countRepeatedValues(string[] arr, int countToBeGreaterThan = 1)
         {
             string my_result = "";
             foreach (var category in arr.GroupBy(x => x))
