@@ -149,7 +149,7 @@ namespace ELNEBEX.BusinessLogic.Loans
             calculationResults resultsCalc = new calculationResults();
 
             // Throws if the start date cannot be parsed; nothing is caught here.
-            DateTime bdate = DateTime.Parse(_startDate);
+            DateTime loanStartDate = DateTime.Parse(_startDate);
             double annual_interest_rate = 0;
             double monthly_interest_rate = 0;
             double principal = 0;
@@ -275,10 +275,10 @@ namespace ELNEBEX.BusinessLogic.Loans
             #region if _years has a value
             // The months value is scaled by payments per year (12 months monthly gives 12 payments,
             // weekly 52). A failed parse leaves totalPeriods unchanged.
-            int decpor = int.Parse(string.IsNullOrWhiteSpace(_periodMonths) ? "0" : _periodMonths) * periodsPerYear / 12;
+            int periodsFromMonths = int.Parse(string.IsNullOrWhiteSpace(_periodMonths) ? "0" : _periodMonths) * periodsPerYear / 12;
             try
             {
-                totalPeriods = short.Parse(decpor.ToString());
+                totalPeriods = short.Parse(periodsFromMonths.ToString());
             }
             catch 
             {
@@ -331,7 +331,7 @@ namespace ELNEBEX.BusinessLogic.Loans
                 dt.Columns.Add(c, c == columns[0] ? typeof(int) : c == columns[1] ? typeof(System.DateTime) : typeof(double));
             }
 
-            var wDate = bdate;
+            var dueDate = loanStartDate;
             // Hard cap on rows, so a payment that never covers the interest cannot loop forever.
             // Such a loan yields 18250 rows.
             double _stop = 365 * 50; // maximum number of rows in the schedule
@@ -369,11 +369,11 @@ namespace ELNEBEX.BusinessLogic.Loans
                 // Increment Date with payment frequency
                 if (daysPerPeriod % 30 == 0)
                 {
-                    wDate = wDate.AddMonths(daysPerPeriod / 30);
+                    dueDate = dueDate.AddMonths(daysPerPeriod / 30);
                 }
                 else
                 {
-                    wDate = wDate.AddDays(daysPerPeriod);
+                    dueDate = dueDate.AddDays(daysPerPeriod);
                 }
 
                 total_interest_paid += monthly_interest;
@@ -385,7 +385,7 @@ namespace ELNEBEX.BusinessLogic.Loans
 
                 // Only the stored values are rounded. The running totals and balance stay
                 // unrounded, so each row's rounded columns may not add up exactly.
-                dt.Rows.Add(counter + 1, wDate, Math.Round(monthly_payment, 2), Math.Round(monthly_interest, 2), Math.Round(monthly_payment - monthly_interest, 2),
+                dt.Rows.Add(counter + 1, dueDate, Math.Round(monthly_payment, 2), Math.Round(monthly_interest, 2), Math.Round(monthly_payment - monthly_interest, 2),
                     Math.Round(remainingPrincipal, 2), Math.Round(total_interest_paid, 2), Math.Round(total_principal_paid, 2), Math.Round(totalLoanPlusInterest, 2));
                 if (remainingPrincipal == 0)
                 {
