@@ -156,10 +156,10 @@ namespace ELNEBEX.BusinessLogic.time_settings
 
         public static string todaysDateFromUTC()
         {
-            var xx = getData.get_dt("SELECT CURDATE() FROM tblThisCo LIMIT 1");
-            if (xx.Rows.Count > 0)
+            var currentDateRows = getData.get_dt("SELECT CURDATE() FROM tblThisCo LIMIT 1");
+            if (currentDateRows.Rows.Count > 0)
             {
-                Helper._now_CST_fromDB = DateTime.Parse(xx.Rows[0][0].ToString()).ToString("yyyy-MM-dd");
+                Helper._now_CST_fromDB = DateTime.Parse(currentDateRows.Rows[0][0].ToString()).ToString("yyyy-MM-dd");
             }
             // With no carrier in tblThisCo yet the query returns no row: today's local date stands in.
             else if (string.IsNullOrWhiteSpace(Helper._now_CST_fromDB)) Helper._now_CST_fromDB = DateTime.Now.ToString("yyyy-MM-dd");
@@ -350,8 +350,8 @@ namespace ELNEBEX.BusinessLogic.time_settings
                         new TIME_ZONES(){ dayLightSavings =  true, time_zone = "PDT", time_zone_offset = -7 }
                     };
 
-                IEnumerable<TIME_ZONES> tst2 = tz.Where(a => a.dayLightSavings == isDayTimeSavingss && a.time_zone_offset == offSet);
-                string timeZoneName = tst2.Select(a => a.time_zone).FirstOrDefault();
+                IEnumerable<TIME_ZONES> matchingZones = tz.Where(a => a.dayLightSavings == isDayTimeSavingss && a.time_zone_offset == offSet);
+                string timeZoneName = matchingZones.Select(a => a.time_zone).FirstOrDefault();
 
                 if (timeZoneName != null) { rVal = timeZoneName; }
                 return rVal;
