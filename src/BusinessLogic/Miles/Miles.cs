@@ -91,33 +91,33 @@ namespace ELNEBEX.BusinessLogic.Miles
             // used to track miles 
             tripAddresses = Trip.StopsTrip.OrderBy(a => Convert.ToInt32(a.Stop)
                 ).Select(a => a.Stop_Address).ToList();
-            addressDistanceTime.ALK_Miles _loadMilesAlk = null;
-            addressDistanceTime.ALK_Miles deadHeadMilesAlk = null;
+            addressDistanceTime.ALK_Miles emptyMilesAlk = null;
+            addressDistanceTime.ALK_Miles loadedMilesAlk = null;
             // calculate mileage using the ALK class
-            _loadMilesAlk = addressDistanceTime.ALK_Miler(AddressesNow);
+            emptyMilesAlk = addressDistanceTime.ALK_Miler(AddressesNow);
             // The full ordered stop list is routed here, and its state lines are tagged Loaded
             // below.
-            deadHeadMilesAlk = addressDistanceTime.ALK_Miler(tripAddresses);
-            if (_loadMilesAlk?.StateReportLines != null)
+            loadedMilesAlk = addressDistanceTime.ALK_Miler(tripAddresses);
+            if (emptyMilesAlk?.StateReportLines != null)
             {
-                foreach (var Miles in _loadMilesAlk?.StateReportLines)
+                foreach (var stateLine in emptyMilesAlk?.StateReportLines)
                 {
                     // Only state or province codes found in _states_US_CA are kept. Here the code
                     // is upper-cased before the lookup, while the Loaded loop below compares it as
                     // returned.
-                    if (_states_US_CA.Split('|').ToList().Contains(Miles.StCntry.ToUpper()))
+                    if (_states_US_CA.Split('|').ToList().Contains(stateLine.StCntry.ToUpper()))
                     {
-                        MileageData.Add(Trip.MCNumber + "|" + Trip.LoadNumber + "|" + Miles.StCntry.ToUpper() + "|" + Miles.Total + "|Empty");
+                        MileageData.Add(Trip.MCNumber + "|" + Trip.LoadNumber + "|" + stateLine.StCntry.ToUpper() + "|" + stateLine.Total + "|Empty");
                     }
                 }
             }
-            if (deadHeadMilesAlk?.StateReportLines != null)
+            if (loadedMilesAlk?.StateReportLines != null)
             {
-                foreach (var Miles in deadHeadMilesAlk?.StateReportLines)
+                foreach (var stateLine in loadedMilesAlk?.StateReportLines)
                 {
-                    if (_states_US_CA.Split('|').ToList().Contains(Miles.StCntry))
+                    if (_states_US_CA.Split('|').ToList().Contains(stateLine.StCntry))
                     {
-                        MileageData.Add(Trip.MCNumber + "|" + Trip.LoadNumber + "|" + Miles.StCntry.ToUpper() + "|" + Miles.Total + "|Loaded");
+                        MileageData.Add(Trip.MCNumber + "|" + Trip.LoadNumber + "|" + stateLine.StCntry.ToUpper() + "|" + stateLine.Total + "|Loaded");
                     }
                 }
             }
@@ -128,18 +128,18 @@ namespace ELNEBEX.BusinessLogic.Miles
             double LoadedMiles = MileageData.Where(a => a != null && a.Split('|').LastOrDefault()?.ToLower() != "empty").Sum(a => Convert.ToDouble(a.Split('|')[milesIndex]));
 
 
-            string p2 = string.Format("UPDATE tblLoads1 SET deadHeadStartStop = '{0}',LoadMappedMileage = {1},LoadMappedDeadHeadMileage = {2} " +
+            string loadMilesUpdateSql = string.Format("UPDATE tblLoads1 SET deadHeadStartStop = '{0}',LoadMappedMileage = {1},LoadMappedDeadHeadMileage = {2} " +
                                 "WHERE LoadThisCo = '{3}' AND LoadNumber = '{4}';", MySqlHelper.EscapeString(deadHeadFromPoint ?? ""), LoadedMiles, EmptyMiles,
                                 MySqlHelper.EscapeString(Trip.MCNumber ?? ""), MySqlHelper.EscapeString(Trip.LoadNumber ?? ""));
 
             // All existing tblIFTA miles for the load are reset to 0 first, so states that no
             // longer appear on the route end up with zero miles.
-            string p3 = "UPDATE tblIFTA SET Miles_Total = 0 WHERE LoadNumber = '" + MySqlHelper.EscapeString(Trip.LoadNumber ?? "") + "' AND MC_Number = '" + MySqlHelper.EscapeString(Trip.MCNumber ?? "") + "';";
+            string iftaResetSql = "UPDATE tblIFTA SET Miles_Total = 0 WHERE LoadNumber = '" + MySqlHelper.EscapeString(Trip.LoadNumber ?? "") + "' AND MC_Number = '" + MySqlHelper.EscapeString(Trip.MCNumber ?? "") + "';";
 
             // The order of SQLResult matters: the load update and the reset come first, then the
             // per-state update or insert statements.
-            SQLResult.Add(p2);
-            SQLResult.Add(p3);
+            SQLResult.Add(loadMilesUpdateSql);
+            SQLResult.Add(iftaResetSql);
             
             // Update masterIFTa mileage data
             for (int i = 0; i < MileageData.Count; i++)
@@ -220,7 +220,7 @@ namespace ELNEBEX.BusinessLogic.Miles
                 DataTable Master_IFTAMiles = DataAccess.getData.get_dt("SELECT ifta_Key FROM tblIFTA WHERE MC_Number = '" + MCNumber_ + "' AND LoadNumber IN('" + LoadNumberString + "')");
 
                 // Get Stop Data From Loads
-                var DevStops = new List<StopData>();
+                var allStops = new List<StopData>();
                 // Stops from every load in the range are collected, so a trip's deadhead can come
                 // from another load on the same truck.
                 foreach (var load in loads)
@@ -230,7 +230,7 @@ namespace ELNEBEX.BusinessLogic.Miles
                         // when there are gaps.
                         if (!string.IsNullOrWhiteSpace(load[$"Stop{i}"]?.ToString()))
                         {
-                            DevStops.Add(new StopData
+                            allStops.Add(new StopData
                             {
                                 LoadNumber = load.LoadNumber,
                                 MCNumber = load.LoadThisCo,
@@ -253,10 +253,10 @@ namespace ELNEBEX.BusinessLogic.Miles
                     // This is a static progress text that other code can poll. It is cleared after
                     // the loop.
                     Miles.MilesUpdateCounter = string.Format($@"Processing Load {errCounter} of {loadsCount}");
-                    var loadStops = DevStops.Where(a => a.LoadNumber == load.LoadNumber).ToList();
+                    var loadStops = allStops.Where(a => a.LoadNumber == load.LoadNumber).ToList();
 
                     // road miler data
-                    TripInputs TripInput = new TripInputs { TruckNumber = load.LoadTruck, MCNumber = load.LoadThisCo, LoadNumber = load.LoadNumber, StopsTrip = loadStops, StopsAll = DevStops };
+                    TripInputs TripInput = new TripInputs { TruckNumber = load.LoadTruck, MCNumber = load.LoadThisCo, LoadNumber = load.LoadNumber, StopsTrip = loadStops, StopsAll = allStops };
 
                     var MileageTask = GET_EMPTY_AND_LOADED_MILES_BY_STATE(TripInput, Master_IFTAMiles);
                     try { // add trip database to the list to use for database update later task
@@ -264,11 +264,11 @@ namespace ELNEBEX.BusinessLogic.Miles
                         // here and is logged per load without stopping the loop.
                         MileData_DeadHeadData.Add(MileageTask.Result);
 
-                        var sqlSQL = string.Join(";", MileageTask.Result.SQLResult).Replace(";;", ";");
+                        var sqlBatch = string.Join(";", MileageTask.Result.SQLResult).Replace(";;", ";");
 
                         // The SQL batch runs in the background and is not awaited, so its failures
                         // do not reach this catch.
-                        Task.Run(() => updateData.updateQRY(sqlSQL));
+                        Task.Run(() => updateData.updateQRY(sqlBatch));
                     }
                     catch (Exception ex) { _miles_update_error_texts.AppendLine($"Error Load# {TripInput.LoadNumber}: please check the addresses and load completion"); }
                 }
