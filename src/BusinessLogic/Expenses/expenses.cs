@@ -123,13 +123,13 @@ namespace ELNEBEX.BusinessLogic.Expenses
         {
             get
             {
-                string res_ = "Update";
+                string action = "Update";
                 // Relies on expID_toDB being null for ids of zero or below.
                 if (string.IsNullOrWhiteSpace(expID_toDB))
                 {
-                    res_ = "Insert";
+                    action = "Insert";
                 }
-                return res_;
+                return action;
             }
         }
     }
@@ -184,45 +184,45 @@ namespace ELNEBEX.BusinessLogic.Expenses
         {
             get
             {
-                string missins_ = "";
+                string missing = "";
                 if (string.IsNullOrWhiteSpace(ExpTitle))
                 {
-                    missins_ += "Expense Title or Description\n";
+                    missing += "Expense Title or Description\n";
                 }
                 if (string.IsNullOrWhiteSpace(ExpCode))
                 {
-                    missins_ += "Expense Accounting Code\n";
+                    missing += "Expense Accounting Code\n";
                 }
                 // ToString of a double is never blank, so this check and the refundable amount
                 // check never add a line, even for 0.
                 if (string.IsNullOrWhiteSpace(ExpAmount.ToString()))
                 {
-                    missins_ += "Expense Amount\n";
+                    missing += "Expense Amount\n";
                 }
                 if (string.IsNullOrWhiteSpace(ExpRefundableAmount.ToString()))
                 {
-                    missins_ += "Expense Refundable Amount\n";
+                    missing += "Expense Refundable Amount\n";
                 }
                 if (string.IsNullOrWhiteSpace(ExpVendor))
                 {
-                    missins_ += "Expense Vendor\n";
+                    missing += "Expense Vendor\n";
                 }
                 if (string.IsNullOrWhiteSpace(ExpVendorAddress))
                 {
-                    missins_ += "Expense Vendor Address\n";
+                    missing += "Expense Vendor Address\n";
                 }
                 if (string.IsNullOrWhiteSpace(ExpOwner))
                 {
-                    missins_ += "Expense Owner ID Number\n";
+                    missing += "Expense Owner ID Number\n";
                 }
                 if (string.IsNullOrWhiteSpace(ExpOwnerDepartment))
                 {
-                    missins_ += "Expense Department\n";
+                    missing += "Expense Department\n";
                 }
                 // A DateTime always formats to text, so a date is never reported as missing.
                 if (string.IsNullOrWhiteSpace(this.expStartDate.ToString()))
                 {
-                    missins_ += "Expense Date\n";
+                    missing += "Expense Date\n";
                 }
 
                 // Due date and frequency are required only when start and end dates differ, that
@@ -233,15 +233,15 @@ namespace ELNEBEX.BusinessLogic.Expenses
                     // An int always formats to text, so this never adds a line.
                     if (string.IsNullOrWhiteSpace(this.expDueDate.ToString()))
                     {
-                        missins_ += "Expense Due Date\n";
+                        missing += "Expense Due Date\n";
                     }
                     if (string.IsNullOrWhiteSpace(this.expFrequency))
                     {
-                        missins_ += "Expense Payment Frequency\n";
+                        missing += "Expense Payment Frequency\n";
                     }
                 }
 
-                return missins_;
+                return missing;
             }
         }
 

@@ -50,9 +50,9 @@ namespace ELNEBEX.BusinessLogic.speech
         public textToSpeech(string reportNow, string reportRightNow)
         {
             {
-                string tmpFolder = @"C:/TalneVik/SetUp/";
-                string reportText = tmpFolder + "todaysReport.txt";
-                if (!Directory.Exists(tmpFolder)) Directory.CreateDirectory(tmpFolder);
+                string setupFolder = @"C:/TalneVik/SetUp/";
+                string reportText = setupFolder + "todaysReport.txt";
+                if (!Directory.Exists(setupFolder)) Directory.CreateDirectory(setupFolder);
 
                 DataSet dtExpirations = new DataSet();
                 DataTable dtFMCSA = new DataTable();
@@ -78,34 +78,34 @@ namespace ELNEBEX.BusinessLogic.speech
                                                            ;
 
 
-                var tmp_start = new BackgroundWorker();
-                tmp_start.DoWork += (s, ee) =>
+                var reportWorker = new BackgroundWorker();
+                reportWorker.DoWork += (s, ee) =>
                 {
                     dtExpirations = getData.get_DataSet(findExpirations);
 
                     dtFMCSA = getData.get_dt("SELECT FMCSA_TrainingID,Regulation,Question,Guidance FROM tblFMCSA_Training");
                 };
-                tmp_start.RunWorkerCompleted += (s, ee) =>
+                reportWorker.RunWorkerCompleted += (s, ee) =>
                 {
 
                     string verbalOut = "TODAY'S NOTICES:  " + DateTime.Now.ToString("yyyy-MM-dd") + "\n";
                     string speech_verbalOut = "Today's Notices:\n\n";
 
-                    foreach (DataTable ss in dtExpirations.Tables)
+                    foreach (DataTable expirationTable in dtExpirations.Tables)
                     {
                         // The section header takes its title from the first row, so an empty
                         // result set adds no header to the text file.
-                        if (ss.Rows.Count > 0)
+                        if (expirationTable.Rows.Count > 0)
                         {
-                            verbalOut += " \n-------------------------------------------------------------------------------------------------------------\n" + ss.Rows[0]["Title"].ToString().ToUpper() + "\n";
+                            verbalOut += " \n-------------------------------------------------------------------------------------------------------------\n" + expirationTable.Rows[0]["Title"].ToString().ToUpper() + "\n";
                         }
-                        foreach (var r in ss.AsEnumerable())
+                        foreach (var r in expirationTable.AsEnumerable())
                         {
                             // DATEDIFF gives the target date minus today. For example, -3 reads as
                             // "3 days ago" and 5 as "In 5 days time". An unparsable value leaves
                             // days at 0, which reads as "Today."
                             double days; double.TryParse(r["Days"].ToString(), out days);
-                            if (ss.Columns[0].ColumnName == "DriverNumber")
+                            if (expirationTable.Columns[0].ColumnName == "DriverNumber")
                             {
                                 verbalOut += new spaceFormat(r["Title"].ToString(), 30).RetStringWithSpaces_PostStr + " for Driver Number " + new spaceFormat(r["DriverNumber"].ToString(), 10).RetStringWithSpaces_PostStr + " is " + DateTime.Parse(r["_Date"].ToString()).ToString("yyyy-MM-dd") + " ; " + new spaceFormat(days == 0 ? " Today."
                                     : days == -1 ? " Yesterday." : days == 1 ? " Tomorrow." : days < 0 ? $" {-1 * days} days ago." : $" In {days} days time.", 19).RetStringWithSpaces_PostStr + $" {r["FullName"].ToString()}\n";
@@ -116,7 +116,7 @@ namespace ELNEBEX.BusinessLogic.speech
                                 speech_verbalOut += new spaceFormat(r["Title"].ToString(), 30).RetStringWithSpaces_PostStr + " for Driver Number " + new spaceFormat(speech_formatted_id_number(r["DriverNumber"].ToString()), 10).RetStringWithSpaces_PostStr + " is " + DateTime.Parse(r["_Date"].ToString()).ToString("yyyy-MM-dd") + " ; " + (days == 0 ? " Today."
                                     : days == -1 ? " Yesterday." : days == 1 ? " Tomorrow." : days < 0 ? $" {-1 * days} days ago." : $" In {days} days time.") + $"\n";
                             }
-                            else if (ss.Columns[0].ColumnName == "TrNumber")
+                            else if (expirationTable.Columns[0].ColumnName == "TrNumber")
                             {
                                 var ttl = r["Title"].ToString();
                                 verbalOut += new spaceFormat(ttl, 30).RetStringWithSpaces_PostStr + " for Truck Number " + new spaceFormat(r["TrNumber"].ToString(), 10).RetStringWithSpaces_PostStr + " " + (ttl.ToLower().Contains("no maintenance records on file".ToLower()) ? "since starting on" : "is") + " " + DateTime.Parse(r["_Date"].ToString()).ToString("yyyy-MM-dd") + " ; " + (days == 0 ? " Today."
@@ -131,8 +131,8 @@ namespace ELNEBEX.BusinessLogic.speech
 
                     // Next(0, n) picks an index from 0 to n-1. If tblFMCSA_Training is empty, n is
                     // 0, Next returns 0 and Rows[0] throws, so nothing is spoken or saved.
-                    var ord = new Random().Next(0, dtFMCSA.Rows.Count);
-                    var drFMCSA = dtFMCSA.Rows[ord];
+                    var tipIndex = new Random().Next(0, dtFMCSA.Rows.Count);
+                    var drFMCSA = dtFMCSA.Rows[tipIndex];
 
                     string regulations = drFMCSA["Regulation"].ToString();
                     // Strips a numbered prefix such as "Question 12:" down to "Question:" so the
@@ -152,8 +152,8 @@ namespace ELNEBEX.BusinessLogic.speech
                     Helper.openItem(reportText);
                 };
 
-                tmp_start.RunWorkerAsync();
-                while (tmp_start.IsBusy) Application.DoEvents();
+                reportWorker.RunWorkerAsync();
+                while (reportWorker.IsBusy) Application.DoEvents();
             }
         }
 
@@ -161,12 +161,12 @@ namespace ELNEBEX.BusinessLogic.speech
         /// Splits an ID into characters separated by spaces, for example "A12" becomes "A 1 2". A
         /// null or whitespace-only ID gives an empty string.
         /// </summary>
-        public static Func<string, string> speech_formatted_id_number = (z) =>
+        public static Func<string, string> speech_formatted_id_number = (idNumber) =>
         {
             var numbers = "";
-            if (!string.IsNullOrWhiteSpace(z))
+            if (!string.IsNullOrWhiteSpace(idNumber))
             {
-                foreach (var c in z.ToCharArray())
+                foreach (var c in idNumber.ToCharArray())
                 {
                     var d = c.ToString();
                     numbers += d + " ";
