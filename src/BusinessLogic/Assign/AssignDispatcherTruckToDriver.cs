@@ -68,18 +68,18 @@ namespace ELNEBEX.BusinessLogic.Assign
                 var dt = getData.get_dt("SELECT sStaffPayPercent FROM tblStaff WHERE MC_Number = '" + sqlValue(Helper.carrier.Item1) + "' AND sStaffNumber = '" + sqlValue(assign_driver_dispatcher.Dispatcher) + "' LIMIT 1");
                 if (dt.Rows.Count > 0)
                 {
-                    var p_f_string = dt.Rows[0]["sStaffPayPercent"].ToString();
+                    var percentText = dt.Rows[0]["sStaffPayPercent"].ToString();
                     // A blank column reads as "0"; text that is not a number still makes
                     // double.Parse throw.
-                    this.dispatcher_percent_fee = double.Parse(!string.IsNullOrWhiteSpace(p_f_string) ? p_f_string : "0");
+                    this.dispatcher_percent_fee = double.Parse(!string.IsNullOrWhiteSpace(percentText) ? percentText : "0");
                 }
             }
 
             DataTable dt2 = getData.get_dt("SELECT DispatchPercent FROM tblDrivers WHERE MC_Number = '" + sqlValue(Helper.carrier.Item1) + "' AND DriverNumber = '" + sqlValue(driver_id) + "' LIMIT 1");
             if (dt2.Rows.Count > 0)
             {
-                var p_f_string = dt2.Rows[0]["DispatchPercent"].ToString();
-                this.driver_percent_fee = double.Parse(!string.IsNullOrWhiteSpace(p_f_string) ? p_f_string : "0");
+                var percentText = dt2.Rows[0]["DispatchPercent"].ToString();
+                this.driver_percent_fee = double.Parse(!string.IsNullOrWhiteSpace(percentText) ? percentText : "0");
             }
         }
 
