@@ -227,8 +227,7 @@ namespace ELNEBEX.BusinessLogic.Expenses
 
                 // Due date and frequency are required only when start and end dates differ, that
                 // is, for a recurring expense.
-                bool b = expStartDate != expEndDate;
-                if (b)
+                if (expStartDate != expEndDate)
                 {
                     // An int always formats to text, so this never adds a line.
                     if (string.IsNullOrWhiteSpace(this.expDueDate.ToString()))

@@ -204,14 +204,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
                 }
                 if (!File.Exists(Helper.doc_Destination+@"/"+dept+@"/"+docName))
                 {
-                    string ftpDForU, ftp_Dept, mc, downloadDocOnly, DownloadedFile;
-                    ftpDForU = docName;
-                    ftp_Dept = dept;
-                    mc = carrier.Item1;
-                    downloadDocOnly = Helper.doc_Destination;
-                    DownloadedFile = "";
-
-                    new ftp_Download_Doc(ftpDForU, ftp_Dept, mc, downloadDocOnly, DownloadedFile, "");
+                    new ftp_Download_Doc(docName, dept, carrier.Item1, Helper.doc_Destination, "", "");
                 }
             }
             // Adds the last group, because the loop only adds a record when the load number

@@ -140,9 +140,6 @@ namespace ELNEBEX.BusinessLogic.Fuel
                     this.Fueling = "Within Range";
                 }
             }
-
-            // This value is read and discarded, so it changes no state.
-            var temp_xyz = this.galons_to_adjust;
         }
 
         public List<ifta_rates> ifta_Rates { get; set; }

@@ -47,15 +47,11 @@ namespace ELNEBEX.BusinessLogic.Loans
             {
                 get
                 {
-                    calculationResults _calculationResults = new calculationResults();
-
-                    _calculationResults = Calculate_Loans.CalculateLoan(
+                    return Calculate_Loans.CalculateLoan(
                         Loan_Start_Date, Initial_Principal.ToString(), Interest_Rate.ToString(),
                         Payment_Term_Months, Payment_Term_Years,
                         Payment_Frequency,
                         Additional_Principal_Payment, Requested_Periodic_Payment);
-
-                    return _calculationResults;
                 }
             }
 

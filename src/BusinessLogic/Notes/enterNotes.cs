@@ -24,24 +24,15 @@ namespace ELNEBEX.BusinessLogic.Notes
             string sqlInsertNote = string.Format("INSERT IGNORE INTO tblNotes (NoteID,NoteText,LoadNumber,MC_Number,dateSubmitted,Other_ID,Dept,submittedBy,forPrint) " +
                 "VALUES(NULL,@NoteText,@LoadNumber,@MC_Number,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',@Other_ID,@Dept,@submittedBy,@forPrint)");
 
-
-            string _querryNote = sqlInsertNote;
-            string loadNo1 = loadNumber;
-            string otherID1 = otherID;
-            string dept1 = dept;
-            string noteItself1 = noteItself;
-            string submittedBy1 = submittedBy;
-            string printToDocument1 = printToDocument;
-
             // The parameter names must stay in the same order as the values in _dataToAdd, because
             // the two lists are matched by position.
             List<string> _parameterNote = "@NoteText,@LoadNumber,@MC_Number,@Other_ID,@Dept,@submittedBy,@forPrint".Split(',').ToList();
             // Empty load, other-ID, dept and print values are stored as NULL rather than empty
             // strings. The note text, MC and submittedBy are passed as given.
-            List<object> _dataToAdd = new List<object> { noteItself1, loadNo1 == "" ? null : loadNo1, _MC,
-                        otherID1 == ""? null : otherID1,dept1 == "" ? null : dept1,submittedBy1, printToDocument1 == "" ? null : printToDocument1 };
+            List<object> _dataToAdd = new List<object> { noteItself, loadNumber == "" ? null : loadNumber, _MC,
+                        otherID == ""? null : otherID,dept == "" ? null : dept,submittedBy, printToDocument == "" ? null : printToDocument };
             // Save note to tblNotes
-            updateData.update_with_Parameters(_querryNote, _parameterNote, _dataToAdd);
+            updateData.update_with_Parameters(sqlInsertNote, _parameterNote, _dataToAdd);
 
         }
 

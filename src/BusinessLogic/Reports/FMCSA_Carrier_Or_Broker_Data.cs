@@ -336,8 +336,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             if (inspectionsList.Count > 0)
             {
                 HtmlAgilityPack.HtmlDocument htmldocument2 = new HtmlAgilityPack.HtmlDocument();
-                string temp = inspectionsList[0];
-                htmldocument2.LoadHtml(temp);
+                htmldocument2.LoadHtml(inspectionsList[0]);
                 HtmlNodeCollection table2 = htmldocument2.DocumentNode.SelectNodes("//" + tag2 + "/" + tag1_1);
 
                 string[] rows2 = Regex.Split(htmldocument2.DocumentNode.InnerText, @"(\r\n)+\s", RegexOptions.Singleline);
@@ -395,8 +394,7 @@ namespace ELNEBEX.BusinessLogic.Reports
             if (crashesList.Count > 0)
             {
                 HtmlAgilityPack.HtmlDocument htmldocument3 = new HtmlAgilityPack.HtmlDocument();
-                string temp = crashesList[0];
-                htmldocument3.LoadHtml(temp);
+                htmldocument3.LoadHtml(crashesList[0]);
                 HtmlNodeCollection table3 = htmldocument3.DocumentNode.SelectNodes("//" + tag2 + "/" + tag1_1);
 
                 string[] rows3 = Regex.Split(htmldocument3.DocumentNode.InnerText, @"(\r\n)+\s", RegexOptions.Singleline);

@@ -373,10 +373,8 @@ namespace ELNEBEX.BusinessLogic.formats
                             // Every input is read as its .pdf counterpart, which is why images
                             // were converted above. Inputs that cannot be read are skipped, so the
                             // result may have fewer pages than expected.
-                            string x = Path.ChangeExtension(input_file, ".pdf");
-
                             // Create new reader of current file
-                            var reader = new iTextSharp.text.pdf.PdfReader(x);
+                            var reader = new iTextSharp.text.pdf.PdfReader(Path.ChangeExtension(input_file, ".pdf"));
 
                             // Add current file to destination doc
                             pdfCopy.AddDocument(reader);
@@ -503,10 +501,8 @@ namespace ELNEBEX.BusinessLogic.formats
                         {
                             try
                             {
-                                string x = Path.ChangeExtension(input_file, ".pdf");
-
                                 // Create new reader of current file
-                                var reader = new iTextSharp.text.pdf.PdfReader(x);
+                                var reader = new iTextSharp.text.pdf.PdfReader(Path.ChangeExtension(input_file, ".pdf"));
 
                                 // Add current file to destination doc
                                 pdfCopy.AddDocument(reader);

@@ -123,8 +123,7 @@ namespace ELNEBEX.BusinessLogic.formats
 					ds_customer_info.Tables.Add(customer_info);
 				}
 
-				DataView dataview = new DataView(customer_info);
-				autoComplete.DataSource = dataview;
+				autoComplete.DataSource = new DataView(customer_info);
 			}
 			else if (autoComp.classDataSource != null)
 			{

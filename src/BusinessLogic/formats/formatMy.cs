@@ -263,8 +263,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     if (item == '-' || char.IsLetterOrDigit(item) || item == '.')
                     {
-                        string itemString = item.ToString();
-                        returnValue += itemString;
+                        returnValue += item.ToString();
                     }
                 }
             }
@@ -282,8 +281,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     if (item == '-' || char.IsLetterOrDigit(item) || item == '.' || item == ' ')
                     {
-                        string itemString = item.ToString();
-                        returnValue += itemString;
+                        returnValue += item.ToString();
                     }
                 }
             }
@@ -300,8 +298,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     if (char.IsLetter(item))
                     {
-                        string itemString = item.ToString();
-                        returnValue += itemString;
+                        returnValue += item.ToString();
                     }
                 }
             }
@@ -317,8 +314,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 {
                     if (char.IsDigit(item))
                     {
-                        string itemString = item.ToString();
-                        returnValue += itemString;
+                        returnValue += item.ToString();
                     }
                 }
             }

@@ -189,9 +189,7 @@ namespace ELNEBEX.BusinessLogic.formats
                 // choice is entered.
                 if (searchList.Count > 0)
                 {
-                    string curSt = searchList[0].displayedStr;
-
-                    searchList[0].displayedStr = curSt + currentSelectionText;
+                    searchList[0].displayedStr = searchList[0].displayedStr + currentSelectionText;
                 }
 
 

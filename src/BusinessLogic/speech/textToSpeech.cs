@@ -168,8 +168,7 @@ namespace ELNEBEX.BusinessLogic.speech
             {
                 foreach (var c in idNumber.ToCharArray())
                 {
-                    var d = c.ToString();
-                    numbers += d + " ";
+                    numbers += c.ToString() + " ";
                 }
             }
 

@@ -762,7 +762,7 @@ namespace ELNEBEX.BusinessLogic.validate
                 labelWidth += 5;
                 // The difference is shown as total minus invoice, so an invoice above the charges
                 // gives a negative amount.
-                string message = "The current invoice amount of " + invoiceAmount.ToString("$ #,##0.00") + " is not equal to " + loadTotal.ToString("$ #,##0.00") + " (Difference: " + (loadTotal - invoiceAmount).ToString("$ #,##0.00") + ")\n"
+                invoiceDifferenceInfo = "The current invoice amount of " + invoiceAmount.ToString("$ #,##0.00") + " is not equal to " + loadTotal.ToString("$ #,##0.00") + " (Difference: " + (loadTotal - invoiceAmount).ToString("$ #,##0.00") + ")\n"
                     + new formats.spaceFormat("Load Amount:", labelWidth).RetStringWithSpaces_PostStr + " " + new formats.spaceFormat(formats.format.moneyFormat_to_display(loadAmount.ToString()), amountWidth).RetStringWithSpaces + "\n"
                     + new formats.spaceFormat("Load Lumper:", labelWidth).RetStringWithSpaces_PostStr + " " + new formats.spaceFormat(formats.format.moneyFormat_to_display(loadLumper.ToString()), amountWidth).RetStringWithSpaces + "\n"
                     + new formats.spaceFormat("Load Detention:", labelWidth).RetStringWithSpaces_PostStr + " " + new formats.spaceFormat(formats.format.moneyFormat_to_display(loadDetention.ToString()), amountWidth).RetStringWithSpaces + "\n"
@@ -771,7 +771,6 @@ namespace ELNEBEX.BusinessLogic.validate
                     + new formats.spaceFormat("      ", labelWidth).RetStringWithSpaces_PostStr + " ------------\n"
                     + new formats.spaceFormat("TOTAL:", labelWidth).RetStringWithSpaces_PostStr + " " + new formats.spaceFormat(formats.format.moneyFormat_to_display(loadTotal.ToString()), amountWidth).RetStringWithSpaces + "\n"
                     + new formats.spaceFormat("      ", labelWidth).RetStringWithSpaces_PostStr + " ============\n";
-                invoiceDifferenceInfo = message;
             }
         }
 
