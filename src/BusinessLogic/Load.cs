@@ -280,7 +280,7 @@ namespace ELNEBEX.BusinessLogic
 					// The labels come from nameof and the formatter, so renaming a property
 					// changes the text the user sees. For example, "StopsID" becomes "Stops I D"
 					// and "LatLon" becomes "Lat Lon".
-					if (string.IsNullOrWhiteSpace(this.StopsID?.ToString()))
+					if (string.IsNullOrWhiteSpace(this.StopsID))
 						s.Add(Load.ReplaceCamelCaseUnderScoreWithSpace(nameof(this.StopsID)));
 					if (string.IsNullOrWhiteSpace(this.Stop_Number))
 						s.Add(Load.ReplaceCamelCaseUnderScoreWithSpace(nameof(this.Stop_Number)));

@@ -561,7 +561,7 @@ namespace ELNEBEX.BusinessLogic
                     {
                         if (!string.IsNullOrWhiteSpace(stopAddresses[index]))
                         {
-                            lastStopAddress = stopAddresses[index].ToString();
+                            lastStopAddress = stopAddresses[index];
                             lastStopDate = stopDates[index];
                             lastStopTime = stopTimes[index];
                         }
@@ -776,11 +776,11 @@ namespace ELNEBEX.BusinessLogic
             {
                 get
                 {
-                    return this.GetType().GetProperty(propertyName).GetValue(this, (object[])null);
+                    return this.GetType().GetProperty(propertyName).GetValue(this, null);
                 }
                 set
                 {
-                    this.GetType().GetProperty(propertyName).SetValue(this, value, (object[])null);
+                    this.GetType().GetProperty(propertyName).SetValue(this, value, null);
                 }
             }
         }

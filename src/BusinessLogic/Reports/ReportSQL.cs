@@ -71,7 +71,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                     {
                         if (kv.Value != null)
                         {
-                            string[] a = kv.Value.Where(d => d != null && !string.IsNullOrWhiteSpace(d.ToString())).Select(d => d.Replace("\\", "\\\\").Replace("'", "''").Trim()).ToArray<string>();
+                            string[] a = kv.Value.Where(d => d != null && !string.IsNullOrWhiteSpace(d)).Select(d => d.Replace("\\", "\\\\").Replace("'", "''").Trim()).ToArray<string>();
 
                             sql = sql.Replace(ph, string.Join("','", a));
                         }

@@ -224,7 +224,7 @@ namespace ELNEBEX.BusinessLogic.Reports
                         {
                             if (!stateAndDieselPriceHolder.ContainsKey(dieselPriceState))
                             {
-                                stateAndDieselPriceHolder.Add(dieselPriceState, Convert.ToDouble(d));
+                                stateAndDieselPriceHolder.Add(dieselPriceState, d);
                             }
 
                         }

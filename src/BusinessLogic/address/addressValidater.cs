@@ -50,8 +50,8 @@ namespace ELNEBEX.BusinessLogic.address {
                 xmlDocument.Load(httpWebResponse.GetResponseStream());
                 // The last non-blank formatted_address in the response wins.
                 foreach (XmlNode addressNode in xmlDocument.GetElementsByTagName("formatted_address")) {
-                    if (!string.IsNullOrWhiteSpace(addressNode.InnerXml.ToString())) {
-                        message = addressNode.InnerXml.ToString();
+                    if (!string.IsNullOrWhiteSpace(addressNode.InnerXml)) {
+                        message = addressNode.InnerXml;
                     }
                 }
                 return message;

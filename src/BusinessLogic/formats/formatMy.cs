@@ -458,7 +458,7 @@ namespace ELNEBEX.BusinessLogic.formats
                         // midnight while the parsed date is kept.
                         try
                         {
-                            timeToDB = DateTime.Parse(format_Time.ToString()).ToString("HH:mm:ss");
+                            timeToDB = DateTime.Parse(format_Time).ToString("HH:mm:ss");
                         }
                         catch
                         {
@@ -467,7 +467,7 @@ namespace ELNEBEX.BusinessLogic.formats
 
                         try
                         {
-                            timeToDisplay = DateTime.Parse(format_Time.ToString()).ToString("hh:mm tt");
+                            timeToDisplay = DateTime.Parse(format_Time).ToString("hh:mm tt");
                         }
                         catch
                         {
