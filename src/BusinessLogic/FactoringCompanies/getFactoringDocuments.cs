@@ -116,7 +116,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
                 {
                     string thisDocName = new FileInfo(factoring_company.factorTemplate).Name;
 
-                    ftp_Download_Doc templateDownload = new ftp_Download_Doc(thisDocName, "1029");
+                    ftp_Download_Doc templateDownload = new ftp_Download_Doc(thisDocName, Dept.TEMPLATES);
                     if (!File.Exists(Helper.factoring_company.factorTemplate))
                     {
                         missingFactoryTemplate = "\nFactoring Company Template\n";
@@ -134,7 +134,7 @@ namespace ELNEBEX.BusinessLogic.FactoringCompanies
         public getFactoringDocuments(List<string> loadNumbers, List<string> invoiceNumber = null, bool isForInvoicingPurposeEntered = false)
         {
             _thereAreMissingFiles = "No";
-            string dept = "1001";
+            string dept = Dept.LOAD_DOCUMENTS;
             string doc_Destination = Helper.doc_Destination;
             string Loadnumbers = "";
             if (loadNumbers != null && loadNumbers.Count > 0)

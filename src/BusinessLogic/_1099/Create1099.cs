@@ -177,7 +177,7 @@ namespace ELNEBEX.BusinessLogic._1099
 			{
 				try
 				{
-					new ftp_Download_Doc(new FileInfo(templatePath).Name, "1029", Helper.carrier.Item1, Helper.doc_Destination, "no", useThisTemplatePath);
+					new ftp_Download_Doc(new FileInfo(templatePath).Name, Dept.TEMPLATES, Helper.carrier.Item1, Helper.doc_Destination, "no", useThisTemplatePath);
 				}
 				catch
 				{

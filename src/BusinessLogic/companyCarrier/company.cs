@@ -379,7 +379,7 @@ namespace ELNEBEX.BusinessLogic.companyCarrier
                 /* Get File from FTP */
                 if (!File.Exists(Helper.doc_Destination + "/" + startup_doc[0]["Doc_Dept"].ToString() + "/" + startup_doc[0]["Doc_Name"].ToString()))
                 {
-                    new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(Helper.doc_Destination + "/" + startup_doc[0]["Doc_Dept"].ToString() + "/" + startup_doc[0]["Doc_Name"].ToString()).Name, "1018");
+                    new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(Helper.doc_Destination + "/" + startup_doc[0]["Doc_Dept"].ToString() + "/" + startup_doc[0]["Doc_Name"].ToString()).Name, Dept.COMPANY_DOCUMENTS);
                 }
             }
 

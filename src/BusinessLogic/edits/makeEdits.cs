@@ -246,7 +246,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             foreach (invoices.invoices i in newInvoices_factoring_and_direct_bill_lists.invoices)
             {
-                DocumentStorageService.QueueDocument(i.full_invoice_path, new FileInfo(i.full_invoice_path).Name, i.LoadNumber, "", "Invoice", "1001", i.LoadThisCo, Helper.doc_Destination);
+                DocumentStorageService.QueueDocument(i.full_invoice_path, new FileInfo(i.full_invoice_path).Name, i.LoadNumber, "", "Invoice", Dept.LOAD_DOCUMENTS, i.LoadThisCo, Helper.doc_Destination);
             }
 
 
@@ -420,7 +420,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             updateData.updateQRY(qry ?? "");
 
-            deleteDocuments(invoiceDocName, "1001");
+            deleteDocuments(invoiceDocName, Dept.LOAD_DOCUMENTS);
 
 
             return "Complete";
@@ -432,7 +432,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string current_LoadNumber = currentLoadNumber;
             string new_LoadNumber = newLoadNumber.ToUpper();
-            string deptNumber = "1001";
+            string deptNumber = Dept.LOAD_DOCUMENTS;
 
             if (string.IsNullOrWhiteSpace(current_LoadNumber) || string.IsNullOrWhiteSpace(new_LoadNumber))
             {
@@ -515,7 +515,7 @@ namespace ELNEBEX.BusinessLogic.edits
             string msg = "";
             string current_Number = currentNumber;
             string new_Number = newNumber.ToUpper();
-            string deptNumber = "1003";
+            string deptNumber = Dept.TRUCK_DOCUMENTS;
 
             if (string.IsNullOrWhiteSpace(current_Number) || string.IsNullOrWhiteSpace(new_Number))
             {
@@ -591,7 +591,7 @@ namespace ELNEBEX.BusinessLogic.edits
             string msg = "";
             string current_Number = currentNumber;
             string new_Number = newNumber.ToUpper();
-            string deptNumber = "1004";
+            string deptNumber = Dept.TRAILER_DOCUMENTS;
 
             if (string.IsNullOrWhiteSpace(current_Number) || string.IsNullOrWhiteSpace(new_Number))
             {
@@ -785,7 +785,7 @@ namespace ELNEBEX.BusinessLogic.edits
             string current_DriverNumber = currentDriverNumber;
             string new_DriverNumber = newDriverNumber.ToUpper();
             string dept = "Driver";
-            string deptNumber = "1002";
+            string deptNumber = Dept.DRIVER_DOCUMENTS;
 
             string qry22 = "SELECT DriverNumber FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.Item1 + "'";
 
@@ -865,7 +865,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string current_LoadNumber = currentLoadNumber;
             string new_LoadNumber = newLoadNumber.ToUpper();
-            string deptNumber = "1001";
+            string deptNumber = Dept.LOAD_DOCUMENTS;
 
             if (string.IsNullOrWhiteSpace(current_LoadNumber) || string.IsNullOrWhiteSpace(new_LoadNumber))
             {
@@ -949,7 +949,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string current_LoadNumber = currentLoadNumber;
             string new_LoadNumber = newLoadNumber.ToUpper();
-            string deptNumber = "1001";
+            string deptNumber = Dept.LOAD_DOCUMENTS;
 
             if (string.IsNullOrWhiteSpace(current_LoadNumber) || string.IsNullOrWhiteSpace(new_LoadNumber))
             {
@@ -1031,7 +1031,7 @@ namespace ELNEBEX.BusinessLogic.edits
         {
             string invoice_date = DateTime.Now.ToString("yyyy-MM-dd");
             string invoice_adrress = "NOT RECORDED";
-            string deptNumber = "1001";
+            string deptNumber = Dept.LOAD_DOCUMENTS;
 
             if (_reverse != "")
             {
@@ -1068,8 +1068,8 @@ namespace ELNEBEX.BusinessLogic.edits
         public static string delete_driver_settlement(string dDate, string driver_N, string statement_Name)
         {
             string msg = "Failed";
-            string staffDept = "1007";
-            string ownerDept = "1009";
+            string staffDept = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
+            string ownerDept = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
 
             if (dDate != "")
             {
@@ -1142,7 +1142,7 @@ namespace ELNEBEX.BusinessLogic.edits
         public static string delete_dispatcher_settlement(string dDate, string driver_N, string statement_Name)
         {
             string msg = "Failed";
-            string ownerDept = "1015";
+            string ownerDept = Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS;
 
             if (dDate != "")
             {
@@ -1207,7 +1207,7 @@ namespace ELNEBEX.BusinessLogic.edits
         public static string delete_owner_settlement(string dDate, string driver_N, string statement_Name)
         {
             string msg = "Failed";
-            string ownerDept = "1009";
+            string ownerDept = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
 
             if (dDate != "")
             {

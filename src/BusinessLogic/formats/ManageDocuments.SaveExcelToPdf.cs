@@ -13,7 +13,7 @@ namespace ELNEBEX.BusinessLogic.formats
     {
         public static void saveExcelToPdf_payCheckStub(payCheck pChk)
         {
-            savePdf($"PAY STUB  {pChk.payeeName}  ({pChk.payeeID})  PAY DATE {pChk.payDate}", "1021", "PayStub-" + pChk.payeeID, fieldsTable(pChk));
+            savePdf($"PAY STUB  {pChk.payeeName}  ({pChk.payeeID})  PAY DATE {pChk.payDate}", Dept.CHECKS_DOCUMENTS, "PayStub-" + pChk.payeeID, fieldsTable(pChk));
         }
 
         public static void saveExcelToPdf_Trip_Sheet_Instructions(Load_Data.tripSheet_Load trip)
@@ -21,7 +21,7 @@ namespace ELNEBEX.BusinessLogic.formats
             DataTable fields = fieldsTable(trip);
             if (!trip.ShowRate)
                 fields.AsEnumerable().Where(r => r[0].ToString() == nameof(trip.loadAmount)).ToList().ForEach(r => r.Delete());
-            savePdf($"TRIP SHEET  LOAD {trip.loadNumber}  DRIVER {trip.driverNumber}  TRUCK {trip.truckNumber}  TRAILER {trip.trailerNumber}", "1001", "TripSheet-" + trip.loadNumber,
+            savePdf($"TRIP SHEET  LOAD {trip.loadNumber}  DRIVER {trip.driverNumber}  TRUCK {trip.truckNumber}  TRAILER {trip.trailerNumber}", Dept.LOAD_DOCUMENTS, "TripSheet-" + trip.loadNumber,
                 fields, Helper.CreateDataTable(trip.loadStops ?? new System.Collections.Generic.List<Load_Data.Stop>()));
         }
 

@@ -101,7 +101,7 @@ namespace ELNEBEX.BusinessLogic.formats
         /// To allow storage and access to the document used for this action in the coding
         public class documentDisplaySetup
         {
-            public string deptNumber { get; set; } = "1001";
+            public string deptNumber { get; set; } = Dept.LOAD_DOCUMENTS;
             public string deptName { get; set; } = "Load";
 
             public string file_path { get; set; }
@@ -907,7 +907,7 @@ namespace ELNEBEX.BusinessLogic.formats
                         Helper.loadNumberKeeper = load_number_number;
                         if (File.Exists(open_dialog.FileName))
                         {
-                            docViewerNewDoc(open_dialog.FileName, "1001", Helper.carrier.Item1, Helper.doc_Destination, "No", "Yes", "No", false, false, ""); // Display document
+                            docViewerNewDoc(open_dialog.FileName, Dept.LOAD_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination, "No", "Yes", "No", false, false, ""); // Display document
                         }
                     }
                     else
@@ -951,7 +951,7 @@ namespace ELNEBEX.BusinessLogic.formats
 
             if (File.Exists(fileToShow))
             {
-                docViewerNewDoc(fileToShow, "1001", Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "Yes", false, false, ""); // Display document
+                docViewerNewDoc(fileToShow, Dept.LOAD_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination, "No", "No", "Yes", false, false, ""); // Display document
             }
         }//Method endls
 
@@ -1523,17 +1523,17 @@ namespace ELNEBEX.BusinessLogic.formats
                 // Each of the three documents is downloaded only when no local copy exists.
                 if (!File.Exists(authority_letter))
                 {
-                    new ftp_Download_Doc((new FileInfo(authority_letter)).Name, "1018");
+                    new ftp_Download_Doc((new FileInfo(authority_letter)).Name, Dept.COMPANY_DOCUMENTS);
                 }
 
                 if (!File.Exists(form_w9))
                 {
-                    new ftp_Download_Doc((new FileInfo(form_w9)).Name, "1018");
+                    new ftp_Download_Doc((new FileInfo(form_w9)).Name, Dept.COMPANY_DOCUMENTS);
                 }
 
                 if (!File.Exists(insurance_certificate))
                 {
-                    new ftp_Download_Doc((new FileInfo(insurance_certificate)).Name, "1018");
+                    new ftp_Download_Doc((new FileInfo(insurance_certificate)).Name, Dept.COMPANY_DOCUMENTS);
                 }
 
                 if (File.Exists(authority_letter))
@@ -1560,7 +1560,7 @@ namespace ELNEBEX.BusinessLogic.formats
                         string requestedDocumentTitle = docTitle; //Authority_Letter.pdf
 
                         string docT = "";
-                        string deptN = "1018";
+                        string deptN = Dept.COMPANY_DOCUMENTS;
 
                         if (requestedDocumentTitle.ToLower().Contains("authority_letter"))
                             docT = "Authority Letter";
@@ -1589,7 +1589,7 @@ namespace ELNEBEX.BusinessLogic.formats
                                     DocumentStorageService.QueueDocument(openFileDialog1.FileName, addDocName, "", "",
                                         docT, deptN, Helper.carrier.Item1, Helper.doc_Destination);
 
-                                    string fileSaveFolder = "1018";
+                                    string fileSaveFolder = Dept.COMPANY_DOCUMENTS;
                                     if (!Directory.Exists(Helper.doc_Destination + @"/" + fileSaveFolder))
                                     {
                                         Directory.CreateDirectory(Helper.doc_Destination + @"/" + fileSaveFolder);
@@ -2076,7 +2076,7 @@ namespace ELNEBEX.BusinessLogic.formats
                         {
                             if (File.Exists(fFile))
                             {
-                                if (dr.Doc_Dept != "1001")
+                                if (dr.Doc_Dept != Dept.LOAD_DOCUMENTS)
                                 {
                                     try
                                     {
@@ -2107,7 +2107,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     }
                     else if (File.Exists(fFile))
                     {
-                        if (dr.Doc_Dept != "1001")
+                        if (dr.Doc_Dept != Dept.LOAD_DOCUMENTS)
                         {
                             try
                             {
@@ -2150,7 +2150,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     // outside any try block.
                     DateTime submittedDate = new DateTime(Int64.Parse(Regex.Match(dr.Doc_Name, @"[0-9]{18}").Value));
 
-                    if (dr.Doc_Dept != "1001")
+                    if (dr.Doc_Dept != Dept.LOAD_DOCUMENTS)
                     {
                         try
                         {
