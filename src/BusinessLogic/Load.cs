@@ -30,15 +30,11 @@ namespace ELNEBEX.BusinessLogic
 					{
 						if(char.IsUpper(c))
 						{
-							string s = " " + c.ToString();
-
-							formattedString += s;
+							formattedString += " " + c.ToString();
 						}
 						else
 						{
-							string s = c.ToString();
-
-							formattedString += s;
+							formattedString += c.ToString();
 						}
 					}
 
@@ -54,15 +50,13 @@ namespace ELNEBEX.BusinessLogic
 					{
 						// The string is lower-cased first, so any capital that survives comes from
 						// the loop below, and only at the start of a word.
-						string toUpper = formattedString.Trim().ToLower();
-						var splitted = toUpper.Split(' ');
+						var splitted = formattedString.Trim().ToLower().Split(' ');
 						uppered = "";
 
 						foreach(var split in splitted)
 						{
 							// Substring(0, 1) needs each word to be at least one character long.
-							var setter = split.Substring(0, 1).ToUpper() + split.Substring(1);
-							uppered += (setter + " ");
+							uppered += (split.Substring(0, 1).ToUpper() + split.Substring(1) + " ");
 						}
 
 						// This drops the trailing space that the loop adds after the last word.
