@@ -181,7 +181,7 @@ namespace ELNEBEX.BusinessLogic.formats
         {
             // This is the fallback return value: the input with spaces removed and commas and
             // dashes trimmed from the ends. It is returned unchanged when parsing throws.
-            String forNoSelectiveSortingMeaning = toReplaceDash.Replace(" ", "").Trim(',').Trim('-').Trim();
+            String pageList = toReplaceDash.Replace(" ", "").Trim(',').Trim('-').Trim();
             try
             {
                 // Any letter means the text is not a page list, so the caller gets the original
@@ -191,7 +191,7 @@ namespace ELNEBEX.BusinessLogic.formats
                     return toReplaceDash;
                 }
 
-                string rtnSrt = ""; string str = toReplaceDash.Replace(" ", "").Trim(',').Trim('-').Trim();
+                string expandedList = ""; string str = toReplaceDash.Replace(" ", "").Trim(',').Trim('-').Trim();
                 str = str.Replace("--", "-").Trim(',').Trim('-').Trim();
                 str = str.Replace("\n", ",");
                 str = str.Replace("\r", ",");
@@ -249,22 +249,22 @@ namespace ELNEBEX.BusinessLogic.formats
                     numberStr.Add(String.Format("{0}|{1},{2}{3}", match.Value, firstNum, strReplace, secondNum));
                 }
 
-                rtnSrt = str;
-                foreach (var str2 in numberStr)
+                expandedList = str;
+                foreach (var rangeEntry in numberStr)
                 {
-                    var from = str2.Split(new char[] { '|' })[0];
-                    var to = str2.Split(new char[] { '|' })[1];
+                    var from = rangeEntry.Split(new char[] { '|' })[0];
+                    var to = rangeEntry.Split(new char[] { '|' })[1];
                     // The match must not touch another digit on either side, so replacing "1-2"
                     // leaves "11-2" alone.
-                    rtnSrt = Regex.Replace(rtnSrt, @"(?<!\d)" + Regex.Escape(from) + @"(?!\d)", to);
+                    expandedList = Regex.Replace(expandedList, @"(?<!\d)" + Regex.Escape(from) + @"(?!\d)", to);
                 }
 
-                forNoSelectiveSortingMeaning = rtnSrt;
+                pageList = expandedList;
             }
             catch
             {
             }
-            return forNoSelectiveSortingMeaning;
+            return pageList;
         }
 
 
