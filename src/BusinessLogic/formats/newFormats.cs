@@ -286,13 +286,13 @@ namespace ELNEBEX.BusinessLogic.formats
         /// </summary>
         public static string driverNameAndContactPhone(string driverNumber, DataTable dt_drivers, List<Drivers> class_drivers)
         {         
-            string phoneRet = "";
+            string numberNameAndPhone = "";
             if (dt_drivers == null && class_drivers != null && class_drivers.Count > 0)
             {               
                 var matchingDrivers = class_drivers.Where(a => a.DriverNumber == driverNumber).Select(a => a).ToList();
                 if (matchingDrivers.Count > 0)
                 {
-                    phoneRet = matchingDrivers[0].DriverNumber + " - " + matchingDrivers[0].FullName + " - " + matchingDrivers[0].CellPhone;
+                    numberNameAndPhone = matchingDrivers[0].DriverNumber + " - " + matchingDrivers[0].FullName + " - " + matchingDrivers[0].CellPhone;
                 }
             }
             else if(dt_drivers != null && dt_drivers.Rows.Count > 0  && class_drivers == null)
@@ -301,15 +301,15 @@ namespace ELNEBEX.BusinessLogic.formats
 
                 if (driverRows.Count() > 0)
                 {
-                    phoneRet = driverRows[0]["DriverNumber"].ToString() + " - " + driverRows[0]["FullName"].ToString() + " - " + driverRows[0]["CellPhone"].ToString();
+                    numberNameAndPhone = driverRows[0]["DriverNumber"].ToString() + " - " + driverRows[0]["FullName"].ToString() + " - " + driverRows[0]["CellPhone"].ToString();
                 }
             }
             else
             {
-                phoneRet = "";
+                numberNameAndPhone = "";
             }
 
-            return phoneRet;
+            return numberNameAndPhone;
 
         }
 
@@ -319,13 +319,13 @@ namespace ELNEBEX.BusinessLogic.formats
         /// </summary>
         public static string dispatcherNameAndContactPhone(string dispatcherNumber, DataTable dt_dispatchers, List<Staff> class_dispatchers)
         {
-            string phoneRet = "";
+            string numberNameAndPhone = "";
             if (dt_dispatchers == null && class_dispatchers != null && class_dispatchers.Count > 0)
             {
                 var matchingDispatchers = class_dispatchers.Where(a => a.sStaffNumber == dispatcherNumber).Select(a => a).ToList();
                 if (matchingDispatchers.Count > 0)
                 {
-                    phoneRet = matchingDispatchers[0].sStaffNumber + " - " + matchingDispatchers[0].sFirstName + " " + matchingDispatchers[0].sLastName + " - " + matchingDispatchers[0].sPhone;
+                    numberNameAndPhone = matchingDispatchers[0].sStaffNumber + " - " + matchingDispatchers[0].sFirstName + " " + matchingDispatchers[0].sLastName + " - " + matchingDispatchers[0].sPhone;
                 }
             }
             else if (dt_dispatchers != null && dt_dispatchers.Rows.Count > 0 && class_dispatchers == null)
@@ -335,15 +335,15 @@ namespace ELNEBEX.BusinessLogic.formats
 
                 if (dispatcherRows.Count() > 0)
                 {
-                    phoneRet = dispatcherRows[0]["sStaffNumber"].ToString() + " - " + dispatcherRows[0]["sFirstName"].ToString() + " " + dispatcherRows[0]["sLastName"].ToString() + " - " + dispatcherRows[0]["sPhone"].ToString();
+                    numberNameAndPhone = dispatcherRows[0]["sStaffNumber"].ToString() + " - " + dispatcherRows[0]["sFirstName"].ToString() + " " + dispatcherRows[0]["sLastName"].ToString() + " - " + dispatcherRows[0]["sPhone"].ToString();
                 }
             }
             else
             {
-                phoneRet = "";
+                numberNameAndPhone = "";
             }
 
-            return phoneRet;
+            return numberNameAndPhone;
         }
     }
 }
