@@ -10,7 +10,7 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Invoicing, factoring and receipts (jobs 30 to 36) of carrier 728001, whose factoring company was entered through
+    /// Invoicing, factoring and receipts of carrier 728001, whose factoring company was entered through
     /// Setup (no tblConfiguredFactoringCo row), with delivered loads of broker IV BROKER LLC.
     /// </summary>
     [Collection("program")]

@@ -14,7 +14,7 @@ namespace ELNEBEX.Tests
 {
     /// <summary>
     /// The company mailboxes (IMAP and SMTP on this machine, servers.sh: account elnebex/elnebex) and text messages
-    /// (the Twilio replacement, stubs/twilio-server): jobs 64, 62 and 63.
+    /// (the Twilio replacement, stubs/twilio-server).
     /// </summary>
     [Collection("program")]
     public class MailTests

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ELNEBEX.Tests
 {
-    /// <summary>Jobs 48, 49 and 50 of the Safety window: the audit lists, a violation notice and the FMCSA links; and a driver's document added there.</summary>
+    /// <summary>The Safety window: the audit lists, a violation notice and the FMCSA links; and a driver's document added there.</summary>
     [Collection("program")]
     public class SafetyTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ELNEBEX.Tests
 {
-    /// <summary>Jobs 2, 3, 6, 58, 69, 70 and 72: registering this computer, re-authorizing, closing, paying, About, the Support menu and the calculator.</summary>
+    /// <summary>Registering this computer, re-authorizing, closing, paying, About, the Support menu and the calculator.</summary>
     [Collection("program")]
     public class SessionTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace ELNEBEX.Tests
 {
     /// <summary>
-    /// Settlements, loans, deposits, recurring deductions and expenses (jobs 37-41, 43), each started from the
+    /// Settlements, loans, deposits, recurring deductions and expenses, each started from the
     /// Settlements screen of a driver as a user does: the driver's number typed into its box, then Get.
     /// </summary>
     [Collection("program")]
