@@ -1,7 +1,6 @@
 #!/usr/bin/env bash
 # Builds the program (src/), its stand-ins (stubs/) and its tests (tests/), then runs the tests
-# under Mono in Xvfb. While first-commit files still fail to compile, .ci/pending lists them:
-# an error anywhere else (stubs/ included) fails the build, and the tests wait for an empty list.
+# under Mono in Xvfb. A compiler error anywhere (stubs/ included) fails the build.
 set -uo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
@@ -13,24 +12,10 @@ rc=$?
 # distinct errors as "path: CODE message", paths relative to the project root
 errors=$(grep -E ': error [A-Z]+[0-9]+:' "$log" | sed -E 's/ \[[^]]*\]$//' | sed "s#^$root/##" | sort -u)
 files=$(printf '%s\n' "$errors" | sed -nE 's#^(src/[^(:]*)\([0-9]+,[0-9]+\): .*#\1#p' | sort -u)
-pending=$(grep -v '^\s*$' .ci/pending 2>/dev/null | sort -u)
 
-unexpected=$(printf '%s\n' "$errors" | grep -v '^$' | while IFS= read -r e; do
-  f=$(printf '%s' "$e" | sed -nE 's#^(src/[^(:]*)\([0-9]+,[0-9]+\): .*#\1#p')
-  if [ -z "$f" ] || ! printf '%s\n' "$pending" | grep -qxF "$f"; then printf '%s\n' "$e"; fi
-done)
-stale=$(comm -23 <(printf '%s\n' "$pending" | grep -v '^$') <(printf '%s\n' "$files" | grep -v '^$'))
-
-echo "build: $(printf '%s\n' "$errors" | grep -c .) errors in $(printf '%s\n' "$files" | grep -c .) files; .ci/pending lists $(printf '%s\n' "$pending" | grep -c .) files"
-if [ -n "$unexpected" ]; then
-  echo "FAIL: errors outside .ci/pending:"; printf '%s\n' "$unexpected" | head -50; exit 1
-fi
-if [ -n "$stale" ]; then
-  echo "FAIL: files on .ci/pending that now compile (take them off the list):"; printf '%s\n' "$stale"; exit 1
-fi
-if [ -n "$pending" ]; then
-  echo "first-commit files that still don't compile: $(printf '%s\n' "$pending" | grep -c .); tests wait for an empty .ci/pending"
-  exit 0
+echo "build: $(printf '%s\n' "$errors" | grep -c .) errors in $(printf '%s\n' "$files" | grep -c .) files"
+if [ -n "$errors" ]; then
+  echo "FAIL: build errors:"; printf '%s\n' "$errors" | head -50; exit 1
 fi
 if [ $rc -ne 0 ]; then tail -30 "$log"; echo "FAIL: build"; exit 1; fi
 
