@@ -101,32 +101,32 @@ namespace ELNEBEX
                         {
                             // Without ?. here, but guarded by the Count check above, so
                             // FirstOrDefault is never null.
-                            dot_number = dotCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault().Replace("DOT Number:", "").Trim();
-                            data.Entity_Type = entityTypeCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Entity Type:", "").Trim();
+                            dot_number = dotCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault().Replace("DOT Number:", "").Trim();
+                            data.Entity_Type = entityTypeCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Entity Type:", "").Trim();
                             // The MC number is reparsed as int and padded to six digits; e.g.
                             // "MC-1234" gives "001234". A missing or unparsable value gives
                             // "000000", not null.
-                            data.MC = (int.TryParse(mcCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("MC-", ""), out int iv) ? iv : default(int)).ToString("00000#");
-                            data.DOT = dotCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
+                            data.MC = (int.TryParse(mcCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("MC-", ""), out int iv) ? iv : default(int)).ToString("00000#");
+                            data.DOT = dotCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
                             // Text after the first double space is dropped so trailing labels are
                             // not kept. If the trimmed match is empty, [0] throws.
-                            data.LegalName = legalNameCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Legal Name:", "").Trim().Split(new string[] { "  " }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
-                            data.DBA_Name =  dbaNameCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("DBA Name:", "").Trim().Replace("Physical Address", "").Trim();
+                            data.LegalName = legalNameCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Legal Name:", "").Trim().Split(new string[] { "  " }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
+                            data.DBA_Name =  dbaNameCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("DBA Name:", "").Trim().Replace("Physical Address", "").Trim();
                             // Line breaks become commas; a stray leading or trailing 'P' from the
                             // next label is trimmed, then commas and spaces.
-                            data.AddressPhysical = physicalAddressCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Physical Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim();
-                            data.AddressMailing = mailingAddressCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Mailing Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ");
-                            data.Phone = phoneCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Phone:", "").Trim();
-                            data.Trucks = trucksCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Power Units:", "").Trim();
-                            data.Drivers = driversCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Drivers:", "").Trim();
-                            data.MCS_150_Form_Date = mcs150Collection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("MCS-150 Form Date:", "").Trim();
-                            data.Rating_Date = ratingDateCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Rating Date:", "").Trim();
-                            data.Review_Date        = reviewDateCollection.Cast<Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Review Date:", "").Trim();
+                            data.AddressPhysical = physicalAddressCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Physical Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim();
+                            data.AddressMailing = mailingAddressCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Mailing Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ");
+                            data.Phone = phoneCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Phone:", "").Trim();
+                            data.Trucks = trucksCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Power Units:", "").Trim();
+                            data.Drivers = driversCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Drivers:", "").Trim();
+                            data.MCS_150_Form_Date = mcs150Collection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("MCS-150 Form Date:", "").Trim();
+                            data.Rating_Date = ratingDateCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Rating Date:", "").Trim();
+                            data.Review_Date        = reviewDateCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Review Date:", "").Trim();
                             // LastOrDefault is used because "Rating:" also matches inside "Rating
                             // Date:" text and similar labels earlier on the page; the last hit is
                             // taken as the rating itself.
-                            data.Rating = ratingCollection.Cast<Match>().Select(dd => dd.Value.ToString()).LastOrDefault()?.Replace("Rating:", "").Replace("Type", "").Trim();
-                            data.Type_Rating = typeCollection.Cast<Match>().Select(dd => dd.Value.ToString()).LastOrDefault()?.Replace("Type:", "").Trim();
+                            data.Rating = ratingCollection.Cast<Match>().Select(dd => dd.Value).LastOrDefault()?.Replace("Rating:", "").Replace("Type", "").Trim();
+                            data.Type_Rating = typeCollection.Cast<Match>().Select(dd => dd.Value).LastOrDefault()?.Replace("Type:", "").Trim();
 
                             return data;
                         }

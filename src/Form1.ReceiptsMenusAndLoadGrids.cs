@@ -679,7 +679,7 @@ namespace ELNEBEX
                     case "Owner Settled":
                         // The owner id is the part between underscores in the settle address;
                         // "_AB-12_" gives "AB-12".
-                        myAddress = selectedLoad.LoadOwnerSettleAddress; loadRecievedBy = System.Text.RegularExpressions.Regex.Match(selectedLoad.LoadOwnerSettleAddress, @"(_)+[0-9A-Z\-]{1,}(_)+").Value.ToString().Replace("_", ""); loadDeptNumber = "1009";
+                        myAddress = selectedLoad.LoadOwnerSettleAddress; loadRecievedBy = System.Text.RegularExpressions.Regex.Match(selectedLoad.LoadOwnerSettleAddress, @"(_)+[0-9A-Z\-]{1,}(_)+").Value.Replace("_", ""); loadDeptNumber = "1009";
                         break;
                     default:
                         this.richTextBoxInstructions.Text = ""; return;

@@ -335,7 +335,7 @@ namespace ELNEBEX
 if (matchColl.Count > 0)
             {
                 // Uses only the first five-digit group found as the zip code.
-                dr = main_dtFolder.Select($"Zip_Code = '{matchColl[0].Value.ToString()}'");
+                dr = main_dtFolder.Select($"Zip_Code = '{matchColl[0].Value}'");
                 if (dr.Count() > 0)
                 {
                     // When several places share the zip, the first word narrows them by city if it
@@ -343,7 +343,7 @@ if (matchColl.Count > 0)
                     if (dr.Count() > 1 && entered_address_arr.Length > 1)
                     {
                         string cityProbe = entered_address_arr[0].Replace("'", "''");
-                        DataRow[] dr2 = main_dtFolder.Select($"Zip_Code = '{matchColl[0].Value.ToString()}' AND City LIKE '{cityProbe}%'");
+                        DataRow[] dr2 = main_dtFolder.Select($"Zip_Code = '{matchColl[0].Value}' AND City LIKE '{cityProbe}%'");
                         if (dr2.Count() > 0)
                         {
                             dr = dr2;

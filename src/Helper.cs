@@ -210,18 +210,18 @@ namespace ELNEBEX
 
                         if(dot.Count > 0)
                         {
-                            dot_number = dot.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault().Replace("DOT Number:", "").Trim();
+                            dot_number = dot.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault().Replace("DOT Number:", "").Trim();
                             int mcDigits; 
-                            info.MC = (int.TryParse(mc.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("MC-", ""), out mcDigits) ? mcDigits : 0).ToString("00000#");
-                            info.DOT = dot.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
-                            info.LegalName = legalName.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Legal Name:", "").Trim();
-                            info.DBA_Name = dbaName.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("DBA Name:", "").Trim();
-                            info.AddressPhysical = physicalAddress.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Physical Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim();
-                            info.AddressMailing = mailingAddress.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Mailing Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ");
-                            info.Phone = phone.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Phone:", "").Trim();
-                            info.Trucks = trucks.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Power Units:", "").Trim();
-                            info.Drivers = drivers.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("Drivers:", "").Trim();
-                            info.MCS_150_Form_Date = formDate.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value.ToString()).FirstOrDefault()?.Replace("MCS-150 Form Date:", "").Trim();
+                            info.MC = (int.TryParse(mc.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("MC-", ""), out mcDigits) ? mcDigits : 0).ToString("00000#");
+                            info.DOT = dot.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
+                            info.LegalName = legalName.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Legal Name:", "").Trim();
+                            info.DBA_Name = dbaName.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("DBA Name:", "").Trim();
+                            info.AddressPhysical = physicalAddress.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Physical Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ").Trim('P').Trim(',').Trim();
+                            info.AddressMailing = mailingAddress.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Mailing Address:", "").Trim().Replace("\r\n", ",").Replace("\r", ",").Replace("\n", ",").Replace("   ", " ").Replace("  ", " ");
+                            info.Phone = phone.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Phone:", "").Trim();
+                            info.Trucks = trucks.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Power Units:", "").Trim();
+                            info.Drivers = drivers.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("Drivers:", "").Trim();
+                            info.MCS_150_Form_Date = formDate.Cast<System.Text.RegularExpressions.Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("MCS-150 Form Date:", "").Trim();
 
                             break;
                         }

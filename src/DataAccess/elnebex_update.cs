@@ -81,7 +81,7 @@ namespace ELNEBEX.DataAccess
                     .Cast<Match>()
                     .Select(mt => new
                     {
-                        version_value = mt.Value.ToString(),
+                        version_value = mt.Value,
                         version_number = Version.TryParse(mt.Value, out var p) ? p : new Version()
                     }).ToList();
             var double_ver = versions_list.OrderByDescending(a => a.version_number).Select(a => a).ToList();
