@@ -574,7 +574,6 @@ namespace ELNEBEX
             // Setup Broker AutoComplete
             var colls = Helper.master_Brokers
                           .AsEnumerable()
-                          .Cast<DataRow>()
                           .OrderBy(row => row["BrName"].ToString())
                           .Select(row => new
                           {
@@ -623,7 +622,6 @@ namespace ELNEBEX
             // Setup Driver AutoComplete
             var colls = Helper.master_Drivers
                           .AsEnumerable()
-                          .Cast<DataRow>()
                           .Where(row => string.IsNullOrWhiteSpace(row["EndDate"].ToString()))
                           .OrderBy(row => row["FullName"].ToString())
                           .Select(row => new
@@ -658,7 +656,6 @@ namespace ELNEBEX
             // Setup Truck AutoComplete
             var colls = Helper.master_Trucks
                           .AsEnumerable()
-                          .Cast<DataRow>()
                           .Where(row => string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()))
                           .OrderBy(row => row["TrNumber"].ToString())
                           .Select(row => new

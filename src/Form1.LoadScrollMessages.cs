@@ -37,10 +37,10 @@ namespace ELNEBEX
 
             // A driver is active only when EndDate is empty or whitespace. Any value, even one
             // that is not a date, marks the driver as ended.
-            List<string> ActiveDriverNumbers = MASTER_DRIVERS.AsEnumerable().Cast<DataRow>().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["EndDate"].ToString()) }).Where(a => a.Active).Select(a => a.row["DriverNumber"].ToString()).ToList();
-            var Drivers = MASTER_DRIVERS.AsEnumerable().Cast<DataRow>().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["EndDate"].ToString()) }).Where(a => a.Active);
+            List<string> ActiveDriverNumbers = MASTER_DRIVERS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["EndDate"].ToString()) }).Where(a => a.Active).Select(a => a.row["DriverNumber"].ToString()).ToList();
+            var Drivers = MASTER_DRIVERS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["EndDate"].ToString()) }).Where(a => a.Active);
             var DriversMessage = Drivers.Select(a => new ScrollMessages() { Message = $"ELNEBEX Driver #{a.row["DriverNumber"].ToString()} - {a.row["FullName"].ToString().ToUpper()}", Caption = "Active Drivers", Back_Color = Color.LightSkyBlue, Fore_Color = Color.Black }).ToList();
-            var Plates = MASTER_TRUCKS.AsEnumerable().Cast<DataRow>().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()) }).Where(a => a.Active);
+            var Plates = MASTER_TRUCKS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()) }).Where(a => a.Active);
             var TrucksMessage = Plates.Select(a => new ScrollMessages() { Message = $"ELNEBEX Truck #{a.row["TrNumber"].ToString()} - {a.row["TrYear"].ToString() + " " + a.row["TrMake"].ToString().ToUpper() + " " + a.row["TrModel"].ToString().ToUpper()}", Caption = "Active Trucks", Back_Color = Color.LightSkyBlue, Fore_Color = Color.Black }).ToList();
 
             // An ExpDate that does not parse becomes DateTime.MinValue. That value passes the
@@ -49,7 +49,7 @@ namespace ELNEBEX
             // from today through 30 days ahead is kept. For example, 30 days out is orange, while
             // 31 days out fails the DATE < Today+31 filter and is not shown. A date equal to today
             // reads "Expiring" but is red, because the orange flag needs Today < DATE.
-            List<ScrollMessages> messages = MASTER_DRIVERS.AsEnumerable().Cast<DataRow>().Select(row => new { row, DATE = DateTime.TryParse(row["ExpDate"].ToString(), out DateTime date) ? date : DateTime.MinValue }).Select(a => new { a, Active = string.IsNullOrWhiteSpace(a.row["EndDate"].ToString()) })
+            List<ScrollMessages> messages = MASTER_DRIVERS.AsEnumerable().Select(row => new { row, DATE = DateTime.TryParse(row["ExpDate"].ToString(), out DateTime date) ? date : DateTime.MinValue }).Select(a => new { a, Active = string.IsNullOrWhiteSpace(a.row["EndDate"].ToString()) })
                         .Where(a => a.Active).Select(a => new { a, IsDateWithin30Days = DateTime.Today < a.a.DATE && a.a.DATE.Subtract(DateTime.Today).Days < 31 })
                         .Select(a => new { a, IsExpired = DateTime.Today > a.a.a.DATE })
                         .Where(a => a.a.a.a.DATE < DateTime.Today.AddDays(31))
@@ -63,7 +63,7 @@ namespace ELNEBEX
             // is MedicalCardExpDate. An unparsable or empty medical date becomes MinValue and
             // shows as missing. The parsed ExpDate is only carried along and does not affect the
             // result.
-            List<ScrollMessages> messagesMed = MASTER_DRIVERS.AsEnumerable().Cast<DataRow>().Select(row => new { row, DATE = DateTime.TryParse(row["ExpDate"].ToString(), out DateTime date) ? date : DateTime.MinValue }).Select(a => new { a, Active = string.IsNullOrWhiteSpace(a.row["EndDate"].ToString()) })
+            List<ScrollMessages> messagesMed = MASTER_DRIVERS.AsEnumerable().Select(row => new { row, DATE = DateTime.TryParse(row["ExpDate"].ToString(), out DateTime date) ? date : DateTime.MinValue }).Select(a => new { a, Active = string.IsNullOrWhiteSpace(a.row["EndDate"].ToString()) })
                         .Where(a => a.Active).Select(a => new { a, MedicalDATE = DateTime.TryParse(a.a.row["MedicalCardExpDate"].ToString(), out DateTime dt) ? dt : DateTime.MinValue })
                         .Select(a => new { a, IsDateWithin30Days = DateTime.Today < a.MedicalDATE && a.MedicalDATE.Subtract(DateTime.Today).Days < 31 })
                         .Select(a => new { a, IsExpired = DateTime.Today > a.a.MedicalDATE })
@@ -76,7 +76,7 @@ namespace ELNEBEX
                         }).ToList();
             // Plates use the same window and colour rules, keyed on TrExpDate. A truck counts as
             // active only when TrEndDate is blank.
-            List<ScrollMessages> messagesPlates = MASTER_TRUCKS.AsEnumerable().Cast<DataRow>().Select(row => new { row, DATE = DateTime.TryParse(row["TrExpDate"].ToString(), out DateTime date) ? date : DateTime.MinValue }).Select(a => new { a, Active = string.IsNullOrWhiteSpace(a.row["TrEndDate"].ToString()) })
+            List<ScrollMessages> messagesPlates = MASTER_TRUCKS.AsEnumerable().Select(row => new { row, DATE = DateTime.TryParse(row["TrExpDate"].ToString(), out DateTime date) ? date : DateTime.MinValue }).Select(a => new { a, Active = string.IsNullOrWhiteSpace(a.row["TrEndDate"].ToString()) })
                         .Where(a => a.Active).Select(a => new { a, IsDateWithin30Days = DateTime.Today < a.a.DATE && a.a.DATE.Subtract(DateTime.Today).Days < 31 })
                         .Select(a => new { a, IsExpired = DateTime.Today > a.a.a.DATE })
                         .Where(a => a.a.a.a.DATE < DateTime.Today.AddDays(31))

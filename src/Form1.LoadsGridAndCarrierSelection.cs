@@ -71,7 +71,6 @@ namespace ELNEBEX
         private void SetupDispatcherAutoComplete(TextBox DispatcherTextBox, AutoComplete autoCompleteDispatcher)
         {
                 var resultDispatcher = Helper.master_Dispatchers.AsEnumerable()
-                .Cast<DataRow>()
                 .OrderBy(row => row["sFirstName"].ToString())
                 .Select(row => new { DispatcherNumber = row["sStaffNumber"].ToString(), FullName = row["sFirstName"].ToString() + ' ' + row["sLastName"].ToString(), PhoneNumber = row["sPhone"].ToString(), EmailAddress = row["sEmailAddress"].ToString() })
                 .ToList();

@@ -20,7 +20,7 @@ namespace ELNEBEX
             // Active" otherwise, and "" sorts before any non-empty string, so active rows lead.
             // The later OrderBy/ThenBy decides the final order. Because OrderBy is stable, rows
             // with the same status and name keep the order of this first sort.
-            var results3 = (from row in master_Drivers.AsEnumerable().Cast<DataRow>()
+            var results3 = (from row in master_Drivers.AsEnumerable()
             let driverEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["EndDate"].ToString())==true) ? "" : "Not Active" }
             orderby driverEntry.row["FullName"].ToString()
             select new { Status = driverEntry.Status
@@ -83,7 +83,7 @@ namespace ELNEBEX
             // A truck counts as inactive once TrEndDate is filled in. Description joins year, make
             // and model with spaces, for example "2018 Freightliner Cascadia". Four-digit years
             // sort correctly as text.
-            var results2 = (from row in master_Trucks.AsEnumerable().Cast<DataRow>()
+            var results2 = (from row in master_Trucks.AsEnumerable()
             let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrEndDate"].ToString())==true) ? "" : "Not Active" }
             orderby bb.row["TrNumber"].ToString()
             select new { Status = bb.Status
@@ -128,7 +128,7 @@ namespace ELNEBEX
         /// </summary>
         public static void SetupTruckAutoComplete(ComboBox TruckComboBox, AutoComplete autoCompleteTruck)
         {
-            var results2 = (from row in master_Trucks.AsEnumerable().Cast<DataRow>()
+            var results2 = (from row in master_Trucks.AsEnumerable()
             let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrEndDate"].ToString())==true) ? "" : "Not Active" }
             orderby bb.row["TrNumber"].ToString()
             select new { Status = bb.Status
@@ -172,7 +172,7 @@ namespace ELNEBEX
         public static void SetupTrailerAutoComplete(TextBox TrailerTextBox, AutoComplete autoCompleteTrailer)
         {
 
-            var results2 = (from row in master_Trailers.AsEnumerable().Cast<DataRow>()
+            var results2 = (from row in master_Trailers.AsEnumerable()
             let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString())==true) ? "" : "Not Active" }
             orderby bb.row["TrailNumber"].ToString()
             select new { Status = bb.Status
@@ -214,7 +214,7 @@ namespace ELNEBEX
         /// </summary>
         public static void SetupDispatcherAutoComplete(TextBox DispatcherTextBox, AutoComplete autoCompleteDispatcher)
         {
-            var results2 = (from row in master_Dispatchers.AsEnumerable().Cast<DataRow>()
+            var results2 = (from row in master_Dispatchers.AsEnumerable()
             let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["sEndDate"].ToString())==true) ? "" : "Not Active" }
             orderby bb.row["sFirstName"].ToString()
             select new { Status = bb.Status

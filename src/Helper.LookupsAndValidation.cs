@@ -41,10 +41,10 @@ namespace ELNEBEX
             {
                 // Each Dept is looked up separately so a missing row for one department shows
                 // "$0.00 (0)" instead of shifting the others; only the first matching row is read.
-                List<DataRow> dr1 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Invoice").Cast<DataRow>().ToList();
-                List<DataRow> dr2 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Factor").Cast<DataRow>().ToList();
-                List<DataRow> dr3 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Direct").Cast<DataRow>().ToList();
-                List<DataRow> dr4 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "BOL").Cast<DataRow>().ToList();
+                List<DataRow> dr1 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Invoice").ToList();
+                List<DataRow> dr2 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Factor").ToList();
+                List<DataRow> dr3 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Direct").ToList();
+                List<DataRow> dr4 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "BOL").ToList();
                 // Amounts are formatted with "$ #,##0.00", so 1575 becomes "$ 1,575.00"; the count
                 // of loads follows in parentheses.
                 message = $"Ready To Invoice: {(dr1.Count > 0 ? double.Parse(dr1[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr1[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    Ready To Factor: {(dr2.Count > 0 ? double.Parse(dr2[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr2[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    \nReady For Direct Bill: {(dr3.Count > 0 ? double.Parse(dr3[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr3[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    Missing BOL: {(dr4.Count > 0 ? double.Parse(dr4[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr4[0]["Load_Count"].ToString()})" : "$0.00 (0)")}";

@@ -399,7 +399,7 @@ namespace ELNEBEX.DataAccess
                     return n_list;
                 }
             }
-            public List<string> param_list => field_list.Cast<string>().Select(xx => "@" + xx).ToList();
+            public List<string> param_list => field_list.Select(xx => "@" + xx).ToList();
             public List<object> value_list { get; set; }
             public string insertSQL
             {
@@ -417,7 +417,7 @@ namespace ELNEBEX.DataAccess
                 {
                     // The key field is dropped from SET and used only in WHERE. Its parameter is
                     // still bound, because update_with_Parameters binds every name in param_list.
-                    List<string> field_list2 = this.field_list.Cast<string>().Where(fld => fld != table_key_id_fieldName).Select(fld => fld + " = @" + fld).ToList();
+                    List<string> field_list2 = this.field_list.Where(fld => fld != table_key_id_fieldName).Select(fld => fld + " = @" + fld).ToList();
                     string fields_set = string.Join(",", field_list2.ToArray());
                     string SQL = "UPDATE " + this.table_name + " SET " + fields_set + " WHERE " + table_key_id_fieldName + " = @" + table_key_id_fieldName;
                     return SQL;
