@@ -58,11 +58,10 @@ namespace ELNEBEX
                 {
                     return data;
                 }
-                var childNodes = tblnode;
 
 
 
-                foreach (HtmlAgilityPack.HtmlNode val in childNodes)
+                foreach (HtmlAgilityPack.HtmlNode val in tblnode)
                 {
                     // With no MC number this is Contains(""), which is true for every table, so
                     // the first table holding a DOT match is used.

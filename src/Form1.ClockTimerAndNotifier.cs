@@ -120,8 +120,7 @@ namespace ELNEBEX
                 if (lastUpdatedTimeClock.Minute != dateNow.Minute)
                 {
                     lastUpdatedTimeClock = dateNow;
-                    string timeText = dateNow.ToString("dddd, MMMM d, yyyy \nh:mm tt");
-                    this.lblCurrentTime.Text = timeText;
+                    this.lblCurrentTime.Text = dateNow.ToString("dddd, MMMM d, yyyy \nh:mm tt");
                 }
             }
             catch

@@ -329,8 +329,7 @@ namespace ELNEBEX
 
                 getDirectoryDataSearched(Helper.carrier.Item1);
                 string strDept = comboBoxDirectorySearch.Text;
-                int indx = comboBoxDirectorySearch.Items.IndexOf(strDept);
-                displayDirectorySearchData(indx, strDept);
+                displayDirectorySearchData(comboBoxDirectorySearch.Items.IndexOf(strDept), strDept);
                 richTextBoxDirectoryUpdateQRY.Text = "";
                 btnSaveUpdatesFromDirectory.Visible = false;
             }

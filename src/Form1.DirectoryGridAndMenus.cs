@@ -226,8 +226,7 @@ namespace ELNEBEX
             frmQuickEdits.selectedLoadNumbers = new List<string>();
             foreach (DataGridViewCell Cell in dgvLoadsAll.SelectedCells)
             {
-                int rowIndex = Cell.RowIndex;
-                string load_number = dgvLoadsAll["LoadNumber", rowIndex].Value.ToString();
+                string load_number = dgvLoadsAll["LoadNumber", Cell.RowIndex].Value.ToString();
                 if (!frmQuickEdits.selectedLoadNumbers.Contains(load_number))
                     frmQuickEdits.selectedLoadNumbers.Add(load_number);
             }

@@ -163,8 +163,7 @@ namespace ELNEBEX
 
 					if (loginValidater.MCs_Setup != null && loginValidater.MCs_Setup.Rows.Count > 0 && !Helper._support_)
 					{
-						DataTable mcsSetup = loginValidater.MCs_Setup;
-						set_carrier_dropDownList(mcsSetup);
+						set_carrier_dropDownList(loginValidater.MCs_Setup);
 					}
 					else if (!Helper._support_)
 					{

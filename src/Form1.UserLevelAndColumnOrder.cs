@@ -57,8 +57,7 @@ namespace ELNEBEX
         {
             string strAllInput = "";
 
-            System.DateTime dateTimeIs = System.DateTime.Today;
-            string dateToday = dateTimeIs.ToString("MM/dd/yyyy");
+            string dateToday = System.DateTime.Today.ToString("MM/dd/yyyy");
             this.lblLoadInfoLoadDates.Text = "Stops: 2 : " + dateToday + " - " + dateToday;
             this.txtLoadInfoLoadID.Text = "";
             this.txtLoadInfoLoadNumber.Text = "";

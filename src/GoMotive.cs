@@ -107,8 +107,7 @@ namespace ELNEBEX
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
 
@@ -302,8 +301,7 @@ namespace ELNEBEX
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
 
@@ -453,8 +451,7 @@ namespace ELNEBEX
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
 
@@ -591,8 +588,7 @@ namespace ELNEBEX
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
 
@@ -754,8 +750,7 @@ namespace ELNEBEX
                     // sent as empty values.
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
 
@@ -946,8 +941,7 @@ namespace ELNEBEX
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
             /// <summary>
@@ -1164,8 +1158,7 @@ namespace ELNEBEX
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
-                    string qps = string.Join("&", qp);
-                    return qps;
+                    return string.Join("&", qp);
                 }
             }
 
@@ -2410,22 +2403,19 @@ namespace ELNEBEX
                         {
                             if (char.IsUpper(c))
                             {
-                                var r = " " + c;
-                                result += r;
+                                result += " " + c;
                             }
 
                             if (!char.IsUpper(c))
                             {
-                                var r = "" + c;
-                                result += r;
+                                result += "" + c;
                             }
                         }
                         result = result.Replace("_", " ");
                         // A single pass, which collapses the double space left where an underscore
                         // sits before a capital, as in "Stop_Address".
                         result = result.Replace("  ", " ");
-                        var x = result.Length;
-                        if (x < 1) { return null; }
+                        if (result.Length < 1) { return null; }
                         result = result.Trim().ToLower();
                         string[] wrds = result.Split(' ');
                         string lstWrd = "";

@@ -407,8 +407,7 @@ namespace ELNEBEX.DataAccess
                 {
                     string fields = string.Join(",", this.field_list.ToArray());
                     string param = string.Join(",", this.param_list.ToArray());
-                    string SQL = "INSERT IGNORE INTO " + this.table_name + " (" + fields + ") VALUES(" + param + ")";
-                    return SQL;
+                    return "INSERT IGNORE INTO " + this.table_name + " (" + fields + ") VALUES(" + param + ")";
                 }
             }
             public string updateSQL
@@ -419,8 +418,7 @@ namespace ELNEBEX.DataAccess
                     // still bound, because update_with_Parameters binds every name in param_list.
                     List<string> field_list2 = this.field_list.Where(fld => fld != table_key_id_fieldName).Select(fld => fld + " = @" + fld).ToList();
                     string fields_set = string.Join(",", field_list2.ToArray());
-                    string SQL = "UPDATE " + this.table_name + " SET " + fields_set + " WHERE " + table_key_id_fieldName + " = @" + table_key_id_fieldName;
-                    return SQL;
+                    return "UPDATE " + this.table_name + " SET " + fields_set + " WHERE " + table_key_id_fieldName + " = @" + table_key_id_fieldName;
                 }
             }
             public string isMissing
