@@ -283,11 +283,11 @@ namespace ELNEBEX
             SetupNewBrokerAddress();
 
             string firstInvoice = "638587974807883275-78744-Invoice.pdf";
-            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = firstInvoice, doc_Dept = "1001", doc_MC = "859530", OtherIDNumber = "78744" }, BusinessLogic.Files.Files.defaultFileServer);
-            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = firstInvoice, doc_Dept = "1001", doc_MC = "859530", OtherIDNumber = "78744" }, BusinessLogic.Files.Files.carrierFileServer);
+            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = firstInvoice, doc_Dept = Dept.LOAD_DOCUMENTS, doc_MC = "859530", OtherIDNumber = "78744" }, BusinessLogic.Files.Files.defaultFileServer);
+            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = firstInvoice, doc_Dept = Dept.LOAD_DOCUMENTS, doc_MC = "859530", OtherIDNumber = "78744" }, BusinessLogic.Files.Files.carrierFileServer);
             string secondInvoice = "638586143009338622-78825-Invoice.pdf";
-            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = secondInvoice, doc_Dept = "1001", doc_MC = "859530", OtherIDNumber = "78825" }, BusinessLogic.Files.Files.defaultFileServer);
-            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = secondInvoice, doc_Dept = "1001", doc_MC = "859530", OtherIDNumber = "78825" }, BusinessLogic.Files.Files.carrierFileServer);
+            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = secondInvoice, doc_Dept = Dept.LOAD_DOCUMENTS, doc_MC = "859530", OtherIDNumber = "78825" }, BusinessLogic.Files.Files.defaultFileServer);
+            BusinessLogic.Files.Files.CheckIfFileExistsOnServer_Light(new BusinessLogic.Files.Files.file_info() { doc_Name = secondInvoice, doc_Dept = Dept.LOAD_DOCUMENTS, doc_MC = "859530", OtherIDNumber = "78825" }, BusinessLogic.Files.Files.carrierFileServer);
         }
 
         private void ButtonLogBooksClose_Click(object sender, EventArgs e)

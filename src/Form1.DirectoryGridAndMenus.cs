@@ -214,7 +214,7 @@ namespace ELNEBEX
             if (currentLoad != null)
             {
                 DataTable load_notes_dt = getData.get_dt("SELECT * FROM tblNotes WHERE MC_Number = '" + sqlEscape(Helper.carrier.Item1) + "' AND LoadNumber = '" + sqlEscape(currentLoad.Load.LoadNumber) + "'");
-                enterNotes.displayNotesStatic("1001", currentLoad.Load.LoadNumber, load_notes_dt, "Yes", "");
+                enterNotes.displayNotesStatic(Dept.LOAD_DOCUMENTS, currentLoad.Load.LoadNumber, load_notes_dt, "Yes", "");
             }
         }
 
@@ -392,7 +392,7 @@ namespace ELNEBEX
 
         private async void requestBOLFromDriverToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string rateConYes = "1001";
+            string rateConYes = Dept.LOAD_DOCUMENTS;
             string lodNumber = currentLoad.Load.LoadNumber;
             // The newest "Confirmation" document is attached. If there is none, rateCon is null
             // and Path.Combine throws.
@@ -408,7 +408,7 @@ namespace ELNEBEX
             {
                 // A missing local copy is downloaded first. The attachment path below assumes the
                 // download writes to the same place.
-                await Task.Run(() => new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(rateCon).Name, "1001"));
+                await Task.Run(() => new ELNEBEX.BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(rateCon).Name, Dept.LOAD_DOCUMENTS));
             }
 
 

@@ -213,7 +213,7 @@ namespace ELNEBEX
             foreach (string file in files.Where(f => File.Exists(f) && f.ToLower().EndsWith(".pdf")))
             {
                 Helper.loadNumberKeeper = loadNumber;
-                ManageDocuments.docViewerNewDoc(file, "1001", Helper.carrier.Item1, Helper.doc_Destination, "No", "Yes", "No", false, false, "");
+                ManageDocuments.docViewerNewDoc(file, Dept.LOAD_DOCUMENTS, Helper.carrier.Item1, Helper.doc_Destination, "No", "Yes", "No", false, false, "");
             }
         }
 
@@ -337,7 +337,7 @@ namespace ELNEBEX
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "Sample_RateCons");
             Directory.CreateDirectory(folder);
             string target = Path.Combine(folder, $"{mc}-{comboBoxRateConLoad.Text}-{docName.Replace(mc + "-1001-", "")}");
-            new ftp_Download_Doc(docName, "1001", mc, Helper.pre_doc_Destination + mc, "", target);
+            new ftp_Download_Doc(docName, Dept.LOAD_DOCUMENTS, mc, Helper.pre_doc_Destination + mc, "", target);
             if (File.Exists(target)) Helper.openItem(target);
             else showAlert.msg_Info("The rate confirmation of load# " + comboBoxRateConLoad.Text + " could not be downloaded", "RATE CONFIRMATION NOT FOUND");
         }

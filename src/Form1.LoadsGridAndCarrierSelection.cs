@@ -551,7 +551,7 @@ namespace ELNEBEX
 
             Task.Factory.StartNew(() =>
             {
-                Files.EnsureFileUpload(Helper.carrier.Item1, "1001");
+                Files.EnsureFileUpload(Helper.carrier.Item1, Dept.LOAD_DOCUMENTS);
             });
 
             // Log events for the tax year are fetched only when Item3 is longer than 10 characters

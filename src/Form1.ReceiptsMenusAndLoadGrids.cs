@@ -668,18 +668,18 @@ namespace ELNEBEX
                 switch (cellHeader)
                 {
                     case "Driver1 Settled":
-                        myAddress = selectedLoad.LoadDriver1SettleAddress; loadRecievedBy = selectedLoad.LoadDriver1; loadDeptNumber = "1007";
+                        myAddress = selectedLoad.LoadDriver1SettleAddress; loadRecievedBy = selectedLoad.LoadDriver1; loadDeptNumber = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
                         break;
                     case "Driver2 Settled":
-                        myAddress = selectedLoad.LoadDriver2SettleAddress; loadRecievedBy = selectedLoad.LoadDriver2; loadDeptNumber = "1007";
+                        myAddress = selectedLoad.LoadDriver2SettleAddress; loadRecievedBy = selectedLoad.LoadDriver2; loadDeptNumber = Dept.DRIVER_FINAL_SETTLEMENT_DOCUMENTS;
                         break;
                     case "Dispatcher Settled":
-                        myAddress = selectedLoad.LoadDispatcherSettleAddress; loadRecievedBy = selectedLoad.LoadDispatcher; loadDeptNumber = "1015";
+                        myAddress = selectedLoad.LoadDispatcherSettleAddress; loadRecievedBy = selectedLoad.LoadDispatcher; loadDeptNumber = Dept.STAFF_DISPATCHER_FINAL_SETTLEMENT_DOCUMENTS;
                         break;
                     case "Owner Settled":
                         // The owner id is the part between underscores in the settle address;
                         // "_AB-12_" gives "AB-12".
-                        myAddress = selectedLoad.LoadOwnerSettleAddress; loadRecievedBy = System.Text.RegularExpressions.Regex.Match(selectedLoad.LoadOwnerSettleAddress, @"(_)+[0-9A-Z\-]{1,}(_)+").Value.Replace("_", ""); loadDeptNumber = "1009";
+                        myAddress = selectedLoad.LoadOwnerSettleAddress; loadRecievedBy = System.Text.RegularExpressions.Regex.Match(selectedLoad.LoadOwnerSettleAddress, @"(_)+[0-9A-Z\-]{1,}(_)+").Value.Replace("_", ""); loadDeptNumber = Dept.OWNER_FINAL_SETTLEMENT_DOCUMENTS;
                         break;
                     default:
                         this.richTextBoxInstructions.Text = ""; return;

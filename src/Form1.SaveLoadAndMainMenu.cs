@@ -721,7 +721,7 @@ namespace ELNEBEX
                 // multiple-documents dialog, whose result replaces the matched list.
                 if (docsFound.Count != files.Count)
                 {
-                    document_department = "1001";
+                    document_department = Dept.LOAD_DOCUMENTS;
                     frmAddMultipleDocuments frmAD = new frmAddMultipleDocuments();
                     frmAD.ShowDialog();
                     docsFound = load_docs_matched;
@@ -731,7 +731,7 @@ namespace ELNEBEX
                 {
                     foreach (var docFound in docsFound)
                     {
-                        new uploadFiles(docFound.fileSource, docFound.loadNumber, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), docFound.docName, docFound.docTitle, "1001", "", null, null, null, null);
+                        new uploadFiles(docFound.fileSource, docFound.loadNumber, "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), docFound.docName, docFound.docTitle, Dept.LOAD_DOCUMENTS, "", null, null, null, null);
 
                         try
                         {

@@ -323,7 +323,7 @@ namespace ELNEBEX
 			if (currentLoad != null)
 			{
 				DataTable note_stickies = getData.get_dt("SELECT * FROM tblNotes WHERE MC_Number = '" + Helper.carrier.Item1.Replace("'", "''") + "' AND LoadNumber = '" + currentLoad.Load.LoadNumber.Replace("'", "''") + "'");
-				enterNotes.displayNotesStatic("1001", currentLoad.Load.LoadNumber, note_stickies, "Yes", "");
+				enterNotes.displayNotesStatic(Dept.LOAD_DOCUMENTS, currentLoad.Load.LoadNumber, note_stickies, "Yes", "");
 			}
 		}
 

@@ -263,7 +263,7 @@ namespace ELNEBEX
                 // The download decision checks the newly built logoPath.
                 if (File.Exists(logoPath) == false)
                 {
-                    new BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(logoPath).Name, "1018");
+                    new BusinessLogic.files_ftp.ftp_Download_Doc(new FileInfo(logoPath).Name, Dept.COMPANY_DOCUMENTS);
                     // If the download did not produce the file, the path is cleared so callers get
                     // "" and not a missing file.
                     if (File.Exists(logoPath) == false) { logoPath = ""; }

@@ -308,7 +308,7 @@ namespace ELNEBEX.DataAccess
                     doc_Date = DateTime.Parse(inv.invDate).ToString("yyyy-MM-dd");
                     filename = new FileInfo(inv.invoiceFullPath_Final).Name;
                     fullpath = inv.invoiceFullPath_Final;
-                    doc_dept = "1001";
+                    doc_dept = Dept.LOAD_DOCUMENTS;
                     doc_title = "Invoice";
                     // As with the save tracker, the recorder text is concatenated into the SQL and
                     // appended with '|'.
