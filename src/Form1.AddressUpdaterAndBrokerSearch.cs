@@ -74,15 +74,15 @@ namespace ELNEBEX
 
         private void btnLoadInfoViewLastLoad_Click(object sender, EventArgs e)
         {
-            var f = lastLoadOpenedFile;
+            var lastLoadFile = lastLoadOpenedFile;
 
             var data = dgvLoadsAll.DataSource as DataTable;
             var LoadNumber = "";
-            if (File.Exists(f))
+            if (File.Exists(lastLoadFile))
             {
                 // The file is expected to hold the load number on its first line; an empty file
                 // gives null here, which the next check turns into an empty match.
-                LoadNumber = File.ReadAllLines(f).Select(str => str).FirstOrDefault();
+                LoadNumber = File.ReadAllLines(lastLoadFile).Select(str => str).FirstOrDefault();
                 // Wraps the file's first line in quotes for a DataTable filter, doubling any
                 // single quote so a load number such as O'NEIL stays one literal instead of ending
                 // the string early.
@@ -202,11 +202,11 @@ namespace ELNEBEX
             // The last comma-separated part of the looked-up line is appended as the address's
             // final field, so the saved line keeps the same four-part layout that the load input
             // checks for.
-            var state = labelAddressSingleLine.Text.Split(',').LastOrDefault().Trim();
-            var addressSingleLine = textBoxNewAddress.Text + (string.IsNullOrWhiteSpace(textBoxSuite.Text) ? "" : " STE " + textBoxSuite.Text) + ", " + textBoxCity.Text + ", " + textBoxState.Text + " " + textBoxZip.Text + ", " + state;
+            var country = labelAddressSingleLine.Text.Split(',').LastOrDefault().Trim();
+            var addressSingleLine = textBoxNewAddress.Text + (string.IsNullOrWhiteSpace(textBoxSuite.Text) ? "" : " STE " + textBoxSuite.Text) + ", " + textBoxCity.Text + ", " + textBoxState.Text + " " + textBoxZip.Text + ", " + country;
             var emailAddress = textBoxNewEmailAddress.Text.Trim().ToLower();
             addressSingleLine = addressSingleLine.ToUpper();
-            string sql = "BrokersAddressID,BrNumber,BrAddress,BrAddressInvoice,BrEmailInvoice,submittedBy,submittedDateTime";
+            string fields = "BrokersAddressID,BrNumber,BrAddress,BrAddressInvoice,BrEmailInvoice,submittedBy,submittedDateTime";
 
             // The null first value stands for the ID column named in the call, leaving the key to
             // the insert instead of supplying one.
@@ -214,7 +214,7 @@ namespace ELNEBEX
             try
             {
                 // A failed insert is reported by a negative id rather than thrown.
-                if (updateData.insertUpdateSQL(sql, "tblBrokersAddress", "BrokersAddressID", values) < 0)
+                if (updateData.insertUpdateSQL(fields, "tblBrokersAddress", "BrokersAddressID", values) < 0)
                 {
                     MessageBoxAdv.Show("The new address could not be saved.", "ADDRESS NOT SAVED");
                     return;
@@ -235,23 +235,23 @@ namespace ELNEBEX
 
             // Rows are found by label text rather than by position, matching case-insensitively on
             // "invoice address" and "invoice email".
-            var row1 = dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice address")).ToList();
-            var row2 = dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice email")).ToList();
-            if (row1.Count > 0)
+            var invoiceAddressRows = dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice address")).ToList();
+            var invoiceEmailRows = dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice email")).ToList();
+            if (invoiceAddressRows.Count > 0)
             {
-                dgvLoadAdditionalInfo["Additional Broker Info", row1[0].Index].Value = Helper.current_broker_address == "" ? null : Helper.current_broker_address;
+                dgvLoadAdditionalInfo["Additional Broker Info", invoiceAddressRows[0].Index].Value = Helper.current_broker_address == "" ? null : Helper.current_broker_address;
             }
             else
             {
-                dgvLoadAdditionalInfo["Additional Broker Info", row1[0].Index].Value = null;
+                dgvLoadAdditionalInfo["Additional Broker Info", invoiceAddressRows[0].Index].Value = null;
             }
-            if (row2.Count > 0)
+            if (invoiceEmailRows.Count > 0)
             {
-                dgvLoadAdditionalInfo["Additional Broker Info", row2[0].Index].Value = emailAddress == "" ? null : emailAddress;
+                dgvLoadAdditionalInfo["Additional Broker Info", invoiceEmailRows[0].Index].Value = emailAddress == "" ? null : emailAddress;
             }
             else
             {
-                dgvLoadAdditionalInfo["Additional Broker Info", row2[0].Index].Value = null;
+                dgvLoadAdditionalInfo["Additional Broker Info", invoiceEmailRows[0].Index].Value = null;
             }
         }
 
@@ -415,17 +415,17 @@ namespace ELNEBEX
             // Stops with no address, date or time are left out, and numbering counts only the kept
             // stops, so a blank row between stops does not leave a gap.
             var filledStops = (dgvLoadStops.DataSource as List<ELNEBEX.BusinessLogic.Load.Stop>).Where(stop => !string.IsNullOrWhiteSpace(stop.Stop_Address) || !string.IsNullOrWhiteSpace(stop.Stop_Date) || !string.IsNullOrWhiteSpace(stop.Stop_Time)).ToList();
-            foreach (DataRow a in Helper.CreateDataTable<ELNEBEX.BusinessLogic.Load.Stop>(filledStops).AsEnumerable())
+            foreach (DataRow stopRow in Helper.CreateDataTable<ELNEBEX.BusinessLogic.Load.Stop>(filledStops).AsEnumerable())
             {
                 count++;
                 allStops.Add(new Stops
                 {
                     Stop_Number = count,
-                    Stop_Address = a[Stop_Address].ToString().Replace("'", "''"),
-                    Stop_Date = new formatMy(a[Stop_Date].ToString(), 1).DateToDB,
-                    Stop_Time = new formatMy(a[Stop_Time].ToString(), 1).TimeToDB,
-                    Time_Zone = a[Time_Zone].ToString(),
-                    LatLon = a[LatLon].ToString(),
+                    Stop_Address = stopRow[Stop_Address].ToString().Replace("'", "''"),
+                    Stop_Date = new formatMy(stopRow[Stop_Date].ToString(), 1).DateToDB,
+                    Stop_Time = new formatMy(stopRow[Stop_Time].ToString(), 1).TimeToDB,
+                    Time_Zone = stopRow[Time_Zone].ToString(),
+                    LatLon = stopRow[LatLon].ToString(),
                     Load_Number = thisLoad.LoadNumber,
                     MC_Number = Helper.carrier.Item1
                 });
