@@ -89,8 +89,8 @@ namespace ELNEBEX
                 dgvDirectory.Columns[1].FillWeight = 150;
                 dgvDirectory.AllowUserToAddRows = dgvDirectoryClickedResults.AllowUserToAddRows = false;
                 dgvDirectory.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                int f = (new List<int>() { tabPageLoads.Height - 40, panelLoads.Height - 80, richTextBoxDirectoryUpdateQRY.Height + 25 + 95 + dgvDirectory.ColumnHeadersHeight + (counts.Max() * 25) }).Min();
-                panelDirectory.Size = new Size(700, f);
+                int panelHeight = (new List<int>() { tabPageLoads.Height - 40, panelLoads.Height - 80, richTextBoxDirectoryUpdateQRY.Height + 25 + 95 + dgvDirectory.ColumnHeadersHeight + (counts.Max() * 25) }).Min();
+                panelDirectory.Size = new Size(700, panelHeight);
                 panelDirectory.Location = new Point((tabPageLoads.Width / 2) - 350, 50);
                 panelDirectory.BorderStyle = BorderStyle.Fixed3D;
                 panelDirectory.MinimumSize = new Size(700, 300);
@@ -136,7 +136,7 @@ namespace ELNEBEX
                 directoryDataCounts.Add(dt.Rows.Count);
                 foreach (System.Data.DataRow _row in dt.AsEnumerable())
                 {
-                    DateTime date_end = DateTime.TryParse(_row[5].ToString(), out DateTime val) ? val : default(DateTime), date_start = DateTime.TryParse(_row[4].ToString(), out DateTime val1) ? val1 : default(DateTime);
+                    DateTime date_end = DateTime.TryParse(_row[5].ToString(), out DateTime parsedEnd) ? parsedEnd : default(DateTime), date_start = DateTime.TryParse(_row[4].ToString(), out DateTime parsedStart) ? parsedStart : default(DateTime);
                     if (date_end < new DateTime(2000, 01, 01))
                     {
                         _row[5] = DBNull.Value;
