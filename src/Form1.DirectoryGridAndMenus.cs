@@ -45,17 +45,17 @@ namespace ELNEBEX
                 {
                     // An empty or unparseable cell falls back to 1900-01-01, which the cutoff
                     // below turns into NULL, so clearing the cell clears the stored date.
-                    DateTime enteredDate = DateTime.TryParse(dgvDirectory[e.ColumnIndex, e.RowIndex].Value?.ToString(), out DateTime dt) ? dt : new DateTime(1900, 1, 1);
+                    DateTime enteredDate = DateTime.TryParse(dgvDirectory[e.ColumnIndex, e.RowIndex].Value?.ToString(), out DateTime parsedDate) ? parsedDate : new DateTime(1900, 1, 1);
 
-                    var r = dirList.Where(a => a.dept == deptSelected).Select(a => a).FirstOrDefault();
+                    var deptKeys = dirList.Where(a => a.dept == deptSelected).Select(a => a).FirstOrDefault();
 
                     // Statements are only queued in the text box, not run; several edits pile up
-                    // until the save button is used. The dept lookup must find a row, or r is null
+                    // until the save button is used. The dept lookup must find a row, or deptKeys is null
                     // here.
-                    richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + r.tbl + " " +
-                            "SET " + r.endDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
+                    richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + deptKeys.tbl + " " +
+                            "SET " + deptKeys.endDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
                             $",EndDateEnteredOn =  CASE WHEN EndDateEnteredOn IS NULL THEN '{updateDate:yyyy-MM-dd HH:mm:ss}' ELSE CONCAT_WS(',','{updateDate:yyyy-MM-dd HH:mm:ss}',EndDateEnteredOn) END " +
-                            "WHERE " + r.mcNum + " = '" + mc_number + "' AND " + r.idNum + " = '" + idNumber + "';";
+                            "WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "';";
 
                     // The cell is redisplayed as MM/dd/yyyy, or blanked when the date falls below
                     // the cutoff, so the grid matches what the queued statement will store.
@@ -70,14 +70,14 @@ namespace ELNEBEX
                 {
                     // Same fallback as the end-date column: an unreadable entry becomes 1900-01-01
                     // and is then stored as NULL.
-                    DateTime enteredDate = DateTime.TryParse(dgvDirectory[e.ColumnIndex, e.RowIndex].Value?.ToString(), out DateTime dt) ? dt : new DateTime(1900, 1, 1);
+                    DateTime enteredDate = DateTime.TryParse(dgvDirectory[e.ColumnIndex, e.RowIndex].Value?.ToString(), out DateTime parsedDate) ? parsedDate : new DateTime(1900, 1, 1);
 
-                    var r = dirList.Where(a => a.dept == deptSelected).Select(a => a).FirstOrDefault();
+                    var deptKeys = dirList.Where(a => a.dept == deptSelected).Select(a => a).FirstOrDefault();
 
-                    richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + r.tbl + " " +
-                            "SET " + r.startDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
+                    richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + deptKeys.tbl + " " +
+                            "SET " + deptKeys.startDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
                             $",EndDateEnteredOn = CASE WHEN EndDateEnteredOn IS NULL THEN '{updateDate:yyyy-MM-dd HH:mm:ss}' ELSE CONCAT_WS(',','{updateDate:yyyy-MM-dd HH:mm:ss}',EndDateEnteredOn) END " +
-                            "WHERE " + r.mcNum + " = '" + mc_number + "' AND " + r.idNum + " = '" + idNumber + "';";
+                            "WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "';";
 
                     dgvDirectory[e.ColumnIndex, e.RowIndex].Value = enteredDate < new DateTime(2000, 1, 1) ? null : enteredDate.ToString("MM/dd/yyyy");
 
@@ -111,12 +111,12 @@ namespace ELNEBEX
             {
                 string idNumber = sqlEscape(dgvDirectory[0, e.RowIndex].Value.ToString().Trim());
 
-                var r = getDirectoryKeys.Where(a => a.dept == deptSelected).FirstOrDefault();
-                if (r != null)
+                var deptKeys = getDirectoryKeys.Where(a => a.dept == deptSelected).FirstOrDefault();
+                if (deptKeys != null)
                 {
                     // Column 0 of the result is left out of the summary. The summary reads only
                     // the first row, so an ID that matches no row fails at dt.Rows[0].
-                    DataTable dt = getData.get_dt("SELECT " + r.selectFields + " FROM " + r.tbl + " WHERE " + r.mcNum + " = '" + mc_number + "' AND " + r.idNum + " = '" + idNumber + "'");
+                    DataTable dt = getData.get_dt("SELECT " + deptKeys.selectFields + " FROM " + deptKeys.tbl + " WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "'");
 
                     string result = "";
                     foreach (DataColumn dc in dt.Columns)
@@ -132,11 +132,11 @@ namespace ELNEBEX
                     richTextBoxDisplaySelected.Visible = true;
                     richTextBoxDisplaySelected.BringToFront();
 
-                    if (!string.IsNullOrWhiteSpace(r.selectFullSQL))
+                    if (!string.IsNullOrWhiteSpace(deptKeys.selectFullSQL))
                     {
                         // selectFullSQL is a template. The token id_number_replace is swapped for
                         // the escaped ID before the query runs.
-                        dgvDirectoryClickedResults.DataSource = getData.get_dt(r.selectFullSQL.Replace("id_number_replace", idNumber));
+                        dgvDirectoryClickedResults.DataSource = getData.get_dt(deptKeys.selectFullSQL.Replace("id_number_replace", idNumber));
                     }
                 }
             }
@@ -147,9 +147,9 @@ namespace ELNEBEX
             if (dgvDirectoryClickedResults.Columns.Contains("Amount_Dispatched"))
             {
 
-                DataGridViewColumn colProfit = dgvDirectoryClickedResults.Columns["Amount_Dispatched"];
-                colProfit.DefaultCellStyle.Format = "C2";
-                colProfit.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                DataGridViewColumn colAmountDispatched = dgvDirectoryClickedResults.Columns["Amount_Dispatched"];
+                colAmountDispatched.DefaultCellStyle.Format = "C2";
+                colAmountDispatched.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
             }
 
@@ -238,10 +238,10 @@ namespace ELNEBEX
             // The child form is kept 10 px inside the right edge of the screen. The second bound
             // uses this form's width, and the smaller of the two values wins.
             int maxLeft = Screen.PrimaryScreen.WorkingArea.Width - 10 - childForm.Width;
-            int maxTop = this.Width - 10 - childForm.Width;
+            int maxLeftInThisForm = this.Width - 10 - childForm.Width;
 
             // Only Left is set after Show, so the form may show briefly at its default spot first.
-            childForm.Left = new List<int> { maxLeft, maxTop }.Min();
+            childForm.Left = new List<int> { maxLeft, maxLeftInThisForm }.Min();
         }
 
         private void sendEmailToolStripMenuItem_Click(object sender, EventArgs e)
@@ -344,8 +344,8 @@ namespace ELNEBEX
             Helper.msgPlaceHolderNewValue = "New Load Number here";
             Helper.msgPlaceHolderNewHeader = "New Load Number:";
 
-            frmInputCommands i = new frmInputCommands();
-            i.ShowDialog();
+            frmInputCommands inputForm = new frmInputCommands();
+            inputForm.ShowDialog();
 
             // The confirm dialog writes the typed word back into Helper.msgPlaceHolder. Anything
             // other than exactly "CHANGE" cancels and clears the shared prompt fields.
@@ -392,12 +392,12 @@ namespace ELNEBEX
 
         private async void requestBOLFromDriverToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string rateConYes = Dept.LOAD_DOCUMENTS;
-            string lodNumber = currentLoad.Load.LoadNumber;
+            string loadDocsDept = Dept.LOAD_DOCUMENTS;
+            string loadNumber = currentLoad.Load.LoadNumber;
             // The newest "Confirmation" document is attached. If there is none, rateCon is null
             // and Path.Combine throws.
             string rateCon = currentLoad.Docs.Where(a => a.Doc_Title == "Confirmation").OrderByDescending(a => a.Doc_Date).Select(a => a.Doc_Name).FirstOrDefault();
-            rateCon = Path.Combine(Helper.pre_doc_Destination, Helper.carrier.Item1, rateConYes, rateCon);
+            rateCon = Path.Combine(Helper.pre_doc_Destination, Helper.carrier.Item1, loadDocsDept, rateCon);
 
             var driverInfo = Helper.master_DriverList.Where(a => a.DriverNumber == currentLoad.Load.LoadDriver1).FirstOrDefault();
             // With no matching driver there is nobody to email, so the method stops before any
@@ -413,7 +413,7 @@ namespace ELNEBEX
 
 
             string mc_number = Helper.carrier.Item1;
-            string load_number = lodNumber;
+            string load_number = loadNumber;
 
             DataTable dtL = Helper.master_Loads;
             DataTable dtDr = Helper.master_Drivers;
@@ -476,7 +476,7 @@ namespace ELNEBEX
             // The upload link is offered only when the load row was found and a hyperlink was
             // built; otherwise the email asks for a reply only.
             frmEmail.emailMessage = "Please send, by reply email, a pdf BOL for this load" + (!string.IsNullOrWhiteSpace(email_URL_Link_Hyperlink) ? ", or you may " + email_URL_Link_Hyperlink + " to upload the BOL" : "") + ".\n\nThank you";
-            frmEmail.emailSubject = "Load# " + lodNumber + " BOL";
+            frmEmail.emailSubject = "Load# " + loadNumber + " BOL";
             frmEmail.emailCompanyCaption = Helper.carrier.Item7 + "\nMC: " + Helper.carrier.Item1 + "\nPhone: " + Helper.carrier.Item4.compPhone;
 
             var childForm = new frmEmail();
@@ -490,12 +490,12 @@ namespace ELNEBEX
 
             // One handler serves several menu items. The sender decides the action, so it must be
             // one of the items compared below.
-            ToolStripMenuItem t = (ToolStripMenuItem)sender;
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
 
             if (!string.IsNullOrWhiteSpace(loadNumberOnly))
             {
 
-                if (t == deleteLoadToolStripMenuItem)
+                if (menuItem == deleteLoadToolStripMenuItem)
                 {
                     // The load is deleted only when the user types DELETE exactly as asked; any
                     // other answer gives 100 and nothing is done.
@@ -508,7 +508,7 @@ namespace ELNEBEX
                     }
 
                 }
-                else if (t == cancelLoadToolStripMenuItem)
+                else if (menuItem == cancelLoadToolStripMenuItem)
                 {
                     // cancel_Load with "" cancels the load and with "Yes" restores it. doNotFactor
                     // uses the same flag for set and reverse.
@@ -516,21 +516,21 @@ namespace ELNEBEX
                     btnCancelThisLoad.Text = "Restore This Load";
                     btnCancelThisLoad.BackColor = System.Drawing.Color.Green;
                 }
-                else if (t == restoreLoadToolStripMenuItem)
+                else if (menuItem == restoreLoadToolStripMenuItem)
                 {
                     makeEdits.cancel_Load(new List<string>() { loadNumberOnly }, "Yes");
                     btnCancelThisLoad.Text = "Cancel This Load";
                     btnCancelThisLoad.BackColor = System.Drawing.Color.Orange;
                 }
-                else if (t == doNotFactorLoadToolStripMenuItem)
+                else if (menuItem == doNotFactorLoadToolStripMenuItem)
                 {
                     makeEdits.doNotFactor(new List<string>() { loadNumberOnly }, "");
                 }
-                else if (t == doNotFactorLoadReverseToolStripMenuItem)
+                else if (menuItem == doNotFactorLoadReverseToolStripMenuItem)
                 {
                     makeEdits.doNotFactor(new List<string>() { loadNumberOnly }, "Yes");
                 }
-                else if (t == adjustLoadToolStripMenuItem)
+                else if (menuItem == adjustLoadToolStripMenuItem)
                 {
                     frmAdjustmentsNew.load_number_adjust = loadNumberOnly;
                     var childForm = new frmAdjustmentsNew();
@@ -545,7 +545,7 @@ namespace ELNEBEX
             {
                 // Without a current load only the adjustment screen can open, with no load number
                 // preset.
-                if (t == adjustLoadToolStripMenuItem)
+                if (menuItem == adjustLoadToolStripMenuItem)
                 {
                     var childForm = new frmAdjustmentsNew();
                     childForm.Show();
