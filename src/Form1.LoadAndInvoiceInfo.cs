@@ -110,24 +110,24 @@ namespace ELNEBEX
 
 				// Drivers and dispatchers are matched by number; no match leaves only the number
 				// in the info text and a rate of 0.
-				var ds1 = Helper.master_Drivers.Select("DriverNumber = '" + ld.LoadDriver1 + "'").ToList();
-				var ds2 = Helper.master_Dispatchers.Select("sStaffNumber = '" + ld.LoadDispatcher + "'").ToList();
+				var driverRows = Helper.master_Drivers.Select("DriverNumber = '" + ld.LoadDriver1 + "'").ToList();
+				var dispatcherRows = Helper.master_Dispatchers.Select("sStaffNumber = '" + ld.LoadDispatcher + "'").ToList();
 
 				var payRatePercent = 0.00;
 				double dispatcherPayRatePercent;
-				var driverInfo = "Driver: " + ld.LoadDriver1 + ((ds1.Count > 0) ? "  " + ds1[0]["FullName"] + "  " + ds1[0]["CellPhone"] + "  " + ds1[0]["EmailAddress"] + "  Rate: " + (double.TryParse(ds1[0]["DriverPayPercent"].ToString(), out payRatePercent) ? payRatePercent : 0).ToString("P2") : "");
-				var dispatcherInfo = "Dispatcher: " + ld.LoadDispatcher + ((ds2.Count > 0) ? "  " + ds2[0]["sFirstName"] + " " + ds2[0]["sLastName"] + "  " + ds2[0]["sPhone"] + "  " + ds2[0]["sEmailAddress"] + "  Rate: " + (double.TryParse(ds2[0]["sStaffPayPercent"].ToString(), out dispatcherPayRatePercent) ? dispatcherPayRatePercent : 0).ToString("P2") : "");
+				var driverInfo = "Driver: " + ld.LoadDriver1 + ((driverRows.Count > 0) ? "  " + driverRows[0]["FullName"] + "  " + driverRows[0]["CellPhone"] + "  " + driverRows[0]["EmailAddress"] + "  Rate: " + (double.TryParse(driverRows[0]["DriverPayPercent"].ToString(), out payRatePercent) ? payRatePercent : 0).ToString("P2") : "");
+				var dispatcherInfo = "Dispatcher: " + ld.LoadDispatcher + ((dispatcherRows.Count > 0) ? "  " + dispatcherRows[0]["sFirstName"] + " " + dispatcherRows[0]["sLastName"] + "  " + dispatcherRows[0]["sPhone"] + "  " + dispatcherRows[0]["sEmailAddress"] + "  Rate: " + (double.TryParse(dispatcherRows[0]["sStaffPayPercent"].ToString(), out dispatcherPayRatePercent) ? dispatcherPayRatePercent : 0).ToString("P2") : "");
 
 
 				//verify truck has an owner
 				if (payRatePercent < 1) //we don't want to trigger the assigned owner if the driver is owner operator. their pay is already 100% rate per mile
 				{
-					var dt1 = Helper.master_Trucks.Select("TrNumber = '" + ld.LoadTruck + "'").ToList();
+					var truckRows = Helper.master_Trucks.Select("TrNumber = '" + ld.LoadTruck + "'").ToList();
 					// A truck number missing from master_Trucks leaves the panel colour and notice
 					// from the previously opened load in place.
-					if (dt1.Count > 0)
+					if (truckRows.Count > 0)
 					{
-						if (string.IsNullOrWhiteSpace(dt1[0]["OwnerID"].ToString()))
+						if (string.IsNullOrWhiteSpace(truckRows[0]["OwnerID"].ToString()))
 						{
 							panelLoads.BackColor = Color.Orange;
 							labelAssignOwnerToTruckNotice.Text = "*** Please make sure to assign an Owner to Truck# " + ld.LoadTruck + " ***";
@@ -220,11 +220,11 @@ namespace ELNEBEX
 							// An offset that does not parse becomes -16, which the next check maps
 							// to "CST"; only offsets above -15 get an abbreviation from
 							// TimeZoneNameFromOffSet.
-							int chk = int.TryParse(stopTimeZone, out int r) ? r : -16;
+							int utcOffset = int.TryParse(stopTimeZone, out int parsedOffset) ? parsedOffset : -16;
 
-							var tzAbbreviation = ELNEBEX.BusinessLogic.time_settings.time.TIME_ZONES.TimeZoneNameFromOffSet(chk, ld[string.Format("Stop{0}_Date", ii)]?.ToString().Replace("00:00:00", ""));
+							var tzAbbreviation = ELNEBEX.BusinessLogic.time_settings.time.TIME_ZONES.TimeZoneNameFromOffSet(utcOffset, ld[string.Format("Stop{0}_Date", ii)]?.ToString().Replace("00:00:00", ""));
 
-							stopTimeZone = chk > -15 ? tzAbbreviation : "CST";
+							stopTimeZone = utcOffset > -15 ? tzAbbreviation : "CST";
 						}
 
 
@@ -388,10 +388,10 @@ namespace ELNEBEX
 				}
 
 				//load info ...
-				var cntStops = ld_stops.Where(a => !string.IsNullOrWhiteSpace(a.Stop_Address)).ToList();
+				var filledStops = ld_stops.Where(a => !string.IsNullOrWhiteSpace(a.Stop_Address)).ToList();
 				// When no stop has an address the dates are left blank. With 3 stops this shows "Stops:
 				// 3 : first date - last date"; with one stop the "s" is dropped.
-				lblLoadInfoLoadDates.Text = string.Format("Stop{0}: {1} : {2} - {3}", cntStops.Count == 1 ? "" : "s", cntStops.Count, cntStops.FirstOrDefault()?.Stop_Date, cntStops.LastOrDefault()?.Stop_Date);
+				lblLoadInfoLoadDates.Text = string.Format("Stop{0}: {1} : {2} - {3}", filledStops.Count == 1 ? "" : "s", filledStops.Count, filledStops.FirstOrDefault()?.Stop_Date, filledStops.LastOrDefault()?.Stop_Date);
 
 				lblLoadEnteredBy.Text = ld.dispatcher_Capture;
 
@@ -435,7 +435,7 @@ namespace ELNEBEX
 				dtHoursOfService3.Rows.Add("Driver Location: " + exampleMiles.ToString("#0.0") + " mi N of " + Regex.Replace(last_stop.Replace("*, ", "").Trim(), @"\s[0-9]{5}\,\s(USA|US|CAN|CA|CN|MX)+", "") + " @ " + time_until_missed_34_hrs + "  -  (Example)");
 				dtHoursOfService3.Rows.Add(exampleMiles.ToString("#0.0") + " miles (" + time_until + " driving time) " + at_from + " " + last_stop.Replace("*,", "").Trim() + "  -  (Example)");
 
-				dtHoursOfService4.Rows.Add("Driver 1: " + (ds1.Count > 0 ? ds1[0]["FullName"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["CellPhone"] : ld.LoadDriver1) + " " + (ds1.Count > 0 ? ds1[0]["EmailAddress"] : ld.LoadDriver1));
+				dtHoursOfService4.Rows.Add("Driver 1: " + (driverRows.Count > 0 ? driverRows[0]["FullName"] : ld.LoadDriver1) + " " + (driverRows.Count > 0 ? driverRows[0]["CellPhone"] : ld.LoadDriver1) + " " + (driverRows.Count > 0 ? driverRows[0]["EmailAddress"] : ld.LoadDriver1));
 
 				//hide the column headers
 				dgvHoursOfService.ColumnHeadersVisible = dgvHoursOfService3.ColumnHeadersVisible = dgvHoursOfService4.ColumnHeadersVisible = dgvHoursOfService2.ColumnHeadersVisible = false;
@@ -661,10 +661,10 @@ namespace ELNEBEX
 
 			// Cells[0].Value must be non-null for every row, or ToString throws while searching
 			// for the invoice address row.
-			var rw = this.dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice address")).ToList();
-			if (rw.Count > 0)
+			var invoiceAddressRows = this.dgvLoadAdditionalInfo.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Where(row => row.Cells[0].Value.ToString().ToLower().Contains("invoice address")).ToList();
+			if (invoiceAddressRows.Count > 0)
 			{
-				this.dgvLoadAdditionalInfo["Additional Broker Info", rw[0].Index].Value = address == "" ? null : address;
+				this.dgvLoadAdditionalInfo["Additional Broker Info", invoiceAddressRows[0].Index].Value = address == "" ? null : address;
 			}
 
 		}
