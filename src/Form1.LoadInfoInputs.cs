@@ -572,7 +572,7 @@ namespace ELNEBEX
         private void SetupBrokerAutoComplete(TextBox BrokerTextBox, AutoComplete autoCompleteBroker)
         {
             // Setup Broker AutoComplete
-            var colls = Helper.master_Brokers
+            var brokers = Helper.master_Brokers
                           .AsEnumerable()
                           .OrderBy(row => row["BrName"].ToString())
                           .Select(row => new
@@ -588,7 +588,7 @@ namespace ELNEBEX
             // Duplicate values are allowed because several rows can share one broker name, one for
             // each invoice address.
             autoCompleteBroker.EnableDuplicateValues = true;
-            autoCompleteBroker.DataSource = colls;
+            autoCompleteBroker.DataSource = brokers;
             autoCompleteBroker.SetAutoComplete(BrokerTextBox, AutoCompleteModes.All);
             autoCompleteBroker.RefreshColumns();
             // Column settings are applied only once RefreshColumns has built columns. The fixed
@@ -620,7 +620,7 @@ namespace ELNEBEX
         private void SetupDriverAutoComplete(TextBox DriverTextBox, AutoComplete autoCompleteDriver)
         {
             // Setup Driver AutoComplete
-            var colls = Helper.master_Drivers
+            var drivers = Helper.master_Drivers
                           .AsEnumerable()
                           .Where(row => string.IsNullOrWhiteSpace(row["EndDate"].ToString()))
                           .OrderBy(row => row["FullName"].ToString())
@@ -632,7 +632,7 @@ namespace ELNEBEX
                               Email = row["EmailAddress"].ToString(),
                           }).ToList();
             autoCompleteDriver.EnableDuplicateValues = true;
-            autoCompleteDriver.DataSource = colls;
+            autoCompleteDriver.DataSource = drivers;
             autoCompleteDriver.SetAutoComplete(DriverTextBox, AutoCompleteModes.All);
             autoCompleteDriver.RefreshColumns();
             if (autoCompleteDriver.Columns.Count > 0)
@@ -654,7 +654,7 @@ namespace ELNEBEX
         private void SetupTruckAutoComplete(TextBox TruckTextBox, AutoComplete autoCompleteTruck)
         {
             // Setup Truck AutoComplete
-            var colls = Helper.master_Trucks
+            var trucks = Helper.master_Trucks
                           .AsEnumerable()
                           .Where(row => string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()))
                           .OrderBy(row => row["TrNumber"].ToString())
@@ -666,7 +666,7 @@ namespace ELNEBEX
                               VIN = row["TrVIN"].ToString(),
                           }).ToList();
             autoCompleteTruck.EnableDuplicateValues = true;
-            autoCompleteTruck.DataSource = colls;
+            autoCompleteTruck.DataSource = trucks;
             autoCompleteTruck.SetAutoComplete(TruckTextBox, AutoCompleteModes.All);
             autoCompleteTruck.RefreshColumns();
             if (autoCompleteTruck.Columns.Count > 0)
