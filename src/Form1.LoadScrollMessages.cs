@@ -18,7 +18,7 @@ namespace ELNEBEX
 
             List<ScrollMessages> TrucksDrivers = new List<ScrollMessages>();
             List<ScrollMessages> MessagesMotive = new List<ScrollMessages>();
-            List<ScrollMessages> AtataDiagnostics = new List<ScrollMessages>();
+            List<ScrollMessages> LogBookDiagnostics = new List<ScrollMessages>();
 
             // The master tables are fetched only when they are missing or empty, so later calls
             // reuse the cached data.
@@ -40,8 +40,8 @@ namespace ELNEBEX
             List<string> ActiveDriverNumbers = MASTER_DRIVERS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["EndDate"].ToString()) }).Where(a => a.Active).Select(a => a.row["DriverNumber"].ToString()).ToList();
             var Drivers = MASTER_DRIVERS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["EndDate"].ToString()) }).Where(a => a.Active);
             var DriversMessage = Drivers.Select(a => new ScrollMessages() { Message = $"ELNEBEX Driver #{a.row["DriverNumber"].ToString()} - {a.row["FullName"].ToString().ToUpper()}", Caption = "Active Drivers", Back_Color = Color.LightSkyBlue, Fore_Color = Color.Black }).ToList();
-            var Plates = MASTER_TRUCKS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()) }).Where(a => a.Active);
-            var TrucksMessage = Plates.Select(a => new ScrollMessages() { Message = $"ELNEBEX Truck #{a.row["TrNumber"].ToString()} - {a.row["TrYear"].ToString() + " " + a.row["TrMake"].ToString().ToUpper() + " " + a.row["TrModel"].ToString().ToUpper()}", Caption = "Active Trucks", Back_Color = Color.LightSkyBlue, Fore_Color = Color.Black }).ToList();
+            var Trucks = MASTER_TRUCKS.AsEnumerable().Select(row => new { row, Active = string.IsNullOrWhiteSpace(row["TrEndDate"].ToString()) }).Where(a => a.Active);
+            var TrucksMessage = Trucks.Select(a => new ScrollMessages() { Message = $"ELNEBEX Truck #{a.row["TrNumber"].ToString()} - {a.row["TrYear"].ToString() + " " + a.row["TrMake"].ToString().ToUpper() + " " + a.row["TrModel"].ToString().ToUpper()}", Caption = "Active Trucks", Back_Color = Color.LightSkyBlue, Fore_Color = Color.Black }).ToList();
 
             // An ExpDate that does not parse becomes DateTime.MinValue. That value passes the
             // 31-day filter and then hits the pre-1900 check, so a driver with an unreadable date
@@ -98,12 +98,12 @@ namespace ELNEBEX
             // to. Awaiting it keeps the form responsive while the requests run.
             var tasksGoMotive = Task.Run(() => GoMotive.AnalyzeLogBooks(Helper.carrier.Item1, Helper.carrier.Item3, DateTime.Today, DateTime.Today));
 
-            var (Obj, Strings, LAST_DETECTEDList, Drivers_Get, Vehicles_Get1) = await tasksGoMotive;
+            var (LogAnalyses, Strings, LAST_DETECTEDList, Drivers_Get, Trucks_Get) = await tasksGoMotive;
 
             // ELD counts are shown only when the logbook analysis returned entries. The
             // null-conditional chain leaves the count blank if users or vehicles did not come
             // back.
-            if (Obj != null && Obj.Count > 0)
+            if (LogAnalyses != null && LogAnalyses.Count > 0)
             {
                 // Only users with role "driver" and status "active" are counted, so this number is
                 // comparable with the ELNEBEX active-driver count.
@@ -116,7 +116,7 @@ namespace ELNEBEX
                 });
                 MessagesToScroll_.Add(new ScrollMessages()
                 {
-                    Message = $"ELNEBEX Active Trucks: {TrucksMessage.Count}  |  ELD Active Trucks: {Vehicles_Get1?.vehicles?.Where(a => a?.vehicle?.status == "active").Count()}",
+                    Message = $"ELNEBEX Active Trucks: {TrucksMessage.Count}  |  ELD Active Trucks: {Trucks_Get?.vehicles?.Where(a => a?.vehicle?.status == "active").Count()}",
                     Caption = "ELNEBEX Active",
                     Back_Color = Color.LightSkyBlue,
                     Fore_Color = Color.Black
@@ -208,30 +208,30 @@ namespace ELNEBEX
             }
             // Any exception while building the logbook messages is discarded, so the rest of the
             // list still loads. All five lists are added only after every one has been built, so a
-            // failure leaves AtataDiagnostics with no entries from this block.
+            // failure leaves LogBookDiagnostics with no entries from this block.
             try
             {
-                if (Obj != null && Obj.Count > 0)
+                if (LogAnalyses != null && LogAnalyses.Count > 0)
                 {
                     // Only entries with a non-blank message produce a line, and the driver name is
                     // read from LOG for each one.
-                    var msg = Obj.Where(a => !string.IsNullOrWhiteSpace(a.PreTripInspectionMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.PreTripInspectionMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
-                    var msgBreak = Obj.Where(a => !string.IsNullOrWhiteSpace(a.BreakTimeMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.BreakTimeMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
-                    var msgOrigin = Obj.Where(a => !string.IsNullOrWhiteSpace(a.OriginMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.OriginMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
-                    var msgDestination = Obj.Where(a => !string.IsNullOrWhiteSpace(a.DestinationMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.DestinationMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
-                    var msgShippingNum = Obj.Where(a => !string.IsNullOrWhiteSpace(a.ShippingNumberMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.ShippingNumberMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
+                    var msgPreTrip = LogAnalyses.Where(a => !string.IsNullOrWhiteSpace(a.PreTripInspectionMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.PreTripInspectionMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
+                    var msgBreak = LogAnalyses.Where(a => !string.IsNullOrWhiteSpace(a.BreakTimeMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.BreakTimeMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
+                    var msgOrigin = LogAnalyses.Where(a => !string.IsNullOrWhiteSpace(a.OriginMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.OriginMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
+                    var msgDestination = LogAnalyses.Where(a => !string.IsNullOrWhiteSpace(a.DestinationMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.DestinationMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
+                    var msgShippingNum = LogAnalyses.Where(a => !string.IsNullOrWhiteSpace(a.ShippingNumberMessage)).Select(a => new ScrollMessages() { Message = $"{a.LOG.driver_first_name.ToUpper()} {a.LOG.driver_last_name.ToUpper()}: {a.ShippingNumberMessage}", Back_Color = Color.Yellow, Fore_Color = Color.Black }).ToList();
 
-                    msg.ForEach(a => a.Caption = $"Pre-Trip Inspection: {msg.Count}");
+                    msgPreTrip.ForEach(a => a.Caption = $"Pre-Trip Inspection: {msgPreTrip.Count}");
                     msgBreak.ForEach(a => a.Caption = $"30 Minute Break: {msgBreak.Count}");
                     msgOrigin.ForEach(a => a.Caption = $"Origin: {msgOrigin.Count}");
                     msgDestination.ForEach(a => a.Caption = $"Destination: {msgDestination.Count}");
                     msgShippingNum.ForEach(a => a.Caption = $"Shipping Number: {msgShippingNum.Count}");
 
-                    AtataDiagnostics.AddRange(msg);
-                    AtataDiagnostics.AddRange(msgBreak);
-                    AtataDiagnostics.AddRange(msgOrigin);
-                    AtataDiagnostics.AddRange(msgDestination);
-                    AtataDiagnostics.AddRange(msgShippingNum);
+                    LogBookDiagnostics.AddRange(msgPreTrip);
+                    LogBookDiagnostics.AddRange(msgBreak);
+                    LogBookDiagnostics.AddRange(msgOrigin);
+                    LogBookDiagnostics.AddRange(msgDestination);
+                    LogBookDiagnostics.AddRange(msgShippingNum);
                 }
             }
             catch { }
@@ -239,7 +239,7 @@ namespace ELNEBEX
             // medical and plate alerts, then the ELD connection messages, then the logbook issues.
             MessagesToScroll_.AddRange(TrucksDrivers);
             MessagesToScroll_.AddRange(MessagesMotive);
-            MessagesToScroll_.AddRange(AtataDiagnostics);
+            MessagesToScroll_.AddRange(LogBookDiagnostics);
 
             // The start date is the first day of the month that contains the date 30 days before
             // today. Near the start of a month, this reaches back into the previous month.
