@@ -43,7 +43,7 @@ namespace ELNEBEX
                 // Only trailers with no end date are offered, sorted by trailer number. Each one
                 // shows a single "year make model" line and a single "registration state" line.
                 var result = Helper.master_Trailers.AsEnumerable()
-                .Cast<System.Data.DataRow>().Where(row => { return string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString()); })
+                .Where(row => { return string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString()); })
                 .OrderBy(row => row["TrailNumber"].ToString())
                 .Select(row => new { TrailNumber = row["TrailNumber"].ToString(), Year_Make_Model = row["TrailYear"].ToString() + ' ' + row["TrailMake"].ToString() + ' ' + row["TrailModel"].ToString(), Registration_State = row["TrailRegNumber"].ToString() + ' ' + row["TrailStateReg"].ToString(), TrailVIN = row["TrailVIN"].ToString() })
                 .ToList();
