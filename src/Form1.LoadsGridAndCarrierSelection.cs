@@ -231,9 +231,9 @@ namespace ELNEBEX
         }
         private async void OnSfDataGridCellDoubleClick(object sender, CellClickEventArgs e)
         {
-            var load = sfDataGridHelper.GetCellValue(sender as SfDataGrid, e, "LoadNumber");
+            var loadNumber = sfDataGridHelper.GetCellValue(sender as SfDataGrid, e, "LoadNumber");
             var rowData = e.DataRow.RowData as DataRowView;
-            txtLoadInfoLoadNumber.Text = load;
+            txtLoadInfoLoadNumber.Text = loadNumber;
             await showLoadAndInvoiceInfo(txtLoadInfoLoadNumber, null);
             // A double-click on any column opens the load. Only a double-click on the Status
             // column also opens the broker-update panel.
@@ -264,7 +264,7 @@ namespace ELNEBEX
                 // The selected value is the stop's time zone, not its address.
                 comboBoxSelectStop.ValueMember = "stTimeZone";
 
-                gradientLabel3.Text = "Load# " + load + " Broker Update";
+                gradientLabel3.Text = "Load# " + loadNumber + " Broker Update";
 
                 var driver = Helper.master_DriverList.Where(a => a.DriverNumber == currentLoad?.Load?.LoadDriver1).Select(a => a).FirstOrDefault();
                 if (driver != null)
@@ -308,16 +308,16 @@ namespace ELNEBEX
         {
             string mc = "";
             Control controll = sender as Control;
-            var Table = carrierMC.DataSource as DataTable;
+            var carriers = carrierMC.DataSource as DataTable;
             if(controll!=null
                 && controll.Name== "comboBoxCarrierData")
             {
                 var MotorCarrier_ = comboBoxCarrierData.SelectedValue?.ToString()== string.Empty? comboBoxCarrierData.Text : comboBoxCarrierData.SelectedValue?.ToString();
                 MotorCarrier_ = comboBoxCarrierData.Text.ToUpper();
-                var result = Table.Select("CarrierName LIKE '" + MotorCarrier_.Replace("'", "''") + "%'");
+                var result = carriers.Select("CarrierName LIKE '" + MotorCarrier_.Replace("'", "''") + "%'");
                 if (result == null || result.Count() < 1)
                 {
-                    result = Table.Select("CarrierName LIKE '%" + MotorCarrier_.Replace("'", "''") + "%'");
+                    result = carriers.Select("CarrierName LIKE '%" + MotorCarrier_.Replace("'", "''") + "%'");
                 }
                 if (result != null && result.Count() > 0)
                 {
@@ -344,7 +344,7 @@ namespace ELNEBEX
 
             // An empty or unknown MC puts both combos back on the active carrier and ends without
             // switching, so the current carrier stays loaded.
-            if (string.IsNullOrWhiteSpace(mc) || Table.Select("MC_Number = '" + mc.Replace("'", "''") + "'").Count() < 1)
+            if (string.IsNullOrWhiteSpace(mc) || carriers.Select("MC_Number = '" + mc.Replace("'", "''") + "'").Count() < 1)
             {
                 carrierMC.SelectedValue = Helper.carrier.Item1;
                 comboBoxCarrierData.SelectedValue = Helper.carrier.Item1;
@@ -375,10 +375,10 @@ namespace ELNEBEX
             {
                 // Support users may switch to an MC that is not in the carrier table, as long as
                 // it is not blank.
-                if ((!string.IsNullOrWhiteSpace(mc) && Table.Select("MC_Number = '" + mc + "'").Count() > 0) || Helper._support_ && !string.IsNullOrWhiteSpace(mc))
+                if ((!string.IsNullOrWhiteSpace(mc) && carriers.Select("MC_Number = '" + mc + "'").Count() > 0) || Helper._support_ && !string.IsNullOrWhiteSpace(mc))
                 {
                     var labelText = "Switching To MC\n" + mc + "\nPlease wait...";
-                    var carrierRow = Table.Select("MC_Number = '" + mc + "'").FirstOrDefault();
+                    var carrierRow = carriers.Select("MC_Number = '" + mc + "'").FirstOrDefault();
                     if (carrierRow != null && carrierRow["CarrierName"] != null)
                     {
                         // In WinForms label text a single '&' marks a mnemonic and is not shown,
