@@ -83,8 +83,8 @@ namespace ELNEBEX
                     get {
                         // The fuel cost is recomputed unrounded and rounded only after
                         // subtracting. Example: 2000 - 400 = 1600.00.
-                        double earnings = loadFuelPerStateCost.Where(a => a.LoadNumber == LoadNumber).Sum(a => a.Total_Miles / a.MilesPerGalon * a.DollarsPerGalon);
-                        return Math.Round(Load_Amount - earnings, 2);
+                        double fuelCost = loadFuelPerStateCost.Where(a => a.LoadNumber == LoadNumber).Sum(a => a.Total_Miles / a.MilesPerGalon * a.DollarsPerGalon);
+                        return Math.Round(Load_Amount - fuelCost, 2);
                     }
                 }
 
