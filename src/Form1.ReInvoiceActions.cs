@@ -37,14 +37,14 @@ namespace ELNEBEX
 
             // The indexes pair reItems with reItemFunc by position, so both lists must keep the
             // same length and order.
-            var reDataSource = (from str in new List<int> { 0, 1, 2, 3, 4, 5, 6 }
-                                let isEmailOnly = reItems[str].Contains("Email Load POD/BOL") || reItems[str].Contains("Email Multiple BOLs")
+            var reDataSource = (from index in new List<int> { 0, 1, 2, 3, 4, 5, 6 }
+                                let isEmailOnly = reItems[index].Contains("Email Load POD/BOL") || reItems[index].Contains("Email Multiple BOLs")
                                 select new
                                 {
                                     // Every entry except the email one reads "... This Load", for
                                     // example "Re-Factor This Load".
-                                    Display = reItems[str] + (isEmailOnly ? "" : " This Load"),
-                                    _Value = reItemFunc[str]
+                                    Display = reItems[index] + (isEmailOnly ? "" : " This Load"),
+                                    _Value = reItemFunc[index]
                                 }).ToList();
 
             panelLoads.Controls.Add(comboBoxRe);
@@ -92,7 +92,7 @@ namespace ELNEBEX
         async void SfButtonRe_Click(object sender, EventArgs e)
         {
             #region //Get the load and brokerID
-            string ln = currentLoad.Load.LoadNumber;
+            string loadNumber = currentLoad.Load.LoadNumber;
             string mc = currentLoad.Load.LoadThisCo;
 
             #endregion //Get the load and brokerID
@@ -116,11 +116,11 @@ namespace ELNEBEX
             {
 
                 // Reset to a value that cannot be a load number. If the last run was for this same
-                // load, loadNumberResult would already equal ln and the wait would end at once.
+                // load, loadNumberResult would already equal loadNumber and the wait would end at once.
                 loadNumberResult = "-";
 
                 //Invoke the invoicing process
-                SingleInvoiceProcess(ln, mc, action, isReinvoice);
+                SingleInvoiceProcess(loadNumber, mc, action, isReinvoice);
                 int maxWaitTime = 60000;
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
@@ -128,7 +128,7 @@ namespace ELNEBEX
                 // until it writes the load number into loadNumberResult, or until 60 000 ms pass.
                 // If that method returns early, it never writes the number, and the loop runs
                 // until the time limit.
-                while (ln != loadNumberResult && sw.ElapsedMilliseconds < maxWaitTime)
+                while (loadNumber != loadNumberResult && sw.ElapsedMilliseconds < maxWaitTime)
                 {
                     // This pumps the message queue. The awaits inside SingleInvoiceProcess resume
                     // on this UI thread, so without it the continuation that sets loadNumberResult
@@ -141,7 +141,7 @@ namespace ELNEBEX
 
             // This reloads the load screen for the same load, so fields changed by the action are
             // shown again.
-            txtLoadInfoLoadNumber.Text = ln;
+            txtLoadInfoLoadNumber.Text = loadNumber;
             txtLoadAndInvoiceInfo_Leave(txtLoadInfoLoadNumber, null);
         }
 
@@ -357,9 +357,9 @@ namespace ELNEBEX
 
                 #region //Get this current load
                 // A load number with no matching row is skipped.
-                invoices invProc11 = invoicesToProcess.Where(a => a.LoadNumber == loadNumber).FirstOrDefault();
+                invoices loadInvoice = invoicesToProcess.Where(a => a.LoadNumber == loadNumber).FirstOrDefault();
 
-                if (invProc11 != null)
+                if (loadInvoice != null)
                 {
                     #endregion //Get this current load
 
@@ -368,7 +368,7 @@ namespace ELNEBEX
                     List<string> PODs = (!load_documents.Any()) ? new List<string>() : load_documents.Where(a => a.LoadNumber == loadNumber && (a.Doc_Title == "BOL" || a.Doc_Title == "Lumper")).Select(a => a.doc_full_path_build).ToList();
                     // This stays empty, so only the broker invoice email is used.
                     string brokerEml = "";
-                    string brokerEml2 = invProc11.LoadBrokerInvoiceEmail;
+                    string brokerEml2 = loadInvoice.LoadBrokerInvoiceEmail;
                     string lodNumber = loadNumber;
 
                     foreach (string pod in PODs)
