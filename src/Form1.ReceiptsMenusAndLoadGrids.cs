@@ -53,9 +53,9 @@ namespace ELNEBEX
                         }
                         if (openExistingForm.Count > 0)
                         {
-                            foreach (IntPtr prc in openExistingForm)
+                            foreach (IntPtr handle in openExistingForm)
                             {
-                                Form form = prc == IntPtr.Zero ? null : Control.FromHandle(prc) as Form;
+                                Form form = handle == IntPtr.Zero ? null : Control.FromHandle(handle) as Form;
                                 if (form != null)
                                 {
                                     form.BringToFront();
