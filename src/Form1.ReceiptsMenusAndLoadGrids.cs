@@ -410,14 +410,14 @@ namespace ELNEBEX
                     // source.
                     a.DriverNumber = a.DriverNumberCalculated;
                 });
-                System.Collections.Generic.List<string> downloadedBOLFiles = downloadedEmailDocuments.Cast<IDownloadedEmailDocuments>().Where(doc => doc.FileSourceFrom == "BOLReceivedByCarrier").Select(doc => doc.SavedFileName).ToList();
+                System.Collections.Generic.List<string> downloadedBOLFiles = downloadedEmailDocuments.Where(doc => doc.FileSourceFrom == "BOLReceivedByCarrier").Select(doc => doc.SavedFileName).ToList();
 
                 if (downloadedBOLFiles.Count > 0)
                 {
                     get_BOLS_from_folder(downloadedBOLFiles);
                 }
 
-                System.Collections.Generic.List<string> downloadedRateConFiles = downloadedEmailDocuments.Cast<IDownloadedEmailDocuments>().Where(doc => doc.FileSourceFrom == "RateConSentToDriver").Select(doc => doc.SavedFileName).ToList();
+                System.Collections.Generic.List<string> downloadedRateConFiles = downloadedEmailDocuments.Where(doc => doc.FileSourceFrom == "RateConSentToDriver").Select(doc => doc.SavedFileName).ToList();
 
                 if (downloadedRateConFiles != null && downloadedRateConFiles.Count > 0)
                 {

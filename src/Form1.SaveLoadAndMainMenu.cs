@@ -166,7 +166,7 @@ namespace ELNEBEX
                     // The stop dates gathered from Stop1..Stop12 above are replaced here by the
                     // unlimited stops list, so only that list reaches the range check; the loop
                     // above still adds its missing date or time errors.
-                    listWithAllDates = enteredLoad.stops_unlimited.Cast<ELNEBEX.BusinessLogic.read_documents.Stops>().Select(stop => stop.Stop_DateTime_To_DB).ToList();
+                    listWithAllDates = enteredLoad.stops_unlimited.Select(stop => stop.Stop_DateTime_To_DB).ToList();
 
                     var validateRange = BusinessLogic.validate.validateActions.validDateRangeAndCurrent(listWithAllDates);
 

@@ -1569,7 +1569,7 @@ namespace ELNEBEX.DataAccess
 
 
                                 // return assets currently used by driver
-                                var assetsCurrUsedDriverTrk = driversCurrentLoc.vehicles.Cast<ELNEBEX.BusinessLogic.LogBooks.KeepTruckin.KeepTruckingAPI.Vehicle_Vehicle>().Where(vh1 => vh1.vehicle != null).Select(vh1 => new
+                                var assetsCurrUsedDriverTrk = driversCurrentLoc.vehicles.Where(vh1 => vh1.vehicle != null).Select(vh1 => new
                                 {
                                     vh1,
                                     trk_Number = (vh1.vehicle.number != "" ? vh1.vehicle.number : "")
