@@ -343,40 +343,40 @@ namespace ELNEBEX
                 {
                     if (!cancelled && BusinessLogic.validate.validateActions.confirmAction("UPDATE", "UPDATE THE INVOICE", "Type 'UPDATE' in caps to proceed", "Type 'UPDATE' here") == "Yes")
                     {
-                        BackgroundWorker saveWorker = new BackgroundWorker();
-                        saveWorker.DoWork += (s, ee) =>
+                        BackgroundWorker reinvoiceWorker = new BackgroundWorker();
+                        reinvoiceWorker.DoWork += (s, ee) =>
                         {
-                            var lnumlist = new List<string> { currentLoad.Load.LoadNumber };
+                            var loadNumbers = new List<string> { currentLoad.Load.LoadNumber };
                             var invoiceNumbers = new List<string> { currentLoad.Load.LoadInvoiceNumber };
 
                             FactorSubmittedTime = DateTime.Now;
-                            string update_dt = "";
+                            string loadFilter = "";
 
-                            // lnumlist always holds one element, so the load number filter is the
+                            // loadNumbers always holds one element, so the load number filter is the
                             // one always chosen; the invoice number branch is not reached.
-                            if (lnumlist?.Count > 0)
+                            if (loadNumbers?.Count > 0)
                             {
-                                update_dt = "LoadNumber IN @LoadNumbers";
+                                loadFilter = "LoadNumber IN @LoadNumbers";
                             }
                             else if (invoiceNumbers?.Count > 0)
                             {
-                                update_dt = "LoadInvoiceNumber IN @LoadInvoiceNumbers";
+                                loadFilter = "LoadInvoiceNumber IN @LoadInvoiceNumbers";
                             }
 
-                            var qry1 = "SELECT LoadID,LoadDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceDate,LoadInvoiceAmount,LoadBroker,CASE WHEN LoadBrokerInvoiceAddress IS NULL THEN (SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) ELSE LoadBrokerInvoiceAddress END AS LoadBrokerInvoiceAddress,LoadFactoringStatementAddress,LoadFactoringCompany,LoadAmount,LoadLumper,LoadDetention,LoadTONU,LoadOther1,LoadOtherTitle1,LoadDriver1,LoadTruck,LoadTrailer,doNotFactor,doNotInvoice,Stop1,CASE WHEN LENGTH(LoadLastDelivery) > 4 THEN LoadLastDelivery ELSE COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) END AS LoadLastDelivery,LoadBrokerInvoiceEmail,Cancelled,LoadInvoiceAddress,LoadFactoredDate,LoadFactoredAmount,LoadFactoredAmountReceipt,LoadFactoredAmountReceiptDate,LoadBrokerAmountReceipt,LoadBrokerAmountReceiptDate,LoadFactoredAmountFee,LoadReserveAmountReceipt,LoadReserveAmountReceiptDate,DirectBillingAmount,DirectBillingDate,DirectBillingStatementAddress,LoadThisCo,LoadBrokerPaidLumper FROM tblLoads1 WHERE LoadThisCo = @LoadThisCo AND " + update_dt;
+                            var reinvoiceQuery = "SELECT LoadID,LoadDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceDate,LoadInvoiceAmount,LoadBroker,CASE WHEN LoadBrokerInvoiceAddress IS NULL THEN (SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) ELSE LoadBrokerInvoiceAddress END AS LoadBrokerInvoiceAddress,LoadFactoringStatementAddress,LoadFactoringCompany,LoadAmount,LoadLumper,LoadDetention,LoadTONU,LoadOther1,LoadOtherTitle1,LoadDriver1,LoadTruck,LoadTrailer,doNotFactor,doNotInvoice,Stop1,CASE WHEN LENGTH(LoadLastDelivery) > 4 THEN LoadLastDelivery ELSE COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) END AS LoadLastDelivery,LoadBrokerInvoiceEmail,Cancelled,LoadInvoiceAddress,LoadFactoredDate,LoadFactoredAmount,LoadFactoredAmountReceipt,LoadFactoredAmountReceiptDate,LoadBrokerAmountReceipt,LoadBrokerAmountReceiptDate,LoadFactoredAmountFee,LoadReserveAmountReceipt,LoadReserveAmountReceiptDate,DirectBillingAmount,DirectBillingDate,DirectBillingStatementAddress,LoadThisCo,LoadBrokerPaidLumper FROM tblLoads1 WHERE LoadThisCo = @LoadThisCo AND " + loadFilter;
 
                             // The invoice is rebuilt only when it differs from the new total, was
                             // invoiced before, and the load is neither marked do-not-invoice nor
                             // cancelled.
                             if (invoicedAmount != invoiceableAmount && invoicedAmount > 0 && doNotInvoice == false && cancelled == false)
                             {
-                                var reinvoiceLoads = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.invoices.invoices, object>(qry1, new { LoadThisCo = Helper.carrier.Item1, LoadNumbers = lnumlist, LoadInvoiceNumbers = invoiceNumbers }, "");
+                                var reinvoiceLoads = DapperAccess.getDataSimpleMySQL<ELNEBEX.BusinessLogic.invoices.invoices, object>(reinvoiceQuery, new { LoadThisCo = Helper.carrier.Item1, LoadNumbers = loadNumbers, LoadInvoiceNumbers = invoiceNumbers }, "");
                                 createdInvoicesNow(reinvoiceLoads, true, false, true, DateTime.Now);
                             }
 
                             if (factoredAmount != factoreableAmount && factoredAmount > 0 && doNotFactor == false && cancelled == false)
                             {
-                                FACTOR_INVOICES("ReFactor", DateTime.Now, null, lnumlist, null);
+                                FACTOR_INVOICES("ReFactor", DateTime.Now, null, loadNumbers, null);
                             }
 
                             if (directBilledAmount != directBillableAmount && directBilledAmount > 0)
@@ -385,11 +385,11 @@ namespace ELNEBEX
                                 // since those are billed to the broker directly.
                                 if (doNotFactor == true && cancelled == false)
                                 {
-                                    FACTOR_INVOICES("ReDirect Bill", DateTime.Now, null, lnumlist, null);
+                                    FACTOR_INVOICES("ReDirect Bill", DateTime.Now, null, loadNumbers, null);
                                 }
                             }
                         };
-                        saveWorker.RunWorkerCompleted += (s, ee) =>
+                        reinvoiceWorker.RunWorkerCompleted += (s, ee) =>
                         {
                             // Emails queued by the invoice or factoring run are sent here after
                             // the worker ends.
@@ -402,8 +402,8 @@ namespace ELNEBEX
                             }
                         };
 
-                        saveWorker.RunWorkerAsync();
-                        while (saveWorker.IsBusy) Application.DoEvents();
+                        reinvoiceWorker.RunWorkerAsync();
+                        while (reinvoiceWorker.IsBusy) Application.DoEvents();
                     }
                 }
             }
@@ -453,12 +453,12 @@ namespace ELNEBEX
                 DataTable dt = new DataTable();
                 string statement_ = "";
 
-                BackgroundWorker saveWorker = new BackgroundWorker();
-                saveWorker.DoWork += (s, ee) =>
+                BackgroundWorker filterWorker = new BackgroundWorker();
+                filterWorker.DoWork += (s, ee) =>
                 {
                     statement_ = !clearDataFilter ? getData.front_MiniReports(out dt, reportName, valueToFind, startDate, endDate) : getData.front_MiniReports(out dt, "", "", "", "");
                 };
-                saveWorker.RunWorkerCompleted += (s, ee) =>
+                filterWorker.RunWorkerCompleted += (s, ee) =>
                 {
                     lblReportFilterStats.Text = statement_;
                     this.lblUpdateNotice_Regular.Text = "";
@@ -484,8 +484,8 @@ namespace ELNEBEX
                     }
                 };
 
-                saveWorker.RunWorkerAsync();
-                while (saveWorker.IsBusy) Application.DoEvents();
+                filterWorker.RunWorkerAsync();
+                while (filterWorker.IsBusy) Application.DoEvents();
 
                 this.lblUpdateNotice_Regular.Text = "";
             }
