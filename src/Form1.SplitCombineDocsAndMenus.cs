@@ -32,9 +32,9 @@ namespace ELNEBEX
 		{
 			try
 			{
-				foreach (string obj in e.Data.GetData(DataFormats.FileDrop) as string[])
+				foreach (string droppedFile in e.Data.GetData(DataFormats.FileDrop) as string[])
 				{
-					this.lbxCombineFiles.Items.Add(obj);
+					this.lbxCombineFiles.Items.Add(droppedFile);
 				}
 			}
 			catch (Exception ex)
@@ -238,9 +238,9 @@ namespace ELNEBEX
 		{
 			try
 			{
-				foreach (string obj in e.Data.GetData(DataFormats.FileDrop) as string[])
+				foreach (string droppedFile in e.Data.GetData(DataFormats.FileDrop) as string[])
 				{
-					this.lbxCombineFiles.Items.Add(obj);
+					this.lbxCombineFiles.Items.Add(droppedFile);
 				}
 			}
 			catch (Exception ex)
@@ -768,19 +768,19 @@ namespace ELNEBEX
 			// in common cultures.
 			DateTime date_arrival_departure_location = DateTime.Parse($@"{dateTimePicker1.Value:yyyy-MM-dd} {dateTimePicker2.Value:HH:mm:ss}");
 
-			string php_text_location_type_display = "";
+			string location_type_display = "";
 
 			switch (arrive_departure)
 			{
 				case "Arrive":
-					php_text_location_type_display = "Arrival";
+					location_type_display = "Arrival";
 					break;
 
 				case "Depart":
-					php_text_location_type_display = "Departure";
+					location_type_display = "Departure";
 					break;
 				case "Location":
-					php_text_location_type_display = "Driver Location";
+					location_type_display = "Driver Location";
 					break;
 			}
 
@@ -805,7 +805,7 @@ namespace ELNEBEX
 			frmEmail.emailAttachments = new List<string>();
 
 			// Driver Current Location
-			if (php_text_location_type_display == "Driver Location")
+			if (location_type_display == "Driver Location")
 			{
 				frmEmail.emailMessage = "Current Driver Location: " + driver_currentLocation + "\n\nThank you for your business";
 
@@ -814,9 +814,9 @@ namespace ELNEBEX
 			// Standard Email Setup
 			else
 			{
-				frmEmail.emailMessage = $"{php_text_location_type_display} location: {display_LocationEntered}\n{php_text_location_type_display} time: {date_arrival_departure_location_converted:MM/dd/yyyy hh:mm tt} {timeZoneName}\n\nThank you for your business";
+				frmEmail.emailMessage = $"{location_type_display} location: {display_LocationEntered}\n{location_type_display} time: {date_arrival_departure_location_converted:MM/dd/yyyy hh:mm tt} {timeZoneName}\n\nThank you for your business";
 
-				frmEmail.emailSubject = $"{php_text_location_type_display} Notice - Load# {loadNumberUpdate}";
+				frmEmail.emailSubject = $"{location_type_display} Notice - Load# {loadNumberUpdate}";
 			}
 
 			frmEmail.emailCompanyCaption = Helper.carrier.Item7 + "\nMC: " + Helper.carrier.Item1 + "\nPhone: " + Helper.carrier.Item4.compPhone;
