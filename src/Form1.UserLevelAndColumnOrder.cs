@@ -74,15 +74,15 @@ namespace ELNEBEX
             List<string> displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
                     // Money and mileage columns are typed double so they sort and format as
                     // numbers. The other columns are strings.
-                    dtAllGridTable2.Columns.Add(str, "Load_Amount|Empty_Miles|Loaded_Miles|Loaded_Rate|Total_Rate".Split('|').ToList().Contains(str) ? typeof(double) : typeof(string));
+                    gridTable.Columns.Add(str, "Load_Amount|Empty_Miles|Loaded_Miles|Loaded_Rate|Total_Rate".Split('|').ToList().Contains(str) ? typeof(double) : typeof(string));
                 }
 
-                dgvLoadOtherInfoOnLoad.DataSource = dtAllGridTable2;
+                dgvLoadOtherInfoOnLoad.DataSource = gridTable;
             }
 
             //**** dataGridView More Other Info 2
@@ -90,20 +90,20 @@ namespace ELNEBEX
             displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
                     if (str == "Broker Receipt Amount")
                     {
-                        dtAllGridTable2.Columns.Add(str, typeof(double));
+                        gridTable.Columns.Add(str, typeof(double));
                     }
                     else
                     {
-                        dtAllGridTable2.Columns.Add(str, typeof(string));
+                        gridTable.Columns.Add(str, typeof(string));
                     }
                 }
 
-                dgvLoadMoreInfo2.DataSource = dtAllGridTable2;
+                dgvLoadMoreInfo2.DataSource = gridTable;
             }
 
             //**** dataGridView More Other Info
@@ -111,20 +111,20 @@ namespace ELNEBEX
             displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
                     if ("Invoice Amount|Factored Amount|Factoring Receipt Amount".Split('|').ToList().Contains(str))
                     {
-                        dtAllGridTable2.Columns.Add(str, typeof(double));
+                        gridTable.Columns.Add(str, typeof(double));
                     }
                     else
                     {
-                        dtAllGridTable2.Columns.Add(str, typeof(string));
+                        gridTable.Columns.Add(str, typeof(string));
                     }
                 }
 
-                dgvLoadMoreInfo.DataSource = dtAllGridTable2;
+                dgvLoadMoreInfo.DataSource = gridTable;
             }
 
             //**** dataGridView Additional Info
@@ -132,21 +132,21 @@ namespace ELNEBEX
             displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
-                    dtAllGridTable2.Columns.Add(str, typeof(string));
+                    gridTable.Columns.Add(str, typeof(string));
                 }
 
                 // The Additional Info grid is a fixed list of titles with the values left null for
                 // the user to fill in.
-                dtAllGridTable2.Rows.Add("Contact Name", null);
-                dtAllGridTable2.Rows.Add("Contact Phone", null);
-                dtAllGridTable2.Rows.Add("Contact Email", null);
-                dtAllGridTable2.Rows.Add("Invoice Email", null);
-                dtAllGridTable2.Rows.Add("Invoice Address", null);
+                gridTable.Rows.Add("Contact Name", null);
+                gridTable.Rows.Add("Contact Phone", null);
+                gridTable.Rows.Add("Contact Email", null);
+                gridTable.Rows.Add("Invoice Email", null);
+                gridTable.Rows.Add("Invoice Address", null);
 
-                dgvLoadAdditionalInfo.DataSource = dtAllGridTable2;
+                dgvLoadAdditionalInfo.DataSource = gridTable;
 
                 if (dgvLoadAdditionalInfo.Columns.Contains("Title"))
                 {
@@ -162,13 +162,13 @@ namespace ELNEBEX
             displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
-                    dtAllGridTable2.Columns.Add(str, typeof(string));
+                    gridTable.Columns.Add(str, typeof(string));
                 }
 
-                dgvLoadDocuments.DataSource = dtAllGridTable2;
+                dgvLoadDocuments.DataSource = gridTable;
 
             }
 
@@ -181,13 +181,13 @@ namespace ELNEBEX
             displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
-                    dtAllGridTable2.Columns.Add(str, typeof(string));
+                    gridTable.Columns.Add(str, typeof(string));
                 }
 
-                dgvLoadStops.DataSource = dtAllGridTable2;
+                dgvLoadStops.DataSource = gridTable;
 
                 foreach (DataGridViewColumn stopsColumn in dgvLoadStops.Columns)
                 {
@@ -207,14 +207,14 @@ namespace ELNEBEX
             displayGridControls = strAllInput.Split('|').ToList();
             if (displayGridControls.Count > 0)
             {
-                DataTable dtAllGridTable2 = new DataTable();
+                DataTable gridTable = new DataTable();
                 foreach (string str in displayGridControls)
                 {
                     // Every amount column except the free-text LoadOtherTitle is typed double.
-                    dtAllGridTable2.Columns.Add(str, str == "LoadOtherTitle" ? typeof(string) : typeof(double));
+                    gridTable.Columns.Add(str, str == "LoadOtherTitle" ? typeof(string) : typeof(double));
                 }
 
-                dgvLoadAmounts.DataSource = dtAllGridTable2;
+                dgvLoadAmounts.DataSource = gridTable;
 
             }
 
@@ -233,41 +233,41 @@ namespace ELNEBEX
             lblLoadInfoInvoice2.Visible = txtLoadInfoInvoice2.Visible = true;
             txtLoadInfoInvoice2.Text = "";
 
-            DataTable dataSet = new DataTable();
-            dataSet.Columns.Add("Title", typeof(string));
-            dataSet.Columns.Add("Value", typeof(string));
+            DataTable dtHoursOfService = new DataTable();
+            dtHoursOfService.Columns.Add("Title", typeof(string));
+            dtHoursOfService.Columns.Add("Value", typeof(string));
 
             // Clone copies the schema only, so the four hours-of-service grids share the layout
             // but not the rows.
-            DataTable dataSet2 = dataSet.Clone();
-            DataTable dataSet3 = dataSet.Clone();
+            DataTable dtHoursOfService2 = dtHoursOfService.Clone();
+            DataTable dtHoursOfService3 = dtHoursOfService.Clone();
 
             // The third and fourth grids have a single Title column and show text lines with no
             // values.
-            dataSet3.Columns.Remove("Value");
+            dtHoursOfService3.Columns.Remove("Value");
 
-            DataTable dataSet4 = dataSet3.Clone();
+            DataTable dtHoursOfService4 = dtHoursOfService3.Clone();
 
-            dgvHoursOfService.DataSource = dataSet;
-            dgvHoursOfService2.DataSource = dataSet2;
-            dgvHoursOfService3.DataSource = dataSet3;
-            dgvHoursOfService4.DataSource = dataSet4;
+            dgvHoursOfService.DataSource = dtHoursOfService;
+            dgvHoursOfService2.DataSource = dtHoursOfService2;
+            dgvHoursOfService3.DataSource = dtHoursOfService3;
+            dgvHoursOfService4.DataSource = dtHoursOfService4;
 
             //  BELOW IS THE DATA FOR THE DRIVER - BOTTOM LEFT
-            dataSet.Rows.Add(new string[] { "Time Till Break", "" });
-            dataSet.Rows.Add(new string[] { "Driving Time Left", "" });
-            dataSet.Rows.Add(new string[] { "Shift Time Left", "" });
-            dataSet.Rows.Add(new string[] { "Cycle Time Left", "" });
-            dataSet2.Rows.Add(new string[] { "Last Cycle Reset Ended", "" });
-            dataSet2.Rows.Add(new string[] { "Duty Status", "" });
-            dataSet2.Rows.Add(new string[] { "Speed", "" });
+            dtHoursOfService.Rows.Add(new string[] { "Time Till Break", "" });
+            dtHoursOfService.Rows.Add(new string[] { "Driving Time Left", "" });
+            dtHoursOfService.Rows.Add(new string[] { "Shift Time Left", "" });
+            dtHoursOfService.Rows.Add(new string[] { "Cycle Time Left", "" });
+            dtHoursOfService2.Rows.Add(new string[] { "Last Cycle Reset Ended", "" });
+            dtHoursOfService2.Rows.Add(new string[] { "Duty Status", "" });
+            dtHoursOfService2.Rows.Add(new string[] { "Speed", "" });
 
             //                      BELOW IS THE LOCATION OF THE TRUCK
-            dataSet3.Rows.Add(new string[] { "Driver Location: " });
-            dataSet3.Rows.Add(new string[] { " " });
+            dtHoursOfService3.Rows.Add(new string[] { "Driver Location: " });
+            dtHoursOfService3.Rows.Add(new string[] { " " });
 
             //                      DRIVER 1
-            dataSet4.Rows.Add(new string[] { "Driver 1: " });
+            dtHoursOfService4.Rows.Add(new string[] { "Driver 1: " });
 
             // Formatting runs after the rows are added, so the helper sees the filled grids.
             Helper.formatStartPageHoursOfServiceDGV(this.dgvHoursOfService, this.dgvHoursOfService2, this.dgvHoursOfService3, this.dgvHoursOfService4);
@@ -530,18 +530,18 @@ namespace ELNEBEX
                     // Saved lines hold the header text, not the column name, so the header is
                     // mapped back to its column name first. If no column has that header, the text
                     // itself is tried as a name.
-                    string item2 = dgvLoadsAll.Columns.Cast<DataGridViewColumn>().Where(column => column.HeaderText == data_array[1])
+                    string columnName = dgvLoadsAll.Columns.Cast<DataGridViewColumn>().Where(column => column.HeaderText == data_array[1])
                           .Select(a => a.Name).FirstOrDefault();
 
                     string newheaderText = data_array[1];
 
-                    if (item2 == null || String.IsNullOrWhiteSpace(item2))
+                    if (columnName == null || String.IsNullOrWhiteSpace(columnName))
                     {
                         newheaderText = data_array[1];
                     }
                     else
                     {
-                        newheaderText = item2;
+                        newheaderText = columnName;
                     }
 
 
