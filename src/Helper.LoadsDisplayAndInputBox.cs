@@ -28,16 +28,16 @@ namespace ELNEBEX
                 else if (loadsGrid.DataSource == null) return;
 
                 List<DataGridView> DGVList = new List<DataGridView> { loadsGrid };
-                int w = 70;
+                int baseWidth = 70;
                 // visBaseCaption and visUserCaption pair by index: the caption for a column is
                 // visUserCaption at the IndexOf its name here. Both lists must stay 40 entries
                 // long and in the same order, or headers shift onto the wrong columns.
                 List<string> visBaseCaption = "LoadBroker,LoadNumber,LoadAmount,LoadLumper,LoadDetention,LoadTONU,LoadOther1,LoadOtherTitle1,LoadDate,LoadTime,Stop1,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,Stop8,Stop9,Stop10,Stop11,Stop12,LoadLastStopDate,LoadLastStopTime,LoadDriver1,LoadDriver2,LoadTruck,LoadTrailer,LoadDispatcher,LoadDispatchFee,LoadMappedMileage,LoadMappedDeadHeadMileage,LoadDispatchPercent,LoadInvoiceNumber,LoadInvoiceDate,LoadInvoiceAmount,LoadFactoredDate,LoadFactoredAmount,deadHeadStartStop,LoadLastStop".Split(',').ToList();
                 List<string> visUserCaption = "Broker,Load Number,Amount,Lumper,Detention,TONU,Other,Other Title,Load Date,Load Time,Pick Up,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,Stop8,Stop9,Stop10,Stop11,Stop12,Last Stop Date,Last Stop Time,Driver1,Driver2,Truck,Trailer,Dispatcher,Dispatch Fee,Mapped Mileage,Mapped Empty Mileage,Carrier Fee,Invoice Number,Invoice Date,Invoice Amount,Factored Date,Factored Amount,Empty From,Last Stop".Split(',').ToList();
                 // The widths pair by index with visColsFillWeight below, so both lists must keep
-                // the same order and length (22 each). With w = 70, LoadDate gets 85, LoadBroker
+                // the same order and length (22 each). With baseWidth = 70, LoadDate gets 85, LoadBroker
                 // 160, Stop1 150, and the rest 70 unless listed otherwise.
-                List<int> loadColFillWeight = new List<int> { (w + 15), w, w, w, (w + 90), w, (w + 30), (w + 80), (w + 80), w, w, w, w, w, w, w, w, w, w, w, w, w };
+                List<int> loadColFillWeight = new List<int> { (baseWidth + 15), baseWidth, baseWidth, baseWidth, (baseWidth + 90), baseWidth, (baseWidth + 30), (baseWidth + 80), (baseWidth + 80), baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth, baseWidth };
                 List<string> visColsFillWeight = "LoadDate,LoadTime,LoadDriver1,LoadTruck,LoadBroker,LoadAmount,LoadNumber,Stop1,LoadLastStop,LoadLastStopDate,LoadLastStopTime,LoadLumper,LoadDetention,LoadTONU,LoadInvoiceDate,LoadInvoiceNumber,LoadInvoiceAmount,LoadFactoredAmount,LoadFactoredDate,LoadTrailer,LoadDispatcher,LoadDispatchFee".Split(',').ToList();
                 List<string> colsForDollars = "LoadAmount,LoadLumper,LoadDetention,LoadTONU,LoadOther1,LoadDispatchFee,LoadDispatchPercent,LoadInvoiceAmount,LoadFactoredAmount".Split(',').ToList();
 
