@@ -41,17 +41,17 @@ namespace ELNEBEX
             {
                 // Each Dept is looked up separately so a missing row for one department shows
                 // "$0.00 (0)" instead of shifting the others; only the first matching row is read.
-                List<DataRow> dr1 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Invoice").ToList();
-                List<DataRow> dr2 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Factor").ToList();
-                List<DataRow> dr3 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Direct").ToList();
-                List<DataRow> dr4 = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "BOL").ToList();
+                List<DataRow> invoiceRows = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Invoice").ToList();
+                List<DataRow> factorRows = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Factor").ToList();
+                List<DataRow> directBillRows = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "Direct").ToList();
+                List<DataRow> missingBolRows = dtAll.AsEnumerable().Where(dr => dr["Dept"].ToString() == "BOL").ToList();
                 // Amounts are formatted with "$ #,##0.00", so 1575 becomes "$ 1,575.00"; the count
                 // of loads follows in parentheses.
-                message = $"Ready To Invoice: {(dr1.Count > 0 ? double.Parse(dr1[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr1[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    Ready To Factor: {(dr2.Count > 0 ? double.Parse(dr2[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr2[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    \nReady For Direct Bill: {(dr3.Count > 0 ? double.Parse(dr3[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr3[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    Missing BOL: {(dr4.Count > 0 ? double.Parse(dr4[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr4[0]["Load_Count"].ToString()})" : "$0.00 (0)")}";
-                listHolder.Add($"Ready To Invoice: {(dr1.Count > 0 ? double.Parse(dr1[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr1[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
-                listHolder.Add($"Ready To Factor: {(dr2.Count > 0 ? double.Parse(dr2[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr2[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
-                listHolder.Add($"Ready For Direct Bill: {(dr3.Count > 0 ? double.Parse(dr3[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr3[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
-                listHolder.Add($"Missing BOL: {(dr4.Count > 0 ? double.Parse(dr4[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({dr4[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
+                message = $"Ready To Invoice: {(invoiceRows.Count > 0 ? double.Parse(invoiceRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({invoiceRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    Ready To Factor: {(factorRows.Count > 0 ? double.Parse(factorRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({factorRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    \nReady For Direct Bill: {(directBillRows.Count > 0 ? double.Parse(directBillRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({directBillRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}    Missing BOL: {(missingBolRows.Count > 0 ? double.Parse(missingBolRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({missingBolRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}";
+                listHolder.Add($"Ready To Invoice: {(invoiceRows.Count > 0 ? double.Parse(invoiceRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({invoiceRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
+                listHolder.Add($"Ready To Factor: {(factorRows.Count > 0 ? double.Parse(factorRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({factorRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
+                listHolder.Add($"Ready For Direct Bill: {(directBillRows.Count > 0 ? double.Parse(directBillRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({directBillRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
+                listHolder.Add($"Missing BOL: {(missingBolRows.Count > 0 ? double.Parse(missingBolRows[0]["Load_Amount"].ToString()).ToString("$ #,##0.00") + $" ({missingBolRows[0]["Load_Count"].ToString()})" : "$0.00 (0)")}");
             }
             else
             {
@@ -110,18 +110,18 @@ namespace ELNEBEX
 
         public static (string BrokerName, string Line123) validate_broker(string broker_to_query, bool openDialogForm = false)
         {
-            string m = ""; string brstate = "";
+            string m = ""; string brokerName = "";
             // Only runs when the current lookup targets the BrName field; otherwise both parts of
             // the result are empty strings.
             if (id_number.fieldNameSought != "BrName")
             {
-                return (brstate, m);
+                return (brokerName, m);
             }
-            brstate = broker_to_query;
+            brokerName = broker_to_query;
             // The broker name is stored before the search and may be replaced by the setup form,
             // so it is read back from Helper.current_broker_name afterwards.
-            Helper.current_broker_name = brstate;
-            brstate = id_directory.searchResultsValue(Helper.id_number, out m).ToUpper();
+            Helper.current_broker_name = brokerName;
+            brokerName = id_directory.searchResultsValue(Helper.id_number, out m).ToUpper();
             // The setup form opens when it is forced, or when the search gave no message while a
             // broker name is present.
             if (openDialogForm || (string.IsNullOrWhiteSpace(m) && !string.IsNullOrWhiteSpace(Helper.current_broker_name)))
@@ -133,12 +133,12 @@ namespace ELNEBEX
                     frmSetupBrokers brokerSetupForm = new frmSetupBrokers() { TopMost = true, };
                     brokerSetupForm.ShowDialog();
                 }
-                brstate = Helper.current_broker_name;
+                brokerName = Helper.current_broker_name;
                 // A null stored address becomes an empty string so callers always get a string
                 // back.
                 m = Helper.current_broker_address ?? "";
             }
-            return (brstate, m);
+            return (brokerName, m);
         }
 
         //-----------------------------------------------------------------------------------------------------
@@ -238,21 +238,21 @@ namespace ELNEBEX
         public static (DateTime dateTime, string ampm, string military, bool is_valid_time, string error_message, string datetime_ampm, string datetime_military) getTimes(string value)
         {
             value = value?.Trim() ?? "";
-            string v = value?.Trim() ?? "";
+            string timeText = value?.Trim() ?? "";
             // Removes a, p and m so a bare number can be checked, e.g. "930p" becomes "930".
-            string v2 = value.Trim().ToLower().Replace("p", "").Replace("a", "").Replace("m", "").Trim();
+            string digitsOnly = value.Trim().ToLower().Replace("p", "").Replace("a", "").Replace("m", "").Trim();
             // Digits only, with at most four of them: 1 or 2 digits mean hours ("9" becomes
             // "9:00"), and 3 or 4 digits take the last two as minutes ("930" becomes "9:30",
             // "1415" becomes "14:15").
-            if (v2.All(char.IsDigit) && v2.Trim().Length < 5)
+            if (digitsOnly.All(char.IsDigit) && digitsOnly.Trim().Length < 5)
             {
-                int n = v2.Trim().Length;
-                if (n == 2 || n == 1)
+                int digitCount = digitsOnly.Trim().Length;
+                if (digitCount == 2 || digitCount == 1)
                 {
-                    v = $"{v2}:00";
+                    timeText = $"{digitsOnly}:00";
                 }
-                else if (n == 4 || n == 3)
-                    v = $"{v2.Substring(0, n - 2)}:{v2.Substring(n - 2)}";
+                else if (digitCount == 4 || digitCount == 3)
+                    timeText = $"{digitsOnly.Substring(0, digitCount - 2)}:{digitsOnly.Substring(digitCount - 2)}";
             }
             else
             if (value.Trim().Contains(".") || value.Trim().Contains("-"))
@@ -260,24 +260,24 @@ namespace ELNEBEX
                 // Dots or dashes in short inputs act as separators, so "9.30" becomes "9:30";
                 // inputs of 8 characters or more are left alone.
                 if (value.Trim().Length < 8)
-                    v = value.Replace(".", ":").Replace("-", ":");
+                    timeText = value.Replace(".", ":").Replace("-", ":");
             }
             // A trailing a or p gets an m added, e.g. "930p" becomes "9:30pm".
             if (value.Trim().ToLower().EndsWith("p") || value.Trim().ToLower().EndsWith("a"))
             {
                 string am_pm = value.Trim().ToLower().Substring(value.Trim().ToLower().Length - 1);
-                v = (v.EndsWith("p") || v.EndsWith("a")) ? v + "m" : v + $"{am_pm}m";
+                timeText = (timeText.EndsWith("p") || timeText.EndsWith("a")) ? timeText + "m" : timeText + $"{am_pm}m";
             }
             // A trailing am or pm lost by the rewriting above is put back onto the time text.
             if (value.Trim().ToLower().EndsWith("pm") || value.Trim().ToLower().EndsWith("am"))
             {
-                if (!v.ToLower().EndsWith("m"))
-                    v += value.Trim().ToLower().Substring(value.Trim().ToLower().Length - 2);
+                if (!timeText.ToLower().EndsWith("m"))
+                    timeText += value.Trim().ToLower().Substring(value.Trim().ToLower().Length - 2);
             }
 
             //----
             DateTime dt;
-            dt = DateTime.TryParse(v, out dt) ? dt : new DateTime();
+            dt = DateTime.TryParse(timeText, out dt) ? dt : new DateTime();
             if (dt < new DateTime(1900, 01, 01))
             {
                 // Falls back to only the part of the original input matching time_regex.
@@ -320,7 +320,7 @@ namespace ELNEBEX
             {
                 get_zip_code_data_all();
             }
-            DataTable main_dtFolder = Helper.master_ZipCodeAndCities;
+            DataTable zipTable = Helper.master_ZipCodeAndCities;
             string[] entered_address_arr = entered_address.Replace("  ", " ").Replace(",", " ").Replace("  ", " ").Split(' ');
             MatchCollection matchColl = Regex.Matches(entered_address, @"([\d]{5}$|[\d]{5})+");
             DataRow[] dr;
@@ -335,7 +335,7 @@ namespace ELNEBEX
 if (matchColl.Count > 0)
             {
                 // Uses only the first five-digit group found as the zip code.
-                dr = main_dtFolder.Select($"Zip_Code = '{matchColl[0].Value}'");
+                dr = zipTable.Select($"Zip_Code = '{matchColl[0].Value}'");
                 if (dr.Count() > 0)
                 {
                     // When several places share the zip, the first word narrows them by city if it
@@ -343,7 +343,7 @@ if (matchColl.Count > 0)
                     if (dr.Count() > 1 && entered_address_arr.Length > 1)
                     {
                         string cityProbe = entered_address_arr[0].Replace("'", "''");
-                        DataRow[] dr2 = main_dtFolder.Select($"Zip_Code = '{matchColl[0].Value}' AND City LIKE '{cityProbe}%'");
+                        DataRow[] dr2 = zipTable.Select($"Zip_Code = '{matchColl[0].Value}' AND City LIKE '{cityProbe}%'");
                         if (dr2.Count() > 0)
                         {
                             dr = dr2;
@@ -369,7 +369,7 @@ if (matchColl.Count > 0)
                 string state_or_province = entered_address_arr.Length == 3 ? entered_address_arr[entered_address_arr.Length - 2].Trim().Replace("'", "''") : "";
                 string state_or_province_full = entered_address_arr[entered_address_arr.Length - 1].Trim().Replace("'", "''");
                 string city = (entered_address_arr.Length == 3 ? entered_address_arr[entered_address_arr.Length - entered_address_arr.Length].Trim() : entered_address_arr[entered_address_arr.Length - 2].Trim()).Replace("'", "''");
-                dr = main_dtFolder.Select($"City LIKE '{city}%' {(state_or_province == "" ? "" : $"AND City LIKE '%{state_or_province}%'")} AND (State = '{state_or_province_full}' OR State_Full = '{state_or_province_full}')");
+                dr = zipTable.Select($"City LIKE '{city}%' {(state_or_province == "" ? "" : $"AND City LIKE '%{state_or_province}%'")} AND (State = '{state_or_province_full}' OR State_Full = '{state_or_province_full}')");
                 if (dr.Count() > 0)
                 {
                     for (int i = 0; i < dr.Count(); i++)
