@@ -74,11 +74,11 @@ namespace ELNEBEX
             DataSet fuelCardDataSet = new DataSet();
             fuelCardDataSet.Tables.Add(fuelCardTable);
 
-            DataView dataViewLoadSearch = new DataView(fuelCardTable);
+            DataView fuelCardView = new DataView(fuelCardTable);
 
             // Two cards can produce the same match text, and both must still be offered.
             autoCompleteLoad.EnableDuplicateValues = true;
-            autoCompleteLoad.DataSource = dataViewLoadSearch;
+            autoCompleteLoad.DataSource = fuelCardView;
             autoCompleteLoad.SetAutoComplete(FuelCardTextBox, AutoCompleteModes.MultiSuggestExtended);
             autoCompleteLoad.RefreshColumns();
             // Keeps suggestions in grid row order rather than sorted.
