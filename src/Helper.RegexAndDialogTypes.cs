@@ -20,7 +20,7 @@ namespace ELNEBEX
             /// </summary>
             public static GET_REGEX Get(string whichRegex = "")
             {
-                var ret = new GET_REGEX();
+                var patterns = new GET_REGEX();
 
                 var MASTER_LIST = DataAccess.DapperAccess.getDataSimpleMySQL<GET_REGEX, dynamic>("SELECT RegExID,RegExTitle,RegExValue FROM tblRegEx", new { }, "");
 
@@ -44,28 +44,28 @@ namespace ELNEBEX
 
                 // The date and time patterns are stored untrimmed, while the combined pattern uses
                 // trimmed copies.
-                ret.DATE_REGEX = DATE_REG_ALL;
-                ret.DATETIME_REGEX = DATETIME_REG_ALL;
-                ret.TIME_REGEX = (TIME_REG_ALL);
-                ret.ADDRESS_CITY_STATE_ZIP_REGEX = ADDRESS_CITY_STATE_ZIP_REG;
-                ret.CITY_STATE_ZIP_REGEX = CITY_STATE_ZIP_REG;
-                ret.CITY_STATE_REGEX = CITY_STATE_REG;
+                patterns.DATE_REGEX = DATE_REG_ALL;
+                patterns.DATETIME_REGEX = DATETIME_REG_ALL;
+                patterns.TIME_REGEX = (TIME_REG_ALL);
+                patterns.ADDRESS_CITY_STATE_ZIP_REGEX = ADDRESS_CITY_STATE_ZIP_REG;
+                patterns.CITY_STATE_ZIP_REGEX = CITY_STATE_ZIP_REG;
+                patterns.CITY_STATE_REGEX = CITY_STATE_REG;
 
                 // Unlike Date and Time, a missing title here just leaves the property null.
-                ret.MC_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "MC").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.DOT_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "DOT").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.VIN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "VIN").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.EIN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "EIN").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.SSN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "SSN").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.AMOUNT_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "DollarAmount").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.PHONE_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "Phone").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.COMPANY_NAME_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "CompanyName").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.LOAD_NUMBER_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "LoadNumber").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.EMAIL_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "Email").Select(a => a.RegExValue).FirstOrDefault(); ;
-                ret.WEBSITE_OR_DOMAIN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "WebSiteOrDomain").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.MC_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "MC").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.DOT_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "DOT").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.VIN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "VIN").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.EIN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "EIN").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.SSN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "SSN").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.AMOUNT_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "DollarAmount").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.PHONE_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "Phone").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.COMPANY_NAME_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "CompanyName").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.LOAD_NUMBER_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "LoadNumber").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.EMAIL_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "Email").Select(a => a.RegExValue).FirstOrDefault(); ;
+                patterns.WEBSITE_OR_DOMAIN_REGEX = MASTER_LIST.Where(a => a.RegExTitle == "WebSiteOrDomain").Select(a => a.RegExValue).FirstOrDefault(); ;
 
 
-                return ret;
+                return patterns;
                 
             }
         }
