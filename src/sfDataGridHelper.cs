@@ -53,15 +53,15 @@ namespace ELNEBEX
                         bool widthDeducted = false;
 
                         totalWidthDeducted = 0;
-                        int columnsCount = 0;
+                        int totalWeight = 0;
                         // Sum of the weights of the columns still being sized. Only columns
                         // listed in columnNames1 are in the list.
-                        remainingColumnsList.ForEach(col => { columnsCount+= columnWidths1[ columnNames1.IndexOf(col.MappingName) ]; } );
+                        remainingColumnsList.ForEach(col => { totalWeight+= columnWidths1[ columnNames1.IndexOf(col.MappingName) ]; } );
                         
                         //keep in mind , this applies to remaining columns , 
                         // NOT THE ENTIRE LIST OF COLUMNS
                         // so remaining columns must first be filtered
-                        double idealColumnWidthDistribution = Math.Floor(currentRemainingColumnWidth / columnsCount);
+                        double idealColumnWidthDistribution = Math.Floor(currentRemainingColumnWidth / totalWeight);
 
                         // Columns are sized one at a time, always taking the head of the list, so
                         // each pass divides the width that is still left.
@@ -152,15 +152,15 @@ namespace ELNEBEX
                  // mixes group headers with records, not into View.Records.
                  NodeEntry grpRow = sfDG.View.TopLevelGroup.DisplayElements[recordIndex];
                 if (!grpRow.IsRecords) { return cellValue; }
-                object rowDate = (grpRow as RecordEntry).Data;
+                object recordData = (grpRow as RecordEntry).Data;
 
                 try
                 {
                     // A null property value throws on ToString here and is caught, so null cells
                     // give "".
-                    if (rowDate.GetType().GetProperty(columnName) != null && rowDate.GetType().GetProperty(columnName).GetValue(rowDate, null).ToString() != null)
+                    if (recordData.GetType().GetProperty(columnName) != null && recordData.GetType().GetProperty(columnName).GetValue(recordData, null).ToString() != null)
                     {
-                        cellValue = rowDate.GetType().GetProperty(columnName)?.GetValue(rowDate, null)?.ToString();
+                        cellValue = recordData.GetType().GetProperty(columnName)?.GetValue(recordData, null)?.ToString();
                     }
                 }
                 catch { }
@@ -211,13 +211,13 @@ namespace ELNEBEX
                 if ( grpRow == null) { return cellValue; }
                 if (!grpRow.IsRecords) { return cellValue; }
 
-                object rowDate = (grpRow as RecordEntry).Data;
+                object recordData = (grpRow as RecordEntry).Data;
 
                 try
                 {
-                    if (rowDate.GetType().GetProperty(columnName) != null && rowDate.GetType().GetProperty(columnName).GetValue(rowDate, null).ToString() != null)
+                    if (recordData.GetType().GetProperty(columnName) != null && recordData.GetType().GetProperty(columnName).GetValue(recordData, null).ToString() != null)
                     {
-                        cellValue = rowDate.GetType().GetProperty(columnName)?.GetValue(rowDate, null)?.ToString();
+                        cellValue = recordData.GetType().GetProperty(columnName)?.GetValue(recordData, null)?.ToString();
                     }
                 }
                 catch
@@ -311,21 +311,21 @@ namespace ELNEBEX
 
 
 
-            object DataRow;
+            object record;
             if (sfDG.View.TopLevelGroup != null)
             {
                 NodeEntry grpRow = sfDG.View.TopLevelGroup.DisplayElements[recordIndex];
                 if (!grpRow.IsRecords) { return wasChanged; }
-                      DataRow = (grpRow as RecordEntry).Data;
+                      record = (grpRow as RecordEntry).Data;
 
             }
             else
             {
-                DataRow = sfDG.View.Records.GetItemAt(recordIndex);
+                record = sfDG.View.Records.GetItemAt(recordIndex);
             }
 
             // The value is always passed through ToString, so a null ModifiedValue throws here.
-            sfDG.View.GetPropertyAccessProvider().SetValue(DataRow, columnName, ModifiedValue.ToString());
+            sfDG.View.GetPropertyAccessProvider().SetValue(record, columnName, ModifiedValue.ToString());
 
             wasChanged = true;
 
