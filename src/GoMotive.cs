@@ -140,27 +140,27 @@ namespace ELNEBEX
                 var returnData_Users_Get = GA;
                 var returnData = GA?.users?.ToList();
 
-                var t = GA?.pagination?.total ?? 0;
-                var per = GA?.pagination?.per_page ?? 0;
+                var total = GA?.pagination?.total ?? 0;
+                var perPage = GA?.pagination?.per_page ?? 0;
                 // The page count is total divided by per_page, rounded up. For example, 250 total
                 // at 100 per page gives 2 with a remainder, so 3 pages. Page 1 is already in hand,
                 // so the loop fetches pages 2 and 3. A missing or zero total or per_page leaves
                 // pages at 0, and only the first page is used.
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
                     // This writes into the caller's query object, which is left set to the last
                     // page fetched.
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/users?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
                     try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.ToString().Replace(ev, evt)); } catch { GA = null; }
@@ -168,7 +168,7 @@ namespace ELNEBEX
                     {
                         returnData.AddRange(GA.users);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 // A null first page returns a fresh empty object, so this method never returns
                 // null.
@@ -327,21 +327,21 @@ namespace ELNEBEX
                 var returnData_Vehicles_Get = returnData;
                 var vehicles = returnData?.vehicles?.ToList();
 
-                var t = returnData?.pagination?.total ?? 0;
-                var per = returnData?.pagination?.per_page ?? 0;
+                var total = returnData?.pagination?.total ?? 0;
+                var perPage = returnData?.pagination?.per_page ?? 0;
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/vehicles?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
                     try { returnData = Newtonsoft.Json.JsonConvert.DeserializeObject<Vehicles_Get>(resString.Replace("break", "_break")); } catch { returnData = null; }
@@ -349,7 +349,7 @@ namespace ELNEBEX
                     {
                         vehicles.AddRange(returnData.vehicles);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 if (returnData_Vehicles_Get == null) { return (new Vehicles_Get()); }
                 returnData_Vehicles_Get.vehicles = vehicles?.ToArray();
@@ -476,28 +476,28 @@ namespace ELNEBEX
                 var returnData_VehicleLocation_Get = VLG;
                 var returnData = VLG?.vehicles?.ToList();
 
-                var t = VLG?.pagination?.total ?? 0;
-                var per = VLG?.pagination?.per_page ?? 0;
+                var total = VLG?.pagination?.total ?? 0;
+                var perPage = VLG?.pagination?.per_page ?? 0;
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/vehicle_locations?" + qry.queryString, qry.API_Key, "", "", "").Result;
                     try { VLG = Newtonsoft.Json.JsonConvert.DeserializeObject<VehicleLocation_Get>(resString.Replace(ev, evt)); } catch { VLG = null; }
                     if (VLG != null && VLG.vehicles != null)
                     {
                         returnData.AddRange(VLG.vehicles);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 if (returnData_VehicleLocation_Get == null) { return (new VehicleLocation_Get()); }
                 returnData_VehicleLocation_Get.vehicles = returnData?.ToArray();
@@ -613,28 +613,28 @@ namespace ELNEBEX
                 var returnData_DriverLocation_Get = DLG;
                 var returnData = DLG?.users?.ToList();
 
-                var t = DLG?.pagination?.total ?? 0;
-                var per = DLG?.pagination?.per_page ?? 0;
+                var total = DLG?.pagination?.total ?? 0;
+                var perPage = DLG?.pagination?.per_page ?? 0;
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/driver_locations?" + qry.queryString, qry.API_Key, "", "", "").Result;
                     try { DLG = Newtonsoft.Json.JsonConvert.DeserializeObject<DriverLocation_Get>(resString.Replace(ev, evt)); } catch { DLG = null; }
                     if (DLG != null && DLG.users != null)
                     {
                         returnData.AddRange(DLG.users);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 if (returnData_DriverLocation_Get == null) { return (new DriverLocation_Get()); }
                 returnData_DriverLocation_Get.users = returnData?.ToArray();
@@ -773,21 +773,21 @@ namespace ELNEBEX
                 var returnData_get_Driving_Periods = returnData;
                 var drvPeriods = returnData?.driving_periods?.ToList();
 
-                var t = returnData?.pagination?.total ?? 0;
-                var per = returnData?.pagination?.per_page ?? 0;
+                var total = returnData?.pagination?.total ?? 0;
+                var perPage = returnData?.pagination?.per_page ?? 0;
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/driving_periods?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
                     try { returnData = Newtonsoft.Json.JsonConvert.DeserializeObject<get_Driving_Periods>(resString.Replace("break", "_break")); } catch { returnData = null; }
@@ -795,7 +795,7 @@ namespace ELNEBEX
                     {
                         drvPeriods.AddRange(returnData.driving_periods);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 if (returnData_get_Driving_Periods == null) { return (new get_Driving_Periods()); }
                 returnData_get_Driving_Periods.driving_periods = drvPeriods?.ToArray();
@@ -978,21 +978,21 @@ namespace ELNEBEX
                 var returnData_available_times = GA;
                 var returnData = GA?.users?.ToList();
 
-                var t = GA?.pagination?.total ?? 0;
-                var per = GA?.pagination?.per_page ?? 0;
+                var total = GA?.pagination?.total ?? 0;
+                var perPage = GA?.pagination?.per_page ?? 0;
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/available_time?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
                     try
@@ -1014,7 +1014,7 @@ namespace ELNEBEX
                     {
                         returnData.AddRange(GA.users);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 if (returnData_available_times == null) { return (new available_times()); }
                 returnData_available_times.users = returnData?.ToArray();
@@ -1184,24 +1184,24 @@ namespace ELNEBEX
                 var returnData_Users_Get = GA;
                 var returnData = GA?.logs?.ToList();
 
-                var t = GA?.pagination?.total ?? 0;
-                var per = GA?.pagination?.per_page ?? 0;
+                var total = GA?.pagination?.total ?? 0;
+                var perPage = GA?.pagination?.per_page ?? 0;
                 // Here the null check comes before paging, so returnData is null only when the
                 // first page has no logs array.
                 if (returnData_Users_Get == null) { return (new LogBooks_Get()); }
                 var pages = 0;
-                if (t != 0 && per != 0)
+                if (total != 0 && perPage != 0)
                 {
-                    pages = t / per;
-                    if (t % per != 0)
+                    pages = total / perPage;
+                    if (total % perPage != 0)
                     {
                         pages += 1;
                     }
                 }
-                var x = 2;
-                while (x <= pages)
+                var pageNo = 2;
+                while (pageNo <= pages)
                 {
-                    qry.page_no = x.ToString();
+                    qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/logs?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
                     try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<LogBooks_Get>(resString.Replace(ev, evt)); } catch { GA = null; }
@@ -1209,7 +1209,7 @@ namespace ELNEBEX
                     {
                         returnData.AddRange(GA.logs);
                     }
-                    x += 1;
+                    pageNo += 1;
                 }
                 returnData_Users_Get.logs = returnData?.ToArray();
                 if (returnData_Users_Get.pagination != null)
