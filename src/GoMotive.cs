@@ -283,8 +283,7 @@ namespace ELNEBEX
                     // "driver_ids=".
                     if (!string.IsNullOrWhiteSpace(driver_ids))
                     {
-                        var dr = driver_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "driver_ids=" + a.Trim()));
+                        qp.AddRange(driver_ids.Split(',').Select(a => "driver_ids=" + a.Trim()));
                     }
                     if (!string.IsNullOrWhiteSpace(fuel_type))
                     {
@@ -442,8 +441,7 @@ namespace ELNEBEX
                     List<string> qp = new List<string>();
                     if (!string.IsNullOrWhiteSpace(vehicle_ids))
                     {
-                        var dr = vehicle_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "vehicle_ids=" + a.Trim()));
+                        qp.AddRange(vehicle_ids.Split(',').Select(a => "vehicle_ids=" + a.Trim()));
                     }
                     if (!string.IsNullOrWhiteSpace(vehicle_status))
                     {
@@ -583,8 +581,7 @@ namespace ELNEBEX
                     List<string> qp = new List<string>();
                     if (!string.IsNullOrWhiteSpace(driver_ids))
                     {
-                        var dr = driver_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "driver_ids=" + a.Trim()));
+                        qp.AddRange(driver_ids.Split(',').Select(a => "driver_ids=" + a.Trim()));
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
@@ -721,13 +718,11 @@ namespace ELNEBEX
                     List<string> qp = new List<string>();
                     if (!string.IsNullOrWhiteSpace(driver_ids))
                     {
-                        var dr = driver_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "driver_ids=" + a.Trim()));
+                        qp.AddRange(driver_ids.Split(',').Select(a => "driver_ids=" + a.Trim()));
                     }
                     if (!string.IsNullOrWhiteSpace(vehicle_ids))
                     {
-                        var dr = vehicle_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "vehicle_ids=" + a.Trim()));
+                        qp.AddRange(vehicle_ids.Split(',').Select(a => "vehicle_ids=" + a.Trim()));
                     }
                     if (!string.IsNullOrWhiteSpace(type))
                     {
@@ -936,8 +931,7 @@ namespace ELNEBEX
                     List<string> qp = new List<string>();
                     if (!string.IsNullOrWhiteSpace(driver_ids))
                     {
-                        var dr = driver_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "driver_ids=" + a.Trim()));
+                        qp.AddRange(driver_ids.Split(',').Select(a => "driver_ids=" + a.Trim()));
                     }
                     qp.Add("per_page=" + per_page);
                     qp.Add("page_no=" + page_no);
@@ -1134,8 +1128,7 @@ namespace ELNEBEX
                     List<string> qp = new List<string>();
                     if (!string.IsNullOrWhiteSpace(driver_ids))
                     {
-                        var dr = driver_ids.Split(',');
-                        qp.AddRange(dr.Select(a => "driver_ids=" + a.Trim()));
+                        qp.AddRange(driver_ids.Split(',').Select(a => "driver_ids=" + a.Trim()));
                     }
                     if (!string.IsNullOrWhiteSpace(status))
                     {
