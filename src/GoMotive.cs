@@ -132,7 +132,7 @@ namespace ELNEBEX
                 if (qry.API_Key.Length > 3)
                 {
                     // A body that fails to parse leaves GA as the empty instance created above.
-                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.ToString().Replace(ev, evt)); } catch { }
+                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.Replace(ev, evt)); } catch { }
                 }
 
                 // Keep the first-page object. GA is reassigned for each later page, and this
@@ -163,7 +163,7 @@ namespace ELNEBEX
                     qry.page_no = pageNo.ToString();
                     resString = get_ResponseHttp_KT("https://api.keeptruckin.com/v1/users?" + qry.queryString, qry.API_Key, "", "", "").Result;
 
-                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.ToString().Replace(ev, evt)); } catch { GA = null; }
+                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<Users_Get>(resString.Replace(ev, evt)); } catch { GA = null; }
                     if (GA != null && GA.users != null)
                     {
                         returnData.AddRange(GA.users);
@@ -468,7 +468,7 @@ namespace ELNEBEX
 
                 if (qry.API_Key.Length > 3)
                 {
-                    try { VLG = Newtonsoft.Json.JsonConvert.DeserializeObject<VehicleLocation_Get>(resString.ToString().Replace(ev, evt)); } catch { }
+                    try { VLG = Newtonsoft.Json.JsonConvert.DeserializeObject<VehicleLocation_Get>(resString.Replace(ev, evt)); } catch { }
                 }
 
                 var returnData_VehicleLocation_Get = VLG;
@@ -604,7 +604,7 @@ namespace ELNEBEX
 
                 if (qry.API_Key.Length > 3)
                 {
-                    try { DLG = Newtonsoft.Json.JsonConvert.DeserializeObject<DriverLocation_Get>(resString.ToString().Replace(ev, evt)); } catch { }
+                    try { DLG = Newtonsoft.Json.JsonConvert.DeserializeObject<DriverLocation_Get>(resString.Replace(ev, evt)); } catch { }
                 }
 
                 var returnData_DriverLocation_Get = DLG;
@@ -1170,7 +1170,7 @@ namespace ELNEBEX
 
                 if (qry.API_Key.Length > 3)
                 {
-                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<LogBooks_Get>(resString.ToString().Replace(ev, evt)); } catch { }
+                    try { GA = Newtonsoft.Json.JsonConvert.DeserializeObject<LogBooks_Get>(resString.Replace(ev, evt)); } catch { }
                 }
 
                 // Keeps the first-page object, which receives the merged logs.
