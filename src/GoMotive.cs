@@ -1626,14 +1626,14 @@ namespace ELNEBEX
 
                             if (Drivr != null && Drivr?.user != null && Drivr?.user.id > 0)
                             {
-                                string doc = "";
+                                string driverMessage = "";
                                 
                                 // For example, a driver located 25 minutes ago is past the
                                 // 10-minute limit, so the disconnected text is built with 1500
                                 // seconds as the elapsed time.
                                 if (locAt < utcNow.AddMinutes(-(mins_))) 
                                 {
-                                    doc = $"Driver {thisDrivr.id} {thisDrivr.first_name + " " + thisDrivr.last_name} has not been detected in the last " + format.get_duration_from_seconds_2((int)(utcNow).Subtract(locAt).TotalSeconds, true) +
+                                    driverMessage = $"Driver {thisDrivr.id} {thisDrivr.first_name + " " + thisDrivr.last_name} has not been detected in the last " + format.get_duration_from_seconds_2((int)(utcNow).Subtract(locAt).TotalSeconds, true) +
                                    $"\n   Email: {thisDrivr.email}" +
                                    $"\n   Number: {thisDrivr.driver_company_id}" +
                                    $"\n   Duty Status:  {Drivr?.user?.duty_status}" +
@@ -1645,7 +1645,7 @@ namespace ELNEBEX
                                 }
                                 else
                                 {
-                                    doc = $"CONNECTED: Driver {thisDrivr.id} {thisDrivr.first_name + " " + thisDrivr.last_name}" +
+                                    driverMessage = $"CONNECTED: Driver {thisDrivr.id} {thisDrivr.first_name + " " + thisDrivr.last_name}" +
                                    $"\n   Email: {thisDrivr.email}" +
                                    $"\n   Number: {thisDrivr.driver_company_id}" +
                                    $"\n   Duty Status:  {Drivr?.user?.duty_status}" +
@@ -1654,7 +1654,7 @@ namespace ELNEBEX
                                    $"\n   HOS: Shift: {format.get_duration_from_seconds_2((Drivr?.user?.available_time?.shift).Value, true)}" +
                                    $"\n   HOS: Cycle: {format.get_duration_from_seconds_2((Drivr?.user?.available_time?.cycle).Value, true)}";
                                 }
-                                messages.Add(doc);
+                                messages.Add(driverMessage);
                                 // The driver's current vehicle id is compared as text with the
                                 // vehicle-location ids. No vehicle means no match, and the truck
                                 // fields then fall back to "Not Found" or empty.
@@ -1711,52 +1711,52 @@ namespace ELNEBEX
                     AnalyzeLogBook analyzeLogBook = new AnalyzeLogBook();
                     foreach (var lg in logBooks.logs)
                     {
-                        var fl = lg.log;
-                        if (fl != null)
+                        var dailyLog = lg.log;
+                        if (dailyLog != null)
                         {
                             analyzeLogBook = new AnalyzeLogBook
                             {
-                                LOG = fl
+                                LOG = dailyLog
                             };
                             // HasDriver needs a driver object with a first name. HasCoDriver needs
                             // at least one co-driver entry with a first name.
-                            analyzeLogBook.HasDriver = fl.driver != null && !string.IsNullOrWhiteSpace(fl.driver.first_name);
-                            analyzeLogBook.HasCoDriver = (fl.co_drivers != null && fl.co_drivers.Where(a => !string.IsNullOrWhiteSpace(a.co_driver?.first_name)).Count() > 0);
+                            analyzeLogBook.HasDriver = dailyLog.driver != null && !string.IsNullOrWhiteSpace(dailyLog.driver.first_name);
+                            analyzeLogBook.HasCoDriver = (dailyLog.co_drivers != null && dailyLog.co_drivers.Where(a => !string.IsNullOrWhiteSpace(a.co_driver?.first_name)).Count() > 0);
                             // Only vehicles whose id is above 1000 count. An entry with a null
                             // vehicle is skipped.
-                            analyzeLogBook.HasTruck = (fl.vehicles != null && fl.vehicles.Where(a => a.vehicle?.id > 1000).Count() > 0);
-                            analyzeLogBook.HasTrailer = !string.IsNullOrWhiteSpace(fl.trailer_numbers);
-                            analyzeLogBook.HasOrigin = !string.IsNullOrWhiteSpace(fl.origin);
-                            analyzeLogBook.HasDestination = !string.IsNullOrWhiteSpace(fl.destination);
-                            analyzeLogBook.HasShipNumber = !string.IsNullOrWhiteSpace(fl.shipping_docs);
+                            analyzeLogBook.HasTruck = (dailyLog.vehicles != null && dailyLog.vehicles.Where(a => a.vehicle?.id > 1000).Count() > 0);
+                            analyzeLogBook.HasTrailer = !string.IsNullOrWhiteSpace(dailyLog.trailer_numbers);
+                            analyzeLogBook.HasOrigin = !string.IsNullOrWhiteSpace(dailyLog.origin);
+                            analyzeLogBook.HasDestination = !string.IsNullOrWhiteSpace(dailyLog.destination);
+                            analyzeLogBook.HasShipNumber = !string.IsNullOrWhiteSpace(dailyLog.shipping_docs);
                             // This is an integer comparison, so it is the same as driving_duration
                             // being 28800 or more.
-                            analyzeLogBook.IsBreakNeeded = fl.driving_duration > 28799;
+                            analyzeLogBook.IsBreakNeeded = dailyLog.driving_duration > 28799;
                             analyzeLogBook.WasBreakTaken = false;
                             // A total that does not parse counts as 0 miles, which also makes
                             // IsPreTripInspectionRequired false.
-                            analyzeLogBook.MilesToday = double.TryParse(fl.total_miles, out var ml) ? ml : 0;
-                            analyzeLogBook.HasHOSViolations = fl.hos_violations != null && fl.hos_violations.Count() > 0;
-                            analyzeLogBook.HasFormAndMannerViolations = fl.form_and_manner_errors != null && fl.form_and_manner_errors.Count() > 0;
-                            analyzeLogBook.HasSignature = !string.IsNullOrWhiteSpace(fl.driver_signature_url);
+                            analyzeLogBook.MilesToday = double.TryParse(dailyLog.total_miles, out var ml) ? ml : 0;
+                            analyzeLogBook.HasHOSViolations = dailyLog.hos_violations != null && dailyLog.hos_violations.Count() > 0;
+                            analyzeLogBook.HasFormAndMannerViolations = dailyLog.form_and_manner_errors != null && dailyLog.form_and_manner_errors.Count() > 0;
+                            analyzeLogBook.HasSignature = !string.IsNullOrWhiteSpace(dailyLog.driver_signature_url);
 
                             // Driver, co-driver and truck labels are upper-cased and prefixed with
                             // "#". Co-drivers and trucks are listed one per line.
-                            var driver = ("#" + fl.driver_company_id + " " + fl.driver_first_name + " " + fl.driver_last_name).ToUpper();
-                            string codrivers = string.Join("\n", (fl.co_drivers ?? new Co_Drivers[0]).Where(coDriv => coDriv != null)
+                            var driver = ("#" + dailyLog.driver_company_id + " " + dailyLog.driver_first_name + " " + dailyLog.driver_last_name).ToUpper();
+                            string codrivers = string.Join("\n", (dailyLog.co_drivers ?? new Co_Drivers[0]).Where(coDriv => coDriv != null)
                                 .Select(coDriv => ("#" + coDriv.co_driver?.driver_company_id + " " + coDriv.co_driver?.first_name + " " + coDriv.co_driver?.last_name).ToUpper()).ToList());
-                            string trucks_ = string.Join("\n", (fl.vehicles ?? new Vehicle1[0]).Where(coTruck => coTruck != null)
+                            string trucks_ = string.Join("\n", (dailyLog.vehicles ?? new Vehicle1[0]).Where(coTruck => coTruck != null)
                                 .Select(coTruck => ("#" + coTruck.vehicle?.number + " VIN# " + coTruck.vehicle?.vin + " " + coTruck.vehicle?.year + " " + coTruck.vehicle?.make + " " + coTruck.vehicle?.model).ToUpper()).ToList());
                             // Everything from here on, including all note and address messages, is
                             // filled only when the log has an events array. Without one, only the
                             // flags set above are filled.
-                            if (fl.events != null)
+                            if (dailyLog.events != null)
                             {
-                                var evnts = fl.events.Where(a => !string.IsNullOrWhiteSpace(a.eventt?.notes)).Select(a => a.eventt?.notes).ToList();
+                                var evnts = dailyLog.events.Where(a => !string.IsNullOrWhiteSpace(a.eventt?.notes)).Select(a => a.eventt?.notes).ToList();
                                 // Times that do not parse become DateTime.MinValue. An event with
                                 // no end time, such as one still in progress, gets zero, as does
                                 // an event with neither time.
-                                var eventsList = fl.events.Select(nt => new { nt, start_time = DateTime.TryParse(nt?.eventt?.start_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, end_time = DateTime.TryParse(a.nt?.eventt?.end_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, durationInMinutes_ = a.end_time == DateTime.MinValue ? 0 : a.end_time.Subtract(a.a.start_time).TotalMinutes })
+                                var eventsList = dailyLog.events.Select(nt => new { nt, start_time = DateTime.TryParse(nt?.eventt?.start_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, end_time = DateTime.TryParse(a.nt?.eventt?.end_time, out var tip) ? tip : DateTime.MinValue }).Select(a => new { a, durationInMinutes_ = a.end_time == DateTime.MinValue ? 0 : a.end_time.Subtract(a.a.start_time).TotalMinutes })
                                     .Select(a => new AnalyzeLogBook.LogBookEvent
                                     {
                                         logBookID = lg.log?.id ?? 0,
@@ -1814,7 +1814,7 @@ namespace ELNEBEX
                                 // Raised only when IsBreakNeeded is set. A short break on a log
                                 // with less driving leaves this empty.
                                 analyzeLogBook.BreakTimeMessage = breakTimes < 30 && analyzeLogBook.IsBreakNeeded ? $"Break should be at least 30 minutes long ({breakTimes:0:00} minutes on the log)" : "";
-                                analyzeLogBook.GeneralMessage = $"\nDATE: {fl.date}\nDRIVER: {driver}\nCo-DRIVERS: {codrivers}\nTRUCKS: {trucks_}\n";
+                                analyzeLogBook.GeneralMessage = $"\nDATE: {dailyLog.date}\nDRIVER: {driver}\nCo-DRIVERS: {codrivers}\nTRUCKS: {trucks_}\n";
                                 // Each missing item appends a line to GeneralMessage and also
                                 // fills its own message property. Items that are present leave
                                 // their property null.
