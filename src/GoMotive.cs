@@ -2495,8 +2495,8 @@ namespace ELNEBEX
                 public static List<Carrier> GetCarriers()
                 {
                     List<Carrier> carrs = new List<Carrier>();
-                    string url = Path.Combine(baseFolder, "Carriers.txt");
-                    carrs = JsonConvert.DeserializeObject<List<Carrier>>(File.ReadAllText(url));
+                    string carriersFile = Path.Combine(baseFolder, "Carriers.txt");
+                    carrs = JsonConvert.DeserializeObject<List<Carrier>>(File.ReadAllText(carriersFile));
                     return carrs;
                 }
             }
