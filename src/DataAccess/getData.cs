@@ -1437,10 +1437,10 @@ namespace ELNEBEX.DataAccess
             var sum = masterLoads.AsEnumerable().Sum(a => string.IsNullOrWhiteSpace(a["LoadAmount"].ToString()) ? 0 : Convert.ToDouble(a["LoadAmount"].ToString()));
             var count = masterLoads.Rows.Count;
 
-            var result2 = sum.ToString("$ #,##0.00") + " (" + count + ")";
+            var totalsText = sum.ToString("$ #,##0.00") + " (" + count + ")";
 
             Helper.getPendingStatements("");
-            return result2;
+            return totalsText;
         }
         public static DataSet updateKT_Location_CurrentReporting()
         {
@@ -1657,35 +1657,35 @@ namespace ELNEBEX.DataAccess
             #region BINDING DATA TO EXISTING DATATABLE
             foreach (DataRow currRow in driverAssigned_Returned.AsEnumerable())
             {
-                var driverNNumber = currRow["Driver"].ToString();
-                var dispatcherNNumber = currRow["Dispatcher"].ToString();
-                var filter = "drivNumber = '" + driverNNumber + "'";
-                var expr = dt3.Select(filter);
+                var driverNumber = currRow["Driver"].ToString();
+                var dispatcherNumber = currRow["Dispatcher"].ToString();
+                var filter = "drivNumber = '" + driverNumber + "'";
+                var statusRows = dt3.Select(filter);
 
-                var filter2 = "LoadDriver1 = '" + driverNNumber + "' AND LoadDispatcher = '" + dispatcherNNumber + "'";
-                var expr2 = driverLoads_Returned.Select(filter2);
+                var filter2 = "LoadDriver1 = '" + driverNumber + "' AND LoadDispatcher = '" + dispatcherNumber + "'";
+                var loadRows = driverLoads_Returned.Select(filter2);
 
-                var filter3 = "DriverNumber = '" + driverNNumber + "'";
-                var expr3 = driver_Returned.Select(filter3);
+                var filter3 = "DriverNumber = '" + driverNumber + "'";
+                var driverRows = driver_Returned.Select(filter3);
 
-                if (expr.Count() > 0)
+                if (statusRows.Count() > 0)
                 {
-                    currRow["Current_Duty_Status"] = expr[0]["drivDutyStatus"].ToString();
-                    currRow["Current_Location"] = expr[0]["userLocationDescription"].ToString();
-                    currRow["Remaining_Driving_Time"] = expr[0]["avail_Drive"].ToString();
-                    currRow["Remaining_Shift_Time"] = expr[0]["avail_Shift"].ToString();
-                    currRow["Remaining_Cycle_Time"] = expr[0]["avail_Cycle"].ToString();
+                    currRow["Current_Duty_Status"] = statusRows[0]["drivDutyStatus"].ToString();
+                    currRow["Current_Location"] = statusRows[0]["userLocationDescription"].ToString();
+                    currRow["Remaining_Driving_Time"] = statusRows[0]["avail_Drive"].ToString();
+                    currRow["Remaining_Shift_Time"] = statusRows[0]["avail_Shift"].ToString();
+                    currRow["Remaining_Cycle_Time"] = statusRows[0]["avail_Cycle"].ToString();
                 }
-                if (expr3.Count() > 0)
+                if (driverRows.Count() > 0)
                 {
-                    currRow["Driver_Name"] = expr3[0]["FullName"].ToString();
-                    currRow["Driver_Phone"] = expr3[0]["CellPhone"].ToString();
+                    currRow["Driver_Name"] = driverRows[0]["FullName"].ToString();
+                    currRow["Driver_Phone"] = driverRows[0]["CellPhone"].ToString();
                 }
-                if (expr2.Count() > 0)
+                if (loadRows.Count() > 0)
                 {
-                    currRow["Load_Amount"] = expr2[0]["Load_Amount"];
-                    currRow["Empty_Miles"] = expr2[0]["Empty_Miles"];
-                    currRow["Loaded_Miles"] = expr2[0]["Loaded_Miles"];
+                    currRow["Load_Amount"] = loadRows[0]["Load_Amount"];
+                    currRow["Empty_Miles"] = loadRows[0]["Empty_Miles"];
+                    currRow["Loaded_Miles"] = loadRows[0]["Loaded_Miles"];
                 }
             }
             #endregion
