@@ -1134,9 +1134,9 @@ namespace ELNEBEX.DataAccess
             string loadNumber = string.Join("','", loadNumberList.Select(n => MySqlHelper.EscapeString(n ?? "")).ToArray()); // 13162020_1
 
             string qry0 = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC2 + "' AND LoadNumber IN ('" + loadNumber + "')";
-            var selectSgl1 = "SELECT " + Helper.masterSelectLoad + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadNumber IN('" + loadNumber + "') ORDER BY LoadDate DESC,LoadTime DESC";
+            var selectSql1 = "SELECT " + Helper.masterSelectLoad + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadNumber IN('" + loadNumber + "') ORDER BY LoadDate DESC,LoadTime DESC";
             var loadDocs = "select * from tblTestDocs3 WHERE Doc_MC = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "CONCAT('" + _MC2 + "_',LoadNumber)") + ")";
-            string selectSgl2 = "SELECT Doc_ID,Doc_Name,Doc_Size,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,LoadNumber,OtherIDNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,Other1,Other2,Other3,DocKey,dateSubmitted,System_Time from tblTestDocs WHERE Doc_MC = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY Doc_Title DESC";
+            string selectSql2 = "SELECT Doc_ID,Doc_Name,Doc_Size,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,LoadNumber,OtherIDNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,Other1,Other2,Other3,DocKey,dateSubmitted,System_Time from tblTestDocs WHERE Doc_MC = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY Doc_Title DESC";
             string selectSql3 = "select AcceptPickUpDeliveryID,LoadNumber,DriverID,StopNumber,Activity,ActivityDateTime,MC_Number,entryKey,submittedBy from tblAcceptPickUpDelivery WHERE MC_Number = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY ActivityDateTime ASC";
             string selectSql4 = "select * from tblIncomeAdjustments WHERE MC_Number = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ")";
             string selectSql5 = "select * from tblNotes WHERE MC_Number = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY dateSubmitted DESC";
@@ -1144,7 +1144,7 @@ namespace ELNEBEX.DataAccess
 
             var stops = $"SELECT * FROM tblStops WHERE MC_Number = '{_MC2}' AND Load_Number IN('{loadNumber}')";
 
-            var sqlmultiple = selectSgl1 + ";" + selectSgl2 + ";" + selectSql3 + ";" + selectSql4 + ";" + selectSql5 + ";" + selectSql6 + ";" + stops; 
+            var sqlmultiple = selectSql1 + ";" + selectSql2 + ";" + selectSql3 + ";" + selectSql4 + ";" + selectSql5 + ";" + selectSql6 + ";" + stops; 
             var tableNames = "Loads,Docs,Accepts,Adjusts,Notes,IFTA,Stops".Split(',').ToList();
             using (IDbConnection conn = new MySqlConnection(ConnectionString))
             {
@@ -1155,9 +1155,9 @@ namespace ELNEBEX.DataAccess
                     {
                         conn.Open();
                     }
-                    model.Load_All = conn.Query<Load>(selectSgl1).ToList();
+                    model.Load_All = conn.Query<Load>(selectSql1).ToList();
                     model.Accepts_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Accepts>(selectSql3).ToList();
-                    model.Documents_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Documents>(selectSgl2).ToList();
+                    model.Documents_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Documents>(selectSql2).ToList();
                     model.Adjustments_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Adjustments>(selectSql4).ToList();
                     model.Notes_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Notes>(selectSql5).ToList();
                     model.IFTA_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.IFTA>(selectSql6).ToList();
@@ -1176,7 +1176,7 @@ namespace ELNEBEX.DataAccess
 
 
                 }
-                catch (Exception eq) { reportError(selectSgl1 + " MULTIPLE QRIES " + selectSgl2, eq.Message); errorConnecting(eq.Message); }
+                catch (Exception eq) { reportError(selectSql1 + " MULTIPLE QRIES " + selectSql2, eq.Message); errorConnecting(eq.Message); }
             }
 
             return model;
@@ -1194,7 +1194,7 @@ namespace ELNEBEX.DataAccess
             loadNumber = MySqlHelper.EscapeString(loadNumber ?? "");
 
             var qry0 = "select * from tblLoads1 WHERE LoadThisCo = '" + _MC2 + "' AND LoadNumber = '" + loadNumber + "'";
-            string selectSgl1 = "SELECT " + Helper.masterSelectLoad + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadNumber IN('" + loadNumber + "') ORDER BY LoadDate DESC,LoadTime DESC";
+            string selectSql1 = "SELECT " + Helper.masterSelectLoad + " FROM tblLoads1 WHERE LoadThisCo = '" + _MC + "' AND LoadNumber IN('" + loadNumber + "') ORDER BY LoadDate DESC,LoadTime DESC";
             var loadDocs = "select * from tblTestDocs3 WHERE Doc_MC = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "CONCAT('" + _MC2 + "_',LoadNumber)") + ")";
             loadDocs = "SELECT Doc_ID,Doc_Name,Doc_Size,IFNULL(Doc_Date,DATE_ADD(System_Time, INTERVAL -5 HOUR)) AS Doc_Date,LoadNumber,OtherIDNumber,Doc_Dept,Doc_MC,Doc_Title,submittedBy,Other1,Other2,Other3,DocKey,dateSubmitted,System_Time from tblTestDocs WHERE Doc_MC = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY Doc_Title DESC";
             string selectSql3 = "select AcceptPickUpDeliveryID,LoadNumber,DriverID,StopNumber,Activity,ActivityDateTime,MC_Number,entryKey,submittedBy from tblAcceptPickUpDelivery WHERE MC_Number = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY ActivityDateTime ASC";
@@ -1202,9 +1202,9 @@ namespace ELNEBEX.DataAccess
             string selectSql5 = "select * from tblNotes WHERE MC_Number = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY dateSubmitted DESC";
             string selectSql6 = "select *,IF(LOCATE('Empty',ifta_Key) > 0, 'Empty','Loaded') AS EmptyLoaded from tblIFTA WHERE MC_Number = '" + _MC2 + "' AND LoadNumber IN(" + qry0.Replace("*", "LoadNumber") + ") ORDER BY IF(LOCATE('Empty',ifta_Key) > 0, 'Empty','Loaded') ASC,State ASC";
 
-            var stops_only = $"SELECT * FROM tblStops WHERE MC_Number = '{_MC2}' AND Load_Number = '{loadNumber}'";
+            var stops = $"SELECT * FROM tblStops WHERE MC_Number = '{_MC2}' AND Load_Number = '{loadNumber}'";
 
-            var sqlmultiple = selectSgl1 + ";" + loadDocs + ";" + selectSql3 + ";" + selectSql4 + ";" + selectSql5 + ";" + selectSql6 + ";" + stops_only;
+            var sqlmultiple = selectSql1 + ";" + loadDocs + ";" + selectSql3 + ";" + selectSql4 + ";" + selectSql5 + ";" + selectSql6 + ";" + stops;
             var tableNames = "Loads,Docs,Accepts,Adjusts,Notes,IFTA,Stops".Split(',').ToList();
             using (IDbConnection conn = new MySqlConnection(ConnectionString))
             {
@@ -1215,28 +1215,28 @@ namespace ELNEBEX.DataAccess
                     {
                         conn.Open();
                     }
-                    model.Load_All = conn.Query<Load>(selectSgl1).ToList();
+                    model.Load_All = conn.Query<Load>(selectSql1).ToList();
                     model.Accepts_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Accepts>(selectSql3).ToList();
                     model.Documents_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Documents>(loadDocs).ToList();
                     model.Adjustments_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Adjustments>(selectSql4).ToList();
                     model.Notes_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.Notes>(selectSql5).ToList();
                     model.IFTA_All = conn.Query<ELNEBEX.BusinessLogic.Load_Data.IFTA>(selectSql6).ToList();
 
-                    var stops_only1 = conn.Query<ELNEBEX.BusinessLogic.read_documents.Stops>(stops_only).ToList();
+                    var stops_only = conn.Query<ELNEBEX.BusinessLogic.read_documents.Stops>(stops).ToList();
                     if (model != null)
                     {
                         if (model.Load_All != null)
                         {
                             if (model.Load_All.Count > 0)
                             {
-                                model.Load_All[0].stops_unlimited = stops_only1;
+                                model.Load_All[0].stops_unlimited = stops_only;
                             }
                         }
                     }
 
 
                 }
-                catch (Exception eq) { reportError(selectSgl1 + " MULTIPLE QRIES " + loadDocs, eq.Message); errorConnecting(eq.Message); }
+                catch (Exception eq) { reportError(selectSql1 + " MULTIPLE QRIES " + loadDocs, eq.Message); errorConnecting(eq.Message); }
             }
 
             return model;
