@@ -82,14 +82,14 @@ namespace ELNEBEX.DataAccess
                     .Select(mt => new
                     {
                         version_value = mt.Value,
-                        version_number = Version.TryParse(mt.Value, out var p) ? p : new Version()
+                        version_number = Version.TryParse(mt.Value, out var parsedVersion) ? parsedVersion : new Version()
                     }).ToList();
-            var double_ver = versions_list.OrderByDescending(a => a.version_number).Select(a => a).ToList();
-            if (double_ver.Count > 0)
+            var versionsNewestFirst = versions_list.OrderByDescending(a => a.version_number).Select(a => a).ToList();
+            if (versionsNewestFirst.Count > 0)
             {
-                full_file_name = files_in_ftp.Where(a => a.Contains(double_ver[0].version_value)
+                full_file_name = files_in_ftp.Where(a => a.Contains(versionsNewestFirst[0].version_value)
                         && a.StartsWith("ELNEBEX") && a.ToLower().Contains("delta.nupkg")).FirstOrDefault();
-                full_zip_name = files_in_ftp.Where(a => a.Contains(double_ver[0].version_value)
+                full_zip_name = files_in_ftp.Where(a => a.Contains(versionsNewestFirst[0].version_value)
                         && a.StartsWith("ELNEBEX") && a.ToLower().Contains("full.nupkg")).FirstOrDefault();
                 releases_name = files_in_ftp.Where(a => a.ToLower() == "releases").FirstOrDefault();
                 setup_exe = files_in_ftp.Where(a => a.ToLower() == "setup.exe").FirstOrDefault();
