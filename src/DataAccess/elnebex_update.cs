@@ -70,12 +70,12 @@ namespace ELNEBEX.DataAccess
 
         public static (string, string, string, string, string) get_updates(List<string> files_in_ftp)
         {
-            string full_file_name = "";
-            string full_zip_name = "";
+            string delta_package_name = "";
+            string full_package_name = "";
             string releases_name = "";
             string setup_exe = "";
             string setup_msi = "";
-            (string, string, string, string, string) return_val = (full_file_name, full_zip_name, releases_name, setup_exe, setup_msi);
+            (string, string, string, string, string) return_val = (delta_package_name, full_package_name, releases_name, setup_exe, setup_msi);
 
             var versions_list = Regex.Matches(string.Join(",", files_in_ftp.ToArray()), @"[0-9]{1,}\.[0-9]{1,}\.[0-9]{1,}")
                     .Cast<Match>()
@@ -87,14 +87,14 @@ namespace ELNEBEX.DataAccess
             var versionsNewestFirst = versions_list.OrderByDescending(a => a.version_number).Select(a => a).ToList();
             if (versionsNewestFirst.Count > 0)
             {
-                full_file_name = files_in_ftp.Where(a => a.Contains(versionsNewestFirst[0].version_value)
+                delta_package_name = files_in_ftp.Where(a => a.Contains(versionsNewestFirst[0].version_value)
                         && a.StartsWith("ELNEBEX") && a.ToLower().Contains("delta.nupkg")).FirstOrDefault();
-                full_zip_name = files_in_ftp.Where(a => a.Contains(versionsNewestFirst[0].version_value)
+                full_package_name = files_in_ftp.Where(a => a.Contains(versionsNewestFirst[0].version_value)
                         && a.StartsWith("ELNEBEX") && a.ToLower().Contains("full.nupkg")).FirstOrDefault();
                 releases_name = files_in_ftp.Where(a => a.ToLower() == "releases").FirstOrDefault();
                 setup_exe = files_in_ftp.Where(a => a.ToLower() == "setup.exe").FirstOrDefault();
                 setup_msi = files_in_ftp.Where(a => a.ToLower() == "setup.msi").FirstOrDefault();
-                return_val = (full_file_name, full_zip_name, releases_name, setup_exe, setup_msi);
+                return_val = (delta_package_name, full_package_name, releases_name, setup_exe, setup_msi);
             }
 
             return return_val;
