@@ -56,7 +56,7 @@ namespace ELNEBEX.DataAccess
                     {
                         if (s == null)
                             val_obj_n.Add(s);
-                        else if (string.IsNullOrEmpty(s.ToString()))
+                        else if (string.IsNullOrEmpty(s))
                             val_obj_n.Add(null);
                         else
                             val_obj_n.Add(s);
