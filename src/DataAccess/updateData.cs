@@ -22,7 +22,7 @@ namespace ELNEBEX.DataAccess
         public static long last_inserted_row = -10;
         public static long insertUpdateSQL(string fieldsCommaSeparated, string table_name, string tableKeyID_FieldName, List<object> inputValues)
         {
-            getUpdateInsertSQL sqll = new getUpdateInsertSQL()
+            getUpdateInsertSQL insertOrUpdate = new getUpdateInsertSQL()
             {
                 fieldsCommaSeparated = fieldsCommaSeparated,
                 table_name = table_name,
@@ -32,7 +32,7 @@ namespace ELNEBEX.DataAccess
 
             // Reading last_id_entered is what runs the query. Nothing is written until this getter
             // executes, and it runs only once per instance.
-            return sqll.last_id_entered;
+            return insertOrUpdate.last_id_entered;
         }
 
         /// <summary>
