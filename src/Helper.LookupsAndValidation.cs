@@ -229,7 +229,7 @@ namespace ELNEBEX
             {
                 // Retries with only the part of the input matching date_regex, so text around a
                 // date does not stop it from parsing.
-                dt = DateTime.TryParse(Regex.Match(value, Helper.date_regex).Value?.ToString(), out dt) ? dt : new DateTime();
+                dt = DateTime.TryParse(Regex.Match(value, Helper.date_regex).Value, out dt) ? dt : new DateTime();
             }
             // Returns the date as MM/dd/yyyy for display and yyyy-MM-dd for the database; validity
             // means the result is not DateTime's default value.
@@ -281,7 +281,7 @@ namespace ELNEBEX
             if (dt < new DateTime(1900, 01, 01))
             {
                 // Falls back to only the part of the original input matching time_regex.
-                dt = DateTime.TryParse(Regex.Match(value, Helper.time_regex).Value?.ToString(), out dt) ? dt : new DateTime();
+                dt = DateTime.TryParse(Regex.Match(value, Helper.time_regex).Value, out dt) ? dt : new DateTime();
             }
             // Gives hh:mm tt and HH:mm:ss forms plus full date-time forms; when the input has no
             // date, the date part is whatever DateTime.TryParse supplies.
