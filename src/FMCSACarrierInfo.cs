@@ -105,7 +105,7 @@ namespace ELNEBEX
                             // The MC number is reparsed as int and padded to six digits; e.g.
                             // "MC-1234" gives "001234". A missing or unparsable value gives
                             // "000000", not null.
-                            data.MC = (int.TryParse(mcCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("MC-", ""), out int iv) ? iv : default(int)).ToString("00000#");
+                            data.MC = (int.TryParse(mcCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("MC-", ""), out int mcDigits) ? mcDigits : default(int)).ToString("00000#");
                             data.DOT = dotCollection.Cast<Match>().Select(dd => dd.Value).FirstOrDefault()?.Replace("DOT Number:", "").Trim();
                             // Text after the first double space is dropped so trailing labels are
                             // not kept. If the trimmed match is empty, [0] throws.

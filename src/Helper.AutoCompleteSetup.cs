@@ -20,7 +20,7 @@ namespace ELNEBEX
             // Active" otherwise, and "" sorts before any non-empty string, so active rows lead.
             // The later OrderBy/ThenBy decides the final order. Because OrderBy is stable, rows
             // with the same status and name keep the order of this first sort.
-            var results3 = (from row in master_Drivers.AsEnumerable()
+            var drivers = (from row in master_Drivers.AsEnumerable()
             let driverEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["EndDate"].ToString())==true) ? "" : "Not Active" }
             orderby driverEntry.row["FullName"].ToString()
             select new { Status = driverEntry.Status
@@ -32,7 +32,7 @@ namespace ELNEBEX
             
             // Duplicates are allowed so that two drivers with the same name both stay in the list.
             autoCompleteDriver.EnableDuplicateValues = true;
-            autoCompleteDriver.DataSource = results3;
+            autoCompleteDriver.DataSource = drivers;
             // The control is attached before RefreshColumns so that the columns are built from
             // this data source.
             autoCompleteDriver.SetAutoComplete(DriverComboBox, AutoCompleteModes.SuggestAppend);   
@@ -83,18 +83,18 @@ namespace ELNEBEX
             // A truck counts as inactive once TrEndDate is filled in. Description joins year, make
             // and model with spaces, for example "2018 Freightliner Cascadia". Four-digit years
             // sort correctly as text.
-            var results2 = (from row in master_Trucks.AsEnumerable()
-            let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrEndDate"].ToString())==true) ? "" : "Not Active" }
-            orderby bb.row["TrNumber"].ToString()
-            select new { Status = bb.Status
-                , Number = bb.row["TrNumber"].ToString()
-                , Description = bb.row["TrYear"].ToString() + " " + bb.row["TrMake"].ToString() + " " + bb.row["TrModel"].ToString()
-                , Registration = bb.row["TrRegistration"].ToString() + " " + bb.row["TrStateReg"].ToString()
-                , VIN = bb.row["TrVIN"].ToString() })
+            var trucks = (from row in master_Trucks.AsEnumerable()
+            let truckEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrEndDate"].ToString())==true) ? "" : "Not Active" }
+            orderby truckEntry.row["TrNumber"].ToString()
+            select new { Status = truckEntry.Status
+                , Number = truckEntry.row["TrNumber"].ToString()
+                , Description = truckEntry.row["TrYear"].ToString() + " " + truckEntry.row["TrMake"].ToString() + " " + truckEntry.row["TrModel"].ToString()
+                , Registration = truckEntry.row["TrRegistration"].ToString() + " " + truckEntry.row["TrStateReg"].ToString()
+                , VIN = truckEntry.row["TrVIN"].ToString() })
                 .ToList().OrderBy(a=>a.Status).ThenBy(a=>a.Description).Select(a=>a).ToList();           
 
             autoCompleteTruck.EnableDuplicateValues = true;
-            autoCompleteTruck.DataSource = results2;
+            autoCompleteTruck.DataSource = trucks;
             autoCompleteTruck.SetAutoComplete(TruckTextBox, AutoCompleteModes.SuggestAppend);
             
             autoCompleteTruck.RefreshColumns();
@@ -128,18 +128,18 @@ namespace ELNEBEX
         /// </summary>
         public static void SetupTruckAutoComplete(ComboBox TruckComboBox, AutoComplete autoCompleteTruck)
         {
-            var results2 = (from row in master_Trucks.AsEnumerable()
-            let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrEndDate"].ToString())==true) ? "" : "Not Active" }
-            orderby bb.row["TrNumber"].ToString()
-            select new { Status = bb.Status
-                , Number = bb.row["TrNumber"].ToString()
-                , Description = bb.row["TrYear"].ToString() + " " + bb.row["TrMake"].ToString() + " " + bb.row["TrModel"].ToString()
-                , Registration = bb.row["TrRegistration"].ToString() + " " + bb.row["TrStateReg"].ToString()
-                , VIN = bb.row["TrVIN"].ToString() }).ToList()
+            var trucks = (from row in master_Trucks.AsEnumerable()
+            let truckEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrEndDate"].ToString())==true) ? "" : "Not Active" }
+            orderby truckEntry.row["TrNumber"].ToString()
+            select new { Status = truckEntry.Status
+                , Number = truckEntry.row["TrNumber"].ToString()
+                , Description = truckEntry.row["TrYear"].ToString() + " " + truckEntry.row["TrMake"].ToString() + " " + truckEntry.row["TrModel"].ToString()
+                , Registration = truckEntry.row["TrRegistration"].ToString() + " " + truckEntry.row["TrStateReg"].ToString()
+                , VIN = truckEntry.row["TrVIN"].ToString() }).ToList()
                 .OrderBy(a=>a.Status).ThenBy(a=>a.Description).Select(a=>a).ToList(); 
 
             autoCompleteTruck.EnableDuplicateValues = true;
-            autoCompleteTruck.DataSource = results2;
+            autoCompleteTruck.DataSource = trucks;
             autoCompleteTruck.SetAutoComplete(TruckComboBox, AutoCompleteModes.SuggestAppend);
 
             autoCompleteTruck.RefreshColumns();
@@ -172,18 +172,18 @@ namespace ELNEBEX
         public static void SetupTrailerAutoComplete(TextBox TrailerTextBox, AutoComplete autoCompleteTrailer)
         {
 
-            var results2 = (from row in master_Trailers.AsEnumerable()
-            let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString())==true) ? "" : "Not Active" }
-            orderby bb.row["TrailNumber"].ToString()
-            select new { Status = bb.Status
-                , Number = bb.row["TrailNumber"].ToString()
-                , Description = bb.row["TrailYear"].ToString() + " " + bb.row["TrailMake"].ToString() + " " + bb.row["TrailModel"].ToString()
-                , Registration = bb.row["TrailRegNumber"].ToString() + " " + bb.row["TrailStateReg"].ToString()
-                , VIN = bb.row["TrailVIN"].ToString() }).ToList()
+            var trailers = (from row in master_Trailers.AsEnumerable()
+            let trailerEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["TrailEndDate"].ToString())==true) ? "" : "Not Active" }
+            orderby trailerEntry.row["TrailNumber"].ToString()
+            select new { Status = trailerEntry.Status
+                , Number = trailerEntry.row["TrailNumber"].ToString()
+                , Description = trailerEntry.row["TrailYear"].ToString() + " " + trailerEntry.row["TrailMake"].ToString() + " " + trailerEntry.row["TrailModel"].ToString()
+                , Registration = trailerEntry.row["TrailRegNumber"].ToString() + " " + trailerEntry.row["TrailStateReg"].ToString()
+                , VIN = trailerEntry.row["TrailVIN"].ToString() }).ToList()
                 .OrderBy(a=>a.Status).ThenBy(a=>a.Description).Select(a=>a).ToList();           
 
             autoCompleteTrailer.EnableDuplicateValues = true;
-            autoCompleteTrailer.DataSource = results2;
+            autoCompleteTrailer.DataSource = trailers;
             autoCompleteTrailer.SetAutoComplete(TrailerTextBox, AutoCompleteModes.SuggestAppend);
             
             autoCompleteTrailer.RefreshColumns();
@@ -214,18 +214,18 @@ namespace ELNEBEX
         /// </summary>
         public static void SetupDispatcherAutoComplete(TextBox DispatcherTextBox, AutoComplete autoCompleteDispatcher)
         {
-            var results2 = (from row in master_Dispatchers.AsEnumerable()
-            let bb = new { row = row, Status = (string.IsNullOrWhiteSpace(row["sEndDate"].ToString())==true) ? "" : "Not Active" }
-            orderby bb.row["sFirstName"].ToString()
-            select new { Status = bb.Status
-                , StaffNumber = bb.row["sStaffNumber"].ToString()
-                , Name = bb.row["sFirstName"].ToString() + " " + bb.row["sLastName"].ToString()
-                , Phone = bb.row["sPhone"].ToString()
-                , EmailAddress = bb.row["sEmailAddress"].ToString() }).ToList()
+            var dispatchers = (from row in master_Dispatchers.AsEnumerable()
+            let dispatcherEntry = new { row = row, Status = (string.IsNullOrWhiteSpace(row["sEndDate"].ToString())==true) ? "" : "Not Active" }
+            orderby dispatcherEntry.row["sFirstName"].ToString()
+            select new { Status = dispatcherEntry.Status
+                , StaffNumber = dispatcherEntry.row["sStaffNumber"].ToString()
+                , Name = dispatcherEntry.row["sFirstName"].ToString() + " " + dispatcherEntry.row["sLastName"].ToString()
+                , Phone = dispatcherEntry.row["sPhone"].ToString()
+                , EmailAddress = dispatcherEntry.row["sEmailAddress"].ToString() }).ToList()
                 .OrderBy(a=>a.Status).ThenBy(a=>a.Name).Select(a=>a).ToList(); 
            
             autoCompleteDispatcher.EnableDuplicateValues = true;
-            autoCompleteDispatcher.DataSource = results2;
+            autoCompleteDispatcher.DataSource = dispatchers;
             autoCompleteDispatcher.SetAutoComplete(DispatcherTextBox, AutoCompleteModes.SuggestAppend);
             
             autoCompleteDispatcher.RefreshColumns();
@@ -262,14 +262,14 @@ namespace ELNEBEX
         {
             // The carrier value is placed inside a quoted SQL literal, so quote characters are
             // escaped first. A null Item1 becomes an empty string before escaping.
-            string a = MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "");
+            string mcNumber = MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "");
             // Status is '' for loads whose Cancelled is NULL and 'Cancelled' otherwise. CONCAT_WS
             // skips NULL arguments, so a missing stop or delivery leaves no extra separator, for
             // example "2023-05-01 Dallas TO Houston".
             DataTable dt1 = DataAccess.getData.get_dt(
               "SELECT IF(Cancelled IS NULL,'','Cancelled') AS Status,LoadNumber AS Load_Number"
               + ", CONCAT_WS(' ',LoadDate,Stop1,'TO',LoadLastDelivery)"
-              + " AS Description,LoadBroker,LoadDriver1 FROM tblLoads1 WHERE LoadThisCo = '" + a + "' ORDER BY LoadDate DESC");
+              + " AS Description,LoadBroker,LoadDriver1 FROM tblLoads1 WHERE LoadThisCo = '" + mcNumber + "' ORDER BY LoadDate DESC");
 
             DataSet ds = new DataSet();
             ds.Tables.Add(dt1);
@@ -315,11 +315,11 @@ namespace ELNEBEX
         /// </summary>
         public static void SetupLoadAutoComplete(ComboBox LoadComboBox, AutoComplete autoCompleteLoad)
         {
-            string a = MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "");
+            string mcNumber = MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "");
             DataTable dt1 = DataAccess.getData.get_dt(
               "SELECT IF(Cancelled IS NULL,'','Cancelled') AS Status,LoadNumber AS Load_Number"
               + ", CONCAT_WS(' ',LoadDate,Stop1,'TO',LoadLastDelivery)"
-              + " AS Description,LoadBroker,LoadDriver1 FROM tblLoads1 WHERE LoadThisCo = '" + a + "' ORDER BY LoadDate DESC");
+              + " AS Description,LoadBroker,LoadDriver1 FROM tblLoads1 WHERE LoadThisCo = '" + mcNumber + "' ORDER BY LoadDate DESC");
 
             DataSet ds = new DataSet();
             ds.Tables.Add(dt1);
@@ -358,13 +358,13 @@ namespace ELNEBEX
         /// </summary>
         public static void SetupInvoiceAutoComplete(ComboBox LoadComboBox, AutoComplete autoCompleteLoad)
         {
-            string a = MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "");
+            string mcNumber = MySqlHelper.EscapeString(Helper.carrier.Item1 ?? "");
             // Columns follow the SELECT list: 0 Status, 1 Invoice_Number, 2 Load_Number, 3
             // Description, 4 LoadBroker, 5 LoadDriver1. Only this query has a sixth column.
             DataTable dt1 = DataAccess.getData.get_dt(
               "SELECT IF(Cancelled IS NULL,'','Cancelled') AS Status,LoadInvoiceNumber AS Invoice_Number, LoadNumber AS Load_Number"
               + ", CONCAT_WS(' ',LoadDate,Stop1,'TO',LoadLastDelivery)"
-              + " AS Description,LoadBroker,LoadDriver1 FROM tblLoads1 WHERE LoadThisCo = '" + a + "' ORDER BY LoadDate DESC");
+              + " AS Description,LoadBroker,LoadDriver1 FROM tblLoads1 WHERE LoadThisCo = '" + mcNumber + "' ORDER BY LoadDate DESC");
 
             DataSet ds = new DataSet();
             ds.Tables.Add(dt1);

@@ -317,7 +317,7 @@ namespace ELNEBEX
              })
              .ToList();
 
-            var insertIssueList = DataTableExtensions.AsEnumerable(master_Drivers)
+            var driversByStatus = DataTableExtensions.AsEnumerable(master_Drivers)
             .Select(row => new {
                 row,
                 _Status = String.IsNullOrWhiteSpace(row["EndDate"].ToString()) ? "" : "Not Active"
@@ -338,7 +338,7 @@ namespace ELNEBEX
              .ToList();
 
             autoCompleteDriver.EnableDuplicateValues = true;
-            autoCompleteDriver.DataSource = insertIssueList;
+            autoCompleteDriver.DataSource = driversByStatus;
             autoCompleteDriver.SetAutoComplete(DriverTextBox, Syncfusion.Windows.Forms.Tools.AutoCompleteModes.AutoSuggest | Syncfusion.Windows.Forms.Tools.AutoCompleteModes.SuggestAppend);
             autoCompleteDriver.RefreshColumns();
             autoCompleteDriver.AutoSortList = false;
