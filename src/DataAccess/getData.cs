@@ -243,33 +243,33 @@ namespace ELNEBEX.DataAccess
 
         public static Dictionary<string, string> xmlTableDepartmentDictionary()
         {
-            var doct = new Dictionary<string, string>();
-            doct.Add("Drivers", "drivers");
-            doct.Add("Dispatchers", "dispatchers");
-            doct.Add("Owners", "owners");
-            doct.Add("Company", "company");
-            doct.Add("Trucks", "trucks");
-            doct.Add("Trailers", "trailers");
+            var tableNames = new Dictionary<string, string>();
+            tableNames.Add("Drivers", "drivers");
+            tableNames.Add("Dispatchers", "dispatchers");
+            tableNames.Add("Owners", "owners");
+            tableNames.Add("Company", "company");
+            tableNames.Add("Trucks", "trucks");
+            tableNames.Add("Trailers", "trailers");
 
-            doct.Add("Driver", "drivers");
-            doct.Add("Dispatcher", "dispatchers");
-            doct.Add("Owner", "owners");
-            doct.Add("Truck", "trucks");
-            doct.Add("Trailer", "trailers");
+            tableNames.Add("Driver", "drivers");
+            tableNames.Add("Dispatcher", "dispatchers");
+            tableNames.Add("Owner", "owners");
+            tableNames.Add("Truck", "trucks");
+            tableNames.Add("Trailer", "trailers");
 
-            doct.Add("Factor", "factor");
-            doct.Add("Loads", "loads");
-            doct.Add("Brokers", "brokers");
-            doct.Add("Load_Documents", "load_documents");
-            doct.Add("Load_Documents_All", "load_documents_all");
-            doct.Add("Loads_All", "loads_all");
-            doct.Add("ListItems", "list_items");
-            doct.Add("TruckMaintenance", "truck_maintenance");
+            tableNames.Add("Factor", "factor");
+            tableNames.Add("Loads", "loads");
+            tableNames.Add("Brokers", "brokers");
+            tableNames.Add("Load_Documents", "load_documents");
+            tableNames.Add("Load_Documents_All", "load_documents_all");
+            tableNames.Add("Loads_All", "loads_all");
+            tableNames.Add("ListItems", "list_items");
+            tableNames.Add("TruckMaintenance", "truck_maintenance");
 
-            doct.Add("Safety_Documents_All", "safety_documents_all");
-            doct.Add("Notes", "notes");
+            tableNames.Add("Safety_Documents_All", "safety_documents_all");
+            tableNames.Add("Notes", "notes");
 
-            return doct;
+            return tableNames;
         }
         public static Dictionary<string, string> xmlTableQueryDictionary(string limitDataItems = "55000")
         {
@@ -278,42 +278,42 @@ namespace ELNEBEX.DataAccess
 
             string qry_Brokers = $"SELECT BrokerID,BrokerNumber,CASE WHEN BrDBA_Name IS NOT NULL AND BrName LIKE CONCAT(BrDBA_Name,'_','%') THEN BrDBA_Name ELSE BrName END AS BrName,BrDBA_Name,BrAddress,BrCity,BrState,BrZip,BrTelephone,BrExtension,BrFax,BrEmailAddress,BrContactName,BrInvoiceAddress,BrInvoiceCity,BrInvoiceState,BrInvoiceZip,BrInvoiceEmailAddress,BrStandardFee,BrStandardFeeAmount,BrokerLineAddress,BrokerLineAddressInvoice,myBrokers,myBrokerOther1,myBrokerOther2,myBrokerOther3,myBrokerOther4,myBrokerOther5,BrokerNickName,BrNameAlphaNumeric,BrLoadNumberAveLength,BrLoadNumberRegexFormat FROM tblBrokers UNION SELECT BrokerID,BrokerNumber,CASE WHEN BrDBA_Name IS NOT NULL AND BrName LIKE CONCAT(BrDBA_Name,'_','%') THEN BrDBA_Name ELSE BrName END AS BrName,BrDBA_Name,tblBrokers.BrAddress,BrCity,BrState,BrZip,BrTelephone,BrExtension,BrFax,BrEmailAddress,BrContactName,BrInvoiceAddress,BrInvoiceCity,BrInvoiceState,BrInvoiceZip,BrInvoiceEmailAddress,BrStandardFee,BrStandardFeeAmount,tblBrokersAddress.BrAddress,tblBrokersAddress.BrAddressInvoice,myBrokers,myBrokerOther1,myBrokerOther2,myBrokerOther3,myBrokerOther4,myBrokerOther5,BrokerNickName,BrNameAlphaNumeric,BrLoadNumberAveLength,BrLoadNumberRegexFormat FROM tblBrokers RIGHT JOIN tblBrokersAddress ON BrNumber = BrokerNumber ORDER BY BrName";
 
-            var doct = new Dictionary<string, string>();
+            var queries = new Dictionary<string, string>();
 
-            doct.Add("Drivers", "SELECT DriverID,FirstName,LastName,Address,City,State,Zip,CellPhone,HomePhone,EmailAddress,DriverLicense,DriverLicenseState,ExpDate,MedicalCardExpDate,DBAName,EIN,DriverNumber,TruckID,FuelCard,FullName,DriverCode,StartDate,EndDate,MaritalStatus,Dependents,ACHRoutingNumber,WireRoutingNumber,AccountNumber,CellPhoneProvider,lastEntryID,AddressSingleLine,FeeTitle1,FeeTitle2,FeeTitle3,FeeTitle4,FeeAmount1,FeeAmount2,FeeAmount3,FeeAmount4,EffectiveDate,DispatchPercent,DriverPayPercent,HiredMileageRate,DeadHeadMileageRate,FreeDeadHeadMiles,CurrentPayPlan,FeeCycle1,FeeCycle2,FeeCycle3,FeeCycle4,FeeStartDate1,FeeStartDate2,FeeStartDate3,FeeStartDate4,FeeEndDate1,FeeEndDate2,FeeEndDate3,FeeEndDate4,unik_Field_Added,MC_Number,FuelCard_2,FuelCard_By,FuelCard_2_By,MVR_ExpDate,CDL_Since,DrugClearingHouseDate,CertificationOfViolationsDate,AppPassword,ELD_UserName,ELD_DriverID_Number,showLoadAmount FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Dispatchers", "SELECT StaffID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,sStaffPayPercent FROM tblStaff WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Owners", "SELECT OwnerID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,submittedOn,submittedFromIP,DBAName FROM tblOwners WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Company", "SELECT CompanyID,CoName,CoDBA_Name,CoAddress,CoCity,CoState,CoZip,CoAddress2,CoCity2,CoState2,CoZip2,CoTelephone,CoTelephone2,CoFax,CoEmail,CoEmail2,CoWebsite,CoNumber,MC_Number,CoFactorRate,ColorChoice,CoContactName,CoContactTitle,CoContactPhone,CoContactEmail,CoEIN,CoStateEIN,CoDOT,CoIRP,InvoiceNickName,thisCo1,thisCo2,thisCo3,thisCo4,thisCo5,Company_Logo,CoEmail_POD,IFTA_Tax_Payer_Number,IFTA_Number,CoIFTA_Jurisdiction,PromoCode,NumberOfTrucks,CoKentuckyNumber,CoNewMexicoNumber,CoNewYorkNumber,CoOregonNumber,submittedDateTime,webDriverAppFormWebKey FROM tblThisCo WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Trucks", "SELECT TruckID,TrVIN,TrMake,TrModel,TrRegistration,TrExpDate,TrYear,TrNumber,OwnerID,TruckCode,TrInsuredThru,YearVer,TrServiceIntervals,TrMC,TrKey,TrStartDate,TrEndDate,TrInspectionDate,TrInspectionStateDate,TrTireSize,TrTireCount,ELD_ID,ELD_Provider,ELD_TruckID_Number,TrStateReg,TrInsuredLiabilityThru FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Trailers", "SELECT TrailerID,TrailVIN,TrailRegNumber,TrailRegExpDate,TrailNumber,OwnerID,TrailModel,TrailCode,TrailMake,TrailYear,TrailInsuredThru,TrailServiceIntervals,TrailMC,TrailKey,TrailType,TrailStartDate,TrailEndDate,TrailInspectionDate,TrailInspectionStateDate,TrailTireSize,TrailTireCount,TrailStateReg,TrailInsuredLiabilityThru FROM tblTrailers WHERE TrailMC = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Drivers", "SELECT DriverID,FirstName,LastName,Address,City,State,Zip,CellPhone,HomePhone,EmailAddress,DriverLicense,DriverLicenseState,ExpDate,MedicalCardExpDate,DBAName,EIN,DriverNumber,TruckID,FuelCard,FullName,DriverCode,StartDate,EndDate,MaritalStatus,Dependents,ACHRoutingNumber,WireRoutingNumber,AccountNumber,CellPhoneProvider,lastEntryID,AddressSingleLine,FeeTitle1,FeeTitle2,FeeTitle3,FeeTitle4,FeeAmount1,FeeAmount2,FeeAmount3,FeeAmount4,EffectiveDate,DispatchPercent,DriverPayPercent,HiredMileageRate,DeadHeadMileageRate,FreeDeadHeadMiles,CurrentPayPlan,FeeCycle1,FeeCycle2,FeeCycle3,FeeCycle4,FeeStartDate1,FeeStartDate2,FeeStartDate3,FeeStartDate4,FeeEndDate1,FeeEndDate2,FeeEndDate3,FeeEndDate4,unik_Field_Added,MC_Number,FuelCard_2,FuelCard_By,FuelCard_2_By,MVR_ExpDate,CDL_Since,DrugClearingHouseDate,CertificationOfViolationsDate,AppPassword,ELD_UserName,ELD_DriverID_Number,showLoadAmount FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Dispatchers", "SELECT StaffID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,sStaffPayPercent FROM tblStaff WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Owners", "SELECT OwnerID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,submittedOn,submittedFromIP,DBAName FROM tblOwners WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Company", "SELECT CompanyID,CoName,CoDBA_Name,CoAddress,CoCity,CoState,CoZip,CoAddress2,CoCity2,CoState2,CoZip2,CoTelephone,CoTelephone2,CoFax,CoEmail,CoEmail2,CoWebsite,CoNumber,MC_Number,CoFactorRate,ColorChoice,CoContactName,CoContactTitle,CoContactPhone,CoContactEmail,CoEIN,CoStateEIN,CoDOT,CoIRP,InvoiceNickName,thisCo1,thisCo2,thisCo3,thisCo4,thisCo5,Company_Logo,CoEmail_POD,IFTA_Tax_Payer_Number,IFTA_Number,CoIFTA_Jurisdiction,PromoCode,NumberOfTrucks,CoKentuckyNumber,CoNewMexicoNumber,CoNewYorkNumber,CoOregonNumber,submittedDateTime,webDriverAppFormWebKey FROM tblThisCo WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Trucks", "SELECT TruckID,TrVIN,TrMake,TrModel,TrRegistration,TrExpDate,TrYear,TrNumber,OwnerID,TruckCode,TrInsuredThru,YearVer,TrServiceIntervals,TrMC,TrKey,TrStartDate,TrEndDate,TrInspectionDate,TrInspectionStateDate,TrTireSize,TrTireCount,ELD_ID,ELD_Provider,ELD_TruckID_Number,TrStateReg,TrInsuredLiabilityThru FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Trailers", "SELECT TrailerID,TrailVIN,TrailRegNumber,TrailRegExpDate,TrailNumber,OwnerID,TrailModel,TrailCode,TrailMake,TrailYear,TrailInsuredThru,TrailServiceIntervals,TrailMC,TrailKey,TrailType,TrailStartDate,TrailEndDate,TrailInspectionDate,TrailInspectionStateDate,TrailTireSize,TrailTireCount,TrailStateReg,TrailInsuredLiabilityThru FROM tblTrailers WHERE TrailMC = '" + Helper.carrier.Item1 + "'");
 
             #region duplicates all table sets
-            doct.Add("Driver", "SELECT DriverID,FirstName,LastName,Address,City,State,Zip,CellPhone,HomePhone,EmailAddress,DriverLicense,DriverLicenseState,ExpDate,MedicalCardExpDate,DBAName,EIN,DriverNumber,TruckID,FuelCard,FullName,DriverCode,StartDate,EndDate,MaritalStatus,Dependents,ACHRoutingNumber,WireRoutingNumber,AccountNumber,CellPhoneProvider,lastEntryID,AddressSingleLine,FeeTitle1,FeeTitle2,FeeTitle3,FeeTitle4,FeeAmount1,FeeAmount2,FeeAmount3,FeeAmount4,EffectiveDate,DispatchPercent,DriverPayPercent,HiredMileageRate,DeadHeadMileageRate,FreeDeadHeadMiles,CurrentPayPlan,FeeCycle1,FeeCycle2,FeeCycle3,FeeCycle4,FeeStartDate1,FeeStartDate2,FeeStartDate3,FeeStartDate4,FeeEndDate1,FeeEndDate2,FeeEndDate3,FeeEndDate4,unik_Field_Added,MC_Number,FuelCard_2,FuelCard_By,FuelCard_2_By,MVR_ExpDate,CDL_Since,DrugClearingHouseDate,CertificationOfViolationsDate,AppPassword,ELD_UserName,ELD_DriverID_Number,showLoadAmount FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Dispatcher", "SELECT StaffID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,sStaffPayPercent FROM tblStaff WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Owner", "SELECT OwnerID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,submittedOn,submittedFromIP,DBAName FROM tblOwners WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Driver", "SELECT DriverID,FirstName,LastName,Address,City,State,Zip,CellPhone,HomePhone,EmailAddress,DriverLicense,DriverLicenseState,ExpDate,MedicalCardExpDate,DBAName,EIN,DriverNumber,TruckID,FuelCard,FullName,DriverCode,StartDate,EndDate,MaritalStatus,Dependents,ACHRoutingNumber,WireRoutingNumber,AccountNumber,CellPhoneProvider,lastEntryID,AddressSingleLine,FeeTitle1,FeeTitle2,FeeTitle3,FeeTitle4,FeeAmount1,FeeAmount2,FeeAmount3,FeeAmount4,EffectiveDate,DispatchPercent,DriverPayPercent,HiredMileageRate,DeadHeadMileageRate,FreeDeadHeadMiles,CurrentPayPlan,FeeCycle1,FeeCycle2,FeeCycle3,FeeCycle4,FeeStartDate1,FeeStartDate2,FeeStartDate3,FeeStartDate4,FeeEndDate1,FeeEndDate2,FeeEndDate3,FeeEndDate4,unik_Field_Added,MC_Number,FuelCard_2,FuelCard_By,FuelCard_2_By,MVR_ExpDate,CDL_Since,DrugClearingHouseDate,CertificationOfViolationsDate,AppPassword,ELD_UserName,ELD_DriverID_Number,showLoadAmount FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Dispatcher", "SELECT StaffID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,sStaffPayPercent FROM tblStaff WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Owner", "SELECT OwnerID,sFirstName,sLastName,sAddress,sCity,sState,sZip,sPhone,sPhone2,sStaffNumber,sEmailAddress,cellPhoneProvider,sAddressSingleLine,sStartDate,sEndDate,sStaffWorkEmail,sStaffOther1,sStaffOther2,sStaffOther3,sStaffOther4,sStaffOther5,unik_Field_Added,MC_Number,submittedOn,submittedFromIP,DBAName FROM tblOwners WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
 
-            doct.Add("Truck", "SELECT TruckID,TrVIN,TrMake,TrModel,TrRegistration,TrExpDate,TrYear,TrNumber,OwnerID,TruckCode,TrInsuredThru,YearVer,TrServiceIntervals,TrMC,TrKey,TrStartDate,TrEndDate,TrInspectionDate,TrInspectionStateDate,TrTireSize,TrTireCount,ELD_ID,ELD_Provider,ELD_TruckID_Number,TrStateReg,TrInsuredLiabilityThru FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Trailer", "SELECT TrailerID,TrailVIN,TrailRegNumber,TrailRegExpDate,TrailNumber,OwnerID,TrailModel,TrailCode,TrailMake,TrailYear,TrailInsuredThru,TrailServiceIntervals,TrailMC,TrailKey,TrailType,TrailStartDate,TrailEndDate,TrailInspectionDate,TrailInspectionStateDate,TrailTireSize,TrailTireCount,TrailStateReg,TrailInsuredLiabilityThru FROM tblTrailers WHERE TrailMC = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Truck", "SELECT TruckID,TrVIN,TrMake,TrModel,TrRegistration,TrExpDate,TrYear,TrNumber,OwnerID,TruckCode,TrInsuredThru,YearVer,TrServiceIntervals,TrMC,TrKey,TrStartDate,TrEndDate,TrInspectionDate,TrInspectionStateDate,TrTireSize,TrTireCount,ELD_ID,ELD_Provider,ELD_TruckID_Number,TrStateReg,TrInsuredLiabilityThru FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Trailer", "SELECT TrailerID,TrailVIN,TrailRegNumber,TrailRegExpDate,TrailNumber,OwnerID,TrailModel,TrailCode,TrailMake,TrailYear,TrailInsuredThru,TrailServiceIntervals,TrailMC,TrailKey,TrailType,TrailStartDate,TrailEndDate,TrailInspectionDate,TrailInspectionStateDate,TrailTireSize,TrailTireCount,TrailStateReg,TrailInsuredLiabilityThru FROM tblTrailers WHERE TrailMC = '" + Helper.carrier.Item1 + "'");
             #endregion
-            doct.Add("Factor", "SELECT FactoringCompanyID,FName,FAddress,FCity,FState,FZip,FTelephone,FFax,FEmail,FAddressCo,FCityCo,FStateCo,FZipCo,FTelephoneCo,FEmailCo,FContactName,FContactTitle,FContactPhone,FContactEmail,FStatement1,FStatement2,FStatement3,FStatement4,FStatement5,FStatementDate,FStatementFirstInputCell,FStatementColumnsNumber,FStatementTemplateLocation,DDocNameString,FactorRate,FNumber,WireFee,OtherFee,MC,ftpUserName,ftpPassword,ftpWebPath,FactorReserve,CompanyIDCode FROM tblFactoringCompany WHERE MC = '" + Helper.carrier.Item1 + "'");
-            doct.Add("Loads", $"SELECT {Helper.masterSelectLoad} FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadDate BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadDate DESC,LoadTime DESC LIMIT {limitDataItems}");
-            doct.Add("Brokers", qry_Brokers);
-            doct.Add("Load_Documents", $"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001' AND dateSubmitted BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadNumber,Doc_Title DESC LIMIT {double.Parse(limitDataItems) * 4}");
+            queries.Add("Factor", "SELECT FactoringCompanyID,FName,FAddress,FCity,FState,FZip,FTelephone,FFax,FEmail,FAddressCo,FCityCo,FStateCo,FZipCo,FTelephoneCo,FEmailCo,FContactName,FContactTitle,FContactPhone,FContactEmail,FStatement1,FStatement2,FStatement3,FStatement4,FStatement5,FStatementDate,FStatementFirstInputCell,FStatementColumnsNumber,FStatementTemplateLocation,DDocNameString,FactorRate,FNumber,WireFee,OtherFee,MC,ftpUserName,ftpPassword,ftpWebPath,FactorReserve,CompanyIDCode FROM tblFactoringCompany WHERE MC = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Loads", $"SELECT {Helper.masterSelectLoad} FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadDate BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadDate DESC,LoadTime DESC LIMIT {limitDataItems}");
+            queries.Add("Brokers", qry_Brokers);
+            queries.Add("Load_Documents", $"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001' AND dateSubmitted BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadNumber,Doc_Title DESC LIMIT {double.Parse(limitDataItems) * 4}");
 
-            doct.Add("Load_Documents_All", $"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001' AND dateSubmitted BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadNumber,Doc_Title DESC");
-
-
-            doct.Add("Loads_All", $"SELECT {Helper.masterSelectLoad} FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadDate BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadDate DESC,LoadTime DESC");
+            queries.Add("Load_Documents_All", $"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept = '1001' AND dateSubmitted BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadNumber,Doc_Title DESC");
 
 
-            doct.Add("ListItems", "SELECT * FROM tblListItems WHERE NOT(Category) IN('_support_') AND (MC_Number IS NULL OR MC_Number = '" + Helper.carrier.Item1 + "')");
-            doct.Add("TruckMaintenance", "SELECT * FROM tblTruckMaintenance WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
+            queries.Add("Loads_All", $"SELECT {Helper.masterSelectLoad} FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadDate BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY LoadDate DESC,LoadTime DESC");
 
 
-            doct.Add("Safety_Documents_All", $"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept IN('1002','1003','1004','1025','1026') ORDER BY Doc_Dept,Doc_Title DESC");
+            queries.Add("ListItems", "SELECT * FROM tblListItems WHERE NOT(Category) IN('_support_') AND (MC_Number IS NULL OR MC_Number = '" + Helper.carrier.Item1 + "')");
+            queries.Add("TruckMaintenance", "SELECT * FROM tblTruckMaintenance WHERE MC_Number = '" + Helper.carrier.Item1 + "'");
 
-            doct.Add("Notes", $"SELECT * FROM tblNotes WHERE MC_Number = '{Helper.carrier.Item1}' AND dateSubmitted BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY dateSubmitted DESC");
-            return doct;
+
+            queries.Add("Safety_Documents_All", $"SELECT {Helper.masterSelectDocumentMetadata} FROM tblTestDocs WHERE Doc_MC = '{Helper.carrier.Item1}' AND Doc_Dept IN('1002','1003','1004','1025','1026') ORDER BY Doc_Dept,Doc_Title DESC");
+
+            queries.Add("Notes", $"SELECT * FROM tblNotes WHERE MC_Number = '{Helper.carrier.Item1}' AND dateSubmitted BETWEEN '{dateStart}' AND '{dateEnd}' ORDER BY dateSubmitted DESC");
+            return queries;
         }
         public static string file_path_xml(string file_dept)
         {
