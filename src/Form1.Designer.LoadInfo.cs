@@ -20,7 +20,7 @@ namespace ELNEBEX
         /// Sets properties and handlers on controls it never creates, so those controls must exist
         /// first.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeLoadInfo()
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();

@@ -11,7 +11,7 @@ namespace ELNEBEX
         /// Every control field must already be constructed; this method only sets properties and
         /// wires events.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeLoadPanelAndEditTabs()
         {
             // Configure controls
             this.lblUpdateNotice_Regular.Name = "lblUpdateNotice_Regular";

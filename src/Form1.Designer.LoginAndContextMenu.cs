@@ -13,7 +13,7 @@ namespace ELNEBEX
         /// <summary>
         /// Sets login, toolbar, title bar and menu layout; the controls must be constructed first.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeLoginAndContextMenu()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();

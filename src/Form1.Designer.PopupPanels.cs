@@ -40,7 +40,7 @@ namespace ELNEBEX
         /// Call once, after all referenced controls exist. Handlers are attached with +=, so a
         /// second call fires each twice, and it ends the form-wide ResumeLayout and EndInit calls.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializePopupPanels()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();

@@ -12,7 +12,7 @@ namespace ELNEBEX
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Builds the window's controls; Part2 through Part5 continue the setup, in order.
+        /// Builds the window's controls; the four Initialize... methods called at its end continue the setup, in order.
         /// </summary>
         private void InitializeComponent()
         {
@@ -969,10 +969,10 @@ namespace ELNEBEX
             this.lblUpdateNotice_Regular.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.lblUpdateNotice_Regular.AutoSize = true;
             this.lblUpdateNotice_Regular.Location = new System.Drawing.Point(984, 544);
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeLoadPanelAndEditTabs();
+            this.InitializeLoadInfo();
+            this.InitializeLoginAndContextMenu();
+            this.InitializePopupPanels();
         }
     }
 }

@@ -8,7 +8,7 @@ namespace ELNEBEX.UI
 		/// <summary>
 		/// Every control field used here must already be constructed, or this throws.
 		/// </summary>
-		private void InitializeComponentPart9()
+		private void InitializeCompanyAndBankTabs()
 		{
 			this.txtFactoringCompanyContactName.Font = new System.Drawing.Font("Franklin Gothic Demi", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 			this.txtFactoringCompanyContactName.Location = new System.Drawing.Point(87, 35);

@@ -6,7 +6,7 @@ namespace ELNEBEX.UI
         /// <summary>
         /// Every control field must already be constructed, or this throws.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeDispatcherDetailsAndTrucksTab()
         {
 txtDispatcherNumber.Leave += new System.EventHandler(this.txtDispatcherNumber_Leave); 
       

@@ -9,7 +9,7 @@ namespace ELNEBEX.UI
         /// Places and labels the controls that no other layout part configures: the personal
         /// details on the Drivers tab and the whole Dispatchers tab, laid out like the Owners tab.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeDispatchersTabPlacement()
         {
             // Drivers tab: personal details between the driver number and the date of birth
             Control t = this.tabPageDrivers;

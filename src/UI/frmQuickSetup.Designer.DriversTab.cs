@@ -22,7 +22,7 @@ namespace ELNEBEX.UI
 		/// Required method for Designer support - do not modify
 		/// the contents of this method with the code editor.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeDriversTab()
 		{
             this.cbxDriverCompanyDriver.Name = "cbxDriverCompanyDriver";
             this.cbxDriverCompanyDriver.Size = new System.Drawing.Size(195, 23);

@@ -2,7 +2,7 @@ namespace ELNEBEX.UI
 {
     public partial class frmQuickSetup
     {
-        private void InitializeComponentPart8()
+        private void InitializeFactoringCompanyTab()
         {
             this.groupBox26.TabIndex = 507;
             this.groupBox26.TabStop = false;

@@ -11,7 +11,7 @@ namespace ELNEBEX.UI
         /// Sets up trailer and owner controls; calling twice would double-attach every event
         /// handler.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeOwnersTab()
         {
 this.textBox16.Font = new System.Drawing.Font("Franklin Gothic Demi", 10F);
 this.textBox16.Location = new System.Drawing.Point(130, 64);

@@ -15,7 +15,7 @@ namespace ELNEBEX.UI
         /// <summary>
         /// Resumes layout and ends grid initialization for the whole form, so it must run last.
         /// </summary>
-        private void InitializeComponentPart11()
+        private void InitializeSettingsPagesAndFormLayout()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmQuickSetup));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle7 = new System.Windows.Forms.DataGridViewCellStyle();

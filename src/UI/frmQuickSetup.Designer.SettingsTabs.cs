@@ -7,7 +7,7 @@ namespace ELNEBEX.UI
 {
     public partial class frmQuickSetup
     {
-        private void InitializeComponentPart10()
+        private void InitializeSettingsTabs()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmQuickSetup));
             this.label221.Name = "label221";

@@ -15,7 +15,7 @@ namespace ELNEBEX.UI
         /// Only sets properties and wires handlers, so every control referenced must already be
         /// constructed.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeTrailersTab()
         {
             this.label117.Location = new System.Drawing.Point(156, 90);
             this.label117.Name = "label117";

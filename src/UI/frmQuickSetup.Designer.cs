@@ -6,7 +6,7 @@ namespace ELNEBEX.UI
 {
     public partial class frmQuickSetup : Form
     {
-        private void InitializeComponentPart2()
+        private void InitializeQuickSetupAndBrokerTabs()
         {
             ((System.ComponentModel.ISupportInitialize)(this.dgvCompanyAdditionalEmails)).BeginInit();
             this.groupBox30.SuspendLayout();

@@ -5,7 +5,7 @@ namespace ELNEBEX.UI
     public partial class frmQuickSetup : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Creates every control and suspends layout before InitializeComponentPart2 through Part11
+        /// Creates every control and suspends layout before the methods that lay out each tab
         /// run.
         /// </summary>
         private void InitializeComponent()
@@ -1016,16 +1016,16 @@ namespace ELNEBEX.UI
             groupBox32.SuspendLayout();
             groupBox27.SuspendLayout();
             groupBox28.SuspendLayout();
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
-            InitializeComponentPart7();
-            InitializeComponentPart8();
-            InitializeComponentPart9();
-            InitializeComponentPart10();
-            InitializeComponentPart11();
+            InitializeQuickSetupAndBrokerTabs();
+            InitializeDriversTab();
+            InitializeDispatchersTabPlacement();
+            InitializeDispatcherDetailsAndTrucksTab();
+            InitializeTrailersTab();
+            InitializeOwnersTab();
+            InitializeFactoringCompanyTab();
+            InitializeCompanyAndBankTabs();
+            InitializeSettingsTabs();
+            InitializeSettingsPagesAndFormLayout();
         }
     }
 }
