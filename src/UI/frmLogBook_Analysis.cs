@@ -17,7 +17,7 @@ namespace ELNEBEX.UI
         /// These are static, so every open instance of this form shares them.
         /// </summary>
         public static KeepTruckingAPI.get_logDataETC_response drLogs = null;
-        public static string driver_driver = "";
+        public static string driverNumber = "";
         public static List<string> locationInfo = new List<string>();
         public static string eld_driverID = "";
         public static string eld_truckID = "";
@@ -196,7 +196,7 @@ namespace ELNEBEX.UI
             DateTime dNow = DateTime.Today;
             // The static fields must be set before the form loads. Once either ELD id is
             // non-blank, getLogBookInfo2 reads drLogs with no null check.
-            getLogBookInfo2(driver_driver, $"{dNow.AddDays(-14)}", $"{dNow.AddDays(0)}", drLogs, locationInfo, eld_driverID, eld_truckID);
+            getLogBookInfo2(driverNumber, $"{dNow.AddDays(-14)}", $"{dNow.AddDays(0)}", drLogs, locationInfo, eld_driverID, eld_truckID);
             btnCloseLogAnalysis.BackColor = appColors.lightLightGray;
             lblLogBookTitleAndDates.Text = $"Log Book Analysis: { format.dateFormat_to_display($"{dNow.AddDays(-14)}")} to { format.dateFormat_to_display($"{dNow.AddDays(0)}")}";
             lblLogBookTitleAndDates.BackColor = appColors.lightLightGrayText;

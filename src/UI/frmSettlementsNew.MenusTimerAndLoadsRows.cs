@@ -596,7 +596,7 @@ namespace ELNEBEX.UI
                 // in DoWork.
                 bw.RunWorkerCompleted += (s, ee) =>
                 {
-                    frmLogBook_Analysis.driver_driver = driver_driver;
+                    frmLogBook_Analysis.driverNumber = driver_driver;
                     frmLogBook_Analysis frmTemp = new frmLogBook_Analysis();
                     frmTemp.Show();
                 };
