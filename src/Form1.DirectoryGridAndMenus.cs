@@ -50,12 +50,13 @@ namespace ELNEBEX
                     var deptKeys = dirList.Where(a => a.dept == deptSelected).Select(a => a).FirstOrDefault();
 
                     // Statements are only queued in the text box, not run; several edits pile up
-                    // until the save button is used. The dept lookup must find a row, or deptKeys is null
-                    // here.
-                    richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + deptKeys.tbl + " " +
-                            "SET " + deptKeys.endDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
-                            $",EndDateEnteredOn =  CASE WHEN EndDateEnteredOn IS NULL THEN '{updateDate:yyyy-MM-dd HH:mm:ss}' ELSE CONCAT_WS(',','{updateDate:yyyy-MM-dd HH:mm:ss}',EndDateEnteredOn) END " +
-                            "WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "';";
+                    // until the save button is used. A search box text that names no department queues
+                    // nothing.
+                    if (deptKeys != null)
+                        richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + deptKeys.tbl + " " +
+                                "SET " + deptKeys.endDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
+                                $",EndDateEnteredOn =  CASE WHEN EndDateEnteredOn IS NULL THEN '{updateDate:yyyy-MM-dd HH:mm:ss}' ELSE CONCAT_WS(',','{updateDate:yyyy-MM-dd HH:mm:ss}',EndDateEnteredOn) END " +
+                                "WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "';";
 
                     // The cell is redisplayed as MM/dd/yyyy, or blanked when the date falls below
                     // the cutoff, so the grid matches what the queued statement will store.
@@ -74,10 +75,11 @@ namespace ELNEBEX
 
                     var deptKeys = dirList.Where(a => a.dept == deptSelected).Select(a => a).FirstOrDefault();
 
-                    richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + deptKeys.tbl + " " +
-                            "SET " + deptKeys.startDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
-                            $",EndDateEnteredOn = CASE WHEN EndDateEnteredOn IS NULL THEN '{updateDate:yyyy-MM-dd HH:mm:ss}' ELSE CONCAT_WS(',','{updateDate:yyyy-MM-dd HH:mm:ss}',EndDateEnteredOn) END " +
-                            "WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "';";
+                    if (deptKeys != null)
+                        richTextBoxDirectoryUpdateQRY.Text += "UPDATE " + deptKeys.tbl + " " +
+                                "SET " + deptKeys.startDate + " = " + (enteredDate < new DateTime(2000, 1, 1) ? "NULL" : $"'{enteredDate:yyyy-MM-dd}'") + " " +
+                                $",EndDateEnteredOn = CASE WHEN EndDateEnteredOn IS NULL THEN '{updateDate:yyyy-MM-dd HH:mm:ss}' ELSE CONCAT_WS(',','{updateDate:yyyy-MM-dd HH:mm:ss}',EndDateEnteredOn) END " +
+                                "WHERE " + deptKeys.mcNum + " = '" + mc_number + "' AND " + deptKeys.idNum + " = '" + idNumber + "';";
 
                     dgvDirectory[e.ColumnIndex, e.RowIndex].Value = enteredDate < new DateTime(2000, 1, 1) ? null : enteredDate.ToString("MM/dd/yyyy");
 

@@ -83,5 +83,29 @@ namespace ELNEBEX.Tests
             Assert.DoesNotContain(",", drivers[0]["EndDateEnteredOn"].ToString());
             app.Click(app.Main, "btnDirectoryExit");
         }
+
+        [Fact]
+        public void A_directory_date_edited_while_the_search_box_names_no_department_queues_nothing()
+        {
+            const string mc = "884378";
+            ProgramFixture.Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc", ("@mc", mc));
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, StartDate) VALUES (@mc, 'FM201', 'Gail Hart', '2025-02-03')", ("@mc", mc));
+            app.LogIn(mc);
+            app.Click(app.Main, "btnDirectory");
+            var grid = app.Field<DataGridView>("dgvDirectory");
+            var search = app.Field<ComboBox>("comboBoxDirectorySearch");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Count == 1 && grid[0, 0].Value?.ToString() == "FM201"), 30), "the directory shows no drivers");
+            app.OnUi(() =>
+            {
+                search.Text = "Driver";
+                grid.CurrentCell = grid[5, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "11/30/2026";
+                return grid.EndEdit();
+            });
+            Assert.Equal("", app.OnUi(() => app.Field<RichTextBox>("richTextBoxDirectoryUpdateQRY").Text));
+            Assert.False(app.OnUi(() => app.Field<Button>("btnSaveUpdatesFromDirectory").Visible));
+            app.Click(app.Main, "btnDirectoryExit");
+        }
     }
 }
