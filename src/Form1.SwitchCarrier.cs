@@ -34,7 +34,7 @@ LoadTruck,
 (SELECT TrMake FROM tblTrucks WHERE TrMC = LoadThisCo AND TrNumber = LoadTruck) AS TruckMake,
 (SELECT TrModel FROM tblTrucks WHERE TrMC = LoadThisCo AND TrNumber = LoadTruck) AS TruckModel,
 (SELECT ELD_ID FROM tblTrucks WHERE TrMC = LoadThisCo AND TrNumber = LoadTruck) AS ELD_DeviceID,
-Stop1, LoadLastDelivery,CONCAT_WS('|',Stop1,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,Stop8,Stop9,Stop10,Stop11,Stop12) AS AllStops FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadDate >= @start_date AND Cancelled IS NULL AND NOT(LoadDriver1)<>'UNASSIGNED' ORDER BY LoadDate DESC",
+Stop1, LoadLastDelivery,CONCAT_WS('|',Stop1,Stop2,Stop3,Stop4,Stop5,Stop6,Stop7,Stop8,Stop9,Stop10,Stop11,Stop12) AS AllStops FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadDate >= @start_date AND Cancelled IS NULL AND NOT(LoadDriver1)='UNASSIGNED' ORDER BY LoadDate DESC",
             new
             {
                 mc = mc,
