@@ -120,6 +120,21 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void A_load_number_typed_with_a_quote_is_changed_to_the_new_number()
+        {
+            LogIn(app);
+            Load("T2O'Q22");
+            app.OnUi(() => app.Field<TextBox>("txtLoadInfoLoadNumber").Text = "T2O'Q22");
+            app.Click(app.Main, "changeLoadNumberToolStripMenuItem");
+            var prompt = app.Window("frmInputCommands");
+            app.OnUi(() => { app.Field<TextBox>(prompt, "textBox3").Text = "CHANGE"; app.Field<TextBox>(prompt, "txtConfirmActionInput2Value").Text = "T2OQ22"; return 0; });
+            app.Click(prompt, "btnOK");
+
+            Assert.True(Until(() => ProgramFixture.Rows("SELECT 1 FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'T2OQ22'", ("@mc", Mc)).Rows.Count == 1), "not renamed");
+            app.CloseForms();
+        }
+
+        [Fact]
         public void An_adjustment_of_the_open_load_is_saved_as_a_charge_to_its_driver()
         {
             LogIn(app);

@@ -102,7 +102,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            updateData.updateQRY("UPDATE tblLoads1 SET LoadDriver1SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver1SettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            DapperAccess.DAccess.updateDataWithParams("UPDATE tblLoads1 SET LoadDriver1SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver1SettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
 
             return "Complete";
@@ -121,7 +121,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            updateData.updateQRY("UPDATE tblLoads1 SET LoadDriver2SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver2SettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            DapperAccess.DAccess.updateDataWithParams("UPDATE tblLoads1 SET LoadDriver2SettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDriver2SettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
 
             return "Complete";
@@ -140,7 +140,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            updateData.updateQRY("UPDATE tblLoads1 SET LoadDispatcherSettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDispatcherSettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            DapperAccess.DAccess.updateDataWithParams("UPDATE tblLoads1 SET LoadDispatcherSettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadDispatcherSettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
 
             return "Complete";
@@ -160,7 +160,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            updateData.updateQRY("UPDATE tblLoads1 SET LoadOwnerSettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadOwnerSettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            DapperAccess.DAccess.updateDataWithParams("UPDATE tblLoads1 SET LoadOwnerSettleDate = " + (_reverse == "" ? "'" + settleDate + "'" : settleDate) + ", LoadOwnerSettleAddress = " + (_reverse == "" ? "'" + settle_adrress + "'" : settle_adrress) + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
 
             return "Complete";
@@ -178,7 +178,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string notIncludedInInvoiceUpdateString = "LoadInvoiceNumber = NULL,LoadInvoiceDate = NULL,LoadInvoiceAmount = '0',LoadInvoiceAddress = NULL,LoadFactoredDate = NULL,LoadFactoredAmount = '0',LoadFactoringStatementAddress = NULL";
 
-            updateData.updateQRY("UPDATE tblLoads1 SET doNotInvoice = " + (_reverse == "" ? "'" + doNotInvoiceValue + "'" : doNotInvoiceValue) + ", " + notIncludedInInvoiceUpdateString + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            DapperAccess.DAccess.updateDataWithParams("UPDATE tblLoads1 SET doNotInvoice = " + (_reverse == "" ? "'" + doNotInvoiceValue + "'" : doNotInvoiceValue) + ", " + notIncludedInInvoiceUpdateString + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
             var returnStatement = "Complete";
 
@@ -201,7 +201,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string notIncludedInFactoringUpdateString = "LoadFactoredDate = NULL,LoadFactoredAmount = '0',LoadFactoringStatementAddress = NULL";
 
-            updateData.updateQRY("UPDATE tblLoads1 SET doNotFactor = " + (_reverse == "" ? "'" + doNotFactorValue + "'" : doNotFactorValue) + ", " + notIncludedInFactoringUpdateString + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+            DapperAccess.DAccess.updateDataWithParams("UPDATE tblLoads1 SET doNotFactor = " + (_reverse == "" ? "'" + doNotFactorValue + "'" : doNotFactorValue) + ", " + notIncludedInFactoringUpdateString + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
             var returnStatement = "Complete";
 
@@ -270,11 +270,11 @@ namespace ELNEBEX.BusinessLogic.edits
             }
 
 
-            string canceled = "UPDATE tblLoads1 SET Cancelled = " + (_reverse == "" ? "'" + canceledValue + "'" : canceledValue) + " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')";
+            string canceled = "UPDATE tblLoads1 SET Cancelled = " + (_reverse == "" ? "'" + canceledValue + "'" : canceledValue) + " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers";
 
-            canceled = "UPDATE tblLoads1 SET Cancelled = CASE WHEN Cancelled IS NULL THEN 'Yes' ELSE NULL END WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')";
+            canceled = "UPDATE tblLoads1 SET Cancelled = CASE WHEN Cancelled IS NULL THEN 'Yes' ELSE NULL END WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers";
 
-            updateData.updateQRY(canceled);
+            DapperAccess.DAccess.updateDataWithParams(canceled, new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
             return "Complete";
         }
@@ -292,12 +292,12 @@ namespace ELNEBEX.BusinessLogic.edits
 
             string amount = _reverse == "" ? "LoadInvoiceAmount" : "'0'";
 
-            updateData.updateQRY(
+            DapperAccess.DAccess.updateDataWithParams(
                 "UPDATE tblLoads1 SET" +
                 " LoadFactoredAmount = " + amount +
                 ", LoadFactoredDate = " + (_reverse == "" ? "'" + fDate + "'" : fDate) +
                 ", LoadFactoringStatementAddress = " + (_reverse == "" ? "'" + statement_Name + "'" : statement_Name) +
-                " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')");
+                " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers", new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
             return "Complete";
         }
@@ -319,17 +319,17 @@ namespace ELNEBEX.BusinessLogic.edits
             string qry1 = "UPDATE tblLoads1 SET LoadInvoiceAmount = " + amount + ", LoadInvoiceDate = " +
                 (_reverse == "" ? "'" + invoice_date + "'" : invoice_date) + ", LoadInvoiceAddress = " +
                 (_reverse == "" ? "'" + invoice_adrress + "'" : invoice_adrress) + ", LoadInvoiceNumber = " +
-                (_reverse == "" ? "'" + invoice_number + "'" : invoice_adrress) +
+                (_reverse == "" ? "@invoice_number" : invoice_adrress) +
                 ", LoadFactoredAmount = " + (_reverse == "" ? "LoadInvoiceAmount" : "'0'") +
                 ", LoadFactoredDate = " + (_reverse == "" ? "'" + invoice_date + "'" : invoice_date) +
                 ", LoadFactoringStatementAddress = " + (_reverse == "" ? "'" + invoice_adrress + "'" : invoice_adrress) +
                 ", LoadFactoringCompany = NULL" +
-                " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')";
+                " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers";
 
             string qry2 = "UPDATE tblTestDocs SET " + "Doc_MC = CONCAT(Doc_MC,'D') " +
-                "WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "') AND Doc_Title = 'Invoice' AND Doc_Dept = '1001'";
+                "WHERE Doc_MC = @MC_Number AND LoadNumber IN @loadNumbers AND Doc_Title = 'Invoice' AND Doc_Dept = '1001'";
 
-            updateData.updateQRY(qry1 + "; " + qry2);
+            DapperAccess.DAccess.updateDataWithParams(qry1 + "; " + qry2, new { MC_Number = Helper.carrier.Item1, loadNumbers, invoice_number });
 
             return "Complete";
         }
@@ -341,7 +341,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             List<invoices.invoices> invoicesAll = new List<invoices.invoices> { new invoices.invoices() };
 
-            DataTable dtDocs = getData.get_dt("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = '" + carrierNumber + "' AND Doc_Dept = '1001' AND LoadNumber = '" + loadNumber + "'");
+            DataTable dtDocs = getDataWithParameters("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = @MC_Number AND Doc_Dept = '1001' AND LoadNumber = @loadNumber", new { MC_Number = carrierNumber, loadNumber });
             DataRow[] invoiceDocs = dtDocs.Select("Doc_Title = 'Invoice'");
 
 
@@ -358,7 +358,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 if (checkResponse.Equals("YES"))
                 {
-                    string sqlGetLoads = "SELECT LoadID,LoadDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceDate,LoadInvoiceAmount,LoadBroker,CASE WHEN LoadBrokerInvoiceAddress IS NULL THEN (SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) ELSE LoadBrokerInvoiceAddress END AS LoadBrokerInvoiceAddress,LoadFactoringStatementAddress,LoadFactoringCompany,LoadAmount,LoadLumper,LoadDetention,LoadTONU,LoadOther1,LoadOtherTitle1,LoadDriver1,LoadTruck,LoadTrailer,doNotFactor,doNotInvoice,Stop1,CASE WHEN LENGTH(LoadLastDelivery) > 4 THEN LoadLastDelivery ELSE COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) END AS LoadLastDelivery,LoadBrokerInvoiceEmail,Cancelled,LoadInvoiceAddress,LoadFactoredDate,LoadFactoredAmount,LoadFactoredAmountReceipt,LoadFactoredAmountReceiptDate,LoadBrokerAmountReceipt,LoadBrokerAmountReceiptDate,LoadFactoredAmountFee,LoadReserveAmountReceipt,LoadReserveAmountReceiptDate,DirectBillingAmount,DirectBillingDate,DirectBillingStatementAddress,LoadThisCo,LoadBrokerPaidLumper FROM tblLoads1 WHERE LoadThisCo = '" + carrierNumber + "' AND LoadNumber = '" + loadNumber + "'";
+                    string sqlGetLoads = "SELECT LoadID,LoadDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceDate,LoadInvoiceAmount,LoadBroker,CASE WHEN LoadBrokerInvoiceAddress IS NULL THEN (SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) ELSE LoadBrokerInvoiceAddress END AS LoadBrokerInvoiceAddress,LoadFactoringStatementAddress,LoadFactoringCompany,LoadAmount,LoadLumper,LoadDetention,LoadTONU,LoadOther1,LoadOtherTitle1,LoadDriver1,LoadTruck,LoadTrailer,doNotFactor,doNotInvoice,Stop1,CASE WHEN LENGTH(LoadLastDelivery) > 4 THEN LoadLastDelivery ELSE COALESCE(Stop12,Stop11,Stop10,Stop9,Stop8,Stop7,Stop6,Stop5,Stop4,Stop3,Stop2,Stop1) END AS LoadLastDelivery,LoadBrokerInvoiceEmail,Cancelled,LoadInvoiceAddress,LoadFactoredDate,LoadFactoredAmount,LoadFactoredAmountReceipt,LoadFactoredAmountReceiptDate,LoadBrokerAmountReceipt,LoadBrokerAmountReceiptDate,LoadFactoredAmountFee,LoadReserveAmountReceipt,LoadReserveAmountReceiptDate,DirectBillingAmount,DirectBillingDate,DirectBillingStatementAddress,LoadThisCo,LoadBrokerPaidLumper FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadNumber = @loadNumber";
 
                     List<invoices.invoices> allPossibleInvoiceLoads = new List<invoices.invoices>();
                     using (var connection = new MySql.Data.MySqlClient.MySqlConnection(Helper.ConnectionString))
@@ -366,7 +366,7 @@ namespace ELNEBEX.BusinessLogic.edits
                         try
                         {
                             if (connection.State == System.Data.ConnectionState.Closed) connection.Open();
-                            allPossibleInvoiceLoads = connection.Query<invoices.invoices>(sqlGetLoads, commandType: CommandType.Text, buffered: true).ToList();
+                            allPossibleInvoiceLoads = connection.Query<invoices.invoices>(sqlGetLoads, new { MC_Number = carrierNumber, loadNumber }, commandType: CommandType.Text, buffered: true).ToList();
                         }
                         catch (Exception) { }
                     }
@@ -381,7 +381,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
                     if (allPossibleInvoiceLoads != null && invoicesAll != null && allPossibleInvoiceLoads.Count > 0 && invoicesAll.Count > 0 && invoicesAll[0].LoadInvoiceAmount != 0)
                     {
-                        dtDocs = getData.get_dt("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept = '1001' AND LoadNumber = '" + loadNumber + "'");
+                        dtDocs = getDataWithParameters("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = @MC_Number AND Doc_Dept = '1001' AND LoadNumber = @loadNumber", new { MC_Number = Helper.carrier.Item1, loadNumber });
                         invoiceDocs = dtDocs.Select("Doc_Title = 'Invoice'");
 
                         reInvoiceOccurred = true;
@@ -389,13 +389,13 @@ namespace ELNEBEX.BusinessLogic.edits
                 }
             }
 
-            string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadInvoiceAmount = '0', LoadInvoiceDate = NULL, LoadInvoiceAddress = NULL, LoadInvoiceNumber = NULL, LoadFactoredAmount = '0', LoadFactoredDate = NULL, LoadFactoringStatementAddress = NULL, LoadFactoringCompany = NULL WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + loadNumber + "')";
+            string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadInvoiceAmount = '0', LoadInvoiceDate = NULL, LoadInvoiceAddress = NULL, LoadInvoiceNumber = NULL, LoadFactoredAmount = '0', LoadFactoredDate = NULL, LoadFactoringStatementAddress = NULL, LoadFactoringCompany = NULL WHERE LoadThisCo = @MC_Number AND LoadNumber IN(@loadNumber)";
 
             invoices.invoices inv = invoicesAll != null && invoicesAll.Count > 0 ? invoicesAll[0] : new invoices.invoices();
 
-            string loadsUpdate_qry_ReInvoiced = string.Format("UPDATE tblLoads1 SET LoadInvoiceAmount = '{0}'", inv.LoadInvoiceAmount) + string.Format(", LoadInvoiceDate = '{0:yyyy-MM-dd}'", inv.LoadInvoiceDate) + ", LoadInvoiceAddress = '" + inv.LoadInvoiceAddress + "', LoadInvoiceNumber = '" + inv.LoadInvoiceNumber + "' WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + loadNumber + "')";
+            string loadsUpdate_qry_ReInvoiced = "UPDATE tblLoads1 SET LoadInvoiceAmount = @LoadInvoiceAmount, LoadInvoiceDate = @LoadInvoiceDate, LoadInvoiceAddress = @LoadInvoiceAddress, LoadInvoiceNumber = @LoadInvoiceNumber WHERE LoadThisCo = @MC_Number AND LoadNumber IN(@loadNumber)";
 
-            string docsUpdate_qry = "UPDATE tblTestDocs SET " + "Doc_MC = CONCAT(Doc_MC,'D') " + "WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + loadNumber + "') AND Doc_Name = '" + invoiceDocName + "' AND Doc_Title = 'Invoice' AND Doc_Dept = '1001'";
+            string docsUpdate_qry = "UPDATE tblTestDocs SET " + "Doc_MC = CONCAT(Doc_MC,'D') " + "WHERE Doc_MC = @MC_Number AND LoadNumber IN(@loadNumber) AND Doc_Name = @invoiceDocName AND Doc_Title = 'Invoice' AND Doc_Dept = '1001'";
 
             qry = loadsUpdate_qry + ";" + docsUpdate_qry;
 
@@ -403,7 +403,7 @@ namespace ELNEBEX.BusinessLogic.edits
             {
                 qry = loadsUpdate_qry_ReInvoiced + ";" + docsUpdate_qry;
             }
-            else if (dtDocs.Select("Doc_Title = 'Invoice' AND Doc_Name = '" + invoiceDocName + "'").Count() == 0 && invoiceDocs.Count() > 0)
+            else if (dtDocs.Select("Doc_Title = 'Invoice' AND Doc_Name = '" + invoiceDocName.Replace("'", "''") + "'").Count() == 0 && invoiceDocs.Count() > 0)
             {
                 qry = docsUpdate_qry;
             }
@@ -411,14 +411,14 @@ namespace ELNEBEX.BusinessLogic.edits
             {
                 qry = docsUpdate_qry;
             }
-            else if (invoiceDocs.Count() == 1 && dtDocs.Select("Doc_Title = 'Invoice' AND Doc_Name = '" + invoiceDocName + "'").Count() == 1)
+            else if (invoiceDocs.Count() == 1 && dtDocs.Select("Doc_Title = 'Invoice' AND Doc_Name = '" + invoiceDocName.Replace("'", "''") + "'").Count() == 1)
             {
                 qry = loadsUpdate_qry + ";" + docsUpdate_qry;
             }
 
 
 
-            updateData.updateQRY(qry ?? "");
+            DapperAccess.DAccess.updateDataWithParams(qry ?? "", new { MC_Number = Helper.carrier.Item1, loadNumber, invoiceDocName, inv.LoadInvoiceAmount, LoadInvoiceDate = string.Format("{0:yyyy-MM-dd}", inv.LoadInvoiceDate), inv.LoadInvoiceAddress, inv.LoadInvoiceNumber });
 
             deleteDocuments(invoiceDocName, Dept.LOAD_DOCUMENTS);
 
@@ -440,9 +440,9 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            string qry = "SELECT LoadNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + current_LoadNumber + "','" + new_LoadNumber + "')";
+            string qry = "SELECT LoadNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadNumber IN(@current_LoadNumber,@new_LoadNumber)";
 
-            DataTable dtCurrentDocs = getData.get_dt(qry);
+            DataTable dtCurrentDocs = getDataWithParameters(qry, new { MC_Number = Helper.carrier.Item1, current_LoadNumber, new_LoadNumber });
 
             if (dtCurrentDocs.Select("LoadNumber = '" + new_LoadNumber.ToUpper() + "'").Count() > 0)
             {
@@ -453,29 +453,29 @@ namespace ELNEBEX.BusinessLogic.edits
 
             try
             {
-                DataTable dtMetaDataTable = getData.get_dt("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + current_LoadNumber + "'");
+                DataTable dtMetaDataTable = getDataWithParameters("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = @MC_Number AND LoadNumber = @current_LoadNumber", new { MC_Number = Helper.carrier.Item1, current_LoadNumber });
 
 
-                string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadNumber = '" + new_LoadNumber + "',loadKey = '" + Helper.carrier.Item1 + "_" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'";
+                string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadNumber = @new_LoadNumber,loadKey = CONCAT(@MC_Number,'_',@new_LoadNumber) WHERE LoadNumber = @current_LoadNumber AND LoadThisCo = @MC_Number";
 
-                string docsUpdate_qry = "UPDATE tblTestDocs SET LoadNumber = '" + new_LoadNumber + "',Doc_Name = REPLACE(Doc_Name,'-" + current_LoadNumber + "-','-" + new_LoadNumber + "-'),DocKey = REPLACE(DocKey,'_" + current_LoadNumber + "_','_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND Doc_MC = '" + Helper.carrier.Item1 + "'";
+                string docsUpdate_qry = "UPDATE tblTestDocs SET LoadNumber = @new_LoadNumber,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_LoadNumber,'-'),CONCAT('-',@new_LoadNumber,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_LoadNumber,'_'),CONCAT('_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND Doc_MC = @MC_Number";
 
 
-                string expenseTableUpdate_qry = "UPDATE tblExpenseForm SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string notesTableUpdate_qry = "UPDATE tblNotes SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string dispatcherAndOwnerSettleTableUpdate_qry = "UPDATE tblDispatcherAndOwnerSettle SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string iftaTableUpdate_qry = "UPDATE tblIFTA SET LoadNumber = '" + new_LoadNumber + "',ifta_Key = REPLACE(ifta_Key,'_" + current_LoadNumber + "_','_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string rateConTableUpdate_qry = "UPDATE tblRateConData SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND LoadMC = '" + Helper.carrier.Item1 + "'";
-                string incomeAdjustmentsTableUpdate_qry = "UPDATE tblIncomeAdjustments SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string recurringExpensesTableUpdate_qry = "UPDATE tblRecurringExpenses SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string acceptPickUpDeliveryTableUpdate_qry = "UPDATE tblAcceptPickUpDelivery SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string autoSentEmailsTextsTableUpdate_qry = "UPDATE tblAutoSentEmailsTexts SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string brokerFactoringPmtsMainTableUpdate_qry = "UPDATE tblBrokerFactoringPmtsMain SET LoadNumber = '" + new_LoadNumber + "',pmtKey = REPLACE(pmtKey,'" + Helper.carrier.Item1 + "_" + current_LoadNumber + "_','" + Helper.carrier.Item1 + "_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string dataFromAppTableUpdate_qry = "UPDATE tblDataFromApp SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string emailAppDataLinkTableUpdate_qry = "UPDATE tblEmailAppDataLink SET load_number = '" + new_LoadNumber + "' WHERE load_number = '" + current_LoadNumber + "' AND mc_number = '" + Helper.carrier.Item1 + "'";
-                string stopsTableUpdate_qry = "UPDATE tblStops SET Load_Number = '" + new_LoadNumber + "' WHERE Load_Number = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
+                string expenseTableUpdate_qry = "UPDATE tblExpenseForm SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string notesTableUpdate_qry = "UPDATE tblNotes SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string dispatcherAndOwnerSettleTableUpdate_qry = "UPDATE tblDispatcherAndOwnerSettle SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string iftaTableUpdate_qry = "UPDATE tblIFTA SET LoadNumber = @new_LoadNumber,ifta_Key = REPLACE(ifta_Key,CONCAT('_',@current_LoadNumber,'_'),CONCAT('_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string rateConTableUpdate_qry = "UPDATE tblRateConData SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND LoadMC = @MC_Number";
+                string incomeAdjustmentsTableUpdate_qry = "UPDATE tblIncomeAdjustments SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string recurringExpensesTableUpdate_qry = "UPDATE tblRecurringExpenses SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string acceptPickUpDeliveryTableUpdate_qry = "UPDATE tblAcceptPickUpDelivery SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string autoSentEmailsTextsTableUpdate_qry = "UPDATE tblAutoSentEmailsTexts SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string brokerFactoringPmtsMainTableUpdate_qry = "UPDATE tblBrokerFactoringPmtsMain SET LoadNumber = @new_LoadNumber,pmtKey = REPLACE(pmtKey,CONCAT(@MC_Number,'_',@current_LoadNumber,'_'),CONCAT(@MC_Number,'_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string dataFromAppTableUpdate_qry = "UPDATE tblDataFromApp SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string emailAppDataLinkTableUpdate_qry = "UPDATE tblEmailAppDataLink SET load_number = @new_LoadNumber WHERE load_number = @current_LoadNumber AND mc_number = @MC_Number";
+                string stopsTableUpdate_qry = "UPDATE tblStops SET Load_Number = @new_LoadNumber WHERE Load_Number = @current_LoadNumber AND MC_Number = @MC_Number";
 
-                updateData.updateQRY(loadsUpdate_qry + ";"
+                DapperAccess.DAccess.updateDataWithParams(loadsUpdate_qry + ";"
                     + docsUpdate_qry + ";"
                     + expenseTableUpdate_qry + ";"
                     + notesTableUpdate_qry + ";"
@@ -489,7 +489,7 @@ namespace ELNEBEX.BusinessLogic.edits
                     + brokerFactoringPmtsMainTableUpdate_qry + ";"
                     + dataFromAppTableUpdate_qry + ";"
                     + emailAppDataLinkTableUpdate_qry + ";"
-                    + stopsTableUpdate_qry + ";");
+                    + stopsTableUpdate_qry + ";", new { MC_Number = Helper.carrier.Item1, current_LoadNumber, new_LoadNumber });
 
                 foreach (DataRow dr in dtMetaDataTable.AsEnumerable())
                 {
@@ -523,9 +523,9 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            string qry2 = "SELECT TrNumber FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'";
+            string qry2 = "SELECT TrNumber FROM tblTrucks WHERE TrMC = @MC_Number";
 
-            DataTable dtCurrentDocs2 = getData.get_dt(qry2);
+            DataTable dtCurrentDocs2 = getDataWithParameters(qry2, new { MC_Number = Helper.carrier.Item1 });
             if (dtCurrentDocs2.Select("TrNumber = '" + new_Number.ToUpper() + "'").Count() > 0)
             {
                 messages.showAlert.msg_Info(dept + " Number " + new_Number.ToUpper() + " already exists in the system.\nPlease enter a unique " + dept.ToLower() + " number.", "Duplicate " + dept + " Number");
@@ -533,12 +533,12 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            DataTable dtMetaDataTable = getData.get_dt("SELECT Doc_Name AS doc_Name,Doc_Dept AS doc_Dept FROM tblTestDocs WHERE OtherIDNumber = '" + current_Number + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "') UNION (SELECT Document,Dept FROM tblTruckMaintenance WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '1003' AND Truck_Number = '" + current_Number + "')");
+            DataTable dtMetaDataTable = getDataWithParameters("SELECT Doc_Name AS doc_Name,Doc_Dept AS doc_Dept FROM tblTestDocs WHERE OtherIDNumber = @current_Number AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "') UNION (SELECT Document,Dept FROM tblTruckMaintenance WHERE MC_Number = @MC_Number AND Dept = '1003' AND Truck_Number = @current_Number)", new { MC_Number = Helper.carrier.Item1, current_Number });
 
-            updateData.update_with_Parameters("UPDATE tblTrucks SET TrNumber = @TrNumber, TrKey = @TrKey WHERE TrMC = '" + Helper.carrier.Item1 + "' AND TrNumber = '" + current_Number + "'", "@TrNumber,@TrKey".Split(',').ToList(), new List<object> { new_Number, Helper.carrier.Item1 + "_" + new_Number });
+            updateData.update_with_Parameters("UPDATE tblTrucks SET TrNumber = @TrNumber, TrKey = @TrKey WHERE TrMC = @MC_Number AND TrNumber = @current_Number", "@TrNumber,@TrKey,@MC_Number,@current_Number".Split(',').ToList(), new List<object> { new_Number, Helper.carrier.Item1 + "_" + new_Number, Helper.carrier.Item1, current_Number });
 
 
-            DataTable dtCurrentDocs = getData.get_dt("SELECT TrNumber FROM tblTrucks WHERE TrNumber = '" + new_Number + "' AND TrMC = '" + Helper.carrier.Item1 + "'");
+            DataTable dtCurrentDocs = getDataWithParameters("SELECT TrNumber FROM tblTrucks WHERE TrNumber = @new_Number AND TrMC = @MC_Number", new { MC_Number = Helper.carrier.Item1, new_Number });
 
             if (dtCurrentDocs.Rows.Count == 1)
             {
@@ -548,12 +548,12 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 List<string> qry = new List<string>();
 
-                qry.Add("UPDATE tblLoads1 SET LoadTruck = '" + new_Number + "' WHERE LoadTruck = '" + current_Number + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblTestDocs SET OtherIDNumber = '" + new_Number + "',Doc_Name = REPLACE(Doc_Name,'-" + current_Number + "-','-" + new_Number + "-'),DocKey = REPLACE(DocKey,'_" + current_Number + "_','_" + new_Number + "_') WHERE OtherIDNumber = '" + current_Number + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "')");
-                qry.Add("UPDATE tblNotes SET Other_ID ='" + new_Number + "' WHERE Other_ID = '" + current_Number + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND Dept IN('" + deptNumber + "')");
-                qry.Add("UPDATE tblTruckMaintenance SET Truck_Number = '" + new_Number + "',Document = REPLACE(Document,'-" + current_Number + "-','-" + new_Number + "-')  WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '1003' AND Truck_Number = '" + current_Number + "'");
-                qry.Add("UPDATE tblDepositLoanAccounts SET TruckNumber = '" + new_Number + "' WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '1003' AND TruckNumber = '" + current_Number + "'");
-                qry.Add("UPDATE tblRecurringExpenses SET TruckNumber = '" + new_Number + "' WHERE TruckNumber = '" + current_Number + "' AND MC_Number = '" + Helper.carrier.Item1 + "'");
+                qry.Add("UPDATE tblLoads1 SET LoadTruck = @new_Number WHERE LoadTruck = @current_Number AND LoadThisCo = @MC_Number");
+                qry.Add("UPDATE tblTestDocs SET OtherIDNumber = @new_Number,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_Number,'-'),CONCAT('-',@new_Number,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_Number,'_'),CONCAT('_',@new_Number,'_')) WHERE OtherIDNumber = @current_Number AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "')");
+                qry.Add("UPDATE tblNotes SET Other_ID = @new_Number WHERE Other_ID = @current_Number AND MC_Number = @MC_Number AND Dept IN('" + deptNumber + "')");
+                qry.Add("UPDATE tblTruckMaintenance SET Truck_Number = @new_Number,Document = REPLACE(Document,CONCAT('-',@current_Number,'-'),CONCAT('-',@new_Number,'-'))  WHERE MC_Number = @MC_Number AND Dept = '1003' AND Truck_Number = @current_Number");
+                qry.Add("UPDATE tblDepositLoanAccounts SET TruckNumber = @new_Number WHERE MC_Number = @MC_Number AND Dept = '1003' AND TruckNumber = @current_Number");
+                qry.Add("UPDATE tblRecurringExpenses SET TruckNumber = @new_Number WHERE TruckNumber = @current_Number AND MC_Number = @MC_Number");
 
                 string tQry = "";
                 foreach (string q in qry)
@@ -564,7 +564,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 if (qry.Count > 0)
                 {
-                    updateData.updateQRY(tQry);
+                    DapperAccess.DAccess.updateDataWithParams(tQry, new { MC_Number = Helper.carrier.Item1, current_Number, new_Number });
                 }
 
 
@@ -599,9 +599,9 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            string qry2 = "SELECT TrailNumber FROM tblTrailers WHERE TrailMC = '" + Helper.carrier.Item1 + "'";
+            string qry2 = "SELECT TrailNumber FROM tblTrailers WHERE TrailMC = @MC_Number";
 
-            DataTable dtCurrentDocs2 = getData.get_dt(qry2);
+            DataTable dtCurrentDocs2 = getDataWithParameters(qry2, new { MC_Number = Helper.carrier.Item1 });
             if (dtCurrentDocs2.Select("TrailNumber = '" + new_Number.ToUpper() + "'").Count() > 0)
             {
                 messages.showAlert.msg_Info(dept + " Number " + new_Number.ToUpper() + " already exists in the system.\nPlease enter a unique " + dept.ToLower() + " number.", "Duplicate " + dept + " Number");
@@ -609,12 +609,12 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            DataTable dtMetaDataTable = getData.get_dt("SELECT Doc_Name AS doc_Name,Doc_Dept AS doc_Dept FROM tblTestDocs WHERE OtherIDNumber = '" + current_Number + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "') UNION (SELECT Document,Dept FROM tblTruckMaintenance WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '" + deptNumber + "' AND Truck_Number = '" + current_Number + "')");
+            DataTable dtMetaDataTable = getDataWithParameters("SELECT Doc_Name AS doc_Name,Doc_Dept AS doc_Dept FROM tblTestDocs WHERE OtherIDNumber = @current_Number AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "') UNION (SELECT Document,Dept FROM tblTruckMaintenance WHERE MC_Number = @MC_Number AND Dept = '" + deptNumber + "' AND Truck_Number = @current_Number)", new { MC_Number = Helper.carrier.Item1, current_Number });
 
-            updateData.update_with_Parameters("UPDATE tblTrailers SET TrailNumber = @TrailNumber, TrailKey = @TrailKey WHERE TrailMC = '" + Helper.carrier.Item1 + "' AND TrailNumber = '" + current_Number + "'", "@TrailNumber,@TrailKey".Split(',').ToList(), new List<object> { new_Number, Helper.carrier.Item1 + "_" + new_Number });
+            updateData.update_with_Parameters("UPDATE tblTrailers SET TrailNumber = @TrailNumber, TrailKey = @TrailKey WHERE TrailMC = @MC_Number AND TrailNumber = @current_Number", "@TrailNumber,@TrailKey,@MC_Number,@current_Number".Split(',').ToList(), new List<object> { new_Number, Helper.carrier.Item1 + "_" + new_Number, Helper.carrier.Item1, current_Number });
 
 
-            DataTable dtCurrentDocs = getData.get_dt("SELECT TrailNumber FROM tblTrailers WHERE TrailNumber = '" + new_Number + "' AND TrailMC = '" + Helper.carrier.Item1 + "'");
+            DataTable dtCurrentDocs = getDataWithParameters("SELECT TrailNumber FROM tblTrailers WHERE TrailNumber = @new_Number AND TrailMC = @MC_Number", new { MC_Number = Helper.carrier.Item1, new_Number });
 
             if (dtCurrentDocs.Rows.Count == 1)
             {
@@ -623,11 +623,11 @@ namespace ELNEBEX.BusinessLogic.edits
                 List<string> qry = new List<string>();
 
 
-                qry.Add("UPDATE tblLoads1 SET LoadTrailer = '" + new_Number + "' WHERE LoadTrailer = '" + current_Number + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblTestDocs SET OtherIDNumber = '" + new_Number + "',Doc_Name = REPLACE(Doc_Name,'-" + current_Number + "-','-" + new_Number + "-'),DocKey = REPLACE(DocKey,'_" + current_Number + "_','_" + new_Number + "_') WHERE OtherIDNumber = '" + current_Number + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "')");
-                qry.Add("UPDATE tblNotes SET Other_ID ='" + new_Number + "' WHERE Other_ID = '" + current_Number + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND Dept IN('" + deptNumber + "')");
-                qry.Add("UPDATE tblTruckMaintenance SET Truck_Number = '" + new_Number + "',Document = REPLACE(Document,'-" + current_Number + "-','-" + new_Number + "-') WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '1004' AND Truck_Number = '" + current_Number + "'");
-                qry.Add("UPDATE tblDepositLoanAccounts SET TruckNumber = '" + new_Number + "' WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '1004' AND TruckNumber = '" + current_Number + "'");
+                qry.Add("UPDATE tblLoads1 SET LoadTrailer = @new_Number WHERE LoadTrailer = @current_Number AND LoadThisCo = @MC_Number");
+                qry.Add("UPDATE tblTestDocs SET OtherIDNumber = @new_Number,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_Number,'-'),CONCAT('-',@new_Number,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_Number,'_'),CONCAT('_',@new_Number,'_')) WHERE OtherIDNumber = @current_Number AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "')");
+                qry.Add("UPDATE tblNotes SET Other_ID = @new_Number WHERE Other_ID = @current_Number AND MC_Number = @MC_Number AND Dept IN('" + deptNumber + "')");
+                qry.Add("UPDATE tblTruckMaintenance SET Truck_Number = @new_Number,Document = REPLACE(Document,CONCAT('-',@current_Number,'-'),CONCAT('-',@new_Number,'-')) WHERE MC_Number = @MC_Number AND Dept = '1004' AND Truck_Number = @current_Number");
+                qry.Add("UPDATE tblDepositLoanAccounts SET TruckNumber = @new_Number WHERE MC_Number = @MC_Number AND Dept = '1004' AND TruckNumber = @current_Number");
 
                 string tQry = "";
                 foreach (string q in qry)
@@ -638,7 +638,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 if (qry.Count > 0)
                 {
-                    updateData.updateQRY(tQry);
+                    DapperAccess.DAccess.updateDataWithParams(tQry, new { MC_Number = Helper.carrier.Item1, current_Number, new_Number });
                 }
 
                 msg = "Change completed successfully";
@@ -671,11 +671,11 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            string qry = "SELECT LoadNumber,LoadInvoiceNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadInvoiceNumber IN('" + new_Number + "','" + current_invoice_number + "')";
+            string qry = "SELECT LoadNumber,LoadInvoiceNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadInvoiceNumber IN(@new_Number,@current_invoice_number)";
 
-            DataTable dtCurrentDocs = getData.get_dt(qry);
+            DataTable dtCurrentDocs = getDataWithParameters(qry, new { MC_Number = Helper.carrier.Item1, new_Number, current_invoice_number });
 
-            if (dtCurrentDocs.Select("LoadInvoiceNumber = '" + new_Number.ToUpper() + "'").Count() > 0)
+            if (dtCurrentDocs.Select("LoadInvoiceNumber = '" + new_Number.ToUpper().Replace("'", "''") + "'").Count() > 0)
             {
                 messages.showAlert.msg_Info("Load Invoice Number " + new_Number.ToUpper() + " already exists in the system.\nPlease enter a unique load invoice number greater than 1000.", "Duplicate Load Invoice Number");
                 msg = "Duplicate Load Invoice Number";
@@ -684,11 +684,11 @@ namespace ELNEBEX.BusinessLogic.edits
 
             try
             {
-                string LoadsQry = "UPDATE tblLoads1 SET LoadInvoiceNumber = '" + new_Number + "' WHERE LoadInvoiceNumber = '" + current_invoice_number + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'";
+                string LoadsQry = "UPDATE tblLoads1 SET LoadInvoiceNumber = @new_Number WHERE LoadInvoiceNumber = @current_invoice_number AND LoadThisCo = @MC_Number";
 
-                string DocsQry = "UPDATE tblTestDocs SET LoadInvoiceNumber = '" + new_Number + "',DocKey = REPLACE(REPLACE(DocKey,'-" + current_invoice_number + "-','-" + new_Number + "-'),'_" + current_invoice_number + "_','_" + new_Number + "_') WHERE LoadInvoiceNumber = '" + current_invoice_number + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept = '1001'";
+                string DocsQry = "UPDATE tblTestDocs SET LoadInvoiceNumber = @new_Number,DocKey = REPLACE(REPLACE(DocKey,CONCAT('-',@current_invoice_number,'-'),CONCAT('-',@new_Number,'-')),CONCAT('_',@current_invoice_number,'_'),CONCAT('_',@new_Number,'_')) WHERE LoadInvoiceNumber = @current_invoice_number AND Doc_MC = @MC_Number AND Doc_Dept = '1001'";
 
-                updateData.updateQRY(LoadsQry + ";" + DocsQry + ";");
+                DapperAccess.DAccess.updateDataWithParams(LoadsQry + ";" + DocsQry + ";", new { MC_Number = Helper.carrier.Item1, new_Number, current_invoice_number });
 
                 msg = "Success";
             }
@@ -723,20 +723,20 @@ namespace ELNEBEX.BusinessLogic.edits
                 MC = "TrMC";
                 dept = "Truck";
                 deptNumber = "1003";
-                qry2 = "SELECT TrNumber FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'";
+                qry2 = "SELECT TrNumber FROM tblTrucks WHERE TrMC = @MC_Number";
 
-                qry.Add("UPDATE tblTrucks SET TrNumber = @TrNumber, TrKey = '" + Helper.carrier.Item1 + "_" + new_Number + "' WHERE TrMC = '" + Helper.carrier.Item1 + "' AND TrNumber = '" + current_Number + "'");
-                qry.Add("UPDATE tblLoads1 SET LoadTruck = @TrNumber WHERE LoadTruck = '" + current_Number + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
+                qry.Add("UPDATE tblTrucks SET TrNumber = @TrNumber, TrKey = CONCAT(@MC_Number,'_',@TrNumber) WHERE TrMC = @MC_Number AND TrNumber = @current_Number");
+                qry.Add("UPDATE tblLoads1 SET LoadTruck = @TrNumber WHERE LoadTruck = @current_Number AND LoadThisCo = @MC_Number");
             }
             else if (dept == "Trailer")
             {
                 MC = "TrailMC";
                 dept = "Trailer";
                 deptNumber = "1003";
-                qry2 = "SELECT TrailNumber FROM tblTrailers WHERE TrailMC = '" + Helper.carrier.Item1 + "'";
-                qry.Add("UPDATE tblTrailers SET TrailNumber = '" + new_Number + "', TrailKey = '" + Helper.carrier.Item1 + "_" + new_Number + "' WHERE TrailMC = '" + Helper.carrier.Item1 + "' AND TrailNumber = '" + current_Number + "'");
+                qry2 = "SELECT TrailNumber FROM tblTrailers WHERE TrailMC = @MC_Number";
+                qry.Add("UPDATE tblTrailers SET TrailNumber = @TrNumber, TrailKey = CONCAT(@MC_Number,'_',@TrNumber) WHERE TrailMC = @MC_Number AND TrailNumber = @current_Number");
 
-                qry.Add("UPDATE tblLoads1 SET LoadTrailer = '" + new_Number + "' WHERE LoadTrailer = '" + current_Number + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
+                qry.Add("UPDATE tblLoads1 SET LoadTrailer = @TrNumber WHERE LoadTrailer = @current_Number AND LoadThisCo = @MC_Number");
             }
             else if (dept == "Dispatcher" || dept == "Staff")
             {
@@ -744,14 +744,14 @@ namespace ELNEBEX.BusinessLogic.edits
                 MC = "TrMC";
                 dept = "Truck";
                 deptNumber = "1003";
-                qry2 = "SELECT TrNumber FROM tblTrucks WHERE TrMC = '" + Helper.carrier.Item1 + "'";
-                qry.Add("UPDATE tblTrucks SET TrNumber = '" + new_Number + "', TrKey = '" + Helper.carrier.Item1 + "_" + new_Number + "' WHERE TrMC = '" + Helper.carrier.Item1 + "' AND TrNumber = '" + current_Number + "'");
-                qry.Add("UPDATE tblLoads1 SET LoadTruck = '" + new_Number + "' WHERE LoadTruck = '" + current_Number + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
+                qry2 = "SELECT TrNumber FROM tblTrucks WHERE TrMC = @MC_Number";
+                qry.Add("UPDATE tblTrucks SET TrNumber = @TrNumber, TrKey = CONCAT(@MC_Number,'_',@TrNumber) WHERE TrMC = @MC_Number AND TrNumber = @current_Number");
+                qry.Add("UPDATE tblLoads1 SET LoadTruck = @TrNumber WHERE LoadTruck = @current_Number AND LoadThisCo = @MC_Number");
             }
 
 
 
-            DataTable dtCurrentDocs2 = getData.get_dt(qry2);
+            DataTable dtCurrentDocs2 = getDataWithParameters(qry2, new { MC_Number = Helper.carrier.Item1 });
             if (dtCurrentDocs2.Select(dtCurrentDocs2.Columns[0].ColumnName + " = '" + new_Number.ToUpper() + "'").Count() > 0)
             {
                 messages.showAlert.msg_Info(dept + " Number " + new_Number.ToUpper() + " already exists in the system.\nPlease enter a unique " + dept.ToLower() + " number.", "Duplicate " + dept + " Number");
@@ -761,8 +761,8 @@ namespace ELNEBEX.BusinessLogic.edits
 
 
 
-            qry.Add("UPDATE tblTestDocs SET OtherIDNumber = '" + new_Number + "',Doc_Name = REPLACE(Doc_Name,'-" + current_Number + "-','-" + new_Number + "-'),DocKey = REPLACE(DocKey,'_" + current_Number + "_','_" + new_Number + "_') WHERE OtherIDNumber = '" + current_Number + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "')");
-            qry.Add("UPDATE tblNotes SET Other_ID = @TrNumber WHERE Other_ID = '" + current_Number + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND Dept IN('" + deptNumber + "')");
+            qry.Add("UPDATE tblTestDocs SET OtherIDNumber = @TrNumber,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_Number,'-'),CONCAT('-',@TrNumber,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_Number,'_'),CONCAT('_',@TrNumber,'_')) WHERE OtherIDNumber = @current_Number AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "')");
+            qry.Add("UPDATE tblNotes SET Other_ID = @TrNumber WHERE Other_ID = @current_Number AND MC_Number = @MC_Number AND Dept IN('" + deptNumber + "')");
 
             string tQry = "";
             foreach (string q in qry)
@@ -773,7 +773,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             if (qry.Count > 0)
             {
-                updateData.update_with_Parameters(tQry, new List<string> { "@TrNumber" }, new List<object> { new_Number });
+                updateData.update_with_Parameters(tQry, new List<string> { "@TrNumber", "@MC_Number", "@current_Number" }, new List<object> { new_Number, Helper.carrier.Item1, current_Number });
             }
 
             return msg;
@@ -787,7 +787,7 @@ namespace ELNEBEX.BusinessLogic.edits
             string dept = "Driver";
             string deptNumber = Dept.DRIVER_DOCUMENTS;
 
-            string qry22 = "SELECT DriverNumber FROM tblDrivers WHERE MC_Number = '" + Helper.carrier.Item1 + "'";
+            string qry22 = "SELECT DriverNumber FROM tblDrivers WHERE MC_Number = @MC_Number";
 
             if (string.IsNullOrWhiteSpace(current_DriverNumber) || string.IsNullOrWhiteSpace(new_DriverNumber))
             {
@@ -795,19 +795,19 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            if (getData.get_dt(qry22).Select("DriverNumber = '" + new_DriverNumber.ToUpper() + "'").Count() > 0)
+            if (getDataWithParameters(qry22, new { MC_Number = Helper.carrier.Item1 }).Select("DriverNumber = '" + new_DriverNumber.ToUpper() + "'").Count() > 0)
             {
                 messages.showAlert.msg_Info(dept + " Number " + new_DriverNumber.ToUpper() + " already exists in the system.\nPlease enter a unique " + dept.ToLower() + " number.", "Duplicate " + dept + " Number");
                 msg = "Duplicate " + dept + " Number";
                 return msg;
             }
 
-            DataTable dtMetaDataTable = getData.get_dt("SELECT Doc_Name AS doc_Name,Doc_Dept AS doc_Dept FROM tblTestDocs WHERE OtherIDNumber = '" + current_DriverNumber + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "','1007')");
+            DataTable dtMetaDataTable = getDataWithParameters("SELECT Doc_Name AS doc_Name,Doc_Dept AS doc_Dept FROM tblTestDocs WHERE OtherIDNumber = @current_DriverNumber AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "','1007')", new { MC_Number = Helper.carrier.Item1, current_DriverNumber });
 
-            updateData.update_with_Parameters("UPDATE tblDrivers SET DriverNumber = @DriverNumber, unik_Field_Added = @unik_Field_Added WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND DriverNumber = '" + current_DriverNumber + "'", "@DriverNumber,@unik_Field_Added".Split(',').ToList(), new List<object> { new_DriverNumber, Helper.carrier.Item1 + "_" + new_DriverNumber });
+            updateData.update_with_Parameters("UPDATE tblDrivers SET DriverNumber = @DriverNumber, unik_Field_Added = @unik_Field_Added WHERE MC_Number = @MC_Number AND DriverNumber = @current_DriverNumber", "@DriverNumber,@unik_Field_Added,@MC_Number,@current_DriverNumber".Split(',').ToList(), new List<object> { new_DriverNumber, Helper.carrier.Item1 + "_" + new_DriverNumber, Helper.carrier.Item1, current_DriverNumber });
 
 
-            DataTable dtCurrentDocs = getData.get_dt("SELECT DriverNumber FROM tblDrivers WHERE DriverNumber = '" + new_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'");
+            DataTable dtCurrentDocs = getDataWithParameters("SELECT DriverNumber FROM tblDrivers WHERE DriverNumber = @new_DriverNumber AND MC_Number = @MC_Number", new { MC_Number = Helper.carrier.Item1, new_DriverNumber });
 
             if (dtCurrentDocs.Rows.Count == 1)
             {
@@ -817,18 +817,18 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 List<string> qry = new List<string>();
 
-                qry.Add("UPDATE tblLoads1 SET LoadDriver1 = '" + new_DriverNumber + "',LoadDriver1SettleAddress = REPLACE(LoadDriver1SettleAddress,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-') WHERE LoadDriver1 = '" + current_DriverNumber + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblLoads1 SET LoadDriver2 = '" + new_DriverNumber + "',LoadDriver2SettleAddress = REPLACE(LoadDriver2SettleAddress,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-') WHERE LoadDriver2 = '" + current_DriverNumber + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblTestDocs SET OtherIDNumber = '" + new_DriverNumber + "',Doc_Name = REPLACE(Doc_Name,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-'),DocKey = REPLACE(DocKey,'_" + current_DriverNumber + "_','_" + new_DriverNumber + "_') WHERE OtherIDNumber = '" + current_DriverNumber + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Dept IN('" + deptNumber + "','1007')");
-                qry.Add("UPDATE tblNotes SET Other_ID ='" + new_DriverNumber + "' WHERE Other_ID = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND Dept IN('" + deptNumber + "','1007')");
-                qry.Add("UPDATE tblDepositLoanAccounts SET StaffNumber = '" + new_DriverNumber + "',SettleDocName = REPLACE(SettleDocName,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-') WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND Dept = '1002' AND StaffNumber = '" + current_DriverNumber + "'");
-                qry.Add("UPDATE tblExpenseForm SET DriverID = '" + new_DriverNumber + "' WHERE DriverID = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblExpensesMain SET Driver_Number = '" + new_DriverNumber + "' WHERE Driver_Number = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblIncomeAdjustments SET StaffID = '" + new_DriverNumber + "',SettleAddress = REPLACE(SettleAddress,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-') WHERE StaffID = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND Staff_Dept = '1001'");
-                qry.Add("UPDATE tblRecurringExpenses SET DriverID = '" + new_DriverNumber + "' WHERE DriverID = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'");
-                qry.Add("UPDATE tblAutoSentEmailsTexts SET staffID = '" + new_DriverNumber + "' WHERE staffID = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND deptNumber = '1002'");
-                qry.Add("UPDATE tblDispatcherAndOwnerSettle SET SettleStatementAddress = REPLACE(SettleStatementAddress,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-'),_Key = REPLACE(_Key,'-" + current_DriverNumber + "-','-" + new_DriverNumber + "-') WHERE SettleStatementAddress LIKE '%-" + current_DriverNumber + "-Settlement Statement%' AND MC_Number = '" + Helper.carrier.Item1 + "' AND Department = '1009'");
-                qry.Add("UPDATE tblLoans SET Person_ID = '" + new_DriverNumber + "' WHERE Person_ID = '" + current_DriverNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'");
+                qry.Add("UPDATE tblLoads1 SET LoadDriver1 = @new_DriverNumber,LoadDriver1SettleAddress = REPLACE(LoadDriver1SettleAddress,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')) WHERE LoadDriver1 = @current_DriverNumber AND LoadThisCo = @MC_Number");
+                qry.Add("UPDATE tblLoads1 SET LoadDriver2 = @new_DriverNumber,LoadDriver2SettleAddress = REPLACE(LoadDriver2SettleAddress,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')) WHERE LoadDriver2 = @current_DriverNumber AND LoadThisCo = @MC_Number");
+                qry.Add("UPDATE tblTestDocs SET OtherIDNumber = @new_DriverNumber,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_DriverNumber,'_'),CONCAT('_',@new_DriverNumber,'_')) WHERE OtherIDNumber = @current_DriverNumber AND Doc_MC = @MC_Number AND Doc_Dept IN('" + deptNumber + "','1007')");
+                qry.Add("UPDATE tblNotes SET Other_ID = @new_DriverNumber WHERE Other_ID = @current_DriverNumber AND MC_Number = @MC_Number AND Dept IN('" + deptNumber + "','1007')");
+                qry.Add("UPDATE tblDepositLoanAccounts SET StaffNumber = @new_DriverNumber,SettleDocName = REPLACE(SettleDocName,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')) WHERE MC_Number = @MC_Number AND Dept = '1002' AND StaffNumber = @current_DriverNumber");
+                qry.Add("UPDATE tblExpenseForm SET DriverID = @new_DriverNumber WHERE DriverID = @current_DriverNumber AND MC_Number = @MC_Number");
+                qry.Add("UPDATE tblExpensesMain SET Driver_Number = @new_DriverNumber WHERE Driver_Number = @current_DriverNumber AND MC_Number = @MC_Number");
+                qry.Add("UPDATE tblIncomeAdjustments SET StaffID = @new_DriverNumber,SettleAddress = REPLACE(SettleAddress,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')) WHERE StaffID = @current_DriverNumber AND MC_Number = @MC_Number AND Staff_Dept = '1001'");
+                qry.Add("UPDATE tblRecurringExpenses SET DriverID = @new_DriverNumber WHERE DriverID = @current_DriverNumber AND MC_Number = @MC_Number");
+                qry.Add("UPDATE tblAutoSentEmailsTexts SET staffID = @new_DriverNumber WHERE staffID = @current_DriverNumber AND MC_Number = @MC_Number AND deptNumber = '1002'");
+                qry.Add("UPDATE tblDispatcherAndOwnerSettle SET SettleStatementAddress = REPLACE(SettleStatementAddress,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')),_Key = REPLACE(_Key,CONCAT('-',@current_DriverNumber,'-'),CONCAT('-',@new_DriverNumber,'-')) WHERE SettleStatementAddress LIKE CONCAT('%-',@current_DriverNumber,'-Settlement Statement%') AND MC_Number = @MC_Number AND Department = '1009'");
+                qry.Add("UPDATE tblLoans SET Person_ID = @new_DriverNumber WHERE Person_ID = @current_DriverNumber AND MC_Number = @MC_Number");
 
                 string tQry = "";
                 foreach (string q in qry)
@@ -839,7 +839,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 if (qry.Count > 0)
                 {
-                    updateData.updateQRY(tQry);
+                    DapperAccess.DAccess.updateDataWithParams(tQry, new { MC_Number = Helper.carrier.Item1, current_DriverNumber, new_DriverNumber });
                 }
 
 
@@ -873,9 +873,9 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            string qry = "SELECT LoadNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + current_LoadNumber + "','" + new_LoadNumber + "')";
+            string qry = "SELECT LoadNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadNumber IN(@current_LoadNumber,@new_LoadNumber)";
 
-            DataTable dtCurrentDocs = getData.get_dt(qry);
+            DataTable dtCurrentDocs = getDataWithParameters(qry, new { MC_Number = Helper.carrier.Item1, current_LoadNumber, new_LoadNumber });
 
             if (dtCurrentDocs.Select("LoadNumber = '" + new_LoadNumber.ToUpper() + "'").Count() > 0)
             {
@@ -886,30 +886,30 @@ namespace ELNEBEX.BusinessLogic.edits
 
             try
             {
-                DataTable dtMetaDataTable = getData.get_dt("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + current_LoadNumber + "'");
+                DataTable dtMetaDataTable = getDataWithParameters("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = @MC_Number AND LoadNumber = @current_LoadNumber", new { MC_Number = Helper.carrier.Item1, current_LoadNumber });
 
 
-                string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadNumber = '" + new_LoadNumber + "',loadKey = '" + Helper.carrier.Item1 + "_" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'";
+                string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadNumber = @new_LoadNumber,loadKey = CONCAT(@MC_Number,'_',@new_LoadNumber) WHERE LoadNumber = @current_LoadNumber AND LoadThisCo = @MC_Number";
 
-                string docsUpdate_qry = "UPDATE tblTestDocs SET LoadNumber = '" + new_LoadNumber + "',Doc_Name = REPLACE(Doc_Name,'-" + current_LoadNumber + "-','-" + new_LoadNumber + "-'),DocKey = REPLACE(DocKey,'_" + current_LoadNumber + "_','_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND Doc_MC = '" + Helper.carrier.Item1 + "'";
-
-
-                string expenseTableUpdate_qry = "UPDATE tblExpenseForm SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string notesTableUpdate_qry = "UPDATE tblNotes SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string dispatcherAndOwnerSettleTableUpdate_qry = "UPDATE tblDispatcherAndOwnerSettle SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string iftaTableUpdate_qry = "UPDATE tblIFTA SET LoadNumber = '" + new_LoadNumber + "',ifta_Key = REPLACE(ifta_Key,'_" + current_LoadNumber + "_','_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string rateConTableUpdate_qry = "UPDATE tblRateConData SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND LoadMC = '" + Helper.carrier.Item1 + "'";
-                string incomeAdjustmentsTableUpdate_qry = "UPDATE tblIncomeAdjustments SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string recurringExpensesTableUpdate_qry = "UPDATE tblRecurringExpenses SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string acceptPickUpDeliveryTableUpdate_qry = "UPDATE tblAcceptPickUpDelivery SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string autoSentEmailsTextsTableUpdate_qry = "UPDATE tblAutoSentEmailsTexts SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string brokerFactoringPmtsMainTableUpdate_qry = "UPDATE tblBrokerFactoringPmtsMain SET LoadNumber = '" + new_LoadNumber + "',pmtKey = REPLACE(pmtKey,'" + Helper.carrier.Item1 + "_" + current_LoadNumber + "_','" + Helper.carrier.Item1 + "_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string dataFromAppTableUpdate_qry = "UPDATE tblDataFromApp SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string emailAppDataLinkTableUpdate_qry = "UPDATE tblEmailAppDataLink SET load_number = '" + new_LoadNumber + "' WHERE load_number = '" + current_LoadNumber + "' AND mc_number = '" + Helper.carrier.Item1 + "'";
-                string stopsTableUpdate_qry = "UPDATE tblStops SET Load_Number = '" + new_LoadNumber + "' WHERE Load_Number = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
+                string docsUpdate_qry = "UPDATE tblTestDocs SET LoadNumber = @new_LoadNumber,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_LoadNumber,'-'),CONCAT('-',@new_LoadNumber,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_LoadNumber,'_'),CONCAT('_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND Doc_MC = @MC_Number";
 
 
-                updateData.updateQRY(loadsUpdate_qry + ";"
+                string expenseTableUpdate_qry = "UPDATE tblExpenseForm SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string notesTableUpdate_qry = "UPDATE tblNotes SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string dispatcherAndOwnerSettleTableUpdate_qry = "UPDATE tblDispatcherAndOwnerSettle SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string iftaTableUpdate_qry = "UPDATE tblIFTA SET LoadNumber = @new_LoadNumber,ifta_Key = REPLACE(ifta_Key,CONCAT('_',@current_LoadNumber,'_'),CONCAT('_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string rateConTableUpdate_qry = "UPDATE tblRateConData SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND LoadMC = @MC_Number";
+                string incomeAdjustmentsTableUpdate_qry = "UPDATE tblIncomeAdjustments SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string recurringExpensesTableUpdate_qry = "UPDATE tblRecurringExpenses SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string acceptPickUpDeliveryTableUpdate_qry = "UPDATE tblAcceptPickUpDelivery SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string autoSentEmailsTextsTableUpdate_qry = "UPDATE tblAutoSentEmailsTexts SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string brokerFactoringPmtsMainTableUpdate_qry = "UPDATE tblBrokerFactoringPmtsMain SET LoadNumber = @new_LoadNumber,pmtKey = REPLACE(pmtKey,CONCAT(@MC_Number,'_',@current_LoadNumber,'_'),CONCAT(@MC_Number,'_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string dataFromAppTableUpdate_qry = "UPDATE tblDataFromApp SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string emailAppDataLinkTableUpdate_qry = "UPDATE tblEmailAppDataLink SET load_number = @new_LoadNumber WHERE load_number = @current_LoadNumber AND mc_number = @MC_Number";
+                string stopsTableUpdate_qry = "UPDATE tblStops SET Load_Number = @new_LoadNumber WHERE Load_Number = @current_LoadNumber AND MC_Number = @MC_Number";
+
+
+                DapperAccess.DAccess.updateDataWithParams(loadsUpdate_qry + ";"
                     + docsUpdate_qry + ";"
                     + expenseTableUpdate_qry + ";"
                     + notesTableUpdate_qry + ";"
@@ -923,7 +923,7 @@ namespace ELNEBEX.BusinessLogic.edits
                     + brokerFactoringPmtsMainTableUpdate_qry + ";"
                     + dataFromAppTableUpdate_qry + ";"
                     + emailAppDataLinkTableUpdate_qry + ";"
-                    + stopsTableUpdate_qry + ";");
+                    + stopsTableUpdate_qry + ";", new { MC_Number = Helper.carrier.Item1, current_LoadNumber, new_LoadNumber });
 
                 foreach (DataRow dr in dtMetaDataTable.AsEnumerable())
                 {
@@ -957,9 +957,9 @@ namespace ELNEBEX.BusinessLogic.edits
                 return msg;
             }
 
-            string qry = "SELECT LoadNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + current_LoadNumber + "','" + new_LoadNumber + "')";
+            string qry = "SELECT LoadNumber,RateConfirmation,BOL,LumperDoc FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadNumber IN(@current_LoadNumber,@new_LoadNumber)";
 
-            DataTable dtCurrentDocs = getData.get_dt(qry);
+            DataTable dtCurrentDocs = getDataWithParameters(qry, new { MC_Number = Helper.carrier.Item1, current_LoadNumber, new_LoadNumber });
 
             if (dtCurrentDocs.Select("LoadNumber = '" + new_LoadNumber.ToUpper() + "'").Count() > 0)
             {
@@ -970,30 +970,30 @@ namespace ELNEBEX.BusinessLogic.edits
 
             try
             {
-                DataTable dtMetaDataTable = getData.get_dt("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND LoadNumber = '" + current_LoadNumber + "'");
+                DataTable dtMetaDataTable = getDataWithParameters("SELECT " + Helper.masterSelectDocumentMetadata + " FROM tblTestDocs WHERE Doc_MC = @MC_Number AND LoadNumber = @current_LoadNumber", new { MC_Number = Helper.carrier.Item1, current_LoadNumber });
 
 
-                string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadNumber = '" + new_LoadNumber + "',loadKey = '" + Helper.carrier.Item1 + "_" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'";
+                string loadsUpdate_qry = "UPDATE tblLoads1 SET LoadNumber = @new_LoadNumber,loadKey = CONCAT(@MC_Number,'_',@new_LoadNumber) WHERE LoadNumber = @current_LoadNumber AND LoadThisCo = @MC_Number";
 
-                string docsUpdate_qry = "UPDATE tblTestDocs SET LoadNumber = '" + new_LoadNumber + "',Doc_Name = REPLACE(Doc_Name,'-" + current_LoadNumber + "-','-" + new_LoadNumber + "-'),DocKey = REPLACE(DocKey,'_" + current_LoadNumber + "_','_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND Doc_MC = '" + Helper.carrier.Item1 + "'";
-
-
-                string expenseTableUpdate_qry = "UPDATE tblExpenseForm SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string notesTableUpdate_qry = "UPDATE tblNotes SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string dispatcherAndOwnerSettleTableUpdate_qry = "UPDATE tblDispatcherAndOwnerSettle SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string iftaTableUpdate_qry = "UPDATE tblIFTA SET LoadNumber = '" + new_LoadNumber + "',ifta_Key = REPLACE(ifta_Key,'_" + current_LoadNumber + "_','_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string rateConTableUpdate_qry = "UPDATE tblRateConData SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND LoadMC = '" + Helper.carrier.Item1 + "'";
-                string incomeAdjustmentsTableUpdate_qry = "UPDATE tblIncomeAdjustments SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string recurringExpensesTableUpdate_qry = "UPDATE tblRecurringExpenses SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string acceptPickUpDeliveryTableUpdate_qry = "UPDATE tblAcceptPickUpDelivery SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string autoSentEmailsTextsTableUpdate_qry = "UPDATE tblAutoSentEmailsTexts SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string brokerFactoringPmtsMainTableUpdate_qry = "UPDATE tblBrokerFactoringPmtsMain SET LoadNumber = '" + new_LoadNumber + "',pmtKey = REPLACE(pmtKey,'" + Helper.carrier.Item1 + "_" + current_LoadNumber + "_','" + Helper.carrier.Item1 + "_" + new_LoadNumber + "_') WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string dataFromAppTableUpdate_qry = "UPDATE tblDataFromApp SET LoadNumber = '" + new_LoadNumber + "' WHERE LoadNumber = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
-                string emailAppDataLinkTableUpdate_qry = "UPDATE tblEmailAppDataLink SET load_number = '" + new_LoadNumber + "' WHERE load_number = '" + current_LoadNumber + "' AND mc_number = '" + Helper.carrier.Item1 + "'";
-                string stopsTableUpdate_qry = "UPDATE tblStops SET Load_Number = '" + new_LoadNumber + "' WHERE Load_Number = '" + current_LoadNumber + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
+                string docsUpdate_qry = "UPDATE tblTestDocs SET LoadNumber = @new_LoadNumber,Doc_Name = REPLACE(Doc_Name,CONCAT('-',@current_LoadNumber,'-'),CONCAT('-',@new_LoadNumber,'-')),DocKey = REPLACE(DocKey,CONCAT('_',@current_LoadNumber,'_'),CONCAT('_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND Doc_MC = @MC_Number";
 
 
-                updateData.updateQRY(loadsUpdate_qry + ";"
+                string expenseTableUpdate_qry = "UPDATE tblExpenseForm SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string notesTableUpdate_qry = "UPDATE tblNotes SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string dispatcherAndOwnerSettleTableUpdate_qry = "UPDATE tblDispatcherAndOwnerSettle SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string iftaTableUpdate_qry = "UPDATE tblIFTA SET LoadNumber = @new_LoadNumber,ifta_Key = REPLACE(ifta_Key,CONCAT('_',@current_LoadNumber,'_'),CONCAT('_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string rateConTableUpdate_qry = "UPDATE tblRateConData SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND LoadMC = @MC_Number";
+                string incomeAdjustmentsTableUpdate_qry = "UPDATE tblIncomeAdjustments SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string recurringExpensesTableUpdate_qry = "UPDATE tblRecurringExpenses SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string acceptPickUpDeliveryTableUpdate_qry = "UPDATE tblAcceptPickUpDelivery SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string autoSentEmailsTextsTableUpdate_qry = "UPDATE tblAutoSentEmailsTexts SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string brokerFactoringPmtsMainTableUpdate_qry = "UPDATE tblBrokerFactoringPmtsMain SET LoadNumber = @new_LoadNumber,pmtKey = REPLACE(pmtKey,CONCAT(@MC_Number,'_',@current_LoadNumber,'_'),CONCAT(@MC_Number,'_',@new_LoadNumber,'_')) WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string dataFromAppTableUpdate_qry = "UPDATE tblDataFromApp SET LoadNumber = @new_LoadNumber WHERE LoadNumber = @current_LoadNumber AND MC_Number = @MC_Number";
+                string emailAppDataLinkTableUpdate_qry = "UPDATE tblEmailAppDataLink SET load_number = @new_LoadNumber WHERE load_number = @current_LoadNumber AND mc_number = @MC_Number";
+                string stopsTableUpdate_qry = "UPDATE tblStops SET Load_Number = @new_LoadNumber WHERE Load_Number = @current_LoadNumber AND MC_Number = @MC_Number";
+
+
+                DapperAccess.DAccess.updateDataWithParams(loadsUpdate_qry + ";"
                     + docsUpdate_qry + ";"
                     + expenseTableUpdate_qry + ";"
                     + notesTableUpdate_qry + ";"
@@ -1007,7 +1007,7 @@ namespace ELNEBEX.BusinessLogic.edits
                     + brokerFactoringPmtsMainTableUpdate_qry + ";"
                     + dataFromAppTableUpdate_qry + ";"
                     + emailAppDataLinkTableUpdate_qry + ";"
-                    + stopsTableUpdate_qry + ";");
+                    + stopsTableUpdate_qry + ";", new { MC_Number = Helper.carrier.Item1, current_LoadNumber, new_LoadNumber });
 
                 foreach (DataRow dr in dtMetaDataTable.AsEnumerable())
                 {
@@ -1046,21 +1046,21 @@ namespace ELNEBEX.BusinessLogic.edits
             string qry1 = "UPDATE tblLoads1 SET LoadInvoiceAmount = " + amount + ", LoadInvoiceDate = " +
                 (_reverse == "" ? "'" + invoice_date + "'" : invoice_date) + ", LoadInvoiceAddress = " +
                 (_reverse == "" ? "'" + invoice_adrress + "'" : invoice_adrress) + ", LoadInvoiceNumber = " +
-                (_reverse == "" ? "'" + invoice_number + "'" : invoice_adrress) +
+                (_reverse == "" ? "@invoice_number" : invoice_adrress) +
                 ", LoadFactoredAmount = " + (_reverse == "" ? "LoadInvoiceAmount" : "'0'") +
                 ", LoadFactoredDate = " + (_reverse == "" ? "'" + invoice_date + "'" : invoice_date) +
                 ", LoadFactoringStatementAddress = " + (_reverse == "" ? "'" + invoice_adrress + "'" : invoice_adrress) +
                 ", LoadFactoringCompany = NULL" +
-                " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')";
+                " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers";
 
             qry1 = "UPDATE tblLoads1 SET LoadThisCo = CONCAT(LoadThisCo,'D','" + dateNow + "'), loadKey = CONCAT(loadKey,'" + dateNow + "')"+
-                " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')";
+                " WHERE LoadThisCo = @MC_Number AND LoadNumber IN @loadNumbers";
 
-            string qry2 = "UPDATE tblTestDocs SET Doc_MC = CONCAT(Doc_MC,'D','" + dateNow + "'), DocKey = CONCAT(DocKey,'" + dateNow + "') WHERE Doc_MC = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "') AND Doc_Dept = '" + deptNumber + "'";
+            string qry2 = "UPDATE tblTestDocs SET Doc_MC = CONCAT(Doc_MC,'D','" + dateNow + "'), DocKey = CONCAT(DocKey,'" + dateNow + "') WHERE Doc_MC = @MC_Number AND LoadNumber IN @loadNumbers AND Doc_Dept = '" + deptNumber + "'";
 
-            string qry3 = "UPDATE tblIFTA SET MC_Number = CONCAT(MC_Number,'D','" + dateNow + "'),ifta_Key = CONCAT(ifta_Key,'" + dateNow + "') WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND LoadNumber IN('" + string.Join("','", loadNumbers.ToArray()) + "')";
+            string qry3 = "UPDATE tblIFTA SET MC_Number = CONCAT(MC_Number,'D','" + dateNow + "'),ifta_Key = CONCAT(ifta_Key,'" + dateNow + "') WHERE MC_Number = @MC_Number AND LoadNumber IN @loadNumbers";
 
-            updateData.updateQRY(qry1 + "; " + qry2 + ";" + qry3);
+            DapperAccess.DAccess.updateDataWithParams(qry1 + "; " + qry2 + ";" + qry3, new { MC_Number = Helper.carrier.Item1, loadNumbers });
 
             return "Complete";
         }
@@ -1080,33 +1080,34 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 string qry1 = "UPDATE tblLoads1 SET LoadDriver1SettleDate = NULL,LoadDriver1SettleAddress = NULL" +
                     ",LoadDriver1SettleAmounts = NULL" +
-                    " WHERE LoadDriver1SettleAddress = '" + statementDocName + "' AND LoadDriver1 = '" + driver_N + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'" +
+                    " WHERE LoadDriver1SettleAddress = @statementDocName AND LoadDriver1 = @driver_N AND LoadThisCo = @MC_Number" +
                     ";" +
                     "UPDATE tblLoads1 SET LoadDriver2SettleDate = NULL,LoadDriver2SettleAddress = NULL" +
                     ",LoadDriver2SettleAmounts = NULL" +
-                    " WHERE LoadDriver2SettleAddress = '" + statementDocName + "' AND LoadDriver2 = '" + driver_N + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "';";
+                    " WHERE LoadDriver2SettleAddress = @statementDocName AND LoadDriver2 = @driver_N AND LoadThisCo = @MC_Number;";
                 qry1 += "UPDATE tblExpenseForm SET SettleDate = NULL, SettleDocNameString = NULL"
-                    + " WHERE SettleDocNameString = '" + statementDocName + "' AND DriverID = '" + driver_N + "' AND MC_Number = '" + Helper.carrier.Item1 + "';";
-                qry1 += "DELETE FROM tblDispatcherAndOwnerSettle WHERE SettleStatementAddress = '" + statementDocName + "'"
-                    + " AND MC_Number = '" + Helper.carrier.Item1 + "'"
-                    + " AND Date = '" + DriverDate + "'"
+                    + " WHERE SettleDocNameString = @statementDocName AND DriverID = @driver_N AND MC_Number = @MC_Number;";
+                qry1 += "DELETE FROM tblDispatcherAndOwnerSettle WHERE SettleStatementAddress = @statementDocName"
+                    + " AND MC_Number = @MC_Number"
+                    + " AND Date = @DriverDate"
                     + " AND Department = '" + ownerDept + "';";
 
                 qry1 += "UPDATE tblIncomeAdjustments SET DatePaid = NULL,AmountPaid = 0,SettleAddress = NULL" +
-                    " WHERE StaffID = '" + driver_N + "' AND MC_Number = '" + Helper.carrier.Item1 + "'" +
-                    " AND SettleAddress = '" + statementDocName + "'" +
+                    " WHERE StaffID = @driver_N AND MC_Number = @MC_Number" +
+                    " AND SettleAddress = @statementDocName" +
                     " AND Staff_Dept = '1001';";
 
                 qry1 += "UPDATE tblDepositLoanAccounts SET SettleDocName = NULL" +
-                    " WHERE SettleDocName = '" + statementDocName + "' AND MC_Number = '" + Helper.carrier.Item1 + "' AND StaffNumber = '" + driver_N + "'";
+                    " WHERE SettleDocName = @statementDocName AND MC_Number = @MC_Number AND StaffNumber = @driver_N";
 
 
-                string qry2 = "UPDATE tblYTD SET SettleDocName = CONCAT_WS(' ','DELETED " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " BY " + time_settings.time.getUserName() + "','UTC TIME',CURRENT_TIMESTAMP()) WHERE MC_Number = '" + Helper.carrier.Item1 + "' AND SettleDocName = '" + statementDocName + "' AND StaffID = '" + driver_N + "' AND Dept = '" + staffDept + "'";
+                string qry2 = "UPDATE tblYTD SET SettleDocName = CONCAT_WS(' ',@deletedBy,'UTC TIME',CURRENT_TIMESTAMP()) WHERE MC_Number = @MC_Number AND SettleDocName = @statementDocName AND StaffID = @driver_N AND Dept = '" + staffDept + "'";
+                var qryParameters = new { MC_Number = Helper.carrier.Item1, statementDocName, driver_N, DriverDate, deletedBy = "DELETED " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " BY " + time_settings.time.getUserName() };
 
 
-                string qry3 = "DELETE FROM tblTestDocs WHERE OtherIDNumber = '" + driver_N + "' AND Doc_Dept = '" + staffDept + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Name = '" + statementDocName + "'";
+                string qry3 = "DELETE FROM tblTestDocs WHERE OtherIDNumber = @driver_N AND Doc_Dept = '" + staffDept + "' AND Doc_MC = @MC_Number AND Doc_Name = @statementDocName";
 
-                string qry4 = "UPDATE tblChecksWritten SET CheckReconciled = 'Void' WHERE StatementOrInvoiceDocName = '" + statementDocName + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
+                string qry4 = "UPDATE tblChecksWritten SET CheckReconciled = 'Void' WHERE StatementOrInvoiceDocName = @statementDocName AND MC_Number = @MC_Number";
 
                 new ftp_Delete_Doc(statementDocName, staffDept);
 
@@ -1124,7 +1125,7 @@ namespace ELNEBEX.BusinessLogic.edits
                     try
                     {
                         if (!string.IsNullOrWhiteSpace(x))
-                            updateData.updateQRY(x);
+                            DapperAccess.DAccess.updateDataWithParams(x, qryParameters);
                     }
                     catch
                     {
@@ -1155,22 +1156,22 @@ namespace ELNEBEX.BusinessLogic.edits
 
                     string qry1 = "UPDATE tblLoads1 SET LoadDispatcherSettleDate = NULL,LoadDispatcherSettleAddress = NULL" +
                     ",LoadDispatcherSettleAmounts = NULL" +
-                    " WHERE LoadDispatcherSettleAddress = '" + statementDocName + "' AND LoadDispatcher = '" + driver_N + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'" +
+                    " WHERE LoadDispatcherSettleAddress = @statementDocName AND LoadDispatcher = @driver_N AND LoadThisCo = @MC_Number" +
                     ";";
-                    qry1 += "DELETE FROM tblDispatcherAndOwnerSettle WHERE SettleStatementAddress = '" + statementDocName + "'"
-                        + " AND MC_Number = '" + Helper.carrier.Item1 + "'"
-                        + " AND DatePaid = '" + DriverDate + "'"
+                    qry1 += "DELETE FROM tblDispatcherAndOwnerSettle WHERE SettleStatementAddress = @statementDocName"
+                        + " AND MC_Number = @MC_Number"
+                        + " AND DatePaid = @DriverDate"
                         + " AND Department = '" + ownerDept + "' AND LedgerAcc LIKE 'Settlement%';";
 
                     qry1 += "UPDATE tblDispatcherAndOwnerSettle SET SettleStatementAddress = NULL, Paid = 0, DatePaid = NULL" +
-                        " WHERE SettleStatementAddress = '" + statementDocName + "'"
-                        + " AND MC_Number = '" + Helper.carrier.Item1 + "'"
-                        + " AND DatePaid = '" + DriverDate + "'"
+                        " WHERE SettleStatementAddress = @statementDocName"
+                        + " AND MC_Number = @MC_Number"
+                        + " AND DatePaid = @DriverDate"
                         + " AND Department = '" + ownerDept + "' AND NOT(LedgerAcc) LIKE 'Settlement%'";
 
-                    string qry3 = "DELETE FROM tblTestDocs WHERE OtherIDNumber = '" + driver_N + "' AND Doc_Dept = '" + ownerDept + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Name = '" + statementDocName + "'";
+                    string qry3 = "DELETE FROM tblTestDocs WHERE OtherIDNumber = @driver_N AND Doc_Dept = '" + ownerDept + "' AND Doc_MC = @MC_Number AND Doc_Name = @statementDocName";
 
-                    string qry4 = "UPDATE tblChecksWritten SET CheckReconciled = 'Void' WHERE StatementOrInvoiceDocName = '" + statementDocName + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
+                    string qry4 = "UPDATE tblChecksWritten SET CheckReconciled = 'Void' WHERE StatementOrInvoiceDocName = @statementDocName AND MC_Number = @MC_Number";
 
                     new ftp_Delete_Doc(statementDocName, ownerDept);
 
@@ -1187,7 +1188,7 @@ namespace ELNEBEX.BusinessLogic.edits
                         try
                         {
                             if (!string.IsNullOrWhiteSpace(x))
-                                updateData.updateQRY(x);
+                                DapperAccess.DAccess.updateDataWithParams(x, new { MC_Number = Helper.carrier.Item1, statementDocName, driver_N, DriverDate });
                         }
                         catch
                         {
@@ -1217,22 +1218,22 @@ namespace ELNEBEX.BusinessLogic.edits
                     string DriverDate = format.dateFormat_to_db(dDate);
 
                     string qry1 = "UPDATE tblDispatcherAndOwnerSettle SET Paid = 0, DatePaid = NULL" +
-                        " WHERE (SettleStatementAddress IN(SELECT LoadDriver1SettleAddress FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadOwnerSettleAddress = '" + statementDocName + "') OR SettleStatementAddress = '" + statementDocName + "')" +
-                        " AND MC_Number = '" + Helper.carrier.Item1 + "'" +
-                        " AND DatePaid = '" + DriverDate + "'" +
+                        " WHERE (SettleStatementAddress IN(SELECT LoadDriver1SettleAddress FROM tblLoads1 WHERE LoadThisCo = @MC_Number AND LoadOwnerSettleAddress = @statementDocName) OR SettleStatementAddress = @statementDocName)" +
+                        " AND MC_Number = @MC_Number" +
+                        " AND DatePaid = @DriverDate" +
                         " AND Department = '" + ownerDept + "' AND (NOT(Deduction) = 0 OR NOT(Payable) = 0);"+
                         "UPDATE tblDispatcherAndOwnerSettle SET SettleStatementAddress = NULL" +
-                        " WHERE SettleStatementAddress = '" + statementDocName + "'" +
-                        " AND MC_Number = '" + Helper.carrier.Item1 + "'" +
+                        " WHERE SettleStatementAddress = @statementDocName" +
+                        " AND MC_Number = @MC_Number" +
                         " AND Department = '" + ownerDept + "';"+
                         "UPDATE tblLoads1 SET LoadOwnerSettleDate = NULL,LoadOwnerSettleAddress = NULL" +
                     ",LoadOwnerSettleAmounts = NULL" +
-                    " WHERE LoadOwnerSettleAddress = '" + statementDocName + "' AND LoadThisCo = '" + Helper.carrier.Item1 + "'" +
+                    " WHERE LoadOwnerSettleAddress = @statementDocName AND LoadThisCo = @MC_Number" +
                     ";";
 
-                    string qry3 = "DELETE FROM tblTestDocs WHERE OtherIDNumber = '" + driver_N + "' AND Doc_Dept = '" + ownerDept + "' AND Doc_MC = '" + Helper.carrier.Item1 + "' AND Doc_Name = '" + statementDocName + "'";
+                    string qry3 = "DELETE FROM tblTestDocs WHERE OtherIDNumber = @driver_N AND Doc_Dept = '" + ownerDept + "' AND Doc_MC = @MC_Number AND Doc_Name = @statementDocName";
 
-                    string qry4 = "UPDATE tblChecksWritten SET CheckReconciled = 'Void' WHERE StatementOrInvoiceDocName = '" + statementDocName + "' AND MC_Number = '" + Helper.carrier.Item1 + "'";
+                    string qry4 = "UPDATE tblChecksWritten SET CheckReconciled = 'Void' WHERE StatementOrInvoiceDocName = @statementDocName AND MC_Number = @MC_Number";
 
                     new ftp_Delete_Doc(statementDocName, ownerDept);
 
@@ -1250,7 +1251,7 @@ namespace ELNEBEX.BusinessLogic.edits
                         try
                         {
                             if (!string.IsNullOrWhiteSpace(x))
-                                updateData.updateQRY(x);
+                                DapperAccess.DAccess.updateDataWithParams(x, new { MC_Number = Helper.carrier.Item1, statementDocName, driver_N, DriverDate });
                         }
                         catch
                         {
@@ -1295,22 +1296,22 @@ namespace ELNEBEX.BusinessLogic.edits
                 {
                     if (showAlert.confirmActionWithResponseData("CHANGE", "Change " + whichDept + "'s Carrier Percentage", "Type 'CHANGE' in caps to make the change to " + perc.ToString("P2"), "Type 'change' here", "", "").answer_ == "Yes")
                     {
-                        string moreLoads = loadNumbers != null ? " AND LoadNumber IN('" + String.Join("','", loadNumbers.ToArray()) + "')" : "";
+                        string moreLoads = loadNumbers != null ? " AND LoadNumber IN @loadNumbers" : "";
 
-                        string myQry = "UPDATE tblLoads1 SET LoadDispatchPercent = '" + percentage + "'" +
-                       " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND (LoadDriver1 = '" + affected_Number + "' OR LoadDriver2 =  '" + affected_Number + "') AND (LoadDriver1SettleAddress IS NULL OR LENGTH(LoadDriver1SettleAddress) < 4) AND (LoadDriver2SettleAddress IS NULL OR LENGTH(LoadDriver2SettleAddress) < 3)" + moreLoads;
+                        string myQry = "UPDATE tblLoads1 SET LoadDispatchPercent = @percentage" +
+                       " WHERE LoadThisCo = @MC_Number AND (LoadDriver1 = @affected_Number OR LoadDriver2 =  @affected_Number) AND (LoadDriver1SettleAddress IS NULL OR LENGTH(LoadDriver1SettleAddress) < 4) AND (LoadDriver2SettleAddress IS NULL OR LENGTH(LoadDriver2SettleAddress) < 3)" + moreLoads;
 
                         if (whichDept == "Dispatcher")
                         {
-                            myQry = "UPDATE tblLoads1 SET LoadDispatchFee = '" + percentage + "'" +
-                        " WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadDispatcher = '" + affected_Number + "' AND (LoadDispatcherSettleDate IS NULL OR LENGTH(LoadDispatcherSettleDate) < 4) AND (LoadDispatcherSettleAddress IS NULL OR LENGTH(LoadDispatcherSettleAddress) < 3)" + moreLoads;
+                            myQry = "UPDATE tblLoads1 SET LoadDispatchFee = @percentage" +
+                        " WHERE LoadThisCo = @MC_Number AND LoadDispatcher = @affected_Number AND (LoadDispatcherSettleDate IS NULL OR LENGTH(LoadDispatcherSettleDate) < 4) AND (LoadDispatcherSettleAddress IS NULL OR LENGTH(LoadDispatcherSettleAddress) < 3)" + moreLoads;
                         }
 
                         BackgroundWorker bk = new BackgroundWorker();
 
                         bk.DoWork += (s, ee) =>
                         {
-                            updateData.updateQRY(myQry);
+                            DapperAccess.DAccess.updateDataWithParams(myQry, new { MC_Number = Helper.carrier.Item1, percentage, affected_Number, loadNumbers });
 
                             getData.get_loads();
 
@@ -1362,7 +1363,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
             List<string> tablesList = getData.get_dt("SELECT table_name FROM information_schema.tables where table_schema='truckTruck' AND NOT(table_name) IN('tblDocs','tblDocs_2','tblDocs_3','tblDocs_4','tblDocs_Four')").AsEnumerable().Select(ff => ff[0].ToString()).ToList();
 
-            DataTable dtMetaDataTable = getData.get_dt("SELECT Doc_Name,Doc_MC,Doc_Key,Doc_Dept FROM tblTestDocs WHERE Doc_MC = '" + currentMC + "'");
+            DataTable dtMetaDataTable = getDataWithParameters("SELECT Doc_Name,Doc_MC,Doc_Key,Doc_Dept FROM tblTestDocs WHERE Doc_MC = @currentMC", new { currentMC });
 
             foreach (string my_table in tablesList)
             {
@@ -1380,7 +1381,7 @@ namespace ELNEBEX.BusinessLogic.edits
 
                 if (MC_ColumnName != null)
                 {
-                    qry_List.Add("UPDATE " + my_table + " SET " + MC_ColumnName + " = '" + newMC + "' WHERE " + MC_ColumnName + " = '" + currentMC + "'");
+                    qry_List.Add("UPDATE " + my_table + " SET " + MC_ColumnName + " = @newMC WHERE " + MC_ColumnName + " = @currentMC");
                 }
 
                 var KeyFieldsWithMC_List = (from fld in dtCurrentDocs2.Columns.Cast<DataColumn>()
@@ -1398,16 +1399,16 @@ namespace ELNEBEX.BusinessLogic.edits
                     {
                         string mcFieldName = i.mcFieldName;
 
-                        qry_List2.Add("UPDATE " + my_table + " SET " + i.fieldName + " = REPLACE(" + i.fieldName + ",'" + currentMC + "_','" + newMC + "_') WHERE " + i.fieldName + " LIKE '" + currentMC + "_%' AND " + mcFieldName + " = '" + newMC + "'");
+                        qry_List2.Add("UPDATE " + my_table + " SET " + i.fieldName + " = REPLACE(" + i.fieldName + ",CONCAT(@currentMC,'_'),CONCAT(@newMC,'_')) WHERE " + i.fieldName + " LIKE CONCAT(@currentMC,'_%') AND " + mcFieldName + " = @newMC");
 
-                        qry_List2.Add("UPDATE " + my_table + " SET " + i.fieldName + " = REPLACE(" + i.fieldName + ",'" + currentMC + "','" + newMC + "') WHERE " + i.fieldName + " LIKE '" + currentMC + "%' AND " + mcFieldName + " = '" + newMC + "'");
+                        qry_List2.Add("UPDATE " + my_table + " SET " + i.fieldName + " = REPLACE(" + i.fieldName + ",@currentMC,@newMC) WHERE " + i.fieldName + " LIKE CONCAT(@currentMC,'%') AND " + mcFieldName + " = @newMC");
                     }
                 }
             }
 
             if (qry_List.Count + qry_List2.Count > 0)
             {
-                updateData.updateQRY(string.Join(";", qry_List.Concat(qry_List2)) + ";");
+                DapperAccess.DAccess.updateDataWithParams(string.Join(";", qry_List.Concat(qry_List2)) + ";", new { currentMC, newMC });
             }
 
             string lastFrom = "";
@@ -1441,6 +1442,28 @@ namespace ELNEBEX.BusinessLogic.edits
             }
 
             return msg;
+        }
+
+        /// <summary>
+        /// Runs a query with its values as parameters into a table, as getData.get_dt runs a plain one: a failure is
+        /// reported and gives an empty table.
+        /// </summary>
+        private static DataTable getDataWithParameters(string qry, object parameters)
+        {
+            DataTable dt = new DataTable();
+            using (IDbConnection connection = new MySql.Data.MySqlClient.MySqlConnection(Helper.ConnectionString))
+            {
+                try
+                {
+                    connection.Open();
+                    using (IDataReader reader = connection.ExecuteReader(qry, parameters)) dt.Load(reader);
+                }
+                catch (Exception er)
+                {
+                    getData.reportError(qry, er.Message);
+                }
+            }
+            return dt;
         }
     }
 }
