@@ -1723,22 +1723,16 @@ namespace ELNEBEX.BusinessLogic.invoices
             string query = "";
             if (null != load_numbers && load_numbers.Count > 0)
             {
-                string loads = string.Join("','", load_numbers.Select(sqlText));
-                query = $@"SELECT" +
-               $@" LoadInvoiceDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceAmount," +
-               $@"LoadBroker AS Broker,(SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) AS BrokerAddress" +
-               $@" FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadNumber IN('{loads}')";
+                query = $@"UPDATE tblLoads1 SET LoadFactoredDate = NULL, LoadFactoringCompany = NULL, LoadFactoringStatementAddress = NULL, LoadFactoredAmount = '0'" +
+               $@" WHERE LoadThisCo = @LoadThisCo AND LoadNumber IN @load_numbers";
             }
             else if (null != invoice_numbers && invoice_numbers.Count > 0)
             {
-                string invoices = string.Join("','", invoice_numbers.Select(sqlText));
-                query = $@"SELECT" +
-               $@" LoadInvoiceDate,LoadNumber,LoadInvoiceNumber,LoadInvoiceAmount," +
-               $@"LoadBroker AS Broker,(SELECT BrokerLineAddressInvoice FROM tblBrokers WHERE BrName = LoadBroker LIMIT 1) AS BrokerAddress" +
-               $@" FROM tblLoads1 WHERE LoadThisCo = '{Helper.carrier.Item1}' AND LoadInvoiceNumber IN('{invoices}')";
+                query = $@"UPDATE tblLoads1 SET LoadFactoredDate = NULL, LoadFactoringCompany = NULL, LoadFactoringStatementAddress = NULL, LoadFactoredAmount = '0'" +
+               $@" WHERE LoadThisCo = @LoadThisCo AND LoadInvoiceNumber IN @invoice_numbers";
             }
 
-            updateData.updateQRY(query);
+            DapperAccess.DAccess.updateDataWithParams(query, new { LoadThisCo = Helper.carrier.Item1, load_numbers, invoice_numbers });
 
             return response;
         }
