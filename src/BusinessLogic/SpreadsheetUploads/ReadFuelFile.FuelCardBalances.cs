@@ -72,7 +72,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                            let card = cd.Split('_').First()
                            let cardBy = cd.Split('_').Last()
                            let NotAssigned = cardBalances.Where(cc => cc.CardKey == cd).ToList()
-                           let NotSettled = cardBalances.Where(cc => cc.CardKey == cd).ToList()
+                           let NotSettled = cardBalances.Where(cc => cc.CardKey == cd && cc.Settled == null).ToList()
                            let earliestDateBoth = (NotAssigned.Count > 0 && NotSettled.Count > 0 ? new List<DateTime?>()
                            {
                                NotAssigned.Where(b => DateTime.TryParse(b.Date.ToString(), out DateTime dt)).OrderBy(e => e.Date).FirstOrDefault().Date,
