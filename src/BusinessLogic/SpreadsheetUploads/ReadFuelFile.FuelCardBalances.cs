@@ -97,7 +97,7 @@ namespace ELNEBEX.BusinessLogic.SpreadsheetUploads
                                NOT_ASSIGNED_COUNT = NotAssigned.Count(),
                                NOT_SETTLED_AMOUNT = NotSettled.Sum(g => g.Amount),
                                NOT_SETTLED_COUNT = NotSettled.Count(),
-                               DRIVER_ASSIGNED = cardBalances.Where(m => m.CardKey == card).FirstOrDefault()?.Driver_Number,
+                               DRIVER_ASSIGNED = cardBalances.Where(m => m.CardKey == cd).FirstOrDefault()?.Driver_Number,
                                EARLIEST_DATE =
                                                (earliestDateBoth > DateTime.MinValue ? earliestDateBoth :
                                                    (earliestDateAssign > DateTime.MinValue ? earliestDateAssign :
