@@ -433,5 +433,35 @@ namespace ELNEBEX.Tests
             Assert.Equal("400.00", loads[1]["LoadFactoredAmount"].ToString());
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_funding_pdf_line_is_matched_to_the_load_invoiced_days_before_though_picked_up_months_before()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed(MC, "PHOENIX CAPITAL GROUP, LLC");
+            // the factor's configured report words, under a number of its own so the other tests keep theirs unconfigured
+            Sql("UPDATE tblFactoringCompany SET FNumber = '9282' WHERE MC = @mc", ("@mc", MC));
+            Sql("DELETE FROM tblConfiguredFactoringCo WHERE FNumber = '9282'");
+            Sql("INSERT INTO tblConfiguredFactoringCo (FName, FNumber, PdfPurchasesReport) VALUES ('PHOENIX CAPITAL GROUP, LLC', '9282', 'NAMEphoenix capital|NAMEschedule of purchases')");
+            Load("IV3601", 1000, "36001");
+            Sql("UPDATE tblLoads1 SET LoadDate = CURDATE() - INTERVAL 100 DAY WHERE LoadThisCo = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
+            string report = Helper.doc_Destination + "/PDF_FUNDING_DATA.txt";
+            File.Delete(report);
+            var file = ProgramFixture.Pdf("/tmp/iv36.pdf", "Phoenix Capital Group\nSchedule of Purchases\n36001 IVBROKER PO-36 " + DateTime.Today.ToString("MM/dd/yyyy") + " 1000.00 0.00");
+
+            app.Click(app.Main, "uploadFactoringReceiptsToolStripMenuItem");
+            var form = app.Window<frmUploadSpreadsheetNew>();
+            var header = app.Field<Label>(form, "labelDeptHeader");
+            app.Click(form, "buttonGetFile");
+            var box = app.Window("frmInputCommands");
+            app.OnUi(() => { app.Field<TextBox>(box, "textBox3").Text = "PDF"; app.Post(app.Field<Button>(box, "btnOK").PerformClick); return 0; });
+            PickFile(file);
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => header.Text == "PDF Upload Processed" || header.Text.Contains("could not")), 60), "upload gave: " + app.OnUi(() => header.Text));
+            // the funding report pairs the line with the invoice of the load
+            Assert.True(File.Exists(report), "no funding report: " + app.OnUi(() => header.Text));
+            Assert.Contains("36001\tPO-36", File.ReadAllText(report));
+            app.CloseForms();
+        }
     }
 }

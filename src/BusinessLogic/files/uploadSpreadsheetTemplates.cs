@@ -1871,7 +1871,7 @@ namespace ELNEBEX.BusinessLogic.files
             string confirmTotal1 = ""; string confirmTotal2 = "";
 
             DataTable inv_and_load_num = getData.get_dt(@"SELECT LoadInvoiceNumber,LoadNumber,LoadDate,LoadInvoiceDate FROM tblLoads1 WHERE LoadThisCo = '" + Helper.carrier.Item1 + "' AND LoadInvoiceNumber IS NOT NULL");
-            List<InvoiceLoadDateCombo> InvoiceAndLoadNumbersList = inv_and_load_num.AsEnumerable().Select(row => new InvoiceLoadDateCombo { LoadDate = (DateTime.TryParse(row["LoadDate"].ToString(), out DateTime _outVal)) ? _outVal : DateTime.MinValue, LoadInvoiceDate = (DateTime.TryParse(row["LoadDate"].ToString(), out DateTime _outVal2)) ? _outVal2 : DateTime.MinValue, LoadNumber = row["LoadNumber"].ToString(), LoadInvoiceNumber = row["LoadInvoiceNumber"].ToString() }).ToList();
+            List<InvoiceLoadDateCombo> InvoiceAndLoadNumbersList = inv_and_load_num.AsEnumerable().Select(row => new InvoiceLoadDateCombo { LoadDate = (DateTime.TryParse(row["LoadDate"].ToString(), out DateTime _outVal)) ? _outVal : DateTime.MinValue, LoadInvoiceDate = (DateTime.TryParse(row["LoadInvoiceDate"].ToString(), out DateTime _outVal2)) ? _outVal2 : DateTime.MinValue, LoadNumber = row["LoadNumber"].ToString(), LoadInvoiceNumber = row["LoadInvoiceNumber"].ToString() }).ToList();
 
             // True when any stored invoice number starts with 0. In that case leading zeros are
             // kept on invoice numbers read from the PDF.
