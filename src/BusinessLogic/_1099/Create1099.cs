@@ -241,8 +241,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				}
 			}
 			// The eighth value, the two-digit year, has a position only in the NEC 1099-NEC and
-			// "2021-" layout; the other two layouts have seven positions, so indexing them at i =
-			// 7 throws.
+			// "2021-" layout; the other two layouts have seven positions, so it is left off them.
 			List<string> formValues = new List<string>
 			{
 				info1099.companyName + "\n" + companyAddressLines,
@@ -309,11 +308,11 @@ namespace ELNEBEX.BusinessLogic._1099
 				{
 					pdfPTable.WriteSelectedRows(0, -1, necPositions[i][0], necPositions[i][1], pdfWriter.DirectContent);
 				}
-				else if (isMISC_or_NEC.ToLower() == "nec" && new FileInfo(templatePath).Name.Contains("2020-"))
+				else if (isMISC_or_NEC.ToLower() == "nec" && new FileInfo(templatePath).Name.Contains("2020-") && i < nec2020Positions.Count)
 				{
 					pdfPTable.WriteSelectedRows(0, -1, nec2020Positions[i][0], nec2020Positions[i][1], pdfWriter.DirectContent);
 				}
-				else if (isMISC_or_NEC.ToLower() == "")
+				else if (isMISC_or_NEC.ToLower() == "" && i < miscPositions.Count)
 				{
 					pdfPTable.WriteSelectedRows(0, -1, miscPositions[i][0], miscPositions[i][1], pdfWriter.DirectContent);
 				}
