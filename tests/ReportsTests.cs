@@ -165,5 +165,52 @@ namespace ELNEBEX.Tests
             Assert.Equal(new object[] { "T3L65N", "Confirmation", DBNull.Value }, saved[1].ItemArray);
             app.CloseForms();
         }
+
+        [Fact]
+        public void Form_1099_of_a_driver_chosen_by_keyboard_after_another_was_clicked_carries_only_his_own_statements_and_expenses()
+        {
+            app.LogIn(MC);
+            int year = DateTime.Today.Year - 1;
+            Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber IN ('T3D62', 'T3D63')");
+            Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, SSN, AddressSingleLine) VALUES (@mc, 'T3D62', 'Kim Clicked', '111-22-3333', '1 Oak St, Waco, TX 76701'), (@mc, 'T3D63', 'Lee Keyed', '444-55-6666', '2 Oak St, Waco, TX 76701')");
+            foreach (var d in new[] { "T3D62", "T3D63" })
+            {
+                string statement = d + " Jun Settlement Statement.pdf";
+                Sql("INSERT INTO tblTestDocs (Doc_MC, Doc_Dept, Doc_Name, Doc_Title, DocKey) VALUES (@mc, '1007', @d, 'Settlement Statement', CONCAT(@mc, @d))", ("@d", statement));
+                Sql("INSERT INTO tblYTD (MC_Number, StaffID, Dept, Category, YTDAmount, YTDNetPayable, dateAdjusted, SettleDocName) VALUES (@mc, @s, '1001', 'Driver Pay', 1000, 1000, @t, @d)", ("@s", d), ("@t", new DateTime(year, 6, 15)), ("@d", statement));
+                ProgramFixture.Pdf(Path.Combine(Helper.doc_Destination, "1007", statement), "Statement of " + d);
+            }
+            Sql("INSERT INTO tblExpenseForm (MC_Number, DriverID, dExpenseDate, dSelectExpenseType, dExpenseAmount, dExpenseAmountRefundable, SettleDocNameString, SettleDate, ChartOfAccNumber, expKey) " +
+                "VALUES (@mc, 'T3D62', @t, 'Fuel - Truck', 300, 0, 'T3D62 Jun Settlement Statement.pdf', @t, '401', 't3exp62')", ("@t", new DateTime(year, 6, 15)));
+            Helper.get_driver_and_truck_lists();
+            ProgramFixture.Pdf(Path.Combine(Helper.doc_Destination, "1029", "1099-NEC Template.pdf"), "Form 1099-NEC");
+
+            app.Click(app.Main, "form1099ToolStripMenuItem");
+            var form = app.Window("frm1099");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !app.Field<Control>(form, "panelStart").Visible && app.Field<System.Collections.IList>(form, "master_Expenses1099").Count > 0), 60), "the year's pay was not worked out");
+            var drivers = app.Field<SfDataGrid>(form, "sfDataGrid2").TableControl;
+            // T3D62's row is clicked, then the arrow key moves to T3D63's row, and his 1099 is created with statements and expenses
+            app.OnUi(() =>
+            {
+                DataGridViewRow Row(string d) => drivers.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, d)));
+                drivers.CurrentCell = Row("T3D62").Cells[0];
+                ProgramFixture.Handler(drivers, "OnCellClick", new DataGridViewCellEventArgs(0, Row("T3D62").Index));
+                drivers.CurrentCell = Row("T3D63").Cells[0];
+                foreach (var box in new[] { "checkBoxAcceptTerms", "checkBoxIncludeSettlements", "checkBoxIncludeExpenses" }) app.Field<CheckBox>(form, box).Checked = true;
+                return 0;
+            });
+            app.Click(form, "buttonCreate1099");
+
+            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, "T3D63"))), 60), "the 1099 is not listed as completed");
+            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_T3D63_Complete*.pdf").Single();
+            string text;
+            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) text = string.Join("\n", doc.GetPages().Select(p => p.Text));
+            Assert.Contains("Lee Keyed", text);
+            Assert.Contains("Statement of T3D63", text);
+            Assert.DoesNotContain("Statement of T3D62", text);
+            Assert.DoesNotContain("$ 300.00", text);
+            app.CloseForms();
+        }
     }
 }

@@ -384,8 +384,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 }
 
                 // Filtering sfDataGrid1 to this driver matters beyond display. Later reads of
-                // sfDataGrid1.View.Records, including those in buttonCreate1099_Click, see only
-                // this driver's settlements.
+                // sfDataGrid1.View.Records see only this driver's settlements.
                 filterValue = driverNum ?? "";
                 runFilterYearToDateEqualsOrContains(filterValue, sfDataGrid1, "Equals");
 
@@ -689,6 +688,9 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
 
                     //settlement statements:
                     //as list of strings incl driver 1007
+                    // The grid is filtered to the selected driver here, as a click on his row
+                    // filters it, so a row chosen by keyboard gets only his own statements.
+                    runFilterYearToDateEqualsOrContains(_driver_Num, sfDataGrid1, "Equals");
                     List<DriverYTD> Driver_settlementRecords = sfDataGrid1.View.Records
                         .Select(dr => (DriverYTD)dr.Data).ToList();
 
@@ -719,9 +721,11 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                     }
 
 
-                    // Uses the expense rows bound on the last driver click. If that was a
-                    // different driver, their rows are used.
-                    inputs1099.AnnualExpenses = sfDataGrid3.DataSource as List<Create1099.AnnualExpense>;
+                    // The expense rows are built for the selected driver as a click on his row
+                    // builds them, so the rows of a driver clicked before are not used.
+                    inputs1099.AnnualExpenses = master_Expenses1099.Where(dr => dr != null && dr.DriverID == _driver_Num && !string.IsNullOrWhiteSpace(dr.ChartOfAccNumber)).GroupBy(dr => dr.ChartOfAccNumber)
+                        .Select(g => new Create1099.AnnualExpense { GL_Code = g.Key, Ledger_Account = Helper.master_ListItems.AsEnumerable().Where(a => a["ListItem"].ToString().StartsWith(g.Key + " - ")).Select(a => a["ListItem"].ToString()).FirstOrDefault() ?? "", Acc_Description = g.Where(a => !string.IsNullOrWhiteSpace(a.dSelectExpenseType)).Select(a => a.dSelectExpenseType).FirstOrDefault() ?? "", Charged = g.Sum(a => Convert.ToDouble(a.dExpenseAmount)), Refunded = g.Sum(a => Convert.ToDouble(a.dExpenseAmountRefundable)) })
+                        .ToList();
 
                     // When editing is on, this second amount prompt runs after the others, and its
                     // result is the amount passed to Create1099.
