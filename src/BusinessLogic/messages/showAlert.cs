@@ -252,9 +252,8 @@ namespace ELNEBEX.BusinessLogic.messages
             notifyIcon.BalloonTipText = BalloonTipText;
             notifyIcon.BalloonTipTitle = BalloonTipTitle;
             notifyIcon.BalloonTipIcon = toolTipIcon;
-            notifyIcon.ShowBalloonTip(timeOut);
-            // The icon is made visible after the balloon is requested.
             notifyIcon.Visible = true;
+            notifyIcon.ShowBalloonTip(timeOut);
         }
     }
 }
