@@ -212,5 +212,27 @@ namespace ELNEBEX.Tests
             Assert.DoesNotContain("$ 300.00", text);
             app.CloseForms();
         }
+
+        [Fact]
+        public void ELNEBEX_Light_reads_a_rate_con_with_the_broker_address_and_email_of_the_domain_of_most_past_loads()
+        {
+            app.LogIn(MC);
+            // past loads: one of the first domain in the rate con, two of the second; neither address is in its text
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber LIKE 'T3R7%'");
+            foreach (var (n, broker, address, domain) in new[] { ("T3R71", "T3 SMALL BROKER", "*, TULSA, OK 74103, USA", "t3small.test"), ("T3R72", "T3 BIG BROKER", "*, CHICAGO, IL 60601, USA", "t3big.test"), ("T3R73", "T3 BIG BROKER", "*, CHICAGO, IL 60601, USA", "t3big.test") })
+                Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadInvoiceAmount, LoadBrokerInvoiceAddress, LoadBrokerInvoiceEmail, broker_emails_phones_from_rate_con) " +
+                    "VALUES (@mc, @n, CURDATE(), @b, 500, 0, @a, CONCAT('ap@', @d), CONCAT('ops@', @d))", ("@n", n), ("@b", broker), ("@a", address), ("@d", domain));
+            app.Click(app.Main, "elneBexMiniToolStripMenuItem");
+            var form = app.Window("frmELNEBEXMini");
+            System.Threading.Thread.Sleep(1600);
+            app.Click(form, "buttonGetRateCon");
+            app.PickFile(ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "T3R74.pdf"),
+                "RATE CONFIRMATION\nLoad # T3R74   Carrier Pay: $900.00\nShipper: 1500 Commerce St, Dallas, TX 75201 at 08:00 on " + DateTime.Today.AddDays(2).ToString("MM/dd/yyyy") +
+                "\nConsignee: 100 N Broadway Ave, Oklahoma City, OK 73102 at 14:00 on " + DateTime.Today.AddDays(3).ToString("MM/dd/yyyy") + "\nQuestions: ops@t3small.test or ops@t3big.test"));
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(form, "textBoxLoad").Text) == "T3R74", 60), "the rate con was not read");
+            Assert.Equal(new[] { "T3 BIG BROKER", "*, CHICAGO, IL 60601, USA", "ap@t3big.test" },
+                app.OnUi(() => new[] { app.Field<TextBox>(form, "textBoxBroker").Text, app.Field<TextBox>(form, "textBoxBrokerAddress").Text, app.Field<ComboBox>(form, "comboBox2").Text }));
+            app.CloseForms();
+        }
     }
 }

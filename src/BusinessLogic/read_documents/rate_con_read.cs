@@ -561,6 +561,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                     // loads beats one found in 3, but a tie keeps the earlier match.
                     if (emailFilteredjoined.Count() > join_count)
                     {
+                        address_find = ""; email_for_broker = "";
                         // Skips broker names that end in an underscore followed by 18 digits, and
                         // uses the first remaining row.
                         var findBroker_ = emailFilteredjoined
