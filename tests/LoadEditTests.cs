@@ -96,6 +96,19 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void An_invoiced_load_with_no_amount_saved_on_the_main_screen_is_told_its_invoice_differs()
+        {
+            LogIn(app);
+            Load("T2V31");
+            ProgramFixture.Sql("UPDATE tblLoads1 SET LoadAmount = NULL, LoadInvoiceNumber = 'T2I31', LoadInvoiceAmount = 1400, LoadBrokerInvoiceAddress = '*, CHICAGO, IL 60601, USA' WHERE LoadNumber = 'T2V31'");
+            Open(app, "T2V31");
+            Assert.True(Until(() => app.OnUi(() => app.Field<Button>("btnLoadInfoSaveLoad").Visible)), "the load did not open");
+            app.Click(app.Main, "btnLoadInfoSaveLoad");
+            Assert.StartsWith("LOAD T2V31 ADDITIONAL INFORMATION", app.Press("OK"));
+            app.CloseForms();
+        }
+
+        [Fact]
         public void Cancel_and_restore_and_do_not_factor_and_its_reverse_mark_the_open_load()
         {
             LogIn(app);

@@ -601,11 +601,11 @@ namespace ELNEBEX.BusinessLogic.validate
             double.TryParse(adjusted.LoadDetention, out loadDetention);
             double.TryParse(adjusted.LoadTONU, out loadTONU);
             double.TryParse(adjusted.LoadOther1, out loadOther);
-            // Unlike TryParse, double.Parse throws when the stored or adjusted amount, or the
-            // invoice amount, is null, empty or not numeric.
-            double previousLoadAmount = double.Parse(storedLoadField("LoadAmount"));
-            double adjustedLoadAmount = double.Parse(adjusted.LoadAmount);
-            double invoiceAmount = double.Parse(storedLoadField("LoadInvoiceAmount"));
+            // The stored and adjusted amounts and the invoice amount are read the same way, so a
+            // blank one counts as zero.
+            double.TryParse(storedLoadField("LoadAmount"), out double previousLoadAmount);
+            double.TryParse(adjusted.LoadAmount, out double adjustedLoadAmount);
+            double.TryParse(storedLoadField("LoadInvoiceAmount"), out double invoiceAmount);
             // Sum of all charges, compared with the invoice below. For example, 1000 + 75 lumper +
             // 50 detention + 0 other + 25 TONU gives 1150.
             double loadTotal = loadAmount + loadLumper + loadDetention + loadOther + loadTONU;
