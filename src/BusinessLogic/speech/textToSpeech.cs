@@ -129,17 +129,21 @@ namespace ELNEBEX.BusinessLogic.speech
                         }
                     }
 
-                    // Next(0, n) picks an index from 0 to n-1. If tblFMCSA_Training is empty, n is
-                    // 0, Next returns 0 and Rows[0] throws, so nothing is spoken or saved.
-                    var tipIndex = new Random().Next(0, dtFMCSA.Rows.Count);
-                    var drFMCSA = dtFMCSA.Rows[tipIndex];
+                    // Next(0, n) picks an index from 0 to n-1. With no training rows (an empty
+                    // table, or a failed query) the report goes out without a tip.
+                    var tipText = "";
+                    if (dtFMCSA.Rows.Count > 0)
+                    {
+                        var tipIndex = new Random().Next(0, dtFMCSA.Rows.Count);
+                        var drFMCSA = dtFMCSA.Rows[tipIndex];
 
-                    string regulations = drFMCSA["Regulation"].ToString();
-                    // Strips a numbered prefix such as "Question 12:" down to "Question:" so the
-                    // number is not read aloud.
-                    string questionText = Regex.Replace(drFMCSA["Question"].ToString(), @"(Question)+\s[0-9]{1,}\s?\:", "Question:");
-                    string guidance = drFMCSA["Guidance"].ToString();
-                    var tipText = $"Today's tip from Regulation {regulations}.\n\n {questionText}\n {guidance}";
+                        string regulations = drFMCSA["Regulation"].ToString();
+                        // Strips a numbered prefix such as "Question 12:" down to "Question:" so the
+                        // number is not read aloud.
+                        string questionText = Regex.Replace(drFMCSA["Question"].ToString(), @"(Question)+\s[0-9]{1,}\s?\:", "Question:");
+                        string guidance = drFMCSA["Guidance"].ToString();
+                        tipText = $"Today's tip from Regulation {regulations}.\n\n {questionText}\n {guidance}";
+                    }
 
 
 
