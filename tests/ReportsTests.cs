@@ -234,5 +234,27 @@ namespace ELNEBEX.Tests
                 app.OnUi(() => new[] { app.Field<TextBox>(form, "textBoxBroker").Text, app.Field<TextBox>(form, "textBoxBrokerAddress").Text, app.Field<ComboBox>(form, "comboBox2").Text }));
             app.CloseForms();
         }
+
+        [Fact]
+        public void ELNEBEX_Light_saves_both_stops_of_a_new_load_read_from_a_rate_con_with_its_stops_at_the_same_time_of_day()
+        {
+            app.LogIn(MC);
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'T3L68N'");
+            foreach (var (city, st, state, zip) in new[] { ("Dallas", "TX", "Texas", "75201"), ("Oklahoma City", "OK", "Oklahoma", "73102") })
+                Sql("INSERT INTO tblZipCodeAndCities (City, State, State_Full, Zip_Code) SELECT @c, @s, @f, @z FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblZipCodeAndCities WHERE Zip_Code = @z)", ("@c", city), ("@s", st), ("@f", state), ("@z", zip));
+            Helper.get_zip_code_data_all();
+            app.Click(app.Main, "elneBexMiniToolStripMenuItem");
+            var form = app.Window("frmELNEBEXMini");
+            app.Click(form, "buttonGetRateCon");
+            app.PickFile(ProgramFixture.Pdf(Path.Combine(Path.GetTempPath(), "T3L68N.pdf"),
+                "T3 BROKERAGE LLC - RATE CONFIRMATION\nLoad # T3L68N   Carrier Pay: $900.00\nShipper: 1500 Commerce St, Dallas, TX 75201 at 08:00 on " + DateTime.Today.AddDays(2).ToString("MM/dd/yyyy") +
+                "\nConsignee: 100 N Broadway Ave, Oklahoma City, OK 73102 at 08:00 on " + DateTime.Today.AddDays(3).ToString("MM/dd/yyyy")));
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(form, "textBoxLoad").Text) == "T3L68N", 60), "the rate con was not read");
+            app.OnUi(() => { app.Field<Button>(form, "buttonSaveLoad").PerformClick(); return 0; });
+            var load = ProgramFixture.Rows("SELECT Stop2, LoadLastDelivery FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'T3L68N'", ("@mc", MC)).Rows[0];
+            Assert.Contains("Oklahoma City", load["Stop2"].ToString());
+            Assert.Contains("Oklahoma City", load["LoadLastDelivery"].ToString());
+            app.CloseForms();
+        }
     }
 }

@@ -201,11 +201,11 @@ namespace ELNEBEX.UI
                     Time_Zone = timezonesOnly[i],
                     LatLon = LatLonFromAlk[i],
                 };
-                // A stop is added only if it is the first, or if both its address and its time
-                // differ from the previous kept stop. A repeat of the previous stop is dropped.
+                // A stop is added only if it is the first, or if its address or its time differs
+                // from the previous kept stop. A repeat of the previous stop is dropped.
                 if ((load_Stops.Count < 1)
                     || (load_Stops[load_Stops.Count - 1].StopAddress != load_stop.StopAddress
-                    && load_Stops[load_Stops.Count - 1].StopTime != load_stop.StopTime))
+                    || load_Stops[load_Stops.Count - 1].StopTime != load_stop.StopTime))
                 {
                     load_Stops.Add(load_stop);
                 }
