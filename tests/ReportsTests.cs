@@ -166,6 +166,44 @@ namespace ELNEBEX.Tests
             app.CloseForms();
         }
 
+        /// <summary>
+        /// ELNEBEX Light looks up a load of this carrier from Dallas at 08:00 to stop2 at 08:00 the next day and saves it
+        /// with a new amount.
+        /// </summary>
+        Form SaveLightLoad(string number, string stop2)
+        {
+            app.LogIn(MC);
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = @n", ("@n", number));
+            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadTime, LoadDriver1, LoadDispatcher, LoadTruck, LoadTrailer, LoadBroker, LoadBrokerInvoiceAddress, LoadAmount, LoadInvoiceAmount, " +
+                "Stop1, Stop1_Date, Stop1_Time, Stop2, Stop2_Date, Stop2_Time) VALUES (@mc, @n, CURDATE(), '08:00:00', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', 'UNASSIGNED', 'T3 BROKERAGE LLC', " +
+                "'*, CHICAGO, IL 60601, USA', 1200, 0, '*, DALLAS, TX 75201, USA', CURDATE(), '08:00:00', @s, DATE_ADD(CURDATE(), INTERVAL 1 DAY), '08:00:00')", ("@n", number), ("@s", stop2));
+            app.Click(app.Main, "elneBexMiniToolStripMenuItem");
+            var form = app.Window("frmELNEBEXMini");
+            System.Threading.Thread.Sleep(1600);
+            app.OnUi(() =>
+            {
+                app.Field<TextBox>(form, "textBoxMC").Text = MC;
+                app.Field<TextBox>(form, "textBoxLoad").Text = number;
+                return ProgramFixture.Handler(form, "GetLoad_Leave", form, EventArgs.Empty);
+            });
+            var amount = app.Field<TextBox>(form, "textBoxAmount");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => amount.Text) == "$ 1,200.00", 30), "the load was not looked up");
+            app.OnUi(() => amount.Text = "$ 1,450.00");
+            app.Click(form, "buttonSaveLoad");
+            return form;
+        }
+
+        static object Amount(string number) =>
+            ProgramFixture.Rows("SELECT LoadAmount FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", number)).Rows[0]["LoadAmount"];
+
+        [Fact]
+        public void ELNEBEX_Light_saves_a_load_whose_two_stops_are_at_the_same_time_of_day()
+        {
+            SaveLightLoad("T3L66", "*, OKLAHOMA CITY, OK 73102, USA");
+            Assert.True(ProgramFixture.Until(() => Amount("T3L66").Equals(1450.00m), 60), "the change was not saved");
+            app.CloseForms();
+        }
+
         [Fact]
         public void Form_1099_of_a_driver_chosen_by_keyboard_after_another_was_clicked_carries_only_his_own_statements_and_expenses()
         {

@@ -133,7 +133,7 @@ namespace ELNEBEX.UI
                 {
                     load.stops.Add(load_stop);
                 }
-                else if (load.stops[load.stops.Count - 1].StopAddress != load_stop.StopAddress && load.stops[load.stops.Count - 1].StopTime != load_stop.StopTime)
+                else if (load.stops[load.stops.Count - 1].StopAddress != load_stop.StopAddress || load.stops[load.stops.Count - 1].StopTime != load_stop.StopTime)
                 {
                     load.stops.Add(load_stop);
 
