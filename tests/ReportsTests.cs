@@ -274,6 +274,15 @@ namespace ELNEBEX.Tests
         }
 
         [Fact]
+        public void ELNEBEX_Light_tells_that_no_miles_were_found_for_a_stop_the_routing_service_does_not_know()
+        {
+            SaveLightLoad("T3L67", "*, NOWHEREVILLE, ZZ 00000, USA");
+            Assert.Contains("MILES NOT FOUND", app.Press("OK"));
+            Assert.Equal(1200.00m, Amount("T3L67"));
+            app.CloseForms();
+        }
+
+        [Fact]
         public void ELNEBEX_Light_saves_both_stops_of_a_new_load_read_from_a_rate_con_with_its_stops_at_the_same_time_of_day()
         {
             app.LogIn(MC);

@@ -30,7 +30,13 @@ namespace ELNEBEX.UI
 
             var mileageReport = addressValidater.ALK_Miler(l_stop_Addresses, "Yes");
 
-            var mileageReportLines = mileageReport?.MileageReportLines.Where(a => a != null).ToList();
+            var mileageReportLines = mileageReport?.MileageReportLines?.Where(a => a != null).ToList();
+            // A stop the routing service cannot place gives no report lines; nothing is saved then.
+            if (mileageReportLines == null)
+            {
+                Syncfusion.Windows.Forms.MessageBoxAdv.Show("The miles for these stops could not be found. Check the stop addresses and try again.", "MILES NOT FOUND");
+                return;
+            }
 
             var loadTimeZOne_codes = mileageReportLines.Where(stt => stt != null).Select(a => a.ToTimeZone).ToList();
             var l_LatLon_codes = mileageReportLines.Where(stt => stt != null).Select(a => a.MapLatLong_To).ToList();
