@@ -176,9 +176,10 @@ namespace ELNEBEX.UI
             var summaries = new getPendingsReport(Helper.master_Loads, "010101");
             List<getPendingsReport.resultReport> results = summaries.PendingReport;
 
-            // Expects PendingReport to hold at least three entries. Each part reads like "Name $
-            // 1,234.50 (3)", and the last part ends with a newline.
-            string sPendingsReport =
+            // PendingReport holds three entries, or none when the loads cache has no rows; then the
+            // report is left blank. Each part reads like "Name $ 1,234.50 (3)", and the last part
+            // ends with a newline.
+            string sPendingsReport = results.Count < 3 ? "" :
                    string.Format("{0} {1} ({2})    ", results[0].reportName, results[0].amount.ToString("$ #,##0.00"), results[0].count)
                + string.Format("{0} {1} ({2})    ", results[1].reportName, results[1].amount.ToString("$ #,##0.00"), results[1].count)
                + string.Format("{0} {1} ({2})\n", results[2].reportName, results[2].amount.ToString("$ #,##0.00"), results[2].count);
