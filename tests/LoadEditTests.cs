@@ -257,5 +257,25 @@ namespace ELNEBEX.Tests
             Assert.Equal(new object[] { "T2D1", "T2TK1", "T2TL1" }, new[] { "LoadDriver1", "LoadTruck", "LoadTrailer" }.Select(c => Row("T2A27B")[c]));
             app.CloseForms();
         }
+
+        [Fact]
+        public void The_full_editor_shows_the_load_again_after_saving_it_from_its_own_load_number_box()
+        {
+            LogIn(app);
+            Load("T2E24");
+            Open(app, "T2E24");
+            app.Click(app.Main, "editLoadToolStripMenuItem");
+            var form = app.Window("frmEditLoad");
+            var people = app.Field<DataGridView>(form, "dgvFactorPeople");
+            Assert.True(Until(() => app.OnUi(() => people.Rows.Count > 1 && Equals(people["Name", 1].Value, "Ann Tee"))), "the load is not shown");
+            // the load number is typed in the editor's own box and left, then the driver changed and saved
+            var box = app.Field<ComboBox>(form, "cmbEditLoadNumber");
+            app.OnUi(() => { box.Text = "T2E24"; ProgramFixture.Handler(form, "cmbEditLoadNumber_Leave", box, EventArgs.Empty); return people["Number", 1].Value = "T2D2"; });
+            app.Click(form, "btnEditSaveLoadChanges");
+
+            Assert.True(Until(() => Row("T2E24")["LoadDriver1"].ToString() == "T2D2"), "not saved");
+            Assert.True(Until(() => app.OnUi(() => Equals(people["Name", 1].Value, "Bo Tee"))), "the saved driver is not shown");
+            app.CloseForms();
+        }
     }
 }

@@ -376,7 +376,8 @@ namespace ELNEBEX.UI
 
         /// <summary>
         /// Every action button ends here. It reloads the loads cache, raises the update flag and
-        /// runs the Leave handler again with load_number. The finally block clears
+        /// runs the Leave handler again with load_number. The ID label is cleared first, so the
+        /// Leave handler shows the load again. The finally block clears
         /// editingDisableButtons even if the reload throws.
         /// </summary>
         private void refreshAfterAction()
@@ -386,6 +387,7 @@ namespace ELNEBEX.UI
                 Helper.get_loads();
                 Helper.updateLoadsNow = "Yes";
                 cmbEditLoadNumber.Text = load_number;
+                lblEditLoadID.Text = "";
                 cmbEditLoadNumber_Leave(cmbEditLoadNumber, null);
             }
             finally
