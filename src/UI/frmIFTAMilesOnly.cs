@@ -350,6 +350,12 @@ namespace ELNEBEX.UI
             // Each address is sent to the routing service in stop order. The second argument is
             // passed empty.
             var stops_Miles = addressDistanceTime.ALK_Miler(stops.Select(a => a.Stop_Address).ToList(), "");            
+            // Without state miles nothing is written, so the load can be corrected and saved again.
+            if (stops_Miles?.StateReportLines == null)
+            {
+                MessageBoxAdv.Show("The miles for these stops could not be found. Check the stop addresses and try again.", "MILES NOT FOUND");
+                return;
+            }
             foreach (var stop in stops)
             {
                 using (System.IO.StreamWriter sw = System.IO.File.AppendText(IFTALoadsTextFile))
@@ -357,9 +363,6 @@ namespace ELNEBEX.UI
                     sw.WriteLine($"{stop.MCNumber}|{stop.LoadNumber}|{stop.TruckNumber}|{stop.Stop}|{stop.Stop_Address}|{stop.Stop_Date}|{stop.Stop_Time}|{stop.StopDateTime}|{stop.submissionTime}");
                 }
             }
-            // If the service result is null, the ?. makes the foreach receive null and throw. This
-            // happens after the stop lines are already written, so the stops are kept with no
-            // miles.
             foreach (var stateInfo in stops_Miles?.StateReportLines)
             {
                 // Only lines whose region code is in the US or Canada list are stored. Any other
