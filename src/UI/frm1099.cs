@@ -302,6 +302,23 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
         }
 
         /// <summary>
+        /// Builds one row per chart-of-accounts code for this driver. Charged and Refunded are
+        /// summed over all of the driver's expenses with that code. The ledger name is the first
+        /// list item starting with "code - ". The description is the first non-blank expense type.
+        /// </summary>
+        private List<Create1099.AnnualExpense> annualExpensesOf(string driverNum)
+        {
+            return master_Expenses1099
+                .Where(dr => dr != null)
+                .Where(dr => dr.DriverID == driverNum)
+                .Where(dr => dr.ChartOfAccNumber != null && !string.IsNullOrWhiteSpace(dr.ChartOfAccNumber))
+                .GroupBy(dr => dr.ChartOfAccNumber)
+                .Select(g => g.Key.ToString()).ToList()
+                .Select(drExpList => new Create1099.AnnualExpense { GL_Code = drExpList, Ledger_Account = Helper.master_ListItems.AsEnumerable().Where(a => a["ListItem"].ToString().StartsWith(drExpList + " - ")).Select(a => a["ListItem"].ToString()).FirstOrDefault() ?? "", Acc_Description = master_Expenses1099.Where(a => a.DriverID == driverNum && a.ChartOfAccNumber == drExpList && !string.IsNullOrWhiteSpace(a.dSelectExpenseType)).Select(a => a.dSelectExpenseType).FirstOrDefault() ?? "", Charged = master_Expenses1099.Where(a => a.DriverID == driverNum && a.ChartOfAccNumber == drExpList).Sum(a => Convert.ToDouble(a.dExpenseAmount)), Refunded = master_Expenses1099.Where(a => a.DriverID == driverNum && a.ChartOfAccNumber == drExpList).Sum(a => Convert.ToDouble(a.dExpenseAmountRefundable)) })
+                .ToList();
+        }
+
+        /// <summary>
         /// The cache of the year's log events lives beside the settlement PDFs, one file per tax
         /// year.
         /// </summary>
@@ -336,18 +353,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 var drivExpList = new List<Create1099.AnnualExpense>();
                 if (master_Expenses1099 != null)
                 {
-                    // Builds one row per chart-of-accounts code for this driver. Charged and
-                    // Refunded are summed over all of the driver's expenses with that code. The
-                    // ledger name is the first list item starting with "code - ". The description
-                    // is the first non-blank expense type.
-                    drivExpList = master_Expenses1099
-                                        .Where(dr => dr != null)
-                                        .Where(dr => dr.DriverID == driverNum)
-                                        .Where(dr => dr.ChartOfAccNumber != null && !string.IsNullOrWhiteSpace(dr.ChartOfAccNumber))
-                                        .GroupBy(dr => dr.ChartOfAccNumber)
-                                        .Select(g => g.Key.ToString()).ToList()
-                                        .Select(drExpList => new Create1099.AnnualExpense { GL_Code = drExpList, Ledger_Account = Helper.master_ListItems.AsEnumerable().Where(a => a["ListItem"].ToString().StartsWith(drExpList + " - ")).Select(a => a["ListItem"].ToString()).FirstOrDefault() ?? "", Acc_Description = master_Expenses1099.Where(a => a.DriverID == driverNum && a.ChartOfAccNumber == drExpList && !string.IsNullOrWhiteSpace(a.dSelectExpenseType)).Select(a => a.dSelectExpenseType).FirstOrDefault() ?? "", Charged = master_Expenses1099.Where(a => a.DriverID == driverNum && a.ChartOfAccNumber == drExpList).Sum(a => Convert.ToDouble(a.dExpenseAmount)), Refunded = master_Expenses1099.Where(a => a.DriverID == driverNum && a.ChartOfAccNumber == drExpList).Sum(a => Convert.ToDouble(a.dExpenseAmountRefundable)) })
-                                        .ToList();
+                    drivExpList = annualExpensesOf(driverNum);
                 }
                 sfDataGrid3.DataSource = drivExpList;
                 string filterValue = "";
@@ -723,9 +729,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
 
                     // The expense rows are built for the selected driver as a click on his row
                     // builds them, so the rows of a driver clicked before are not used.
-                    inputs1099.AnnualExpenses = master_Expenses1099.Where(dr => dr != null && dr.DriverID == _driver_Num && !string.IsNullOrWhiteSpace(dr.ChartOfAccNumber)).GroupBy(dr => dr.ChartOfAccNumber)
-                        .Select(g => new Create1099.AnnualExpense { GL_Code = g.Key, Ledger_Account = Helper.master_ListItems.AsEnumerable().Where(a => a["ListItem"].ToString().StartsWith(g.Key + " - ")).Select(a => a["ListItem"].ToString()).FirstOrDefault() ?? "", Acc_Description = g.Where(a => !string.IsNullOrWhiteSpace(a.dSelectExpenseType)).Select(a => a.dSelectExpenseType).FirstOrDefault() ?? "", Charged = g.Sum(a => Convert.ToDouble(a.dExpenseAmount)), Refunded = g.Sum(a => Convert.ToDouble(a.dExpenseAmountRefundable)) })
-                        .ToList();
+                    inputs1099.AnnualExpenses = annualExpensesOf(_driver_Num);
 
                     // When editing is on, this second amount prompt runs after the others, and its
                     // result is the amount passed to Create1099.
