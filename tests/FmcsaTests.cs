@@ -107,5 +107,24 @@ namespace ELNEBEX.Tests
             Assert.False(app.OnUi(() => app.Field<Button>("btnSaveUpdatesFromDirectory").Visible));
             app.Click(app.Main, "btnDirectoryExit");
         }
+
+        [Fact]
+        public void Switching_to_a_carrier_with_no_trucks_sets_up_the_tractors_and_trailers_of_its_inspections_each_in_its_own_table()
+        {
+            const string mc = "884210";
+            ProgramFixture.Carrier(mc, "RIVERBEND HAULING LLC", ProgramFixture.User, "Admin");
+            ProgramFixture.Sql("DELETE FROM tblTrucks WHERE TrMC = @mc", ("@mc", mc));
+            ProgramFixture.Sql("DELETE FROM tblTrailers WHERE TrailMC = @mc", ("@mc", mc));
+            app.LogIn("884209");
+            var combo = app.Field<ComboBox>("carrierMC");
+            app.OnUi(() => { combo.SelectedValue = mc; return 0; });
+            app.Post(() => ProgramFixture.Handler(app.Main, "carrierMC_Leave", combo, EventArgs.Empty));
+            var confirm = ProgramFixture.WaitFor(() => app.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Switching Carriers")), 30);
+            app.OnUi(() => { confirm.AcceptButton.PerformClick(); return 0; });
+            string[] Vins(string sql) => ProgramFixture.Rows(sql, ("@mc", mc)).Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(v => v).ToArray();
+            Assert.True(ProgramFixture.Until(() => Vins("SELECT TrVIN FROM tblTrucks WHERE TrMC = @mc").Contains("1ZTC4RD23NK104517"), 120), "no trucks were set up");
+            Assert.Equal(new[] { "1ZTC4RD23NK104517", "1ZTC4RD25PK118342" }, Vins("SELECT TrVIN FROM tblTrucks WHERE TrMC = @mc"));
+            Assert.Equal(new[] { "1ZHR4TL20NA118870", "1ZHV5TL23MA221906" }, Vins("SELECT TrailVIN FROM tblTrailers WHERE TrailMC = @mc"));
+        }
     }
 }

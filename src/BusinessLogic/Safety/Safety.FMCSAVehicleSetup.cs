@@ -64,7 +64,8 @@ namespace ELNEBEX.BusinessLogic.Safety
 
         /// <summary>
         /// Reads the carrier's inspection reports from SAFER, looks up each trailer VIN found in
-        /// them, and adds the vehicles not yet on file to both the trailer and truck tables. Any
+        /// them, and adds the vehicles not yet on file to the trailer or the truck table by their
+        /// decoded vehicle type. Any
         /// failure inside is swallowed, so the caller gets whatever vehicles were collected before
         /// it, or an empty list.
         /// </summary>
@@ -227,9 +228,9 @@ namespace ELNEBEX.BusinessLogic.Safety
                     {
                         var doTrailers = "";
                         var doTrucks = "";
-                        // Trailers are inserted before trucks, and both receive the full vehicle
-                        // list. Each insert skips only the VINs already in its own table, so a
-                        // vehicle may be added to both.
+                        // Trailers are inserted before trucks. Vehicles decoded as trailers go to
+                        // the trailer table and all others to the truck table; each insert skips
+                        // the VINs already in its own table.
                         try
                         {
                             await Task.Run(() =>
@@ -237,7 +238,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                                 // .Result blocks a pool thread rather than the calling thread. Its
                                 // exceptions arrive wrapped and are dropped by the empty catch, so
                                 // the truck insert still runs.
-                                doTrailers = InsertTrailers(vehicles).Result;
+                                doTrailers = InsertTrailers(vehicles.Where(a => a.VehicleType?.Trim() == "TRAILER").ToList()).Result;
                             });
                         }
                         catch
@@ -248,7 +249,7 @@ namespace ELNEBEX.BusinessLogic.Safety
                         {
                             await Task.Run(() =>
                             {
-                                doTrucks = InsertTrucks(vehicles).Result;
+                                doTrucks = InsertTrucks(vehicles.Where(a => a.VehicleType?.Trim() != "TRAILER").ToList()).Result;
                             });
                         }
                         catch
