@@ -191,5 +191,34 @@ namespace ELNEBEX.Tests
             }
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_trailer_renumbered_in_the_grid_is_stored_under_its_new_number()
+        {
+            const string mc = "727152";
+            ProgramFixture.Carrier(mc, "Trailer Yard Co", ProgramFixture.User, "Admin");
+            ProgramFixture.Sql("INSERT INTO tblTrailers (TrailMC, TrailKey, TrailNumber, TrailVIN) VALUES (@mc, CONCAT(@mc, '_T1R521'), 'T1R521', '1ZHV5TL23MA000521')", ("@mc", mc));
+            app.LogIn(mc);
+            var safety = OpenSafety("tabPageAdvDriversAndTrucks");
+            var get = app.Field<Button>(safety, "buttonDriverTruckTrailerGet");
+            var grid = app.Field<SfDataGrid>(safety, "sfDataGridDriverTruck");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => get.Enabled), 60));
+            app.OnUi(() => app.Field<ComboBox>(safety, "comboBoxDriverTruckTrailerGetDept").SelectedItem = "Trailers");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => get.Enabled && grid.Columns.Any(c => c.MappingName == "TrailNumber") && grid.TableControl.Rows.Count == 1), 60), "the trailers are not listed");
+
+            app.Post(() =>
+            {
+                var t = grid.TableControl;
+                t.CurrentCell = t[grid.Columns.IndexOf(grid.Columns["TrailNumber"]), 0];
+                t.BeginEdit(true);
+                t.EditingControl.Text = "T1R522";
+                t.EndEdit();
+            });
+            var prompt = app.Window<frmInputCommands>();
+            app.OnUi(() => app.Field<TextBox>(prompt, "textBox3").Text = "CHANGE");
+            app.Click(prompt, "btnOK");
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblTrailers WHERE TrailMC = @mc AND TrailNumber = 'T1R522'", ("@mc", mc)).Rows.Count == 1, 30), "the trailer keeps its old number");
+            app.CloseForms();
+        }
     }
 }

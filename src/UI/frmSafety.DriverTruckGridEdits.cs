@@ -176,7 +176,7 @@ namespace ELNEBEX.UI
                     {
 
                         // prompt the user to make a call on the trailer number
-                        var trailer_table_in_master = new DataView(Helper.master_Trucks, string.Format("TrailerID = '{0}'", trailerID), "TrailerID DESC", DataViewRowState.CurrentRows).ToTable();
+                        var trailer_table_in_master = new DataView(Helper.master_Trailers, string.Format("TrailerID = '{0}'", trailerID), "TrailerID DESC", DataViewRowState.CurrentRows).ToTable();
                         if (trailer_table_in_master?.Rows.Count > 0)
                         {
                             string whattodo = "Trailer";
