@@ -39,7 +39,8 @@ namespace ELNEBEX.UI
 			mailEmail = comp.compEmail;
 			mailContact = $"{comp.compThisName}\nMC# {MCNumber}";
 
-			List<DateTime> dates = new List<DateTime> {DateTime.Parse(startDate),DateTime.Parse(endDate)};
+			// Document mode passes no dates; they are read as the 1900-01-01 default set below.
+			List<DateTime> dates = new List<DateTime> {DateTime.Parse(startDate == "" || endDate == "" ? "1900-01-01" : startDate),DateTime.Parse(startDate == "" || endDate == "" ? "1900-01-01" : endDate)};
 			List<string> maintenanceSelectedFields = new List<string> { "Date", "Odometer", "Type_of_Service", "Maintenance_Description", "Service_Center", "City_State", "Next_Service_Date", "Amount_Paid" };
 
 			List<string> maintenanceModFields =
@@ -204,8 +205,8 @@ namespace ELNEBEX.UI
 						safetyDocumentsIDs.Add($"123456789098765432134324343243432435600100");
 					}
 
-					// The defaults only affect the later string uses. The dates list was already
-					// parsed from the original arguments.
+					// The dates list was already parsed, with these same defaults for empty
+					// arguments.
 					if (startDate=="" || endDate == "")
 					{
 						startDate = "1900-01-01";
