@@ -147,6 +147,8 @@ namespace ELNEBEX.Tests
             Drop(RateCon("ALK10T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2));
             var form = app.Window<frmRateConReadMessage>(60);
             Assert.Equal("ALK10T1", app.OnUi(() => app.Field<TextBox>(form, "txtNewLoadLoadNumber").Text));
+            // the window opens with the miles of the rate con's stops
+            Near(Miles(Dallas, Chicago), double.Parse(app.OnUi(() => app.Field<Label>(form, "lblNewLoadEntryLoadMiles").Text).Replace("Load Total Miles: ", "")));
 
             // the dispatcher leaves the stops and the amount, which works out the miles and checks the load
             Call(form, "dgvNewLoadStops_Leave");

@@ -372,7 +372,7 @@ namespace ELNEBEX.UI
             tRateConHere = TakePreloadedRateCon(Helper.theRateCon) ?? new readRateCon(Helper.theRateCon);
             List<string> googleMapsAPI_Addresses = tRateConHere.This_RateCon.load_stops.Select(dd => dd.stop_address).ToList();
 
-            ALK_Miles mileAndTimeReturn = new ALK_Miles();
+            ALK_Miles mileAndTimeReturn = googleMapsAPI_Addresses.Count > 1 ? ALK_Miler(googleMapsAPI_Addresses, "Yes") : new ALK_Miles();
 
             txtNewLoadLoadNumber.Text = tRateConHere.This_RateCon.load_number;
             txtNewLoadLoadBroker.Text = tRateConHere.This_RateCon.load_broker;
