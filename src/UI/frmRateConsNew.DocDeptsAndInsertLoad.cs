@@ -304,10 +304,6 @@ namespace ELNEBEX.UI
 									try
 									{
 										mySqlCommand3.ExecuteNonQuery();
-										// Overwrites insertedId with the stop insert's id. An ignored
-										// insert can return 0, which is still not negative, so the
-										// load is not flagged as omitted.
-										insertedId = mySqlCommand3.LastInsertedId;
 									}
 									catch
 									{

@@ -346,7 +346,7 @@ namespace ELNEBEX.UI
                                 {
                                     foreach (var prm in stop_parameters)
                                         cmd.Parameters.AddWithValue(prm.Key, prm.Value);
-                                    try { cmd.ExecuteNonQuery(); last_inserted_id_number1 = cmd.LastInsertedId; } catch { }
+                                    try { cmd.ExecuteNonQuery(); } catch { }
                                 }
                             }
                         }
