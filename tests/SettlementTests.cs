@@ -467,5 +467,22 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblRecurringExpenses WHERE MC_Number = @mc AND EndDate > CURDATE()", ("@mc", mc)).Rows.Count == 0, 30), "a row of the deleted line stays active");
             app.CloseForms();
         }
+
+        [Fact]
+        public void Refresh_on_a_fuel_card_of_the_driver_assigns_the_cards_expenses_to_him_again()
+        {
+            app.CloseForms();
+            Driver("ST49");
+            Load("ST49-1", "ST49", 1000);
+            ProgramFixture.Sql("INSERT INTO tblFuelCardsAssigned (Card_Number, Card_By, DriverNumber, MC_Number, DateAdded, Card_Key) VALUES ('4901', 'COMDATA', 'ST49', @mc, NOW(), CONCAT('4901', @mc, 'COMDATA'))", ("@mc", MC));
+            ProgramFixture.Sql("INSERT INTO tblExpensesMain (MC_Number, UniqueID, Card_Number, Card_By, Date, OtherExp1, OtherExp3) VALUES (@mc, 'ST49-FUEL1', '4901', 'COMDATA', @d, 'Fuel', 300)", ("@mc", MC), ("@d", Day(8)));
+            var f = Settle("ST49");
+            var cards = app.Field<DataGridView>(f, "driverSettleFuelCards");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => cards.Rows.Count > 0 && cards.Columns.Contains("Refresh")), 30), "the card is not listed");
+            app.Post(() => ProgramFixture.Handler(f, "driverSettleFuelCards_CellContentClick", cards, new DataGridViewCellEventArgs(cards.Columns["Refresh"].Index, 0)));
+            Assert.True(ProgramFixture.Until(() => ProgramFixture.Rows("SELECT 1 FROM tblExpensesMain WHERE MC_Number = @mc AND UniqueID = 'ST49-FUEL1' AND Driver_Number = 'ST49'", ("@mc", MC)).Rows.Count == 1, 30), "the card's expense is not assigned to the driver");
+            Assert.Equal(new[] { "4901 COMDATA" }, ProgramFixture.Rows("SELECT CONCAT(Card_Number, ' ', Card_By) FROM tblFuelCardsAssigned WHERE MC_Number = @mc AND DriverNumber = 'ST49' AND DateRemoved IS NULL", ("@mc", MC)).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            app.CloseForms();
+        }
     }
 }

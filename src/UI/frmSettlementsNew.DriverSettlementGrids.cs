@@ -283,7 +283,8 @@ namespace ELNEBEX.UI
             }
             else if (dgv.Columns[e.ColumnIndex].Name == "Refresh")
             {
-               
+                card_number = dgv.Rows[e.RowIndex].Cells["Card_Number"].Value.ToString();
+                card_by = dgv.Rows[e.RowIndex].Cells["Card_By"].Value.ToString();
                 BackgroundWorker worker = new BackgroundWorker();
                 worker.DoWork += (s, ee) =>
                 {
