@@ -204,5 +204,27 @@ namespace ELNEBEX.Tests
             Assert.Equal(false, selected["MN3201"]);
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_driver_looked_up_by_number_and_edited_in_setup_is_updated_in_place()
+        {
+            app.LogIn();
+            var setup = SaveInSetup("driverToolStripMenuItem", "btnDriverSaveData", ("txtDriverFirstName", "Ed"), ("txtDriverLastName", "Edit"),
+                ("txtDriverAddress", "7 Oak St"), ("txtDriverCity", "Tyler"), ("txtDriverState", "TX"), ("txtDriverZip", "75701"),
+                ("txtDriverCellPhone1", "9035550154"), ("txtDriverEmail1", "ed.edit@example.test"), ("txtDriverNumber", "MN541"), ("cmbDriverPayPlan", "Percent"));
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MN541'", ("@mc", ProgramFixture.MC)) == 1, 30), "no driver row");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<TextBox>(setup, "txtDriverNumber").Text == ""), 40), "the driver form is not cleared");
+
+            // the driver's number typed into its box and left shows him; a new city is typed and saved
+            var number = app.Field<TextBox>(setup, "txtDriverNumber");
+            app.OnUi(() => { number.Text = "MN541"; return ProgramFixture.Handler(setup, "Driver_Leave", number, EventArgs.Empty); });
+            Assert.Equal("ED", app.OnUi(() => app.Field<TextBox>(setup, "txtDriverFirstName").Text));
+            app.OnUi(() => app.Field<TextBox>(setup, "txtDriverCity").Text = "LONGVIEW");
+            app.Click(setup, "btnDriverSaveData");
+            Assert.Contains("UPDATING DRIVER DATA", app.Press("Yes"));
+            Assert.True(ProgramFixture.Until(() => Count("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MN541' AND City = 'LONGVIEW'", ("@mc", ProgramFixture.MC)) == 1, 30), "the driver is not updated");
+            Assert.Equal(1, Count("SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MN541'", ("@mc", ProgramFixture.MC)));
+            app.CloseForms();
+        }
     }
 }

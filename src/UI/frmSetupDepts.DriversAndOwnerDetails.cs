@@ -241,8 +241,8 @@ namespace ELNEBEX.UI
             Drivers thisDriver = new Drivers();
             if (driver == null)
             {
-                // DriverID -1 marks a record that has not been saved yet. The save handler picks
-                // INSERT rather than UPDATE because of it.
+                // DriverID -1 marks a record read from the inputs. The save handler picks INSERT
+                // rather than UPDATE for it unless the looked-up driver has the same number.
                 thisDriver.DriverID = -1;
                 thisDriver.FirstName = txtDriverFirstName.Text.ToUpper().Trim();
                 thisDriver.LastName = txtDriverLastName.Text.ToUpper().Trim();
@@ -407,13 +407,17 @@ namespace ELNEBEX.UI
             string driverUpdateQuery = "UPDATE tblDrivers SET FirstName = @FirstName,LastName = @LastName,Address = @Address,City = @City,State = @State,Zip = @Zip,CellPhone = @CellPhone,HomePhone = @HomePhone,EmailAddress = @EmailAddress,DriverNumber = @DriverNumber,FullName = @FullName,StartDate = @StartDate,EndDate = @EndDate,DispatchPercent = @DispatchPercent,DriverPayPercent = @DriverPayPercent,HiredMileageRate = @HiredMileageRate,DeadHeadMileageRate = @DeadHeadMileageRate,FreeDeadHeadMiles = @FreeDeadHeadMiles,CurrentPayPlan = @CurrentPayPlan,MC_Number = @MC_Number,AddressSingleLine = @AddressSingleLine WHERE DriverID = @DriverID";
             string driverInsertQuery = "INSERT IGNORE INTO tblDrivers (DriverID,FirstName,LastName,Address,City,State,Zip,CellPhone,HomePhone,EmailAddress,DriverNumber,FullName,DriverCode,StartDate,EndDate,DispatchPercent,DriverPayPercent,HiredMileageRate,DeadHeadMileageRate,FreeDeadHeadMiles,CurrentPayPlan,MC_Number,AddressSingleLine,unik_Field_Added,DOB,ExpDate,MedicalCardExpDate,MVR_ExpDate,CDL_Since,DrugClearingHouseDate,CertificationOfViolationsDate,ELD_UserName) VALUES(NULL,@FirstName,@LastName,@Address,@City,@State,@Zip,@CellPhone,@HomePhone,@EmailAddress,@DriverNumber,@FullName,@DriverCode,@StartDate,@EndDate,@DispatchPercent,@DriverPayPercent,@HiredMileageRate,@DeadHeadMileageRate,@FreeDeadHeadMiles,@CurrentPayPlan,@MC_Number,@AddressSingleLine,@unik_Field_Added,@DOB,@ExpDate,@MedicalCardExpDate,@MVR_ExpDate,@CDL_Since,@DrugClearingHouseDate,@CertificationOfViolationsDate,@ELD_UserName)";
             Drivers driver = doDriver();
+            // The driver looked up by number keeps his DriverID when the number is unchanged, so
+            // he is updated; any other number is inserted as a new driver.
+            if (theDriver != null && theDriver.DriverNumber == driver.DriverNumber)
+            {
+                driver.DriverID = theDriver.DriverID;
+            }
             // isMissing holds a list of required fields that are empty. Only an empty string
             // allows a save.
             if (driver.isMissing == "")
             {
-                // doDriver() with no argument always sets DriverID to -1, so this path always
-                // inserts. INSERT IGNORE skips a row that duplicates a unique key without raising
-                // an error.
+                // INSERT IGNORE skips a row that duplicates a unique key without raising an error.
                 var queryUsed = driver.DriverID > -1 ? driverUpdateQuery : driverInsertQuery;
                 if (queryUsed == driverUpdateQuery)
                 {
