@@ -277,5 +277,19 @@ namespace ELNEBEX.Tests
             Assert.True(Until(() => app.OnUi(() => Equals(people["Name", 1].Value, "Bo Tee"))), "the saved driver is not shown");
             app.CloseForms();
         }
+
+        [Fact]
+        public void An_adjustment_without_a_percent_of_a_load_without_one_is_listed_on_the_adjustment_screen()
+        {
+            LogIn(app);
+            Load("T3J49");
+            ProgramFixture.Sql("DELETE FROM tblIncomeAdjustments WHERE LoadNumber = 'T3J49'");
+            ProgramFixture.Sql("INSERT INTO tblIncomeAdjustments (Date, StaffID, LedgerAcc, LoadNumber, Amount, AmountPaid, MC_Number, Staff_Dept, IncomeOrCharge) VALUES (CURDATE(), 'T2D1', 'Fuel Advance', 'T3J49', -80, 0, @mc, 'Driver', 'Charge')", ("@mc", Mc));
+            Open(app, "T3J49");
+            app.Click(app.Main, "adjustLoadToolStripMenuItem");
+            var form = app.Window<frmAdjustmentsNew>();
+            Assert.True(Until(() => app.OnUi(() => app.Field<DataGridView>(form, "dgvAdjustments").Rows.Count == 1)), "the adjustment is not listed");
+            app.CloseForms();
+        }
     }
 }

@@ -74,8 +74,8 @@ namespace ELNEBEX.BusinessLogic.classes
             {
                 if (string.IsNullOrWhiteSpace(item.AdjustmentDispatchPercent_Question) && result.Load != null)
                 {
-                    // double.Parse throws if the load percent is blank or not numeric.
-                    item.AdjustmentDispatchPercent = double.Parse(result.Load.Dispatch_Percent);
+                    // A blank or non-numeric load percent leaves the adjustment's percent at zero.
+                    item.AdjustmentDispatchPercent = double.TryParse(result.Load.Dispatch_Percent, out double loadPercent) ? loadPercent : 0;
                 }
             }
 
