@@ -150,5 +150,35 @@ namespace ELNEBEX.Tests
             Assert.Contains("Tax Due Or (Credit): ($ 0.32)", app.OnUi(() => app.Field<Label>(form, "lblIftaTotals").Text));
             app.CloseForms();
         }
+
+        [Fact]
+        public void Deleting_an_upload_whose_transactions_are_all_settled_keeps_them()
+        {
+            app.LogIn(MC);
+            ProgramFixture.Sql("DELETE FROM tblExpensesMain WHERE MC_Number = @mc AND Card_By = 'T3 DEL CARD'", ("@mc", MC));
+            ProgramFixture.Sql("DELETE FROM tblExpenseForm WHERE MC_Number = @mc AND dOther9 = 't3del1'", ("@mc", MC));
+            ProgramFixture.Sql("INSERT INTO tblExpensesMain (MC_Number, Card_By, Card_Number, Date, Time, UniqueID, expKey, Vendor_Name, OtherExp1, OtherExp3, submittedDateTime, submittedBy) " +
+                "VALUES (@mc, 'T3 DEL CARD', '48001', CURDATE(), '09:00:00', 't3del1', 't3del1', 'PILOT 88', 'Fuel - Truck', 300.00, '2024-03-05 10:11:12', 'tester')", ("@mc", MC));
+            // the transaction is already paid out on a driver's settlement
+            ProgramFixture.Sql("INSERT INTO tblExpenseForm (MC_Number, DriverID, dOther9, dExpenseAmount, SettleDate, SettleDocNameString) VALUES (@mc, 'T3D48', 't3del1', 300.00, CURDATE(), 'Settlement_T3D48_0305.pdf')", ("@mc", MC));
+
+            app.Click(app.Main, "fuelTransactionsToolStripMenuItem");
+            var form = app.Window("frmUploadSpreadsheetNew");
+            app.Click(form, "btnDisplayTransactionDeleter");
+            var grid = app.Field<DataGridView>(form, "dgvFuelUploads");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Card_By"].Value == "T3 DEL CARD")), 20), "the upload is not listed");
+            app.OnUi(() => grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Card_By"].Value == "T3 DEL CARD").Cells["Card_By"]);
+            var delete = app.Field<Button>(form, "btnFuelUploadDelete");
+            var back = app.OnUi(() => delete.BackColor);
+            app.Click(form, "btnFuelUploadDelete");
+            var prompt = app.Window("frmInputCommands");
+            app.OnUi(() => app.Field<TextBox>(prompt, "textBox3").Text = "DELETE");
+            app.Click(prompt, "btnOK");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => delete.BackColor == back), 30), "the delete did not finish");
+
+            Assert.Equal(1, Rows("SELECT 1 FROM tblExpensesMain WHERE MC_Number = @mc AND expKey = 't3del1'").Rows.Count);
+            Assert.Equal(1, Rows("SELECT 1 FROM tblExpenseForm WHERE MC_Number = @mc AND dOther9 = 't3del1'").Rows.Count);
+            app.CloseForms();
+        }
     }
 }

@@ -1870,13 +1870,13 @@ namespace ELNEBEX.UI
                             // matched by its submittedDateTime to the second, within the current
                             // carrier.
                             var unsettledRowsQry = $@"SELECT ExpenseMainID,expKey FROM tblExpensesMain WHERE DATE_FORMAT(submittedDateTime, '%Y-%m-%d %T') = '{selectedDate}' AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND expKey IN(SELECT dOther9 FROM tblExpenseForm WHERE (SettleDocNameString IS NULL OR LENGTH(SettleDocNameString) < 8 OR SettleDocNameString LIKE '%NOT RECORDED%') AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND NOT(dOther9) IS NULL)";
-                            var secondQry = $@"SELECT ExpenseMainID,expKey FROM tblExpensesMain WHERE DATE_FORMAT(submittedDateTime, '%Y-%m-%d %T') = '{selectedDate}' AND MC_Number = '{SqlText(Helper.carrier.Item1)}'";
+                            var secondQry = $@"SELECT ExpenseMainID,expKey FROM tblExpensesMain WHERE DATE_FORMAT(submittedDateTime, '%Y-%m-%d %T') = '{selectedDate}' AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND expKey NOT IN(SELECT dOther9 FROM tblExpenseForm WHERE NOT(SettleDocNameString IS NULL OR LENGTH(SettleDocNameString) < 8 OR SettleDocNameString LIKE '%NOT RECORDED%') AND MC_Number = '{SqlText(Helper.carrier.Item1)}' AND NOT(dOther9) IS NULL)";
                             var dt = ELNEBEX.DataAccess.getData.get_dt(unsettledRowsQry);
                             var dt2 = ELNEBEX.DataAccess.getData.get_dt(secondQry);
                             
-                            // When no unsettled rows match, the code falls back to every row of
-                            // that upload, so the delete is not limited to unsettled rows in that
-                            // case.
+                            // When no unsettled rows match, the code falls back to the rows of
+                            // that upload that no settled expense-form row holds, so settled
+                            // transactions are never deleted.
                             var selectedTbl = dt; 
                             if (selectedTbl == null || selectedTbl.Rows.Count < 1)
                             {
