@@ -1300,7 +1300,9 @@ namespace ELNEBEX.BusinessLogic.files
                                 }
                             }
 
-                            if (!string.IsNullOrWhiteSpace(fuel.Total))
+                            // The Total line books the truck diesel amount, so it is left out when
+                            // the truck fuel line above has already booked that amount.
+                            if (!string.IsNullOrWhiteSpace(fuel.Total) && string.IsNullOrWhiteSpace(fuel.Truck_Diesel_Dollars))
                             {
                                 fuelTransactBase = new fuelCardTransactionForDB { expenseID = null, expDate = expDate, expTime = expTime, expCard = card_number_now, expDriver_Number = fuel.Driver_Number, expVendor_Name = fuel.Vendor_Name, expCity = ve_city, expState = ve_state };
                                 fuelCardTransactionForDB fuelTransact = fuelTransactBase;
