@@ -303,5 +303,41 @@ namespace ELNEBEX.Tests
             Assert.Contains("Oklahoma City", load["LoadLastDelivery"].ToString());
             app.CloseForms();
         }
+
+        [Fact]
+        public void Form_1099_of_a_driver_whose_ssn_was_typed_without_dashes_shows_it_masked()
+        {
+            app.LogIn(MC);
+            int year = DateTime.Today.Year - 1;
+            Sql("DELETE FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D64'");
+            Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName, SSN, AddressSingleLine) VALUES (@mc, 'T3D64', 'Omar Plain', '987654321', '3 Elm St, Waco, TX 76701')");
+            Sql("INSERT INTO tblTestDocs (Doc_MC, Doc_Dept, Doc_Name, Doc_Title, DocKey) VALUES (@mc, '1007', 'T3D64 May Settlement Statement.pdf', 'Settlement Statement', CONCAT(@mc, 'T3D64 May'))");
+            Sql("INSERT INTO tblYTD (MC_Number, StaffID, Dept, Category, YTDAmount, YTDNetPayable, dateAdjusted, SettleDocName) VALUES (@mc, 'T3D64', '1001', 'Driver Pay', 900, 900, @t, 'T3D64 May Settlement Statement.pdf')", ("@t", new DateTime(year, 5, 15)));
+            Helper.get_driver_and_truck_lists();
+            ProgramFixture.Pdf(Path.Combine(Helper.doc_Destination, "1029", "1099-NEC Template.pdf"), "Form 1099-NEC");
+
+            app.Click(app.Main, "form1099ToolStripMenuItem");
+            var form = app.Window("frm1099");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => !app.Field<Control>(form, "panelStart").Visible), 60), "the year's pay was not worked out");
+            var drivers = app.Field<SfDataGrid>(form, "sfDataGrid2").TableControl;
+            app.OnUi(() =>
+            {
+                var row = drivers.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, "T3D64")));
+                drivers.CurrentCell = row.Cells[0];
+                ProgramFixture.Handler(drivers, "OnCellClick", new DataGridViewCellEventArgs(0, row.Index));
+                app.Field<CheckBox>(form, "checkBoxAcceptTerms").Checked = true;
+                return 0;
+            });
+            app.Click(form, "buttonCreate1099");
+
+            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, "T3D64"))), 60), "the 1099 is not listed as completed");
+            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_T3D64_Complete*.pdf").Single();
+            string text;
+            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) text = string.Join("\n", doc.GetPages().Select(p => p.Text));
+            Assert.Contains("***-**-4321", text);
+            Assert.DoesNotContain("987654321", text);
+            app.CloseForms();
+        }
     }
 }

@@ -208,7 +208,7 @@ namespace ELNEBEX.BusinessLogic._1099
 				companyEINText = "XX-XXXXXXX";
 			}
 			string payeeTaxId = info1099.payeeSSN_EIN;
-			if (payeeTaxId.Split('-').Length < 1)
+			if (payeeTaxId.Split('-').Length < 2)
 			{
 				payeeTaxId = formatMy.ssnFormat(payeeTaxId);
 			}
