@@ -12,9 +12,9 @@ namespace ELNEBEX.UI
         /// <summary>
         /// Saves one load read from a rate confirmation into tblLoads1, spreading up to twelve
         /// stops across the Stop1..Stop12 column groups. Any exception, from opening the connection
-        /// to executing the insert, is caught here and not passed to the caller.
+        /// to executing the insert, is caught here, shown to the user and returned as false.
         /// </summary>
-        public static void addNewLoadFromDT(bool hasBOL, bool hasRateCon, string user_, string loadSubmissionTimesThis, BusinessLogic.read_documents.one_Load ld, string LoadMC)
+        public static bool addNewLoadFromDT(bool hasBOL, bool hasRateCon, string user_, string loadSubmissionTimesThis, BusinessLogic.read_documents.one_Load ld, string LoadMC)
         {
             string additionalDBColumnNamesAndValuesCombined = "";
             string additionalValuesCombined = "";
@@ -133,9 +133,12 @@ namespace ELNEBEX.UI
                         command.ExecuteNonQuery();
                     }
                 }
+                return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Syncfusion.Windows.Forms.MessageBoxAdv.Show("The load could not be saved.\n\n" + ex.Message, "LOAD NOT SAVED");
+                return false;
             }
         }
         private void buttonSaveLoad_Click(object sender, EventArgs e)

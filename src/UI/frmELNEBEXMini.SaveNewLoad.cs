@@ -222,7 +222,7 @@ namespace ELNEBEX.UI
             // and one phone give "e1|e2|p1". With no emails, the string starts with "|".
             dispatch.broker_emails_phones_from_rate_con = string.Join("|", brokerEmails.ToArray()) + "|" + string.Join("|", brokerPhones.ToArray());
             //-----------------                    lastly but most largely add the load to mysql                  ---------------------
-            addNewLoadFromDT(false, true, userName, loadSubmissionTimesThis, dispatch, LoadMC);
+            if (!addNewLoadFromDT(false, true, userName, loadSubmissionTimesThis, dispatch, LoadMC)) return;
             #endregion
 
             #region Look at the RateCon and BOL and decide what to do afterward.
