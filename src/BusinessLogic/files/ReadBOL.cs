@@ -186,13 +186,12 @@ namespace ELNEBEX.BusinessLogic.Files
                             stop_addresses = stop_addresses_withString;
                         }
 
-                        // DateTime.Parse throws on an unparseable LoadDate, and the catch below
-                        // then reports the whole document as unmatched. The comparison uses the
-                        // full DateTime, so a load date carrying a time of day never equals a
-                        // parsed document date.
+                        // A load date that is empty or unreadable matches no document date.
+                        // The comparison uses the full DateTime, so a load date carrying a time
+                        // of day never equals a parsed document date.
                         List<BOL_Loads> firstList = _loads
                             .Where(stp => { return stp.Stop1 != null && !String.IsNullOrWhiteSpace(stp.Stop1); })
-                            .Select(stp => new { stp, stopDate = DateTime.Parse(stp.LoadDate) })
+                            .Select(stp => new { stp, stopDate = DateTime.TryParse(stp.LoadDate, out DateTime loadStopDate) ? loadStopDate : new DateTime() })
                             .Select(a => new { a, stop_address = a.stp.Stop1.Replace(",", "") })
                             .Where(a => (stop_dates.Contains(a.a.stopDate) && stop_addresses.Where(s => a.stop_address.Contains(s.Replace(",", ""))).Count() > 0))
                             .Select(a => a.a.stp)
@@ -200,7 +199,7 @@ namespace ELNEBEX.BusinessLogic.Files
 
                         List<BOL_Loads> secondList = _loads
                             .Where(stp => { return stp.LoadLastDelivery != null && !String.IsNullOrWhiteSpace(stp.LoadLastDelivery); })
-                            .Select(stp => new { stp, stopDate = DateTime.Parse(stp.LoadLastStopDate) })
+                            .Select(stp => new { stp, stopDate = DateTime.TryParse(stp.LoadLastStopDate, out DateTime loadStopDate) ? loadStopDate : new DateTime() })
                             .Select(a => new { a, stop_address = a.stp.LoadLastDelivery.Replace(",", "") })
                             .Where(a => (stop_dates.Contains(a.a.stopDate) && stop_addresses.Where(s => a.stop_address.Contains(s.Replace(",", ""))).Count() > 0))
                             .Select(a => a.a.stp)
@@ -222,7 +221,7 @@ namespace ELNEBEX.BusinessLogic.Files
                             }
                             firstList = _loads
                                 .Where(stp => { return stp.Stop1 != null && !String.IsNullOrWhiteSpace(stp.Stop1); })
-                                .Select(stp => new { stp, stopDate = DateTime.Parse(stp.LoadDate) })
+                                .Select(stp => new { stp, stopDate = DateTime.TryParse(stp.LoadDate, out DateTime loadStopDate) ? loadStopDate : new DateTime() })
                                 .Select(a => new { a, stop_address = a.stp.Stop1.Replace(",", "") })
                                 .Where(a => (stop_dates_around.Contains(a.a.stopDate) && stop_addresses.Where(s => a.stop_address.Contains(s.Replace(",", ""))).Count() > 0))
                                 .Select(a => a.a.stp)
@@ -230,7 +229,7 @@ namespace ELNEBEX.BusinessLogic.Files
 
                             secondList = _loads
                                 .Where(stp => { return stp.LoadLastDelivery != null && !String.IsNullOrWhiteSpace(stp.LoadLastDelivery); })
-                                .Select(stp => new { stp, stopDate = DateTime.Parse(stp.LoadLastStopDate) })
+                                .Select(stp => new { stp, stopDate = DateTime.TryParse(stp.LoadLastStopDate, out DateTime loadStopDate) ? loadStopDate : new DateTime() })
                                 .Select(a => new { a, stop_address = a.stp.LoadLastDelivery.Replace(",", "") })
                                 .Where(a => (stop_dates_around.Contains(a.a.stopDate) && stop_addresses.Where(s => a.stop_address.Contains(s.Replace(",", ""))).Count() > 0))
                                 .Select(a => a.a.stp)
