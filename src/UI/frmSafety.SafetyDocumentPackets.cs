@@ -39,8 +39,13 @@ namespace ELNEBEX.UI
 			mailEmail = comp.compEmail;
 			mailContact = $"{comp.compThisName}\nMC# {MCNumber}";
 
-			// Document mode passes no dates; they are read as the 1900-01-01 default set below.
-			List<DateTime> dates = new List<DateTime> {DateTime.Parse(startDate == "" || endDate == "" ? "1900-01-01" : startDate),DateTime.Parse(startDate == "" || endDate == "" ? "1900-01-01" : endDate)};
+			// Document mode passes no dates; they are read as 1900-01-01.
+			if (startDate=="" || endDate == "")
+			{
+				startDate = "1900-01-01";
+				endDate = "1900-01-01";
+			}
+			List<DateTime> dates = new List<DateTime> {DateTime.Parse(startDate),DateTime.Parse(endDate)};
 			List<string> maintenanceSelectedFields = new List<string> { "Date", "Odometer", "Type_of_Service", "Maintenance_Description", "Service_Center", "City_State", "Next_Service_Date", "Amount_Paid" };
 
 			List<string> maintenanceModFields =
@@ -203,14 +208,6 @@ namespace ELNEBEX.UI
 						// Keeps the Doc_ID IN(...) filter from being empty, because an empty IN
 						// list would not parse as a DataTable filter.
 						safetyDocumentsIDs.Add($"123456789098765432134324343243432435600100");
-					}
-
-					// The dates list was already parsed, with these same defaults for empty
-					// arguments.
-					if (startDate=="" || endDate == "")
-					{
-						startDate = "1900-01-01";
-						endDate = "1900-01-01";
 					}
 					
 					#region MAINTENANCE
