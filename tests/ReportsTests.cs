@@ -26,6 +26,15 @@ namespace ELNEBEX.Tests
         static object[][] Cells(DataGridView grid, params string[] columns) =>
             grid.Rows.Cast<DataGridViewRow>().Select(r => columns.Select(c => r.Cells[c].Value).ToArray()).ToArray();
 
+        // waits for the driver's 1099 to be listed as completed and gives the text of its PDF
+        string Completed1099Text(Form form, string driver, int year)
+        {
+            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, driver))), 60), "the 1099 is not listed as completed");
+            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_{driver}_Complete*.pdf").Single();
+            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) return string.Join("\n", doc.GetPages().Select(p => p.Text));
+        }
+
         [Fact]
         public void Form_1099_of_a_driver_states_the_years_settled_pay_under_his_name_and_masked_ssn()
         {
@@ -61,11 +70,7 @@ namespace ELNEBEX.Tests
             Assert.Contains("1099 Amount: $ 4,050.40", app.OnUi(() => app.Field<Control>(form, "gradientLabel2").Text));
             app.Click(form, "buttonCreate1099");
 
-            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, "T3D59"))), 60), "the 1099 is not listed as completed");
-            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_T3D59_Complete*.pdf").Single();
-            string text;
-            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) text = string.Join("\n", doc.GetPages().Select(p => p.Text));
+            string text = Completed1099Text(form, "T3D59", year);
             Assert.Contains("Form 1099-NEC", text);
             Assert.Contains("Nora Contractor", text);
             Assert.Contains("***-**-6789", text);
@@ -239,11 +244,7 @@ namespace ELNEBEX.Tests
             });
             app.Click(form, "buttonCreate1099");
 
-            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, "T3D63"))), 60), "the 1099 is not listed as completed");
-            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_T3D63_Complete*.pdf").Single();
-            string text;
-            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) text = string.Join("\n", doc.GetPages().Select(p => p.Text));
+            string text = Completed1099Text(form, "T3D63", year);
             Assert.Contains("Lee Keyed", text);
             Assert.Contains("Statement of T3D63", text);
             Assert.DoesNotContain("Statement of T3D62", text);
@@ -330,11 +331,7 @@ namespace ELNEBEX.Tests
             });
             app.Click(form, "buttonCreate1099");
 
-            var done = app.Field<SfDataGrid>(form, "sfDataGrid4").TableControl;
-            Assert.True(ProgramFixture.Until(() => app.OnUi(() => done.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Driver"].Value, "T3D64"))), 60), "the 1099 is not listed as completed");
-            string pdf = Directory.GetFiles(Path.Combine(Helper.doc_Destination, "1018", "1099"), $"1099_NEC_1001_{year % 100}_T3D64_Complete*.pdf").Single();
-            string text;
-            using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf)) text = string.Join("\n", doc.GetPages().Select(p => p.Text));
+            string text = Completed1099Text(form, "T3D64", year);
             Assert.Contains("***-**-4321", text);
             Assert.DoesNotContain("987654321", text);
             app.CloseForms();
