@@ -56,6 +56,13 @@ namespace ELNEBEX.Tests
             Assert.True(ProgramFixture.Until(() => Form1.currentLoad?.Load?.LoadNumber == number && app.OnUi(() => app.Main.Opacity) == 1, 30), "load " + number + " is not opened");
         }
 
+        /// <summary>Waits until a refresh of all loads that the timer was asked for has bound its table (its label is cleared then).</summary>
+        static void Refreshed(ProgramFixture app)
+        {
+            var notice = app.Field<Label>("lblUpdateNotice_Regular");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => Helper.updateLoadsNow != "Yes" && notice.Text != "Refreshing data..."), 30), "the loads are not refreshed");
+        }
+
         static string[] Shown(DataGridView grid) => ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => r["LoadNumber"].ToString()).ToArray();
 
         [Fact]
@@ -65,7 +72,7 @@ namespace ELNEBEX.Tests
             Load("LDM1", DateTime.Today.AddDays(-1).AddHours(23).AddMinutes(59));
             Load("LDM2", DateTime.Today.AddDays(1).AddHours(8));
             Load("LDM3", DateTime.Today.AddDays(-1).AddHours(10), bol: "BOL");
-            Assert.True(ProgramFixture.Until(() => Helper.updateLoadsNow != "Yes", 30));
+            Refreshed(app);
 
             var grid = app.Field<DataGridView>("dgvLoadsAll");
             var all = app.OnUi(() => grid.DataSource);
@@ -84,6 +91,7 @@ namespace ELNEBEX.Tests
             Load("LDN1", DateTime.Today.AddDays(2).AddHours(8));
             Load("LDN2", DateTime.Today.AddDays(2).AddHours(9));
             ProgramFixture.Sql("UPDATE tblLoads1 SET LoadDriver1 = NULL, LoadTruck = 'LDT1', LoadDispatcher = 'LDS1' WHERE LoadThisCo = @mc AND LoadNumber = 'LDN1'", ("@mc", MC));
+            Refreshed(app);
 
             var grid = app.Field<DataGridView>("dgvLoadsAll");
             var all = app.OnUi(() => grid.DataSource);
