@@ -632,15 +632,16 @@ namespace ELNEBEX.BusinessLogic.files_ftp
                         try
                         {
                             wc.UploadFile(currentDocName, WebRequestMethods.Ftp.UploadFile, fullSourcePath);
-                            saveStatus = "Success";
+                            if (saveStatus != "Failed")
+                                saveStatus = "Success";
                         }
                         catch (Exception ex)
                         {
                             string error = ex.Message;
-                            // Any exception is reported as "File Exists". saveStatus is
-                            // overwritten on each pass, so after the loop it reflects only the
-                            // last document whose source file existed.
-                            saveStatus = "File Exists";
+                            // Any exception is reported as "Failed", and a later success does
+                            // not overwrite it, so after the loop the status says whether every
+                            // document whose source file existed was sent.
+                            saveStatus = "Failed";
                         }
                     }
                 }
