@@ -329,11 +329,13 @@ namespace ELNEBEX.BusinessLogic.invoices
             {
                 stringToProper = stringToProper.Trim().ToLower();
                 // Words are split on single spaces only; other whitespace stays inside a word.
+                // The empty words that repeated spaces or an all-space input leave are skipped.
                 string[] words = stringToProper.Split(" "[0]);
                 string properStringToProper = "";
 
                 foreach (string s in words)
                 {
+                    if (s.Length == 0) { continue; }
                     // Each word gets an upper-case first letter and a lower-case rest, because the
                     // whole string was lowered above. "JOHN smith" becomes "John Smith".
                     properStringToProper += s.Substring(0, 1).ToUpper() + s.Substring(1) + ' ';
