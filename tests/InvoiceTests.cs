@@ -463,5 +463,42 @@ namespace ELNEBEX.Tests
             Assert.Contains("36001\tPO-36", File.ReadAllText(report));
             app.CloseForms();
         }
+
+        [Fact]
+        public void A_factoring_package_is_split_into_e_mails_that_each_keep_to_the_size_limit()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            var loads = new[] { "IV3701", "IV3702", "IV3703" };
+            for (int i = 0; i < loads.Length; i++)
+            {
+                Load(loads[i], 1000, "3700" + (i + 1));
+                Documents(loads[i], "3700" + (i + 1));
+                // a BOL scan of about 0.6 MB, so two invoices are more than one e-mail of 1 MB holds
+                var pixels = new byte[448 * 448 * 3];
+                new Random(i).NextBytes(pixels);
+                using (var fs = new FileStream(Helper.pre_doc_Destination + MC + "/1001/BOL-" + loads[i] + ".pdf", FileMode.Create))
+                {
+                    var doc = new iTextSharp.text.Document();
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+                    doc.Open();
+                    doc.Add(iTextSharp.text.Image.GetInstance(448, 448, 3, 8, pixels));
+                    doc.Close();
+                }
+            }
+            var form = Invoices("factorInvoicesToolStripMenuItem", loads);
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => app.Field<DataGridView>(form, "dgvProcessInvoices").Rows.Count == 3), 30));
+            app.OnUi(() => app.Field<TextBox>(form, "txtMaxFileAttachmentSize").Text = "1");
+            app.Click(form, "btnFactorInvoices");
+
+            app.Window<frmEmail>(90);
+            // each e-mail attaches every file of one For_Email_Number folder of the package
+            var package = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/TalneVik/MC_" + MC).GetDirectories("*FactoringPackage").OrderBy(d => d.CreationTime).Last();
+            var emails = package.GetDirectories("For_Email_Number_*").Select(d => d.GetFiles()).ToList();
+            Assert.Equal(new[] { "37001.pdf", "37002.pdf", "37003.pdf" }, emails.SelectMany(e => e).Select(f => f.Name).Where(n => n.StartsWith("3700")).OrderBy(n => n));
+            Assert.All(emails, e => Assert.True(e.Sum(f => f.Length) <= 1 << 20, string.Join(", ", e.Select(f => f.Name)) + " are past 1 MB"));
+            app.CloseForms();
+        }
     }
 }

@@ -444,8 +444,11 @@ namespace ELNEBEX.BusinessLogic.invoices
                 }
                 else if (currentCounter < documentsForZip.Count)
                 {
-                    forSplit.Add(tempList);
-                    currentFileSize += curFileSize;
+                    if (tempList.Count > 0)
+                    {
+                        forSplit.Add(tempList);
+                    }
+                    currentFileSize = curFileSize;
                     tempList = new List<string>() { file };
                 }
                 else if (currentFileSize != curFileSize && currentFileSize + curFileSize < max_size)
