@@ -500,5 +500,31 @@ namespace ELNEBEX.Tests
             Assert.All(emails, e => Assert.True(e.Sum(f => f.Length) <= 1 << 20, string.Join(", ", e.Select(f => f.Name)) + " are past 1 MB"));
             app.CloseForms();
         }
+
+        [Fact]
+        public void An_Amazon_payment_whose_block_id_is_not_on_file_is_matched_to_its_load_by_trip_id()
+        {
+            app.CloseForms();
+            app.LogIn(MC);
+            Seed();
+            Sql("INSERT INTO tblBrokers (BrName, BrokerLineAddressInvoice) SELECT 'AMAZON', 'PO Box 80683, Seattle, WA 98108, USA' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = 'AMAZON')");
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3801'", ("@mc", MC));
+            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadDriver1, LoadTruck, LoadDispatcher, RateConfirmation, BOL, Stop1, Stop2, LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, LoadFactoredAmount, LoadBrokerAmountReceipt, doNotFactor) " +
+                "VALUES (@mc, 'IV3801', CURDATE() - INTERVAL 5 DAY, 'AMAZON', 900, 'IVD1', 'IVT1', 'IVS1', 'Confirmation', 'BOL', 'DFW7, Dallas, TX, 75261', 'OKC1, Oklahoma City, OK, 73179', '38001', CURDATE() - INTERVAL 4 DAY, 900, 0, 0, 'Yes')", ("@mc", MC));
+            Sql("DELETE FROM tblRateConData WHERE LoadMC = @mc AND LoadNumber = 'IV3801'", ("@mc", MC));
+            Sql("INSERT INTO tblRateConData (LoadBroker, LoadMC, LoadNumber, RawData, dateTimeSubmitted) VALUES ('AMAZON', @mc, 'IV3801', 'B-IV3800|T-IV3801|DFW7|OKC1', NOW())", ("@mc", MC));
+            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3801'", ("@mc", MC));
+            // the payment's block ID is on no load; its trip ID is on this one
+            var file = Xlsx("/tmp/iv38.xlsx", new[] { "Block ID", "Trip ID", "Load ID", "Gross Pay", "Status" },
+                new object[] { "B-IV3899", "T-IV3801", "L-IV3801", 980, "" }, new object[] { "", "", "", "", "Paid " + DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy") });
+            using (var wb = new ClosedXML.Excel.XLWorkbook(file)) { wb.Worksheet(1).Name = "Payment Details"; wb.Save(); }
+
+            app.Click(app.Main, "uploadAmazonReceiptsToolStripMenuItem");
+            PickFile(file);
+
+            Assert.True(ProgramFixture.Until(() => (decimal)Loaded("IV3801")["LoadInvoiceAmount"] == 980m, 60), "the payment is not matched to the load");
+            Assert.Equal("980.00", Rows("SELECT pmtAmount FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3801'", ("@mc", MC)).Single()["pmtAmount"].ToString());
+            app.CloseForms();
+        }
     }
 }

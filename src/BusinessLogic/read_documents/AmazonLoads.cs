@@ -967,7 +967,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                             }
                         }
-                        if (loadColumnReference == null) {
+                        if (loadColumnReference == null || loadColumnReference.Length == 0) {
                             try {
                                 if (!string.IsNullOrWhiteSpace(trip_.Key._Trip.Trim()))
                                     loadColumnReference = amazonLoads.Select("RawData LIKE " + "'%" + trip_.Key._Trip.Trim() + "%'" + " OR LoadNumber = '" + trip_.Key._Trip.Trim() + "'");
@@ -975,7 +975,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
 
                             }
                         }
-                        if (loadColumnReference == null) {
+                        if (loadColumnReference == null || loadColumnReference.Length == 0) {
                             try {
                                 if (!string.IsNullOrWhiteSpace(trip_.Key._Load.Trim()))
                                     loadColumnReference = amazonLoads.Select("RawData LIKE " + "'%" + trip_.Key._Load.Trim() + "%'" + " OR LoadNumber = '" + trip_.Key._Load.Trim() + "'");
@@ -1042,7 +1042,7 @@ namespace ELNEBEX.BusinessLogic.read_documents {
                         } catch {
 
                         }
-                        if (loadColumnReference == null) {
+                        if (loadColumnReference == null || loadColumnReference.Length == 0) {
                             try {
                                 if (!string.IsNullOrWhiteSpace(trip_.Key._Load.Trim()))
                                     loadColumnReference = amazonLoads.Select("RawData LIKE " + "'%" + trip_.Key._Load.Trim() + "%'" + " OR LoadNumber = '" + trip_.Key._Load.Trim() + "'");
