@@ -191,7 +191,7 @@ namespace ELNEBEX.BusinessLogic.read_documents
                                 // is the longest city name found in the match. The matched text is
                                 // replaced by "City, ST", or by the full state name when the short
                                 // state is blank.
-                                List<CityAndState<string, string, string>> add_line_to_search_city = city_data.Where(a => (this_add._value.Contains(a.state) || this_add._value.Contains(a.state_full)) && this_add._value.Contains(a.city)).Select(a => a).ToList();
+                                List<CityAndState<string, string, string>> add_line_to_search_city = city_data.Where(a => ((" " + this_add._value + " ").Contains(" " + a.state + " ") || (" " + this_add._value + " ").Contains(" " + a.state_full + " ")) && this_add._value.Contains(a.city)).Select(a => a).ToList();
                                 if (add_line_to_search_city.Count() > 0)
                                 {
                                     string city_full = add_line_to_search_city[0].city + ", " + (!string.IsNullOrWhiteSpace(add_line_to_search_city[0].state) ? add_line_to_search_city[0].state : add_line_to_search_city[0].state_full);
