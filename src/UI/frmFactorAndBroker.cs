@@ -1252,13 +1252,14 @@ namespace ELNEBEX.UI
                 // A row is deleted only if both its date and its upload time appear in the
                 // selected lists.
                 string q1 = "DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = '" + mcNumber + "' AND Date IN(" + dates + ") AND submittedLocalTime IN(" + dates_for_uploadTimes + ")";
-                // This runs after the delete in the same batch, so LoadAmount and the broker
-                // receipt are recomputed only from payments still on those dates. A load with no
-                // remaining payment gets a null SUM.
-                string q = "UPDATE tblLoads1 SET LoadAmount = (SELECT SUM(pmtAmount) FROM tblBrokerFactoringPmtsMain WHERE MC_Number = LoadThisCo AND tblBrokerFactoringPmtsMain.LoadNumber = tblLoads1.LoadNumber AND Date IN(" + dates + ")), LoadBrokerAmountReceipt = LoadAmount, LoadBrokerAmountReceiptDate = (SELECT Date FROM tblBrokerFactoringPmtsMain WHERE MC_Number = LoadThisCo AND tblBrokerFactoringPmtsMain.LoadNumber = tblLoads1.LoadNumber AND Date IN(" + dates + ") ORDER BY Date DESC LIMIT 1) WHERE LoadThisCo = '" + mcNumber + "' AND LoadNumber IN (select LoadNumber from tblBrokerFactoringPmtsMain WHERE MC_Number = '" + mcNumber + "' AND Date IN(" + dates + "))";
+                // This runs before the delete in the same batch, so every load paid on those dates
+                // is found, and LoadAmount and the broker receipt are recomputed from its payments
+                // on those dates outside the selected uploads. A load with no other payment gets a
+                // null SUM.
+                string q = "UPDATE tblLoads1 SET LoadAmount = (SELECT SUM(pmtAmount) FROM tblBrokerFactoringPmtsMain WHERE MC_Number = LoadThisCo AND tblBrokerFactoringPmtsMain.LoadNumber = tblLoads1.LoadNumber AND Date IN(" + dates + ") AND submittedLocalTime NOT IN(" + dates_for_uploadTimes + ")), LoadBrokerAmountReceipt = LoadAmount, LoadBrokerAmountReceiptDate = (SELECT Date FROM tblBrokerFactoringPmtsMain WHERE MC_Number = LoadThisCo AND tblBrokerFactoringPmtsMain.LoadNumber = tblLoads1.LoadNumber AND Date IN(" + dates + ") AND submittedLocalTime NOT IN(" + dates_for_uploadTimes + ") ORDER BY Date DESC LIMIT 1) WHERE LoadThisCo = '" + mcNumber + "' AND LoadNumber IN (select LoadNumber from tblBrokerFactoringPmtsMain WHERE MC_Number = '" + mcNumber + "' AND Date IN(" + dates + "))";
 
-                // The delete and the update are sent together as one command, separated by ';'.
-                ELNEBEX.DataAccess.updateData.updateQRY(q1 + ";" + q);
+                // The update and the delete are sent together as one command, separated by ';'.
+                ELNEBEX.DataAccess.updateData.updateQRY(q + ";" + q1);
             }
 
             // Uploads are grouped by submission time, so each row is one upload batch with its
