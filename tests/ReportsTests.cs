@@ -336,5 +336,31 @@ namespace ELNEBEX.Tests
             Assert.DoesNotContain("987654321", text);
             app.CloseForms();
         }
+
+        [Fact]
+        public void General_bookkeeping_offers_the_drivers_of_the_years_settlements_and_shows_the_ledger_of_the_one_picked()
+        {
+            app.LogIn(MC);
+            var day = DateTime.Today;
+            Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FullName) SELECT @mc, 'T3D81', 'Ann Ledger' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'T3D81')");
+            Sql("DELETE FROM tblExpenseForm WHERE MC_Number = @mc AND expKey = 't3exp81'");
+            Sql("INSERT INTO tblExpenseForm (MC_Number, DriverID, dExpenseDate, dSelectExpenseType, dExpenseAmount, dExpenseAmountRefundable, SettleDocNameString, SettleDate, ChartOfAccNumber, expKey) " +
+                "VALUES (@mc, 'T3D81', @d, 'Fuel - Truck', 300, 0, 'T3D81 Settlement Statement.pdf', @d, '401', 't3exp81')", ("@d", day));
+
+            app.Click(app.Main, "generalToolStripMenuItem");
+            var form = app.Window("frmAccounting");
+            var drivers = app.Field<ComboBox>(form, "comboBox1");
+            Assert.Contains("T3D81", app.OnUi(() => drivers.Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+            // the driver is picked, then the settlement-date view, and his month holds the expense
+            var ledger = app.OnUi(() =>
+            {
+                drivers.SelectedItem = "T3D81";
+                app.Field<ComboBox>(form, "comboBoxExpenseSelect").SelectedItem = "BySettlementDate";
+                return Cells(app.Field<DataGridView>(form, "dataGridView2"), "Title", day.ToString("yyyyMM"));
+            });
+            var totals = new[] { "300 - Driver Pay", "901 - Monthly YTD Net Paid", "902 - Monthly Check/ACH Paid" };
+            Assert.Equal(new object[] { 300.0 }, ledger.Where(r => r[0] is string t && !totals.Contains(t)).Select(r => r[1]).ToArray());
+            app.CloseForms();
+        }
     }
 }

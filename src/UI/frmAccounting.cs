@@ -23,6 +23,8 @@ namespace ELNEBEX.UI
             getDriverYTD();
             comboBoxExpenseSelect.Items.Clear();
             comboBoxExpenseSelect.Items.AddRange(list.ToArray());
+            comboBox1.Items.Clear();
+            comboBox1.Items.AddRange(ds.Tables[4].AsEnumerable().Select(a => a["DriverID"].ToString()).Distinct().ToArray());
 
             // Window UI
             CaptionBarHeight = 40;
