@@ -506,8 +506,8 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
             }
             else if ((SfDataGrid)sender == sfDataGrid4)
             {
-                string docName_ = sfDataGridHelper.GetCellValue(sfDataGrid4, e.DataRow.Index, "TaxDoc");
-                string docEmail_ = sfDataGridHelper.GetCellValue(sfDataGrid4, e.DataRow.Index, "Email");
+                string docName_ = sfDataGridHelper.GetCellValue(sfDataGrid4, e.DataRow.RowIndex, "TaxDoc");
+                string docEmail_ = sfDataGridHelper.GetCellValue(sfDataGrid4, e.DataRow.RowIndex, "Email");
                 if (File.Exists(docName_))
                 {
                     pdfDocumentView1.Load(docName_);
@@ -541,7 +541,7 @@ If you do not wish to complete this info on ELNEBEX, then you may only use the A
                 // Settlement row click shows the sum over all rows for that staffID still visible
                 // after the current filter, then previews the clicked statement.
                 string driver = sfDataGridHelper.GetCellValue(sfDataGrid1, e.DataRow.RowIndex, "staffID");
-                string settleStateName = sfDataGridHelper.GetCellValue(sfDataGrid1, e.DataRow.Index, "SettleDocName");
+                string settleStateName = sfDataGridHelper.GetCellValue(sfDataGrid1, e.DataRow.RowIndex, "SettleDocName");
                 double totalSettlements = sfDataGrid1.View.Records
                                         .Select(dr => (DriverYTD)dr.Data).ToList()
                                         .Where(a => a.staffID == driver)
