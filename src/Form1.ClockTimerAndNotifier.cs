@@ -101,12 +101,14 @@ namespace ELNEBEX
                         if (NoticeHandle != IntPtr.Zero) { }  // DO ABSOLUTELY NOTHING
                         else if (dateNow.Minute == atMinSec)
                         {
-                            SoftwareUpdateNotice(new Form(), "A newer version " + fileVersion + ".0 \nis available, please restart ELNEBEX to apply", NoticeHandle, false);
+                            updateNoticeStarted = dateNow;
+                            NoticeHandle = SoftwareUpdateNotice(new Form(), "A newer version " + fileVersion + ".0 \nis available, please restart ELNEBEX to apply", NoticeHandle, false).Result;
                         }
                     }
 
-                    // Thirty seconds after the background update download finishes, the notice is
-                    // closed and its handle cleared, so a later tick can show it again.
+                    // Thirty seconds after the notice opened (or after the background update
+                    // download finished, if later), the notice is closed and its handle cleared,
+                    // so a later tick can show it again.
                     if (dateNow > updateNoticeStarted.AddSeconds(30))
                     {
                         SoftwareUpdateNotice(null, "", NoticeHandle, true);
