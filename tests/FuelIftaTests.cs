@@ -180,5 +180,35 @@ namespace ELNEBEX.Tests
             Assert.Equal(1, Rows("SELECT 1 FROM tblExpenseForm WHERE MC_Number = @mc AND dOther9 = 't3del1'").Rows.Count);
             app.CloseForms();
         }
+
+        [Fact]
+        public void IFTA_miles_import_passes_over_a_load_without_dated_stops_and_saves_the_next()
+        {
+            app.LogIn(MC);
+            string day = DateTime.Today.AddDays(-3).ToString("MM/dd/yyyy");
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t3-ifta-" + Guid.NewGuid().ToString("N"))).FullName, "loads.xlsx");
+            using (var book = new XLWorkbook())
+            {
+                var sheet = book.AddWorksheet("Loads");
+                string[][] rows = {
+                    new[] { "MCNumber", "LoadNumber", "TruckNumber", "Stop1_Date", "Stop1_Address", "Stop2_Date", "Stop2_Address" },
+                    new[] { MC, "T3IFTA1", "T3T1", "", "*, DALLAS, TX 75201, USA", "", "*, OKLAHOMA CITY, OK 73102, USA" },
+                    new[] { MC, "T3IFTA2", "T3T1", day, "*, DALLAS, TX 75201, USA", day, "*, OKLAHOMA CITY, OK 73102, USA" } };
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < rows[r].Length; c++) sheet.Cell(r + 1, c + 1).Value = rows[r][c];
+                book.SaveAs(file);
+            }
+
+            app.Post(() => new ELNEBEX.UI.frmIFTAMilesOnly().Show());
+            var form = app.Window<ELNEBEX.UI.frmIFTAMilesOnly>();
+            app.Click(form, "buttonGetLoadsFromExcel");
+            app.PickFile(file);
+            var counter = app.Field<Label>(form, "lblLoadCounter");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => counter.Text).Contains("Finished"), 30), "the import did not finish");
+
+            var saved = ELNEBEX.UI.frmIFTAMilesOnly.iftaStopsAll().Where(s => s.MCNumber == MC && s.LoadNumber.StartsWith("T3IFTA")).ToList();
+            Assert.Equal(new[] { "T3IFTA2 *, DALLAS, TX 75201, USA", "T3IFTA2 *, OKLAHOMA CITY, OK 73102, USA" }, saved.Select(s => s.LoadNumber + " " + s.Stop_Address));
+            app.CloseForms();
+        }
     }
 }

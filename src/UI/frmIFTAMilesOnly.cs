@@ -507,8 +507,9 @@ namespace ELNEBEX.UI
             {
                 // Stops are matched by load number only, not by MC. If two rows share a load
                 // number, their stops are merged into both rows. A row with no valid stop pairs
-                // leaves the list empty, and then stops[0] throws.
+                // has no stops and is passed over.
                 var stops = lst.Where(a => a.LoadNumber == loadRow["LoadNumber"].ToString()).ToList();
+                if (stops.Count == 0) { continue; }
                 LoadDate = stops[0].StopDateTime;
                 string loadNumber = stops[0].LoadNumber.ToUpper();
                 string mcnumber = stops[0].MCNumber;
