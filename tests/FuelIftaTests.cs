@@ -210,5 +210,28 @@ namespace ELNEBEX.Tests
             Assert.Equal(new[] { "T3IFTA2 *, DALLAS, TX 75201, USA", "T3IFTA2 *, OKLAHOMA CITY, OK 73102, USA" }, saved.Select(s => s.LoadNumber + " " + s.Stop_Address));
             app.CloseForms();
         }
+
+        [Fact]
+        public void IFTA_miles_import_from_a_text_file_saves_a_load_with_fewer_stops_than_the_header()
+        {
+            app.LogIn(MC);
+            string day = DateTime.Today.AddDays(-3).ToString("MM/dd/yyyy");
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t3-ifta-" + Guid.NewGuid().ToString("N"))).FullName, "loads.txt");
+            File.WriteAllLines(file, new[] { "MCNumber|LoadNumber|TruckNumber|Stop1_Date|Stop1_Address|Stop2_Date|Stop2_Address|Stop3_Date|Stop3_Address",
+                $"{MC}|T3IFTA3|T3T1|{day}|*, DALLAS, TX 75201, USA|{day}|*, OKLAHOMA CITY, OK 73102, USA||" });
+
+            app.Post(() => new ELNEBEX.UI.frmIFTAMilesOnly().Show());
+            var form = app.Window<ELNEBEX.UI.frmIFTAMilesOnly>();
+            app.Click(form, "buttonGetLoadsFromExcel");
+            // no spreadsheet picked: a text file is asked for next
+            Assert.NotNull(app.Press("Cancel"));
+            app.PickFile(file);
+            var counter = app.Field<Label>(form, "lblLoadCounter");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => counter.Text).Contains("Finished"), 30), "the import did not finish");
+
+            var saved = ELNEBEX.UI.frmIFTAMilesOnly.iftaStopsAll().Where(s => s.MCNumber == MC && s.LoadNumber == "T3IFTA3").ToList();
+            Assert.Equal(new[] { "*, DALLAS, TX 75201, USA", "*, OKLAHOMA CITY, OK 73102, USA" }, saved.Select(s => s.Stop_Address));
+            app.CloseForms();
+        }
     }
 }

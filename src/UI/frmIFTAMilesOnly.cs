@@ -421,7 +421,9 @@ namespace ELNEBEX.UI
                         List<object> cols = new List<object>();
                         foreach (string field in fields)
                         {
-                            cols.Add(field);
+                            // A blank field is stored empty, so a stop without a date does not
+                            // fail its DateTime column.
+                            cols.Add(string.IsNullOrWhiteSpace(field) ? (object)DBNull.Value : field);
                         }
                         if (li == 0)
                         {
