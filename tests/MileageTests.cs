@@ -234,5 +234,27 @@ namespace ELNEBEX.Tests
             Near(Miles(Dallas, Chicago) + Miles(Chicago, OklahomaCity), Convert.ToDouble(load["LoadMappedMileage"]));
             app.CloseForms();
         }
+
+        [Fact]
+        public void Save_Rate_Cons_tells_of_a_load_whose_number_was_saved_since_it_was_read()
+        {
+            Seed("ALK13T1", "ALK13T2");
+            app.LogIn();
+            Drop(RateCon("ALK13T1", "$1850.00", "1500 Commerce St, Dallas, TX 75201", "233 S Wacker Dr, Chicago, IL 60606", 2),
+                RateCon("ALK13T2", "$2400.00", "233 S Wacker Dr, Chicago, IL 60606", "100 N Broadway Ave, Oklahoma City, OK 73102", 4));
+            var form = app.Window<frmRateConsNew>(60);
+            var grid = app.Field<object>(form, "sfDataGridLoadDocuments");
+            Assert.True(ProgramFixture.Until(() => app.OnUi(() => grid.GetType().GetProperty("DataSource").GetValue(grid) is IList l && l.Count == 2), 90), "rate cons not read");
+            // another dispatcher saves ALK13T1 meanwhile
+            ProgramFixture.Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, loadKey, LoadAmount) VALUES (@mc, 'ALK13T1', CONCAT(@mc, '_ALK13T1'), 1850)", ("@mc", ProgramFixture.MC));
+            app.Click(form, "buttonSaveDocuments");
+
+            Load("ALK13T2");
+            var box = app.Window<frmMyMessageBox>(60);
+            var told = app.OnUi(() => app.Field<TextBox>(box, "txtMessage").Text);
+            app.Press("OK");
+            Assert.Contains("ALK13T1", told);
+            app.CloseForms();
+        }
     }
 }

@@ -25,6 +25,8 @@ namespace ELNEBEX.UI
             string extra_error_msg = string.Empty;
             List<string> list_of_good_zip_code = new List<string>();
             List<Load> loads_omitted = new List<Load>();
+            // The load insert lists a load it could not save in validations_class, so that list is this run's.
+            validations_class.loads_omitted = loads_omitted;
 
             try
             {

@@ -356,9 +356,9 @@ namespace ELNEBEX.UI
             }
 
             last_inserted_id_number = last_inserted_id_number1;
-            // Only a load that never got an id is listed as omitted. IFTA or stop failures do not
-            // put it on the list.
-            if (last_inserted_id_number1 < 0)
+            // Only a load that never got an id, from a failed insert or a duplicate key skipped by
+            // INSERT IGNORE, is listed as omitted. IFTA or stop failures do not put it on the list.
+            if (last_inserted_id_number1 <= 0)
                 checks.loads_omitted.Add(load);
         }
 
