@@ -195,7 +195,7 @@ namespace ELNEBEX.UI
 				{
 					txtNewLoadTruck.Text = assign.truck_Number;
 				}
-				if (!string.IsNullOrWhiteSpace(assign.driver_Percent_Fee.ToString()))
+				if (assign.driver_Percent_Fee != 0)
 				{
 					txtNewLoadDispatchFee.Text = assign.driver_Percent_Fee.ToString("P2");
 				}
@@ -326,7 +326,7 @@ namespace ELNEBEX.UI
 					txtNewLoadTruck.Text = assign.truck_Number;
 					txtNewLoadTruck.Enabled = false;
 				}
-				if (!string.IsNullOrWhiteSpace(assign.driver_Percent_Fee.ToString()))
+				if (assign.driver_Percent_Fee != 0)
 				{
 					txtNewLoadDispatchFee.Text = assign.driver_Percent_Fee.ToString("P2");
 					txtNewLoadDispatchFee.Enabled = false;
