@@ -139,5 +139,27 @@ namespace ELNEBEX.Tests
             Assert.Contains(messages, m => m.StartsWith("MIA ROAD: Pre-Trip Inspection note is required"));
             Assert.DoesNotContain(messages, m => m.StartsWith("MIA ROAD: Break should be at least 30 minutes"));
         }
+
+        [Fact]
+        public void The_log_book_analysis_of_a_driver_with_no_ELD_id_opens_no_analysis_window()
+        {
+            app.CloseForms();
+            LogInWithMotive();
+            ProgramFixture.Sql("INSERT INTO tblDrivers (MC_Number, DriverNumber, FirstName, LastName, FullName, EmailAddress, CellPhone) SELECT @mc, 'MO3', 'Zoe', 'Park', 'Zoe Park', 'mo3@drivers.test', '2145550113' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblDrivers WHERE MC_Number = @mc AND DriverNumber = 'MO3')", ("@mc", MC));
+            Helper.get_drivers();
+
+            app.Click(app.Main, "settlementsAllToolStripMenuItem");
+            var settlements = app.Window("frmSettlementsNew");
+            // the menu's click returns once the analysis is shown or given up
+            app.OnUi(() =>
+            {
+                app.Field<TextBox>(settlements, "txtSettleDriver2").Text = "MO3";
+                ProgramFixture.Handler(settlements, "txtSettleDriver2_Leave", null, EventArgs.Empty);
+                ProgramFixture.Handler(settlements, "logBookAnalysisToolStripMenuItem_Click", null, EventArgs.Empty);
+                return 0;
+            });
+            Assert.Empty(app.OnUi(() => Application.OpenForms.OfType<UI.frmLogBook_Analysis>().ToList()));
+            app.CloseForms();
+        }
     }
 }

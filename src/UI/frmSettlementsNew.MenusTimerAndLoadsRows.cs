@@ -591,11 +591,13 @@ namespace ELNEBEX.UI
                         times = drLogs.available_time,
                         faults = drLogs.fault_codes
                     }, "");
+                    ee.Result = true;
                 };
                 // The form is created in the completed handler, which runs on the UI thread, not
-                // in DoWork.
+                // in DoWork, and only when DoWork ran to its end without an error.
                 bw.RunWorkerCompleted += (s, ee) =>
                 {
+                    if (ee.Error != null || !(ee.Result is bool)) { return; }
                     frmLogBook_Analysis.driverNumber = driver_driver;
                     frmLogBook_Analysis frmTemp = new frmLogBook_Analysis();
                     frmTemp.Show();
