@@ -66,7 +66,8 @@ namespace ELNEBEX.UI
 		/// Inserts one load into tblLoads1, then resets and rewrites its per-state IFTA miles and,
 		/// for loads with more than twelve stops, stores every stop in tblStops.
 		/// last_inserted_id_number receives the new row id, or -1 when the insert raised an error;
-		/// a load that ends with a negative id is added to saveResult.loads_omitted.
+		/// a load that ends with no positive id (a failed insert, or a duplicate that the insert
+		/// ignores and reports as 0) is added to saveResult.loads_omitted.
 		/// </summary>
 		private static void InsertLoad(Load load, out long last_inserted_id_number, List<iftaMiles> allIFTA, ref main_execution_checks_pde saveResult)
 		{
@@ -317,9 +318,10 @@ namespace ELNEBEX.UI
 				{
 				}
 			}
-			// Reports -1 only when the load insert itself failed; an ignored duplicate reports 0.
+			// Reports -1 when the load insert itself failed; an ignored duplicate reports 0. Both
+			// leave the load unsaved, so both list it as omitted.
 			last_inserted_id_number = insertedId;
-			if (insertedId < 0)
+			if (insertedId <= 0)
 			{
 				saveResult.loads_omitted.Add(load);
 			}
