@@ -108,6 +108,25 @@ namespace ELNEBEX.Tests
 
         static DataRow Loaded(string load) => Rows("SELECT * FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load))[0];
 
+        // An AMAZON load invoiced at `invoiced` with its rate-con data, then a payment file of one
+        // paid row (block, trip and load ID, gross pay) uploaded through the Amazon receipts menu.
+        void AmazonPayment(string load, string invoice, decimal invoiced, string rawData, params object[] payment)
+        {
+            Sql("INSERT INTO tblBrokers (BrName, BrokerLineAddressInvoice) SELECT 'AMAZON', 'PO Box 80683, Seattle, WA 98108, USA' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = 'AMAZON')");
+            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load));
+            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadDriver1, LoadTruck, LoadDispatcher, RateConfirmation, BOL, Stop1, Stop2, LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, LoadFactoredAmount, LoadBrokerAmountReceipt, doNotFactor) " +
+                "VALUES (@mc, @n, CURDATE() - INTERVAL 5 DAY, 'AMAZON', @amt, 'IVD1', 'IVT1', 'IVS1', 'Confirmation', 'BOL', 'DFW7, Dallas, TX, 75261', 'OKC1, Oklahoma City, OK, 73179', @inv, CURDATE() - INTERVAL 4 DAY, @amt, 0, 0, 'Yes')", ("@mc", MC), ("@n", load), ("@amt", invoiced), ("@inv", invoice));
+            Sql("DELETE FROM tblRateConData WHERE LoadMC = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load));
+            Sql("INSERT INTO tblRateConData (LoadBroker, LoadMC, LoadNumber, RawData, dateTimeSubmitted) VALUES ('AMAZON', @mc, @n, @raw, NOW())", ("@mc", MC), ("@n", load), ("@raw", rawData));
+            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = @n", ("@mc", MC), ("@n", load));
+            var file = Xlsx("/tmp/" + load.ToLower() + ".xlsx", new[] { "Block ID", "Trip ID", "Load ID", "Gross Pay", "Status" },
+                payment.Concat(new object[] { "" }).ToArray(), new object[] { "", "", "", "", "Paid " + DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy") });
+            using (var wb = new ClosedXML.Excel.XLWorkbook(file)) { wb.Worksheet(1).Name = "Payment Details"; wb.Save(); }
+
+            app.Click(app.Main, "uploadAmazonReceiptsToolStripMenuItem");
+            PickFile(file);
+        }
+
         /// <summary>Opens the upload form from its menu item, uploads the file and returns what the form says of it.</summary>
         string Upload(string menuItem, string file)
         {
@@ -363,19 +382,7 @@ namespace ELNEBEX.Tests
             app.CloseForms();
             app.LogIn(MC);
             Seed();
-            Sql("INSERT INTO tblBrokers (BrName, BrokerLineAddressInvoice) SELECT 'AMAZON', 'PO Box 80683, Seattle, WA 98108, USA' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = 'AMAZON')");
-            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
-            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadDriver1, LoadTruck, LoadDispatcher, RateConfirmation, BOL, Stop1, Stop2, LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, LoadFactoredAmount, LoadBrokerAmountReceipt, doNotFactor) " +
-                "VALUES (@mc, 'IV3601', CURDATE() - INTERVAL 5 DAY, 'AMAZON', 1450, 'IVD1', 'IVT1', 'IVS1', 'Confirmation', 'BOL', 'DFW7, Dallas, TX, 75261', 'OKC1, Oklahoma City, OK, 73179', '36001', CURDATE() - INTERVAL 4 DAY, 1450, 0, 0, 'Yes')", ("@mc", MC));
-            Sql("DELETE FROM tblRateConData WHERE LoadMC = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
-            Sql("INSERT INTO tblRateConData (LoadBroker, LoadMC, LoadNumber, RawData, dateTimeSubmitted) VALUES ('AMAZON', @mc, 'IV3601', 'B-IV3601|T-IV3601|DFW7|OKC1', NOW())", ("@mc", MC));
-            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3601'", ("@mc", MC));
-            var file = Xlsx("/tmp/iv36.xlsx", new[] { "Block ID", "Trip ID", "Load ID", "Gross Pay", "Status" },
-                new object[] { "B-IV3601", "T-IV3601", "L-IV3601", 1512.5, "" }, new object[] { "", "", "", "", "Paid " + DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy") });
-            using (var wb = new ClosedXML.Excel.XLWorkbook(file)) { wb.Worksheet(1).Name = "Payment Details"; wb.Save(); }
-
-            app.Click(app.Main, "uploadAmazonReceiptsToolStripMenuItem");
-            PickFile(file);
+            AmazonPayment("IV3601", "36001", 1450, "B-IV3601|T-IV3601|DFW7|OKC1", "B-IV3601", "T-IV3601", "L-IV3601", 1512.5);
 
             Assert.True(ProgramFixture.Until(() => (decimal)Loaded("IV3601")["LoadInvoiceAmount"] == 1512.5m, 60), "the load is not re-invoiced");
             var pmt = Rows("SELECT pmtAmount, Payer, Date FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3601'", ("@mc", MC)).Single();
@@ -507,20 +514,8 @@ namespace ELNEBEX.Tests
             app.CloseForms();
             app.LogIn(MC);
             Seed();
-            Sql("INSERT INTO tblBrokers (BrName, BrokerLineAddressInvoice) SELECT 'AMAZON', 'PO Box 80683, Seattle, WA 98108, USA' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM tblBrokers WHERE BrName = 'AMAZON')");
-            Sql("DELETE FROM tblLoads1 WHERE LoadThisCo = @mc AND LoadNumber = 'IV3801'", ("@mc", MC));
-            Sql("INSERT INTO tblLoads1 (LoadThisCo, LoadNumber, LoadDate, LoadBroker, LoadAmount, LoadDriver1, LoadTruck, LoadDispatcher, RateConfirmation, BOL, Stop1, Stop2, LoadInvoiceNumber, LoadInvoiceDate, LoadInvoiceAmount, LoadFactoredAmount, LoadBrokerAmountReceipt, doNotFactor) " +
-                "VALUES (@mc, 'IV3801', CURDATE() - INTERVAL 5 DAY, 'AMAZON', 900, 'IVD1', 'IVT1', 'IVS1', 'Confirmation', 'BOL', 'DFW7, Dallas, TX, 75261', 'OKC1, Oklahoma City, OK, 73179', '38001', CURDATE() - INTERVAL 4 DAY, 900, 0, 0, 'Yes')", ("@mc", MC));
-            Sql("DELETE FROM tblRateConData WHERE LoadMC = @mc AND LoadNumber = 'IV3801'", ("@mc", MC));
-            Sql("INSERT INTO tblRateConData (LoadBroker, LoadMC, LoadNumber, RawData, dateTimeSubmitted) VALUES ('AMAZON', @mc, 'IV3801', 'B-IV3800|T-IV3801|DFW7|OKC1', NOW())", ("@mc", MC));
-            Sql("DELETE FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3801'", ("@mc", MC));
             // the payment's block ID is on no load; its trip ID is on this one
-            var file = Xlsx("/tmp/iv38.xlsx", new[] { "Block ID", "Trip ID", "Load ID", "Gross Pay", "Status" },
-                new object[] { "B-IV3899", "T-IV3801", "L-IV3801", 980, "" }, new object[] { "", "", "", "", "Paid " + DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy") });
-            using (var wb = new ClosedXML.Excel.XLWorkbook(file)) { wb.Worksheet(1).Name = "Payment Details"; wb.Save(); }
-
-            app.Click(app.Main, "uploadAmazonReceiptsToolStripMenuItem");
-            PickFile(file);
+            AmazonPayment("IV3801", "38001", 900, "B-IV3800|T-IV3801|DFW7|OKC1", "B-IV3899", "T-IV3801", "L-IV3801", 980);
 
             Assert.True(ProgramFixture.Until(() => (decimal)Loaded("IV3801")["LoadInvoiceAmount"] == 980m, 60), "the payment is not matched to the load");
             Assert.Equal("980.00", Rows("SELECT pmtAmount FROM tblBrokerFactoringPmtsMain WHERE MC_Number = @mc AND LoadNumber = 'IV3801'", ("@mc", MC)).Single()["pmtAmount"].ToString());
